@@ -1,0 +1,10 @@
+namespace ApplicationServers.Common
+{
+    public class CommonClass
+    {
+        public CommonClass()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using Quasaren.SaveClasses;
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Quasaren.Config.Config_GUI.Controls
+{
+    public partial class SecondPasswordConfigure : System.Windows.Forms.UserControl, Common.Interfaces.IClose, Common.Interfaces.ISave
+    {
+        public SecondPasswordConfigure()
+        {
+            this.InitializeComponent();
+            this.nGroupBox1.Text = Common.Static.StaticTexts.text_loginWithConfirmation;
+            this.nCheckBox1.Text = Common.Static.StaticTexts.text_secondAdminDesc;
+            this.label1.Text = "";
+        }
+        public void SetValues()
+        {
+            this.nCheckBox1.Checked = Root.Setup.SecondPassword;
+        }
+        /// <summary>
+        /// Compares against the stored setup value, which the Paint handler may already have forced
+        /// to false.
+        /// </summary>
+        public bool IsChanged()
+        {
+            if (this.nCheckBox1.Checked != Root.Setup.SecondPassword) return true;
+            return false;
+        }
+        public bool Reset()
+        {
+            this.SetValues();
+            return true;
+        }
+
+        /// <summary>
+        /// This panel has no tree node: the getter always returns null and the setter ignores the
+        /// value.
+        /// </summary>
+        public TreeNode Node
+        {
+            get
+            {
+                return null;
+            }
+            set
+            {
+            }
+        }
+
+        public string GetInfoChange()
+        {
+            string s = this.nCheckBox1.Checked ? Common.Static.StaticTexts.text_on : Common.Static.StaticTexts.text_off;
+            return s;
+        }
+
+        public bool Save()
+        {
+            Root.Setup.SecondPassword = this.nCheckBox1.Checked;
+            return true;
+        }
+
+        /// <summary>
+        /// Runs on every repaint, so the checkbox is reloaded from the setup and any unsaved tick
+        /// is lost on redraw. With fewer than two users in the current group, the setting is forced
+        /// off straight into the setup, without Save, and the checkbox is locked.
+        /// </summary>
+        private void SecondPasswordConfigure_Paint(object sender, PaintEventArgs e)
+        {
+            this.SetValues();
+            Common.Interfaces.Users.IUserManager um = Root.BaseQuasarenRoot.UserManager;
+            if (um.CurrentGroup.Users.Count < 2)
+            {
+                Root.Setup.SecondPassword = false;
+                this.nCheckBox1.Enabled = false;
+                this.label1.Text = Common.Static.StaticTexts.text_tooFewAdmins;
+            }
+            else
+            {
+                this.nCheckBox1.Enabled = true;
+                this.label1.Text = "";
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Windows.Forms;
+using Quasaren.Common.Interfaces.Devices.Alarm;
+using Quasaren.Devices;
+using Seldelor.Controls.TreeGrid;
+using Quasaren.Devices.Alarm;
+using Quasaren.FormsQuasaren.Controls.Grid;
+using Quasaren.Common.Interfaces.Devices.IP;
+using System.Drawing.Design;
+using Quasaren.Common.Base;
+using Seldelor.Utilities;
+
+namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
+{
+    /// <summary>
+    /// Device icon cell for a system device; icon building comes from TreeGridDeviceImagesCell.
+    /// </summary>
+    public class TreeGridCellAlarmSystem : TreeGridDeviceImagesCell
+    {
+        public DeviceSystem Device
+        {
+            get
+            {
+                // Returns null when the stored device is some other IDeviceIP type.
+                return device as DeviceSystem;
+            }
+            set
+            {
+                device = value;
+                if (device != null)
+                    RebuildItems();
+            }
+        }
+
+        /// <summary>
+        /// The base constructor has already built the icons before MaxImagesInRow is set here.
+        /// </summary>
+        public TreeGridCellAlarmSystem(DeviceSystem device)
+            : base(device)
+        {
+            MaxImagesInRow = 8;
+        }
+    }
+}

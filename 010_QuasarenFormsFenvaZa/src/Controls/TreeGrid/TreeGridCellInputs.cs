@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using Seldelor.Controls.TreeGrid;
+
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.Devices.IP;
+using Quasaren.FormsQuasaren.Controls.Grid;
+
+namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
+{
+	/// <summary>
+	/// IO cell that shows the digital inputs of an IDIOControl.
+	/// </summary>
+	public class TreeGridCellInputs : TreeGridCellIO
+	{
+		#region Fields
+		#endregion
+        public TreeGridCellInputs(IDIOControl io)
+            : base(io, true)
+		{
+		}
+		
+		protected override void OnMouseClick(DataGridViewCellMouseEventArgs e)
+		{
+			 
+			base.OnMouseClick(e);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace Quasaren.Net.TorreTo.Rtsp {
+    public class Constants {
+
+        public Constants() {
+        }
+
+        /// <summary>
+        /// Gets RTSP Version
+        /// </summary>
+        /// <value></value>
+        public static string RTSPVersion {
+            get {
+                // Written into the request line of every RTSP command. The HTTP wrappers use
+                // HTTPVerion instead.
+                return "RTSP/1.0";
+            }
+        }
+
+        public static string HTTPVerion {
+            get {
+                return "HTTP/1.0";
+            }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using Quasaren.Common;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Events;
+using Quasaren.Common.Base.Events.General;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Archive;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Enums.Devices.Failure;
+using Quasaren.Common.Events.Device;
+using Quasaren.Common.General;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices.IP;
+using Quasaren.Common.Tools;
+using Quasaren.Devices.ConnectionState;
+using Quasaren.Net.TorreTo.Rtsp.Messages;
+using Quasaren.Common.Base.Events.Device;
+using Quasaren.Devices.AVideoDecoders;
+
+namespace Quasaren.Devices
+{
+    /// <summary>
+    /// Server-side RTSP camera that adds no behaviour of its own; every constructor forwards to
+    /// RtspCamera, and the parameterless one passes a null owner and id 0.
+    /// </summary>
+    [System.Serializable]
+    public class SRtspCamera : RtspCamera, IServerClass
+	{
+    #region public: constructor
+
+	    public SRtspCamera() : this(null, 0)
+	    {
+		}
+	    public SRtspCamera(SRtspDev owner, int id) : base(owner, id)
+	    {
+		}
+    	/// <summary>
+    	/// Overload for any IP device owner, so cameras can be attached to owners other than
+    	/// SRtspDev.
+    	/// </summary>
+    	public SRtspCamera(IDeviceIP owner, int id) : base(owner, id)
+	    {
+	    }
+    #endregion
+	}
+}

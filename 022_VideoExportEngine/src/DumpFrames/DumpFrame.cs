@@ -1,0 +1,9 @@
+namespace VideoExportEngine.DumpFrames
+{
+    /// <summary>
+    /// Common base type for the dump frame records.
+    /// </summary>
+    public class DumpFrame
+    {
+    }
+}

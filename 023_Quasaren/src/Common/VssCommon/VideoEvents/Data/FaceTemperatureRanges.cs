@@ -1,0 +1,26 @@
+namespace Quasaren.Common.VssCommon.VideoEvents.Data
+{
+	/// <summary>
+	/// WithoutMeasurements is 0; the other ranges follow in order from 1.
+	/// </summary>
+	public enum FaceTemperatureRanges
+	{
+		WithoutMeasurements = 0,
+
+		/// <summary>
+		/// To low
+		/// </summary>
+		ToLow,
+
+		LowAlarm,
+
+		Normal,
+
+		HighAlarm,
+
+		/// <summary>
+		/// To high
+		/// </summary>
+		ToHigh,
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace Quasaren.Common.VssCommon.VideoEvents.Enums
+{
+	/// <summary>
+	/// Movement directions of objects
+	/// </summary>
+	[Serializable]
+	public enum MoveDirection
+	{
+		/// <summary>
+		/// Any direction
+		/// </summary>
+		Any = 0,
+
+		/// <summary>
+		/// Forward
+		/// </summary>
+		Forward = 1,
+
+		/// <summary>
+		/// Back
+		/// </summary>
+		Back = 2,
+
+		/// <summary>
+		/// Left
+		/// </summary>
+		Left = 3,
+
+		/// <summary>
+		/// Right
+		/// </summary>
+		Right = 4,
+	}
+}

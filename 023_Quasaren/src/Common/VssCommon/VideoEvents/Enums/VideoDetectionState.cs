@@ -1,0 +1,11 @@
+namespace Quasaren.Common.VssCommon.VideoEvents.Enums
+{
+	public enum VideoDetectionState
+	{
+		/// <summary>
+		/// Off is the default, 0.
+		/// </summary>
+		Off,
+		On,
+	}
+}

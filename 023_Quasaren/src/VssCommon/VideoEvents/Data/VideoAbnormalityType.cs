@@ -1,0 +1,21 @@
+namespace Quasaren.VssCommon.VideoEvents.Data
+{
+	/// <summary>
+	/// Тип видео аномалии
+	/// </summary>
+	public enum VideoAbnormalityType
+	{
+		/// <summary>
+		/// SceneChange
+		/// </summary>
+		SceneChange = 0,
+		/// <summary>
+		/// ClarityAbnormal
+		/// </summary>
+		ClarityAbnormal = 1,
+		/// <summary>
+		/// ColorAbnormal
+		/// </summary>
+		ColorAbnormal = 2,
+	}
+}

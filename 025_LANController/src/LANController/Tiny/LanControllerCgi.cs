@@ -1,0 +1,103 @@
+using System;
+using Seldelor.Utilities;
+using Seldelor.Utilities.SerializationHelpers;
+using Seldelor.Utilities.Serializers;
+using System.Text;
+using System.Xml.Linq;
+using Seldelor.Utilities.Communication;
+using TinyControl.Core.Cgi;
+
+namespace LANController.Tiny
+{
+	/// <summary>
+	/// HTTP client for the JSON and XML pages of the newer model. It holds the last loaded
+	/// inversion config.
+	/// </summary>
+	public class LanControllerCgi
+	{
+		private readonly Serializer _jsonSerializer = new Serializer(SerializationMethod.Json);
+		private IHttpConnection _device;
+		private JsonInputs _inputsNegation;
+		private JsonOutputs _outputsNegation;
+
+		public LanControllerCgi(IHttpConnection device)
+		{
+			_device = device;
+		}
+
+		/// <summary>
+		/// Returns true only when the inputs config deserialized. The outputs config is loaded too,
+		/// but its result does not affect the return value.
+		/// </summary>
+		public bool LoadConfigIO()
+		{
+			string str = GetInputsConfig();
+			_inputsNegation = _jsonSerializer.DeserializeFromString<JsonInputs>(str);
+
+			str = GetOutputsConfig();
+			_outputsNegation = _jsonSerializer.DeserializeFromString<JsonOutputs>(str);
+
+			return _inputsNegation != null;
+		}
+
+		public bool IsTiny()
+		{
+			string s = GetDeviceStatePrivate();
+
+			if (!string.IsNullOrEmpty(s))
+			{
+				var response = XElement.Parse(s);
+				// The model is identified by an "out" element in xml/ix.xml. XElement.Parse throws
+				// on malformed XML.
+				if (response.Element("out") != null)
+					return true;
+			}
+			return false;
+		}
+
+		public DeviceElementState GetDeviceElementState()
+		{
+			var jsonInputsState = _jsonSerializer.DeserializeFromString<JsonInputsPer>(GetInputsState());
+			var jsonOutputsState = _jsonSerializer.DeserializeFromString<JsonOutputsPer>(GetOutputsState());
+
+			var deviceState = DeviceElementState.Convert(jsonInputsState, jsonOutputsState);
+
+			// The inversion config is fetched again on every poll, so a change made on the device
+			// takes effect within one second. If the load fails, the raw states are returned
+			// without any inversion.
+			if (LoadConfigIO())
+			{
+				for (var i = 0; i < deviceState.Inputs.Length; i++)
+				{
+					if (_inputsNegation.IsNegatedStateOfInput(i))
+						deviceState.Inputs[i] = !deviceState.Inputs[i];
+				}
+
+				// If the outputs config failed to deserialize while the inputs config loaded,
+				// _outputsNegation is null here and this line throws.
+				if (_outputsNegation.AreNegated)
+				{
+					for (var i = 0; i < deviceState.Outputs.Length; i++)
+						deviceState.Outputs[i] = !deviceState.Outputs[i];
+				}
+			}
+
+			return deviceState;
+		}
+
+		
+		private string GetDeviceStatePrivate()
+		{
+			return ((StringResponse)(new HttpCommunication(_device)).Get("xml/ix.xml")).DataAsString;
+		}
+
+		string GetInputsConfig() => ((StringResponse)(new HttpCommunication(_device)).Get("json/inputs.json")).DataAsString;
+
+		string GetInputsState() => ((StringResponse)(new HttpCommunication(_device)).Get("json/inputs_per.json")).DataAsString;
+
+		string GetOutputsConfig() => ((StringResponse)(new HttpCommunication(_device)).Get("json/outputs.json")).DataAsString;
+
+
+		string GetOutputsState() => ((StringResponse)(new HttpCommunication(_device)).Get("json/outputs_per.json")).DataAsString;
+	}
+}

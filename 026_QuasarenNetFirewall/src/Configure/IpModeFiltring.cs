@@ -1,0 +1,10 @@
+namespace Quasaren.Net.Firewall.Configure;
+
+using System;
+[Serializable]
+public enum IpModeFiltring
+{
+    UseAllowList,
+    UseDenyList,
+    NoIpFiltring
+}

@@ -1,0 +1,9 @@
+using System;
+namespace Quasaren.Net.Firewall.Configure;
+
+[Serializable]
+public enum TimeModeFiltring
+{
+    UseTimeFiltring,
+    NoTimeFiltring
+}

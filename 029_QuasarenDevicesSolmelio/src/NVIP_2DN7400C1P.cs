@@ -1,0 +1,42 @@
+using System;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+
+namespace Quasaren.Devices.Solmelio
+{
+	/// <summary>
+	/// Catalogue entry for this model: multicast streaming, PTZ on every camera, two-way audio, one
+	/// alarm input and one output.
+	/// </summary>
+	[Serializable]
+	public class NVIP_2DN7400C1P : DynaDevice
+	{
+		public NVIP_2DN7400C1P() : 
+			base(null, 2u)
+		{
+			// Type must be set first, because the name lookup keys on it. A missing entry throws
+			// KeyNotFoundException.
+			base.Type = DeviceType.NVIP_2DN7400C1P;
+			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN7400C1P];
+			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
+			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
+            // Cameras come from the base constructor. The cast throws InvalidCastException for any
+            // camera that is not ICameraPTZ.
+            foreach (ICamera camera in base.Cameras)
+			{
+				((ICameraPTZ)camera).EnabledPtz = true;
+			}
+		}
+
+		public override bool IsCameraCanSpeak => true;
+
+		protected override int InputsMax => 1;
+
+		protected override int OutputsMax => 1;
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces;
+
+namespace Quasaren.Devices.Solmelio
+{
+	/// <summary>
+	/// Catalogue entry for this model: multicast streaming, no PTZ, two-way audio, one alarm input
+	/// and one output.
+	/// </summary>
+	[Serializable]
+	public class NVIP_3DN7000C1P : DynaDevice
+	{
+		public NVIP_3DN7000C1P() : 
+			base(null, 2u)
+		{
+			// The dictionary lookup throws KeyNotFoundException if this type has no display name.
+			base.Type = DeviceType.NVIP_3DN7000C1P;
+			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_3DN7000C1P];
+			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
+		}
+
+		public override bool IsCameraCanSpeak => true;
+
+		protected override int InputsMax => 1;
+
+		protected override int OutputsMax => 1;
+	}
+}

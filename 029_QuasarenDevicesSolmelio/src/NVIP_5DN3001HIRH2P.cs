@@ -1,0 +1,41 @@
+using System;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+
+namespace Quasaren.Devices.Solmelio
+{
+	/// <summary>
+	/// Catalogue entry for this model: multicast streaming, PTZ on every camera, no two-way audio,
+	/// one alarm input and one output.
+	/// </summary>
+	[Serializable]
+	public class NVIP_5DN3001HIRH2P : DynaDevice
+	{
+		public NVIP_5DN3001HIRH2P() : 
+			base(null, 2u)
+		{
+			// The name is looked up under the same key assigned to Type, so the two stay
+			// consistent.
+			base.Type = DeviceType.NVIP_5DNHIRH2P;
+			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DNHIRH2P];
+			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
+            // Cameras come from the base constructor. The cast throws InvalidCastException for any
+            // camera that is not ICameraPTZ.
+            foreach (ICamera camera in base.Cameras)
+			{
+				((ICameraPTZ)camera).EnabledPtz = true;
+			}     
+		}
+
+		public override bool IsCameraCanSpeak => false;
+
+		protected override int InputsMax => 1;
+
+		protected override int OutputsMax => 1;
+	}
+}

@@ -1,0 +1,69 @@
+using Seldelor.Utilities.Ranges;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Exceptions;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Enums.Exceptions;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+using Quasaren.Common.Static;
+using System;
+
+namespace Quasaren.Devices.Solmelio
+{
+    /// <summary>
+    /// Camera model that also implements ISDExtras, so it can read the recording period on its
+    /// memory card and download recordings from it.
+    /// </summary>
+    [Serializable]
+    public class NVIP_8DN7560HIRH2P : DynaDevice, ISDExtras
+    {
+        #region Properties and Fields
+        public override bool IsCameraCanSpeak { get { return true; } }
+        #endregion
+
+        #region MainLogics
+        public NVIP_8DN7560HIRH2P()
+            : base(null, 2)
+        {
+            Type = DeviceType.NVIP_8DN7560HIRH2P;
+            ((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
+            this.ConfigureStreamMode(DeviceStreamMode.Multicast);
+            foreach (var camera in base.Cameras)
+                ((ICameraPTZ)camera).EnabledPtz = true;
+        }
+        #endregion
+
+        #region Overriden Properties
+        protected override int InputsMax { get { return 1; } }
+        protected override int OutputsMax { get { return 1; } }
+        #endregion
+
+        #region ISDExtras
+
+        /// <summary>
+        /// Fills interval with the recording period reported by the camera over HTTP on the web
+        /// port. It always returns true, so failures show only through what GetDataPeriod does.
+        /// </summary>
+        public bool SD_Info(ref Range<DateTime> interval)
+        {
+            string cameraFolder = Paths.Camera_SdDirectory(ToString());
+            DynaHttpCgi.GetDataPeriod(AddressWithWWWPort, Credential, cameraFolder, out interval);
+            return true;
+        }
+
+        /// <summary>
+        /// The progress object must be a TaskProgress whose Prm holds a Range&lt;DateTime&gt;;
+        /// otherwise the casts throw InvalidCastException. It always returns true.
+        /// </summary>
+        public bool SD_DownloadUpdate(IProgress progress)
+        {
+            var cameraFolder = Paths.Camera_SdDirectory(ToString());
+            var dateInterval = (Range<DateTime>)((TaskProgress)progress).Prm;
+            DynaHttpCgi.DownloadingUpdate_FromSD(this, dateInterval, progress);
+            return true;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace Quasaren.InputOutputModule.InputOutputEngine.Enums
+{
+    /// <summary>
+    /// How inputs or actions are combined.
+    /// </summary>
+    public enum LogicalOperation
+    {
+        AND,
+        OR
+    }
+}

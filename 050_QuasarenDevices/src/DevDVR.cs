@@ -1,0 +1,29 @@
+using Quasaren.Common.Interfaces.Devices;
+using System.Xml.Serialization;
+using Quasaren.Common.Enums;
+
+namespace Quasaren.Devices;
+
+
+/// <summary>
+/// Definition of the DevDVR class.
+/// </summary>
+public class DevDVR : DeviceIP
+{		
+	/// <summary>
+	/// List of objects.
+	/// </summary>	
+	[XmlIgnore]
+	public override List<ICameraStream> Channels { 
+		// Marked XmlIgnore so that serializers skip this member.
+		get { throw new Exception("The method or operation is not implemented."); }
+	}
+	/// <summary>
+	/// Initializes the device.
+	/// </summary>
+	public override ReturnCode InitDevice()
+	{
+		// Always throws, so callers starting a DevDVR get an exception.
+		throw new Exception("The method or operation is not implemented.");
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+
+using SearcherDevices;
+
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.Network;
+using Quasaren.Common.Interfaces.Settings;
+using Quasaren.Common.Interfaces.Searcher;
+using Quasaren.Common.StaticData;
+
+namespace Quasaren.Devices.TV
+{
+	/// <summary>
+	/// Second-revision profile with the same settings as NVIP_1DN3000H_IR_1P: no speaker, no alarm
+	/// inputs or outputs.
+	/// </summary>
+	[Serializable]
+	public class NVIP_1DN3000H_IR_1P_II : TvDevice
+	{
+		public					NVIP_1DN3000H_IR_1P_II()
+								: base(null, 2)
+        {
+			Type			=	DeviceType.NVIP_1DN3000H_IR_1P_II;
+			// The lookup key repeats the Type just assigned, so change both together.
+			Name			=	DeviceTypeSupported.Dictionary[DeviceType.NVIP_1DN3000H_IR_1P_II];
+
+            Device.ConfigureStreamMode(this, DeviceStreamMode.MultiCast);
+        }
+
+        public override bool IsCameraCanSpeak => false;
+
+        protected override int InputsMax		=>	0;
+		protected override int OutputsMax		=>	0;
+	}
+}

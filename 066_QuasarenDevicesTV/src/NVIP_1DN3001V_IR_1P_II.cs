@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using SearcherDevices;
+
+using Quasaren.Common.Interfaces.Searcher;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums.Searcher;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Settings;
+using Quasaren.Common.StaticData;
+
+namespace Quasaren.Devices.TV
+{
+	/// <summary>
+	/// Second-revision profile with no speaker and no alarm inputs or outputs.
+	/// </summary>
+	[Serializable]
+	public class NVIP_1DN3001V_IR_1P_II : TvDevice
+	{
+		public					NVIP_1DN3001V_IR_1P_II			()
+								: base(null, 2)
+		{
+			Type			=	DeviceType.NVIP_1DN3001V_IR_1P_II;
+			Name			=	DeviceTypeSupported.Dictionary[DeviceType.NVIP_1DN3001V_IR_1P_II];
+
+            // Stream mode is set last, once Type and Name already identify this device.
+            Device.ConfigureStreamMode(this, DeviceStreamMode.MultiCast);
+        }
+
+        public override bool IsCameraCanSpeak => false;
+
+        protected override int InputsMax		=>	0;
+		protected override int OutputsMax		=>	0;
+	}
+}

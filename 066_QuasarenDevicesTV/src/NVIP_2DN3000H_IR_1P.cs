@@ -1,0 +1,40 @@
+using System;
+
+using SearcherDevices;
+
+using Quasaren.Common.Interfaces.Searcher;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums.Searcher;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Settings;
+using Quasaren.Common.StaticData;
+
+namespace Quasaren.Devices.TV
+{
+	/// <summary>
+	/// Profile with a speaker but no alarm inputs or outputs.
+	/// </summary>
+	[Serializable]
+	public class NVIP_2DN3000H_IR_1P : TvDevice
+	{
+		public					NVIP_2DN3000H_IR_1P				()
+								: base(null, 2)
+		{
+			Type			=	DeviceType.NVIP_2DN3000H_IR_1P;
+			// The key repeats the Type just set; a mismatch would give this device another model's
+			// name.
+			Name			=	DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN3000H_IR_1P];
+
+            Device.ConfigureStreamMode(this, DeviceStreamMode.MultiCast);
+        }
+
+        public override bool IsCameraCanSpeak => true;
+
+        protected override int InputsMax		=>	0;
+		protected override int OutputsMax		=>	0;
+	}
+}

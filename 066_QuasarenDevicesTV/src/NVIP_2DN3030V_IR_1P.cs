@@ -1,0 +1,39 @@
+using System;
+
+using SearcherDevices;
+
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.Network;
+using Quasaren.Common.Interfaces.Searcher;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.Settings;
+using Quasaren.Common.StaticData;
+
+namespace Quasaren.Devices.TV
+{
+	/// <summary>
+	/// Profile with a speaker and zero alarm inputs and outputs.
+	/// </summary>
+	[Serializable]
+	public class NVIP_2DN3030V_IR_1P : TvDevice
+	{
+		public					NVIP_2DN3030V_IR_1P				()
+								: base(null, 2)
+		{
+			Type			=	DeviceType.NVIP_2DN3030V_IR_1P;
+			// The key must match the Type above; change both together when copying this class.
+			Name			=	DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN3030V_IR_1P];
+
+            Device.ConfigureStreamMode(this, DeviceStreamMode.MultiCast);
+        }
+
+        public override bool IsCameraCanSpeak => true;
+
+        protected override int InputsMax		=>	0;
+		protected override int OutputsMax		=>	0;
+	}
+}

@@ -1,0 +1,28 @@
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+
+namespace Quasaren.Devices.TV;
+
+/// <summary>
+/// Model class without PTZ or alarm I/O. Unlike NVIP_2H_6201, it supports two-way audio.
+/// </summary>
+[Serializable]
+public class NVIP_2H_6201_II : TvDevice
+{
+    public NVIP_2H_6201_II()
+        : base(null, 2)
+    {
+        Type = DeviceType.NVIP_2H_6201_II;
+        // Type must be assigned first because the display name is looked up by it.
+        Name = DeviceTypeSupported.Dictionary[Type];
+        Device.ConfigureStreamMode(this, DeviceStreamMode.PsiaAndOnvif);
+    }
+
+    public override bool IsCameraCanSpeak => true;
+
+    protected override int InputsMax => 0;
+
+    protected override int OutputsMax => 0;
+}

@@ -1,0 +1,34 @@
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+
+namespace Quasaren.Devices.TV;
+
+/// <summary>
+/// Model class with PTZ enabled on every camera and two-way audio, but no alarm I/O.
+/// </summary>
+[Serializable]
+public class NVIP_2H_6632M : TvDevice
+{
+    public NVIP_2H_6632M()
+        : base(null, 2)
+    {
+        Type = DeviceType.NVIP_2H_6632M;
+        Name = DeviceTypeSupported.Dictionary[Type];
+        Device.ConfigureStreamMode(this, DeviceStreamMode.PsiaAndOnvif);
+        // The typed range variable casts each camera, so a camera not implementing ICameraPTZ
+        // throws InvalidCastException.
+        foreach (ICameraPTZ cptz in from ICameraPTZ c in Cameras select c)
+        {
+            cptz.EnabledPtz = true;
+        }
+    }
+
+    public override bool IsCameraCanSpeak => true;
+
+    protected override int InputsMax => 0;
+
+    protected override int OutputsMax => 0;
+}

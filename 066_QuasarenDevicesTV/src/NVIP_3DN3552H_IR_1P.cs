@@ -1,0 +1,33 @@
+using System;
+using Quasaren.Common.Base;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces.Devices;
+using QuasarenVss.Settings;
+using Interfaces;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Devices;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+
+namespace Quasaren.Devices.TV
+{
+    [Serializable]
+    public class NVIP_3DN3552H_IR_1P : TvDevice
+    {
+        /// <summary>
+        /// Calls the base with null and 2, matching the other models.
+        /// </summary>
+        public NVIP_3DN3552H_IR_1P() : base(null, 2)
+        {
+            Type = DeviceType.NVIP_3DN3552H_IR_1P;
+            Name = DeviceTypeSupported.Dictionary[Type];
+            Device.ConfigureStreamMode(this, DeviceStreamMode.Stream0);
+        }
+        /// <summary>
+        /// This model has audio and one alarm input and one alarm output.
+        /// </summary>
+        public override bool IsCameraCanSpeak => true;
+        protected override int InputsMax => 1;
+        protected override int OutputsMax => 1;
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Quasaren.Common.Base;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces.Devices;
+using QuasarenVss.Settings;
+using Interfaces;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Devices;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+
+namespace Quasaren.Devices.TV
+{
+    [Serializable]
+    public class NVIP_4DN3062V_IR_1P : TvDevice
+    {
+        /// <summary>
+        /// Calls the base with null and 2, matching the other models.
+        /// </summary>
+        public NVIP_4DN3062V_IR_1P() : base(null,2)
+        {
+            Type = DeviceType.NVIP_4DN3062V_IR_1P;
+            Name = DeviceTypeSupported.Dictionary[Type];
+            Device.ConfigureStreamMode(this, DeviceStreamMode.Stream0);
+        }
+        /// <summary>
+        /// This model has no audio but has one alarm input and one alarm output.
+        /// </summary>
+        public override bool IsCameraCanSpeak => false;
+        protected override int InputsMax => 1;
+        protected override int OutputsMax => 1;
+    }
+}

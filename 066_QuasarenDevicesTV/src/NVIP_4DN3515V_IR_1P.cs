@@ -1,0 +1,36 @@
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+
+namespace Quasaren.Devices.TV;
+
+/// <summary>
+/// Model class for this camera. It sets type, name and stream mode, and enables PTZ on every
+/// camera.
+/// </summary>
+[Serializable]
+public class NVIP_4DN3515V_IR_1P : TvDevice
+{
+    public NVIP_4DN3515V_IR_1P() : base(null, 2)
+    {
+        Type = DeviceType.NVIP_4DN3515V_IR_1P;
+        // Type must be assigned first because the display name is looked up by it.
+        Name = DeviceTypeSupported.Dictionary[Type];
+        Device.ConfigureStreamMode(this, DeviceStreamMode.PsiaAndOnvif);
+
+        // The typed range variable casts each camera, so one camera not implementing ICameraPTZ
+        // throws InvalidCastException.
+        foreach (ICameraPTZ ptz in from ICameraPTZ c in Cameras select c)
+        {
+            ptz.EnabledPtz = true;
+        }
+    }
+
+    public override bool IsCameraCanSpeak => true;
+
+    protected override int InputsMax => 1;
+
+    protected override int OutputsMax => 1;
+}

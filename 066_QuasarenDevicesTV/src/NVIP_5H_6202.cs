@@ -1,0 +1,27 @@
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Devices;
+using System;
+
+namespace Quasaren.Devices.TV
+{
+    [Serializable]
+    public class NVIP_5H_6202 : TvDevice
+    {
+        public NVIP_5H_6202() : base(null, 2)
+        {
+            // Type is the key for the Name lookup on the next line, so it is set first.
+            Type = DeviceType.Transvision | DeviceType.Nvip | DeviceType._5H_6202;
+            Name = Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
+            Device.ConfigureStreamMode(this, DeviceStreamMode.Multicast);
+        }
+        /// <summary>
+        /// No two-way audio on this model.
+        /// </summary>
+        public override bool IsCameraCanSpeak
+        {
+            get => false;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Quasaren.Pos.Interfaces
+{
+    public interface INodeCheck
+    {
+        bool Check { get; set; }
+        int QuasarenId { get; set; }
+    }
+}

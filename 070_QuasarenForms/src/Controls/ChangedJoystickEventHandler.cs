@@ -1,0 +1,7 @@
+namespace Quasaren.Forms.Controls
+{
+	/// <summary>
+	/// Вид события изменения.
+	/// </summary>
+	public delegate void ChangedJoystickEventHandler(object sender, JoystickEventArgs e);
+}

@@ -1,0 +1,3 @@
+namespace Quasaren.Forms.Controls.Screenshot
+{
+}

@@ -1,0 +1,84 @@
+using Quasaren.Globalizator;
+using Quasaren.Common;
+using Quasaren.Common.Enums;
+using Quasaren.Common.EventArgs;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Client;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Log;
+using Quasaren.Common.Root;
+using Quasaren.Common.EventArgs.Device;
+using System.Windows.Forms;
+using Quasaren.Forms.Static;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using Quasaren.Forms.NBase_GUI;
+using Quasaren.Devices.Grantable;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Forms.Common.WPF.ClientReport;
+using Quasaren.Forms.Tools;
+using Quasaren.Forms.ClientReport;
+using Quasaren.Forms.DialogForms;
+using Quasaren.Forms.Settings.ReportSetting;
+using Quasaren.Forms.Common.DataInstruments;
+
+namespace Quasaren.Forms
+{
+	/// <summary>
+	/// Viewing client status
+	/// </summary>
+	public class FormClients : Seldelor.WinFormsUI.Docking.DockContent
+	{
+
+		/// <summary>
+		/// Collector container 
+		/// </summary>
+		System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Constructor with initialize controls
+		/// </summary>
+		public FormClients()
+		{
+			//
+			// Initializing controls
+			//
+			InitializeComponent();
+		}
+
+
+		/// <summary>
+		/// Cleaning resources
+		/// </summary>
+		/// <param name="disposing"></param>
+		protected override void Dispose(bool disposing)
+		{
+			// components is only set when the designer adds a non-visual component, so it stays
+			// null here and the null check keeps Dispose from throwing.
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			// The base call must run even when disposing is false, so the docking base can release
+			// its own handles during finalization.
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Initialize controls (VS Generated)
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources =
+			  new System.ComponentModel.ComponentResourceManager(typeof(FormClients));
+			this.SuspendLayout();
+			this.ClientSize = new System.Drawing.Size(631, 545);
+			this.HideOnClose = false;
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+			this.Name = "FormClients";
+			this.TabText = "Clients";
+			this.Text = "Clients";
+			this.ResumeLayout(false);
+
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using Quasaren.Common.Base;
+using Quasaren.Common.Presentations;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Helpers;
+using Quasaren.Common.Generes.Detect;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Generes;
+using Quasaren.Common.Interfaces.Devices.IP;
+using Quasaren.Common.Static;
+using Quasaren.Common.Base.ParamSets;
+
+namespace Quasaren.Devices.Welnolio.Events
+{
+    /// <summary>
+    /// Base type for metadata packets. The id constants are matched against CustomMetaHdr.CustomId.
+    /// </summary>
+    public abstract class EventPacket
+    {
+	    public const int METADATA_VCA = 0x00564341;
+	    public const int METADATA_MD = 0x004F4644;
+
+        protected MetaHdr header;
+
+        public abstract int Length { get; }
+
+        public abstract int FromBinary(byte[] data, int offset);
+
+        public abstract byte[] ToBinary();
+
+        public EventPacket()
+        {
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using project;
+
+using Quasaren.Common.Base;
+using Quasaren.Net.NetworkEx;
+using Quasaren.Net.Stream.Rtp;
+using Quasaren.Common.Net;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Interfaces.Network;
+
+namespace Quasaren.Devices.Welnolio.IPN
+{
+    /// <summary>
+    /// IPN model that differs from IPNDevice only in its type, name and XStream mode.
+    /// </summary>
+    [Serializable]
+    public class IPN3402HD_6311IR : IPNDevice
+    {
+        #region Constructors
+
+        public IPN3402HD_6311IR() : base()
+        {
+            Type = DeviceType.IPN_3402_HD_6311_IR;
+            Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
+            Quasaren.Common.Interfaces.Devices.Device.ConfigureStreamMode(this, Common.Enums.Devices.DeviceStreamMode.XStream);
+        }
+
+        #endregion
+
+    }
+}

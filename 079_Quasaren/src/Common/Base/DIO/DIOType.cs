@@ -1,0 +1,18 @@
+using System;
+
+namespace Quasaren.Common.Base.DIO
+{
+    /// <summary>
+    /// Defines DIO pins types
+    /// </summary>
+    [Serializable]
+    public enum DIOType
+    {
+        /// <summary> Both state </summary>
+        Undirected,
+        /// <summary> Input state </summary>
+        Input,
+        /// <summary> Output state </summary>
+        Output
+    }
+}

@@ -1,0 +1,84 @@
+namespace Quasaren.Common.Base.Motion
+{
+    /// <summary>
+    /// Defines event status
+    /// </summary>
+    public enum EventsState
+    {
+        /// <summary>
+        /// Start, Continues and Stop follow one event through its lifetime; None means no event.
+        /// </summary>
+        None,
+        Start,
+        Continues,
+        Stop
+    }
+
+    /// <summary>
+    /// Method that handles a motion event and has a parameter with motion event arguments (<see cref="MotionEventArgs"/>).
+    /// </summary>
+    public delegate void MotionEventHandler(object sender, MotionEventArgs e);
+
+    /// <summary>
+    /// Defines Motion Detection region coding
+    /// <list type="bullet">
+    /// <item>
+    /// <term>Unkown</term>
+    /// <description>Unknown motion detection region coding</description>
+    /// </item>
+    /// <item>
+    /// <term>Rectangle</term>
+    /// <description>Rectangle region coding</description>
+    /// </item>
+    /// <item>
+    /// <term>Polygon</term>
+    /// <description>Polygon region coding</description>
+    /// </item>
+    /// <item>
+    /// <term>Bitmap</term>
+    /// <description>Bitmap region coding</description>
+    /// </item>
+    /// </list>
+    /// </summary>
+    [System.Serializable]
+    public enum MotionRegionType:byte
+    {
+        /// <summary>
+        /// Unknown motion detection region coding.
+        /// </summary>
+        Unkown,
+        /// <summary>
+        /// Rectaglen region coding.
+        /// </summary>
+        Rectangle,
+        /// <summary>
+        /// Polygon region coding.
+        /// </summary>
+        Polygon,
+        /// <summary>
+        /// Bitmap region coding.
+        /// </summary>
+        Bitmap
+    }
+
+    /// <summary>
+    /// Method that translates the Analytics to string
+    /// </summary>
+    public delegate string TranslateAnalytic(Analytics analytics);
+    /// <summary>
+    /// Turns thermal analytics into text.
+    /// </summary>
+    public delegate string TranslateThermal(ThermalAnalytics analytics);
+
+    /// <summary>
+    /// Warnings and alarms are separate values for absolute and difference temperatures.
+    /// </summary>
+    public enum ThermalEventType
+    {
+        TemperatureWarning,
+        TemperatureAlarm,
+        DiffWarning,
+        DiffAlarm,
+        BodyTemperatureAlarm
+    }
+}

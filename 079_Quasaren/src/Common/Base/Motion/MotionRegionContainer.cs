@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace Quasaren.Common.Base.Motion
+{
+    [Serializable]
+    public class MotionRegionContainer : List<MotionRegion>
+    {
+       
+    }
+}

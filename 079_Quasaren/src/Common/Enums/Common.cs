@@ -1,0 +1,480 @@
+using System;
+
+namespace Quasaren.Common.Enums
+{
+    #region  Device model enums
+
+    /// <summary>
+    /// Specify the mode of the stream in the device
+    /// </summary>
+    public enum DeviceModel
+    {
+        /// <summary>
+        /// Non-Calsavex device .
+        /// </summary>
+        UNKNOWN = -1,
+        /// <summary>
+        /// Values 16 to 18 are generic protocol devices; model values below are stored, so they
+        /// must not change.
+        /// </summary>
+        Unsupported = 0,
+        RTSP = 16,
+        ONVIF = 17,
+        ONVIF_fisheye=18,
+
+        /// <summary>
+        /// Matches the character code noted beside it.
+        /// </summary>
+        [System.ComponentModel.Description("QUASAREN VSS")]
+        QuasarenDevice = 0x50,//'P'
+
+        #region IP cameras
+
+        [System.ComponentModel.Description("NVIP 2000")]
+        NVIP_2000 = 8192,
+        [System.ComponentModel.Description("NVIP 3000")]
+        NVIP_3000 = 12288,
+        [System.ComponentModel.Description("NVIP 4000")]
+        NVIP_4000 = 16384,
+        [System.ComponentModel.Description("NVIP 5000")]
+        NVIP_5000 = 20480,
+        [System.ComponentModel.Description("NVIP 6000")]
+        NVIP_6000 = 24576,
+        [System.ComponentModel.Description("NVIP 7000")]
+        NVIP_7000 = 28672,
+        [System.ComponentModel.Description("NVIP 8000")]
+        NVIP_8000 = 32768,
+        [System.ComponentModel.Description("NV-IPS 8000")]
+        NV_IPS_8000 = 32769,
+        
+        [System.ComponentModel.Description("NVR 6000")]
+        NVR_6000 = 0x1006,
+        [System.ComponentModel.Description("NHDR 6000")]
+        NHDR_6000 = 0x1007,
+        [System.ComponentModel.Description("NVR 4000 (old)")]
+        NVR_4000 = 0x1010,
+        [System.ComponentModel.Description("NHDR 4000 (old)")]
+        NHDR_4000 = 0x1011,
+        [System.ComponentModel.Description("NVR 4000")]
+        NVR_4000_v2 = 0x1012,
+        [System.ComponentModel.Description("NHDR 4000")]
+        NHDR_4000_v2 = 0x1013,
+
+        #endregion
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Recording mode.
+    /// </summary>
+    public enum RecMode : byte
+    {
+        /// <summary>
+        /// Stored as a byte.
+        /// </summary>
+        Off = 0,
+        Schedule = 1
+    }
+
+    /// <summary>
+    /// Status of device
+    /// </summary>
+    public enum ReturnCode: short
+    {
+        /// <summary> Status not correct (by default) </summary>
+        Unknown = 0,
+        /// <summary> Status OK </summary>
+        OK = 1,
+        /// <summary> Status Warning </summary>
+        warning= 2,
+        
+        // -----
+        // Alocation etc
+        
+        OutOfMemory = 4,
+        /// <summary> No operetion</summary>
+        noOperation = 999,
+        
+        // -----
+        // Common
+        
+        /// <summary> Status Error </summary>
+        error = -1,
+        /// <summary> Reference is null </summary>
+        NullReference = -2,
+        /// <summary> Invalid Index</summary>
+        IndexOutOfRange = -3,
+        /// <summary> Invalid Value </summary>
+        InvalidVariable = -4,
+
+        // -----
+        // Server
+#region Server
+
+        /// <summary> Authorization user succeed </summary>
+        UserAuthorizationSucceed = 1000,
+        /// <summary> Authentication failed </summary>
+        UserAccessDenied = -1000,
+
+#endregion
+
+#region Network
+
+        /// <summary> Network Command sent succesfully</summary>
+        NetworkCmdSucceeded = 2000,
+        /// <summary>
+        /// Negative codes mark failures and positive ones success or information, paired per group.
+        /// </summary>
+        NetworkCmdFailed = -2000,
+        /// <summary> Unknown network command.</summary>
+        NetworkCmdUnknown = -2001,
+        /// <summary>
+        /// Failure when no answer arrives in time.
+        /// </summary>
+        NetworkTimeOut = -2002,
+
+#endregion
+
+#region Device
+
+        /// <summary>No Operation</summary>
+        DeviceNoOperation = 3000,
+        /// <summary>Command Executed successfully</summary>
+        DeviceCallSucceeded = 3001,
+        /// <summary> Device isn't connected </summary>
+        DeviceNotConnected = -3000,
+        /// <summary> Device not respond </summary>
+        DeviceNotRespond = -3001,
+        /// <summary> Error during sending command </summary>
+        DeviceCallError= -3002,
+
+        /// <summary> Invalid device model.</summary>
+        DeviceNotCalsavex = -3003,
+        
+        /// <summary> Not accepted Mac</summary>
+        DeviceMacNotCalsavex = -3004,
+        /// <summary> Model incorrect </summary>
+        DeviceIncorrectModel = -3005,
+
+#endregion
+
+#region Stream
+
+        /// <summary>Stream not found</summary>
+        StramNotFound = -3100,
+        /// <summary>Maximum connection exceed</summary>
+        ConnectionExceed = -3101,
+
+#endregion
+
+
+#region RISE frames
+
+        /// <summary>Rise frame is ok</summary>
+        DataFrameReady = 4000,
+        /// <summary>Rise frame is broken</summary>
+        DataDamageFrame = 4001,
+        /// <summary>Rise frame is broken</summary>
+        DataInvalidFrame = -4000,
+
+#endregion
+
+#region Software protection
+
+        /// <summary> Key is incorrect.</summary>
+        InvalidRKey = 5000,
+        /// <summary> License key is used </summary>
+        KeyUsed = 5001,
+
+        /// <summary> Database error </summary>
+        DataBaseError = 5002,
+
+        /// <summary> Server Connection Error </summary>
+        ServerConnectionError = 5003,
+
+#endregion
+        /// <summary>
+        /// Write failure for files; it has no negative pair.
+        /// </summary>
+        FileWriteError = 6000
+
+
+    }
+
+    /// <summary>
+    /// Defines streams.
+    /// Every frame shall have stream type.
+    /// </summary>
+    public enum StreamType
+    {
+        /// <summary> Unknow stream</summary>
+        Unknown,
+        /// <summary> Audio stream</summary>
+        Audio,
+        /// <summary> Video stream</summary>
+        Video,
+        /// <summary> Events stream (on, off, motion, input, output, ..)</summary>
+        Events,
+        /// <summary> Controls stream(pan, zoom, tilt)</summary>
+        Controls
+    }
+
+    /// <summary>
+    /// Defines coded video frame
+    /// </summary>
+    public enum FrameType:byte
+    {
+        #region Video codecs
+
+        /// <summary> Unknow frame type</summary>
+        UNKNOWN = 0x0,           // Frame not available or not filled
+        /// <summary> Unknow frame type</summary>
+        videoUnknown = 0x01,
+        /// <summary> Compression method MJPEG </summary>
+        vMJPEG = 0x02,
+        /// <summary> Compression method MPEG4, Keyframe </summary>
+        vMPEG4_I = 0x03,
+        /// <summary> Compression method MPEG4, DeltaFrame </summary>
+        vMPEG4_P = 0x04,
+        /// <summary> Compression method MPEG4, DoubleDeltaFrame</summary>
+        vMPEG4_B = 0x05,
+        /// <summary> Compression method MPEG4, Keyframe</summary>
+        vMPEG2_I = 0x06,
+        /// <summary> Compression method MPEG4, DeltaFrame</summary>
+        vMPEG2_P = 0x07,
+        /// <summary>Compression method MPEG4, DoubleDeltaFrame </summary>
+        vMPEG2_B = 0x08,
+        /// <summary> Compression method H263, Keyframe</summary>
+        vH263_I = 0x09,
+        /// <summary> Compression method H263, DeltaFrame</summary>
+        vH263_P = 0x0A,
+        /// <summary> No compression method </summary>
+        vBITMAP = 0x0B,
+        /// <summary> No compression method, PIX_FMT_RGB565</summary>
+        vYV12 = 0x0C,
+        /// <summary> No compression method</summary>
+        vYUY2 = 0x0D,
+        /// <summary> Video MPEG-ES keyframe</summary>
+        vMPEG_ES_HDR = 0x0E,
+        /// <summary> Video MPEG-PES stream packet</summary>
+        vMP2_PES_STREAM = 15,
+        /// <summary> Video MP4_ASP5L </summary>
+        vMP4_ASP5L_I = 0x10,
+        /// <summary> Video MP4_ASP5L </summary>
+        vMP4_ASP5L_P = 0x11,
+        /// <summary> Video MP4_ASP5L </summary>
+        vMP4_ASP5L_B = 0x12,
+
+        /// <summary> Video H264 </summary>
+        vH264_I = 0x13,
+        /// <summary> Video H264 </summary>
+        vH264_P = 0x14,
+        /// <summary> Video H264 </summary>
+        vH264_B = 0x15,
+
+        /// <summary> Video H265 </summary>
+        vH265_I = 22,
+        /// <summary> Video H265 </summary>
+        vH265_P = 23,
+        /// <summary> Video H265 </summary>
+        vH265_B = 24,
+        /// <summary>
+        /// Video H265 virtual key frame.
+        /// </summary>
+        vH265_VI = 25,
+        /// <summary>
+        /// Video H264 virtual key frame.
+        /// </summary>
+        vH264_VI = 26,
+        #endregion
+
+        #region Audio codecs
+
+        /// <summary> Unknow frame type</summary>
+        audioUnknown = 0x80,
+        /// <summary> Audio compression method: G.711 uLaw</summary>
+        aG711_ULaw = 0x81,
+        /// <summary> Audio compression method: G.711 aLaw</summary>
+        aG711_ALaw = 0x82,
+        /// <summary> Audio compression method: IMA ADPCM, Stream header</summary>
+        aIMA_ADPCM = 0x83,
+        /// <summary> Audio compression method: MP1</summary>
+        aMP1 = 0x84,
+        /// <summary> Audio compression method: MP2</summary>
+        aMP2 = 0x85,
+        /// <summary> Audio compression method: MP3</summary>
+        aMP3 = 0x86,
+        /// <summary> Audio compression method is AAC </summary>
+        aAAC = 0x87,
+        /// <summary> Audio compression method is GSM610 </summary>
+        aGSM610 = 0x88,
+        /// <summary> Audo format is 16b/48k/mono PCM </summary>
+        aPCM = 0x89,
+        /// <summary> Audio compression method is G723 </summary>
+        aG723 = 0x8A,
+        /// <summary> Audio compression method: Micrsoft ADPCM</summary>
+        aMS_ADPCM = 0x8B,
+        /// <summary> Audio compression method: G726 ADPCM</summary>
+        aG726_ADPCM = 0x8C,
+
+        #endregion
+
+        #region Event states to RISE server
+
+        /// <summary> Unknow frame type</summary>
+        eventUnknown = 0xC0,
+
+        /// <summary> Device DI </summary>
+        eDigitalInput = 0xC1,
+
+        /// <summary> Device changes state </summary>
+        ePropertyChanged = 0xC2,
+        /// <summary> Connection with device </summary>
+        eConnection = 0xC3,
+        /// <summary> Motion detection </summary>
+        eMotionDetected = 0xC4,
+        /// <summary>
+        /// Serial data receive event 
+        /// </summary>
+        eSerialDataReceived = 0xC5,
+        /// <summary> Video not available or avalible </summary>
+        eVideoStatus = 0xC6,
+        /// <summary> Device connection is unstable </summary>
+        eUnstableConnection = 0xC7,
+        /// <summary> Live is ended </summary>
+        eCameraPlayStop = 0xC8,
+        /// <summary> Device not authorized </summary>
+        eAuthorizationFailed = 0xC9,
+        /// <summary> Device intelligent analytics event </summary>
+        eVCA = 0xD0,
+        /// <summary> Device 1001 error - device connection limit was exceeded. 
+        /// Maximum camera connections number should be limited by camera automatic limiting detection 
+        /// database mechanism. </summary>
+        eConnectionLimitExceeded = 0xD1,
+        /// <summary> Device communication event detected. </summary>
+        eComunicateDetected = 0xD2,
+        #endregion
+
+        #region Controll to device
+
+        /// <summary> Device doent have video signal </summary>
+        Control_SetNoVideo = 0xE1,
+        /// <summary> Device needs update OSD</summary>
+        Control_OverDrawString = 0xE2,
+        /// <summary> Device needs to clear video buffer </summary>
+        Control_ClearVideoBuffer = 0xE3
+        #endregion
+
+    }
+
+    /// <summary>
+    /// Defines Video codec in RISE system
+    /// 
+    /// <list type="bullet">
+    /// <item>
+    /// <term>None</term>
+    /// <description>No video codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>H264</term>
+    /// <description>H.264 Advanced Video Codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>MJPEG</term>
+    /// <description>Motion JPEG codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>MPEG4</term>
+    /// <description>MPEG-4 Video Codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>MPEG2</term>
+    /// <description>MPEG-2 Video Codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>H265</term>
+    /// <description>H.265 Advanced Video Codec.</description>
+    /// </item>
+    /// </list>
+    /// 
+    /// </summary>
+    [Serializable]
+    public enum VideoCodecType
+    {
+        /// <summary>
+        /// Order sets the numeric values, so new codecs go at the end.
+        /// </summary>
+        None,
+        H264,
+        MJPEG,
+        MPEG4,
+        MPEG2,
+        H265,
+    }
+
+    /// <summary>
+    /// Defines Audio codec in RISE system
+    /// 
+    /// <list type="bullet">
+    /// <item>
+    /// <term>None</term>
+    /// <description>No audio codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>PCM</term>
+    /// <description>Pulse-code modulation.</description>
+    /// </item>
+    /// <item>
+    /// <term>ALAW</term>
+    /// <description>G.711 ALAW</description>
+    /// </item>
+    /// <item>
+    /// <term>ULAW</term>
+    /// <description>G.711 ULAW</description>
+    /// </item>
+    /// <item>
+    /// <term>MP3</term>
+    /// <description>MP3 Audio Codec.</description>
+    /// </item>
+    /// <item>
+    /// <term>G723</term>
+    /// <description>G.723.1</description>
+    /// </item>
+    /// <item>
+    /// <term>G726</term>
+    /// <description>G.726</description>
+    /// </item>
+    /// <item>
+    /// <term>IMA_ADPCM</term>
+    /// <description>IMA_ADPCM</description>
+    /// </item>
+    /// <item>
+    /// <term>MS_ADPCM</term>
+    /// <description>Microsoft ADPCM</description>
+    /// </item>
+    /// <item>
+    /// <term>AAC</term>
+    /// <description>Advance audio code</description>
+    /// </item>
+    /// </list>
+    /// 
+    /// </summary>
+    [Serializable]
+    public enum AudioCodecType
+    {
+        /// <summary>
+        /// Order sets the numeric values, so new codecs go at the end.
+        /// </summary>
+        None,
+        PCM,
+        ALAW,
+        ULAW,
+        MP3,
+        G723,
+        G726,
+        IMA_ADPCM,
+        MS_ADPCM,
+        AAC,
+    }
+}

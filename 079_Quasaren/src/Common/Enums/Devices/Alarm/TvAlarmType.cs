@@ -1,0 +1,13 @@
+namespace Quasaren.Common.Enums.Devices.Alarm
+{
+    /// <summary>
+    /// Kinds of alarm output.
+    /// </summary>
+    public enum TvAlarmType
+    {
+        io,
+        flashingLight,
+        audioAlarm
+    }
+
+}

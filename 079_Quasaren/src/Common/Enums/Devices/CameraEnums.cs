@@ -1,0 +1,90 @@
+using System.Linq;
+
+namespace Quasaren.Common.Enums.Devices
+{
+    /// <summary>
+    /// Specify the mode of the main stream from camera. 
+    /// </summary>
+    public enum DeviceStreamMode // only for AXIS
+    {
+        /// <summary> Video taken from only one source</summary>
+        MainStream,
+        /// <summary>used for Axis device</summary>
+        MainStream_DivisionScreenStream,
+        /// <summary>used for Axis device</summary>
+        MainStream_SecondaryStream,
+        /// <summary>multi stream </summary>
+        MultiStream
+    }
+
+    /// <summary>
+    /// Specifies the mode of the camera stream is related to main stream (<see cref="DeviceStreamMode"/>) stream. 
+    /// </summary>
+    public enum CameraStreamMode
+    {
+        /// <summary>
+        /// Stream role relative to the main device stream.
+        /// </summary>
+        MainStream,
+        SecondaryStream,
+        DivisionStream,
+        NotUsedStream
+    }
+
+    /// <summary>
+    /// Defines the camera states
+    /// </summary>
+    public enum ECameraState
+    {
+        /// <summary> Camera is in stopped state</summary>
+        Stopped,
+        /// <summary>  Camera is in starting state and waiting for regular stream data</summary>
+        GoToLive,
+        /// <summary> Camera is in live state  </summary>
+        Live,
+        /// <summary> Camera is in lost connection state, reconnecting</summary>
+        LiveLost,
+
+        /// <summary> Camera is started to playback mode</summary>
+        Playback,
+        /// <summary> Camera is in stopped state</summary>
+        PlaybackStopped,
+        /// <summary> PLayback is in pause state</summary>
+        PlaybackPause,
+        /// <summary> Camera is in intializinf state</summary>
+        Initialize,
+        /// <summary> Playback in reverse</summary>
+        PlaybackReverse,
+        /// <summary> Stream not found</summary>
+        StreamNotFound,
+        /// <summary>Maximum camera connections limit was exceeded. </summary>
+        ConnectionLimitExceed
+    }
+
+    /// <summary>
+    /// Connection type to camera stream
+    /// <list type="bullet">
+    /// <item>
+    /// <term>TCP</term>
+    /// <description>Connection type TCP</description>
+    /// </item>
+    /// <item>
+    /// <term>UDP</term>
+    /// <description>Connection type UDP</description>
+    /// </item>
+    /// <item>
+    /// <term>Multicast</term>
+    /// <description>Connection type Multicast</description>
+    /// </item>
+    /// </list>
+    /// </summary>
+    public enum ConnectionType
+    {
+        /// <summary>
+        /// Starts at 1, so zero is not a valid connection type.
+        /// </summary>
+        TCP = 1,
+        UDP = 2,
+        Multicast = 3
+    }
+}

@@ -1,0 +1,37 @@
+namespace Quasaren.Common.Enums.Devices
+{
+    /// <summary>
+    /// Defines states basic connection with device.
+    /// </summary>
+    public enum DeviceIPState 
+    {
+        /// <summary>
+        /// Negative means the connection is not retried; Disconnected is the default zero value.
+        /// </summary>
+        PermanentDisconnected = -1,
+        Disconnected = 0,
+        Disconnecting = 1,
+        /// <summary>
+        /// Connecting to device, trying to create socket and connect it with
+        /// device.
+        /// </summary>
+        Connecting = 2,
+        /// <summary>
+        /// Camera/device connected.
+        /// </summary>
+        Connected = 3,
+        /// <summary>
+        /// Lost connection and trying to reconnect.
+        /// </summary>
+        ConnectionLost = 4,
+        /// <summary>
+        /// Trying to create socket, reconnect with camera.
+        /// </summary>
+        Reconnect = 5,
+        /// <summary>
+        /// Authentication failed. User name or/and password are bad.
+        /// </summary>
+        AuthenticationFailed = 6
+    }
+
+}

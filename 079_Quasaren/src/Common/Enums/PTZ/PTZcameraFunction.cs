@@ -1,0 +1,65 @@
+namespace Quasaren.Common.Enums.PTZ
+{
+    /// <summary>
+    /// Byte-sized, so each code fits in one command byte. The high nibble groups the codes: 0x0_ is
+    /// motion, 0x1_ is iris and focus, 0x3_ to 0x4_ are presets and stored motions, 0x5_ are menu
+    /// keys, and 0x8_ to 0xA_ are extended.
+    /// </summary>
+    public enum PTZcameraFunction : byte
+    {
+        // joystic displacement
+        stop = 0x00, joystickNormalMode = 0x01, joystickTurboMode = 0x02,
+        
+        // iris focus
+        irisPlus = 0x10, irisMinus = 0x11,
+        /// <summary>
+        /// The auto modes come after the manual plus/minus pairs, so irisAuto is 0x15, after
+        /// focusAuto, and not next to the iris pair.
+        /// </summary>
+        focusPlus = 0x12, focusMinus = 0x13, focusAuto = 0x14, irisAuto = 0x15,
+
+        // display adjustment
+        presetMove = 0x30, presetSet = 0x31, presetClear = 0x32, presetMenu = 0x41,
+        /// <summary>
+        /// Each stored-motion kind takes three consecutive codes in move, set, clear order,
+        /// continuing on from the preset codes 0x30 to 0x32.
+        /// </summary>
+        tourMove = 0x33, tourSet = 0x34, tourClear = 0x35,
+        patternMove = 0x36, patternSet = 0x37, patternClear = 0x38,   
+        /// <summary>
+        /// The two pattern recording codes come after patternClear, which moves the autoscan codes
+        /// to start at 0x3B.
+        /// </summary>
+        patternRecordOn = 0x39, patternRecordOff = 0x3A,
+        autoscanMove = 0x3B, autoscanSet = 0x3C, autoscanClear = 0x3D,
+        /// <summary>
+        /// globalClear at 0x40 ends this run, and presetMenu above takes the next code, 0x41.
+        /// </summary>
+        globalMove = 0x3E, globalSet = 0x3F, globalClear = 0x40,
+
+        // special functions
+        menu = 0x50, esc = 0x51, alarm = 0x52,
+        home = 0x53, idle = 0x54, reset = 0x55, enter = 0x56,   
+
+        // extended methods     
+        outputOn = 0x80, outputOff = 0x81,
+        selectVisionMode = 0x82, selectAesMode = 0x83,
+        selectShutterMode = 0x84, selectBlcMode = 0x85, selectWdrMode = 0x86,
+        specialFunctionOn = 0x90, specialFunctionOff = 0x91,
+        /// <summary>
+        /// setPosition and getPosition sit at 0x9F and 0xA0, on either side of a nibble boundary.
+        /// </summary>
+        setPosition = 0x9F, getPosition = 0xA0,
+
+        // asynchronous functions for alarm and error retrieval
+        // alarm number = value of function
+        // 1 = 0x10, 2 = 0x11 ... 16 = 0x1F
+        getAlarmInput_1_16 = 0xB0, getAlarmInput_17_32 = 0xB1,
+
+        // returns last error which is on the alarm wireline
+        getLastCommandError = 0xF1,
+
+        // returns a general code response communication errors
+        getGeneralErrorCode = 0xFF
+    }
+}

@@ -1,0 +1,12 @@
+namespace Quasaren.Common.Interfaces
+{
+    public interface ICmd
+    {
+        /// <summary>
+        /// Sink for status text. code carries the severity and Parent the object that reports it.
+        /// </summary>
+        void AddText(string Text, WarningsCode code, object Parent);
+
+        int Progress { get; set; }
+    }
+}

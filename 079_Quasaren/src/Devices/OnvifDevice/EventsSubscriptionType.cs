@@ -1,0 +1,23 @@
+using System.ComponentModel;
+
+namespace Quasaren.Devices.OnvifDevice
+{
+    /// <summary>
+    /// Values 0 to 4 are subscription kinds; Disabled is set apart at 255.
+    /// </summary>
+    public enum EventsSubscriptionType
+    {
+        BaseSubscription = 0,
+        PullPoint = 1,
+        Metadata = 2,
+        Other = 3,
+        LongPolling = 4,
+
+        /// <summary>
+        /// The Description text "disabled" gives this member a readable name where descriptions are
+        /// used.
+        /// </summary>
+        [Description("disabled")]
+        Disabled = 255
+    }
+}

@@ -1,0 +1,16 @@
+namespace Quasaren.Vss.Enums
+{
+    /// <summary>
+    /// The values step by 100 from Low, and Null = 10 sorts below every real priority.
+    /// </summary>
+    public enum Priority // ({0:X2},{1:X2}) - используется Quasaren контроллером
+    {
+        Null = 10,      // ({0:X2},{1:X2}) - не определен
+
+        Low = 200,      // ({0:X2},{1:X2}) - низкий приоритет - 01-10110100
+
+        Medium = 300,   // ({0:X2},{1:X2}) - средний приоритет - 01-10101100
+
+        High = 400      // ({0:X2},{1:X2}) - высокий приоритет - 01-10010100
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using System.Xml.Linq;
+
+namespace Quasaren.Devices.Nvr5k.Messages
+{
+    /// <summary>
+    /// Header-only keep-alive request.
+    /// </summary>
+    public class RequestHeartbeat : MessageRequest
+    {
+        public RequestHeartbeat() : base(HeaderType.HeartbeatDetection){}
+
+        protected override List<XElement> GetContent()
+        {
+            var xml = base.GetContent();
+            return xml;
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Quasaren.Devices.Zenvolin
+{
+    [Serializable]
+    public class SZenvolinIPC:ZenvolinIPC{}
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace Quasaren.Common.CtrlsProperty
+{
+    public delegate void AdjustCtrlEventHandler(object sender, AdjustCtrlEventArgs e);
+
+    /// <summary>
+    /// Carries the slider value at the moment the event was raised.
+    /// </summary>
+    public class AdjustCtrlEventArgs : EventArgs
+    {
+        private int value = 0;
+        public int Value
+        {
+            get { return value; }
+            set { this.value = value; }
+        }
+
+        public AdjustCtrlEventArgs(int val)
+        {
+            value = val;
+        }
+        
+    }
+}

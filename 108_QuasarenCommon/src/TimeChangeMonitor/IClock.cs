@@ -1,0 +1,9 @@
+namespace Quasaren.Common.TimeChangeMonitor;
+
+/// <summary>
+/// Encapsulates time access.
+/// </summary>
+public interface IClock
+{
+    DateTime UtcNow { get; }
+}

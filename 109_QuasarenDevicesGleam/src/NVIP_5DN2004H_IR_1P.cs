@@ -1,0 +1,56 @@
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Interfaces.Base;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.Devices.Features;
+using Quasaren.Common.Interfaces.PTZ;
+using Quasaren.Common.VssCommon.VideoEvents.Enums;
+
+namespace Quasaren.Devices.Gleam
+{
+    /// <summary>
+    /// A PTZ profile with two-way audio that states zero alarm inputs and outputs instead of using
+    /// the base counts.
+    /// </summary>
+    [Serializable]
+    public class NVIP_5DN2004H_IR_1P : GleamDevice, IAnalyticsExtras
+    {
+        public NVIP_5DN2004H_IR_1P()
+            : base(null, 2)
+        {
+            Type = DeviceType.NVIP_5DN2004H_IR_1P;
+            Name = DeviceTypeSupported.Dictionary[Type];
+
+            Device.ConfigureStreamMode(this, DeviceStreamMode.MultipleStreams);
+
+            // The cameras exist only after the base constructor runs. The cast throws if any of
+            // them does not implement ICameraPTZ.
+            foreach (var camera in Cameras)
+            {
+                ICameraPTZ cPTZ = (ICameraPTZ)camera;
+                cPTZ.EnabledPtz = true;
+            }
+
+        }
+
+        /// <summary>
+        /// Zero means the device exposes no alarm inputs and no alarm outputs.
+        /// </summary>
+        protected override int InputsMax => 0;
+
+        protected override int OutputsMax => 0;
+
+        public override bool IsCameraCanSpeak => true;
+
+        internal override AnalysisType[] AvailableAnalyticsType => new[]
+        {
+            AnalysisType.Local_VMD,
+            AnalysisType.Local_People,
+            AnalysisType.Local_Vehicle,
+            AnalysisType.Standard_Object,
+            AnalysisType.Standard_Polygon,
+            AnalysisType.Standard_Analytics
+        };
+    }
+}

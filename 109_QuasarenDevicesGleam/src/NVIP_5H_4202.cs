@@ -1,0 +1,31 @@
+using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.PTZ;
+using Quasaren.Common.VssCommon.VideoEvents.Enums;
+using System;
+
+namespace Quasaren.Devices.Gleam
+{
+    /// <summary>
+    /// Model with a speaker that keeps the base analytics list.
+    /// </summary>
+    [Serializable]
+    public class NVIP_5H_4202 : GleamDevice, IAnalyticsExtras
+    {
+        public NVIP_5H_4202()
+            : base(null, 2)
+        {
+            Type = DeviceType.NVIP_5H_4202;
+            Name = DeviceTypeSupported.Dictionary[Type];
+
+            this.ConfigureStreamMode(DeviceStreamMode.CameraBased);
+        }
+
+        public override bool IsCameraCanSpeak
+        {
+            get { return true; }
+        }
+    }
+}

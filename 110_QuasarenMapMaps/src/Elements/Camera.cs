@@ -1,0 +1,33 @@
+namespace Quasaren.Map.Maps.Elements
+{
+    using System;
+
+    [Serializable]
+    public class Camera : CalsavexElement
+    {
+        /// <summary>
+        /// Пустой конструктор
+        /// </summary>
+        public Camera()
+            : base()
+        {
+            BaseName = "Camera";
+        }
+
+        /// <summary>
+        /// Копирующий конструктор
+        /// </summary>
+        /// <param name="old">Old.</param>
+        public Camera(Camera old)
+            : base(old)
+        {
+        }
+
+        public override object Clone()
+        {
+            // A new default Camera is returned, and none of this camera's values are copied.
+            Camera camera = new Camera();
+            return camera;
+        }
+    }
+}

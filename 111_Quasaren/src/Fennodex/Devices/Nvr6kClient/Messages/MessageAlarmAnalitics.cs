@@ -1,0 +1,14 @@
+using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+
+namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+{
+    public class MessageAlarmAnalitics : MessageAlarm
+    {
+        public MessageAlarmAnalitics(ECMS_PACKCMD header, byte[] data) : base(header, data)
+        {
+
+        }
+        public string LogMessage { get => Alarm.AlarmType.ToString(); }
+
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Quasaren.Fennodex.Devices.Nvr6kClient.Interfaces;
+
+namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+
+/// <summary>
+/// Searches back from timeStart over a 22-hour window ending at timeStart.
+/// </summary>
+internal class RequestPlaybackBackward : RequestPlaybackSelectTime
+{
+    public RequestPlaybackBackward(
+        INvr6kLiveStreamCore liveStream,
+        DateTime timeStart, 
+        System.Guid routeGuid) 
+        : base(liveStream, timeStart.AddHours(-22), timeStart, routeGuid)
+    {
+    }
+}
