@@ -8,7 +8,7 @@ using Quasaren.Vss.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Vss.Devices.Watchdog;
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Config.Config_GUI.Engine;
 using System.Net;

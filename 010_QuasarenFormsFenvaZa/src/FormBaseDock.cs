@@ -1,4 +1,4 @@
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
 using System;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;

@@ -1,6 +1,6 @@
 using DeviceSDKLibrary.Series4000;
 using BelvoRix;
-using BelvoRix.JsonModels.JsonModels;
+using static BelvoRix.JsonModels.JsonModels;
 using BelvoRix.PInvoke;
 using SearcherDevices.Net;
 using SearcherDevices.Utilities;

@@ -10,7 +10,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.FileSystem.Recorder.Reader;
-using Quasaren.FileSystem.Recorder.Recorder;
+using static Quasaren.FileSystem.Recorder.Recorder;
 using Quasaren.FileSystem.Recorder.Writer;
 using Quasaren.Vss.DataStream;
 using rsNet;

@@ -13,7 +13,7 @@ using Quasaren.Common.Events;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.WatchDog;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices.Nvr5k;
 using Quasaren.Vss.Devices;

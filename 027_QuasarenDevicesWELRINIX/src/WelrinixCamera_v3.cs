@@ -18,7 +18,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.Settings;
 using Quasaren.Common.Net;
 using Quasaren.Common.Properties;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Devices.Camera;
 using Quasaren.Devices.Camera.Settings;
 using Quasaren.Devices.Camera.Settings.v5000;

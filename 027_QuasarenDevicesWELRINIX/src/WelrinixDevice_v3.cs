@@ -11,7 +11,7 @@ using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.Common.Properties;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices.Camera;
 using Quasaren.Devices.Camera.Control;

@@ -10,7 +10,7 @@ using Quasaren.Common.Extensions;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.Common.Properties;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.Databases.Camera;
 using Quasaren.Devices.Camera;

@@ -6,7 +6,7 @@ using Common.Events.Internal;
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Devices.Camera;
 
 using Quasaren.Devices.OnvifDevice;

@@ -3,7 +3,7 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using System;
 using System.IO;

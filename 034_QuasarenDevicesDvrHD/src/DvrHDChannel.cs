@@ -23,7 +23,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Logging;
 using Quasaren.Common.Misc;
 using Quasaren.Common.Net;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.Vss.DataStream;

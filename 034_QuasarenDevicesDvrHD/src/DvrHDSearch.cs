@@ -3,7 +3,7 @@ using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Control;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using System;
 using System.Runtime.ExceptionServices;

@@ -10,7 +10,7 @@ using Quasaren.Common;
 using Quasaren.Common.Static;
 using Quasaren.Common.Base.Time;
 using Quasaren.Vss;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Interfaces;
 using Seldelor.Utilities.Serializers;
 using Quasaren.OutputManagement.RECH;

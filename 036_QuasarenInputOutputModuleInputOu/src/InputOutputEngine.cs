@@ -10,7 +10,7 @@ using Quasaren.Common.Interfaces.HistoryStoring;
 using Quasaren.Common.Static;
 using Quasaren.Common.Utilities;
 using Quasaren.InputOutputModule.InputOutputEngine;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine

@@ -10,7 +10,7 @@ using Quasaren.Common.Static;
 using Quasaren.InputOutputModule.InputOutputEngine.NodeBuilder;
 using Quasaren.Vss;
 using Quasaren.OutputManagement.AlvoLor;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Events;
 using Quasaren.Common.Devices;

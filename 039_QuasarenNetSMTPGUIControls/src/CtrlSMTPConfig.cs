@@ -5,10 +5,10 @@ using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Net.SMTP_Engine;
 using Quasaren.Globalizator;
 

@@ -37,7 +37,7 @@ using UserIsNotSleepingEvent = Quasaren.Common.UserIsNotSleepingEvent;
 using UserClickedBadButtonEvent = Quasaren.Common.UserClickedBadButtonEvent;
 
 using Globalizator = Quasaren.Globalizator.Globalizator;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Root
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using Quasaren.Common;
 using Quasaren.Common.Interfaces;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss;
 using System.Drawing;
 using Quasaren.Forms.NBase_GUI;

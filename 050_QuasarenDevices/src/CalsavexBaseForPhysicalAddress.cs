@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Net.NetworkInformation;
 
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 using Seldelor.Utilities.Serializers;
 

@@ -1,6 +1,6 @@
 using System;
 
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
 using Quasaren.Devices.StaticFunctions;

@@ -14,7 +14,7 @@ using Quasaren.Common.Interfaces.Dispatcher;
 using Quasaren.Common.Static;
 using Quasaren.Common.Windows;
 using Quasaren.Forms;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.QueryDatabase;

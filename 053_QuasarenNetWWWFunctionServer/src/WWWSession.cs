@@ -9,7 +9,7 @@ using System.IO;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Vss.Logs;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Base.Net;
 using Quasaren.Common.Net;

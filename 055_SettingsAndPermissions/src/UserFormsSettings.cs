@@ -1,4 +1,4 @@
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System.Collections.Generic;
 
 namespace SettingsAndPermissions

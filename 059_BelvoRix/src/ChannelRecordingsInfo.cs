@@ -1,7 +1,7 @@
 using BelvoRix.JsonModels;
 using System;
 using System.Collections.Generic;
-using BelvoRix.JsonModels.JsonModels;
+using static BelvoRix.JsonModels.JsonModels;
 
 namespace BelvoRix
 {

@@ -1,5 +1,5 @@
 using BelvoRix.Enums;
-using BelvoRix.JsonModels.JsonModels;
+using static BelvoRix.JsonModels.JsonModels;
 using BelvoRix.Logger;
 using BelvoRix.PInvoke;
 using Newtonsoft.Json;

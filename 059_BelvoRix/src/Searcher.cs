@@ -1,5 +1,5 @@
 using Newtonsoft.Json;
-using BelvoRix.JsonModels.JsonModels;
+using static BelvoRix.JsonModels.JsonModels;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Security;

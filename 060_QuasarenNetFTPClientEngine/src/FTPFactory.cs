@@ -14,7 +14,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Root.Enums;
 using Quasaren.Vss.FileOperations;
 using Quasaren.Common.Interfaces.SaveLoad;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Root = Quasaren.Common.Root;
 
 namespace Quasaren.Net.FTPClient_Engine

@@ -5,12 +5,12 @@ using Quasaren.Common;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.LogSystem.LogSystem_GUI.Forms;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
 
 namespace Quasaren.LogSystem.LogSystem_GUI.LogControls

@@ -4,7 +4,7 @@ using System.Threading;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces.Video;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Tools;
 using Quasaren.Forms.NBase_GUI.Controls;

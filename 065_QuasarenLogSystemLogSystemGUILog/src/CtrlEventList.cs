@@ -16,7 +16,7 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Globalizator;
 using Quasaren.LogSystem.LogSystem_GUI.Forms;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
 using Timer = System.Windows.Forms.Timer;
 using System.Text;

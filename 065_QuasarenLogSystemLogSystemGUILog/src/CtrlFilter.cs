@@ -17,7 +17,7 @@ using Quasaren.Globalizator;
 using Quasaren.LogSystem.LogSystem_GUI.Forms;
 using Quasaren.LogSystem.LogSystem_GUI.Nodes;
 using Quasaren.Users.Users_GUI.Controls;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -13,7 +13,7 @@ using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Users;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 
 using Quasaren.Forms.Controls;
@@ -27,7 +27,7 @@ using Quasaren.Forms.NBase_GUI.SuperPanels;
 
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
 using Quasaren.Vss.Logs;
 

@@ -26,7 +26,7 @@ using Quasaren.Common.Interfaces.Users;
 using Quasaren.Common.Net.Onvif;
 using Quasaren.Common.Quasaren.Vss.Events;
 using Quasaren.Common.QuasarenLogger;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
@@ -35,7 +35,7 @@ using Quasaren.Devices.TV;
 using Quasaren.TvSdk;
 using Quasaren.TvSdkx86;
 using Quasaren.VideoEncoder;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Devices;
 using Quasaren.Vss.Enums;
 

@@ -3,7 +3,7 @@ using Quasaren.Common.Base.Counters;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Pos.Nodes;
 using Quasaren.Common;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 namespace Quasaren.Pos
 {

@@ -16,7 +16,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.InputOutput;
 using Quasaren.Forms;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Pos.PosDevice;
 using System.Drawing;
 using Quasaren.Pos.PosDevice.Posnet;

@@ -6,7 +6,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Client;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Log;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.EventArgs.Device;
 using System.Windows.Forms;
 using Quasaren.Forms.Static;
@@ -26,7 +26,7 @@ namespace Quasaren.Forms
 	/// <summary>
 	/// Viewing client status
 	/// </summary>
-	public class FormClients : Seldelor.WinFormsUI.Docking.DockContent
+	public class FormClients : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 
 		/// <summary>

@@ -8,7 +8,7 @@ namespace Quasaren.Forms
 	/// <summary>
 	/// Command window
 	/// </summary>
-	public class FormCommand : Seldelor.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ITextInput
+	public class FormCommand : WeifenLuo.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ITextInput
 	{
 		/// <summary>
 		/// Output text object

@@ -5,7 +5,7 @@ using Quasaren.Common.Base.Device;
 using Quasaren.Common.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 using Quasaren.Globalizator;
 using Quasaren.Common.Log;
@@ -17,7 +17,7 @@ namespace Quasaren.Forms
 	/// <summary>
 	/// Digital input/ouput controller
 	/// </summary>
-	public class FormDIO : Seldelor.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ISetTexts, Quasaren.Common.Interfaces.ISelectedElement
+	public class FormDIO : WeifenLuo.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ISetTexts, Quasaren.Common.Interfaces.ISelectedElement
 	{
 
 		/// <summary>

@@ -11,7 +11,7 @@ using Quasaren.Cameras.Mov;
 using Quasaren.Cameras.H264;
 using Quasaren.Common.Base.Device;
 
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms
@@ -19,7 +19,7 @@ namespace Quasaren.Forms
 	/// <summary>
 	/// Dialog form for viewing device diagnostic
 	/// </summary>
-	public class FormDiag : Seldelor.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ISelectedElement
+	public class FormDiag : WeifenLuo.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ISelectedElement
 	{
 
 		/// <summary>

@@ -3,14 +3,14 @@ using System.Reflection;
 using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 namespace Quasaren.Forms
 {
 	/// <summary>
 	/// Grantable control
 	/// </summary>
-	public class FormGrantable : Seldelor.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.IUserGrantable
+	public class FormGrantable : WeifenLuo.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.IUserGrantable
 	{
 		/// <summary>
 		/// Grant category - &quot;App&quot; 

@@ -7,7 +7,7 @@ namespace Quasaren.Forms
 	/// <summary>
 	/// Viewing grand form
 	/// </summary>
-	public class FormGrants : Seldelor.WinFormsUI.Docking.DockContent
+	public class FormGrants : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		/// <summary>
 		/// Control for viewing grants

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Enums;
 using Quasaren.Forms.NBase_GUI.Forms;

@@ -7,7 +7,7 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using System.Collections.Generic;
 using Quasaren.Common.Static;
 using Quasaren.Common;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Struct;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Utilities;
@@ -17,7 +17,7 @@ using System.Collections.Concurrent;
 
 namespace Quasaren.Forms
 {
-    public partial class FormPOS : Seldelor.WinFormsUI.Docking.DockContent
+    public partial class FormPOS : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private void ctrlNPictureSearch_Click(object sender, System.EventArgs e)
         {

@@ -1,4 +1,4 @@
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using NLib;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using Seldelor.Utilities.Threading;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common;
 using Quasaren.Common.Static;
 using Quasaren.Controls.POSControls;

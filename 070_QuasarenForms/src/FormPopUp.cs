@@ -6,7 +6,7 @@ using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Root.Windows;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.Devices;
 using System.Collections.Generic;
 using System.Collections.Concurrent;

@@ -6,7 +6,7 @@ using System.Runtime.Versioning;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Seldelor.WinFormsUI.Drawing;
 using Seldelor.WinFormsUI.ResourcesData;
 

@@ -1,6 +1,6 @@
 #region Using
 
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Video;
 using Quasaren.Forms.Interface;
 using Quasaren.Forms.Classes;
@@ -17,7 +17,7 @@ using System.Threading;
 
 namespace Quasaren.Forms
 {
-    public abstract partial class FormVideoPtzController : Seldelor.WinFormsUI.Docking.DockContent, ISelectedElement, IVideoForm
+    public abstract partial class FormVideoPtzController : WeifenLuo.WinFormsUI.Docking.DockContent, ISelectedElement, IVideoForm
     {
 
         public void Set2x2DivisionButton(List<ICamera> icameraList)
@@ -141,7 +141,7 @@ namespace Quasaren.Forms
             {
                 switch (DockState)
                 {
-                    case Seldelor.WinFormsUI.Docking.DockState.Float:
+                    case WeifenLuo.WinFormsUI.Docking.DockState.Float:
                         // Check windows visibility.
                         return Visible;
                 }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Quasaren.Common.Interfaces;
 
 namespace Quasaren.Forms {
-    public abstract partial class FormVideoPtzController : Seldelor.WinFormsUI.Docking.DockContent, ISelectedElement, Quasaren.Common.Interfaces.IVideoForm {
+    public abstract partial class FormVideoPtzController : WeifenLuo.WinFormsUI.Docking.DockContent, ISelectedElement, Quasaren.Common.Interfaces.IVideoForm {
 
         /// <summary>
         /// This is true by default, so the division layout is loaded unless a caller clears
@@ -23,7 +23,7 @@ namespace Quasaren.Forms {
         private System.Windows.Forms.FormWindowState lastWindowState;
         private System.Windows.Forms.FormBorderStyle formStyle;
         private System.Windows.Forms.FormBorderStyle prevBorder;
-        private Seldelor.WinFormsUI.Docking.DockState prevDockState;
+        private WeifenLuo.WinFormsUI.Docking.DockState prevDockState;
         private bool isInitVideo = false;
         private System.Drawing.Size floatWindowSize;
         /// <summary>

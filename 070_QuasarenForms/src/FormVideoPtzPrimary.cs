@@ -6,7 +6,7 @@ using Quasaren.Common;
 using Quasaren.Common.Static;
 using Quasaren.Forms.Controls.NPicture;
 using Quasaren.Forms.FenvaZa;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Globalizator;
 
 namespace Quasaren.Forms

@@ -145,7 +145,7 @@ namespace Quasaren.Forms
             }
         }
 
-        public static void CreateInstance(Seldelor.WinFormsUI.Docking.DockPanel dockPanel)
+        public static void CreateInstance(WeifenLuo.WinFormsUI.Docking.DockPanel dockPanel)
         {
             CreateInstance();
 

@@ -8,7 +8,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.Controls;
 using Quasaren.Video;
 
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using System.Diagnostics.CodeAnalysis;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using System.Threading.Tasks;

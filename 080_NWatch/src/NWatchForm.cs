@@ -12,7 +12,7 @@ using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Enums;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace NWatch
 {

@@ -2,7 +2,7 @@
 using RenriFen.Clients;
 using RenriFen.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common;
 using Quasaren.Devices.BelleMex;
 using Quasaren.Devices;

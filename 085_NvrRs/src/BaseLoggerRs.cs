@@ -1,4 +1,4 @@
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using BelvoRix.Enums;
 using BelvoRix.Logger;
 using System;

@@ -1,4 +1,4 @@
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using BelvoRix.Logger;
 
 namespace NvrRs

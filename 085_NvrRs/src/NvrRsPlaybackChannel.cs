@@ -2,7 +2,7 @@ using Quasaren.Common.Base.Time;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices.Serial;
 using Quasaren.Devices.VirtualCamera;

@@ -1,7 +1,7 @@
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Static;
 using BelvoRix;
-using BelvoRix.JsonModels.JsonModels;
+using static BelvoRix.JsonModels.JsonModels;
 using BelvoRix.PInvoke;
 using System;
 

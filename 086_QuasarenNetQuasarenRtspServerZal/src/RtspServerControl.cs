@@ -7,7 +7,7 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen {
     using Quasaren.Forms.NBase_GUI.CalsavexPalette;
     using Quasaren.Globalizator;
 
-    public partial class RtspServerControl : Seldelor.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ISelectedElement {
+    public partial class RtspServerControl : WeifenLuo.WinFormsUI.Docking.DockContent, Quasaren.Common.Interfaces.ISelectedElement {
         public RtspServerControl() {
             // Strings are translated before the child controls exist and the controls after, so
             // both steps must stay on either side of InitializeComponent.

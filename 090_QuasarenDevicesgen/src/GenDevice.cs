@@ -6,7 +6,7 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Intf;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Depr;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.Vss.Devices;

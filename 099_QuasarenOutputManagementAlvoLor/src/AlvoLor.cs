@@ -7,7 +7,7 @@ using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Factory;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Net;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Type.Media;
 using Quasaren.Devices;

@@ -1,5 +1,5 @@
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Vss.Enums;

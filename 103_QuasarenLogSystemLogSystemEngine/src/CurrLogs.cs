@@ -9,7 +9,7 @@ using Quasaren.Vss.Enums;
 using Quasaren.Vss.Logs;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.SprogLog;
 using Quasaren.Common;
 using Quasaren.Common.Base.LogSystem;

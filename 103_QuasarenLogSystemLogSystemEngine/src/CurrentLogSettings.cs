@@ -1,6 +1,6 @@
 using Quasaren.Common;
 using Quasaren.Common.Interfaces;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 
 namespace Quasaren.LogSystem.LogSystem_Engine {

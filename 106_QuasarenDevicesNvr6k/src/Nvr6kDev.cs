@@ -24,7 +24,7 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.Users;
 using Quasaren.Common.Net;
 using Quasaren.Common.QuasarenLogger;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Common.VssCommon.VideoEvents.Event;

@@ -1,7 +1,7 @@
 using System.IO;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Static;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Common
 {

@@ -10,7 +10,7 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Globalizator;
 using Quasaren.Net.FTPClient_Engine;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
 
 namespace Quasaren.Net.FTPClient_GUI.Controls

@@ -23,7 +23,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
     using FileSystem.NPlayer_GUI.PlayerTreeNodes;
     using FileSystem.NPlayer_GUI.Root;
     using Forms.NBase_GUI.CalsavexPalette;
-    using global::Seldelor.WinFormsUI.Docking;
+    using global::WeifenLuo.WinFormsUI.Docking;
     using Quasaren.Controller.Interfaces;
     using Install.RootInfo;
     using Service;

@@ -2,7 +2,7 @@ using Quasaren.Common.Base.NFile;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.GeneralClassInterface;
 using Quasaren.Common.Interfaces.ServerSettings;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 using System.IO;
 using SerializationMethod = Seldelor.Utilities.Serializers.SerializationMethod;

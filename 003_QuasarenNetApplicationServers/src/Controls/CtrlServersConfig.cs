@@ -1,6 +1,6 @@
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Forms;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.WebServer.Abstractions;
 using Quasaren.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;

@@ -1,4 +1,4 @@
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.WebServer.Abstractions;
 using Quasaren.Forms.FileDialog;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Net.ApplicationServers.Forms
 {
-    public partial class FormServersConfig : Seldelor.WinFormsUI.Docking.DockContent, ISelectedElement
+    public partial class FormServersConfig : WeifenLuo.WinFormsUI.Docking.DockContent, ISelectedElement
     {
         public static string text_formServerConfig;
 

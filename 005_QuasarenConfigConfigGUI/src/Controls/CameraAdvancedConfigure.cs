@@ -18,7 +18,7 @@ using Quasaren.Common.Extensions;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.Gleam;

@@ -11,7 +11,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Config.Config_GUI.Controls;
 using Quasaren.Config.Config_GUI.Other_Forms;
-using Quasaren.Config.Config_GUI.Static;
+using static Quasaren.Config.Config_GUI.Static;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.Standard;

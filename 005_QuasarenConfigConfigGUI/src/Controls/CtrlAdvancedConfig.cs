@@ -5,7 +5,7 @@ using Quasaren.Common.Identifiers;
 using Quasaren.Common.Identifiers.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Root;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Static.Imgs;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;

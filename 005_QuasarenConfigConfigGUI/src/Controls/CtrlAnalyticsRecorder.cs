@@ -17,7 +17,7 @@ using Quasaren.Common.Static;
 using Quasaren.Common.Static.Imgs;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Globalizator;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI.Enum;
 using Quasaren.Forms.NBase_GUI.Compensation;
 using Quasaren.Common.Device;

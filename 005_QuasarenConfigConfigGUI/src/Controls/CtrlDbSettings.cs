@@ -4,7 +4,7 @@ using Quasaren.Common;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;

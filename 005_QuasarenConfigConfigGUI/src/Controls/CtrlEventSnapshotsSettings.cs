@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Vss.Enums;

@@ -6,7 +6,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.SystemApi.Recorder.Methods.HardwareControl;
 using Quasaren.Common.Interfaces.SystemApi.Recorder.Methods.Identity;
 using Quasaren.Common.Interfaces.SystemApi.Recorder.Methods.Search;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Static.Imgs;
 using Quasaren.Common.Static.Languages;

@@ -21,7 +21,7 @@ using Quasaren.Video;
 using Colour = System.Drawing.Color;
 using Quasaren.Video.DShowVideoPanel;
 using Quasaren.Vss;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
 using Quasaren.Vss.Interfaces;
 using Quasaren.Globalizator;

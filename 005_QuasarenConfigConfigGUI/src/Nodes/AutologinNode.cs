@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.FenvaZa.Settings;
 using Quasaren.Common;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Accounts;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Static;

@@ -1,7 +1,7 @@
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.FenvaZa.Settings;
 using Quasaren.Common;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Accounts;
 

@@ -1,5 +1,5 @@
 using Quasaren.Forms.NBase_GUI.Controls;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Accounts;
 using Quasaren.Devices;

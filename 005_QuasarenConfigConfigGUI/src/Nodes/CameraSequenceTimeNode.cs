@@ -1,7 +1,7 @@
 using Quasaren.Config.Config_GUI.Controls;
 using Quasaren.Forms.FenvaZa.Settings;
 using Quasaren.Common;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 namespace Quasaren.Config.Config_GUI.Nodes
 {
 	/// <summary>

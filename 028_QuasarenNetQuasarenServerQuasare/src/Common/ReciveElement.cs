@@ -2,7 +2,7 @@ using Seldelor.Utilities.Serializers;
 using Capture;
 using Quasaren.AccountManager;
 using Quasaren.AVIExport.AviExport_Engine;
-using Quasaren.AVIExport.AviExport_Engine.AviExport2;
+using static Quasaren.AVIExport.AviExport_Engine.AviExport2;
 using static Quasaren.AVIExport.AviExport_Engine.ExportFactory;
 using Quasaren.Common;
 using Quasaren.Common.Base;

@@ -1,5 +1,5 @@
 using System;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 namespace Quasaren.Devices.DvrHD.Communication
 {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.InteropServices;
 
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Static;

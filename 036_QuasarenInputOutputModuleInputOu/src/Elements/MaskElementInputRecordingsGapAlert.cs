@@ -10,7 +10,7 @@ using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
 using System.Xml.Serialization;
 using Quasaren.Common.Enums.VideoStreams;
 using Quasaren.Common.RecordingsEvents;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Vss.Enums;
 

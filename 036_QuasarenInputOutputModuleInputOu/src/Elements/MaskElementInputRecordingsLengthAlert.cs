@@ -9,7 +9,7 @@ using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
 using System.Xml.Serialization;
 using Quasaren.Common.Enums.VideoStreams;
 using Quasaren.Common.RecordingsEvents;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine.Elements
 {

@@ -9,7 +9,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Common.Interfaces.InputOutput;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Structs.Devices.Alarm;
 using Quasaren.Vss.Enums;

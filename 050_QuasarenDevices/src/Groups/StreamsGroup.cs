@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using Quasaren.Common.Structs.QuasarenObject;
 using Quasaren.Common.Enums;
 using System.ComponentModel;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Vss.Enums;

@@ -20,7 +20,7 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Common.Net;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.FenvaZa;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace Quasaren.RecInfo.Forms
 {

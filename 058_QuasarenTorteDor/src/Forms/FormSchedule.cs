@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Base.Schedule;
 using Quasaren.Common.Base.Schedule.Collections;
 using Quasaren.Common.Interfaces.Devices;

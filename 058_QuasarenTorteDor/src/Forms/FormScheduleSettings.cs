@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Base.Schedule;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI;
 
 namespace Quasaren.TorteDor.Forms

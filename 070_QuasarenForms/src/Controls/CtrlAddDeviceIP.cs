@@ -7,7 +7,7 @@ using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Guids;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using Quasaren.Devices;
 using Quasaren.Devices.CommonBase;
 using System.Xml.Serialization;

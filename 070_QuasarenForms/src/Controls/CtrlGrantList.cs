@@ -6,7 +6,7 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.Events;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;

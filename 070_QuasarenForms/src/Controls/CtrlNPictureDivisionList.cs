@@ -1,7 +1,7 @@
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.NBase_GUI.Controls;

@@ -4,7 +4,7 @@ using System.Drawing;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.Enums.PTZ;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI;
 using System.Collections.Generic;
 namespace Quasaren.Forms.Controls

@@ -11,7 +11,7 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.VirtualCamera;

@@ -14,7 +14,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.Interfaces.Remote;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Set;
 using Quasaren.Controller.Interfaces;
 using Quasaren.Dev.Codec.SupportedCodec;

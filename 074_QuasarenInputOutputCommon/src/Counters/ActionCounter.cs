@@ -2,7 +2,7 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.InputOutput;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using System;
 using System.Collections.Generic;
 

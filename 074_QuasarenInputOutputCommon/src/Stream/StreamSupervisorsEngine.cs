@@ -1,7 +1,7 @@
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.InputOutput.IO;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@ using DeviceSearcher.Enums;
 using DeviceSearcher.Interfaces;
 using BelvoRix;
 using BelvoRix.JsonModels;
-using BelvoRix.JsonModels.JsonModels;
+using static BelvoRix.JsonModels.JsonModels;
 using BelvoRix.Logger;
 using SearcherDevices;
 using SearcherDevices.Enums;

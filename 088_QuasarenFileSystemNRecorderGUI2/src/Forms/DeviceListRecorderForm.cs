@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;

@@ -1,6 +1,6 @@
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Nodes;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;

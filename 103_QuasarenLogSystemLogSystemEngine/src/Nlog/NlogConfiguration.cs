@@ -1,7 +1,7 @@
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Base.NFile;
 using Quasaren.Common.Static;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 using System.IO;
 

@@ -1,6 +1,6 @@
 using Seldelor.Utilities.IO;
 using Seldelor.Utilities.Serializers;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -5,7 +5,7 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Interfaces.Users;
 using Quasaren.Common.WebServer.Abstractions;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Common.WebServer;
 

@@ -5,7 +5,7 @@ namespace Quasaren.Map.Maps.Controls
     using System.Drawing;
     using System.Windows.Forms;
     using Quasaren.Forms.FileDialog;
-    using Quasaren.Map.Maps.Common.Delegates;
+    using static Quasaren.Map.Maps.Common.Delegates;
     using Quasaren.Map.Maps.Elements;
     using Quasaren.Map.Maps.Node;
     using Quasaren.Globalizator;

@@ -15,7 +15,7 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Globalizator;
 using Quasaren.Map.Maps.Elements;
 using Quasaren.Common.Base;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 
 namespace Quasaren.Map.Maps.Controls

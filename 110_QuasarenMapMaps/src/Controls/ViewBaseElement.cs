@@ -7,7 +7,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Device;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Globalizator;
-using Quasaren.Map.Maps.Common.Delegates;
+using static Quasaren.Map.Maps.Common.Delegates;
 using Quasaren.Map.Maps.Elements;
 using Quasaren.Map.Maps.Node;
 using Quasaren.Common;
@@ -15,7 +15,7 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Device;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Forms;
 

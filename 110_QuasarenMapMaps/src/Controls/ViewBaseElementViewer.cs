@@ -1,7 +1,7 @@
 using System;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Map.Maps.Common;
-using Quasaren.Map.Maps.Common.Delegates;
+using static Quasaren.Map.Maps.Common.Delegates;
 using Quasaren.Map.Maps.Common.EventArgs;
 using Quasaren.Map.Maps.Elements;
 

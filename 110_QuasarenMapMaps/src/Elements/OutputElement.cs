@@ -5,7 +5,7 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Map.Maps.Controls;
 using Quasaren.Map.ResourcesMap;
 

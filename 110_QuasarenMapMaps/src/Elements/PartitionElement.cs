@@ -1,5 +1,5 @@
 using Quasaren.Common.Base;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices.Alarm;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;

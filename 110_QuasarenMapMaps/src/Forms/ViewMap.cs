@@ -3,7 +3,7 @@ using System.IO;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Seldelor.Utilities.Serializers;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Globalizator;

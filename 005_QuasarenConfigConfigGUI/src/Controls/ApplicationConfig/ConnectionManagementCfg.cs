@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Quasaren.Common;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.IO;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Quasaren.Common.Static;
 using Seldelor.Utilities.Serializers;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Config
 {

@@ -15,7 +15,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.NBuffer;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Calculate;
 using Quasaren.Common.VideoExportHelpers;
 using Quasaren.Common.Static;

@@ -1,7 +1,7 @@
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using System.Linq;
 using System.Collections.Generic;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Reference.Streams;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Security;
 using Quasaren.Devices;
 using Quasaren.Devices.Alarm;

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Settings;
 using Quasaren.Common.Utils;
 using Quasaren.Common.Global;

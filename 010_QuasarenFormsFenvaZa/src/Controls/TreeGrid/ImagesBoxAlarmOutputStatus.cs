@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.Alarm;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;

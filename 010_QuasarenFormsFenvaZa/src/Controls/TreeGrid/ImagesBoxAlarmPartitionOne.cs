@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices.Alarm;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices.Alarm;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;

@@ -15,7 +15,7 @@ using Seldelor.Utilities.Maths;
 using Quasaren.Common.Interfaces.NBuffer;
 using Common.Base.Locations;
 using Quasaren.Common.Static;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using System.Threading.Tasks;
 using Quasaren.Common.Interfaces.VideoAnalytics;
 

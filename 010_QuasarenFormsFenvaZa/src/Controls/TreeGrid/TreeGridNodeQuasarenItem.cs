@@ -6,7 +6,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Quasaren.Utilities;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Vss;
 using Quasaren.Common.Policy;
 using Quasaren.Common.Objects;

@@ -7,7 +7,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
     using Quasaren.Globalizator;
     using Quasaren.Common.Forms.Zoomer;
     using Quasaren.Common.Interfaces;
-    using Quasaren.Common.Root;
+    using static Quasaren.Common.Root;
     using Quasaren.Common.Interfaces.Devices;
     using Quasaren.Common.Supports;
     using Quasaren.Common.Supports.Structs;

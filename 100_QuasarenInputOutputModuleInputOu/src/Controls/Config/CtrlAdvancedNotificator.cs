@@ -13,7 +13,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 {

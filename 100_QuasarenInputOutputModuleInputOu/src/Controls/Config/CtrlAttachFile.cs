@@ -1,5 +1,5 @@
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.NBase_GUI.Controls;

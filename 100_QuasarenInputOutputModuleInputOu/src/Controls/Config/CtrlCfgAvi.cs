@@ -8,7 +8,7 @@ using Quasaren.Forms.NBase_GUI.Forms;
 
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;

@@ -13,7 +13,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
     using Quasaren.Forms.NBase_GUI.Controls;
     using Quasaren.InputOutputCommon.Counters;
     using Quasaren.InputOutputModule.InputOutputEngine;
-    using Quasaren.InputOutputModule.InputOutputEngine.ActionConfig;
+    using static Quasaren.InputOutputModule.InputOutputEngine.ActionConfig;
     using Quasaren.InputOutputModule.InputOutputEngine.Elements;
     using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
     using Quasaren.VssCommon.VideoEvents.Data;

@@ -7,7 +7,7 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Forms.NBase_GUI;

@@ -8,7 +8,7 @@ using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config

@@ -15,7 +15,7 @@ using Quasaren.Common.Static;
 using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Static;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;

@@ -3,7 +3,7 @@ using Quasaren.Common.Base.Motion;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using System;
 using System.Collections.Generic;

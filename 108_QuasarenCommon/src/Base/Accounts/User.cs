@@ -2,7 +2,7 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using System;
 using System.Xml.Serialization;
 

@@ -7,7 +7,7 @@ using Quasaren.Common.Base.Motion;
 using Quasaren.Globalizator;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Common.Static;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Util.UIEnums;
 using Quasaren.Common.Root.LogicalMap;
 using Quasaren.Common.RetranslationSystem.StreamManager;
@@ -22,7 +22,7 @@ using Quasaren.Vss.Service.RemoteInterface;
 using Quasaren.Vss.Communication.Messages;
 using Quasaren.Vss.Communication;
 using Quasaren.Vss.Utils.Calendar;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System.Xml.Serialization;
 using Seldelor.Utilities.Serializers;
 

@@ -2,7 +2,7 @@ using System.IO;
 using System.Xml.Serialization;
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Static;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace SettingsAndPermissions.ApplicationSettings
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Interfaces;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Forms.Wizard
 {

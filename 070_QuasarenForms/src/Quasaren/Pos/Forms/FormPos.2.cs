@@ -18,7 +18,7 @@ using static Quasaren.Common.Static.StaticTexts;
 namespace Quasaren.Pos.Forms
 {
     /// @brief FormPos class
-    public partial class FormPos : Seldelor.WinFormsUI.Docking.DockContent
+    public partial class FormPos : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         public void SetTHERMALControls()
         {

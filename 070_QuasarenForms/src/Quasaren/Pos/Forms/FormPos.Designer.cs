@@ -5,7 +5,7 @@ using System.Drawing.Imaging;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Data.Database;
 using Quasaren.Common.Data.Pos;
 using Quasaren.Common.DBConfig;

@@ -17,7 +17,7 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Config.Config_GUI.Nodes;
 using Quasaren.Common.Configuration;
-using Seldelor.WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Pos.PosDevice;
 using Quasaren.Common.StaticMethods;
 using Quasaren.Common.Attributes;

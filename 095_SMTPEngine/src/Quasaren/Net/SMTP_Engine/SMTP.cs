@@ -5,11 +5,11 @@ using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Globalizator;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 using System.Xml.Serialization;
 using Seldelor.Utilities.Serializers;
 

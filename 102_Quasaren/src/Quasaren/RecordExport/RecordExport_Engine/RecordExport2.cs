@@ -17,7 +17,7 @@ using Quasaren.FileSystem.NRecorderDataBase;
 using Quasaren.Devices.PlayerDev;
 using Quasaren.Devices.BelleMex;
 using Quasaren.Common;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using System.Globalization;
 using System.Xml.Serialization;
 using Quasaren.Devices.VirtualCamera;

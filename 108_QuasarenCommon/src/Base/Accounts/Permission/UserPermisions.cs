@@ -1,5 +1,5 @@
 using Quasaren.Common.Enums;
-using Quasaren.Common.Root;
+using static Quasaren.Common.Root;
 using System;
 
 namespace Quasaren.Common.Base.Accounts.Permission;

@@ -1,7 +1,7 @@
 using System.IO;
 using Seldelor.Utilities.Serializers;
 using Quasaren.QuasarenOne.CommonInterfaces;
-using Quasaren.Vss.Configuration;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Config.Config_GUI
 {
