@@ -2,8 +2,6 @@ using System;
 
 namespace Quasaren.Common.CtrlsProperty
 {
-    public delegate void AdjustCtrlEventHandler(object sender, AdjustCtrlEventArgs e);
-
     /// <summary>
     /// Carries the slider value at the moment the event was raised.
     /// </summary>

@@ -15,5 +15,5 @@ namespace Quasaren.Common.Interfaces
     /// <summary>
     /// Serialization format of the settings file.
     /// </summary>
-    public enum SaveFileFormat { Binary, Soap }
+    public enum SaveFileFormat { Binary, Soap, Xml, NMSXML, Weird, XML = Xml }
 }
