@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Globalizator;
-using Quasaren.Database;
 
 namespace Quasaren.Common
 {

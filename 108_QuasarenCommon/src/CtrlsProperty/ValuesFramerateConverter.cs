@@ -1,8 +1,6 @@
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Interfaces.Cameras;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Vss;
 using Quasaren.Common.Static;
 using System.Collections;
 

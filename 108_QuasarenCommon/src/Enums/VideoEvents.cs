@@ -1,4 +1,3 @@
-using Quasaren.Common.NET;
 
 namespace Quasaren.Common.Enums
 {

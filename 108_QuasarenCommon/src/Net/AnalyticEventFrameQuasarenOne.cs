@@ -1,6 +1,5 @@
 using System;
 using Quasaren.Common.Base;
-using Quasaren.Common.NET;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 
 namespace Quasaren.Common.Net

@@ -1,12 +1,9 @@
 #nullable enable
-using Quasaren.Common.Helpers;
-using Quasaren.Common.Playback.File;
 using System;
 using System.Collections.Generic;
 using System.Timers;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Matrix;
 
 namespace Quasaren.Common.Playback
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Quasaren.Common.CNMHelpers;
 using Quasaren.Common.WebServer.Abstractions;
 
 namespace Quasaren.Common.WebServer

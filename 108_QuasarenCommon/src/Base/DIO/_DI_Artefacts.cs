@@ -11,7 +11,6 @@ using Quasaren.Common.Interfaces.InputOutput;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.General;
 using Quasaren.Common.CtrlsProperty;
 
 namespace Quasaren.Common.Base.DIO

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 
 using Quasaren.Common.Interfaces.InputOutput;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.General;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Configuration;
 using Quasaren.Common.Static;
 
 namespace Quasaren.Common.Base.Devices

@@ -1,5 +1,4 @@
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Events;
 
 namespace Quasaren.Common.Base.Events;
 

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using Quasaren.Vss.Communication;
-using Quasaren.Vss.Communication.Messages;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Enums.LogSystem;
 

@@ -1,4 +1,3 @@
-using Quasaren.Common.Util.UIControls;
 using Quasaren.Vss.Enums;
 using System;
 

@@ -5,7 +5,6 @@ using Quasaren.Common.Static;
 using Quasaren.Common.Root.SystemStaticEvents;
 using Quasaren.Common.Root.LogListFilter;
 using Quasaren.Common.Root.CustomEvents;
-using Quasaren.UIForms;
 
 namespace Quasaren.Common.Base.Motion
 {

@@ -1,6 +1,5 @@
 using Quasaren.Common.Enums;
 using System;
-using Quasaren.Common.TailorMade;
 
 namespace Quasaren.Common.Base.Schedule
 {

@@ -2,7 +2,6 @@ using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
 using System;
-using Quasaren.Common.TailorMade;
 
 namespace Quasaren.Common.Base.Schedule
 {

@@ -1,7 +1,6 @@
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Motion;
 using Quasaren.Common.Base.Schedule;
-using Quasaren.Common.Base.Settings;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using System;
