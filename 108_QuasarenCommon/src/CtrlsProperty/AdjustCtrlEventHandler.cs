@@ -20,7 +20,14 @@ namespace Quasaren.Common
         FullStreamForCount,
         MaxCountForFastPlayback,
         MaxPlaybackCount,
-        AvailableSpeeds
+        AvailableSpeeds,
+
+        // Names the player and the playback cameras use for the same fields.
+        Range = MaxSpeed,
+        NeedFullVideoFrameSpeed = FullStreamForSpeed,
+        NeedFullVideoFrameRunningPlaybacks = FullStreamForCount,
+        SpeedLimit = MaxCountForFastPlayback,
+        MaxVirtualCameras = MaxPlaybackCount
     }
 
     public enum ELogValidity

@@ -71,7 +71,7 @@ namespace Quasaren.Common.Interfaces.Devices
         /// </summary>
         /// <param name="info">The info.</param>
         /// <returns></returns>
-        bool AddNewStream(Net.ServerStreamInfo info);
+        bool AddNewStream(global::Quasaren.Common.Net.ServerStreamInfo info);
 
         /// <summary>
         /// Removes the stream.
@@ -85,7 +85,7 @@ namespace Quasaren.Common.Interfaces.Devices
         /// Removes the stream.
         /// </summary>
         /// <param name="camera">The camera.</param>
-        void RemoveStream(Interfaces.ICamera camera);
+        void RemoveStream(ICamera camera);
 
         /// <summary>
         /// Orders to repaint.
@@ -124,7 +124,7 @@ namespace Quasaren.Common.Interfaces.Devices
         /// </summary>
         /// <param name="path">The path.</param>
         /// <returns></returns>
-        Interfaces.ICameraStream GetStreamByPath(string path);
+        ICameraStream GetStreamByPath(string path);
         /// <summary>
         /// Determines whether [is IO exist] [the specified path].
         /// </summary>

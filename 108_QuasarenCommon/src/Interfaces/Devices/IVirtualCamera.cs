@@ -17,7 +17,7 @@ namespace Quasaren.Common.Interfaces.Devices
         User CurrentUser { get; set; }
         VirtualCameraState VirtualCameraStat { get; set; }
 
-        Controller.Interfaces.IControllerPlayerNavigator Player { get; set; }
+        global::Quasaren.Controller.Interfaces.IControllerPlayerNavigator Player { get; set; }
 
         /// <summary>
         /// Release and Initialize come in pairs; Initialized shows the current state.
