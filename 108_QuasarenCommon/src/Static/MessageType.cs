@@ -10,5 +10,10 @@ public enum MessageType
         Information,
         Debug,
         TestMode,
-        None
+        None,
+
+        // Other spellings callers use for the same kinds.
+        Errors = Error,
+        ERROR = Error,
+        Info = Information
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Quasaren.Common.Static;
-using Errors;
 using Quasaren.Common.Base;
 
 namespace Quasaren.Common.Static

@@ -2,6 +2,7 @@ using Seldelor.Utilities.Configurators;
 using Microsoft.Extensions.DependencyInjection;
 using Quasaren.Common.WebServer.Abstractions;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
+using Quasaren.Common.WebServer.Video;
 using WebServer.Common.Infrastructure.Abstractions;
 
 namespace Quasaren.Common.WebServer

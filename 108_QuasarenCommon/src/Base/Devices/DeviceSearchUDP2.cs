@@ -3,9 +3,7 @@ using System.Net.Sockets;
 using System.Net;
 using System.Threading;
 using Seldelor.Utilities.Date;
-using CommonClassSV.Abstract;
 using System.Net.NetworkInformation;
-using CommonClassSV;
 
 namespace Quasaren.Common.Base.Devices
 {

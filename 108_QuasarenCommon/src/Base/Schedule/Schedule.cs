@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using Quasaren.Globalizator.Attributes;
 using Quasaren.Globalizator;
 using Quasaren.Common.Base.Schedule;
-using NBase;
 using Quasaren.Common.Static;
 using System.Drawing.Drawing2D;
 using Quasaren.Common.Enums;
