@@ -1,0 +1,10 @@
+namespace Seldelor.Utilities.Interfaces
+{
+    /// <summary>
+    /// Gives the id of the machine that licences are bound to.
+    /// </summary>
+    public interface IHardwareIdProvider
+    {
+        string GetHardwareId();
+    }
+}
