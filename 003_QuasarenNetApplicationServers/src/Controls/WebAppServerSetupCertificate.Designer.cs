@@ -158,14 +158,14 @@ namespace Quasaren.Net.ApplicationServers.Controls
 
         #endregion
 
-        private Forms.NBase_GUI.Controls.NTextBox nTextBoxPassword;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NTextBox nTextBoxPassword;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ButtonLoadCertificate;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ButtonLoadCertificate;
         private System.Windows.Forms.Label labelPathValue;
-        private Forms.NBase_GUI.Controls.NCheckBox nCheckBox1;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NCheckBox nCheckBox1;
         private System.Windows.Forms.Label labelCertificateFilePath;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ButtonCancel;
-        private Forms.NBase_GUI.Controls.CtrlNPicture buttonSave;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ButtonCancel;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture buttonSave;
         private System.Windows.Forms.Label labelPathDescription;
     }
 }

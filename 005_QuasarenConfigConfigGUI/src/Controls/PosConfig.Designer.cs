@@ -158,6 +158,6 @@ namespace Quasaren.Config.Config_GUI.Controls
         private Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture changeDestinationCatalogCtrlNPicture;
         private System.Windows.Forms.Label restartQUASARENWarningLabel;
         private Quasaren.Forms.NBase_GUI.Controls.NCheckBox activateColoringPOSCheckBox;
-        private Forms.NBase_GUI.Controls.NGroupBox posPlaybackGroupBox;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NGroupBox posPlaybackGroupBox;
     }
 }

@@ -13,7 +13,7 @@ namespace Quasaren.Config.Config_GUI.Controls
   /// <summary>
   /// Панель, отображающая управление операторскими группами и правами операторов
   /// </summary>
-  public partial class UserConfigure2 : Forms.NBase_GUI.Controls.NBaseControl, IClose, ISave, ISelectedElement
+  public partial class UserConfigure2 : global::Quasaren.Forms.NBase_GUI.Controls.NBaseControl, IClose, ISave, ISelectedElement
   {
     /// <summary>
     /// Forwarded to the tree control by the UserManager setter; the tree gets no manager until this

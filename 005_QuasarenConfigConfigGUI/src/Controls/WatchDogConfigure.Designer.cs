@@ -88,8 +88,8 @@ namespace Quasaren.Config.Config_GUI.Controls
     #endregion
     private Label label_watch_dog_status;
     private Label label_watch_dog_status_value;
-    private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_start;
-    private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_stop;
+    private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_start;
+    private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_stop;
     private string text_Start = "Start";
     private string text_Stop = "Stop";
   }

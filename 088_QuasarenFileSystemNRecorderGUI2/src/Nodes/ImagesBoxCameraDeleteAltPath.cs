@@ -5,7 +5,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
     /// <summary>
     /// image box for camera path change state
     /// </summary>
-    public class ImagesBoxCameraDeleteAltPath : Forms.FenvaZa.Controls.TreeGrid.ImageGridButton
+    public class ImagesBoxCameraDeleteAltPath : global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.ImageGridButton
     {
         protected static System.Drawing.Image imgOff = null;
         protected static System.Drawing.Image imgIdle = null;

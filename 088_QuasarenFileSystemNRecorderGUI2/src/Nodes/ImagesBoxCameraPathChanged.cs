@@ -5,7 +5,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
     /// <summary>
     /// image box for camera path change state
     /// </summary>
-    public class ImagesBoxCameraPathChanged : Forms.FenvaZa.Controls.TreeGrid.ImageGridButton
+    public class ImagesBoxCameraPathChanged : global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.ImageGridButton
     {
         protected static System.Drawing.Image imgOff = null;
         protected static System.Drawing.Image imgIdle = null;

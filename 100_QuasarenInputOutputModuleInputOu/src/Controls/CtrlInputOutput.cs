@@ -63,9 +63,9 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
         private Config.CtrlAttachFile ctrlAttachFile;
         private Config.CtrlCfgAvi ctrlCfgAvi;
-        private Forms.FenvaZa.Controls.IO.CtrlCfgCamWithWindows ctrlCfgCam_PopupCam;
-        private Forms.FenvaZa.Controls.IO.CtrlCameraStream ctrlCfgCam_RecordChannels;
-        private Forms.FenvaZa.Controls.IO.CtrlDevices ctrlDevice_ConnectOrDisconnect;
+        private global::Quasaren.Forms.FenvaZa.Controls.IO.CtrlCfgCamWithWindows ctrlCfgCam_PopupCam;
+        private global::Quasaren.Forms.FenvaZa.Controls.IO.CtrlCameraStream ctrlCfgCam_RecordChannels;
+        private global::Quasaren.Forms.FenvaZa.Controls.IO.CtrlDevices ctrlDevice_ConnectOrDisconnect;
         private Config.CtrlCfgDevOut2 ctrlCfgDevOut;
         private Config.CtrlCfgCameraScreen ctrlCfgCameraScreen;
         private Config.CtrlCfgFTP ctrlCfgFtp;
@@ -75,7 +75,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         private Config.CtrlSetAudio ctrlSetAudio;
         private Config.CtrlCfgQUASARENClose ctrlSetQUASARENClose;
         private Config.CtrlCfgVcaReport ctrlVcaReport;
-        private Forms.FenvaZa.Controls.ControlBase ctrlBase;
+        private global::Quasaren.Forms.FenvaZa.Controls.ControlBase ctrlBase;
         private Config.CtrlUserSelect ctrlUserSelect;
         private Config.CtrlCfgQUASARENRestart ctrlSetQuasarenRestart;
         private Config.CtrlHighlightAndSoundCfg ctrlHighLightAndSound;
@@ -97,41 +97,41 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         private IContainer components = null;
 
         private Panel panel_outputTop;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_addAction;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_addAction;
 
         private SplitContainer splitCont_bottom;
 
         private Panel panel_inputTop;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_addSignal;
-        private Forms.NBase_GUI.Controls.OKCanceSave okCanceSave1;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_addSignal;
+        private global::Quasaren.Forms.NBase_GUI.Controls.OKCanceSave okCanceSave1;
 
         private Panel panel_addRemoveInputsButton;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_removeInputBlock;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_removeInputBlock;
 
         private Label label1;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_addInputBlock;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_removeAction;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_addInputBlock;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_removeAction;
 
         private Label label3;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_removeSignal;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_removeSignal;
 
         private Label label2;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_signals;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_actions;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_inputBlocks;
-        private Forms.NBase_GUI.Controls.Menu.NContextMenu nContextMenu1;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem deleteSelectednToolStripMenuItem1;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator1;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem expandAllToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem collapseAllToolStripMenuItem;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_signals;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_actions;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_inputBlocks;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NContextMenu nContextMenu1;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem deleteSelectednToolStripMenuItem1;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator1;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem expandAllToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem collapseAllToolStripMenuItem;
 
-        private Forms.NBase_GUI.Controls.Menu.NContextMenu nContextMenu_actions;
-        private Forms.NBase_GUI.Controls.Menu.NContextMenu nContextMenu_inputs;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NContextMenu nContextMenu_actions;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NContextMenu nContextMenu_inputs;
 
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem enableInputnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem disableInputnToolStripMenuItem;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridColumnIndex ColId;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn ColActionName;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem enableInputnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem disableInputnToolStripMenuItem;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridColumnIndex ColId;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn ColActionName;
         private Label label_actionName;
         private Label label_signalName;
         private Label label_inputListName;
@@ -141,34 +141,34 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         private Panel panel_controls;
         private ToolStripMenuItem cloneScenarioToolStripMenuItem;
         private ToolStripMenuItem clearListToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator2;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsAlarmnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsTampernToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsArmednToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsDisarmednToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsFaultnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllZonesAlarmnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllZonesTampernToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllZonesOpennToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator2;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsAlarmnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsTampernToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsArmednToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsDisarmednToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllPartitionsFaultnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllZonesAlarmnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllZonesTampernToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem checkAllZonesOpennToolStripMenuItem;
         private ToolStripMenuItem changeNameToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator3;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator4;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem disableAllScenariosnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem disableSelectedScenariosnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem enableAllScenariosnToolStripMenuItem;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridColumnIndex colIndex;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridColumn colName;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator3;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripSeparator nToolStripSeparator4;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem disableAllScenariosnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem disableSelectedScenariosnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem enableAllScenariosnToolStripMenuItem;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridColumnIndex colIndex;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridColumn colName;
         private DataGridViewCheckBoxColumn colCheckBox;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridImagesColumn colState;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn colDescription;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridColumnIndex ColumnId;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn ColumnName;
-        private Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn ColumnDescription;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridImagesColumn colState;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn colDescription;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridColumnIndex ColumnId;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn ColumnName;
+        private global::Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridTextBoxColumn ColumnDescription;
         private DataGridViewComboBoxColumn Schedules;
         private DataGridViewComboBoxColumn Timers;
-        private Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem deleteSelectedActionnToolStripMenuItem;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPictureScheduleEditor;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPictureTimer;
+        private global::Quasaren.Forms.NBase_GUI.Controls.Menu.NToolStripMenuItem deleteSelectedActionnToolStripMenuItem;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPictureScheduleEditor;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPictureTimer;
         private Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_CounterEditor;
         private Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture btnPeriod;
         private Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture btnSupervisor;

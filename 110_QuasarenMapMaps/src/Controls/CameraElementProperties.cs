@@ -26,7 +26,7 @@ namespace Quasaren.Map.Maps.Controls
 
     NGroupBox groupBox_Camera;
     CheckBox checkBox_addAddress;
-    Forms.NBase_GUI.Controls.NTextBox txtPath;
+    global::Quasaren.Forms.NBase_GUI.Controls.NTextBox txtPath;
     private System.Windows.Forms.Label label5;
     CheckBox checkBox_showPreview;
 

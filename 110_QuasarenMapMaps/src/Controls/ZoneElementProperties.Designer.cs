@@ -131,9 +131,9 @@ namespace Quasaren.Map.Maps.Controls
         #endregion
         private System.Windows.Forms.Label lab_dev;
         private System.Windows.Forms.Label label6;
-        private Forms.NBase_GUI.Controls.NTextBox textBox_Dev;        
+        private global::Quasaren.Forms.NBase_GUI.Controls.NTextBox textBox_Dev;        
         private System.Windows.Forms.NumericUpDown numericUpDown_zoneNb;
-        private Forms.NBase_GUI.Controls.NGroupBox groupBox_Zone;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NGroupBox groupBox_Zone;
 
     }
 }

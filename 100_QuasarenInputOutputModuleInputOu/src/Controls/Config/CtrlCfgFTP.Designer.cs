@@ -80,8 +80,8 @@ partial class CtrlCfgFTP {
     }
 
     #endregion
-    private Forms.NBase_GUI.Controls.NGroupBox nGroupBoxFile;
+    private global::Quasaren.Forms.NBase_GUI.Controls.NGroupBox nGroupBoxFile;
     private System.Windows.Forms.ListBox listBoxFiles;
-    private Forms.NBase_GUI.Controls.CtrlNPicture nButtonOpen;
-    private Forms.FileDialog.NOpenFileDialog openFileDialog;
+    private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture nButtonOpen;
+    private global::Quasaren.Forms.FileDialog.NOpenFileDialog openFileDialog;
 }

@@ -91,9 +91,9 @@ partial class CtrlCfgFile {
     }
 
     #endregion
-    private Forms.NBase_GUI.Controls.NGroupBox nGroupBoxFile;
-    private Forms.NBase_GUI.Controls.NTextBox textBoxPath;
-    private Forms.FileDialog.NOpenFileDialog openFileDialog;
-    private Forms.NBase_GUI.Controls.CtrlNPicture nButtonOpen;
+    private global::Quasaren.Forms.NBase_GUI.Controls.NGroupBox nGroupBoxFile;
+    private global::Quasaren.Forms.NBase_GUI.Controls.NTextBox textBoxPath;
+    private global::Quasaren.Forms.FileDialog.NOpenFileDialog openFileDialog;
+    private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture nButtonOpen;
     private System.Windows.Forms.Label label_message;
 }

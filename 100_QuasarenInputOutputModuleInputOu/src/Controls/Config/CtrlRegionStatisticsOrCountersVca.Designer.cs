@@ -83,9 +83,9 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 
         #endregion
 
-        private Forms.NBase_GUI.Controls.NComboBox cbVcaObjectType;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NComboBox cbVcaObjectType;
         private System.Windows.Forms.Label lSelectVcaType;
         private System.Windows.Forms.Label txtMoveDirection;
-        private Forms.NBase_GUI.Controls.NComboBox cbMoveDirection;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NComboBox cbMoveDirection;
     }
 }

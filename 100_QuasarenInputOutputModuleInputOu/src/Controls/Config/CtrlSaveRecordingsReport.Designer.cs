@@ -106,8 +106,8 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
         #endregion
 
         private System.Windows.Forms.Label labelPath;
-        private Forms.NBase_GUI.Controls.CtrlNPicture ButtonSetPath;
-        private Forms.NBase_GUI.Controls.NTextBox nTextBox1;
+        private global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ButtonSetPath;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NTextBox nTextBox1;
         private System.Windows.Forms.Label labelDescription;
         private System.Windows.Forms.Label labelValidation;
     }

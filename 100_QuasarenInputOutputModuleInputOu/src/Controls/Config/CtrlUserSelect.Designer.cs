@@ -111,7 +111,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 
         #endregion
 
-        private Forms.NBase_GUI.Controls.NComboBox comboBoxUser;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NComboBox comboBoxUser;
         private System.Windows.Forms.Label label;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Label labelCount;

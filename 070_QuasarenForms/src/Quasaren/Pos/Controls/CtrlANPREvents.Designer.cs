@@ -299,16 +299,16 @@ namespace Quasaren.Pos.Controls
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private System.Windows.Forms.CheckBox txtIsAllowed;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
-        private Forms.NBase_GUI.Controls.NComboBox cbAccess;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NComboBox cbAccess;
         private System.Windows.Forms.Label labelAccess;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel3;
         private System.Windows.Forms.Label labelDirection;
-        private Forms.NBase_GUI.Controls.NComboBox cbDirection;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NComboBox cbDirection;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel4;
         private System.Windows.Forms.CheckBox cbEnableEvent;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel5;
         private System.Windows.Forms.Label lbFrameType;
-        private Forms.NBase_GUI.Controls.NComboBox cbFrameType;
+        private global::Quasaren.Forms.NBase_GUI.Controls.NComboBox cbFrameType;
 
     }
 }
