@@ -30,6 +30,20 @@ namespace Seldelor.Utilities.Ranges
             return From.CompareTo(value) <= 0 && value.CompareTo(To) <= 0;
         }
 
+        /// <summary>
+        /// Where the other range lies against this one. Equal ranges count as Inside.
+        /// </summary>
+        public RangeContains CompareContains(Range<T> other)
+        {
+            if (other.To.CompareTo(From) < 0 || other.From.CompareTo(To) > 0)
+                return RangeContains.Outside;
+            if (Contains(other.From) && Contains(other.To))
+                return RangeContains.Inside;
+            if (other.Contains(From) && other.Contains(To))
+                return RangeContains.Around;
+            return RangeContains.Overlap;
+        }
+
         public override string ToString() => $"{From} - {To}";
     }
 }
