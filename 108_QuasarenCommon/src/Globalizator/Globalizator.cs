@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,6 +15,12 @@ namespace Quasaren.Globalizator
     public static class Globalizator
     {
         private static volatile LanguageFile _language = LanguageFile.Empty;
+
+        /// <summary>
+        /// Per static text field: its text from the code and the text last put into it.
+        /// </summary>
+        private static readonly Dictionary<FieldInfo, (string Original, string Applied)> _staticTexts =
+            new Dictionary<FieldInfo, (string Original, string Applied)>();
 
         /// <summary>
         /// The language Run tried to load last.
@@ -112,6 +119,14 @@ namespace Quasaren.Globalizator
             TranslateControl(control, SectionOf(control), 1);
         }
 
+        /// <summary>
+        /// The text of key in section, or text when the language has none.
+        /// </summary>
+        internal static string TranslateText(string section, string key, string text)
+        {
+            return _language.TryGetText(section, key, out string translated) ? translated : text;
+        }
+
         private static void TranslateControl(Control control, string section, int depth)
         {
             if (!string.IsNullOrEmpty(control.Name) && _language.TryGetText(section, control.Name, out string text))
@@ -135,8 +150,29 @@ namespace Quasaren.Globalizator
                     continue;
                 if (!field.Name.StartsWith("text", StringComparison.OrdinalIgnoreCase) && !field.IsDefined(typeof(TranslateAttribute), false))
                     continue;
-                if (_language.TryGetText(section, field.Name, out string text))
+                bool found = _language.TryGetText(section, field.Name, out string text);
+                if (owner == null)
+                    TranslateStaticField(field, found ? text : null);
+                else if (found)
                     field.SetValue(owner, text);
+            }
+        }
+
+        /// <summary>
+        /// A static field is translated again after a language change, so its text from the code
+        /// is kept: a language without a text for it (English) puts that text back, unless the
+        /// program has set the field to something else since.
+        /// </summary>
+        private static void TranslateStaticField(FieldInfo field, string text)
+        {
+            lock (_staticTexts)
+            {
+                string current = (string)field.GetValue(null);
+                if (!_staticTexts.TryGetValue(field, out var texts) || current != texts.Applied)
+                    texts = (current, current);
+                string value = text ?? texts.Original;
+                field.SetValue(null, value);
+                _staticTexts[field] = (texts.Original, value);
             }
         }
 

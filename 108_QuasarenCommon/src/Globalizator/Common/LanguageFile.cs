@@ -14,7 +14,7 @@ namespace Quasaren.Globalizator.Common
     /// </code>
     /// A section is the name of the class (or the file name the caller gives), a key the name of
     /// the field or control. In a value "\n", "\t" and "\\" stand for a new line, a tab and a
-    /// backslash.
+    /// backslash. The text is taken as it stands after the '=', spaces included (" column added").
     /// </summary>
     public class LanguageFile
     {
