@@ -4,8 +4,8 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
+using Quasaren.Common.Base;
 using Quasaren.Vss.Interfaces;
 
 namespace Quasaren.Common.Net
@@ -17,12 +17,24 @@ namespace Quasaren.Common.Net
     public static class HttpAPI
     {
         /// <summary>
-        /// "http://ip:port", the base the callers append the CGI path to.
+        /// "http://ip:port", the base the callers append the CGI path to; the port is left out
+        /// when it is 0 or 80.
         /// </summary>
         public static string MakeAddressUrl(IPAddress ip, uint port)
         {
-            string host = ip.AddressFamily == AddressFamily.InterNetworkV6 ? "[" + ip + "]" : ip.ToString();
-            return "http://" + host + ":" + port;
+            if (port > 0 && port != 80)
+                return string.Format("http://{0}:{1}", ip, port);
+            return string.Format("http://{0}", ip);
+        }
+
+        /// <summary>
+        /// "http://address:port" of a device address (its name or IP), the same way.
+        /// </summary>
+        public static string MakeAddressUrl(AddressIP ip)
+        {
+            if (ip.Port > 0 && ip.Port != 80)
+                return string.Format("http://{0}:{1}", ip.GetAddress(), ip.Port);
+            return string.Format("http://{0}", ip.GetAddress());
         }
 
         /// <summary>
