@@ -137,8 +137,8 @@ namespace Quasaren.Save
             {
                 // Recovery is tried only if a devices file or its .tmp copy exists. A first run
                 // with no file just returns false with nothing logged.
-                var existFile = System.IO.Path.Exists(Paths.GetConfigurationPath("Devices.xml")) ||
-                    System.IO.Path.Exists(Paths.GetConfigurationPath("Devices.xml.tmp"));
+                var existFile = System.IO.File.Exists(Paths.GetConfigurationPath("Devices.xml")) ||
+                    System.IO.File.Exists(Paths.GetConfigurationPath("Devices.xml.tmp"));
                 if (existFile)
                 {
                     log?.AddText(StaticTexts.text_MsgFailToLoadDevicesConfig, WarningsCode.Error, null);
@@ -152,9 +152,9 @@ namespace Quasaren.Save
                         return true;
                     }
                     // Used only when the import finds no usable devices (it returns 0 or -1). This
-                    // Load overload with ref is called a second time so that a restored copy, if
+                    // Load is called a second time so that a restored copy, if
                     // one exists, can fill data.
-                    if (Storage.Load<DevicesConfiguration>("Devices", ref data))
+                    if (Storage.Load<DevicesConfiguration>("Devices", out data))
                         log?.AddText(StaticTexts.text_LastDevicesConfigRestored, WarningsCode.Info, null);
                 }
             }

@@ -1,5 +1,4 @@
 using Quasaren.Common.Base;
-using Quasaren.Common.Interfaces.Streams.Cameras;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 using Seldelor.Utilities.Serializers;
-using Configuration;
+using static Quasaren.Vss.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

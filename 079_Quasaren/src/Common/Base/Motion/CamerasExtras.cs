@@ -1,5 +1,4 @@
 using Seldelor.Utilities.Date;
-using Quasaren.Common.Enums.Cameras;
 using Quasaren.Common.VssCommon.VideoEvents;
 using System;
 using Quasaren.Common;

@@ -61,14 +61,8 @@ namespace Quasaren.Common.Base.Motion
         Bitmap
     }
 
-    /// <summary>
-    /// Method that translates the Analytics to string
-    /// </summary>
-    public delegate string TranslateAnalytic(Analytics analytics);
-    /// <summary>
-    /// Turns thermal analytics into text.
-    /// </summary>
-    public delegate string TranslateThermal(ThermalAnalytics analytics);
+    // The delegates TranslateAnalytic and TranslateThermal stand beside their structs in
+    // Analytics.cs and ThermalAnalytics.cs; this file held a second copy of each.
 
     /// <summary>
     /// Warnings and alarms are separate values for absolute and difference temperatures.

@@ -2,7 +2,6 @@ using Seldelor.Utilities.Date;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Quasaren.Common.Enums.Cameras;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common;
 using Quasaren.Common.QuasarenLogger;

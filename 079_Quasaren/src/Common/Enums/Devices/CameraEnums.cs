@@ -58,7 +58,9 @@ namespace Quasaren.Common.Enums.Devices
         /// <summary> Stream not found</summary>
         StreamNotFound,
         /// <summary>Maximum camera connections limit was exceeded. </summary>
-        ConnectionLimitExceed
+        ConnectionLimitExceed,
+        /// <summary> Camera not created yet (the other copy of this enum started with it)</summary>
+        None
     }
 
     /// <summary>

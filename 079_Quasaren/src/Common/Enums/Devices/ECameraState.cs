@@ -1,28 +1,6 @@
 namespace Quasaren.Common.Enums.Devices
 {
-    public enum ECameraState
-    {
-        None,//камера еще не создана		
-        Initialize,//инциализация, прогрузка камеры из данных эл
-        Live,
-        InitLive,
-        GoToLive,
-        LiveLost,
-        Success,
-        ErrorConnect,
-        ErrorRequest,
-        Disable,
-
-        PlaybackInitialize,
-        PlaybackStarting,
-        PlaybackRun,     
-        PlaybackStop,
-        Playback,
-        PlaybackReverse,
-        PlaybackEnd,
-        PlaybackError,
-        Reinit
-    }
+    // The enum ECameraState itself stands in CameraEnums.cs; this file held a second copy of it.
 
     public static class ECameraStateExtensions
     {
