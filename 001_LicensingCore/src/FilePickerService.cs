@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Licensing.Utilities;
 using Licensing.Utilities.Interfaces;
 namespace Licensing.Core;

@@ -2,7 +2,6 @@ using Seldelor.Utilities.Interfaces;
 using Licensing.Common.Interfaces;
 using Licensing.Common.Models;
 using Licensing.Core.Converters.PdfConverters;
-using Licensing.Core.Data;
 using Licensing.External.GrpcClientImplementation.Data;
 using Licensing.External.Interfaces;
 using Licensing.External.Interfaces.Configuration;
@@ -20,6 +19,7 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.Licenses;
 using Quasaren.Common.Static;
 using Quasaren.Vss;
+using Vss = Quasaren.Vss;
 using Seldelor.Utilities.Serializers;
 using System.Data;
 using System.Text.Json;
@@ -127,7 +127,7 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 		options.Converters.Add(new JsonStringEnumConverter());
 		options.Converters.Add(new InterfaceConverterFactory<InstallerData, IInstallerData>());
 		options.Converters.Add(new InterfaceConverterFactory<ObjectUserData, IObjectUserData>());
-		options.Converters.Add(new InterfaceConverterFactory<LicensingInfo<LicenseComponentVss>, ILicensingInfo<LicenseComponentVss>>());
+		options.Converters.Add(new InterfaceConverterFactory<Licensing.External.GrpcClientImplementation.Data.LicensingInfo<LicenseComponentVss>, ILicensingInfo<LicenseComponentVss>>());
 		options.Converters.Add(new InterfaceConverterFactory<LicenseComponent, ILicenseComponent>());
 		options.Converters.Add(new InterfaceConverterFactory<LicenseComponentVss, ILicenseComponentVss>());
 		options.Converters.Add(new InterfaceConverterFactory<List<ILicenseComponent>, IEnumerable<ILicenseComponent>>());
@@ -162,7 +162,7 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 		// sees the reset.
 		var res = _licensingInfoConfig;
 		res.LicensingInfo = _licensingInfo;
-		res.LicensingInfo = new LicensingInfo<LicenseComponentVss>
+		res.LicensingInfo = new Licensing.External.GrpcClientImplementation.Data.LicensingInfo<LicenseComponentVss>
 		{
 			InstallerData = new InstallerData(),
 			Licenses = new List<LicenseComponentVss>(),
@@ -442,7 +442,7 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 		}
 	}
 
-	private async Task<LicensingInfo<ILicenseComponentInfoVss>> GetLicensingInfoVss()
+	private async Task<Licensing.Shared.Data.LicensingInfo<ILicenseComponentInfoVss>> GetLicensingInfoVss()
 	{
 		List<ILicenseComponentInfoVss> lc = new List<ILicenseComponentInfoVss>();
 		var converter = new PdfLicenseComponentVssConverter();
@@ -457,7 +457,7 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 			lc.Add(res);
 		}
 
-		var result = new LicensingInfo<ILicenseComponentInfoVss>
+		var result = new Licensing.Shared.Data.LicensingInfo<ILicenseComponentInfoVss>
 		{
 			InstallerData = new PdfInstallerDataConverter().Convert(Licenses.LicensingInfo.InstallerData),
 			ObjectUserData = new PdfObjectUserDataConverter().Convert(Licenses.LicensingInfo.ObjectUserData),
@@ -482,8 +482,8 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 	public bool CanAddDevice(IDeviceIP dev)
 	{
 		if (IsCalsavexOpen() ||
-			IsCalsavexOpenClient() && Root.ModeRun == ApplicationMode.Viewer ||
-			IsCalsavexOpenServer() && Root.ModeRun == ApplicationMode.Service)
+			IsCalsavexOpenClient() && Root.ModeRun == ApplicationMode.Client ||
+			IsCalsavexOpenServer() && Root.ModeRun == ApplicationMode.Server)
 		{
 			bool constraint = IsCalsavexDevice(dev);
 			// With an open licence valid for this run mode, devices for which IsCalsavexDevice
@@ -506,8 +506,8 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 		// Same rules as the single-device overload; points of all devices are summed first so the
 		// whole batch is accepted or refused together.
 		if (IsCalsavexOpen() ||
-			IsCalsavexOpenClient() && Root.ModeRun == ApplicationMode.Viewer ||
-			IsCalsavexOpenServer() && Root.ModeRun == ApplicationMode.Service)
+			IsCalsavexOpenClient() && Root.ModeRun == ApplicationMode.Client ||
+			IsCalsavexOpenServer() && Root.ModeRun == ApplicationMode.Server)
 		{
 			var usedPoints = GetUsedPoints();
 			int newPoints = 0;

@@ -3,6 +3,7 @@ using Licensing.External.Interfaces.Data;
 using Licensing.External.Interfaces.Registration;
 using Licensing.Shared.Enums;
 using Licensing.Shared.Requests;
+using Licensing.Common.Models;
 using Quasaren.Common;
 using Quasaren.Common.Interfaces.Licenses;
 using Quasaren.Common.Static;

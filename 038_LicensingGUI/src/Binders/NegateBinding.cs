@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace Licensing.GUI.Binders;
 /// <summary>
 /// Holds Binding arguments and yields a Binding that inverts a boolean in both directions.

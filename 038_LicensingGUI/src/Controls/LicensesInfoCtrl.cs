@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Licensing.External.GrpcClientImplementation;
 using Licensing.External.Interfaces;
 using Licensing.GUI.Binders;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 

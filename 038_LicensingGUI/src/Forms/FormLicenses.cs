@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Static;
 using Quasaren.Common.WebServer.Abstractions.Sessions;

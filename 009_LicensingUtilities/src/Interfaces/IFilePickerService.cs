@@ -1,0 +1,7 @@
+namespace Licensing.Utilities.Interfaces
+{
+	public interface IFilePickerService
+	{
+		Task<FilePickerResult> PickFileAsync(FilePickerOptions options);
+	}
+}
