@@ -1,4 +1,5 @@
 using Quasaren.Forms.FileDialog.Controls;
+using Quasaren.Forms.FileDialog.Utility;
 using System;
 using System.ComponentModel;
 using System.IO;

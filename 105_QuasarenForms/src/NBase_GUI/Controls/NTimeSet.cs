@@ -1,4 +1,6 @@
 using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace Quasaren.Forms.NBase_GUI.Controls
 {

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace Quasaren.Forms.NBase_GUI.Controls
 {

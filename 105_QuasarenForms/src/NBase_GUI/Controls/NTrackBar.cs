@@ -1,5 +1,7 @@
 using System.ComponentModel;
-using CalsavexPalette;
+using System.Drawing;
+using System.Windows.Forms;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.NBase_GUI.Controls
 {

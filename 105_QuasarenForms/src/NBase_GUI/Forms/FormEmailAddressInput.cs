@@ -5,7 +5,7 @@ using System.Drawing;
 using System.ComponentModel;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Globalizator;
-using CalsavexPalette;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.NBase_GUI.Forms
 {

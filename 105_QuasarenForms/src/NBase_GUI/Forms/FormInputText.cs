@@ -1,5 +1,5 @@
 using Quasaren.Forms.NBase_GUI.Controls;
-using CalsavexPalette;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using System.Windows.Forms;
 
 namespace Quasaren.Forms.NBase_GUI.Forms;

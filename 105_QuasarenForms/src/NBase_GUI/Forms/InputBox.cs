@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
-using CalsavexPalette;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.NBase_GUI.Forms;
 

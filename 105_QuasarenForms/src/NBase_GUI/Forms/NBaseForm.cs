@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using CalsavexPalette;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.NBase_GUI.Forms;
 
