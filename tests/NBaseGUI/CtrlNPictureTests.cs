@@ -64,6 +64,17 @@ namespace Quasaren.Tests.NBaseGUI
         }
 
         [Fact]
+        public void IpBoxAcceptsOnlyAFourPartAddress()
+        {
+            var box = new NTextBoxIP { Text = "192.168.1.20" };
+            Assert.True(box.IsIPv4());
+            box.Text = "192.168.1.256";
+            Assert.False(box.IsIPv4());
+            box.Text = "192.168.1";
+            Assert.False(box.IsIPv4());
+        }
+
+        [Fact]
         public void ColourSurvivesXmlSettings()
         {
             var serializer = new XmlSerializer(typeof(Colour));
