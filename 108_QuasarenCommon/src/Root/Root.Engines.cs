@@ -1,0 +1,17 @@
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.InputOutput.Engine;
+using Quasaren.Common.Interfaces.InputOutput.IO;
+
+namespace Quasaren.Common
+{
+    public static partial class Root
+    {
+        public static IFirewall Firewall { get; set; }
+
+        /// <summary>Silnik wejść/wyjść i scenariuszy (036).</summary>
+        public static IInputOutputEngine InputOutputEngine { get; set; }
+
+        /// <summary>Nadzór strumieni (074).</summary>
+        public static IStreamSupervisorsEngine SupervisorsEngine { get; set; }
+    }
+}

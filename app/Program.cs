@@ -1,0 +1,106 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Quasaren.AccountManager;
+using Quasaren.Common;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Static;
+using Quasaren.Forms.FenvaZa;
+using Quasaren.Root;
+
+[assembly: InternalsVisibleTo("Quasaren.Tests")]
+
+namespace Quasaren.App
+{
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
+
+    /// <summary>
+    /// Start programu: wczytuje konfigurację, tworzy i otwiera root, loguje użytkownika i pokazuje
+    /// okno główne; zamknięcie okna głównego zamyka root i zapisuje konfigurację.
+    /// </summary>
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Open(cmd, Paths.ConfigurationDirectory);
+            try
+            {
+                if (LogIn())
+                {
+                    FormQuasaren main = new FormQuasaren();
+                    Root.WindowMain = main;
+                    Application.Run(main);
+                }
+            }
+            finally
+            {
+                Close(root, cmd);
+            }
+        }
+
+        /// <summary>
+        /// Wczytuje konfigurację z katalogu, tworzy root (urządzenia, użytkownicy), ustawia go w
+        /// Root i otwiera przez OpenInit.
+        /// </summary>
+        internal static SQuasarenRoot Open(ICmd cmd, string configurationDirectory)
+        {
+            global::Quasaren.Vss.Configuration.Storage = new ConfigurationStorage(configurationDirectory,
+                global::Quasaren.Common.QuasarenLogger.QuasarenLogger.Instance.System);
+            global::Quasaren.Save.Configuration.InitTranslation();
+
+            // Konstruktor tworzy kontener urządzeń i menedżera użytkowników (InitVar).
+            SQuasarenRoot root = new SQuasarenRoot();
+            Root.BaseQuasarenRoot = root;
+
+            Root.DefaultScheduleState.OpenInit(cmd);
+            global::Quasaren.Save.Configuration.LoadRecorderSchedules();
+            // Urządzenia trafiają do kontenera root przed jego otwarciem.
+            global::Quasaren.Save.Configuration.LoadDevices(cmd);
+            root.OpenInit(cmd);
+            return root;
+        }
+
+        /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
+        internal static void Close(SQuasarenRoot root, ICmd cmd)
+        {
+            root.CloseInit(cmd);
+            global::Quasaren.Save.Configuration.SaveAll();
+        }
+
+        /// <summary>Okno logowania, aż do poprawnego logowania albo rezygnacji.</summary>
+        static bool LogIn()
+        {
+            using (FormLogIn form = new FormLogIn())
+            {
+                while (form.ShowDialog() == DialogResult.OK)
+                {
+                    if (Accept(form.UserLogin))
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Przyjmuje wynik okna logowania (użytkownik, którego UserManager znalazł po nazwie i
+        /// haśle, albo null): znany użytkownik zostaje bieżącym loginem root.
+        /// </summary>
+        internal static bool Accept(User user)
+        {
+            Root.IsLoginCorrect = user != null;
+            if (user == null)
+                return false;
+
+            Root.BaseQuasarenRoot.CurrentLogin = new CurrentLogin(user);
+            Root.IsLoginOk = true;
+            return true;
+        }
+    }
+}
