@@ -13,5 +13,8 @@ namespace Quasaren.Common
 
         /// <summary>Nadzór strumieni (074).</summary>
         public static IStreamSupervisorsEngine SupervisorsEngine { get; set; }
+
+        /// <summary>Odbiorca tekstów kas POS z serwerów (069).</summary>
+        public static IPosTextStream IPosText { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-using Quasaren.Common;
+using Quasaren.Common.Static;
 
 namespace Quasaren.Common
 {
@@ -16,6 +16,18 @@ namespace Quasaren.Common
                 return setup;
             }
             set { setup = value; }
+        }
+
+        /// <summary>Katalog konfiguracji.</summary>
+        public static string ConfigDirectory
+        {
+            get { return Paths.ConfigurationDirectory; }
+        }
+
+        /// <summary>Czas systemu synchronizuje usługa W32Time (ustawienie programu).</summary>
+        public static bool IsW32TimeService
+        {
+            get { return Setup.IsW32TimeServiceOn; }
         }
     }
 }

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using Quasaren.Common.Base;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Static;
+
+namespace Quasaren.Common
+{
+    public static partial class Root
+    {
+        /// <summary>Zaznaczony obiekt konfiguracji (urządzenie, kamera...).</summary>
+        public static QuasarenObject SelectedObject { get; set; }
+
+        /// <summary>Zaznaczony kanał kamery.</summary>
+        public static ICameraStream SelectCameraChanel { get; set; }
+
+        /// <summary>
+        /// Nazwa dla nowej kamery, której nie nosi żaden kanał urządzeń root: "Camera 1",
+        /// "Camera 2"...
+        /// </summary>
+        public static string GetUniqueCameraName()
+        {
+            HashSet<string> names = new HashSet<string>();
+            if (BaseQuasarenRoot?.Devices != null)
+                foreach (IDevice device in BaseQuasarenRoot.Devices.Devices)
+                    foreach (ICameraStream channel in device.Channels)
+                        names.Add(channel.Name);
+
+            int number = 1;
+            while (names.Contains(StaticTexts.text_camera + " " + number))
+                number++;
+            return StaticTexts.text_camera + " " + number;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Quasaren.Common
+{
+    public static partial class Root
+    {
+        /// <summary>Otwarte okno harmonogramu (058).</summary>
+        public static global::Quasaren.TorteDor.Forms.FormSchedule FormSchedule { get; set; }
+    }
+}
