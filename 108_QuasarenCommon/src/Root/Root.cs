@@ -79,6 +79,12 @@ namespace Quasaren.Common
 
         public static int LastUserAdded { get; set; }
 
+        /// <summary>Uchwyt okna głównego; zero, gdy go nie ma.</summary>
+        public static IntPtr MainWindowHandle
+        {
+            get { return WindowMain != null ? WindowMain.Handle : IntPtr.Zero; }
+        }
+
         /// <summary>Zamyka program: zamknięcie okna głównego zamyka root i zapisuje konfigurację.</summary>
         public static void QuasarenExit()
         {
@@ -89,6 +95,16 @@ namespace Quasaren.Common
                 main.BeginInvoke(new MethodInvoker(main.Close));
             else
                 main.Close();
+        }
+
+        /// <summary>Uruchamia program ponownie (zamykając go jak QuasarenExit).</summary>
+        public static void QuasarenRestart()
+        {
+            Form main = WindowMain;
+            if (main != null && main.InvokeRequired)
+                main.BeginInvoke(new MethodInvoker(Application.Restart));
+            else
+                Application.Restart();
         }
     }
 }
