@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Quasaren.AccountManager;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
@@ -99,6 +100,7 @@ namespace Quasaren.App
                 return false;
 
             Root.BaseQuasarenRoot.CurrentLogin = new CurrentLogin(user);
+            Root.ULoginStatus = UserLoginStatus.LogIn;
             Root.IsLoginOk = true;
             return true;
         }
