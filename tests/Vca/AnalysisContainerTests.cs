@@ -1,0 +1,35 @@
+using Quasaren.Common.VssCommon.VideoEvents.Enums;
+using Quasaren.Vss.VssCommon.Vca;
+using Quasaren.VssCommon.Vca.Enums;
+using Xunit;
+using Logger = Quasaren.Common.QuasarenLogger.Logger;
+
+namespace Quasaren.Tests.Vca
+{
+    public class AnalysisContainerTests
+    {
+        [Fact]
+        public void CameraDetectionsBecomeStartContinueStopAndUnknownTypesAreLogged()
+        {
+            string logFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "Video.log");
+            var container = new AnalysisContainer(new Logger(logFile));
+            container.Initialize(new[] { AnalysisType.MotionDetection, AnalysisType.ObjectLeft });
+
+            Enum Set(AnalysisType type, SimpleDetectionEventType state)
+            {
+                container.Set(new SimpleAnalysisDetection(type, state), out Enum status);
+                return status;
+            }
+
+            Assert.Equal(SimpleChangeEventType.Start, Set(AnalysisType.MotionDetection, SimpleDetectionEventType.On));
+            Assert.Equal(SimpleChangeEventType.Continues, Set(AnalysisType.MotionDetection, SimpleDetectionEventType.On));
+            Assert.Equal(SimpleChangeEventType.Stop, Set(AnalysisType.MotionDetection, SimpleDetectionEventType.Off));
+            Assert.Equal(SimpleChangeEventType.IsInStop, Set(AnalysisType.MotionDetection, SimpleDetectionEventType.Off));
+
+            Assert.Equal(SimpleChangeEventType.Error, Set(AnalysisType.Perimeter, SimpleDetectionEventType.On));
+            string log = File.ReadAllText(logFile);
+            Assert.Contains("Warning: The Analytics Container does not contain the received VideoAnalyticTypePerimeter", log);
+            Directory.Delete(Path.GetDirectoryName(logFile), true);
+        }
+    }
+}
