@@ -59,11 +59,12 @@ namespace Quasaren.Tests.SeldelorUtilities
             }
         }
 
+        // Device answers may name an encoding other than the one the text came in.
         [Fact]
         public void XmlStringIsRead()
         {
             var serializer = new Serializer(SerializationMethod.Xml);
-            string xml = System.Text.Encoding.UTF8.GetString(serializer.SerializeToArray(new DateTimeAndCount(new DateTime(2024, 1, 2, 3, 4, 5)) { Count = 7 }));
+            string xml = "<?xml version=\"1.0\" encoding=\"GB2312\"?><DateTimeAndCount><Stamp>2024-01-02T00:00:00</Stamp><Count>7</Count></DateTimeAndCount>";
 
             var read = serializer.DeserializeFromString<DateTimeAndCount>(xml);
 

@@ -116,11 +116,29 @@ namespace Seldelor.Utilities.Serializers
             return new BinaryFormatter().Deserialize(stream);
         }
 
+        /// <summary>
+        /// Reads an object from text. XML is read as text, so an encoding named in its declaration
+        /// (a device may say "GB2312") does not matter.
+        /// </summary>
         public T DeserializeFromString<T>(string data)
         {
-            using (var ms = new MemoryStream(Utf8.GetBytes(data)))
+            switch (Method)
             {
-                return Deserialize<T>(ms);
+                case SerializationMethod.Xml:
+                    using (var reader = new StringReader(data))
+                    {
+                        return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                    }
+                case SerializationMethod.Json:
+                    using (var reader = new StringReader(data))
+                    {
+                        return (T)JsonSerializer.Create(JsonSettings).Deserialize(reader, typeof(T));
+                    }
+                default:
+                    using (var ms = new MemoryStream(Utf8.GetBytes(data)))
+                    {
+                        return Deserialize<T>(ms);
+                    }
             }
         }
 
