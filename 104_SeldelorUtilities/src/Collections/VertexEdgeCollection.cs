@@ -17,7 +17,7 @@ namespace Seldelor.Utilities.Collections
 		}
 
 		internal Vertex<TVertex, TEdge> Owner { get; }
-		public bool Outgoing { get; }
+		private bool Outgoing { get; }
 		public int Count => Edges.Count;
 		public bool IsReadOnly => false;
 
