@@ -35,7 +35,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls
 			this.BackColor = CalsavexPalette.BasePalette.Transparent;
 
 			// Translation runs last, after the designer has set the English captions it replaces.
-			Globalizator.TranslateControls(this);
+			Globalizator.Globalizator.TranslateControls(this);
 		}
 
 

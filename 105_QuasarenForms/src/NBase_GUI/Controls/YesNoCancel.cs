@@ -23,7 +23,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls
 			YesNoCancel.text_ok = "Ok";
 			// Call translator which finds all
 			// strings and stores the translation in a Hash
-			Globalizator.TranslateStaticStrings(typeof(YesNoCancel),"");
+			Globalizator.Globalizator.TranslateStaticStrings(typeof(YesNoCancel),"");
 		}
 		
 		CtrlNPicture ctrlNPicture_No;
