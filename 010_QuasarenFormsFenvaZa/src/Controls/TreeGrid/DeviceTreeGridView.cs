@@ -7,7 +7,6 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.Security;
 using Quasaren.Devices;
 using Quasaren.Devices.Alarm;
-using Seldelor.Forms.Tools.TreeGrid;
 using Quasaren.Common.Global;
 using Quasaren.Devices.IP;
 using Quasaren.Devices.Input;

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Devices;
-using Seldelor.Controls.TreeGrid;
 using Quasaren.Devices.Alarm;
-using Quasaren.FormsQuasaren.Controls.Grid;
 using Quasaren.Common.Interfaces.Devices.IP;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid

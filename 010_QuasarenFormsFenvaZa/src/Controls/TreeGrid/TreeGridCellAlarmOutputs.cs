@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Seldelor.Controls.TreeGrid;
 
 using Quasaren.Common.Interfaces.Devices.Alarm;
 

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using Seldelor.Controls.TreeGrid;
 
 using Quasaren.Common.Interfaces.Devices.Alarm;
-using Quasaren.FormsQuasaren.Controls.Grid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Devices;
-using Seldelor.Controls.TreeGrid;
 using Quasaren.Devices.Alarm;
-using Quasaren.FormsQuasaren.Controls.Grid;
 using Quasaren.Common.Interfaces.Devices.IP;
 using System.Drawing.Design;
 using Quasaren.Common.Base;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using Seldelor.Controls.TreeGrid;
 
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.FormsQuasaren.Controls.Grid;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Quasaren.Devices;
-using Seldelor.Controls.TreeGrid;
 using Quasaren.Devices.Alarm;
-using Quasaren.FormsQuasaren.Controls.Grid;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Interfaces.Devices.IP;
 using System.Drawing.Design;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Quasaren.FormsQuasaren.Controls.TreeGrid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
-using Seldelor.Controls.TreeGrid;
 
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.FormsQuasaren.Controls.Grid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

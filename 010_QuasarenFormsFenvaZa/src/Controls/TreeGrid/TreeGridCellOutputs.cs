@@ -1,6 +1,5 @@
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.FormsQuasaren.Controls.Grid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

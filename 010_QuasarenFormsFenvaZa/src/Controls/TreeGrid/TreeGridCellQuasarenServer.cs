@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.FormsQuasaren.Controls.Grid;
-using Seldelor.Controls.TreeGrid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

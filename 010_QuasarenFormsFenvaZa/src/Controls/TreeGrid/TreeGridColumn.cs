@@ -1,6 +1,5 @@
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {
-    using Quasaren.Common.Supports;
     using System.Windows.Forms;
     using System.Drawing;
 

@@ -1,4 +1,3 @@
-using Quasaren.FormsQuasaren.Controls.TreeGrid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

@@ -8,8 +8,6 @@ using ObjectBase = System.Object;
 using EventHandlerBase = System.EventHandler;
 
 using Seldelor.Utilities;
-using Seldelor.Controls.TreeGrid;
-using Quasaren.FormsQuasaren.Controls.Grid;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 
 

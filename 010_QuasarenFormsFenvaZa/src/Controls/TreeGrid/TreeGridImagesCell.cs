@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.FormsQuasaren.Controls.TreeGrid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

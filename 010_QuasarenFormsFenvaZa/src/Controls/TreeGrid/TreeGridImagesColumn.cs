@@ -1,5 +1,3 @@
-using Quasaren.FormsQuasaren.Controls.TreeGrid;
-using Quasaren.FormsQuasaren.Controls.Grid;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {
