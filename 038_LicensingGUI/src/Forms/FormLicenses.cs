@@ -6,7 +6,6 @@ using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Licensing.GUI.Controls;
 using Licensing.GUI.Binders;
 using Quasaren.Forms.NBase_GUI.Controls;
-using Common.GUI.WinForms;
 using Licensing.ViewModels;
 
 namespace Licensing.GUI.Forms
