@@ -1,4 +1,3 @@
-using Seldelor.Utilities.Basic;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.InputOutput;

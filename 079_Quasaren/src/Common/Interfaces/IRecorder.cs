@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Quasaren.Common.Base;
+using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;

@@ -6,7 +6,6 @@ using Quasaren.Common.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Devices.Camera;
-using Quasaren.Devices.Network;
 using Quasaren.Vss.Interfaces;
 using Quasaren.Vss.DataStream;
 
