@@ -1304,7 +1304,19 @@ namespace Quasaren.Common
                 // traces, only as the caller enumerates.
                 foreach (Type t in types)
                 {
-                    if (predicate(t))
+                    // A type whose members cannot be loaded here (a form holding a WPF window
+                    // under Mono) is skipped, as are the types GetExportedTypes could not load.
+                    bool match;
+                    try
+                    {
+                        match = predicate(t);
+                    }
+                    catch (TypeLoadException)
+                    {
+                        continue;
+                    }
+
+                    if (match)
                     {
                         yield return t;
                     }

@@ -1,0 +1,83 @@
+using Quasaren.Common;
+using Xunit;
+
+namespace Quasaren.Tests.Configuration
+{
+    // The program's start sets Vss.Configuration.Storage to a ConfigurationStorage on the
+    // configuration folder; the settings classes then save and load themselves through it.
+    public class ConfigurationStorageTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly Quasaren.Common.Interfaces.IConfigurationStorage previous = Quasaren.Vss.Configuration.Storage;
+        readonly ListLogger log = new ListLogger();
+
+        public ConfigurationStorageTests()
+        {
+            Directory.CreateDirectory(folder);
+            Quasaren.Vss.Configuration.Storage = new ConfigurationStorage(folder, log);
+        }
+
+        public void Dispose()
+        {
+            Quasaren.Vss.Configuration.Storage = previous;
+            Directory.Delete(folder, true);
+        }
+
+        static ConnectionManagementSetup Sample()
+        {
+            var setup = new ConnectionManagementSetup
+            {
+                UserConnectionLimit = 7,
+                UserConnectionLimitActive = true,
+                IdleTime = 12,
+                AutoDisconnectingActive = true,
+            };
+            setup.PermanentlyConnectedDevices.AddRange(new[] { 3, 9 });
+            return setup;
+        }
+
+        static void AssertSameAsSample(ConnectionManagementSetup loaded)
+        {
+            Assert.NotNull(loaded);
+            Assert.Equal(7, loaded.UserConnectionLimit);
+            Assert.True(loaded.UserConnectionLimitActive);
+            Assert.Equal(12, loaded.IdleTime);
+            Assert.True(loaded.AutoDisconnectingActive);
+            Assert.Equal(new[] { 3, 9 }, loaded.PermanentlyConnectedDevices);
+        }
+
+        [Fact]
+        public void SavedSettingsLoadBackWithTheSameValues()
+        {
+            Assert.True(Sample().SaveToFile());
+
+            Assert.True(File.Exists(Path.Combine(folder, "ConnectionManagementSetup.xml")));
+            AssertSameAsSample(ConnectionManagementSetup.LoadFromFile());
+        }
+
+        [Fact]
+        public void DamagedFileIsReadFromTheBackupMadeByTheLastGoodLoad()
+        {
+            Sample().SaveToFile();
+            ConnectionManagementSetup.LoadFromFile();
+            File.WriteAllText(Path.Combine(folder, "ConnectionManagementSetup.xml"), "<ConnectionManagementSetup><IdleTime>");
+
+            AssertSameAsSample(ConnectionManagementSetup.LoadFromFile());
+            Assert.NotEmpty(log.Errors);
+        }
+
+        class ListLogger : Seldelor.Utilities.Logger.ILogger
+        {
+            public readonly List<string> Errors = new List<string>();
+            public void Debug(string text) { }
+            public void Information(string text) { }
+            public void Warning(string text) { }
+            public void Error(string text) { Errors.Add(text); }
+            public void Error(Exception ex, string sourceFilePath = "", string memberName = "") { Errors.Add(ex.ToString()); }
+            public void Debug(string text, Exception ex) { }
+            public void Information(string text, Exception ex) { }
+            public void Warning(string text, Exception ex) { }
+            public void Error(string text, Exception ex) { Errors.Add(text); }
+        }
+    }
+}
