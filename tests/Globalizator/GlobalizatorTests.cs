@@ -11,7 +11,7 @@ namespace Quasaren.Tests.Translation
 {
     public class GlobalizatorTests : IDisposable
     {
-        private readonly string _langDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang");
+        private readonly string _langDir = Paths.LangDirectory;
         private readonly string _selectFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
         /// <summary>

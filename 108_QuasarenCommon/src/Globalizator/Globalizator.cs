@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using Quasaren.Common.Static;
 using Quasaren.Globalizator.Common;
 
 namespace Quasaren.Globalizator
@@ -28,12 +29,8 @@ namespace Quasaren.Globalizator
         public static string CurrentLang { get; private set; } = Save.DefaultLangPrefix;
 
         /// <summary>
-        /// Folder of the language files ("pl.lng", "de.lng"...), "Lang" beside the program.
-        /// </summary>
-        private static string LangDirectory => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lang");
-
-        /// <summary>
-        /// Reads the chosen language from Save.FileSelectPath and loads its file. English needs no
+        /// Reads the chosen language from Save.FileSelectPath and loads its file ("pl.lng"...) from
+        /// the program's Lang folder. English needs no
         /// file. When the file is missing or unreadable the program stays in English and false is
         /// returned; CurrentLang still names the language that failed.
         /// </summary>
@@ -57,7 +54,7 @@ namespace Quasaren.Globalizator
 
             try
             {
-                _language = LanguageFile.Load(Path.Combine(LangDirectory, prefix + ".lng"));
+                _language = LanguageFile.Load(Path.Combine(Paths.LangDirectory, prefix + ".lng"));
                 Save.LangPrefix = prefix;
                 return true;
             }
