@@ -17,7 +17,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         internal TreeGridNode _parent;
         internal TreeGridNodeCollection _owner;
         internal bool IsExpanded;
-        internal bool _isRoot;
+        internal bool isRoot;
         internal bool _isSited;
         internal Image _image;
         internal int _imageIndex;
@@ -125,7 +125,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         [Browsable(false)]
         public bool IsRoot
         {
-            get { return _isRoot; }
+            get { return isRoot; }
         }
 
         [Browsable(false)]
@@ -272,7 +272,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             if (_grid != null)
                 UpdateChildNodes(node);
 
-            if ((_isSited || _isRoot) && IsExpanded && _grid != null)
+            if ((_isSited || isRoot) && IsExpanded && _grid != null)
                 _grid.SiteNode(node);
             return true;
         }
@@ -286,14 +286,14 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             if (_grid != null)
                 UpdateChildNodes(node);
 
-            if ((_isSited || _isRoot) && IsExpanded && !node._isSited && _grid != null)
+            if ((_isSited || isRoot) && IsExpanded && !node._isSited && _grid != null)
                 _grid.SiteNode(node);
             return true;
         }
 
         internal protected virtual bool RemoveChildNode(TreeGridNode node)
         {
-            if ((_isRoot || _isSited) && IsExpanded && _grid != null)
+            if ((isRoot || _isSited) && IsExpanded && _grid != null)
                 _grid.UnSiteNode(node);
             node._grid = null;
             node._parent = null;

@@ -5,17 +5,9 @@ using Quasaren.Globalizator;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Quasaren.Utilities;
 using static Quasaren.Common.Root;
 using Quasaren.Vss;
-using Quasaren.Common.Policy;
-using Quasaren.Common.Objects;
-using Quasaren.Common.Policy.Devices;
-using Quasaren.Common.Policy.IO;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Utilities.Streams;
-using Quasaren.Common.Interfaces.IO;
-using Quasaren.Vss.Common;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

@@ -44,7 +44,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
             _root = new TreeGridNode(this);
-            _root._isRoot = true;
+            _root.isRoot = true;
         }
 
         #region Properties
