@@ -71,30 +71,30 @@ namespace Quasaren.Common.Base.DataStream
             HeadFrame hf = null;
             if (buff != null)
             {
-                if (buff.Length >= HeadFrame.HEADER_CONST_SIZE)
+                if (buff.Length >= HeadFrame.SIZE_HEADER)
                 {
                     // Byte 13 of the header holds the stream type and chooses which header
                     // subclass parses the buffer.
                     switch ((StreamType)buff[13])
                     {
                         case StreamType.Video:
-                            hf = new HeadFrameVideo(buff);
+                            hf = new HeadFrameVideo(buff, 0);
                             break;
                         case StreamType.Audio:
-                            hf = new HeadFrameAudio(buff);
+                            hf = new HeadFrameAudio(buff, 0);
                             break;
                         case StreamType.Events:
-                            hf = new HeadFrameEvent(buff);
+                            hf = new HeadFrameEvent(buff, 0);
                             break;
                         default:
-                            hf = new HeadFrame(buff);
+                            hf = new HeadFrame(buff, 0);
                             break;
                     }
                 }
                 if (hf != null)
                 {
                     byte[] metadata = null;
-                    if (buff.Length > HeadFrame.HEADER_CONST_SIZE)
+                    if (buff.Length > HeadFrame.SIZE_HEADER)
                     {
                         // Payloads of 2 MiB or more are skipped, and the frame keeps its header
                         // with no data.
@@ -106,7 +106,7 @@ namespace Quasaren.Common.Base.DataStream
                                 // If the buffer is shorter than the declared length, the copy
                                 // throws and the exception is swallowed, so the frame falls back
                                 // to having no data.
-                                Array.Copy(buff, HeadFrame.HEADER_CONST_SIZE, data, 0, data.Length);
+                                Array.Copy(buff, HeadFrame.SIZE_HEADER, data, 0, data.Length);
                                 df = new DataFrame(hf, data);
                             }
                             catch (Exception)
@@ -116,10 +116,10 @@ namespace Quasaren.Common.Base.DataStream
                         }
                         if (hf.MetadataLen > 0
                             && hf.DataLength >= 0
-                            && (long)HeadFrame.HEADER_CONST_SIZE + hf.DataLength + hf.MetadataLen <= buff.Length)
+                            && (long)HeadFrame.SIZE_HEADER + hf.DataLength + hf.MetadataLen <= buff.Length)
                         {
                             metadata = new byte[hf.MetadataLen];
-                            Array.Copy(buff, HeadFrame.HEADER_CONST_SIZE + hf.DataLength, metadata, 0, metadata.Length);
+                            Array.Copy(buff, HeadFrame.SIZE_HEADER + hf.DataLength, metadata, 0, metadata.Length);
                             if (hf is HeadFrameVideo && ((HeadFrameVideo)hf).IsFisheye)
                             {
                                 if (df == null)
@@ -488,7 +488,7 @@ namespace Quasaren.Common.Base.DataStream
         public static DataFrame CreateFrameWithInputEvent(bool value)
         {
             HeadFrameEvent header = new HeadFrameEvent((sbyte)0,
-                                                        (FrameType)((byte)FrameType.HstatusIo | (byte)StreamType.Events));
+                                                        (FrameType)((byte)FrameType.eDigitalInput | (byte)StreamType.Events));
             DataEventIO inputEvent = DataEventIO.CreateWithInputEvent(value);
             DataFrame dataframe = new DataFrame(header, inputEvent.ToArray());
             return dataframe;
@@ -497,7 +497,7 @@ namespace Quasaren.Common.Base.DataStream
         public static DataFrame CreateFrameWithOutputEvent(bool value)
         {
             HeadFrameEvent header = new HeadFrameEvent((sbyte)0,
-                                                        (FrameType)((byte)FrameType.HstatusIo | (byte)StreamType.Events));
+                                                        (FrameType)((byte)FrameType.eDigitalInput | (byte)StreamType.Events));
             DataEventIO outputEvent = DataEventIO.CreateWithOutputEvent(value);
             DataFrame dataframe = new DataFrame(header, outputEvent.ToArray());
             return dataframe;
