@@ -63,7 +63,7 @@ namespace Quasaren.InputOutputCommon.Counters
         {
             get
             {
-                return QuasarenRoot.PosssEngine.GetScenario();
+                return Quasaren.Common.Root.PosssEngine.GetScenario();
             }
         }
 
@@ -243,7 +243,7 @@ namespace Quasaren.InputOutputCommon.Counters
 
         protected virtual void Log(string Text)
         {
-            QuasarenRoot.LogApplication(Text, Quasaren.Vss.Enums.Priority.Information, Quasaren.Common.Enums.LogSystem.LogType.ActionCounter_OperationLogged);
+            Quasaren.Common.Root.LogApplication(Text, Quasaren.Vss.Enums.Priority.Low, Quasaren.Common.Enums.LogSystem.LogType.CounterState);
         }
 
         #region Internal

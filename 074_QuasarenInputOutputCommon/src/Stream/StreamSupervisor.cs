@@ -56,7 +56,7 @@ namespace Quasaren.InputOutputCommon.Stream
         {
             get
             {
-                return QuasarenRoot.PosssEngine.GetScenario();
+                return Quasaren.Common.Root.PosssEngine.GetScenario();
             }
         }
 
@@ -229,7 +229,7 @@ namespace Quasaren.InputOutputCommon.Stream
 
         protected virtual void Log(string Text)
         {
-            QuasarenRoot.LogApplication(Text, Priority.Information, Quasaren.Common.Enums.LogSystem.LogType.StreamSupervisor_OperationLogged);
+            Quasaren.Common.Root.LogApplication(Text, Priority.Low, Quasaren.Common.Enums.LogSystem.LogType.StreamSupervisor);
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace Quasaren.InputOutputCommon.Stream
             {
                 ICamera c = BaseQuasarenRoot.Devices.GetCameraById(camId);
                 if (c != null)
-                    if (!(c.State == ECameraState.Runing))
+                    if (!(c.State == ECameraState.Live))
                     {
                         AllStreamsRuning = false;
                         break;
