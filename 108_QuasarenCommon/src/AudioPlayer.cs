@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Globalizator;
-using Quasaren.Database;
 
 namespace Quasaren.Common
 {
