@@ -115,9 +115,8 @@ namespace Quasaren.InputOutputCommon.Counters
         }
 
         /// <summary>
-        /// A scenario action on counter counterId. The scenario has already worked out the value:
-        /// UseOptionalParameter(FromTriggerData) set the counter to it, Sum adds it to the counter;
-        /// the other operations are the counter's own.
+        /// A scenario action on counter counterId. Sum adds the value (from the action or from the
+        /// trigger data) to the counter; the other operations are the counter's own.
         /// </summary>
         public void CounterExecute(int counterId, ActionCounterOutputOperationType actionCounterOutputOperationType, int optionalParameter)
         {
@@ -125,19 +124,10 @@ namespace Quasaren.InputOutputCommon.Counters
             if (counter == null)
                 return;
 
-            switch (actionCounterOutputOperationType)
-            {
-                case ActionCounterOutputOperationType.UseOptionalParameter:
-                case ActionCounterOutputOperationType.UseOptionalParameterFromTriggerData:
-                    counter.ExecuteSelectedAction(ActionCounterOutputOperationType.SetValue, optionalParameter);
-                    break;
-                case ActionCounterOutputOperationType.Sum:
-                    counter.ExecuteSelectedAction(ActionCounterOutputOperationType.SetValue, counter.CounterValue + optionalParameter);
-                    break;
-                default:
-                    counter.ExecuteSelectedAction(actionCounterOutputOperationType, optionalParameter);
-                    break;
-            }
+            if (actionCounterOutputOperationType == ActionCounterOutputOperationType.Sum)
+                counter.ExecuteSelectedAction(ActionCounterOutputOperationType.SetValue, counter.CounterValue + optionalParameter);
+            else
+                counter.ExecuteSelectedAction(actionCounterOutputOperationType, optionalParameter);
 
             CounterChanged(counter);
         }
