@@ -66,6 +66,20 @@ namespace Quasaren.Tests.Configuration
             Assert.NotEmpty(log.Errors);
         }
 
+        // Settings that save with the storage's default format must load back with its default.
+        [Fact]
+        public void SettingsSavedWithTheDefaultFormatLoadBack()
+        {
+            var saved = new SettingsAndPermissions.UserFormsSettings();
+            saved.settings.NotExpendetDevices.AddRange(new[] { 4, 8 });
+            saved.Save("UserFormsSettings");
+
+            var loaded = new SettingsAndPermissions.UserFormsSettings();
+            loaded.Load("UserFormsSettings");
+
+            Assert.Equal(new[] { 4, 8 }, loaded.settings.NotExpendetDevices);
+        }
+
         class ListLogger : Seldelor.Utilities.Logger.ILogger
         {
             public readonly List<string> Errors = new List<string>();

@@ -6,8 +6,9 @@ namespace Quasaren.Common.Interfaces
   /// <summary>
   /// The bool Load overloads report success through their return value and hand back config as an
   /// out value. Per the summaries, false means the file is missing or cannot be read for lack of
-  /// rights. restoreBackup asks that a backup be restored. The Save overloads default to JSON and
-  /// no encryption, so a file saved with encrypt set has to be loaded with encrypt set as well.
+  /// rights. restoreBackup asks that a backup be restored. The Save overloads default to XML, the
+  /// format the Load overloads read by default, and no encryption, so a file saved with encrypt
+  /// set has to be loaded with encrypt set as well.
   /// </summary>
   public interface IConfigurationStorage
   {
@@ -116,7 +117,7 @@ namespace Quasaren.Common.Interfaces
     /// <param name="config">Конфиг для сохранения</param>
     /// <param name="type">Serialization method</param>
     /// <returns>True - сохранение параметров прошло успешно, False - не удалось сохранить параметры</returns>
-    bool Save(IConfigurationSave config, SerializationMethod type = SerializationMethod.Json);
+    bool Save(IConfigurationSave config, SerializationMethod type = SerializationMethod.XML);
 
     /// <summary>
     /// Метод для сохранения параметров
@@ -127,6 +128,6 @@ namespace Quasaren.Common.Interfaces
     /// <param name="saveExt">Сохранять или нет дополнительный параметр</param>
     /// <param name="encrypt">Шифровать или нет файл</param>
     /// <returns>True - сохранение параметров прошло успешно, False - не удалось сохранить параметры</returns>
-    bool Save(string filename, object config, SerializationMethod type = SerializationMethod.Json, bool saveExt = false, bool encrypt = false);
+    bool Save(string filename, object config, SerializationMethod type = SerializationMethod.XML, bool saveExt = false, bool encrypt = false);
   }
 }
