@@ -1,25 +1,13 @@
 using Quasaren.Globalizator;
 using Quasaren.Common;
 using Quasaren.Common.Enums;
-using Quasaren.Common.EventArgs;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Client;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Log;
 using static Quasaren.Common.Root;
-using Quasaren.Common.EventArgs.Device;
 using System.Windows.Forms;
-using Quasaren.Forms.Static;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI;
-using Quasaren.Devices.Grantable;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Forms.Common.WPF.ClientReport;
-using Quasaren.Forms.Tools;
-using Quasaren.Forms.ClientReport;
-using Quasaren.Forms.DialogForms;
-using Quasaren.Forms.Settings.ReportSetting;
-using Quasaren.Forms.Common.DataInstruments;
 
 namespace Quasaren.Forms
 {

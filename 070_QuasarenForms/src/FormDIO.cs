@@ -1,16 +1,13 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Quasaren.Common.Base.Device;
 using Quasaren.Common.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using static Quasaren.Common.Root;
 
 using Quasaren.Globalizator;
-using Quasaren.Common.Log;
 using Quasaren.Common;
-using Quasaren.Common.Display;
 
 namespace Quasaren.Forms
 {

@@ -1,15 +1,10 @@
 using System;
 using System.Drawing;
 
-using Quasaren.Common.Interfaces.Client;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Log;
-using Quasaren.Cameras.Mov;
-using Quasaren.Cameras.H264;
-using Quasaren.Common.Base.Device;
 
 using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;

@@ -6,7 +6,6 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Enums;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Pos;
-using Quasaren.Utilities;
 
 namespace Quasaren.Forms
 {

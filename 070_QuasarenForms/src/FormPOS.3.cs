@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Quasaren.Pos;
 using System.Threading;
-using Consts;
 using Quasaren.Forms.NBase_GUI.Forms;
 using System.Collections.Generic;
 using Quasaren.Common.Static;
@@ -11,7 +10,6 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.Struct;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Utilities;
-using Quasaren.Forms.Common;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
 

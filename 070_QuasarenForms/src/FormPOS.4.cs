@@ -1,5 +1,4 @@
 using WeifenLuo.WinFormsUI.Docking;
-using NLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -35,23 +34,8 @@ using Quasaren.Common.Static;
 using Quasaren.Common.Types;
 using Quasaren.Common.Utils;
 using Quasaren.Globalizator;
-using Quasaren.GUI.Forms.Dialogs;
-using Quasaren.GUI.Forms.Schedule;
-using Quasaren.GUI.Win.DockPanels;
-using Quasaren.Index.GUI;
-using Quasaren.Index.GUI.Forms;
-using Quasaren.Index.GUI.GUICommandHandler;
-using Quasaren.NBase.GUI;
-using Quasaren.NBase.GUI.Commands;
-using Quasaren.Network.GMU;
-using Quasaren.Network.GMU.GMUHttp;
-using Quasaren.NO.Logging;
-using Quasaren.Pluggins;
-using Quasaren.Pos.Categorys;
 using Quasaren.Pos.Nodes;
 using Quasaren.Pos;
-using TorteDor.Harrix.Managers;
-using SharpConfig;
 
 namespace Quasaren.Forms
 {

@@ -2,13 +2,9 @@ using Seldelor.Utilities.Threading;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common;
 using Quasaren.Common.Static;
-using Quasaren.Controls.POSControls;
-using Quasaren.EXPORTS;
-using Quasaren.EXPORTS.Models;
 using Quasaren.Forms.Controls.POSControls;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Pos;
-using NRecorder;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -16,6 +12,8 @@ using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 namespace Quasaren.Forms;
+// Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+using Root = global::Quasaren.Common.Root;
 public partial class FormPOS : DockContent
 {
     public List<Quasaren.Pos.Pos> Pos_current;

@@ -7,35 +7,21 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using WeifenLuo.WinFormsUI.Docking;
-using Seldelor.WinFormsUI.Drawing;
-using Seldelor.WinFormsUI.ResourcesData;
 
 using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.ConfigurationManager;
 using Quasaren.Common.Interfaces;
 using Quasaren.Config;
-using Quasaren.Config.Elements;
-using Quasaren.Config.Elements.Collections;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Rtsp.Server;
-using TorteDor;
 using Quasaren.Video;
-using Quasaren.Devices.Base;
-using Quasaren.DeviceChunnel;
 using Quasaren.Devices;
 using Quasaren.Forms.Controls;
-using Quasaren.Forms.Optimization;
 using Quasaren.Common.Static;
-using Quasaren.Video.Settings;
-using Quasaren.Video.Settings.ColorsAndOsd;
 
-using AxMSTSCLib;
-using MSTSCLib;
 
-using Quasaren.Video.VisualElements;
 
 namespace Quasaren.Forms
 {

@@ -9,13 +9,8 @@ using Quasaren.Common.Base.SettingsStorage;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Root_QuasarenEngine;
 using Quasaren.Common.Static;
-using Quasaren.Driver.Wg;
-using Quasaren.Engine.Archive;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.FileDialog;
-using Quasaren.Forms.FileInfo;
-using Quasaren.Forms.FormPlayer;
-using Quasaren.Forms.FormSchedule;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Video;
 using System;
@@ -31,6 +26,8 @@ using System.Windows.Forms;
 
 namespace Quasaren.Forms
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     ///     Quasaren video control.
     ///     Displays the videocamera (video files).

@@ -6,12 +6,9 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces;
 using static Quasaren.Common.Root;
 using Quasaren.Video;
-using Quasaren.Forms.Interface;
-using Quasaren.Forms.Classes;
 using Quasaren.Common;
 using Quasaren.Common.Enums.Devices;
 using System.Threading.Tasks;
-using Capture;
 using Quasaren.Common.Enums;
 using System.Threading;
 

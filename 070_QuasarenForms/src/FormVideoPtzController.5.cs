@@ -6,27 +6,12 @@ using Seldelor.Utilities.Serializers;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Base.Exceptions;
-using Quasaren.Common.Base.Permissions;
 using Quasaren.Common.Devices;
-using Quasaren.Common.Encoders;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Permissions;
 using Quasaren.Common.Static;
-using Quasaren.Forms.Common;
-using Quasaren.Forms.Common.DataBase;
 using Quasaren.Forms.NBase_GUI.Controls;
-using Quasaren.Forms.UI;
 using static Quasaren.Vss.Configuration;
-using Quasaren.VSS.Base.Global;
-using Quasaren.VSS.Containers;
-using Quasaren.VSS.Globals;
-using Quasaren.VSS.QuasarenDevice;
-using Quasaren.VSS.Schedule;
-using Welnolio;
-using Welnolio.NPics;
-using Welnolio.Util.Database;
 
 namespace Quasaren.Forms;
 

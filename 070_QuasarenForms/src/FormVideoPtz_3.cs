@@ -3,13 +3,14 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Static;
-using Quasaren.Forms.Controls.NPicture;
 using Quasaren.Forms.FenvaZa;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Globalizator;
 
 namespace Quasaren.Forms
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Video window 3. Only one instance exists per process, reached through Instance.
     /// </summary>

@@ -16,6 +16,8 @@ using System.Threading;
 
 namespace Quasaren.Forms
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     //-----------------------------------------------
     public class FormVideoWindow : DockContent
     {

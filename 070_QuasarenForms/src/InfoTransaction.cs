@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Quasaren.Common.Data.Pos;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;

@@ -15,24 +15,17 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.Devices.Serial;
 using Quasaren.Common.Interfaces.MediaPlayer;
 using Quasaren.Common.Options.DeviceList;
-using Quasaren.Devices.Base;
 using Quasaren.Devices.DeviceContainer;
-using Quasaren.Devices.LPRServer.Engine;
-using Quasaren.Devices.Nvip;
-using Quasaren.Forms.Dialogs;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
-using Quasaren.NRecorder.Archive;
-using Quasaren.NRecorder.Data;
-using Quasaren.PosPlus;
 using Quasaren.Video;
-using Quasaren.Vss.Constants;
 using Quasaren.Vss.Interfaces;
-using Quasaren.Vss.InterfacesBase;
 using Version = Quasaren.Common.Static.Version;
 
 namespace Quasaren.Forms.Controls
 {
+	// Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+	using Root = global::Quasaren.Common.Root;
 	public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement
 	{
 		#region Constructor

@@ -17,6 +17,8 @@ using Quasaren.Devices;
 
 namespace Quasaren.Forms.Controls
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement
     {
         protected void UpdateMenu()

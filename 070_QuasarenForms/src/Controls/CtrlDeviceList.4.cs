@@ -8,15 +8,12 @@ using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.DevFilePlayer;
 using Quasaren.Devices.QUASARENDevice;
-using Quasaren.Forms.Controls.CameraControl;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.FenvaZa.TaskForms;
 
-using RtspDevice;
-using RtspServer;
 
 using System;
 using System.Collections.Generic;

@@ -1,14 +1,9 @@
 using Quasaren.Common.Enums.Devices.Alarm;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Localization;
-using Quasaren.Common.Localization.LocalizationEnums;
 using Quasaren.Devices;
-using Quasaren.Devices.NDevice;
-using Quasaren.Devices.NDevice.Modes;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
-using Quasaren.Logger;
 using System;
 using System.Windows.Forms;
 

@@ -11,17 +11,16 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Static;
-using Quasaren.Devices.Devices;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.FenvaZa.Controls;
 using Quasaren.Vss;
 using Quasaren.Vss.Enums;
-using Quasaren.Vss.QUASARENStream;
-using Quasaren.Vss.Root;
 
 namespace Quasaren.Forms.Controls
 {
+  // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+  using Root = global::Quasaren.Common.Root;
   public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement
   {
     #region Delegates

@@ -21,24 +21,20 @@ using Quasaren.Common.Interfaces.LocationChange;
 using Quasaren.Common.Static;
 using Quasaren.Common.Windows.Consts;
 using Quasaren.Devices;
-using Quasaren.Devices.Archive;
-using Quasaren.Devices.Archive.TransitiveObjects;
 using Quasaren.Devices.DeviceContainer;
 using Quasaren.Devices.QUASARENDevice;
-using Quasaren.Devices.Settings;
-using Quasaren.Forms.Config;
-using Quasaren.Forms.Config.Device_Config.UCS;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Events;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Path;
-using Quasaren.Forms.RecorderStarter;
 using IContainer = global::System.ComponentModel.IContainer;
 
 namespace Quasaren.Forms.Controls
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement
     {
         private ToolStripItem[] _CameraMenuItems;

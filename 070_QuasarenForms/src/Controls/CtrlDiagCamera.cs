@@ -8,7 +8,6 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Common.Base;
 using Quasaren.Common.Static;
-using Quasaren.Forms.NBase_GUI.Interfaces;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices;

@@ -9,6 +9,8 @@ using Quasaren.Forms.NBase_GUI;
 using System.Collections.Generic;
 namespace Quasaren.Forms.Controls
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlPTZ : UserControl
     {
         _5000seriesPtzAdvance form;

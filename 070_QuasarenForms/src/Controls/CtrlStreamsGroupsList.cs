@@ -1,4 +1,3 @@
-using Quasaren.Devices.Gui;
 
 namespace Quasaren.Forms.Controls
 {
@@ -28,9 +27,6 @@ namespace Quasaren.Forms.Controls
     using Common.Interfaces.Devices.IP;
     using Common.Static;
     using Devices;
-    using Devices.DeviceContainer;
-    using Devices.Groups;
-    using Devices.QUASARENDevice;
     using Enums;
     using Video;
     using Forms.NBase_GUI.Forms;

@@ -4,9 +4,6 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Base.Translates;
-using Quasaren.Common.Tools;
-using Quasaren.Forms.NBase_GUI.CalsavexPaletteManager;
-using Quasaren.Common.Interfaces.Devices.IpAddress;
 
 namespace Quasaren.Forms.Controls
 {

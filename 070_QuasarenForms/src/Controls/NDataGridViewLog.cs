@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Quasaren.Common.Base.Translates;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.NBase_GUI;
-using Quasaren.Forms.NBase_GUI.CalsavexPaletteManager;
 using Quasaren.Globalizator;
 
 namespace Quasaren.Forms.Controls

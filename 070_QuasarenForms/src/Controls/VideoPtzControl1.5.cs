@@ -1,44 +1,16 @@
 using System.Drawing.Imaging;
 using System.Drawing;
-using System.Runtime.Intrinsics.X86;
 
 namespace Quasaren.Forms.Controls;
-using AnalyticsSetup;
 using Base;
 using NBase_GUI.Controls;
 using NBase_GUI.Controls. File_Browser;
 using NBase_GUI.Controls.Menu;
 using FenvaZa.Controls;
-using FenvaZa.Controls.ChannelLabel;
-using FenvaZa.Controls.ConfigPanel.Display;
-using FenvaZa.Controls.ConfigPanel.QuasarenRtsp;
-using FenvaZa.Controls.Exceptions;
-using FenvaZa.Controls.LogPanel;
-using FenvaZa.Controls.Progress;
-using FenvaZa.Controls.TimeFlag;
-using FenvaZa.Controls.Zoom;
-using FenvaZa.Controls.Zoom.PlaybackChangeStream;
-using FenvaZa.Controls.Zoom.PlaybackChangeStream.Pojo;
-using FenvaZa.PointImplementation.DemoPointImplementation;
-using Quasaren.Video.Cameras;
-using Quasaren.Video.Controllers;
-using Quasaren.Video.Controllers.Players;
-using Quasaren.Video.Controllers.Players.VideoPlayers;
-using Quasaren.Video.Settings;
-using FenvaZa.Controls.MatchPreOutput;
 using System.Collections.Generic;
-using UIForms.Base;
-using UIForms.Base.Workspace;
-using UIForms.Devices;
-using UIForms.Popups;
 using Devices;
-using Quasaren.Forms.QuasarenControls;
 using DateTime = System.DateTime;
-using HikvisionDevices;
 using static Devices.DevCfgDynaStd;
-using Quasaren.Forms.NBase_GUI.Controls.Black;
-using NBase_GUI.Generals.Constants;
-using Quasaren.Forms.NBase_GUI.Controls.OSD;
 
 public partial class VideoPtzControl1 : System.Windows.Forms.UserControl, Quasaren.Video.IVideoScreen, Quasaren.Common.Interfaces.ISelectedElement, Quasaren.Controller.Interfaces.IControllerVideoWindow, Quasaren.Controller.Interfaces.IControllerDigitalZoom, Quasaren.Controller.Interfaces.IControllerOSD, Quasaren.Controller.Interfaces.IControllerPlayer
 {

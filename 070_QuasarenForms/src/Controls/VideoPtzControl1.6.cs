@@ -7,20 +7,10 @@ using System.Drawing.Design;
 
 using Microsoft.Win32;
 using Quasaren.Video;
-using Quasaren.Serial;
-using Quasaren.Misc;
-using Quasaren.Dahua;
-using Quasaren.Video.Digital;
-using Quasaren.PanTilt;
-using Quasaren.PanTilt.AxisWPZ;
 using Quasaren.Config;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Reporting;
-using Quasaren.Resources;
 using Quasaren.Controller.Interfaces;
-using Quasaren.Client;
-using Quasaren.Video.Palladium;
 
 namespace Quasaren.Forms.Controls
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Interfaces.Devices.Video;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa.DataElements;
 

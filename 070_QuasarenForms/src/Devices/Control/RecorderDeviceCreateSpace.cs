@@ -9,11 +9,7 @@ using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Base.Devices.Event;
-using Quasaren.Common.Configs;
 using Quasaren.Common.Devices;
-using Quasaren.Common.Exceptions;
-using Quasaren.Common.Paths;
 using System.Threading;
 
 namespace Quasaren.Forms.Devices.Control

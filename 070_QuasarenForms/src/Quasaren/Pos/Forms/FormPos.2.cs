@@ -6,7 +6,6 @@ using Quasaren.Forms;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Forms.Utils;
 using Quasaren.Pos;
 using Quasaren.Pos.Controls;
 using Quasaren.Pos.PosDevice;
@@ -17,6 +16,8 @@ using System.Windows.Forms;
 using static Quasaren.Common.Static.StaticTexts;
 namespace Quasaren.Pos.Forms
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     /// @brief FormPos class
     public partial class FormPos : WeifenLuo.WinFormsUI.Docking.DockContent
     {

@@ -7,26 +7,21 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Common;
-using Quasaren.Forms.NBase_GUI.Icos.iNova;
-using Quasaren.Forms.NBase_GUI.Menu;
-using Quasaren.Forms.NBase_GUI.Tools;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Config.Config_GUI.Nodes;
-using Quasaren.Common.Configuration;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Pos.PosDevice;
-using Quasaren.Common.StaticMethods;
-using Quasaren.Common.Attributes;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Resources;
 using Quasaren.Common.Enums;
 
 namespace Quasaren.Pos.Forms
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     public partial class FormPos : DockContent
     {
         public List<Pos> Pos_current;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DevicesTemporaryForms.Others_Dialogs;
 
 namespace Quasaren.Pos.Forms
 {
