@@ -766,7 +766,7 @@ namespace Quasaren.Forms
                         {
                             if (posCameras != null && posCameras.Count > 0)
                             {
-                                Division division2 = posCameras.Count > 1 ? Division._4 : Division._1;
+                                Division division2 = posCameras.Count > 1 ? Division.divi2x2 : Division.divi1x1;
 
                                 if (Quasaren.Common.Root.Windows.Video2Log == null)
                                 {

@@ -268,22 +268,22 @@ namespace Quasaren.Forms
 			{
 				switch (div)
 				{
-					case Division.Single:
+					case Division.divi1x1:
 						ctrlNPictureDivisionList_1x1.DivisionSetFirst();
 						break;
-					case Division.Quadro:
+					case Division.divi2x2:
 						ctrlNPictureDivisionList_2x2.DivisionSetFirst();
 						break;
-					case Division.Niner:
+					case Division.divi3x3:
 						ctrlNPictureDivisionList_3x3.DivisionSetFirst();
 						break;
-					case Division.Sixteenth:
+					case Division.divi4x4:
 						ctrlNPictureDivisionList_4x4.DivisionSetFirst();
 						break;
-					case Division.DivisionBig16x16:
+					case Division.divi5x5:
 						ctrlNPictureDivisionList_5x5.DivisionSetFirst();
 						break;
-					case Division.Division10x10:
+					case Division.divi6x6:
 						ctrlNPictureDivisionList_6x6.DivisionSetFirst();
 						break;
 					default:

@@ -65,15 +65,15 @@ namespace Quasaren.Forms
         private Division GetDivision(int cameraCount)
         {
             if (cameraCount <= 1)
-                return Division._1x1;
+                return Division.divi1x1;
             else if (cameraCount > 1 && cameraCount <= 4)
-                return Division._2x2;
+                return Division.divi2x2;
             else if (cameraCount > 4 && cameraCount <= 9)
-                return Division._3x3;
+                return Division.divi3x3;
             else if (cameraCount > 9 && cameraCount <= 16)
-                return Division._4x4;
+                return Division.divi4x4;
             else
-                return Division._6x6;
+                return Division.divi6x6;
         }
         public List<ICamera> GetICameras()
         {

@@ -54,7 +54,7 @@ namespace Quasaren.Forms
 	        videoPtzControl1.CameraChanged += new VideoPtzControl1.VideoPtzEventHandler(videoPtzControl1_CameraChanged);
             videoPtzControl1.VideoInitialized += new EventHandler(videoPtzControl1_VideoInitialized);
 
-            WindowParams window = new WindowParams(Common.Enums.Division.x1);
+            WindowParams window = new WindowParams(Common.Enums.Division.divi1x1);
             videoPtzControl1.DivisionSet(window);
 	    }
 
@@ -81,7 +81,7 @@ namespace Quasaren.Forms
                         Thread.Sleep(10);
                     }
 
-                    WindowParams window = new WindowParams(Common.Enums.Division.x1);
+                    WindowParams window = new WindowParams(Common.Enums.Division.divi1x1);
                     window.Cameras[0].Icamera = cam;
                     // Runs on a thread-pool thread; exceptions are swallowed, so a failed
                     // assignment leaves the window without a camera.

@@ -334,7 +334,7 @@ namespace Quasaren.Forms.Controls
             {
                 if (windowActive == null)
                 {
-                    windowActive = new WindowParams(Division.Div16);
+                    windowActive = new WindowParams(Division.divi4x4);
                 }
                 return windowActive; 
             }
@@ -451,7 +451,7 @@ namespace Quasaren.Forms.Controls
 
             try
             {
-                windowActive = new WindowParams(Division.Div16);
+                windowActive = new WindowParams(Division.divi4x4);
 
                 nToolStripMenuItem_Live.Text = text_nToolStripMenuItem_Live; 
                 nToolStripMenuItem_Playback.Text = text_nToolStripMenuItem_Playback; 

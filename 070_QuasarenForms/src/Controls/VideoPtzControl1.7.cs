@@ -1,0 +1,250 @@
+using System;
+using System.Windows.Forms;
+using Quasaren.Video;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Controller.Enums;
+using Quasaren.Controller.Interfaces;
+
+namespace Quasaren.Forms.Controls
+{
+    /// <summary>
+    /// The IControllerVideoWindow, IControllerOSD and ISelectedElement members of the control:
+    /// full window and full screen, the cursor (the selected window) moved by a controller, and
+    /// the OSD text, which the video panel (iVideoPtzControl1) draws.
+    /// </summary>
+    public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
+    {
+        #region IControllerVideoWindow
+
+        /// <summary>
+        /// True while one camera of the active layout is shown over the whole window.
+        /// </summary>
+        public bool IsFullWindow
+        {
+            get { return WindowActive.IsFullWindow; }
+        }
+
+        /// <summary>
+        /// Shows the active camera over the whole window. Without an active camera nothing changes.
+        /// </summary>
+        public bool WindowFull()
+        {
+            if (InvokeRequired)
+                return (bool)Invoke(new Func<bool>(WindowFull));
+
+            if (!isRun || numCameraActive < 0)
+                return false;
+            if (!IsFullWindow)
+                ChangeFullWindow(true);
+            return true;
+        }
+
+        /// <summary>
+        /// Goes back from full window to the layout.
+        /// </summary>
+        public bool WindowSplit()
+        {
+            if (InvokeRequired)
+                return (bool)Invoke(new Func<bool>(WindowSplit));
+
+            if (!isRun)
+                return false;
+            if (IsFullWindow)
+                ChangeFullWindow(false);
+            return true;
+        }
+
+        /// <summary>
+        /// Full screen is done by the form that holds the control: it follows videoFullScreenChanged.
+        /// </summary>
+        public bool ScreenFull()
+        {
+            if (InvokeRequired)
+                return (bool)Invoke(new Func<bool>(ScreenFull));
+
+            if (!bIsFullScreen)
+            {
+                bIsFullScreen = true;
+                OnVideoFullScreenChanged(this, new VideoPtzEventArgs(true));
+            }
+            return true;
+        }
+
+        public bool ScreenWindowed()
+        {
+            if (InvokeRequired)
+                return (bool)Invoke(new Func<bool>(ScreenWindowed));
+
+            if (bIsFullScreen)
+            {
+                bIsFullScreen = false;
+                OnVideoFullScreenChanged(this, new VideoPtzEventArgs(false));
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Switches the wheel and mouse control of PTZ on or off.
+        /// </summary>
+        public bool MouseToggle()
+        {
+            PtzToggle(!ptzEnabled);
+            return true;
+        }
+
+        /// <summary>
+        /// Moves the cursor to the next window in the direction, from the centre of the active one.
+        /// </summary>
+        public IVideoParams SetCursorPositionPTZ(Directions direction)
+        {
+            if (InvokeRequired)
+                return (IVideoParams)Invoke(new Func<Directions, IVideoParams>(SetCursorPositionPTZ), direction);
+
+            int windowNum = WindowActive.GetNumAfterPrzesuniecie(direction, cursorX, cursorY);
+            if (windowNum < 0)
+                return CurrentCameraParams;
+            return SetCursorPositionPTZ(windowNum);
+        }
+
+        public IVideoParams SetCursorPositionPTZ(int windowNum)
+        {
+            if (InvokeRequired)
+                return (IVideoParams)Invoke(new Func<int, IVideoParams>(SetCursorPositionPTZ), windowNum);
+
+            if (windowNum >= 0 && windowNum < WindowActive.Cameras.Count)
+                SetCursorPosition(windowNum);
+            return CurrentCameraParams;
+        }
+
+        public IVideoParams SetCursorPositionPTZ()
+        {
+            return SetCursorPositionPTZ(numCameraActive < 0 ? 0 : numCameraActive);
+        }
+
+        /// <summary>
+        /// Selects the window that has the mouse focus, or keeps the active one.
+        /// </summary>
+        public IVideoParams SetCursorPosition()
+        {
+            return SetCursorPositionPTZ(numCameraFocused >= 0 ? numCameraFocused : numCameraActive);
+        }
+
+        /// <summary>
+        /// Shows the camera of the given window alone (full window).
+        /// </summary>
+        public IVideoParams Division1x1OneCamera(int numCamera)
+        {
+            if (InvokeRequired)
+                return (IVideoParams)Invoke(new Func<int, IVideoParams>(Division1x1OneCamera), numCamera);
+
+            if (numCamera >= 0 && numCamera < WindowActive.Cameras.Count)
+                ChangeFullWindow(true, numCamera);
+            return CurrentCameraParams;
+        }
+
+        /// <summary>
+        /// Shows the text on the video; timerOSD clears it again.
+        /// </summary>
+        public bool ShowText(string text)
+        {
+            if (iVideoPtzControl1 == null)
+                return false;
+
+            bool result = iVideoPtzControl1.ShowText(text);
+            timerOSD.Stop();
+            timerOSD.Start();
+            return result;
+        }
+
+        private void ClearText()
+        {
+            if (iVideoPtzControl1 != null)
+                iVideoPtzControl1.ShowText(String.Empty);
+        }
+
+        public bool EnableOsdText
+        {
+            get { return iVideoPtzControl1 != null && iVideoPtzControl1.EnableOsdText; }
+            set { if (iVideoPtzControl1 != null) iVideoPtzControl1.EnableOsdText = value; }
+        }
+
+        public bool OsdCameraGeneral
+        {
+            get { return iVideoPtzControl1 != null && iVideoPtzControl1.OsdCameraGeneral; }
+            set { if (iVideoPtzControl1 != null) iVideoPtzControl1.OsdCameraGeneral = value; }
+        }
+
+        public bool OsdCameraInfo
+        {
+            get { return iVideoPtzControl1 != null && iVideoPtzControl1.OsdCameraInfo; }
+            set { if (iVideoPtzControl1 != null) iVideoPtzControl1.OsdCameraInfo = value; }
+        }
+
+        public bool OsdDiag
+        {
+            get { return iVideoPtzControl1 != null && iVideoPtzControl1.OsdDiag; }
+            set { if (iVideoPtzControl1 != null) iVideoPtzControl1.OsdDiag = value; }
+        }
+
+        public bool OsdAll
+        {
+            get { return iVideoPtzControl1 != null && iVideoPtzControl1.OsdAll; }
+            set { if (iVideoPtzControl1 != null) iVideoPtzControl1.OsdAll = value; }
+        }
+
+        #endregion
+
+        #region IControllerOSD
+
+        /// <summary>
+        /// The number typed on the controller keypad, shown on the video.
+        /// </summary>
+        public bool SetNumeric(string num)
+        {
+            this.num = num;
+            return ShowText(num);
+        }
+
+        /// <summary>
+        /// The controller mode (PTZ, Window, Play), shown on the video.
+        /// </summary>
+        public bool SetMode(string mode)
+        {
+            return ShowText(mode);
+        }
+
+        #endregion
+
+        #region ISelectedElement
+
+        /// <summary>
+        /// A camera selected elsewhere in the program is selected here too when this layout shows
+        /// it. The selection is not sent back out.
+        /// </summary>
+        public void SelectObject(object sender, object obj)
+        {
+            if (sender == this || IsDisposed)
+                return;
+
+            ICamera cam = obj as ICamera;
+            if (cam == null || windowActive == null)
+                return;
+
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<object, object>(SelectObject), sender, obj);
+                return;
+            }
+
+            SelectCamera(cam, false);
+        }
+
+        public bool IsDisposedObject
+        {
+            get { return IsDisposed; }
+        }
+
+        #endregion
+    }
+}
