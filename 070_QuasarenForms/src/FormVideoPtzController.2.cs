@@ -7,35 +7,21 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using WeifenLuo.WinFormsUI.Docking;
-using Seldelor.WinFormsUI.Drawing;
-using Seldelor.WinFormsUI.ResourcesData;
 
 using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.ConfigurationManager;
 using Quasaren.Common.Interfaces;
 using Quasaren.Config;
-using Quasaren.Config.Elements;
-using Quasaren.Config.Elements.Collections;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Rtsp.Server;
-using TorteDor;
 using Quasaren.Video;
-using Quasaren.Devices.Base;
-using Quasaren.DeviceChunnel;
 using Quasaren.Devices;
 using Quasaren.Forms.Controls;
-using Quasaren.Forms.Optimization;
 using Quasaren.Common.Static;
-using Quasaren.Video.Settings;
-using Quasaren.Video.Settings.ColorsAndOsd;
 
-using AxMSTSCLib;
-using MSTSCLib;
 
-using Quasaren.Video.VisualElements;
 
 namespace Quasaren.Forms
 {
@@ -282,22 +268,22 @@ namespace Quasaren.Forms
 			{
 				switch (div)
 				{
-					case Division.Single:
+					case Division.divi1x1:
 						ctrlNPictureDivisionList_1x1.DivisionSetFirst();
 						break;
-					case Division.Quadro:
+					case Division.divi2x2:
 						ctrlNPictureDivisionList_2x2.DivisionSetFirst();
 						break;
-					case Division.Niner:
+					case Division.divi3x3:
 						ctrlNPictureDivisionList_3x3.DivisionSetFirst();
 						break;
-					case Division.Sixteenth:
+					case Division.divi4x4:
 						ctrlNPictureDivisionList_4x4.DivisionSetFirst();
 						break;
-					case Division.DivisionBig16x16:
+					case Division.divi5x5:
 						ctrlNPictureDivisionList_5x5.DivisionSetFirst();
 						break;
-					case Division.Division10x10:
+					case Division.divi6x6:
 						ctrlNPictureDivisionList_6x6.DivisionSetFirst();
 						break;
 					default:
