@@ -73,36 +73,4 @@ namespace Quasaren.Common.Enums.InputOutput
         StreamAudioToMediaPlayer,
         SwitchOn
     }
-
-    /// <summary>
-    /// What a counter output does with the counter; the first five are the ones EnumsTranslator
-    /// names.
-    /// </summary>
-    public enum ActionCounterOutputOperationType
-    {
-        Decrement,
-        Increment,
-        Reset,
-        SetValue,
-        Sum,
-        SetCounterValueToSubOfSubstructAndOtherCountersValue,
-        SetCounterValueToSumOfOtherCountersValue,
-        SubCounters,
-        SumCounters,
-        UseOptionalParameter,
-        UseOptionalParameterFromTriggerData
-    }
-
-    /// <summary>
-    /// The state a stream supervisor reports: a stream lost, or all streams running again. The
-    /// supervisor names them NotAllStreamsRunning and AllStreamsRuning; they are the same values.
-    /// </summary>
-    public enum StreamSupervisorOperationType
-    {
-        Lost,
-        AllRecover,
-
-        NotAllStreamsRunning = Lost,
-        AllStreamsRuning = AllRecover
-    }
 }
