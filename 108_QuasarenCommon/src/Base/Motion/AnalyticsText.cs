@@ -2,9 +2,6 @@ using System;
 using Quasaren.Globalizator;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Common.Static;
-using Quasaren.Common.Root.SystemStaticEvents;
-using Quasaren.Common.Root.LogListFilter;
-using Quasaren.Common.Root.CustomEvents;
 
 namespace Quasaren.Common.Base.Motion
 {

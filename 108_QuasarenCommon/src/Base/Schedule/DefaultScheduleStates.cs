@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Quasaren.Globalizator.Attributes;
 using Quasaren.Globalizator;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base;

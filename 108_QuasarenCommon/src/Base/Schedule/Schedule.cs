@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Quasaren.Globalizator.Attributes;
 using Quasaren.Globalizator;
 using Quasaren.Common.Base.Schedule;
 using Quasaren.Common.Static;
