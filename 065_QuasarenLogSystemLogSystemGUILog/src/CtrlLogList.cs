@@ -23,7 +23,6 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Forms.NBase_GUI.SuperPanels;
 
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 

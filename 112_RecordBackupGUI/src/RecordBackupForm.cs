@@ -5,7 +5,6 @@ using Quasaren.Common.Forms;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.NBase_GUI;
-using Quasaren.Forms.NBase_GUI.Controls.AttributeControls.ControlWrappers;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa.Controls;
 using Quasaren.Forms.FenvaZa.Controls.Actions;

@@ -14,7 +14,6 @@ using Quasaren.Config.Config_GUI.Other_Forms;
 using static Quasaren.Config.Config_GUI.Static;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Forms.NBase_GUI.Standard;
 using Quasaren.Globalizator;
 using Quasaren.Home;
 using Quasaren.LogSystem;

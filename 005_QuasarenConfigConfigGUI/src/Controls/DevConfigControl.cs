@@ -6,7 +6,6 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Enum;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Forms.NBase_GUI.Static;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

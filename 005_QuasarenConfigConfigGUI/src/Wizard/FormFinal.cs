@@ -13,7 +13,6 @@ using Quasaren.Common;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Forms.NBase_GUI.Simple;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.FenvaZa.FormViewer;
 using Quasaren.Forms.FenvaZa.Settings;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Common.Static;
-using Quasaren.Forms.NBase_GUI.Simple;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Common;
 using Quasaren.Net.Loader;

@@ -9,7 +9,6 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using System.Drawing;
 using System.Windows.Forms;
-using Quasaren.Forms.NBase_GUI.Controls.Menu.Base;
 using Quasaren.Forms.FileDialog;
 
 namespace AviBackup_GUI.Controls

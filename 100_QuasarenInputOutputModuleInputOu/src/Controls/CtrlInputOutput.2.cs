@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 
-using ZENVAVO.Forms.NBase_GUI.Tools;
 
 using Quasaren.Common;
 using Quasaren.Common.Base;
@@ -18,7 +17,6 @@ using Quasaren.Common.Static;
 using Quasaren.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
-using Quasaren.Forms.NBase_GUI.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Drag_Drop;
@@ -31,7 +29,6 @@ using Quasaren.Pos;
 using Quasaren.VssCommon;
 
 using QuasarenVssCommon;
-using Quasaren.Forms.NBase_GUI.Graphics.Buttons;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {

@@ -20,7 +20,6 @@ using Quasaren.InputOutputModule.InputOutput_GUI.SetTexts;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using InputOutputCommon;
-using Quasaren.Forms.NBase_GUI.Forms.ScheduleEditor;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {

@@ -28,7 +28,6 @@ using Quasaren.Net.PlaybackServer.PlaybackCamera;
 
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Forms.NBase_GUI.Buttons;
 using Quasaren.Forms.NBase_GUI.Controls;
 
 using Quasaren.FileSystem.NPlayer_GUI.Nodes;

@@ -1,6 +1,4 @@
 using Quasaren.Forms.NBase_GUI.Controls;
-using Quasaren.Forms.NBase_GUI.Extensions;
-using Quasaren.Forms.NBase_GUI.CalsavexFrames;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Common.Static;
 using Quasaren.Common;
