@@ -119,7 +119,7 @@ namespace Quasaren.Common.Diagnostic
         private void timer_Tick(object sender, EventArgs e)
         {
             // The keep-alive is posted every 5000 ms to all top-level windows under WatchdogId.
-            channel.NotifyApp(channel.WatchdogId, 1, IntPtr.Zero, 0xffff);
+            channel.NotifyApp(channel.WatchdogId, (IntPtr)1, IntPtr.Zero, 0xffff);
         }
 
         public void SendNotification(AppNotification appNotification)
@@ -136,7 +136,7 @@ namespace Quasaren.Common.Diagnostic
                 // throws, the timer stays off until the next successful send or RefTimer.
                 timer.Enabled = false;
 
-                channel.NotifyApp(channel.WatchdogId, (int)appNotification, additionalInfo, 0xffff);
+                channel.NotifyApp(channel.WatchdogId, (IntPtr)(int)appNotification, (IntPtr)additionalInfo, 0xffff);
 
                 timer.Enabled = true;
             }
@@ -388,7 +388,7 @@ public static extern bool PostMessage(int hhwnd, uint msg, IntPtr wparam, IntPtr
             IntPtr hWnd = FindWindow(null, "FormInterprocessCom");
            
             // Posts message to the QUASAREN.
-            return NotifyApp(this.QuasarenId, (int)message, IntPtr.Zero, (int) hWnd);
+            return NotifyApp(this.QuasarenId, (IntPtr)(int)message, IntPtr.Zero, (int) hWnd);
         }
 
         /// <summary>
@@ -401,7 +401,7 @@ public static extern bool PostMessage(int hhwnd, uint msg, IntPtr wparam, IntPtr
             message)
         {
             // Posts message to the watchdog.
-            return NotifyApp(WatchdogId, (int)message, IntPtr.Zero, HWND_BROADCAST);
+            return NotifyApp(WatchdogId, (IntPtr)(int)message, IntPtr.Zero, HWND_BROADCAST);
         }
 
         /// <summary>
