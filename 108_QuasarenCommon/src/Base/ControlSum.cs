@@ -1,5 +1,4 @@
 using System;
-using Seldelor.Utilities.Security;
 
 namespace Quasaren.Common.Base
 {
