@@ -2,7 +2,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.FenvaZa
 {
