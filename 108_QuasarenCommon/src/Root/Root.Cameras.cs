@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;
 
@@ -7,9 +6,6 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Zaznaczony obiekt konfiguracji (urządzenie, kamera...).</summary>
-        public static QuasarenObject SelectedObject { get; set; }
-
         /// <summary>Zaznaczony kanał kamery.</summary>
         public static ICameraStream SelectCameraChanel { get; set; }
 

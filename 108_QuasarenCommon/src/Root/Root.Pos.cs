@@ -1,6 +1,5 @@
 using Quasaren.Common.Base.Counters;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Licenses;
 
 namespace Quasaren.Common
 {
@@ -11,8 +10,5 @@ namespace Quasaren.Common
 
         /// <summary>Liczniki akcji (074).</summary>
         public static IActionCountersEngine CountersEngine { get; set; }
-
-        /// <summary>Menedżer licencji (001).</summary>
-        public static ILicensingManager LicenseManager { get; set; }
     }
 }

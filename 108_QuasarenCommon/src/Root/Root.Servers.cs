@@ -18,10 +18,6 @@ namespace Quasaren.Common
         /// <summary>Serwer zdjęć WWW (053).</summary>
         public static IWWWFunctionServer WWWFunctionServer { get; set; }
 
-        public static IHttpServer HttpServer { get; set; }
-
-        public static IIntegrationServer IntegrationServer { get; set; }
-
         /// <summary>
         /// Opis serwera ogłaszany przy wyszukiwaniu (WS-Discovery, " QuasarenVssConfiguration:" w
         /// 028): porty serwerów QUASAREN i WWW, nazwa i wersja, "KLUCZ=wartość" rozdzielone ';'.

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Users;
 using Quasaren.Common.Interfaces.ServiceLocator;
 
 namespace Quasaren.Common
@@ -14,15 +12,6 @@ namespace Quasaren.Common
     /// </summary>
     public static partial class Root
     {
-        /// <summary>Obiekt root (041 SQuasarenRoot): urządzenia, użytkownicy, bieżący login.</summary>
-        public static IQuasarenRoot BaseQuasarenRoot { get; set; }
-
-        /// <summary>Bieżący login; null przed zalogowaniem albo bez obiektu root.</summary>
-        public static ICurrentLogin CurrentLogin
-        {
-            get { return BaseQuasarenRoot?.CurrentLogin; }
-        }
-
         /// <summary>Tryb pracy programu.</summary>
         public static ApplicationMode ModeRun { get; set; }
 
@@ -61,16 +50,6 @@ namespace Quasaren.Common
         public static bool IsLoginOk { get; set; }
         public static bool IsLoginCorrect { get; set; } = true;
         public static bool IsEmailError { get; set; }
-
-        public static bool IsUserLogin
-        {
-            get { return CurrentLogin?.User != null; }
-        }
-
-        public static bool IsAdminCurrenUser
-        {
-            get { return BaseQuasarenRoot != null && BaseQuasarenRoot.IsUserInGroup(GroupType.Administrator); }
-        }
 
         /// <summary>Nagrywanie dozwolone.</summary>
         public static bool AllowREC { get; set; } = true;
