@@ -2,21 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Reference.Streams;
 using static Quasaren.Common.Root;
-using Quasaren.Common.Security;
 using Quasaren.Devices;
 using Quasaren.Devices.Alarm;
-using Quasaren.Common.Global;
-using Quasaren.Devices.IP;
-using Quasaren.Devices.Input;
-using Quasaren.Devices.Output;
 using Quasaren.Common.Interfaces.Devices.Alarm;
-using Quasaren.Common.Interfaces.Devices.Input;
-using Quasaren.Common.Interfaces.Devices.Output;
-using Quasaren.Common.Interfaces.Devices.Icr;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Interfaces.Devices.Monitor;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

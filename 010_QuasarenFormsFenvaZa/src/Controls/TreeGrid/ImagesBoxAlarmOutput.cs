@@ -1,9 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using static Quasaren.Common.Root;
-using Quasaren.Common.Settings;
-using Quasaren.Common.Utils;
-using Quasaren.Common.Global;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

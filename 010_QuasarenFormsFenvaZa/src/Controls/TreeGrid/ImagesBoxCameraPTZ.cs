@@ -1,5 +1,4 @@
 using System.Drawing;
-using Quasaren.Common.Base.QuasarenMsg;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using Quasaren.Common.Base.QuasarenMsg;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
@@ -11,13 +10,10 @@ using System.Threading;
 using Quasaren.Common.Base.DataStream;
 using Seldelor.Utilities;
 using Seldelor.Utilities.Date;
-using Seldelor.Utilities.Maths;
 using Quasaren.Common.Interfaces.NBuffer;
-using Common.Base.Locations;
 using Quasaren.Common.Static;
 using static Quasaren.Common.Root;
 using System.Threading.Tasks;
-using Quasaren.Common.Interfaces.VideoAnalytics;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {

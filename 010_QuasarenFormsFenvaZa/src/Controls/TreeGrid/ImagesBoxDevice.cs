@@ -1,11 +1,8 @@
 using System.Drawing;
 using System.Linq;
-using Quasaren.Common.Base.QuasarenMsg;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Interfaces.Devices.IP.Events;
 using Quasaren.Common.Interfaces.Devices;
-using Seldelor.Utilities.Ex;
 using Quasaren.Common.Static;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid

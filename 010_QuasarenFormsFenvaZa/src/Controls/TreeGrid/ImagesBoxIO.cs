@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Base.DIO;
-using Quasaren.Common.Base.QuasarenMsg;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;

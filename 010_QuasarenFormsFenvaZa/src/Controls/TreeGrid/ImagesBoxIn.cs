@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Base.DIO;
-using Quasaren.Common.Base.QuasarenMsg;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Static;

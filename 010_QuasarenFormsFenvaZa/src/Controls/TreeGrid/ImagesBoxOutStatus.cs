@@ -9,7 +9,6 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
     using Quasaren.Common.Base.DIO;
     using Quasaren.Common.Static;
     using Quasaren.Forms.FenvaZa.Properties;
-    using Quasaren.Common.Supports.Settings.Ver2;
 
     /// <summary>
     /// Alarm-output icon for a tree-grid cell. A right click opens an on/off menu, and a left click

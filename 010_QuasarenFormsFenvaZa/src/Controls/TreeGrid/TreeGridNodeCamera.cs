@@ -8,7 +8,6 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Devices.Camera;
-using Quasaren.Devices.IP.QuasarenDvr;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Forms.FenvaZa.Properties;
 using Quasaren.Globalizator;

@@ -1,7 +1,5 @@
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Objects;
-using Quasaren.Common.Policy.Devices;
 using Quasaren.Globalizator;
 using Quasaren.Vss.Interfaces;
 using System.Windows.Forms;

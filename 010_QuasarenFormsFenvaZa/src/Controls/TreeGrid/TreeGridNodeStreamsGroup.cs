@@ -1,9 +1,6 @@
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Root;
-using Quasaren.Common.Objects;
-using Quasaren.Common.Policy.Devices;
 using Quasaren.Devices.Groups;
 using Quasaren.Globalizator;
 using Quasaren.Vss.Interfaces;
