@@ -16,6 +16,8 @@ using System.Threading;
 
 namespace Quasaren.Forms
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     //-----------------------------------------------
     public class FormVideoWindow : DockContent
     {
@@ -52,7 +54,7 @@ namespace Quasaren.Forms
 	        videoPtzControl1.CameraChanged += new VideoPtzControl1.VideoPtzEventHandler(videoPtzControl1_CameraChanged);
             videoPtzControl1.VideoInitialized += new EventHandler(videoPtzControl1_VideoInitialized);
 
-            WindowParams window = new WindowParams(Common.Enums.Division.x1);
+            WindowParams window = new WindowParams(Common.Enums.Division.divi1x1);
             videoPtzControl1.DivisionSet(window);
 	    }
 
@@ -79,7 +81,7 @@ namespace Quasaren.Forms
                         Thread.Sleep(10);
                     }
 
-                    WindowParams window = new WindowParams(Common.Enums.Division.x1);
+                    WindowParams window = new WindowParams(Common.Enums.Division.divi1x1);
                     window.Cameras[0].Icamera = cam;
                     // Runs on a thread-pool thread; exceptions are swallowed, so a failed
                     // assignment leaves the window without a camera.

@@ -25,6 +25,8 @@ using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.Controls
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
     {
         #region Classes, structures, delegates, events, variables and functions
@@ -332,7 +334,7 @@ namespace Quasaren.Forms.Controls
             {
                 if (windowActive == null)
                 {
-                    windowActive = new WindowParams(Division.Div16);
+                    windowActive = new WindowParams(Division.divi4x4);
                 }
                 return windowActive; 
             }
@@ -449,7 +451,7 @@ namespace Quasaren.Forms.Controls
 
             try
             {
-                windowActive = new WindowParams(Division.Div16);
+                windowActive = new WindowParams(Division.divi4x4);
 
                 nToolStripMenuItem_Live.Text = text_nToolStripMenuItem_Live; 
                 nToolStripMenuItem_Playback.Text = text_nToolStripMenuItem_Playback; 
