@@ -154,7 +154,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                     }
                     catch (Exception e)
                     {
-                        Root.LogException($"RebuildNodes error: {e}");
+                        global::Quasaren.Common.Root.LogException($"RebuildNodes error: {e}");
                     }
                     finally
                     {
