@@ -136,7 +136,7 @@ public class LicensingManager : IConfigurationSave, ILicensingManager
 
 		if (Vss.Configuration.Storage == null)
 			Vss.Configuration.Storage = new ConfigurationStorage(Paths.ConfigurationDirectory, QuasarenLogger.Instance.System, true);
-		Vss.Configuration.Storage?.Load(FileName, out licinfo, SerializationMethod.JSON, options: options);
+		Vss.Configuration.Storage?.Load(FileName, out licinfo, SerializationMethod.JSON, options: options, encrypt: true, restoreBackup: true);
 		// A stored file is discarded and replaced by an empty licence set when it is missing,
 		// belongs to another hardware ID, lacks installer or object user data, or holds any
 		// licence issued for a different hardware ID.
