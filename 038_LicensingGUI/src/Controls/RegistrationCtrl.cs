@@ -64,12 +64,15 @@ namespace Licensing.GUI.Controls
         {
             _viewModel = registrationViewModel;
 
-            InstallerCountryComboBox.Items.AddRange(_viewModel.GetCountries.ToArray());
-            ObjectUserCountryComboBox.Items.AddRange(_viewModel.GetCountries.ToArray());
-            ObjectUserObjectTypeComboBox.Items.AddRange(_viewModel.GetObjectsTypes.ToArray());
+            // The items are the enum values named by the view model, so the combo boxes show the
+            // names and bind to the enum properties of the data.
+            InstallerCountryComboBox.Items.AddRange(_viewModel.GetCountries.Select(n => Enum.Parse(typeof(Country), n)).ToArray());
+            ObjectUserCountryComboBox.Items.AddRange(_viewModel.GetCountries.Select(n => Enum.Parse(typeof(Country), n)).ToArray());
+            ObjectUserObjectTypeComboBox.Items.AddRange(_viewModel.GetObjectsTypes.Select(n => Enum.Parse(typeof(ObjectType), n)).ToArray());
 
             InstallerCountryComboBox.SelectedIndexChanged += InstallerCountryChanged;
             ObjectUserCountryComboBox.SelectedIndexChanged += ObjectUserCountryChanged;
+            ObjectUserObjectTypeComboBox.SelectedIndexChanged += ComboBoxChanged;
             RegisterButton.Click += RegisterButton_Click;
             SynchronizeButton.Click += SynchronizeButton_Click;
             PrintToPdfButton.Click += PrintToPdfButton_Click;
@@ -164,10 +167,22 @@ namespace Licensing.GUI.Controls
         }
 
         private void InstallerCountryChanged(object? sender, EventArgs e)
-            => ShowTaxFields(InstallerCountryComboBox, InstallerNipLabel, InstallerRegonLabel, InstallerRegonTextBox);
+        {
+            ComboBoxChanged(sender, e);
+            ShowTaxFields(InstallerCountryComboBox, InstallerNipLabel, InstallerRegonLabel, InstallerRegonTextBox);
+        }
 
         private void ObjectUserCountryChanged(object? sender, EventArgs e)
-            => ShowTaxFields(ObjectUserCountryComboBox, ObjectUserNipLabel, ObjectUserRegonLabel, ObjectUserRegonTextBox);
+        {
+            ComboBoxChanged(sender, e);
+            ShowTaxFields(ObjectUserCountryComboBox, ObjectUserNipLabel, ObjectUserRegonLabel, ObjectUserRegonTextBox);
+        }
+
+        /// <summary>
+        /// ComboBox has no SelectedItemChanged event, so a choice is written to the data here.
+        /// </summary>
+        private void ComboBoxChanged(object? sender, EventArgs e)
+            => (sender as ComboBox)?.DataBindings["SelectedItem"]?.WriteValue();
 
         /// <summary>
         /// Poland has NIP and REGON; any other country has a tax registration number only, so the
@@ -175,7 +190,7 @@ namespace Licensing.GUI.Controls
         /// </summary>
         private void ShowTaxFields(ComboBox country, Label nipLabel, Label regonLabel, TextBox regon)
         {
-            bool polish = Enum.TryParse(country.SelectedItem as string, out Country c) && c == Country.Poland;
+            bool polish = country.SelectedItem is Country c && c == Country.Poland;
             nipLabel.Text = polish ? StaticTexts.text_Licenses_NIP : StaticTexts.text_Licenses_TaxRegistrationNumber;
             regonLabel.Visible = polish;
             regon.Visible = polish;
@@ -238,6 +253,7 @@ namespace Licensing.GUI.Controls
         {
             InstallerCountryComboBox.SelectedIndexChanged -= InstallerCountryChanged;
             ObjectUserCountryComboBox.SelectedIndexChanged -= ObjectUserCountryChanged;
+            ObjectUserObjectTypeComboBox.SelectedIndexChanged -= ComboBoxChanged;
             RegisterButton.Click -= RegisterButton_Click;
             SynchronizeButton.Click -= SynchronizeButton_Click;
             PrintToPdfButton.Click -= PrintToPdfButton_Click;
