@@ -4,6 +4,7 @@ using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Quasaren.Forms
 {

@@ -21,6 +21,7 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Video;
 using Quasaren.Vss.Interfaces;
 using Version = Quasaren.Common.Static.Version;
+using Quasaren.Common.Enums;
 
 namespace Quasaren.Forms.Controls
 {

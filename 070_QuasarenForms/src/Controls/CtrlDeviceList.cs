@@ -30,6 +30,8 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Events;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Path;
 using IContainer = global::System.ComponentModel.IContainer;
+using Timer = System.Windows.Forms.Timer;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.Controls
 {

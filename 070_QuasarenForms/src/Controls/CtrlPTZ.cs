@@ -7,6 +7,8 @@ using Quasaren.Common.Enums.PTZ;
 using static Quasaren.Common.Root;
 using Quasaren.Forms.NBase_GUI;
 using System.Collections.Generic;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 namespace Quasaren.Forms.Controls
 {
     // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.

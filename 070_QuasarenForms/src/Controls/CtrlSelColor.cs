@@ -5,6 +5,7 @@ using System.ComponentModel;
 using Quasaren.Forms.NBase_GUI;
 
 using System.Runtime.InteropServices;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.Controls
 {

@@ -17,6 +17,7 @@ using System.Net.NetworkInformation;
 using static Quasaren.Common.Root;
 using static Quasaren.Common.Static.Time;
 using Quasaren.Common.Interfaces;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.Controls
 {

@@ -17,6 +17,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Pos.PosDevice;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Quasaren.Pos.Forms
 {
