@@ -73,17 +73,4 @@ namespace Quasaren.Common.Enums.InputOutput
         StreamAudioToMediaPlayer,
         SwitchOn
     }
-
-    /// <summary>
-    /// The state a stream supervisor reports: a stream lost, or all streams running again. The
-    /// supervisor names them NotAllStreamsRunning and AllStreamsRuning; they are the same values.
-    /// </summary>
-    public enum StreamSupervisorOperationType
-    {
-        Lost,
-        AllRecover,
-
-        NotAllStreamsRunning = Lost,
-        AllStreamsRuning = AllRecover
-    }
 }
