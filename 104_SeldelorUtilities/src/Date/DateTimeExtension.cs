@@ -32,6 +32,19 @@ namespace Seldelor.Utilities.Date
         }
 
         /// <summary>
+        /// The start of the time's hour, keeping its Kind.
+        /// </summary>
+        public static DateTime TrimToHour(this DateTime time)
+        {
+            return new DateTime(time.Year, time.Month, time.Day, time.Hour, 0, 0, time.Kind);
+        }
+
+        public static bool EqualsToDays(this DateTime time, DateTime other)
+        {
+            return time.Date == other.Date;
+        }
+
+        /// <summary>
         /// Midnight at the start of the time's day, keeping its Kind.
         /// </summary>
         public static DateTime TrimToDay(this DateTime time)
