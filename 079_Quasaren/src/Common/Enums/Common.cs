@@ -86,6 +86,7 @@ namespace Quasaren.Common.Enums
         Unknown = 0,
         /// <summary> Status OK </summary>
         OK = 1,
+        Ok = OK,
         /// <summary> Status Warning </summary>
         warning= 2,
         
