@@ -258,7 +258,7 @@ namespace Quasaren.Forms
 		#region SetDivision functions
 
 		/// <summary>
-		/// DivisionBig16x16 maps to the 5x5 control and Division10x10 maps to the 6x6 control. Any
+		/// Each of divi1x1 to divi6x6 selects the layout button of the same grid. Any
 		/// value not listed falls back to 1x1. Any exception from a control is swallowed and
 		/// reported only as false.
 		/// </summary>
