@@ -5,7 +5,6 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Root.Windows;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.Devices;
 using System.Collections.Generic;
@@ -153,7 +152,7 @@ namespace Quasaren.Forms
                 List<ICamera> _cameras = new List<ICamera>();
                 _cameras.Add(camera);
                 // The camera goes over as a one-item list.
-                Video2Log.SetICamera(_cameras);
+                Windows.Video2Log.SetICamera(_cameras);
                 // For a camera, the form closes right after the handoff and is never shown as a
                 // window itself.
                 this.Close();

@@ -40,9 +40,11 @@ namespace Quasaren.Forms.Controls
         // cmdkey stores the credentials under TERMSRV/<address>, the target name mstsc looks up
         // for that host, so this must name the same address mstsc opens below.
         p.StartInfo.FileName = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\system32\cmdkey.exe");
-        p.StartInfo.ArgumentList.Add("/generic:TERMSRV/" + ((IDeviceIP)quasaren).Address.GetAddress());
-        p.StartInfo.ArgumentList.Add("/user:" + quasaren.RemoteDesktopLogin.Replace(" ", ""));
-        p.StartInfo.ArgumentList.Add("/pass:" + quasaren.RemoteDesktopPassword.Replace(" ", ""));
+        // ProcessStartInfo.ArgumentList is missing on .NET Framework. Login and password lose their
+        // spaces and an address has none, so one space-separated string passes the same three.
+        p.StartInfo.Arguments = "/generic:TERMSRV/" + ((IDeviceIP)quasaren).Address.GetAddress()
+          + " /user:" + quasaren.RemoteDesktopLogin.Replace(" ", "")
+          + " /pass:" + quasaren.RemoteDesktopPassword.Replace(" ", "");
         p.Start();
       }
       catch
@@ -55,8 +57,7 @@ namespace Quasaren.Forms.Controls
       {
         Process p1 = new();
         p1.StartInfo.FileName = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\system32\mstsc.exe");
-        p1.StartInfo.ArgumentList.Add("/v");
-        p1.StartInfo.ArgumentList.Add(((IDeviceIP)quasaren).Address.GetAddress().Replace(" ", ""));
+        p1.StartInfo.Arguments = "/v " + ((IDeviceIP)quasaren).Address.GetAddress().Replace(" ", "");
         p1.Start();
       }
       catch

@@ -170,7 +170,7 @@ namespace Quasaren.Forms.Controls
                 try
                 {
                     //Если целевой папки не существует, создать
-                    if (!Path.Exists(dynamicPath)) Directory.CreateDirectory(dynamicPath);
+                    if (!Directory.Exists(dynamicPath)) Directory.CreateDirectory(dynamicPath);
 
                     //Копирование файла из папки с программой в конфигурации
                     File.Copy(Path.Combine(Paths.AppDirectory, "Source\\Video_View\\", name), Path.Combine(dynamicPath, fileNamePath));

@@ -171,7 +171,7 @@ namespace Quasaren.Forms.Controls {
                     // The list is changed through the bound data source. Refreshing the currency
                     // manager redraws the rows, and since the check states are then lost they are
                     // set again.
-                    checkedListBoxOsd.BindingContext[list].Refresh();
+                    ((CurrencyManager)checkedListBoxOsd.BindingContext[list]).Refresh();
                     RefreshCheckBoxes();
                     checkedListBoxOsd.SelectedItem = temp;
                 }
@@ -187,7 +187,7 @@ namespace Quasaren.Forms.Controls {
                     list.Remove(temp);
                     list.Insert(index + 1, temp);
                     list.UpdateIds();
-                    checkedListBoxOsd.BindingContext[list].Refresh();
+                    ((CurrencyManager)checkedListBoxOsd.BindingContext[list]).Refresh();
                     RefreshCheckBoxes();
                     checkedListBoxOsd.SelectedItem = temp;
                 }

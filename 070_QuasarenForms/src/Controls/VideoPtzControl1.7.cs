@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using Quasaren.Video;
 using Quasaren.Common.Interfaces;
@@ -11,7 +12,9 @@ namespace Quasaren.Forms.Controls
     /// <summary>
     /// The IControllerVideoWindow, IControllerOSD and ISelectedElement members of the control:
     /// full window and full screen, the cursor (the selected window) moved by a controller, and
-    /// the OSD text, which the video panel (iVideoPtzControl1) draws.
+    /// the OSD text, which the video panel (iVideoPtzControl1) draws. Then the helpers the other
+    /// halves call: the PTZ wheel thread, the command timeout, the panel's initialization events
+    /// and the key-up that the holding form passes on.
     /// </summary>
     public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
     {
@@ -243,6 +246,78 @@ namespace Quasaren.Forms.Controls
         public bool IsDisposedObject
         {
             get { return IsDisposed; }
+        }
+
+        #endregion
+
+        #region Helpers of the other halves
+
+        /// <summary>
+        /// True when more than the given number of seconds have passed since the time.
+        /// </summary>
+        private static bool IsTimeout(double seconds, DateTime since)
+        {
+            return (DateTime.Now - since).TotalSeconds > seconds;
+        }
+
+        /// <summary>
+        /// The wheel sets the zoom (joystick Z) on each notch; this thread, running while PTZ is
+        /// enabled, clears it 500 ms after the last notch, and the Z setter then sends the stop.
+        /// </summary>
+        private void StartPtzWheel()
+        {
+            if (thPtzWheel != null && thPtzWheel.IsAlive)
+                return;
+
+            wheelRun = true;
+            thPtzWheel = new Thread(PtzWheelRun);
+            thPtzWheel.IsBackground = true;
+            thPtzWheel.Name = "PTZ wheel";
+            thPtzWheel.Start();
+        }
+
+        private void StopPtzWheel()
+        {
+            wheelRun = false;
+        }
+
+        private void PtzWheelRun()
+        {
+            while (wheelRun)
+            {
+                Thread.Sleep(100);
+                if (joystick.Z != 0 && timeLastWheel.AddMilliseconds(500) < DateTime.Now)
+                {
+                    lock (lockPtzWheel)
+                    {
+                        timePtzWheel = 0;
+                        joystick.Z = 0;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Raised by the video panel once it can show video.
+        /// </summary>
+        private void dsPanel_Initialized(object sender, EventArgs e)
+        {
+            dsPanelInitialized = true;
+            if (VideoInitialized != null)
+                VideoInitialized(this, e);
+        }
+
+        private void DsPanel_InitializationFailed(object sender, EventArgs e)
+        {
+            dsPanelInitialized = false;
+        }
+
+        /// <summary>
+        /// The form that holds the control gets the key-up while it has the focus and passes it on.
+        /// </summary>
+        public void WhenKeyUp(KeyEventArgs e)
+        {
+            VideoPtzControl_KeyUp(this, e);
         }
 
         #endregion

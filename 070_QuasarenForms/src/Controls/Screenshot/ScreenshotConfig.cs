@@ -9,7 +9,7 @@ namespace Quasaren.Forms.Controls.Screenshot
     [Serializable]
     public partial class ScreenshotConfig : ISaveSettings, IConfigurationSave
     {
-        public ScreenshotConfig.EFileFormat FileFormat
+        public EFileFormat FileFormat
         {
             get { return fileFormat; }
             set { fileFormat = value; }
@@ -18,19 +18,19 @@ namespace Quasaren.Forms.Controls.Screenshot
         /// <summary>
         /// New configs and XML files lacking this element start as BMP.
         /// </summary>
-        private ScreenshotConfig.EFileFormat fileFormat = ScreenshotConfig.EFileFormat.Bmp;
+        private EFileFormat fileFormat = EFileFormat.Bmp;
 
-        public static ImageFormat GetImageFormat(ScreenshotConfig.EFileFormat fileFormat)
+        public static ImageFormat GetImageFormat(EFileFormat fileFormat)
         {
             // Unknown enum values, such as a number read from an edited file, fall back to BMP
             // rather than throwing.
             switch (fileFormat)
             {
-                case ScreenshotConfig.EFileFormat.Jpeg:
+                case EFileFormat.Jpeg:
                     return ImageFormat.Jpeg;
-                case ScreenshotConfig.EFileFormat.Png:
+                case EFileFormat.Png:
                     return ImageFormat.Png;
-                case ScreenshotConfig.EFileFormat.Bmp:
+                case EFileFormat.Bmp:
                     return ImageFormat.Bmp;
                 default:
                     return ImageFormat.Bmp;
