@@ -34,6 +34,7 @@ using Quasaren.Common.Static;
 using Quasaren.Common.Types;
 using Quasaren.Common.Utils;
 using Quasaren.Globalizator;
+using Quasaren.Pos.Categorys;
 using Quasaren.Pos.Nodes;
 using Quasaren.Pos;
 

@@ -9,6 +9,7 @@ using Quasaren.Video;
 using Quasaren.Common;
 using Quasaren.Common.Enums.Devices;
 using System.Threading.Tasks;
+using Capture;
 using Quasaren.Common.Enums;
 using System.Threading;
 

@@ -14,7 +14,7 @@ namespace Quasaren.Forms.Controls
     using Forms.NBase_GUI.Controls;
     using Forms.NBase_GUI.Controls.Menu;
     using Forms.FenvaZa;
-    using Forms.FenvaZa.FormQuasaren;
+    using static Forms.FenvaZa.FormQuasaren;
     using Common;
     using Common.Base;
     using Common.ConfigKeys;
@@ -26,7 +26,10 @@ namespace Quasaren.Forms.Controls
     using Common.Interfaces.Devices.Alarm;
     using Common.Interfaces.Devices.IP;
     using Common.Static;
-    using Devices;
+    using global::Quasaren.Devices;
+    using global::Quasaren.Devices.DeviceContainer;
+    using global::Quasaren.Devices.Groups;
+    using global::Quasaren.Devices.QUASARENDevice;
     using Enums;
     using Video;
     using Forms.NBase_GUI.Forms;

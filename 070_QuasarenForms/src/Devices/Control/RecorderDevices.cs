@@ -1,6 +1,7 @@
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using Quasaren.Forms.Devices.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
 using System;
 using System.Collections.Generic;
