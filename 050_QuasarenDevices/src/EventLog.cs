@@ -3,7 +3,6 @@ using System;
 using static Quasaren.Vss.Configuration;
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
-using Quasaren.Devices.StaticFunctions;
 using Quasaren.Common.Enums;
 
 namespace Quasaren.Devices

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.ARnD;
-using Quasaren.Common.Enums.ARnD;
 using Quasaren.Common.Base;
 using Quasaren.Common.Static;
 using Quasaren.Common.Enums.InputOutput;
@@ -54,6 +52,16 @@ namespace Quasaren.Devices.Alarm
         {
             Name = "Outputs";
             SourceAlarmSystem = sourceAlarmSystem;
+        }
+
+        public override string OpenInit(ICmd cmd)
+        {
+            return "";
+        }
+
+        public override string CloseInit(ICmd cmd)
+        {
+            return "";
         }
 
     }

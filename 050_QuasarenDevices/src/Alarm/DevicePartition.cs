@@ -162,6 +162,16 @@ namespace Quasaren.Devices.Alarm
 
         public override bool Visible { get { return true; } set { base.Visible=value;} }  // zawsze widoczny
 
+        public override string OpenInit(ICmd cmd)
+        {
+            return "";
+        }
+
+        public override string CloseInit(ICmd cmd)
+        {
+            return "";
+        }
+
         [XmlIgnore]        public IDevice Owner { get { return owner; } set { owner = value; } }
 
         /// <summary>

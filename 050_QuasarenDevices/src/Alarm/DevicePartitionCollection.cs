@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Observers;
 using Quasaren.Common.Structs;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Static;
-using Quasaren.Common.Interfaces.ARnD;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Common.Enums.Devices;
 
@@ -54,6 +52,16 @@ namespace Quasaren.Devices.Alarm
         {
             SourceAlarmSystem = sourceAlarmSystem;
             Name = "Partitions";
+        }
+
+        public override string OpenInit(ICmd cmd)
+        {
+            return "";
+        }
+
+        public override string CloseInit(ICmd cmd)
+        {
+            return "";
         }
 
     }

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base;
-using Quasaren.Common.Enums.Devices.Video;
 using Quasaren.Common.Static;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Structs.Devices.Video;
 using Quasaren.Common;
-using Quasaren.Common.Structs.Common;
 using Quasaren.Common.Enums.Devices.Alarm;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Structs.Devices.Alarm;
-using Quasaren.Devices.Video;
 
 namespace Quasaren.Devices.Alarm
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Quasaren.Common.Structs.QuasarenObject;
 using Quasaren.Common.Enums;
 using System.ComponentModel;
 using static Quasaren.Common.Root;
@@ -9,7 +8,6 @@ using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Serialization;
 using Quasaren.Common.Static;
 using Quasaren.Common.Interfaces;
 

@@ -10,6 +10,7 @@ using Quasaren.Vss.DataStream;
 using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
+using Quasaren.Common.Enums.PTZ;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;

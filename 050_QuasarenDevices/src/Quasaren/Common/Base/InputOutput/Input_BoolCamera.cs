@@ -3,10 +3,8 @@ using System;
 
 namespace Quasaren.Common.Base.InputOutput;
 
-using global::Common;
 using global::Quasaren.Common.Enums.InputOutput;
 using global::Quasaren.Common.Interfaces.InputOutput;
-using global::Quasaren.Common.Settings.InputOutput;
 using global::Quasaren.Devices;
 
 
