@@ -39,7 +39,7 @@ namespace Quasaren.Devices
                 // throwing makes this return OK.
                 if (data.head.StreamType == StreamType.Video) decoderVideo.DecodeFrame(ref data);
                 else if (data.head.StreamType == StreamType.Audio) decoderAudio.DecodeFrame(ref data);
-                else if (data.head.StreamType == StreamType.Event) decoderEvent.DecodeFrame(ref data);
+                else if (data.head.StreamType == StreamType.Events) decoderEvent.DecodeFrame(ref data);
                 else return ReturnCode.OK;
             }
             catch

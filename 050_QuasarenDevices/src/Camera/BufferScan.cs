@@ -27,7 +27,7 @@ namespace Quasaren.Devices.Camera
             this.df = null;
             int posInBuff2 = 0;
 
-            this.currentItem = this.buffer.GetFrame(this.posInBuff, out posInBuff2, false);
+            this.currentItem = this.buffer.GetFrame(this.posInBuff, ref posInBuff2, false);
 
             if (this.currentItem != null)
             {
