@@ -47,7 +47,7 @@ namespace Quasaren.Devices
         [NonSerialized]
         private bool isLoaded = false;
         private Input_Sabotage input_Sabotage;
-        protected Dictionary<int, IInputBaseElement> r;
+        protected Dictionary<int, IInputBaseElement> _inputs;
         #endregion
         
         #region Public
@@ -765,13 +765,13 @@ namespace Quasaren.Devices
         {
             // The collection is built once and cached. Key 0 always holds the digital inputs, and
             // key 1 holds the sabotage input only for the listed Axis types.
-            if (r == null)
+            if (_inputs == null)
             {
 	            if (input_Sabotage == null)
 		            input_Sabotage = new Input_Sabotage(this);
 	            
-                r = new Dictionary<int, IInputBaseElement>();
-                r.Add(0, DIO.Inputs);
+                _inputs = new Dictionary<int, IInputBaseElement>();
+                _inputs.Add(0, DIO.Inputs);
                 if (devType == DeviceType.AxisM4001_Q61_SD ||
                     devType == DeviceType.AxisM4002_Q61_SD ||
                     devType == DeviceType.AxisM4006_Q61_SD ||
@@ -779,16 +779,16 @@ namespace Quasaren.Devices
                     devType == DeviceType.AxisM3044V_3046V_3057_SD ||
                     devType == DeviceType.AxisQ6074 ||
                     devType == DeviceType.AxisQ6039)
-                r.Add(1, input_Sabotage);
+                _inputs.Add(1, input_Sabotage);
             }
-            return r;
+            return _inputs;
         }
 
         protected void UpdateInputs()
         {
             // The cached entry is refreshed only if the collection has already been built.
-            if ((this.DIO != null) && (r != null) && (r[0] is DigitalInputs))
-                r[0] = this.DIO.Inputs;
+            if ((this.DIO != null) && (_inputs != null) && (_inputs[0] is DigitalInputs))
+                _inputs[0] = this.DIO.Inputs;
         }        
 
         #endregion

@@ -975,7 +975,7 @@ namespace Quasaren.Devices
 
 		protected bool InjectEventFrame(FrameType ft, object data, ICamera stream = null)
 		{
-			if(FrameTypeConst.GetStreamType(ft) != StreamType.Event)
+			if(FrameTypeConst.GetStreamType(ft) != StreamType.Events)
 				return false;
 			
 			HeadFrameEvent head = new HeadFrameEvent(){FrameType = ft};

@@ -25,7 +25,7 @@ namespace Quasaren.Devices
 
         static VideoEncoderIP()
         {
-            Globalizator.TranslateStaticStrings(typeof(VideoEncoderIP), nameof(VideoEncoderIP));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(VideoEncoderIP), nameof(VideoEncoderIP));
         }
         #region Fields
 
@@ -48,7 +48,7 @@ namespace Quasaren.Devices
 		/// <param name="owner"></param>
 		public VideoEncoderIP(QuasarenObject owner, int chn) : base(owner)
 		{	
-			Globalizator.TranslateStrings(this, nameof(VideoEncoderIP));	
+			Globalizator.Globalizator.TranslateStrings(this, nameof(VideoEncoderIP));	
 			_chnCount= chn ;
 			this.BuildCameras();
 		}
