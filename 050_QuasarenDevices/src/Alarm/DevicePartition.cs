@@ -19,7 +19,7 @@ namespace Quasaren.Devices.Alarm
     /// class representing one partition of the alarm system
     /// </summary>
     [Serializable]
-    public class DevicePartition : QuasarenObject, IDevicePartition
+    public class DevicePartition : QuasarenObject, IDevicePartition, IInputElementList
     {
         private DateTime configStamp;
         #region Manage parent (SourceAlarmSystem)

@@ -17,7 +17,7 @@ namespace Quasaren.Devices.Alarm
 	/// through SourceAlarmSystem.
 	/// </summary>
 	[Serializable]
-	public class DeviceZone : QuasarenObject, IDeviceZone
+	public class DeviceZone : QuasarenObject, IDeviceZone, IInputElementList
 	{
 
 		public bool IsFaultOrTamper => zoneData.tamper || zoneData.fault;
