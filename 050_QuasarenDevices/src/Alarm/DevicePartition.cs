@@ -19,7 +19,7 @@ namespace Quasaren.Devices.Alarm
     /// class representing one partition of the alarm system
     /// </summary>
     [Serializable]
-    public class DevicePartition : QuasarenObject, IDevicePartition
+    public class DevicePartition : QuasarenObject, IDevicePartition, IInputElementList
     {
         private DateTime configStamp;
         #region Manage parent (SourceAlarmSystem)
@@ -161,6 +161,16 @@ namespace Quasaren.Devices.Alarm
         }
 
         public override bool Visible { get { return true; } set { base.Visible=value;} }  // zawsze widoczny
+
+        public override string OpenInit(ICmd cmd)
+        {
+            return "";
+        }
+
+        public override string CloseInit(ICmd cmd)
+        {
+            return "";
+        }
 
         [XmlIgnore]        public IDevice Owner { get { return owner; } set { owner = value; } }
 
