@@ -8,5 +8,8 @@ public enum AuthorizationFlags
     NotRequired = -1,
     ByAuthorizationOrPass = 0,
     ByPass = 1,
-    ByAuthorization = 2
+    ByAuthorization = 2,
+
+    // The default of a group: the value 0.
+    Default = ByAuthorizationOrPass
 }
