@@ -92,7 +92,7 @@ namespace Quasaren.Common.Diagnostic
                         Root.QuasarenExit();
                         break;
                     case AppNotification.UsersConfigChanged:
-                        Root.BaseQuasarenRoot.UserManager.OpenInit();
+                        Root.BaseQuasarenRoot.UserManager.OpenInit(null);
                         break;
                 }
             }

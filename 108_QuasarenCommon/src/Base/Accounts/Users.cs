@@ -21,7 +21,7 @@ public class Users : AccessAccountList
     /// </summary>
     public new bool AddIfNotExist(User item)
     {
-        return base.AddIfNotExist(item);
+        return base.AddIfNotExist((AccessAccount)item);
     }
 
     /// <summary>

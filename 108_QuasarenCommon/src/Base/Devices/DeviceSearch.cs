@@ -76,10 +76,9 @@ namespace Quasaren.Common.Base.Devices
 
             pProcess.StartInfo.FileName = "arp";
 
-            pProcess.StartInfo.ArgumentList.Add("-a");
-            // ArgumentList passes the address as a single argument, and null becomes an empty
-            // argument.
-            pProcess.StartInfo.ArgumentList.Add(ipAddress ?? "");
+            // The address is passed quoted as a single argument, and null becomes an empty
+            // argument (.NET Framework has no ArgumentList).
+            pProcess.StartInfo.Arguments = "-a \"" + (ipAddress ?? "") + "\"";
             pProcess.StartInfo.UseShellExecute = false;
             pProcess.StartInfo.RedirectStandardOutput = true;
             pProcess.StartInfo.CreateNoWindow = true;

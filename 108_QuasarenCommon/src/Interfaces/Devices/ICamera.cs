@@ -12,7 +12,7 @@ namespace Quasaren.Common.Interfaces.Devices
     /// <summary>
     /// Camera contract: live control, recording, motion regions and alarm state.
     /// </summary>
-    public interface ICamera : ICameraStream
+    public interface ICamera : ICameraStream, IQuasarenObject
     {
         Boolean Enabled { get; set; }
         ECameraState State { get; }

@@ -10,7 +10,7 @@ namespace Quasaren.Common.Interfaces.Devices
     /// <summary>
     /// Device with channels, digital I/O and watchdog support.
     /// </summary>
-    public interface IDevice : IVssDevice, IDIOControl, IWatchDogElement
+    public interface IDevice : IVssDevice, IDIOControl, IWatchDogElement, IQuasarenObject
     {
         String Name { get; set; }
 
