@@ -13,7 +13,7 @@ namespace Quasaren.Common.WebServer
     {
         public string CloseInit(ICmd cmd) // wyłączanie programu
         {
-            cmd?.AddText("Closing web server");
+            cmd?.AddText("Closing web server", WarningsCode.OK, null);
             // Runs in the background so shutdown does not wait for the server to stop. The
             // returned text is always empty.
             Task.Run(() => Root.ServiceLocator.GetService<IWebServer>().Stop());
@@ -22,7 +22,7 @@ namespace Quasaren.Common.WebServer
 
         public string OpenInit(ICmd cmd) // włączanie programu
         {
-            cmd?.AddText("Initializing web server");
+            cmd?.AddText("Initializing web server", WarningsCode.OK, null);
             // In client mode the web server is never started.
             if(!Root.IsClientMode) Task.Run(() => Root.ServiceLocator.GetService<IWebServer>().Run());
             return "";
