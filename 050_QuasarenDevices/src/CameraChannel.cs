@@ -2558,9 +2558,9 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
         InitializeText();
         InitInputs();
         InitVar();
-        cmd?.AddText(string.Format("{0} {1}: {2} {3}", text_InitCamera, Number + 1, Name, Description), obj: this);
-        cmd?.AddText(StaticTexts.text_state + " " + State, obj: this);
-        cmd?.AddText(StaticTexts.text_schedule + ": " + Schedule, obj: this);
+        cmd?.AddText(string.Format("{0} {1}: {2} {3}", text_InitCamera, Number + 1, Name, Description), WarningsCode.OK, this);
+        cmd?.AddText(StaticTexts.text_state + " " + State, WarningsCode.OK, this);
+        cmd?.AddText(StaticTexts.text_schedule + ": " + Schedule, WarningsCode.OK, this);
 
 
         // The path loaded from settings is claimed for this channel. If another channel owns it

@@ -578,7 +578,7 @@ namespace Quasaren.Devices
 		{
 			string ret = null;
 			if(cmd != null)
-				cmd.AddText("Address IP: " + Address.ToString());
+				cmd.AddText("Address IP: " + Address.ToString(), WarningsCode.OK, this);
 			ret = base.OpenInit(cmd);
 			ConfigureStreamMode(this, StreamMode);
 			if(!Enabled)
@@ -611,16 +611,16 @@ namespace Quasaren.Devices
 			if(cmd == null)
 				return ret;
 
-			cmd.AddText(VideoEncoderIP.text_videoEncoderIPAddress + Address.ToString());
+			cmd.AddText(VideoEncoderIP.text_videoEncoderIPAddress + Address.ToString(), WarningsCode.OK, this);
 			
 			if (!string.IsNullOrEmpty(Description))
-				cmd.AddText(VideoEncoderIP.text_videoEncoderIPDescription + Description);
+				cmd.AddText(VideoEncoderIP.text_videoEncoderIPDescription + Description, WarningsCode.OK, this);
 			Disconnect();
-			cmd.AddText(string.Format("{0}: {1}", StaticTexts.text_Disonnecting, ToString()));
+			cmd.AddText(string.Format("{0}: {1}", StaticTexts.text_Disonnecting, ToString()), WarningsCode.OK, this);
 
 			var e = Channels.GetEnumerator();
 			
-			cmd.AddText(VideoEncoderIP.text_videoEncoderIPChannels + Channels.Count.ToString() + " .");
+			cmd.AddText(VideoEncoderIP.text_videoEncoderIPChannels + Channels.Count.ToString() + " .", WarningsCode.OK, this);
 			while(e.MoveNext())
 			{
 				(e.Current as ICamera).CloseInit(cmd);
