@@ -2048,10 +2048,10 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                                     // pre-alarm buffer path below instead.
                                                     if (_schInfo.Recorder_OnlyFullFrame && !DynamicFPS.On)
                                                         recordOn &= _schInfo.Recorder_RecordState !=
-                                                                 RecordState.ScheduleRecord;
+                                                                 DefaultStates.Record;
 
 
-                                                    if (_schInfo.Recorder_RecordState == RecordState.ScheduleRecord)
+                                                    if (_schInfo.Recorder_RecordState == DefaultStates.Record)
                                                     {
                                                         // Dynamic FPS is changed only when FullFrameChange
                                                         // reports a change, so SetFps is not called on every
@@ -2099,7 +2099,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                             {
                                                 var buffer = preBuffer.AddFrame(item);
                                                 if (buffer != null && buffer.Count > 0)
-                                                    if (_schInfo.Recorder_RecordState == RecordState.ScheduleRecord)
+                                                    if (_schInfo.Recorder_RecordState == DefaultStates.Record)
                                                         RecBuffer(buffer, true, ForceRecording);
                                             }
 
@@ -2109,13 +2109,13 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                             // AlarmFPS, entering it asks for NormalFPS.
                                             if (_schInfo.Recorder_RecordState != _schInfo.Recorder_LastRecordState)
                                             {
-                                                if (_schInfo.Recorder_LastRecordState == RecordState.ScheduleRecord)
+                                                if (_schInfo.Recorder_LastRecordState == DefaultStates.Record)
                                                 {
                                                     if (DynamicFPS.On) setfpsForThisCamera = DynamicFPS.AlarmFPS;
 
                                                 }
 
-                                                else if (_schInfo.Recorder_RecordState == RecordState.ScheduleRecord)
+                                                else if (_schInfo.Recorder_RecordState == DefaultStates.Record)
                                                 {
                                                     if (DynamicFPS.On) setfpsForThisCamera = DynamicFPS.NormalFPS;
                                                 }
@@ -4323,7 +4323,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
 
         private void LogAdd(LogType logType, string description)
         {
-            IBaseRoot root = null;
+            IQuasarenRoot root = null;
             if (Root.BaseQuasarenRoot != null) root = Root.BaseQuasarenRoot;
 
             var u = root?.CurrentLogin;
