@@ -37,6 +37,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Xml.Serialization;
+using WebServer.Video;
 
 #pragma warning disable CS0612,CS0618 //Suppress obsolete warnings
 
