@@ -39,11 +39,6 @@ namespace Seldelor.Utilities.Date
             return new DateTime(time.Year, time.Month, time.Day, time.Hour, 0, 0, time.Kind);
         }
 
-        public static bool EqualsToDays(this DateTime time, DateTime other)
-        {
-            return time.Date == other.Date;
-        }
-
         /// <summary>
         /// Midnight at the start of the time's day, keeping its Kind.
         /// </summary>
