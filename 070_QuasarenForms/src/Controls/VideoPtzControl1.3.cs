@@ -287,7 +287,7 @@ namespace Quasaren.Forms.Controls
             }
         }
 
-        private void SetCamerasWatching(ref WindowParams wp, bool val)
+        private void SetCamerasWatching(ref WindowParams wp, bool val = true)
         {
             foreach (CamParams camParams in wp.Cameras)
                 if (camParams != null)

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using Quasaren.Video;
+using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Controller.Enums;
@@ -14,7 +15,8 @@ namespace Quasaren.Forms.Controls
     /// full window and full screen, the cursor (the selected window) moved by a controller, and
     /// the OSD text, which the video panel (iVideoPtzControl1) draws. Then the helpers the other
     /// halves call: the PTZ wheel thread, the command timeout, the panel's initialization events
-    /// and the key-up that the holding form passes on.
+    /// and the key-up that the holding form passes on; and the handlers of the context menu that
+    /// InitializeComponent (VideoPtzControl1.5.cs) wires.
     /// </summary>
     public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
     {
@@ -318,6 +320,101 @@ namespace Quasaren.Forms.Controls
         public void WhenKeyUp(KeyEventArgs e)
         {
             VideoPtzControl_KeyUp(this, e);
+        }
+
+        #endregion
+        #region Context menu
+
+        private void nToolStripMenuItem_Live_Click(object sender, EventArgs e)
+        {
+            Live();
+        }
+
+        private void nToolStripMenuItem_Playback_Click(object sender, EventArgs e)
+        {
+            Playback();
+        }
+
+        /// <summary>
+        /// Switches the active window's playback between the main and the division stream.
+        /// </summary>
+        private void nToolStripMenuItem_playbackChangeStream_Click(object sender, EventArgs e)
+        {
+            CamParams par = CurrentCameraParam;
+            if (par != null && ChangePlaybackStream(par))
+                CameraChange(numCameraActive);
+        }
+
+        /// <summary>
+        /// Switches the active window's playback stream, then puts every other playback window on
+        /// the same kind of stream.
+        /// </summary>
+        private void NToolStripMenuItem_playbackChangeStreamForAll_Click(object sender, EventArgs e)
+        {
+            CamParams par = CurrentCameraParam;
+            if (par == null || !ChangePlaybackStream(par))
+                return;
+            CameraChange(numCameraActive);
+
+            bool previewStream = ((IVirtualCamera)par.Icamera).IsDivisionStream;
+            for (int i = 0; i < windowActive.Cameras.Count; i++)
+            {
+                if (i != numCameraActive && ChangePlaybackStream(windowActive.Cameras[i], previewStream))
+                    CameraChange(i);
+            }
+        }
+
+        /// <summary>
+        /// Picks up the active window's camera; the next click on a window swaps the two
+        /// (VideoPtzControl_MouseDown).
+        /// </summary>
+        private void nToolStripMenuItem_GetCamera_Click(object sender, EventArgs e)
+        {
+            ICamera camera = CurrentCamera;
+            if (camera == null)
+                return;
+            draggedCamera = new CameraDragBox(camera);
+            draggedCameraNum = numCameraActive;
+        }
+
+        private void nToolStripMenuItem_Fullwindow_Click(object sender, EventArgs e)
+        {
+            ChangeFullWindow(true);
+        }
+
+        private void nToolStripMenuItem_BackToSplit_Click(object sender, EventArgs e)
+        {
+            ChangeFullWindow(false);
+        }
+
+        private void nToolStripMenuItem_turnOffCamera_Click(object sender, EventArgs e)
+        {
+            TurnOffCamera();
+        }
+
+        private void nToolStripMenuItemRemoveAll_Click(object sender, EventArgs e)
+        {
+            RemoveAllCameras();
+        }
+
+        private void nToolStripMenuItem_Fullscreen_Click(object sender, EventArgs e)
+        {
+            ScreenFull();
+        }
+
+        private void nToolStripMenuItem_BackToWindow_Click(object sender, EventArgs e)
+        {
+            ScreenWindowed();
+        }
+
+        private void nToolStripMenuItemZoom_Click(object sender, EventArgs e)
+        {
+            ZoomEnable(!bZoomEnabled);
+        }
+
+        private void nToolStripMenuItemHotspot_Click(object sender, EventArgs e)
+        {
+            ShowHotspot();
         }
 
         #endregion

@@ -1018,7 +1018,7 @@ namespace Quasaren.Forms.Controls
                         windowActive.Cameras[numCameraActive].DeviceId = -1;
                         windowActive.Cameras[numCameraActive].CameraId = -1;
                         // Recalculate watching again
-                        SetCamerasWatching(ref windowActive, doNotUnsetMine: true);
+                        SetCamerasWatching(ref windowActive, true);
                         // Update video kernel
                         CamParams paramsTemp = windowActive.Cameras[numCameraActive];
                         // The kernel is updated with the cleared slot before listeners are
