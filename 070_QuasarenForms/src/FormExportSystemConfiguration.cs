@@ -28,7 +28,7 @@ namespace Quasaren.Forms
 		/// </summary>
 		private Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_start;
 
-		private Quasaren.Forms.Controls.NProgressBar nProgressBar1;
+		private Quasaren.Forms.NBase_GUI.Controls.NProgressBar nProgressBar1;
 		/// <summary>
 		/// Collector container 
 		/// </summary>
@@ -345,7 +345,7 @@ namespace Quasaren.Forms
             this.textBox_fileName = new Quasaren.Forms.NBase_GUI.Controls.NTextBox();
             this.saveFileDialog1 = new Quasaren.Forms.FileDialog.NSaveFileDialog();
             this.ctrlNPicture_start = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
-            this.nProgressBar1 = new Quasaren.Forms.Controls.NProgressBar();
+            this.nProgressBar1 = new Quasaren.Forms.NBase_GUI.Controls.NProgressBar();
             this.SuspendLayout();
             this.BackColor = Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
             // 

@@ -286,7 +286,7 @@ namespace Quasaren.Forms.Controls
 
 		private static bool LoadSettings()
 		{
-			if (!Storage.Load("AddIpDevice", ref CACHE_SETUP))
+			if (!Storage.Load("AddIpDevice", out CACHE_SETUP))
 			{
 				CACHE_SETUP = new CtrlAddDeviceIPSetup();
 				return false;

@@ -63,7 +63,7 @@ namespace Quasaren.Forms.Controls {
 
             // Translation runs after the palette is applied. SetTexts then replaces the column
             // headers the designer set, adding unit suffixes.
-            Globalizator.TranslateControls(this);
+            Globalizator.Globalizator.TranslateControls(this);
             SetTexts();
         }
 
