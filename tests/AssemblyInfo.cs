@@ -1,0 +1,4 @@
+using Xunit;
+
+// WinForms under Mono is not safe to drive from several test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
