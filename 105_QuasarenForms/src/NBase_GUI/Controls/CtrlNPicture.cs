@@ -15,7 +15,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls;
  ******************************************************/
 
 [DefaultEvent("Click")]
-public class CtrlNPicture : UserControl
+public class CtrlNPicture : PictureBox
 {
 	private ToolTip toolTip1;
 	private System.ComponentModel.IContainer components = null;

@@ -463,6 +463,7 @@ public class CtrlNSwitch : UserControl
 	{
 		disabled = 0,
 		enabled = 1,
+		Enabled = enabled,
 		over = 3,
 		selected = 4,
 	}
@@ -470,7 +471,9 @@ public class CtrlNSwitch : UserControl
 	public enum switchState
 	{
 		off,
-		on
+		on,
+		Off = off,
+		On = on
 	}
 	#endregion
 
