@@ -54,7 +54,7 @@ namespace Quasaren.Update.Update_Engine.Forms
             label_size.ForeColor = BasePalette.Gainsboro;
             BackColor = BasePalette.Graphite;
             // TRANSLATION ()
-            Globalizator.TranslateControls(this);
+            Globalizator.Globalizator.TranslateControls(this);
             // END TRANSLATION
 
             numericUpDown1.Value = 1;

@@ -23,7 +23,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
             InitializeComponent();
             this.ctrlNPicture_close.BackColor = BasePalette.DimGray;
             this.ctrlNPicture_continue.BackColor = BasePalette.DimGray;
-            Globalizator.TranslateControls(this);
+            Globalizator.Globalizator.TranslateControls(this);
         }
 
 

@@ -30,7 +30,7 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
         {
             // Runs once, before any instance exists, so SetTexts reads the translated group box
             // titles.
-            Globalizator.TranslateStaticStrings(typeof(CtrlFTPClientConfig), "");
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(CtrlFTPClientConfig), "");
         }
 
         public FTPFactory FtpSettings

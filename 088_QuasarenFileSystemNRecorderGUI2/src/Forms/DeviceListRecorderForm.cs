@@ -47,7 +47,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Forms
         {            
             // String translation runs before InitializeComponent, so the text fields above are
             // translated before the tooltips are set from them.
-            Globalizator.TranslateStrings(this, "");
+            Globalizator.Globalizator.TranslateStrings(this, "");
 
 
             this.ForeColor = BasePalette.Gainsboro;
@@ -66,7 +66,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Forms
 
             // Control translation must follow InitializeComponent, because the controls do not
             // exist before it.
-            Globalizator.TranslateControls(this);
+            Globalizator.Globalizator.TranslateControls(this);
             SetTranslateVAriables();
             // Nodes are built only when the root and its device list exist; otherwise the grid
             // stays empty.

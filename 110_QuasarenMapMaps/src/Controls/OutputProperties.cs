@@ -25,7 +25,7 @@ public partial class OutputProperties : SelectedElementProperties
 		label_InputNr.ForeColor = BasePalette.Gainsboro;
 		label_Address.ForeColor = BasePalette.Gainsboro;
 
-		Globalizator.TranslateControls(groupBox_Output);
+		Globalizator.Globalizator.TranslateControls(groupBox_Output);
 
 		label_Label.Text = StaticTexts.text_output;
 		groupBox_Output.Text = StaticTexts.text_output;

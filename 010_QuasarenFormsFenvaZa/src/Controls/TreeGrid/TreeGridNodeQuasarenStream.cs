@@ -15,7 +15,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             // Translates static strings before the icon is registered, so both are ready when the
             // first instance is created.
-            Globalizator.TranslateStaticStrings(typeof(TreeGridNodeQuasarenStream));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(TreeGridNodeQuasarenStream));
 
             // icons
             ImageDeviceList.Images.Add("TreeGridNodeCamera", global::Quasaren.Forms.FenvaZa.Properties.Resources.kamera_normal);

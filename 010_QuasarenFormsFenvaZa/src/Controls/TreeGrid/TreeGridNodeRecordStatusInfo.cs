@@ -24,7 +24,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         static TreeGridNodeRecordStatusInfo()
         {
             // Uses the same translation type and shared icon key as the other device-style rows.
-            Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
 
             // icons
             ImageDeviceList.Images.Add("TreeGridNodeDev", global::Quasaren.Forms.FenvaZa.Properties.Resources.devices_normal);

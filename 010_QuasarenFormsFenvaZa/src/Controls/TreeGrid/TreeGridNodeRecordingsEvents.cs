@@ -32,7 +32,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             // Translation is requested for TreeGridNodeDeviceIP, not for this type, and the shared
             // "TreeGridNodeDev" icon key is used.
-            Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
 
             // icons
             ImageDeviceList.Images.Add("TreeGridNodeDev", global::Quasaren.Forms.FenvaZa.Properties.Resources.devices_normal);

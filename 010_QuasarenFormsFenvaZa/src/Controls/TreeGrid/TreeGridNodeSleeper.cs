@@ -31,7 +31,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         static TreeGridNodeSleeper()
         {
-            Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
 
             // icons
             ImageDeviceList.Images.Add("TreeGridNodeDev", global::Quasaren.Forms.FenvaZa.Properties.Resources.devices_normal);

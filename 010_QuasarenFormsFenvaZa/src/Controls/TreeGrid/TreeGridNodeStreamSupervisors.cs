@@ -25,7 +25,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         static TreeGridNodeStreamSupervisors()
         {
-            Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
 
             // icons
             ImageDeviceList.Images.Add("TreeGridNodeDev", global::Quasaren.Forms.FenvaZa.Properties.Resources.devices_normal);

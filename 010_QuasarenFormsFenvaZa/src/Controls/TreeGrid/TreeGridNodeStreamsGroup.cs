@@ -18,7 +18,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
     {
         static TreeGridNodeStreamsGroup()
         {
-            Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(TreeGridNodeDeviceIP));
 
 
             // icons

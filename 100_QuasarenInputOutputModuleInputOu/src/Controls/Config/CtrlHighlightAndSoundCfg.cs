@@ -42,7 +42,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 
 		public CtrlHighlightAndSoundCfg()
 		{
-			Globalizator.TranslateStrings(this, "");
+			Globalizator.Globalizator.TranslateStrings(this, "");
 			InitializeComponent();
 
 			treeGridView_devices.BackgroundColor = BasePalette.GrayLight;

@@ -296,7 +296,7 @@ namespace Quasaren.Common.Base.Schedule
             /// </summary>
             public DefaultScheduleStatesSerialize()
             {
-                Globalizator.TranslateStrings(this);
+                Globalizator.Globalizator.TranslateStrings(this);
                 InitStates();
             }
 
@@ -380,7 +380,7 @@ namespace Quasaren.Common.Base.Schedule
         /// </summary>
         static DefaultScheduleStates()
         {
-            Globalizator.TranslateStaticStrings(typeof(DefaultScheduleStates));
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(DefaultScheduleStates));
         }
 
         #region Methods
@@ -390,7 +390,7 @@ namespace Quasaren.Common.Base.Schedule
         /// </summary>
         public void DefaultStates()
         {
-            Globalizator.TranslateStrings(this);
+            Globalizator.Globalizator.TranslateStrings(this);
             
             defScheduleStates = new DefaultScheduleStatesSerialize();
         }
