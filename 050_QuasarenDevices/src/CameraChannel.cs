@@ -2048,10 +2048,10 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                                     // pre-alarm buffer path below instead.
                                                     if (_schInfo.Recorder_OnlyFullFrame && !DynamicFPS.On)
                                                         recordOn &= _schInfo.Recorder_RecordState !=
-                                                                 RecordState.ScheduleRecord;
+                                                                 DefaultStates.Record;
 
 
-                                                    if (_schInfo.Recorder_RecordState == RecordState.ScheduleRecord)
+                                                    if (_schInfo.Recorder_RecordState == DefaultStates.Record)
                                                     {
                                                         // Dynamic FPS is changed only when FullFrameChange
                                                         // reports a change, so SetFps is not called on every
@@ -2099,7 +2099,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                             {
                                                 var buffer = preBuffer.AddFrame(item);
                                                 if (buffer != null && buffer.Count > 0)
-                                                    if (_schInfo.Recorder_RecordState == RecordState.ScheduleRecord)
+                                                    if (_schInfo.Recorder_RecordState == DefaultStates.Record)
                                                         RecBuffer(buffer, true, ForceRecording);
                                             }
 
@@ -2109,13 +2109,13 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                             // AlarmFPS, entering it asks for NormalFPS.
                                             if (_schInfo.Recorder_RecordState != _schInfo.Recorder_LastRecordState)
                                             {
-                                                if (_schInfo.Recorder_LastRecordState == RecordState.ScheduleRecord)
+                                                if (_schInfo.Recorder_LastRecordState == DefaultStates.Record)
                                                 {
                                                     if (DynamicFPS.On) setfpsForThisCamera = DynamicFPS.AlarmFPS;
 
                                                 }
 
-                                                else if (_schInfo.Recorder_RecordState == RecordState.ScheduleRecord)
+                                                else if (_schInfo.Recorder_RecordState == DefaultStates.Record)
                                                 {
                                                     if (DynamicFPS.On) setfpsForThisCamera = DynamicFPS.NormalFPS;
                                                 }
@@ -2558,9 +2558,9 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
         InitializeText();
         InitInputs();
         InitVar();
-        cmd?.AddText(string.Format("{0} {1}: {2} {3}", text_InitCamera, Number + 1, Name, Description), obj: this);
-        cmd?.AddText(StaticTexts.text_state + " " + State, obj: this);
-        cmd?.AddText(StaticTexts.text_schedule + ": " + Schedule, obj: this);
+        cmd?.AddText(string.Format("{0} {1}: {2} {3}", text_InitCamera, Number + 1, Name, Description), WarningsCode.OK, this);
+        cmd?.AddText(StaticTexts.text_state + " " + State, WarningsCode.OK, this);
+        cmd?.AddText(StaticTexts.text_schedule + ": " + Schedule, WarningsCode.OK, this);
 
 
         // The path loaded from settings is claimed for this channel. If another channel owns it
@@ -4323,7 +4323,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
 
         private void LogAdd(LogType logType, string description)
         {
-            IBaseRoot root = null;
+            IQuasarenRoot root = null;
             if (Root.BaseQuasarenRoot != null) root = Root.BaseQuasarenRoot;
 
             var u = root?.CurrentLogin;

@@ -40,14 +40,14 @@ namespace Quasaren.Pos.Controls
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.txtIsAllowed = new System.Windows.Forms.CheckBox();
             this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();
-            this.cbAccess = new Forms.NBase_GUI.Controls.NComboBox();
+            this.cbAccess = new global::Quasaren.Forms.NBase_GUI.Controls.NComboBox();
             this.labelAccess = new System.Windows.Forms.Label();
             this.flowLayoutPanel3 = new System.Windows.Forms.FlowLayoutPanel();
             this.labelDirection = new System.Windows.Forms.Label();
-            this.cbDirection = new Forms.NBase_GUI.Controls.NComboBox();
+            this.cbDirection = new global::Quasaren.Forms.NBase_GUI.Controls.NComboBox();
             this.flowLayoutPanel5 = new System.Windows.Forms.FlowLayoutPanel();
             this.lbFrameType = new System.Windows.Forms.Label();
-            this.cbFrameType = new Forms.NBase_GUI.Controls.NComboBox();
+            this.cbFrameType = new global::Quasaren.Forms.NBase_GUI.Controls.NComboBox();
             this.flowLayoutPanelTHERMAL.SuspendLayout();
             this.flowLayoutPanel4.SuspendLayout();
             this.flowLayoutPanelCountry.SuspendLayout();
