@@ -46,5 +46,8 @@ public enum VirtualCameraState
     /// Null is the last member, value 5. An unset field reads as Initialize, not Null, because
     /// Initialize is 0.
     /// </summary>
-    Null
+    Null,
+
+    No = Null,
+    WaitingForData
 }

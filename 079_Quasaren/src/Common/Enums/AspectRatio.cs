@@ -20,6 +20,11 @@ namespace Quasaren.Common.Enums
         /// <summary>
         /// Aspect Ratio 16:9
         /// </summary>
-        AR16x9
+        AR16x9,
+
+        R4x3 = AR4x3,
+        R16x9 = AR16x9,
+        Unknown,
+        VideoStream
     }
 }

@@ -74,7 +74,13 @@ namespace Quasaren.Common.Enums
         /// Stored as a byte.
         /// </summary>
         Off = 0,
-        Schedule = 1
+        Schedule = 1,
+
+        Disable = Off,
+        NoRecord = Off,
+        Timer = Schedule,
+        AllTheTime = 2,
+        FullTime = AllTheTime
     }
 
     /// <summary>
@@ -198,9 +204,40 @@ namespace Quasaren.Common.Enums
         /// <summary>
         /// Write failure for files; it has no negative pair.
         /// </summary>
-        FileWriteError = 6000
+        FileWriteError = 6000,
 
-
+        // Other spellings used by callers, then further codes (failures negative, as above)
+        AllOk = OK,
+        Success = OK,
+        Undefined = Unknown,
+        None = Unknown,
+        NoOperation = noOperation,
+        OutOfMem = OutOfMemory,
+        Error = error,
+        Fail = error,
+        Nok = error,
+        GeneralError = error,
+        CamStreamNotFound = StramNotFound,
+        CamConnLimitExceeded = ConnectionExceed,
+        DeviceDisconnected = DeviceNotConnected,
+        devError_isOffline = DeviceNotConnected,
+        devError = DeviceCallError,
+        CamFrameAdd = 7000,
+        AbbortParsing = -7000,
+        BadCommand = -7001,
+        BadParametrs = -7002,
+        Busy = -7003,
+        CamNotInitialize = -7004,
+        CamWrongArgument = -7005,
+        DevConnLost = -7006,
+        DeviceExcludedFromSplitter = -7007,
+        DeviceIsNotApplicable = -7008,
+        ErrorDeviceIsNull = -7009,
+        Imposible = -7010,
+        NotImplementedInDevice = -7011,
+        NotSupported = -7012,
+        RtspStreamAborted = -7013,
+        UnknownError = -7014
     }
 
     /// <summary>
@@ -218,7 +255,10 @@ namespace Quasaren.Common.Enums
         /// <summary> Events stream (on, off, motion, input, output, ..)</summary>
         Events,
         /// <summary> Controls stream(pan, zoom, tilt)</summary>
-        Controls
+        Controls,
+
+        Invalid = Unknown,
+        Other
     }
 
     /// <summary>
@@ -364,9 +404,45 @@ namespace Quasaren.Common.Enums
         /// <summary> Device needs update OSD</summary>
         Control_OverDrawString = 0xE2,
         /// <summary> Device needs to clear video buffer </summary>
-        Control_ClearVideoBuffer = 0xE3
+        Control_ClearVideoBuffer = 0xE3,
         #endregion
 
+        // Other spellings used by callers; new values stay in the range of their stream (see FrameTypeConst)
+        Unknown = UNKNOWN,
+        _MJPEG = vMJPEG,
+        _MPEG4ES = vMPEG_ES_HDR,
+        MPEG4_I_Frame = vMPEG4_I,
+        MPEG4_P_Frame = vMPEG4_P,
+        H264_I_Frame = vH264_I,
+        H264_P_Frame = vH264_P,
+        H264_B_Frame = vH264_B,
+        H265_I_Frame = vH265_I,
+        H265_P_Frame = vH265_P,
+        H265_B_Frame = vH265_B,
+        H264_SPS_Frame = 0x1B,
+        H265_PPS_Frame = 0x1C,
+        Audio_Law = aG711_ALaw,
+        G711_ALaw_64 = aG711_ALaw,
+        Audio_G711U = aG711_ULaw,
+        G711_Ulaw_64 = aG711_ULaw,
+        Audio_ADPCM = aIMA_ADPCM,
+        IMA_ADPCM = aIMA_ADPCM,
+        MP3 = aMP3,
+        Audio_AAC = aAAC,
+        AAC = aAAC,
+        MS_ADPCM = aMS_ADPCM,
+        PCM = aPCM,
+        G726_ADPCM = aG726_ADPCM,
+        Speex = 0x8D,
+        isWithAnnotation = eComunicateDetected,
+        isMotion = eMotionDetected,
+        isPtzPropChanged = ePropertyChanged,
+        SerialDataReceived = eSerialDataReceived,
+        cameraStreamUnstable = eUnstableConnection,
+        authorization_error = eAuthorizationFailed,
+        devEvent_digitalInput = eDigitalInput,
+        cameraGetLost = 0xCA,
+        isAlarm = 0xCB
     }
 
     /// <summary>

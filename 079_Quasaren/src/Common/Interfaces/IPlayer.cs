@@ -11,7 +11,9 @@ namespace Quasaren.Common.Interfaces
         Stopped,
         Paused,
         Forward,
-        Reverse
+        Reverse,
+
+        Stop = Stopped
     }
 
     public interface IPlayer

@@ -10,6 +10,19 @@ namespace Quasaren.Common.Interfaces
         Error = 2,
         Null = 3,
         None = 4,
-        Sign = 5
+        Sign = 5,
+
+        // Other spellings used by callers, then further codes
+        Ok = OK,
+        Success = OK,
+        normal = OK,
+        Nok = Error,
+        error = Error,
+        ERROR = Error,
+        Info = 6,
+        Information = Info,
+        CameraNotClosed,
+        NoRecordPath,
+        Other
     }
 }

@@ -19,6 +19,12 @@ namespace Quasaren.Vss.Enums
         /// <summary>
         /// Begin, End and Update follow None in order as 1, 2 and 3.
         /// </summary>
-        Update = 3 // обновление
+        Update = 3, // обновление
+
+        // Other spellings used by callers
+        Start = Begin,
+        Stop = End,
+        Ignore = Any,
+        Undefined = Unknown
     }
 }

@@ -9,6 +9,12 @@ namespace Quasaren.Vss.Enums
         DeviceLogs = 200,
         ExceptionLogs = 300,
         StartScreen = 400,
-        StopScreen = 500
+        StopScreen = 500,
+
+        // Other spellings used by callers, then the System/Event split of LogTypeAdditional.Category
+        Application = ApplicationLogs,
+        Device = DeviceLogs,
+        System = 600,
+        Event = 700
     }
 }

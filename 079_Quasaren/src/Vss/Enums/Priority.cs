@@ -11,6 +11,19 @@ namespace Quasaren.Vss.Enums
 
         Medium = 300,   // ({0:X2},{1:X2}) - средний приоритет - 01-10101100
 
-        High = 400      // ({0:X2},{1:X2}) - высокий приоритет - 01-10010100
+        High = 400,     // ({0:X2},{1:X2}) - высокий приоритет - 01-10010100
+
+        // Other spellings used by callers (PRIORITY_300/_300 name the value of Medium), then further levels; Information sorts between Null and Low
+        Information = 100,
+        Info = Information,
+        INFORMATION = Information,
+        medium = Medium,
+        high = High,
+        Normal = Medium,
+        PRIORITY_300 = Medium,
+        _300 = Medium,
+        Internal = 401,
+        AlarmSignificant,
+        Risk
     }
 }

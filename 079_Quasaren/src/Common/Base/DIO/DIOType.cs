@@ -13,6 +13,9 @@ namespace Quasaren.Common.Base.DIO
         /// <summary> Input state </summary>
         Input,
         /// <summary> Output state </summary>
-        Output
+        Output,
+
+        di = Input,
+        DI_INPUT = Input
     }
 }

@@ -23,6 +23,8 @@ namespace Quasaren.Common.Base.Fisheye
         /// <summary>
         /// Orthographic projection.
         /// </summary>
-        orthographic
+        orthographic,
+
+        Equidistant = equidistant
     }
 }

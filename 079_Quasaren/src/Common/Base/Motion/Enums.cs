@@ -73,6 +73,18 @@ namespace Quasaren.Common.Base.Motion
         TemperatureAlarm,
         DiffWarning,
         DiffAlarm,
-        BodyTemperatureAlarm
+        BodyTemperatureAlarm,
+
+        // Other spellings used by callers (same texts in ThermalHelper and AnalyticsText)
+        TemperatureAmbientWarning = TemperatureWarning,
+        TemperatureAmbientAlarm = TemperatureAlarm,
+        DifferenceAmbientWarning = DiffWarning,
+        DifferenceAmbientAlarm = DiffAlarm,
+        TemperatureBodyAlarm = BodyTemperatureAlarm,
+        IntelThermalMaxTemperatureWarning = TemperatureWarning,
+        IntelThermalMaxTemperatureAlarm = TemperatureAlarm,
+        IntelThermalDifferenceWarning = DiffWarning,
+        IntelThermalDifferenceAlarm = DiffAlarm,
+        IntelThermalMassTemperatureMeasurement = BodyTemperatureAlarm
     }
 }

@@ -14,7 +14,13 @@ namespace Quasaren.Common.Enums.Devices
         /// <summary>used for Axis device</summary>
         MainStream_SecondaryStream,
         /// <summary>multi stream </summary>
-        MultiStream
+        MultiStream,
+
+        // Other spellings used by callers, then further modes
+        Main = MainStream,
+        MainPlusDivision = MainStream_DivisionScreenStream,
+        Division,
+        MainOnly
     }
 
     /// <summary>
@@ -28,7 +34,22 @@ namespace Quasaren.Common.Enums.Devices
         MainStream,
         SecondaryStream,
         DivisionStream,
-        NotUsedStream
+        NotUsedStream,
+
+        // Other spellings used by callers, then further modes
+        Main = MainStream,
+        MainMode = MainStream,
+        Division = DivisionStream,
+        DivisionMode = DivisionStream,
+        DisabledMode = NotUsedStream,
+        Locale,
+        AloneMode,
+        MainPlusDivision,
+        onlyPrimary,
+        Stream,
+        LIVE_VIDEO_AUDIO,
+        StreamMainOnly,
+        RTextOnMain
     }
 
     /// <summary>
@@ -60,7 +81,34 @@ namespace Quasaren.Common.Enums.Devices
         /// <summary>Maximum camera connections limit was exceeded. </summary>
         ConnectionLimitExceed,
         /// <summary> Camera not created yet (the other copy of this enum started with it)</summary>
-        None
+        None,
+
+        // Other spellings used by callers, then further states
+        PlayLive = Live,
+        live = Live,
+        Stop = Stopped,
+        PlayRecord = Playback,
+        PlayForward1 = Playback,
+        PlayBack = PlaybackReverse,
+        PlaybackRewind = PlaybackReverse,
+        PlayPause = PlaybackPause,
+        PlaybackPaused = PlaybackPause,
+        PlayAttempt = GoToLive,
+        Initializing = Initialize,
+        CamGotLostConnection = LiveLost,
+        CamStreamNotFound = StreamNotFound,
+        CamConnectionsLimitExceess = ConnectionLimitExceed,
+        Unknown = None,
+        PlayStep = 12,
+        Idle,
+        Offline,
+        corrupted,
+        Connection,
+        DisplayLive,
+        Encoder,
+        NotConnected,
+        SetLastFrame,
+        Streaming
     }
 
     /// <summary>
@@ -87,6 +135,9 @@ namespace Quasaren.Common.Enums.Devices
         /// </summary>
         TCP = 1,
         UDP = 2,
-        Multicast = 3
+        Multicast = 3,
+
+        Unknown = 0,
+        TCPDataPort = 4
     }
 }

@@ -31,7 +31,27 @@ namespace Quasaren.Common.Enums.Devices
         /// <summary>
         /// Authentication failed. User name or/and password are bad.
         /// </summary>
-        AuthenticationFailed = 6
+        AuthenticationFailed = 6,
+
+        // Other spellings used by callers, then further states
+        disconnected = Disconnected,
+        disconnecting = Disconnecting,
+        connecting = Connecting,
+        connected = Connected,
+        reconnecting = Reconnect,
+        authentificationFailed = AuthenticationFailed,
+        disabled = 7,
+        loginBlocked,
+        RecognizedIP,
+        RedefinedBy_ONVIF,
+        Closed,
+        NewUnknown,
+        NoPermission,
+        No_connect,
+        None,
+        NotFound,
+        Opened,
+        SearchingDevice
     }
 
 }

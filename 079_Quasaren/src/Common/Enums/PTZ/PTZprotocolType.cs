@@ -15,6 +15,9 @@ namespace Quasaren.Common.Enums.PTZ
         /// <summary>
         /// Empty is 0x99 (153), kept apart from the sequential protocol values 0 to 3.
         /// </summary>
-        Empty = 0x99
+        Empty = 0x99,
+
+        None = Empty,
+        Unknown = Empty
     }
 }

@@ -7,5 +7,9 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Enums
 		/// </summary>
 		Off,
 		On,
+
+		// Other spellings used by callers
+		Inactive = Off,
+		Active = On
 	}
 }
