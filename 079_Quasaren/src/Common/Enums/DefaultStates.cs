@@ -28,6 +28,27 @@ namespace Quasaren.Common.Enums
         /// Detection flags can be combined with recording states.
         /// </summary>
         ThermalDetected = 2048,
-        AnalyticDetected = 4096
+        AnalyticDetected = 4096,
+
+        // Other spellings used by callers (the schedule and its bar draw them alongside the states above), then further states, each its own bit
+        MotionDetection = MotionDetect,
+        MotionDetectionSlow = MotionDetectSlow,
+        MotiondetectionSlow = MotionDetectSlow,
+        AlarmAndMotionDetection = AlarmAndMotionDetect,
+        AlarmAndMotionDetectionSlow = AlarmAndMotionDetectSlow,
+        AlwaysOFF = Empty,
+        ControlErased = 8192,
+        Absence = 16384,
+        NotChecked = 32768,
+        Work_in_5 = 65536,
+        RecordOnEvent = 131072,
+        Mark = 262144,
+        MarkAlarm = 524288,
+        MarkMotDetection = 1048576,
+        RecAlarm = 2097152,
+        RecAlarmDetection = 4194304,
+        RecAll = 8388608,
+        RecMotionAllType = 16777216,
+        RecMotionDetection = 33554432
     }
 }
