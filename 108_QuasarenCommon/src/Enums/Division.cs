@@ -74,4 +74,6 @@ public enum Division
     diviSp15,
     diviSp16,
     diviSp17,
+
+    One = divi1x1
 }

@@ -23,7 +23,11 @@ public enum ControlAlign : short
 {
     Left = 0,
     Center = 1,
-    Right = 2
+    Right = 2,
+
+    Normal = 3,
+    Custom = 4,
+    LeftAlign = Left
 }
 
 /// <summary>

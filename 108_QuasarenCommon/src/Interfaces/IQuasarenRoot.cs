@@ -43,6 +43,11 @@ namespace Quasaren.Common.Interfaces
         IWatchDog_Engine WatchDog { get; set; }
 
         /// <summary>
+        /// Log system the root writes device and application logs to.
+        /// </summary>
+        ILogSystem LogSystemObject { get; }
+
+        /// <summary>
         /// Configuration timestamp; comparing it tells whether the configuration has changed.
         /// </summary>
         DateTime ConfigStamp { get; set; }

@@ -9,7 +9,7 @@ namespace Quasaren.Common.Enums
         public const byte EVENTS = (0xC0);
         public const byte CONTROLS = (0xE0);
 
-        public static StreamType GetStreamType(FrameType ft)
+        public static StreamType GetStreamType(this FrameType ft)
         {
             byte b = (byte)ft;
             if (b >= VIDEO && b < AUDIO)

@@ -5,7 +5,7 @@ namespace Quasaren.Common.Interfaces
         /// <summary>
         /// Sink for status text. code carries the severity and Parent the object that reports it.
         /// </summary>
-        void AddText(string Text, WarningsCode code, object Parent);
+        void AddText(string Text, WarningsCode code = WarningsCode.OK, object Parent = null);
 
         int Progress { get; set; }
     }

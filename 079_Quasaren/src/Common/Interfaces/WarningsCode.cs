@@ -12,17 +12,18 @@ namespace Quasaren.Common.Interfaces
         None = 4,
         Sign = 5,
 
-        // Other spellings used by callers, then further codes
+        // Other spellings used by callers (NCmd shows Success as "[ OK ]"), then further codes;
+        // normal and Nok are plain lines (a "reading..." step, a separator) that carry no status
         Ok = OK,
         Success = OK,
-        normal = OK,
-        Nok = Error,
         error = Error,
         ERROR = Error,
         Info = 6,
         Information = Info,
         CameraNotClosed,
         NoRecordPath,
-        Other
+        Other,
+        normal,
+        Nok
     }
 }

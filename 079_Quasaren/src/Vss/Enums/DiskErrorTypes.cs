@@ -20,6 +20,15 @@ namespace Quasaren.Vss.Enums
         Error = 12,
 
         // не внесено в общий перечень событий
-        UnknownError
+        UnknownError,
+
+        // Other spellings used by callers (LogTypeAdditional gives them the texts of these states)
+        RiadSubhealth = RaidSubhealth,
+        RiadUnavailable = RaidUnavailable,
+        HddPulledOut = HDDPullOut,
+        RadiHotError = RaidHotError,
+        RiadException = RaidException,
+        Unformatted = Unformat,
+        HddWarning = Warning
     }
 }

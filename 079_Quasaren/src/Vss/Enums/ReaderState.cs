@@ -13,6 +13,8 @@ namespace Quasaren.Vss.Enums
         NoData = 4, // There is no data to read
         LimitExceeded = 5, // Limit exceeded
         AccessDenied = 6, // The user has no rights to watch this stream
-        Released = 7 // The player was closed
+        Released = 7, // The player was closed
+
+        Default = 8
     }
 }

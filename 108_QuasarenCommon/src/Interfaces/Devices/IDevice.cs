@@ -14,6 +14,11 @@ namespace Quasaren.Common.Interfaces.Devices
     {
         String Name { get; set; }
 
+        /// <summary>
+        /// Owner of the device; the devices container sets itself here when the device is added.
+        /// </summary>
+        object Parent { get; set; }
+
         DeviceType Type { get; }
 
         /// <summary>

@@ -18,6 +18,8 @@ namespace Quasaren.Common.Base.Fisheye
         /// <summary>
         /// Lense mounted on wall
         /// </summary>
-        Wall
+        Wall,
+
+        AntiCeiling
     }
 }

@@ -32,5 +32,10 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Enums
 		/// Right
 		/// </summary>
 		Right = 4,
+
+		UpDown = 5,
+		DownUp = 6,
+		LeftRight = 7,
+		all = Any
 	}
 }

@@ -11,6 +11,9 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Enums
         Unknown,		
 		Person,
 		Car,
-		Bike
+		Bike,
+
+		Object,
+		all
 	}
 }
