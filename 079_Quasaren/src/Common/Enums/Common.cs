@@ -258,7 +258,12 @@ namespace Quasaren.Common.Enums
         Controls,
 
         Invalid = Unknown,
-        Other
+        Other = 5,
+
+        MPEG4H264 = Video,
+        MPEG4audio = Audio,
+        EventRealtime = Events,
+        EventArchive = 6
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Quasaren.Common.Enums.Devices
         // Other spellings used by callers, then further modes
         Main = MainStream,
         MainPlusDivision = MainStream_DivisionScreenStream,
-        Division,
+        Division = 4,
         MainOnly
     }
 
