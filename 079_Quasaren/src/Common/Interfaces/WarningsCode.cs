@@ -10,6 +10,20 @@ namespace Quasaren.Common.Interfaces
         Error = 2,
         Null = 3,
         None = 4,
-        Sign = 5
+        Sign = 5,
+
+        // Other spellings used by callers (NCmd shows Success as "[ OK ]"), then further codes;
+        // normal and Nok are plain lines (a "reading..." step, a separator) that carry no status
+        Ok = OK,
+        Success = OK,
+        error = Error,
+        ERROR = Error,
+        Info = 6,
+        Information = Info,
+        CameraNotClosed,
+        NoRecordPath,
+        Other,
+        normal,
+        Nok
     }
 }
