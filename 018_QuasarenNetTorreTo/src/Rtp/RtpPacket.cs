@@ -32,11 +32,11 @@ namespace Quasaren.Net.TorreTo.Rtp
         }
 
         /// <summary>
-        /// Parses a received packet; a buffer that is no valid RTP packet leaves IsValid false.
+        /// Parses a received packet; a buffer that is no valid RTP packet leaves IsValidPacket false.
         /// </summary>
         public RtpPacket(byte[] rawBuffer)
         {
-            IsValid = Parse(rawBuffer, 0, rawBuffer == null ? 0 : rawBuffer.Length);
+            IsValidPacket = Parse(rawBuffer, 0, rawBuffer == null ? 0 : rawBuffer.Length);
         }
 
         /// <summary>
@@ -54,10 +54,10 @@ namespace Quasaren.Net.TorreTo.Rtp
             csrc = packet.csrc;
             extension = packet.extension;
             data = packet.data;
-            IsValid = packet.IsValid;
+            IsValidPacket = packet.IsValidPacket;
         }
 
-        public bool IsValid { get; protected set; } = true;
+        public bool IsValidPacket { get; protected set; } = true;
 
         public int Version { get => version; set => version = value; }
 
@@ -157,33 +157,43 @@ namespace Quasaren.Net.TorreTo.Rtp
         }
 
         /// <summary>
-        /// Writes the packet as it goes on the wire. Padding is not written, so the P bit is sent
-        /// clear.
+        /// The packet as it goes on the wire.
         /// </summary>
         public byte[] ToBinary()
         {
             byte[] bin = new byte[HeaderSize + DataSize];
-            int pos = 0;
-            bin[pos++] = (byte)((version << 6) | (extension != null ? 0x10 : 0) | (csrc.Length & 0x0F));
-            bin[pos++] = (byte)((marker ? 0x80 : 0) | (payloadType & 0x7F));
-            bin[pos++] = (byte)(sequenceNumber >> 8);
-            bin[pos++] = (byte)sequenceNumber;
-            WriteUInt32(bin, pos, timestamp);
+            uint offset = 0;
+            ToByteArray(bin, ref offset);
+            return bin;
+        }
+
+        /// <summary>
+        /// Writes header and payload into buffer at offset and moves offset past them. Padding is
+        /// not written, so the P bit is sent clear.
+        /// </summary>
+        public virtual void ToByteArray(byte[] buffer, ref uint offset)
+        {
+            int pos = (int)offset;
+            buffer[pos++] = (byte)((version << 6) | (extension != null ? 0x10 : 0) | (csrc.Length & 0x0F));
+            buffer[pos++] = (byte)((marker ? 0x80 : 0) | (payloadType & 0x7F));
+            buffer[pos++] = (byte)(sequenceNumber >> 8);
+            buffer[pos++] = (byte)sequenceNumber;
+            WriteUInt32(buffer, pos, timestamp);
             pos += 4;
-            WriteUInt32(bin, pos, ssrc);
+            WriteUInt32(buffer, pos, ssrc);
             pos += 4;
             foreach (uint c in csrc)
             {
-                WriteUInt32(bin, pos, c);
+                WriteUInt32(buffer, pos, c);
                 pos += 4;
             }
             if (extension != null)
             {
-                extension.ToArray(ref bin, pos);
+                extension.ToArray(ref buffer, pos);
                 pos += extension.Length;
             }
-            Array.Copy(data, 0, bin, pos, data.Length);
-            return bin;
+            Array.Copy(data, 0, buffer, pos, data.Length);
+            offset = (uint)(pos + data.Length);
         }
 
         private static uint ReadUInt32(byte[] buffer, int pos)

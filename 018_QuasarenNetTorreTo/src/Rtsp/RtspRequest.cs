@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Quasaren.Net.TorreTo.Rtsp.Signal;
 using Quasaren.Net.TorreTo.Sdp;
 
 namespace Quasaren.Net.TorreTo.Rtsp
