@@ -9,10 +9,14 @@ namespace Quasaren.Common.Base.Translates
     /// </summary>
     public class EnumBoxItem<T> where T : struct, Enum
     {
-        public EnumBoxItem(T value)
+        public EnumBoxItem(T value) : this(value, value.ToString())
+        {
+        }
+
+        public EnumBoxItem(T value, string name)
         {
             Value = value;
-            Text = Quasaren.Globalizator.Globalizator.TranslateText(typeof(T).Name, value.ToString(), value.ToString());
+            Text = Quasaren.Globalizator.Globalizator.TranslateText(typeof(T).Name, name, name);
         }
 
         public T Value { get; }
@@ -34,8 +38,14 @@ namespace Quasaren.Common.Base.Translates
 
         public ElementCollection(Type enumType)
         {
-            foreach (T value in Enum.GetValues(enumType))
-                Add(new EnumBoxItem<T>(value));
+            // Each value once, under the first name the enum declares for it: later names are
+            // other spellings of the same value.
+            foreach (var field in enumType.GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+            {
+                T value = (T)field.GetValue(null);
+                if (!Exists(item => item.Value.Equals(value)))
+                    Add(new EnumBoxItem<T>(value, field.Name));
+            }
         }
 
         /// <summary>
