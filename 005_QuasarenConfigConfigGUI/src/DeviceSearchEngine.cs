@@ -19,6 +19,7 @@ using Quasaren.Common.Interfaces.Devices;
 
 namespace Quasaren.Config.Config_GUI
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Collects replies from several device searchers, merges them into one list keyed by MAC (or
     /// by address when the MAC is empty), and raises NewDevice once per record and UpdateDevice for

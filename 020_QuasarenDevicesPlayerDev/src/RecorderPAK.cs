@@ -13,6 +13,7 @@ using System.IO;
 using System.Xml.Serialization;
 
 namespace Quasaren.Devices.PlayerDev;
+using Root = global::Quasaren.Common.Root;
 
 /// <summary>
 /// Playback recorder for packed archives: settings, index database and state marker live under a

@@ -21,6 +21,7 @@ using Common;
 
 namespace Quasaren.Devices
 {
+    using Root = global::Quasaren.Common.Root;
 	///<summary>
 	/// Represents RTSP stream
 	///</summary>

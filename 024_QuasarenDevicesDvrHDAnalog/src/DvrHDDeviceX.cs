@@ -29,6 +29,7 @@ using Quasaren.Common.Base.Time;
 
 namespace Quasaren.Devices.DvrHDAnalog
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     [XmlType("DvrHDDeviceAnalog")]
     public class DvrHDDevice : DeviceIP, IDeviceVideo, IDevFirmware, INvrModel

@@ -2,6 +2,7 @@ using System.IO;
 using System.Net;
 
 namespace Quasaren.Net.Firewall;
+using Root = global::Quasaren.Common.Root;
 
 using Seldelor.Utilities.Serializers;
 using Common.Static;

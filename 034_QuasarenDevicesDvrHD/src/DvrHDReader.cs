@@ -27,6 +27,7 @@ using rsPlay;
 
 namespace Quasaren.Devices.DvrHD
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Streams recorded frames from the recorder into a local buffer; the remote stream is stopped
     /// when the buffer is full and restarted when it runs low.

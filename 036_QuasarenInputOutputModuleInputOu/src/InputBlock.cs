@@ -32,6 +32,7 @@ using Quasaren.Common.Base.Streams;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// A scenario: the input signals it watches, the output actions it fires, and the schedule and
     /// timer names that gate it. Serialized to XML with the rest of the configuration.

@@ -15,6 +15,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Loads and saves the scenario configuration and runs the polling thread that evaluates it.
     /// </summary>

@@ -17,6 +17,7 @@ using Quasaren.Common.Devices;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// The serialized configuration: scenarios, timers, schedules and the node engines saved
     /// together.

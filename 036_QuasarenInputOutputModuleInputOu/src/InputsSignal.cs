@@ -21,6 +21,7 @@ using Quasaren.Vss.Interfaces;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Trigger condition over the inputs of one referenced object (a device, a service or the
     /// system root). It keeps a tree of mask entries in keyList, each wrapping one live input or a

@@ -19,6 +19,7 @@ using SlimDX.DirectInput;
 
 namespace Quasaren.Controller.VideoTecDCZ
 {
+    using Root = global::Quasaren.Common.Root;
 	/// <summary>
 	/// Provides integration support for VideoTec ACVSS DCZ keyboard.
 	/// </summary>

@@ -12,6 +12,7 @@ using Quasaren.Vss.Components.BarcodeRegistry;
 
 namespace Quasaren.Video
 {
+    using Root = global::Quasaren.Common.Root;
 	/// <summary>
 	/// Display settings of a video panel. Colour, motion-region and diagnostics setters raise
 	/// change events; Refresh re-raises them all so listeners can resync after a bulk copy.

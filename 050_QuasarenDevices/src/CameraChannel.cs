@@ -61,6 +61,7 @@ using Time = Quasaren.Common.Static.Time;
 using Version = Quasaren.Common.Static.Version;
 
 namespace Quasaren.Devices;
+using Root = global::Quasaren.Common.Root;
 
 [Serializable]
 public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, ILiveStream, IPos, IRtpMediaSource, IPictureSource,

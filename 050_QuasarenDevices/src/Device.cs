@@ -28,6 +28,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.Devices
 {
+    using Root = global::Quasaren.Common.Root;
 	[Serializable]
 	public abstract class Device : QuasarenObject, IDevice, IDIOControl
     {

@@ -1,5 +1,6 @@
 namespace Quasaren.Devices
 {
+    using Root = global::Quasaren.Common.Root;
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Quasaren.Common;
 
 namespace Quasaren.Devices;
+using Root = global::Quasaren.Common.Root;
 
 /// <summary>
 /// POS text lines shown over a channel's picture. The buffer keeps at most the POS engine's line

@@ -1,5 +1,6 @@
 namespace Quasaren.RecInfo
 {
+    using Root = global::Quasaren.Common.Root;
     using System;
     using System.Collections.Generic;
     using System.IO;

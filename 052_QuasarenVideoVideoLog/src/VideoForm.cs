@@ -25,6 +25,7 @@ using Version = Quasaren.Common.Static.Version;
 
 namespace Quasaren.Video.VideoLog
 {
+    using Root = global::Quasaren.Common.Root;
     public class VideoForm : FormVideoPtzController, IVideoLog, IInit, ISelectedElement
     {
         private DateTime localMinMaxDateTime = new DateTime();

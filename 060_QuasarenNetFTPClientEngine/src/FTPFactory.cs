@@ -11,7 +11,6 @@ using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root.Enums;
 using Quasaren.Vss.FileOperations;
 using Quasaren.Common.Interfaces.SaveLoad;
 using static Quasaren.Vss.Configuration;

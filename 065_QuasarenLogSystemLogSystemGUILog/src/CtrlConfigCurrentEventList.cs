@@ -15,6 +15,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlConfigCurrentEventList : Quasaren.Forms.FenvaZa.Controls.ControlBase, IClose, ISave
     {
 

@@ -31,6 +31,7 @@ using Quasaren.Types.Video;
 
 namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlCurrentEventList : ControlBase
     {
         /// <summary>

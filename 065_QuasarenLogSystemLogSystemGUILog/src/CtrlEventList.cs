@@ -27,6 +27,7 @@ using System.Diagnostics;
 
 namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Event list for displaying logs
     /// </summary>

@@ -30,6 +30,7 @@ using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Size = System.Drawing.Size;
 
 namespace Quasaren.LogSystem.LogSystem_GUI.LogControls;
+using Root = global::Quasaren.Common.Root;
 
 public partial class CtrlFilter : UserControl, IClose, ISave
 {

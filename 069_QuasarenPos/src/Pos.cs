@@ -22,6 +22,7 @@ using System.Linq;
 
 namespace Quasaren.Pos
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     [XmlType("Pos")]
     [XmlInclude(typeof(LanPort))]

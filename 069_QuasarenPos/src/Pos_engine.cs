@@ -32,6 +32,7 @@ using Quasaren.Pos.PosDevice.Thermal;
 
 namespace Quasaren.Pos
 {
+    using Root = global::Quasaren.Common.Root;
     [ Serializable ]
     public sealed class Pos_engine : QuasarenObject, IPosEngine, IPosTextStream, IInputElementList, IInputBaseElement, IInputOutputBaseElement
     {

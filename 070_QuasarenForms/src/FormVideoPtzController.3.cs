@@ -7,7 +7,6 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.AppData;
 using Quasaren.Common.Base.SettingsStorage;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Root_QuasarenEngine;
 using Quasaren.Common.Static;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.FileDialog;

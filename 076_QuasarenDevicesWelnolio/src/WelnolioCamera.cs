@@ -32,6 +32,7 @@ using Quasaren.Devices.Welnolio.Events;
 
 namespace Quasaren.Devices.Welnolio
 {
+    using Root = global::Quasaren.Common.Root;
     [System.Serializable()]
     public class WelnolioCamera: RtspCamera, IServerClass
     {

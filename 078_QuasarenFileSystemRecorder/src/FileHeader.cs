@@ -9,6 +9,7 @@ using Quasaren.Common;
 #endregion
 
 namespace Quasaren.FileSystem.Recorder;
+using Root = global::Quasaren.Common.Root;
 
 /// <summary>
 /// Binary layout of a recording file header. Fields are packed at explicit byte offsets with no

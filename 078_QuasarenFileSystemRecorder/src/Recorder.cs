@@ -33,6 +33,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.FileSystem.Recorder
 {
+    using Root = global::Quasaren.Common.Root;
 	[Serializable]
 	[XmlInclude(typeof(SRecorder))]
 	public partial class Recorder : QuasarenObject, IRecorder, IDataReceiver, IInit, IInputElementList, IInputBaseElement, IInputOutputBaseElement

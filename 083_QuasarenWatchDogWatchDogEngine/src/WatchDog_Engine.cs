@@ -23,6 +23,7 @@ using Quasaren.Save;
 
 namespace Quasaren.WatchDog.WatchDog_Engine
 {
+    using Root = global::Quasaren.Common.Root;
 #nullable enable
     public class WatchDog_Engine : IWatchDog_Engine, IInit, IDisposable
     {

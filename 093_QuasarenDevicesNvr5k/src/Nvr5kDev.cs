@@ -28,6 +28,7 @@ using static Quasaren.Common.Base.Devices.DeviceVideo;
 
 namespace Quasaren.Devices.Nvr5k
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     public class Nvr5kDev : DeviceIP, IDeviceVideo, IWatchDogElement
     {

@@ -22,6 +22,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.Devices.Hunt.HuntIP
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Base device for one camera brand: connects over HTTP, checks the hardware address, mirrors
     /// digital outputs and can rewrite network settings with a broadcast packet.

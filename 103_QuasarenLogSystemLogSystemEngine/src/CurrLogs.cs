@@ -24,6 +24,7 @@ using Quasaren.Common.Enums.LogSystem;
 
 namespace Quasaren.LogSystem.LogSystem_Engine
 {
+    using Root = global::Quasaren.Common.Root;
 
     /// <summary>
     /// List that carries a MaxLogCount value alongside its items; the cap is not enforced by this

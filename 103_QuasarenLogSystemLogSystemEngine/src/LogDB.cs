@@ -14,6 +14,7 @@ using Seldelor.Utilities.Date;
 
 namespace Quasaren.LogSystem.LogSystem_Engine
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Keeps at most one open connection, to the database file of a single day.
     /// </summary>

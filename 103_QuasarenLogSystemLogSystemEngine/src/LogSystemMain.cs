@@ -29,6 +29,7 @@ using Quasaren.Vss.Logs;
 
 namespace Quasaren.LogSystem.LogSystem_Engine
 {
+    using Root = global::Quasaren.Common.Root;
 
 
     /// <summary>

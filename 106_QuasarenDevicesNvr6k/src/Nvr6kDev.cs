@@ -48,6 +48,7 @@ using Quasaren.Common.Options.Library;
 
 namespace Quasaren.Devices.Nvr6k
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     public class Nvr6kDev : DeviceIP, IDeviceVideo, IDeviceWeb, IGetStreamNames, IGetDeviceName, IDevFirmware,
         IDevicePopup, IStatusReport, IAnalyticsExtras, IStatusConnectReport, INvrModel

@@ -9,6 +9,7 @@ using Quasaren.Common.Base;
 using Quasaren.Net.TorreTo.Rtp;
 
 namespace Quasaren.Net.QuasarenRtspServer.IxtaRo {
+    using Root = global::Quasaren.Common.Root;
 	/// <summary>
 	/// Host-facing server module: bridges the host lifecycle, its media sources and its address
 	/// lists onto the base RTSP server.

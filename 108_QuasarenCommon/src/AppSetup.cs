@@ -1,4 +1,5 @@
 using System.IO;
+using Seldelor.Utilities.Serializers;
 using Quasaren.Common.NConfigClasses;
 using Quasaren.Common.Static;
 using static Quasaren.Vss.Configuration;

@@ -15,6 +15,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.Net.FTPClient_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlFTPClientConfig : UserControl, IClose, ISave
     {
         /// <summary>

@@ -52,6 +52,7 @@ using DateTime = System.DateTime;
 
 namespace Quasaren.Devices.OnvifDevice
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     [XmlType("OnvifDeviceCommon")]
     public abstract class OnvifDevice: VideoEncoderIP

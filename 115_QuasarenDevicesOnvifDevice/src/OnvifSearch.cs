@@ -13,6 +13,7 @@ using System.Threading;
 
 namespace Quasaren.Devices.OnvifDevice
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Resolves devices found by multicast probing on one worker thread, so discovery callbacks
     /// only queue work.

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Net.ApplicationServers.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public class CtrlHttpServer : UserControl, IClose, ISave
     {
         private IContainer components;

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Net.ApplicationServers.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlPlaybackServer : UserControl, Quasaren.Common.Interfaces.IClose,
          Quasaren.Common.Interfaces.ISave
     {

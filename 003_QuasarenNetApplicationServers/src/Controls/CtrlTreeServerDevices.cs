@@ -18,6 +18,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Net.ApplicationServers.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Control ShowsList device list and its camera
     /// </summary>

@@ -7,6 +7,7 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Net.ApplicationServers.Controls {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlWWWFunctionServer : UserControl, IClose, ISave {
         public static string text_wwwFunctionServer;
 

@@ -21,6 +21,7 @@ using System.Threading;
 
 namespace Quasaren.Devices.DradeRa
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Result of the most recent successful download, kept in a static slot on DownloadTask.
     /// </summary>

@@ -26,6 +26,7 @@ using System.Xml.Serialization;
 
 namespace Quasaren.Devices.DradeRa
 {
+    using Root = global::Quasaren.Common.Root;
 	[Serializable]
 	public class DradeRaClient : DradeRa
 	{

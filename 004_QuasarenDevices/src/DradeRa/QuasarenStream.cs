@@ -24,6 +24,7 @@ using DorteZa.Command;
 
 namespace Quasaren.Devices.DradeRa
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// One camera stream of a remote recording server. Live address, recording and disk state come
     /// from the owning DradeRa device; PTZ, preset, track, scan, tour, timer and idle commands are

@@ -48,6 +48,7 @@ using QUASARENServerVersion = Quasaren.Common.Static.Version;
 
 namespace Quasaren.Devices.QUASARENDevice
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     public class QuasarenDevice : DeviceIP, IDeviceVideo, IVssDeviceIP, IQuasarenDevice, IRemoteQuasarenObject, IReciveElement, IRtspDevice, IBandwidthInfo, IGetDeviceName, IStatusReport, IStatusConnectReport
     {

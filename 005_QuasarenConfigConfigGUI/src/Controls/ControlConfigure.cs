@@ -25,6 +25,7 @@ using TorteDor.ScheduleStatic;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public class ControlConfigure : UserControl, IClose, ISelectedElement, ISave
     {
         private System.ComponentModel.IContainer components = null;

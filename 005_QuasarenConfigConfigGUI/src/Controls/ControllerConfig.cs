@@ -13,6 +13,7 @@ using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Edits go to controllerCopy, and controller changes only on Save. Reset copies controller
     /// back over the edits.

@@ -12,6 +12,7 @@ using Quasaren.Vss.Enums;
 using Paths = Quasaren.Common.Static.Paths;
 
 namespace Quasaren.Config.Config_GUI.Controls;
+using Root = global::Quasaren.Common.Root;
 
 /// <summary>
 /// Settings page for how many event popup image and message windows may be open, how long message

@@ -12,6 +12,7 @@ using System.Globalization;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Settings page for the server export transfer limit, entered in Mb/s and stored in
     /// Root.Setup, and for switching the new video export on or off.

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class DevConfigControl : UserControl, IClose, ISave, ISelectedElement
     {
         TreeNode node;

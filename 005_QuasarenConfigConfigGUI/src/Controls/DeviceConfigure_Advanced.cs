@@ -23,6 +23,7 @@ using Version = Quasaren.Common.Static.Version;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class DeviceConfigure_Advanced : NBaseControl, ISelectedElement, IClose, ISave
     {
 

@@ -17,6 +17,7 @@ using Quasaren.Devices;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class ScheduleConfiguration : System.Windows.Forms.UserControl, Common.Interfaces.IClose, Common.Interfaces.ISave, Common.Interfaces.ISelectedElement
     {
         private TreeNode node;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class SecondPasswordConfigure : System.Windows.Forms.UserControl, Common.Interfaces.IClose, Common.Interfaces.ISave
     {
         public SecondPasswordConfigure()

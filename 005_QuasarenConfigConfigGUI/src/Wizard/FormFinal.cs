@@ -24,6 +24,7 @@ using Quasaren.Common.Base.Net;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {
+    using Root = global::Quasaren.Common.Root;
     public class FormFinal : FormBaseWiz
     {
         private RichTextBox richTextBox_cmd;

@@ -18,6 +18,7 @@ using Quasaren.Common.ConfigUtility;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {
+    using Root = global::Quasaren.Common.Root;
     public class FormNet : FormBaseWiz
     {
         public static FormNet Instance

@@ -20,6 +20,7 @@ using static Quasaren.Common.Static.StaticTexts;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {
+    using Root = global::Quasaren.Common.Root;
     public class FormRecorder : FormBaseWiz
     {
         /// <summary>

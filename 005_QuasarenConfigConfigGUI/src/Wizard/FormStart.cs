@@ -8,6 +8,7 @@ using Quasaren.Forms.Wizard;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {
+    using Root = global::Quasaren.Common.Root;
   /// <summary>
   /// Wizard first form
   /// </summary>

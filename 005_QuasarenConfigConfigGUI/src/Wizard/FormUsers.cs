@@ -8,6 +8,7 @@ using Quasaren.Common;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {
+    using Root = global::Quasaren.Common.Root;
   /// <summary>
   /// Wizard step that creates application users.
   /// </summary>

@@ -46,6 +46,7 @@ using System.Threading.Tasks;
 
 namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class ReciveElement : IReciveElementServer, IReciveElement, IDisposable
     {
         public ConcurrentDictionary<string, ExportJob> aviExportProgress = new ConcurrentDictionary<string, ExportJob>();
@@ -1491,7 +1492,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                     if (logFilter.UserID.Count == 0)
                         logFilter.UserID.Add(login.User.ID);
                     else if (logFilter.UserID.Count == 1 && logFilter.UserID[0] == 12)// ( -1) bedzie to 12 ale w bazie
-                        logFilter.UserID = Root.SQuasarenRoot.USER_MANAGER.GetAllUsers().Select(u => u.ID).ToList();
+                        logFilter.UserID = SQuasarenRoot.USER_MANAGER.GetAllUsers().Select(u => u.ID).ToList();
 
                     int TotalResult;
                     DataTable GridRecord;

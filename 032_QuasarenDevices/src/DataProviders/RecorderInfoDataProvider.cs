@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace Quasaren.Devices.DataProviders
 {
+    using Root = global::Quasaren.Common.Root;
     public static class RecorderInfoDataProvider
     {
         public static string[] DiscsWithRecordings()

@@ -20,6 +20,7 @@ using Quasaren.Forms.NBase_GUI.Forms;
 
 namespace Quasaren.Devices.DeviceContainer
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     public abstract class DevicesContainer : QuasarenObject, IDevicesContainer
     {     

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine.Elements
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Mask entry for a successful login. UserName selects which account's login triggers it.
     /// </summary>

@@ -9,6 +9,7 @@ using Quasaren.Common.Base;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine.NodeBuilder
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Tree node listing every stream supervisor of the root supervisors engine as a selectable
     /// input.

@@ -17,6 +17,7 @@ using Quasaren.Net.QuasarenRtspServer.ZalriRen;
 
 namespace Quasaren.Net.QuasarenServer.ZalveMex.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class ServerControl : UserControl, IClose, ISave
     {
         /// <summary>

@@ -43,6 +43,7 @@ using WebServer.Video;
 
 namespace Quasaren.Devices.VirtualCamera
 {
+    using Root = global::Quasaren.Common.Root;
     public abstract class VirtualCamera : IVirtualCamera, ICamera, ICameraStream, IIdentity, IQuasarenObject, IInit, IPlayable, IPlaybackStream, IDisposable, IPos, ICameraPTZ, IBasicCameraPTZ, IFisheyeSource, IFisheye
     {
         [Serializable]

@@ -24,6 +24,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace Quasaren.RecInfo.Forms
 {
+    using Root = global::Quasaren.Common.Root;
     public class FormRecordingsInfo : DockContent, ISelectedElement
     {
         public static int COL_NAME = 0;

@@ -20,6 +20,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.TorteDor.Controls
 {
+    using Root = global::Quasaren.Common.Root;
 	[ToolboxItem(true)]
 	public partial class ScheduleBarContainer : NBaseControl, IClose, ISave, ISelectedElement
 	{

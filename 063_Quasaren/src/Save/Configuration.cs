@@ -24,6 +24,7 @@ using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Save
 {
+    using Root = global::Quasaren.Common.Root;
 
     public static class Configuration
     {

@@ -1,5 +1,6 @@
 namespace Quasaren.Pos.PosDevice
 {
+    using Root = global::Quasaren.Common.Root;
     using Quasaren.Common;
     using Quasaren.Common.Static;
     using System;

@@ -1,6 +1,7 @@
 
 namespace Quasaren.Forms.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -203,8 +203,8 @@ namespace Quasaren.Forms.Controls
         }
         void RefreshPlayerNavigatorIfNotNull()
         {
-            if(BaseQuasarenRoot.Windows.Player != null && WindowsState == VideoWindowState.ShowPlayback)
-                BaseQuasarenRoot.Windows.Player.RefreshPlayer();
+            if(Windows.Player != null && WindowsState == VideoWindowState.ShowPlayback)
+                Windows.Player.RefreshPlayer();
         }
         /// <summary>
         /// Selects window, initiating the appropriate event.
@@ -272,13 +272,13 @@ namespace Quasaren.Forms.Controls
                             }));
                     }
                     if(updateGlobalSelection)
-                        BaseQuasarenRoot.Windows.SelectObject(this, camToSel);       
+                        Windows.SelectObject(this, camToSel);       
                 }
             }
             else
             {
                 if(updateGlobalSelection)
-                    BaseQuasarenRoot.Windows.SelectObject(this, null);       
+                    Windows.SelectObject(this, null);       
             }
             return ReturnCode.OK;
         }
@@ -342,7 +342,7 @@ namespace Quasaren.Forms.Controls
 
         void ShowPlayer()
         {
-            BaseQuasarenRoot.Windows.ShowPlayer();
+            Windows.ShowPlayer();
         }
 
         public void BuildPlaybackCamera(CamParams cam)
@@ -641,8 +641,8 @@ namespace Quasaren.Forms.Controls
                     BaseQuasarenRoot.PlaybackContainer.ReleaseVirtualCamera(vc);
                 }
             }
-            if(BaseQuasarenRoot.Windows.Player != null)
-                BaseQuasarenRoot.Windows.Player.RefreshPlayer();
+            if(Windows.Player != null)
+                Windows.Player.RefreshPlayer();
         }
         #endregion
         #region ChangeAreaPosition

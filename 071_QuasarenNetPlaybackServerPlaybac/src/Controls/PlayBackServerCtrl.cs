@@ -9,6 +9,7 @@ using PiServer = Quasaren.Net.PlaybackServer.PlaybackServer_Engine.PlaybackServe
 
 namespace Quasaren.Net.PlaybackServer.PlaybackServer_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class PlayBackServerCtrl : UserControl, IClose, ISave
     {
         private PiServer server;

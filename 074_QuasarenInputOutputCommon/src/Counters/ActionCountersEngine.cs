@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Quasaren.InputOutputCommon.Counters
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Process-wide set of action counters (Root.CountersEngine), persisted under FileName and
     /// reached through Instance. Scenario actions change the counters; every change is shown on

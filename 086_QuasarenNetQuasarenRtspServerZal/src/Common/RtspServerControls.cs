@@ -16,6 +16,7 @@ using System.Drawing;
 
 namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Common
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class RtspServerControls : System.Windows.Forms.UserControl, IClose,ISave,ISelectedElement
     {
         /// <summary>

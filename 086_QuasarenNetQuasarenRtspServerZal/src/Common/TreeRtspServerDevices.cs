@@ -12,6 +12,7 @@ using Quasaren.Common.Interfaces.Devices;
 
 namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Common
 {
+    using Root = global::Quasaren.Common.Root;
     public class TreeRtspServerDevices : UserControl, Quasaren.Common.Interfaces.ISelectedElement
     {
 

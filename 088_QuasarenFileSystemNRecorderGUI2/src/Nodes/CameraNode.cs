@@ -20,6 +20,7 @@ using Quasaren.Common.Enums;
 
 namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
 {
+    using Root = global::Quasaren.Common.Root;
     public class CameraNode : TreeGridNodeQuasarenItem<ICamera>, ICameraNode, INodeCamera
     {
         public ICamera Camera { get { return camera; } }

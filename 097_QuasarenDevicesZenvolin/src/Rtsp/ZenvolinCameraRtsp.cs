@@ -34,6 +34,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.Devices.Zenvolin.Rtsp
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     public class ZenvolinCamera : RtspCamera, IMotion
     {

@@ -25,6 +25,7 @@ using Quasaren.OutputManagement.AlvoLor;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Lists every output action as a tree row and adds the selected rows to the input block when
     /// saved or double-clicked.

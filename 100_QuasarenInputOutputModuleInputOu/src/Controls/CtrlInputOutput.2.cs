@@ -32,6 +32,7 @@ using QuasarenVssCommon;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlInputOutput : UserControl, ISetTexts, IClose, ISave
     {
         /// <summary>

@@ -23,6 +23,7 @@ using InputOutputCommon;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlInputOutput : UserControl, ISetTexts, IClose, ISave
     {
 

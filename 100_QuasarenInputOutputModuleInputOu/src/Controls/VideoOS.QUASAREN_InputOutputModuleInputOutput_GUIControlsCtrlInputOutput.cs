@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;

@@ -14,6 +14,7 @@ using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.Forms.NBase_GUI.Forms;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms {
+    using Root = global::Quasaren.Common.Root;
     public partial class TimerEditor : Form {
         #region "variables"
         private InputOutputModule.InputOutputEngine.InputOutputEngine ioEngine;

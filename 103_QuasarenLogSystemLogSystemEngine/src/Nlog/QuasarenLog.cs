@@ -7,6 +7,7 @@ using Quasaren.Common.Interfaces;
 
 namespace Quasaren.LogSystem.LogSystem_Engine.Nlog
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Appends numbered, separator-joined lines to a text log, archiving it once the line count
     /// passes MaxLines.

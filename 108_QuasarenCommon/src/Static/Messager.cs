@@ -11,7 +11,7 @@ namespace Quasaren.Common.Static
 
         public static void MsgShow(string text, MessageType mt)
         {
-            MsgShow(Root.ParentForm, text, mt);
+            MsgShow(Root.WindowMain, text, mt);
         }
 
         public static void MsgShow(System.Windows.Forms.IWin32Window owner, string text, MessageType mt)

@@ -14,7 +14,6 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Recorder.Events;
 using Quasaren.Common.Interfaces.Timelines;
-using Quasaren.Common.Root.Libraries;
 using Quasaren.Common.Static;
 using Quasaren.Engine.MarkerKeys;
 using Quasaren.FileSystem.AviBackup_GUI;

@@ -50,6 +50,7 @@ using Quasaren.Common.PTZ;
 
 namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
   public class TreePlayerDevices : Forms.FenvaZa.ControlBase, ISelectedElement, IControllerPlayerNavigator, IPlayer
   {
     public static string text_start_export_mark = "Export start mark";

@@ -11,6 +11,7 @@ using Quasaren.Config.Config_GUI.Properties;
 
 namespace Quasaren.Config.Config_GUI.Controls.ApplicationConfig
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlOperatingSystem : Quasaren.Forms.NBase_GUI.Controls.NBaseControl, IClose, ISave
     {
         /// <summary>

@@ -13,6 +13,7 @@ using System.Xml.Serialization;
 
 namespace Quasaren.AVIExport
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// One queued export job for one camera and time range. Progress and error text come from
     /// whichever of avi (local) or remoteExport (remote) is set.

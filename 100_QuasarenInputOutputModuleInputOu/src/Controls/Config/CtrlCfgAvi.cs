@@ -26,6 +26,7 @@ using Quasaren.Globalizator;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlCfgAvi : UserControl, Quasaren.Common.Interfaces.IClose, Quasaren.Common.Interfaces.ISave
     {
         #region Class memebers and properties

@@ -7,6 +7,7 @@ using Quasaren.Config.Config_GUI.Nodes;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config;
+using Root = global::Quasaren.Common.Root;
 
 public partial class SelectableDeviceTree : UserControl
 {

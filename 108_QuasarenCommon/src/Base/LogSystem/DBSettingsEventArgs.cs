@@ -258,7 +258,7 @@ namespace Quasaren.Common.Base.LogSystem
             }
             catch (Exception e)
             {
-                if (Root.Root.LogSystemObject != null) Root.Root.LogSystemObject.AddLogException(e.ToString());
+                if (Root.LogSystemObject != null) Root.LogSystemObject.AddLogException(e.ToString());
             }          
             return false;
         }

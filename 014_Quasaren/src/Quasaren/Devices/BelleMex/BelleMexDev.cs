@@ -36,6 +36,7 @@ using System.Xml.Serialization;
 
 namespace Quasaren.Devices.BelleMex
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Persisted under the XML type name "NVR7k". Fields marked NonSerialized hold runtime
     /// connection state and are rebuilt after each load.

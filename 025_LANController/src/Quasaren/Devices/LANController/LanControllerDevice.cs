@@ -16,6 +16,7 @@ using Quasaren.Common.Net;
 
 namespace Quasaren.Devices.LANController
 {
+    using Root = global::Quasaren.Common.Root;
 	/// <summary>
 	/// The old model, polled through the XML pages st0.xml and st2.xml. Relay output bits from the
 	/// device are inverted relative to the DIO values.

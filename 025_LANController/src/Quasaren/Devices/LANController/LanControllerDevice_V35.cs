@@ -16,6 +16,7 @@ using System.Net.Http;
 
 namespace Quasaren.Devices.LANController
 {
+    using Root = global::Quasaren.Common.Root;
 
 	/// <summary>
 	/// The newer model, read through the JSON CGI pages of LanControllerCgi, which applies the

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.InputOutputCommon.Control
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Panel that shows one counter's value and lets the operator refresh it or, outside client
     /// mode, set it.

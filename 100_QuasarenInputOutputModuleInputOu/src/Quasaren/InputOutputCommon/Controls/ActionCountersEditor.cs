@@ -16,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.InputOutputCommon.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Dialog that edits a working copy of the counting engine's counter list; the engine is only
     /// rebuilt from that copy when SaveChanges runs.

@@ -13,6 +13,7 @@ using Quasaren.Common.Base.NFile;
 
 namespace Quasaren.InputOutputCommon.Controls
 {
+    using Root = global::Quasaren.Common.Root;
 
     /// <summary>
     /// Represents a control for editing stream supervisors 

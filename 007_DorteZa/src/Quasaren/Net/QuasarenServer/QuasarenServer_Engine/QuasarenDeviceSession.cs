@@ -24,6 +24,7 @@ using Quasaren.Common.Static;
 
 namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
 {
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// One connected client: a listener thread reads commands and pumps frames from the live and
     /// playback sources this session owns, while replies and events go out through SendCommand

@@ -18,6 +18,7 @@ using Quasaren.FileSystem.Recorder;
 
 namespace Quasaren.Net.PlaybackServer.PlaybackServer_Engine.Common
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class RecivePlayback : IRecivePlayback
     {
         PlaybackSession _session;
