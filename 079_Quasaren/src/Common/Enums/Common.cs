@@ -447,7 +447,9 @@ namespace Quasaren.Common.Enums
         authorization_error = eAuthorizationFailed,
         devEvent_digitalInput = eDigitalInput,
         cameraGetLost = 0xCA,
-        isAlarm = 0xCB
+        isAlarm = 0xCB,
+        // Key frame of no named codec; ScheduleRun starts from it before the first frame arrives.
+        I = 0x1D
     }
 
     /// <summary>
