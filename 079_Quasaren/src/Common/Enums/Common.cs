@@ -263,7 +263,13 @@ namespace Quasaren.Common.Enums
         MPEG4H264 = Video,
         MPEG4audio = Audio,
         EventRealtime = Events,
-        EventArchive = 6
+        EventArchive = 6,
+        VIDEO = Video,
+        video = Video,
+        AUDIO = Audio,
+        audio = Audio,
+        Event = Events,
+        Control = Controls
     }
 
     /// <summary>
@@ -446,10 +452,18 @@ namespace Quasaren.Common.Enums
         cameraStreamUnstable = eUnstableConnection,
         authorization_error = eAuthorizationFailed,
         devEvent_digitalInput = eDigitalInput,
-        cameraGetLost = 0xCA,
-        isAlarm = 0xCB,
+        cameraGetLost = eConnection,
+        isAlarm = eDigitalInput,
         // Key frame of no named codec; ScheduleRun starts from it before the first frame arrives.
-        I = 0x1D
+        I = 0x1D,
+
+        // Spellings of the recorder (078 Recorder counts these frames)
+        Alarm = eDigitalInput,
+        CommandRecorde = eMotionDetected,
+        AudioPCM = aPCM,
+        VideoMJPEG = vMJPEG,
+        VideoMpeg4_p = vMPEG4_P,
+        VideoMpeg4_I_AVC_ = vMPEG4_I
     }
 
     /// <summary>

@@ -49,6 +49,25 @@ namespace Quasaren.Common.Enums
         RecAlarmDetection = 4194304,
         RecAll = 8388608,
         RecMotionAllType = 16777216,
-        RecMotionDetection = 33554432
+        RecMotionDetection = 33554432,
+
+        // The recorder (078) sets the states of each second under these names and MinInfoFrame reads them back under the others
+        NONE = Empty,
+        None = Empty,
+        ALARM = Alarm,
+        PANIC = Panic,
+        MOTION_DETECTED = MotionDetect,
+        THERMAL_DETECTION = ThermalDetected,
+        ANALYTIC_DETECTION = AnalyticDetected,
+        COMUNICATE = Comunicate,
+        Motion = MotionDetect,
+        MotionThermal = ThermalDetected,
+        MotionIntel = AnalyticDetected,
+        UseComunication = Comunicate,
+        VirtualMotion = 67108864,
+        UseMotion = 134217728,
+        MotionNoMask = 268435456,
+        VirtualMotionNoMask = 536870912,
+        UseMotionNotMask = 1073741824
     }
 }

@@ -24,6 +24,9 @@ namespace Quasaren.Common.Interfaces
         NoRecordPath,
         Other,
         normal,
-        Nok
+        Nok,
+        INFO = Info,
+        WARNING = Warning,
+        ok = OK
     }
 }
