@@ -24,6 +24,35 @@ namespace Quasaren.Vss.Enums
         _300 = Medium,
         Internal = 401,
         AlarmSignificant,
-        Risk
+        Risk,
+
+        // Spellings of the callers that log with a priority; the levels between the steps sort where their names put them
+        HIGH = High,
+        Hight = High,
+        H = High,
+        HIGH_PRIORITY = High,
+        LOW = Low,
+        low = Low,
+        MEDIUM = Medium,
+        MIDL = Medium,
+        MediumPriority = Medium,
+        PRIORITY_MEDIUM = Medium,
+        NORMAL = Medium,
+        normal = Medium,
+        INFO = Information,
+        InformationMessage = Information,
+        LowestPriority = 150,
+        BelowNormal = 250,
+        AboveNormal = 350,
+        Critical = 500,
+        CRITIC = Critical,
+        Warning = 404,
+        WARN = Warning,
+        Error,
+        Alarm,
+        AUTO,
+        PlaceInfo,
+        SystemMessageImportant,
+        devicePropertyChanged
     }
 }
