@@ -3,17 +3,6 @@ using System.Collections.Generic;
 
 namespace Quasaren.Video
 {
-    public enum CodecType
-    {
-        UNKNOWN,
-        MJPEG,
-        MPEG2,
-        MPEG4,
-        MPEG4h263,
-        MPEG4h264,
-        HEVCh265
-    }
-
     [Serializable]
     public class CodecSelect
     {

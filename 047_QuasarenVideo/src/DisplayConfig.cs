@@ -8,7 +8,6 @@ using static Quasaren.Vss.Configuration;
 using Quasaren.Vss;
 using System.Drawing;
 using Quasaren.Forms.NBase_GUI;
-using Quasaren.Vss.Components.BarcodeRegistry;
 
 namespace Quasaren.Video
 {
@@ -30,10 +29,10 @@ namespace Quasaren.Video
 		public static DisplayConfig LoadConfig()
 		{
 			DisplayConfig config = new DisplayConfig();
-			var blLoaded = Storage.Load("display_main.xml", ref config);
+			var blLoaded = Storage.Load("display_main.xml", out config);
 			if (!blLoaded)
 			{
-				if (!Storage.Load("display_default.xml", ref config))
+				if (!Storage.Load("display_default.xml", out config))
 					config = new DisplayConfig();
 			}
 			// Setting SecondName also rewrites the file name to "display_main.xml", so a config
@@ -823,9 +822,9 @@ namespace Quasaren.Video
 				return false;
 			if (!FontSetup.Equals(dc.FontSetup))
 				return false;
-			if (ColorText != dc.ColorText)
+			if (!ColorText.Equals(dc.ColorText))
 				return false;
-			if (ColorTextBackground != dc.ColorTextBackground)
+			if (!ColorTextBackground.Equals(dc.ColorTextBackground))
 				return false;
 			if (BufferTime != dc.BufferTime)
 				return false;

@@ -122,7 +122,22 @@ namespace Quasaren.Video
         /// <summary>
         /// Fullscreen mode
         /// </summary>
-        Fullscreen = 1
+        FullScreen = 1,
+
+        /// <summary>
+        /// Normal (docked) mode of the video wall
+        /// </summary>
+        Normal = 2,
+
+        /// <summary>
+        /// Single window, before the video wall sets its mode
+        /// </summary>
+        Single = 3,
+
+        /// <summary>
+        /// Playback of recordings
+        /// </summary>
+        Playback = 4
     };
 
     /// <summary>

@@ -170,9 +170,9 @@ namespace Quasaren.Video
 				return false;
 			if (this.Anchor != tbc.Anchor)
 				return false;
-			if (this.ColorBackground != tbc.ColorBackground)
+			if (!this.ColorBackground.Equals(tbc.ColorBackground))
 				return false;
-			if (this.ColorText != tbc.ColorText)
+			if (!this.ColorText.Equals(tbc.ColorText))
 				return false;
 			if (this.Enabled != tbc.Enabled)
 				return false;
@@ -196,9 +196,9 @@ namespace Quasaren.Video
 				return false;
 			if (this.Anchor != tbci.Anchor)
 				return false;
-			if (this.ColorBackground != tbci.ColorBackground)
+			if (!this.ColorBackground.Equals(tbci.ColorBackground))
 				return false;
-			if (this.ColorText != tbci.ColorText)
+			if (!this.ColorText.Equals(tbci.ColorText))
 				return false;
 			if (this.Enabled != tbci.Enabled)
 				return false;
