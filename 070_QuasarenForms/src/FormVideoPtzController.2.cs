@@ -10,7 +10,6 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using Quasaren.Common;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Enums.ConfigurationManager;
 using Quasaren.Common.Interfaces;
 using Quasaren.Config;
 using Quasaren.Forms.NBase_GUI;

@@ -4,8 +4,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Base.AppData;
-using Quasaren.Common.Base.SettingsStorage;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Forms.Controls;

@@ -8,7 +8,6 @@ using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Archives;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Static;

@@ -12,7 +12,6 @@ using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
-using Quasaren.Forms.FenvaZa.TaskForms;
 
 
 using System;

@@ -12,7 +12,6 @@ using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Controller.Interfaces;
-using Quasaren.Common.Interfaces.Video;
 using System.Net.NetworkInformation;
 using static Quasaren.Common.Root;
 using static Quasaren.Common.Static.Time;
