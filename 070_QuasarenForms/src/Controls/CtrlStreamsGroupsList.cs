@@ -11,14 +11,12 @@ namespace Quasaren.Forms.Controls
     using System.Threading;
     using System.Windows.Forms;
     using Forms.FenvaZa.Controls.TreeGrid;
-    using Forms.FenvaZa.Controls.TreeGrid.Utils;
     using Forms.NBase_GUI.Controls;
     using Forms.NBase_GUI.Controls.Menu;
     using Forms.FenvaZa;
     using static Forms.FenvaZa.FormQuasaren;
     using Common;
     using Common.Base;
-    using Common.ConfigKeys;
     using Common.Enums;
     using Common.Enums.Devices;
     using Common.Enums.Devices.Alarm;

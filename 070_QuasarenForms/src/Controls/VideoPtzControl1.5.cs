@@ -4,13 +4,11 @@ using System.Drawing;
 namespace Quasaren.Forms.Controls;
 using Base;
 using NBase_GUI.Controls;
-using NBase_GUI.Controls. File_Browser;
 using NBase_GUI.Controls.Menu;
 using FenvaZa.Controls;
 using System.Collections.Generic;
 using Devices;
 using DateTime = System.DateTime;
-using static Devices.DevCfgDynaStd;
 
 public partial class VideoPtzControl1 : System.Windows.Forms.UserControl, Quasaren.Video.IVideoScreen, Quasaren.Common.Interfaces.ISelectedElement, Quasaren.Controller.Interfaces.IControllerVideoWindow, Quasaren.Controller.Interfaces.IControllerDigitalZoom, Quasaren.Controller.Interfaces.IControllerOSD, Quasaren.Controller.Interfaces.IControllerPlayer
 {

@@ -13,7 +13,6 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Basic;
 using NINVSSBase;
 using NVSSBase.Controls.TreeGrid;
 using System.Runtime.CompilerServices;
-using Quasaren.Utility.TreeDeviceList;
 
 namespace Quasaren.Forms.FenvaZa.Controls.IO
 {

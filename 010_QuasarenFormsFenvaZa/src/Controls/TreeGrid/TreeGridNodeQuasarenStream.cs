@@ -1,5 +1,6 @@
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Globalizator;
 using Quasaren.Vss.Interfaces;
 using System.Windows.Forms;

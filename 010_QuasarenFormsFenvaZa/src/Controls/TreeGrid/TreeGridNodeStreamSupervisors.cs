@@ -1,13 +1,7 @@
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Objects;
-using Quasaren.Common.Policy;
-using Quasaren.Common.Policy.Devices;
 using Quasaren.Globalizator;
-using Quasaren.Vss.Assignments;
-using Quasaren.Vss.Assignments.Devices;
-using Quasaren.Vss.Common;
 using System;
 using System.Windows.Forms;
 

@@ -1,3 +1,4 @@
+using Quasaren.Forms.NBase_GUI.Controls;
 namespace Quasaren.Forms.Controls.Playing
 {
 	partial class SpeedControl

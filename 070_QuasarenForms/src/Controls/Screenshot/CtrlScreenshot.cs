@@ -1,12 +1,9 @@
-using Seldelor.Utilities.Logging;
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.FilePlayer;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.Proto;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
