@@ -72,7 +72,7 @@ namespace Quasaren.Forms.Controls
 
             if (!(sender is TreeGridView tree)) return;
 
-            if (tree.IsDraggingItem)
+            if (tree.OnDrag)
             {
                 Point pt = new Point(e.X, e.Y);
                 pt = tree.PointToClient(pt);

@@ -8,11 +8,18 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
     /// </summary>
     public partial class TreeGridView
     {
+        /// <summary>
+        /// The settings last loaded or saved (null before that); the device list's nodes read
+        /// ShowDeviceNameFromServer from it, and a save keeps that choice.
+        /// </summary>
+        public ColumnConfigure Config { get; private set; }
+
         public bool SaveColumnsConfigure(string path)
         {
             try
             {
                 ColumnConfigure config = new ColumnConfigure();
+                config.ShowDeviceNameFromServer = Config?.ShowDeviceNameFromServer ?? false;
                 config.BuildColumnList(Columns);
                 config.SaveDisplayIndex(Columns);
                 string directory = Path.GetDirectoryName(path);
@@ -20,6 +27,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                     Directory.CreateDirectory(directory);
                 using (FileStream stream = new FileStream(path, FileMode.Create))
                     new XmlSerializer(typeof(ColumnConfigure)).Serialize(stream, config);
+                Config = config;
                 return true;
             }
             catch (IOException)
@@ -42,6 +50,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                     config = (ColumnConfigure)new XmlSerializer(typeof(ColumnConfigure)).Deserialize(stream);
                 config.SetColumnFromList(Columns);
                 config.SetDisplayIndex(Columns);
+                Config = config;
                 return true;
             }
             catch (System.InvalidOperationException)
