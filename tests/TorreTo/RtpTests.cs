@@ -1,0 +1,101 @@
+using System;
+using Quasaren.Net.TorreTo.Common;
+using Quasaren.Net.TorreTo.Rtp;
+using Quasaren.Net.TorreTo.Rtp.Tracks;
+using Xunit;
+
+namespace Quasaren.Tests.TorreTo
+{
+    public class RtpTests
+    {
+        [Fact]
+        public void ReceivedPacketHeaderIsRead()
+        {
+            // V=2 P=1 X=1 CC=1, M=1 PT=96, seq 0xABCD, ts 0x01020304, SSRC 0x11223344,
+            // one CSRC, a one-word extension, 3 payload bytes and 2 padding bytes.
+            byte[] raw = {
+                0xB1, 0xE0, 0xAB, 0xCD, 0x01, 0x02, 0x03, 0x04, 0x11, 0x22, 0x33, 0x44,
+                0x55, 0x66, 0x77, 0x88,
+                0xBE, 0xDE, 0x00, 0x01, 0x01, 0x02, 0x03, 0x04,
+                0x0A, 0x0B, 0x0C,
+                0x00, 0x02 };
+            var p = new RtpPacket(raw);
+
+            Assert.True(p.IsValidPacket);
+            Assert.True(p.Marker);
+            Assert.Equal(96, p.PayloadType);
+            Assert.Equal(0xABCDu, p.SequenceNumber);
+            Assert.Equal(0x01020304u, p.Timestamp);
+            Assert.Equal(0x11223344u, p.SSRC);
+            Assert.Equal(new uint[] { 0x55667788 }, p.CSRC);
+            Assert.Equal((ushort)0xBEDE, p.Extension.Profile);
+            Assert.Equal(new byte[] { 0x0A, 0x0B, 0x0C }, p.DataPointer);
+            Assert.Equal(24u, p.HeaderSize);
+        }
+
+        [Fact]
+        public void ShortOrWrongVersionBufferIsNoPacket()
+        {
+            Assert.False(new RtpPacket(new byte[] { 0x80, 0x60, 0, 1 }).IsValidPacket);
+            Assert.False(new RtpPacket(new byte[12] { 0x40, 0x60, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0 }).IsValidPacket);
+        }
+
+        [Fact]
+        public void TrackPacketsGoOnTheWireInOrderWithMarkerOnLast()
+        {
+            // A G.711 track as the camera channel makes it for A-law audio, fed a 3000-byte frame.
+            var track = RtpMediaTrack.CreateMediaTrack(Codec.PCMA);
+            Assert.IsType<RtpMediaTrackG711A>(track);
+            track.AddFrame(new byte[3000], DateTime.Now, true);
+
+            int pos = 0;
+            var frame = track.Packets.GetFrame(ref pos);
+            Assert.True(frame.Packets.Count > 1);
+            for (int i = 0; i < frame.Packets.Count; i++)
+            {
+                var wire = new RtpPacket(frame.Packets[i].ToBinary());
+                Assert.Equal(8, wire.PayloadType);
+                Assert.Equal((uint)i, wire.SequenceNumber);
+                Assert.Equal(i == frame.Packets.Count - 1, wire.Marker);
+            }
+            Assert.Null(track.Packets.GetFrame(ref pos));
+        }
+
+        [Fact]
+        public void ReaderFallenBehindJumpsToOldestHeldFrame()
+        {
+            var buffer = new PacketBuffer(3);
+            for (int i = 0; i < 5; i++)
+                buffer.AddFrame(new RtpPacketizedFrame(i == 0, i));
+            int pos = 0;
+            Assert.Equal(2, buffer.GetFrame(ref pos).Id);
+            Assert.Equal(3, pos);
+        }
+
+        [Fact]
+        public void H264TrackDescribesItsParameterSets()
+        {
+            var track = (RtpMediaTrackH264)RtpMediaTrack.CreateMediaTrack(Codec.AVC);
+            track.Name = "trackVideo";
+            byte[] idr = { 0, 0, 0, 1, 0x67, 0x42, 0x00, 0x1F, 0xAA, 0, 0, 1, 0x68, 0xCE, 0x3C, 0x80, 0, 0, 1, 0x65, 0x88 };
+            Assert.True(track.SetConfigAttribute(idr));
+
+            string text = track.MediaDescription.ToString();
+            Assert.StartsWith("m=video 0 RTP/AVP 99\r\n", text);
+            Assert.Contains("a=rtpmap:99 H264/90000\r\n", text);
+            Assert.Contains("a=fmtp:99 profile-level-id=42001F;packetization-mode=1;sprop-parameter-sets=Z0IAH6o=,aM48gA==\r\n", text);
+            Assert.Contains("a=control:trackVideo\r\n", text);
+        }
+
+        [Fact]
+        public void Mpeg4ConfigIsCollectedOverFramesUntilTheVideoObjectLayer()
+        {
+            var config = new Mpeg4ConfigRtsp();
+            config.Parse(new byte[] { 0, 0, 1, 0xB0, 0x01, 0, 0, 1, 0xB5, 0x09 });
+            Assert.False(config.IsCompleted);
+            config.Parse(new byte[] { 0, 0, 1, 0x00, 0, 0, 1, 0x20, 0x08, 0xC8, 0, 0, 1, 0xB6, 0x10, 0x60 });
+            Assert.True(config.IsCompleted);
+            Assert.Equal("000001B001000001B509000001000000012008C8", HexString.BytesToHexString(config.ToArray()));
+        }
+    }
+}
