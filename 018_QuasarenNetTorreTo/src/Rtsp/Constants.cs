@@ -18,6 +18,11 @@ namespace Quasaren.Net.TorreTo.Rtsp {
             }
         }
 
+        /// <summary>
+        /// '$', the first byte of an interleaved binary block on the RTSP connection (RFC 2326, 10.12)
+        /// </summary>
+        public const byte dollar = 0x24;
+
         public static string HTTPVerion {
             get {
                 return "HTTP/1.0";

@@ -150,3 +150,33 @@ namespace Quasaren.Net.TorreTo.Rtsp
         OptionNotSupport = 551,
     }
 }
+
+namespace Quasaren.Net.TorreTo.Rtsp
+{
+    /// <summary>
+    /// State of an RTSP session's control connection.
+    /// </summary>
+    public enum RtspState
+    {
+        None,
+        Init,
+        Connected,
+    }
+
+    /// <summary>
+    /// How the media of a session travel: interleaved on the RTSP TCP connection, as RTP over
+    /// UDP, as multicast, or tunnelled over HTTP. Callers name the same mode in several spellings.
+    /// </summary>
+    public enum StreamingMode
+    {
+        OverTCP,
+        TCP = OverTCP,
+        Tcp = OverTCP,
+        UDP,
+        Udp = UDP,
+        Multicasting,
+        Multicast = Multicasting,
+        RtpUdpMulticast = Multicasting,
+        Http,
+    }
+}

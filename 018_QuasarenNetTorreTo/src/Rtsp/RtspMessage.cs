@@ -1,11 +1,8 @@
 using System;
 using System.Text;
 using Seldelor.Utilities.Threading;
-using Quasaren.Sys;
-using Quasaren.Net.TorreTo.Rtsp.Signal;
 using Quasaren.Net.TorreTo.Sdp;
 using Quasaren.Net.TorreTo.Common;
-using QuasarenVssCommon.Sys;
 
 namespace Quasaren.Net.TorreTo.Rtsp
 {
