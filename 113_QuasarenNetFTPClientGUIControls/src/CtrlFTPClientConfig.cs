@@ -15,6 +15,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.Net.FTPClient_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
     public partial class CtrlFTPClientConfig : UserControl, IClose, ISave
     {
         /// <summary>
@@ -30,7 +31,7 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
         {
             // Runs once, before any instance exists, so SetTexts reads the translated group box
             // titles.
-            Globalizator.TranslateStaticStrings(typeof(CtrlFTPClientConfig), "");
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(CtrlFTPClientConfig), "");
         }
 
         public FTPFactory FtpSettings

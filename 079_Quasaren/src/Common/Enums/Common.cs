@@ -74,7 +74,13 @@ namespace Quasaren.Common.Enums
         /// Stored as a byte.
         /// </summary>
         Off = 0,
-        Schedule = 1
+        Schedule = 1,
+
+        Disable = Off,
+        NoRecord = Off,
+        Timer = Schedule,
+        AllTheTime = 2,
+        FullTime = AllTheTime
     }
 
     /// <summary>
@@ -198,9 +204,116 @@ namespace Quasaren.Common.Enums
         /// <summary>
         /// Write failure for files; it has no negative pair.
         /// </summary>
-        FileWriteError = 6000
+        FileWriteError = 6000,
 
+        // Other spellings used by callers, then further codes (failures negative, as above)
+        AllOk = OK,
+        Success = OK,
+        Undefined = Unknown,
+        None = Unknown,
+        NoOperation = noOperation,
+        OutOfMem = OutOfMemory,
+        Error = error,
+        Fail = error,
+        Nok = error,
+        GeneralError = error,
+        CamStreamNotFound = StramNotFound,
+        CamConnLimitExceeded = ConnectionExceed,
+        DeviceDisconnected = DeviceNotConnected,
+        devError_isOffline = DeviceNotConnected,
+        devError = DeviceCallError,
+        CamFrameAdd = 7000,
+        AbbortParsing = -7000,
+        BadCommand = -7001,
+        BadParametrs = -7002,
+        Busy = -7003,
+        CamNotInitialize = -7004,
+        CamWrongArgument = -7005,
+        DevConnLost = -7006,
+        DeviceExcludedFromSplitter = -7007,
+        DeviceIsNotApplicable = -7008,
+        ErrorDeviceIsNull = -7009,
+        Imposible = -7010,
+        NotImplementedInDevice = -7011,
+        NotSupported = -7012,
+        RtspStreamAborted = -7013,
+        UnknownError = -7014,
 
+        // Codes of the device drivers: failures negative, the rest positive; then their other spellings of codes above
+        API_UNKNOWN_ERROR = -7100,
+        AuthorizationFailed = -7101,
+        CannotExportLog = -7102,
+        ChannelPlayError = -7103,
+        ConfigNotLoaded = -7104,
+        DEVICE_IS_NOT_IPN = -7105,
+        DefaultPasswordRequired = -7106,
+        DeviceAlredyOnPlayMode = -7107,
+        DeviceDisabled = -7108,
+        DeviceDoesNotMatchExpectedType = -7109,
+        DeviceIdentNotConfirmed = -7110,
+        DeviceNotFound = -7111,
+        ErrDeviceInternal = -7112,
+        ErrDeviceVendorNotSupported = -7113,
+        Err_DeviceConnect_WrongPassword = -7114,
+        Err_OnvifConnect_ConnectionClosed = -7115,
+        Err_OnvifConnect_PortClosed = -7116,
+        ErrorCommunication = -7117,
+        ErrorInternalCameraOperation = -7118,
+        ErrorObjectNotFound = -7119,
+        FailConnect = -7120,
+        FailEncoderConnectError = -7121,
+        FailEncoderConnectionsLimitExceeded = -7122,
+        Failure3_Camera_StartLiveStreaming = -7123,
+        HttpCgiError = -7124,
+        InitChannelFailed = -7125,
+        IpCamPasswordError = -7126,
+        MAX_FAIL = -7127,
+        NotImplemented = -7128,
+        NotImplemented1 = -7129,
+        NotSent = -7130,
+        NothingDone = noOperation,
+        ObjectDifferent = -7132,
+        ProcessorError = -7133,
+        RemoteDeviceWorksInBadCodec = -7134,
+        RequestError = -7135,
+        RequestedObjectNotFound = -7136,
+        RtspClient_Control_Connection_Is_Break = -7137,
+        RtspClient_Unauthorized = -7138,
+        ServerStopped = -7139,
+        SuchDeviceTypeNotSupported = -7140,
+        UnknowCmd = -7141,
+        VWNotInit = -7142,
+        AllCamerasAreRun = 7100,
+        BufferWasFilled = 7101,
+        ConnectCompleted = 7102,
+        ConnectSuccess = 7103,
+        DataPrepared = 7104,
+        ForceSendOfStatistic = 7105,
+        HaveAvailableData = 7106,
+        NewVideoFrameAvailable = 7107,
+        NoErrorCriticalSection = 7108,
+        NoErrorFrameLost = 7109,
+        NoExecute = 7110,
+        Normal = 7111,
+        Reconnection = 7112,
+        STOP_HANDLER = 7113,
+        Yes = 7114,
+        ERROR = error,
+        FAIL = error,
+        SUCCESS = OK,
+        IsOk = OK,
+        NoError = OK,
+        OK_OR_YES = OK,
+        NotConnected = DeviceNotConnected,
+        NotCalsavexDevice = DeviceNotCalsavex,
+        Not_Calsavex_Device = DeviceNotCalsavex,
+        DeviceIsNotCalsavexDevice = DeviceNotCalsavex,
+        DeviceIsNotCalsavexHD = DeviceNotCalsavex,
+        NotCalsavexMAC = DeviceMacNotCalsavex,
+        HttpIncorrectMAC = DeviceMacNotCalsavex,
+        Hunt_DeviceMACIncorrect = DeviceMacNotCalsavex,
+        NoImplemented = NotImplemented,
+        UNREALIZED_FUNCTION = NotImplemented
     }
 
     /// <summary>
@@ -218,7 +331,21 @@ namespace Quasaren.Common.Enums
         /// <summary> Events stream (on, off, motion, input, output, ..)</summary>
         Events,
         /// <summary> Controls stream(pan, zoom, tilt)</summary>
-        Controls
+        Controls,
+
+        Invalid = Unknown,
+        Other = 5,
+
+        MPEG4H264 = Video,
+        MPEG4audio = Audio,
+        EventRealtime = Events,
+        EventArchive = 6,
+        VIDEO = Video,
+        video = Video,
+        AUDIO = Audio,
+        audio = Audio,
+        Event = Events,
+        Control = Controls
     }
 
     /// <summary>
@@ -364,9 +491,55 @@ namespace Quasaren.Common.Enums
         /// <summary> Device needs update OSD</summary>
         Control_OverDrawString = 0xE2,
         /// <summary> Device needs to clear video buffer </summary>
-        Control_ClearVideoBuffer = 0xE3
+        Control_ClearVideoBuffer = 0xE3,
         #endregion
 
+        // Other spellings used by callers; new values stay in the range of their stream (see FrameTypeConst)
+        Unknown = UNKNOWN,
+        _MJPEG = vMJPEG,
+        _MPEG4ES = vMPEG_ES_HDR,
+        MPEG4_I_Frame = vMPEG4_I,
+        MPEG4_P_Frame = vMPEG4_P,
+        H264_I_Frame = vH264_I,
+        H264_P_Frame = vH264_P,
+        H264_B_Frame = vH264_B,
+        H265_I_Frame = vH265_I,
+        H265_P_Frame = vH265_P,
+        H265_B_Frame = vH265_B,
+        H264_SPS_Frame = 0x1B,
+        H265_PPS_Frame = 0x1C,
+        Audio_Law = aG711_ALaw,
+        G711_ALaw_64 = aG711_ALaw,
+        Audio_G711U = aG711_ULaw,
+        G711_Ulaw_64 = aG711_ULaw,
+        Audio_ADPCM = aIMA_ADPCM,
+        IMA_ADPCM = aIMA_ADPCM,
+        MP3 = aMP3,
+        Audio_AAC = aAAC,
+        AAC = aAAC,
+        MS_ADPCM = aMS_ADPCM,
+        PCM = aPCM,
+        G726_ADPCM = aG726_ADPCM,
+        Speex = 0x8D,
+        isWithAnnotation = eComunicateDetected,
+        isMotion = eMotionDetected,
+        isPtzPropChanged = ePropertyChanged,
+        SerialDataReceived = eSerialDataReceived,
+        cameraStreamUnstable = eUnstableConnection,
+        authorization_error = eAuthorizationFailed,
+        devEvent_digitalInput = eDigitalInput,
+        cameraGetLost = eConnection,
+        isAlarm = eDigitalInput,
+        // Key frame of no named codec; ScheduleRun starts from it before the first frame arrives.
+        I = 0x1D,
+
+        // Spellings of the recorder (078 Recorder counts these frames)
+        Alarm = eDigitalInput,
+        CommandRecorde = eMotionDetected,
+        AudioPCM = aPCM,
+        VideoMJPEG = vMJPEG,
+        VideoMpeg4_p = vMPEG4_P,
+        VideoMpeg4_I_AVC_ = vMPEG4_I
     }
 
     /// <summary>
