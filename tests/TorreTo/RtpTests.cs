@@ -97,5 +97,36 @@ namespace Quasaren.Tests.TorreTo
             Assert.True(config.IsCompleted);
             Assert.Equal("000001B001000001B509000001000000012008C8", HexString.BytesToHexString(config.ToArray()));
         }
+
+        [Fact]
+        public void JpegPictureIsSentAsRfc2435ScanDataWithTablesInTheFirstPacket()
+        {
+            // SOI, DQT (one 8-bit table), SOF0 320x240 with Y sampled 2x2, SOS, 3000 bytes of scan, EOI.
+            var jpeg = new System.Collections.Generic.List<byte> { 0xFF, 0xD8, 0xFF, 0xDB, 0x00, 0x43, 0x00 };
+            for (int i = 0; i < 64; i++) jpeg.Add((byte)(i + 1));
+            jpeg.AddRange(new byte[] { 0xFF, 0xC0, 0x00, 0x11, 0x08, 0x00, 0xF0, 0x01, 0x40, 0x03, 0x01, 0x22, 0x00, 0x02, 0x11, 0x01, 0x03, 0x11, 0x01 });
+            jpeg.AddRange(new byte[] { 0xFF, 0xDA, 0x00, 0x0C, 0x03, 0x01, 0x00, 0x02, 0x11, 0x03, 0x11, 0x00, 0x3F, 0x00 });
+            for (int i = 0; i < 3000; i++) jpeg.Add(0x55);
+            jpeg.AddRange(new byte[] { 0xFF, 0xD9 });
+
+            var frame = new MjpegFrame();
+            frame.CreatePackets(jpeg.ToArray());
+
+            var packets = frame.Packets;
+            Assert.True(packets.Count > 1);
+            byte[] first = packets[0].DataPointer;
+            // offset 0, type 1 (4:2:0), Q 255, 320/8, 240/8, then MBZ, precision 0, length 64 and the table
+            Assert.Equal(new byte[] { 0, 0, 0, 0, 1, 255, 40, 30, 0, 0, 0, 64, 1 }, first.AsSpan(0, 13).ToArray());
+            int sent = 0;
+            for (int i = 0; i < packets.Count; i++)
+            {
+                byte[] d = packets[i].DataPointer;
+                int offset = (d[1] << 16) | (d[2] << 8) | d[3];
+                Assert.Equal(sent, offset);
+                sent += d.Length - (i == 0 ? 8 + 4 + 64 : 8);
+                Assert.Equal(i == packets.Count - 1, packets[i].Marker);
+            }
+            Assert.Equal(3000, sent);
+        }
     }
 }
