@@ -27,6 +27,14 @@ namespace Quasaren.Common.Interfaces
         Nok,
         INFO = Info,
         WARNING = Warning,
-        ok = OK
+        ok = OK,
+
+        // Codes further callers use
+        Attention = 12,
+        Start,
+        StartNoStart,
+        TechInfo,
+        warning_errorReadingFile,
+        warning_information
     }
 }

@@ -85,6 +85,22 @@ namespace Quasaren.Common.Base.Motion
         IntelThermalMaxTemperatureAlarm = TemperatureAlarm,
         IntelThermalDifferenceWarning = DiffWarning,
         IntelThermalDifferenceAlarm = DiffAlarm,
-        IntelThermalMassTemperatureMeasurement = BodyTemperatureAlarm
+        IntelThermalMassTemperatureMeasurement = BodyTemperatureAlarm,
+
+        // Events the WELRINIX thermal models report
+        FaceDetection = 5,
+        FieldsOfView,
+        FireDetection,
+        HighTemperatureDetected,
+        HomePtz,
+        LowSkinTemperature,
+        MissedSubject,
+        RefPoint,
+        Retail,
+        TamperingDetected,
+        TamperingDetection,
+        TemperatureDetection,
+        VMD,
+        ZOOM
     }
 }

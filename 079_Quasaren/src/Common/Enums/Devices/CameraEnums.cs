@@ -20,7 +20,40 @@ namespace Quasaren.Common.Enums.Devices
         Main = MainStream,
         MainPlusDivision = MainStream_DivisionScreenStream,
         Division = 4,
-        MainOnly
+        MainOnly,
+
+        // Modes the device models and the configuration use, then their other spellings
+        Auto = 6,
+        CameraBased,
+        DirectAndMainstream,
+        Dual,
+        Dynamic,
+        EventBased,
+        GroupStreams,
+        LiveAndRecorder,
+        MJPEG,
+        MainAndSub,
+        MainStreamOnly,
+        MultiCast,
+        One,
+        OneVideoAudio,
+        PsiaAndOnvif,
+        RTSP,
+        RTSP_RTP,
+        Reservation,
+        RtpMulticast,
+        SecondaryStreamOnly,
+        SeparateAudio,
+        Single,
+        Stream0,
+        StreamModeRtsp,
+        XStream,
+        fullMode,
+        main = MainStream,
+        mainSplitStream = MainStream_DivisionScreenStream,
+        mainSecondaryStream = MainStream_SecondaryStream,
+        MultipleStreams = MultiStream,
+        Multicast = MultiCast
     }
 
     /// <summary>
@@ -49,7 +82,24 @@ namespace Quasaren.Common.Enums.Devices
         Stream,
         LIVE_VIDEO_AUDIO,
         StreamMainOnly,
-        RTextOnMain
+        RTextOnMain,
+
+        // Modes further callers use, then their other spellings
+        Archive = 13,
+        AudioOnly,
+        Div12,
+        HostStreaming,
+        MainAudio,
+        Multicast,
+        NoStream,
+        None,
+        Normal,
+        PreviewStream,
+        SecondaryStreamOnly,
+        SingleStream,
+        Mainstream = MainStream,
+        Substream = SecondaryStream,
+        Disabled = NotUsedStream
     }
 
     /// <summary>

@@ -51,7 +51,25 @@ namespace Quasaren.Common.Enums.Devices
         None,
         NotFound,
         Opened,
-        SearchingDevice
+        SearchingDevice,
+
+        // States further drivers use, then their other spellings
+        CONNECTINGERROR = 19,
+        ConnectionError,
+        ConnectionRequestFailed,
+        Failure,
+        Hibernated,
+        Init,
+        Initialized,
+        NotAvailable,
+        OpenedNotConfigured,
+        Ready,
+        Unknow,
+        AuthorizationFailed = AuthenticationFailed,
+        BadLoginOrPassword = AuthenticationFailed,
+        Unauthorized = AuthenticationFailed,
+        DISCONNECTED = Disconnected,
+        Disabled = disabled
     }
 
 }
