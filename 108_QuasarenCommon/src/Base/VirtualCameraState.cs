@@ -49,5 +49,7 @@ public enum VirtualCameraState
     Null,
 
     No = Null,
-    WaitingForData
+    WaitingForData,
+
+    Free = 7
 }

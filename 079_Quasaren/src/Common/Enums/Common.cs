@@ -80,7 +80,10 @@ namespace Quasaren.Common.Enums
         NoRecord = Off,
         Timer = Schedule,
         AllTheTime = 2,
-        FullTime = AllTheTime
+        FullTime = AllTheTime,
+
+        Scheduled = Schedule,
+        ActivateRecordingSchedule = 3
     }
 
     /// <summary>

@@ -13,7 +13,11 @@ namespace Quasaren.Common.Interfaces
         Forward,
         Reverse,
 
-        Stop = Stopped
+        Stop = Stopped,
+
+        Pause = Paused,
+        Backward = Reverse,
+        Empty = 5
     }
 
     public interface IPlayer

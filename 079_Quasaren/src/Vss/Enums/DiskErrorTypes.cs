@@ -29,6 +29,14 @@ namespace Quasaren.Vss.Enums
         RadiHotError = RaidHotError,
         RiadException = RaidException,
         Unformatted = Unformat,
-        HddWarning = Warning
+        HddWarning = Warning,
+
+        HddPullOut = HDDPullOut,
+        Disk = 14,
+        SDCardOut = 15,
+        SDCardBad = 16,
+        SDCardUnformatted = 17,
+        SDCardRO = 18,
+        SDCardWarning = 19
     }
 }

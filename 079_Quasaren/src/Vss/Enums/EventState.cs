@@ -25,6 +25,11 @@ namespace Quasaren.Vss.Enums
         Start = Begin,
         Stop = End,
         Ignore = Any,
-        Undefined = Unknown
+        Undefined = Unknown,
+
+        ON = Begin,
+        OFF = End,
+        Lost = 4,
+        Return = 5
     }
 }

@@ -15,6 +15,12 @@ namespace Quasaren.Vss.Enums
         Application = ApplicationLogs,
         Device = DeviceLogs,
         System = 600,
-        Event = 700
+        Event = 700,
+
+        ApplicationLog = ApplicationLogs,
+        DeviceLog = DeviceLogs,
+        StartScreenLog = StartScreen,
+        StopScreenLog = StopScreen,
+        User = 800
     }
 }

@@ -15,6 +15,13 @@ namespace Quasaren.Vss.Enums
         AccessDenied = 6, // The user has no rights to watch this stream
         Released = 7, // The player was closed
 
-        Default = 8
+        Default = 8,
+
+        OK = Ok,
+        LimitExceed = LimitExceeded,
+        Empty = 9,
+        None = 10,
+        ReadyToInitialize = 11,
+        stop = 12
     }
 }

@@ -16,6 +16,11 @@ namespace Quasaren.Common.Base.DIO
         Output,
 
         di = Input,
-        DI_INPUT = Input
+        DI_INPUT = Input,
+
+        DigitalInput = Input,
+        INPUT_HIGH = 3,
+        DIO = 4,
+        D = 5
     }
 }

@@ -25,6 +25,10 @@ namespace Quasaren.Common.Base.Fisheye
         /// </summary>
         orthographic,
 
-        Equidistant = equidistant
+        Equidistant = equidistant,
+
+        Equirectangular = 4,
+        EquiangularEquidistant = 5,
+        ufov = 6
     }
 }

@@ -256,6 +256,14 @@ namespace Quasaren.Common.Enums.Devices
         Multicast = 3,
 
         Unknown = 0,
-        TCPDataPort = 4
+        TCPDataPort = 4,
+
+        Tcp = TCP,
+        tcp = TCP,
+        Udp = UDP,
+        udp = UDP,
+        HTTP = 5,
+        HttpTunneling = 6,
+        QuasarenServer = 7
     }
 }

@@ -18,6 +18,13 @@ namespace Quasaren.Common.Enums.PTZ
         Empty = 0x99,
 
         None = Empty,
-        Unknown = Empty
+        Unknown = Empty,
+
+        PELCO_D = PelcoD,
+        QUASAREN = 4,
+        IP = 5,
+        SANYO = 6,
+        AIVACK = 7,
+        ptNameLess = 8
     }
 }

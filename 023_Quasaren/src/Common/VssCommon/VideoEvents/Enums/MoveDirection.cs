@@ -36,6 +36,9 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Enums
 		UpDown = 5,
 		DownUp = 6,
 		LeftRight = 7,
-		all = Any
+		all = Any,
+
+		LeftToRight = 8,
+		RightToLeft = 9
 	}
 }
