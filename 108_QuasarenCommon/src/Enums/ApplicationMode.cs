@@ -82,7 +82,12 @@ public enum AppState
     /// <summary>
     /// Application was stopped by watchdog or a user.
     /// </summary>
-    StoppedOK
+    StoppedOK,
+
+    // Names NWatch uses for these states
+    Started = RunningOK,
+    Stopped = StoppedOK,
+    Pending = PendingNoResponse
 }
 
 /// <summary>
@@ -106,5 +111,16 @@ public enum AppNotification
     APPResetRequest = 9,
     APPCloseRequest = 10,
     UsersConfigChanged = 11,
-    APPRestartRequest = 12
+    APPRestartRequest = 12,
+
+    // Names NWatch decodes these messages under (FormInterprocessCom sends them under the names above)
+    AppAlive = APPOK,
+    AppStarting = APPStarting,
+    AppStarted = APPStarted,
+    AppStopped = APPStopped,
+    AppStopping = APPStopping,
+    AppUserLoggededIn = APPLogin,
+    AppUserLoggededOut = APPLogOut,
+    RequestDestApp = APPResetRequest,
+    RequestRestart = APPRestartRequest
 }

@@ -61,6 +61,8 @@ namespace Quasaren.Common.Enums
         NHDR_4000_v2 = 0x1013,
 
         #endregion
+
+        Unknown = UNKNOWN
     }
 
     #endregion

@@ -7,5 +7,17 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Enums
 		/// </summary>
 		Off,
 		On,
+
+		Start = On,
+		Started = On,
+		StartDetection = On,
+		EventStarted = On,
+		Active = On,
+		End = Off,
+		Finished = Off,
+		StopDetection = Off,
+		EventFinished = Off,
+		Inactive = Off,
+		NotActive = Off
 	}
 }

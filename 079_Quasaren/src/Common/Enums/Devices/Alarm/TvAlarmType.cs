@@ -7,7 +7,11 @@ namespace Quasaren.Common.Enums.Devices.Alarm
     {
         io,
         flashingLight,
-        audioAlarm
+        audioAlarm,
+
+        IO = io,
+        Light = flashingLight,
+        Audio = audioAlarm
     }
 
 }
