@@ -544,7 +544,14 @@ namespace Quasaren.Common.Enums
         AudioPCM = aPCM,
         VideoMJPEG = vMJPEG,
         VideoMpeg4_p = vMPEG4_P,
-        VideoMpeg4_I_AVC_ = vMPEG4_I
+        VideoMpeg4_I_AVC_ = vMPEG4_I,
+
+        // NBuffer2 DataItem, the JPEG web camera (049) and the generic camera (090) name these
+        FrameMotionDetected = eMotionDetected,
+        FramePcm = aPCM,
+        Video = vMJPEG,
+        EVENT = eMotionDetected,
+        IOEVENT = eDigitalInput
     }
 
     /// <summary>
