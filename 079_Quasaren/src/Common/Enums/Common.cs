@@ -596,7 +596,28 @@ namespace Quasaren.Common.Enums
         eG711U = aG711_ULaw,
         eMS_ADPCM = aMS_ADPCM,
         eIMA_ADPCM = aIMA_ADPCM,
-        eGPI = eDigitalInput
+        eGPI = eDigitalInput,
+
+        // Names the RTSP camera (021) gives its frames
+        FrameMJPEG = vMJPEG,
+        FrameMpeg4I = vMPEG4_I,
+        FrameMPeg4P = vMPEG4_P,
+        FrameMPeg4B = vMPEG4_B,
+        FrameH264I = vH264_I,
+        FrameH264P = vH264_P,
+        FrameH264B = vH264_B,
+        FrameH264IVirtual = vH264_VI,
+        FrameH265I = vH265_I,
+        FrameH265P = vH265_P,
+        FrameH265IVirtual = vH265_VI,
+        FrameGridG711PCMU = aG711_ULaw,
+        FrameGridG711PCMA = aG711_ALaw,
+        FrameGridPCM = aPCM,
+        FrameGridG726 = aG726_ADPCM,
+        FrameGridAAC = aAAC,
+        FrameGridMP3 = aMP3,
+        FrameLost = eConnection,
+        FrameOther = UNKNOWN
     }
 
     /// <summary>
