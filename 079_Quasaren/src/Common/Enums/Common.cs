@@ -61,6 +61,8 @@ namespace Quasaren.Common.Enums
         NHDR_4000_v2 = 0x1013,
 
         #endregion
+
+        Unknown = UNKNOWN
     }
 
     #endregion
@@ -80,7 +82,10 @@ namespace Quasaren.Common.Enums
         NoRecord = Off,
         Timer = Schedule,
         AllTheTime = 2,
-        FullTime = AllTheTime
+        FullTime = AllTheTime,
+
+        Scheduled = Schedule,
+        ActivateRecordingSchedule = 3
     }
 
     /// <summary>
@@ -539,7 +544,80 @@ namespace Quasaren.Common.Enums
         AudioPCM = aPCM,
         VideoMJPEG = vMJPEG,
         VideoMpeg4_p = vMPEG4_P,
-        VideoMpeg4_I_AVC_ = vMPEG4_I
+        VideoMpeg4_I_AVC_ = vMPEG4_I,
+
+        // NBuffer2 DataItem, the JPEG web camera (049) and the generic camera (090) name these
+        FrameMotionDetected = eMotionDetected,
+        FramePcm = aPCM,
+        Video = vMJPEG,
+        EVENT = eMotionDetected,
+        IOEVENT = eDigitalInput,
+
+        // Names the NVR/DVR drivers (034, 093, 098, 106) give the frames they build
+        AudioG711a = aG711_ALaw,
+        AudioG711u = aG711_ULaw,
+        AudioAAC = aAAC,
+        AudioUnknown = audioUnknown,
+        VideoKeyH264 = vH264_I,
+        VideoDiffH264 = vH264_P,
+        VideoKeyH265 = vH265_I,
+        VideoDiffH265 = vH265_P,
+        VideoUnknown = videoUnknown,
+        DigitalInput = eDigitalInput,
+        Motion = eMotionDetected,
+        AudioADPCM_IMA = aIMA_ADPCM,
+        AudioG711Law = aG711_ALaw,
+        AudioG711Ulaw = aG711_ULaw,
+        VideoI_H264 = vH264_I,
+        VideoP_H264 = vH264_P,
+        VideoI_MJPEG = vMJPEG,
+        VideoP_MJPEG = vMJPEG,
+        VideoI_MPEG4 = vMPEG4_I,
+        VideoP_MPEG4 = vMPEG4_P,
+        VideoP_H265 = vH265_P,
+        VideoI_YCbCr = vYUY2,
+        VideoP_YCbCr = vYUY2,
+        H264IFrame = vH264_I,
+        H264PFrame = vH264_P,
+        H264BFrame = vH264_B,
+        G711A = aG711_ALaw,
+        G726 = aG726_ADPCM,
+        Event = eMotionDetected,
+        eH264_I = vH264_I,
+        eH264_P = vH264_P,
+        eH264_B = vH264_B,
+        eH265_I = vH265_I,
+        eH265_P = vH265_P,
+        eH265_B = vH265_B,
+        eMPEG4_I = vMPEG4_I,
+        eMPEG4_P = vMPEG4_P,
+        eMPEG4_B = vMPEG4_B,
+        ePCM = aPCM,
+        eG711U = aG711_ULaw,
+        eMS_ADPCM = aMS_ADPCM,
+        eIMA_ADPCM = aIMA_ADPCM,
+        eGPI = eDigitalInput,
+
+        // Names the RTSP camera (021) gives its frames
+        FrameMJPEG = vMJPEG,
+        FrameMpeg4I = vMPEG4_I,
+        FrameMPeg4P = vMPEG4_P,
+        FrameMPeg4B = vMPEG4_B,
+        FrameH264I = vH264_I,
+        FrameH264P = vH264_P,
+        FrameH264B = vH264_B,
+        FrameH264IVirtual = vH264_VI,
+        FrameH265I = vH265_I,
+        FrameH265P = vH265_P,
+        FrameH265IVirtual = vH265_VI,
+        FrameGridG711PCMU = aG711_ULaw,
+        FrameGridG711PCMA = aG711_ALaw,
+        FrameGridPCM = aPCM,
+        FrameGridG726 = aG726_ADPCM,
+        FrameGridAAC = aAAC,
+        FrameGridMP3 = aMP3,
+        FrameLost = eConnection,
+        FrameOther = UNKNOWN
     }
 
     /// <summary>
