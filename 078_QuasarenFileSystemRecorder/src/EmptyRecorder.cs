@@ -5,7 +5,6 @@ using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Data;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Enums;
 

@@ -1,6 +1,5 @@
 using MessagePack;
 using Quasaren.Common.Base.Recorder;
-using Quasaren.Common.Common.Base.DataSource;
 using Quasaren.Common.Enums;
 using System;
 using System.IO;

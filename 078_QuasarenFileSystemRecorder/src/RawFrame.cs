@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Interfaces.NBuffer;
-using Quasaren.Common.Common.Base.DataSource;
 
 namespace Quasaren.FileSystem.Recorder
 {

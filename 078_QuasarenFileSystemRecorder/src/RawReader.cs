@@ -5,7 +5,6 @@ using Quasaren.Common;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.NBuffer;
-using Quasaren.Common.Common.Base.DataSource;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using MessagePack;

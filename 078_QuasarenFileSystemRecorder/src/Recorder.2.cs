@@ -1,6 +1,4 @@
-using WLog = Globalizator.Log;
 
-using Quasaren.FileSystem.Recorder.Ver3;
 
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;

@@ -3386,6 +3386,29 @@ namespace Quasaren.FileSystem.Recorder
 			return false;
 		}
 
+		/// <summary>
+		/// Writes make.conf for a new recording space: the settings carry the number and address of
+		/// the camera they record, which LoadSettingsFile checks on the next start.
+		/// </summary>
+		public bool CreateSettingsFile(Settings set, ICameraStream cam)
+		{
+			try
+			{
+				if (cam != null)
+				{
+					set.CameraNr = cam.Number;
+					set.CameraIp = cam.Device.ToString();
+				}
+				setting = set;
+				SaveSettingsFile();
+				return true;
+			}
+			catch
+			{
+			}
+			return false;
+		}
+
 		public bool RemoveLoginsFile()
 		{
 			bool result = false;
