@@ -13,25 +13,16 @@ using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Enums.InputOutput;
 
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Av;
 using Quasaren.Common.Interfaces.Net;
 using Quasaren.Common.Interfaces.Users;
-using Quasaren.Common.Interfaces.Display;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Interfaces.SoundLib;
-using Quasaren.Common.Interfaces.PtzDevice;
-using Quasaren.Common.Interfaces.Webcasting;
 using Quasaren.Common.Interfaces.WatchDog;
-using Quasaren.Common.Interfaces.MultiViews;
-using Quasaren.Common.Interfaces.DeviceAlarms;
 using Quasaren.Common.Interfaces.InputOutput;
 using Quasaren.Common.Interfaces.InputOutput.Common;
 using TorreTo = Quasaren.Net.TorreTo;
 using Video = Quasaren.Video;
-using Quasaren.Data;
 
-using Quasaren.Common.Events;
 using UserIsSleepingEvent = Quasaren.Common.UserIsSleepingEvent;
 using UserIsNotSleepingEvent = Quasaren.Common.UserIsNotSleepingEvent;
 using UserClickedBadButtonEvent = Quasaren.Common.UserClickedBadButtonEvent;
@@ -52,7 +43,7 @@ namespace Quasaren.Root
         #region static text
         static QuasarenRoot()
         {
-            Globalizator.TranslateStaticStrings(typeof(QuasarenRoot),"");
+            Globalizator.Globalizator.TranslateStaticStrings(typeof(QuasarenRoot),"");
         }
         public static string text_nmsrootInitBegin = "QuasarenRoot: Begin initialize.";
         public static string text_nmsrootInitDeviceEmpty = "QuasarenRoot: DevicesIP is empty";
@@ -225,6 +216,10 @@ namespace Quasaren.Root
             get { return watchDog; }
             set { watchDog = value; }
         }
+
+        /// <summary>Система журналов, в которую пишет root (Root.LogSystemObject)</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public ILogSystem LogSystemObject => Root.LogSystemObject;
 
         /// <summary> длительность запуска программы после панического двоичного выключения
         /// питания </summary>  
