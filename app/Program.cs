@@ -55,6 +55,9 @@ namespace Quasaren.App
             global::Quasaren.Vss.Configuration.Storage = new ConfigurationStorage(configurationDirectory,
                 global::Quasaren.Common.QuasarenLogger.QuasarenLogger.Instance.System);
             global::Quasaren.Save.Configuration.InitTranslation();
+            // Silniki, które czytają inne części przez Root, a których nic innego nie ustawia.
+            Root.SupervisorsEngine = global::Quasaren.InputOutputCommon.Stream.StreamSupervisorsEngine.Instance;
+            Root.CountersEngine = global::Quasaren.InputOutputCommon.Counters.ActionCountersEngine.Instance;
 
             // Konstruktor tworzy kontener urządzeń i menedżera użytkowników (InitVar).
             SQuasarenRoot root = new SQuasarenRoot();
