@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Static;
-using Quasaren.Forms.NBase_GUI.Enums;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Pos;
 

@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using Quasaren.Common.Static;
 using Quasaren.Common;
 using static Quasaren.Common.Root;
-using Quasaren.Common.Struct;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Utilities;
 using System.Threading.Tasks;
 using System.Collections.Concurrent;
 

@@ -2,37 +2,18 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {
     using System;
     using System.Windows.Forms;
-    using Quasaren.Forms.FenvaZa.Controls.RemoteControl;
-    using Quasaren.Forms.FenvaZa.Forms.Forms.Pos;
     using Quasaren.Globalizator;
-    using Quasaren.Common.Forms.Zoomer;
     using Quasaren.Common.Interfaces;
     using static Quasaren.Common.Root;
     using Quasaren.Common.Interfaces.Devices;
-    using Quasaren.Common.Supports;
-    using Quasaren.Common.Supports.Structs;
     using Quasaren.Forms.NBase_GUI.Controls.Menu;
-    using Quasaren.Common.Forms;
-    using Quasaren.Forms.FenvaZa.Forms.Forms.RemoteControl;
-    using Quasaren.Common.Controls.StreamerControls;
     using Quasaren.Common.Properties;
     using Quasaren.Common.Static;
     using Quasaren.Common.Interfaces.Devices.IP;
-    using Quasaren.Forms.FenvaZa.Forms.Forms.IO;
     using Quasaren.Common.Base.DIO;
     using Quasaren.Common;
-    using Quasaren.Forms.FenvaZa.Forms.Forms.Dio;
-    using Quasaren.Common.Supports.Log;
-    using Quasaren.Forms.FenvaZa.Forms.Controls.TreeGrid;
-    using Quasaren.Forms.FenvaZa.Forms.Forms.DeviceEditor;
-    using Quasaren.DataDeviceScope;
-    using Quasaren.DataDeviceScope.Interface;
     using Seldelor.Utilities;
-    using Quasaren.Forms.FenvaZa.Controls.RemoteBoxes;
     using Quasaren.Common.Net;
-    using Quasaren.Common.Login;
-    using Quasaren.Common.Base.Payload;
-    using Quasaren.Common.Base.PayloadTypes;
 
 
     /// <summary>
