@@ -43,6 +43,24 @@ namespace Quasaren.Forms.FenvaZa
       }
     }
 
+    /// <summary>
+    /// Runs the task on the worker thread; when it ends (or is interrupted) the form closes, which
+    /// ends a ShowDialog.
+    /// </summary>
+    private void ProcessTask()
+    {
+      bool ok = false;
+      try
+      {
+        TaskDelegate t = task;
+        if (t != null)
+          ok = t(Progress);
+      }
+      catch (ThreadInterruptedException) { }
+      if (IsHandleCreated && !IsDisposed)
+        BeginInvoke(new Action(() => { DialogResult = ok ? DialogResult.OK : DialogResult.Abort; Close(); }));
+    }
+
     private void AbortTask()
     {
       lock (this)
