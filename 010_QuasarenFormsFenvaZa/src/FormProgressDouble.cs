@@ -40,6 +40,19 @@ namespace Quasaren.Forms.FenvaZa
       }
     }
 
+    /// <summary>
+    /// Runs the task on the worker thread and closes the form a second after it ends, unless the
+    /// form is already closing (AbortTask set the Abort flag and waits for this thread).
+    /// </summary>
+    private void ProcessTask()
+    {
+      TaskComplexDelegate t = task;
+      if (t != null)
+        t(Progress1, Progress2);
+      if (!Progress1.Abort)
+        CloseDelayed();
+    }
+
     private void AbortTask()
     {
       lock (this)

@@ -13,6 +13,7 @@ using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
+using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using static Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridView;
 
 namespace Quasaren.Forms.FenvaZa.Controls.IO
