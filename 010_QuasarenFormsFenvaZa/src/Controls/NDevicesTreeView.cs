@@ -33,6 +33,8 @@ namespace Quasaren.Forms.FenvaZa.Controls
         }
     }
 
+    public delegate void NTreeViewEventHandler(object sender, NTreeViewEventArgs e);
+
     /// <summary>
     /// Wraps a tree node for ObjectSelected. ObjSelected reads Owner and throws if the node passed
     /// in was null.
