@@ -25,6 +25,9 @@ namespace DeviceSearcher.Interfaces
         /// <returns></returns>
         bool Start();
 
-
+        /// <summary>
+        /// Zastaví vyhledávání.
+        /// </summary>
+        void Stop();
     }
 }
