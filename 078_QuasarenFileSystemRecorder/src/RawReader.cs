@@ -18,7 +18,7 @@ namespace Quasaren.FileSystem.Recorder
 
 		protected IDataItem lastFrame = null;
 		protected FileStream fs = null;
-		protected FileHeader fileHeader = null;
+		protected FileHeader fileHeader;
 		protected Header frameHeader = new Header();
 		protected IDataItem lastItem = null;
 

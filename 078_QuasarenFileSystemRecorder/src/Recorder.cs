@@ -2362,7 +2362,7 @@ namespace Quasaren.FileSystem.Recorder
 			// restarts at 0, so each header carries the sum of the file before it.
 			fileHeader.CheckSum = Setting.LastCheckSum;
 			Setting.LastCheckSum = 0;
-			fileHeader.WriteToFile(activeFileStream, writeToCheckSum: false);
+			fileHeader.WriteToFile(activeFileStream, seek: false);
 			if (isDiagnostic)
 			{
 				writeB += 100;
