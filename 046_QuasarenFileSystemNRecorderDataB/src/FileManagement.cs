@@ -300,7 +300,7 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 							{
 								RecLog log = (RecLog)l;
 								log.UpdateRecordState();
-								if (log.RecordState != RecLog.RecordStates.NotRecorded)
+								if (log.RecordState != Quasaren.Common.Enums.DefaultStates.Empty)
 									logs.Add(log);
 							}
 						}
@@ -403,7 +403,7 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 								{
 									RecLog log1 = (RecLog)l;
 									log1.IsOverwrite = false;
-									if (log1.RecordState != RecLog.RecordStates.NotRecorded)
+									if (log1.RecordState != Quasaren.Common.Enums.DefaultStates.Empty)
 										logs.Add(log1);
 								}
 							}

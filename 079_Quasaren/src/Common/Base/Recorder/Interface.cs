@@ -16,7 +16,10 @@ namespace Quasaren.Common.Base.Recorder
         /// <summary>
         /// Minute is not completed
         /// </summary>
-        MinPart
+        MinPart,
+        RECORDING,
+        MOTION_DETECTED,
+        Alarm
     }
 
     public interface ISecInfoFrame
