@@ -3,7 +3,8 @@ using Quasaren.Net.TorreTo.Rtp;
 namespace Quasaren.Net.TorreTo.Common
 {
     /// <summary>
-    /// Source of the streams an RTSP server serves: finds the media source of a request path.
+    /// Whatever holds the live sources the RTSP server publishes (the root): it finds the source
+    /// registered under a path.
     /// </summary>
     public interface IRtspSource
     {
