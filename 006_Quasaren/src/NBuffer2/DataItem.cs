@@ -1,4 +1,5 @@
 using Quasaren.Common.Enums;
+using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Interfaces.NBuffer;
 using System;
 
@@ -131,4 +132,29 @@ public class DataItem : IDataItem
   }
 
   public bool IsVirtualKeyFrame { get; }
+
+  // The buffer holds a whole frame: the id and state bits are read from and written to its header.
+  public uint FrameId => buff.Length >= HeadFrame.HDR_ID + HeadFrame.SIZE_ID
+    ? (uint)(buff[HeadFrame.HDR_ID] << 24 | buff[HeadFrame.HDR_ID + 1] << 16 | buff[HeadFrame.HDR_ID + 2] << 8 | buff[HeadFrame.HDR_ID + 3])
+    : 0;
+
+  public bool IsInPanic { get => GetState(StateMaskType.StmtHasPanic); set => SetState(StateMaskType.StmtHasPanic, value); }
+  public bool IsInMotion { get => GetState(StateMaskType.StmtHasMotion); set => SetState(StateMaskType.StmtHasMotion, value); }
+  public bool IsInThermalDetection { get => GetState(StateMaskType.StmtHasThermalDetection); set => SetState(StateMaskType.StmtHasThermalDetection, value); }
+  public bool IsInAnalyticDetection { get => GetState(StateMaskType.StmtHasVideoAnalitic); set => SetState(StateMaskType.StmtHasVideoAnalitic, value); }
+  public bool IsInComunicate { get => GetState(StateMaskType.StmtHasComunicate); set => SetState(StateMaskType.StmtHasComunicate, value); }
+  public bool IsInAlarm { get => GetState(StateMaskType.StmtHasAlarm); set => SetState(StateMaskType.StmtHasAlarm, value); }
+
+  private bool GetState(StateMaskType bit) =>
+    buff.Length > HeadFrame.HDR_STATE && (buff[HeadFrame.HDR_STATE] & (1 << (byte)bit)) != 0;
+
+  private void SetState(StateMaskType bit, bool val)
+  {
+    if (buff.Length <= HeadFrame.HDR_STATE)
+      return;
+    if (val)
+      buff[HeadFrame.HDR_STATE] |= (byte)(1 << (byte)bit);
+    else
+      buff[HeadFrame.HDR_STATE] &= (byte)~(1 << (byte)bit);
+  }
 }
