@@ -226,6 +226,8 @@ namespace Quasaren.Common.Enums.Devices
         ECameraStateNoStream = StreamNotFound,
         ERROR = Error,
         ready = READY,
+        idle = Idle,
+        closed = CLOSED,
         PLAY = Play
     }
 
