@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Quasaren.Net.TorreTo.Sdp;
 using Quasaren.Net.TorreTo.Rtp;
-using Quasaren.Common.Data;
 
 namespace Quasaren.Net.RtspServer
 {
