@@ -15,16 +15,34 @@ namespace Quasaren.Common
         /// </summary>
         public static string GetUniqueCameraName()
         {
-            HashSet<string> names = new HashSet<string>();
-            if (BaseQuasarenRoot?.Devices != null)
-                foreach (IDevice device in BaseQuasarenRoot.Devices.Devices)
-                    foreach (ICameraStream channel in device.Channels)
-                        names.Add(channel.Name);
-
+            HashSet<string> names = CameraNames(null);
             int number = 1;
             while (names.Contains(StaticTexts.text_camera + " " + number))
                 number++;
             return StaticTexts.text_camera + " " + number;
+        }
+
+        /// <summary>
+        /// Sama nazwa, gdy nie nosi jej żadna inna kamera, inaczej nazwa z dopiskiem " 2", " 3"...
+        /// </summary>
+        public static string GetUniqueCameraName(string name, ICameraStream self)
+        {
+            HashSet<string> names = CameraNames(self);
+            string unique = name;
+            for (int number = 2; names.Contains(unique); number++)
+                unique = name + " " + number;
+            return unique;
+        }
+
+        private static HashSet<string> CameraNames(ICameraStream except)
+        {
+            HashSet<string> names = new HashSet<string>();
+            if (BaseQuasarenRoot?.Devices != null)
+                foreach (IDevice device in BaseQuasarenRoot.Devices.Devices)
+                    foreach (ICameraStream channel in device.Channels)
+                        if (channel != except)
+                            names.Add(channel.Name);
+            return names;
         }
     }
 }
