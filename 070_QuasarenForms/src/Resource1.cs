@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.IO;
 
 namespace Quasaren.Forms
 {
@@ -25,30 +24,8 @@ namespace Quasaren.Forms
         // Window icon of QuasarenErrorInfo.
         internal static Icon server => BlankIcon(16);
 
-        private static Bitmap Blank(int width, int height)
-        {
-            return new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-        }
+        private static Bitmap Blank(int width, int height) => NBase_GUI.Properties.Resources.Blank(width, height);
 
-        /// <summary>
-        /// A transparent 32-bit icon: ICONDIR, one ICONDIRENTRY, then the BITMAPINFOHEADER,
-        /// the colour rows (all zero) and the AND mask (all zero).
-        /// </summary>
-        private static Icon BlankIcon(int size)
-        {
-            int maskRow = ((size + 31) / 32) * 4;
-            int imageBytes = 40 + size * size * 4 + maskRow * size;
-            var ms = new MemoryStream();
-            var w = new BinaryWriter(ms);
-            w.Write((short)0); w.Write((short)1); w.Write((short)1);
-            w.Write((byte)size); w.Write((byte)size); w.Write((byte)0); w.Write((byte)0);
-            w.Write((short)1); w.Write((short)32); w.Write(imageBytes); w.Write(22);
-            w.Write(40); w.Write(size); w.Write(size * 2); w.Write((short)1); w.Write((short)32);
-            w.Write(0); w.Write(size * size * 4 + maskRow * size); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
-            w.Write(new byte[size * size * 4 + maskRow * size]);
-            w.Flush();
-            ms.Position = 0;
-            return new Icon(ms);
-        }
+        private static Icon BlankIcon(int size) => NBase_GUI.Properties.Resources.BlankIcon(size);
     }
 }

@@ -26,7 +26,7 @@ namespace Quasaren.Forms.NBase_GUI.Properties
         internal static Bitmap dropdownmenu => Blank(7, 4);
         internal static Icon _v => BlankIcon(16);
 
-        private static Bitmap Blank(int width, int height)
+        internal static Bitmap Blank(int width, int height)
         {
             return new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         }
@@ -35,7 +35,7 @@ namespace Quasaren.Forms.NBase_GUI.Properties
         /// A transparent 32-bit icon: ICONDIR, one ICONDIRENTRY, then the BITMAPINFOHEADER,
         /// the colour rows (all zero) and the AND mask (all zero).
         /// </summary>
-        private static Icon BlankIcon(int size)
+        internal static Icon BlankIcon(int size)
         {
             int maskRow = ((size + 31) / 32) * 4;
             int imageBytes = 40 + size * size * 4 + maskRow * size;
