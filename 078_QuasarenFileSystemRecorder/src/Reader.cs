@@ -168,9 +168,20 @@ namespace Quasaren.FileSystem.Recorder
 			}
 			else
 			{
-				int index = recorder.Setting.Count > 0 ? recorder.FileIndex(time) : -1;
-				if (index >= 0)
-					Initialize((index - 1 + recorder.Setting.Count) % recorder.Setting.Count, 0);
+				// FileIndex gives the first file begun after the time: the time lies in the file before
+				// it, or in the last written one when no file begun after it; before the oldest file
+				// the oldest is read.
+				int count = recorder.Setting.Count;
+				int last = Math.Max(recorder.Setting.LastFileIndex, 0);
+				if (count > 0)
+				{
+					int index = recorder.FileIndex(time);
+					if (index < 0)
+						index = last;
+					else if (index != (last + 1) % count)
+						index = (index - 1 + count) % count;
+					Initialize(index, 0);
+				}
 			}
 			IsInitialize = IsOpen;
 			State = IsInitialize ? ReaderState.Initialized : ReaderState.NoData;
