@@ -101,7 +101,12 @@ namespace Quasaren.FileSystem.Recorder
 		{
 			if (!IsOpen || LastRawFramePosition <= 0)
 				return null;
-			long position = LastRawFramePosition - Header.HEADER_LENGHT - FrameHeader.GetBeforeDataLenght;
+			// The header of the last frame read is read again: a failed read past it (at the end of
+			// the recording) leaves other bytes in FrameHeader.
+			RawFrame last = GetFrame(LastRawFramePosition, true);
+			if (last == null)
+				return null;
+			long position = LastRawFramePosition - Header.HEADER_LENGHT - last.Header.GetBeforeDataLenght;
 			if (position < 0)
 				return null;
 			RawFrame raw = GetFrame(position);

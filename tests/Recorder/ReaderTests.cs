@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.NBuffer;
+using Quasaren.FileSystem.Recorder;
+using Xunit;
+
+namespace Quasaren.Tests.Recorder
+{
+    public class ReaderTests
+    {
+        [Fact]
+        public void RecordedFramesAreReadBackAndTheLastKeyFrameFoundBackwards()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rec" + Guid.NewGuid().ToString("N"));
+            var recorder = new Quasaren.FileSystem.Recorder.Recorder();
+            try
+            {
+                Assert.True(recorder.CreateBoxSpace(folder, 50000000, null, false));
+                DateTime start = DateTime.Now;
+                for (int i = 0; i < 6; i++)
+                {
+                    // Larger than the recorder's write buffer, so each frame reaches the file at once.
+                    IDataItem item = new DataFrame(new HeadFrameVideo { FrameType = i % 3 == 0 ? FrameType.vMPEG4_I : FrameType.vMPEG4_P }, new byte[140000]) { DataTimeStamp = start.AddMilliseconds(100 * i) };
+                    Assert.True(recorder.Rec(ref item));
+                }
+                IReader reader = new Reader(recorder);
+                reader.Initialize(start, start.Hour, start.Minute, start.Second);
+                Assert.True(reader.IsInitialize);
+                int read = 0;
+                while (reader.GetNextFrame(DateTime.MinValue) != null)
+                    read++;
+                Assert.Equal(6, read);
+                DataFrame key = reader.GetPrevFullFrame();
+                Assert.Equal(FrameType.vMPEG4_I, key?.VideoHeader.FrameType);
+                Assert.Equal(start.AddMilliseconds(300), reader.LastStamp);
+                reader.Release();
+            }
+            finally
+            {
+                recorder.Disconnect();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+    }
+}
