@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.NBuffer;
@@ -36,6 +37,9 @@ namespace Quasaren.Tests.Recorder
                 DataFrame key = reader.GetPrevFullFrame();
                 Assert.Equal(FrameType.vMPEG4_I, key?.VideoHeader.FrameType);
                 Assert.Equal(start.AddMilliseconds(300), reader.LastStamp);
+                ISecInfoFrame[] seconds = null;
+                reader.FillMin(ref seconds, start);
+                Assert.True(seconds[start.Second].IsUsed);
                 reader.Release();
             }
             finally
