@@ -549,6 +549,10 @@ namespace Quasaren.Common.Enums
         // NBuffer2 DataItem, the JPEG web camera (049) and the generic camera (090) name these
         FrameMotionDetected = eMotionDetected,
         FramePcm = aPCM,
+        // DataItem's full frames: the key frame, the P frame made key (virtual key frame) and the JPEG event picture
+        FullFrameVideoI = vH264_I,
+        FullFrameVideoP = vH264_VI,
+        FullFrameVideoEvent = vMJPEG,
         Video = vMJPEG,
         EVENT = eMotionDetected,
         IOEVENT = eDigitalInput,
