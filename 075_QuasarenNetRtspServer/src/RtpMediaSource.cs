@@ -71,6 +71,7 @@ namespace Quasaren.Net.RtspServer
         /// <param name="path"></param>
         public RtpMediaSource(string path)
         {
+            this.path = path;
         }
 
         #region General functions
@@ -258,6 +259,7 @@ namespace Quasaren.Net.RtspServer
         public void ActiveConnectionCountIncrease()
         {
             activeConnectionCount++;
+            totalConnectionCount++;
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using Quasaren.Common;
 using Quasaren.Common.Base.Net;
 using Quasaren.Net.TorreTo.Common;
 using System.Net.Sockets;
-using IPEndPoint = Quasaren.Net.RtspServer.IPEndPoint;
 using Quasaren.Common.Base;
 using Quasaren.Net.TorreTo.Rtp;
 
