@@ -157,6 +157,7 @@ namespace Quasaren.Net.RtspServer
                     {
                         if (httpSessions.ContainsKey(message.HttpMessage.SessionCookie))
                         {
+                            httpSessions[message.HttpMessage.SessionCookie].AttachHttpPost(client);
                             httpSessions[message.HttpMessage.SessionCookie].OnRequestReceived(message.Request);
 
                             return httpSessions[message.HttpMessage.SessionCookie];

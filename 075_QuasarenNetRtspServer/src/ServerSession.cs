@@ -53,6 +53,13 @@ namespace Quasaren.Net.RtspServer
         private int framesSent = 0;
         private List<SetupTrack> setupTracks = new List<SetupTrack>();
         private UdpClient udpClient;
+        /// <summary>
+        /// HTTP-туннель: соединение POST, по которому клиент шлет запросы в base64, принятый, но
+        /// еще не раскодированный текст и раскодированные запросы, ждущие конца
+        /// </summary>
+        private TcpClient httpPostClient;
+        private string httpPostBase64 = "";
+        private string httpPostRequests = "";
         private object lockRequest = new object();
         private object lockSend = new object();
         private byte[] receiveBuffer = new byte[32 * 1024];
@@ -159,6 +166,7 @@ namespace Quasaren.Net.RtspServer
             {
             }
             udpClient?.Close();
+            httpPostClient?.Close();
 
             if (isCounted)
                 source.ActiveConnectionCountDecrease();
@@ -274,6 +282,16 @@ namespace Quasaren.Net.RtspServer
         #endregion
 
         #region Requests
+        /// <summary>
+        /// HTTP-туннель: соединение POST с тем же x-sessioncookie - дальнейшие запросы клиента
+        /// приходят по нему
+        /// </summary>
+        public void AttachHttpPost(TcpClient postClient)
+        {
+            httpPostClient?.Close();
+            httpPostClient = postClient;
+        }
+
         /// <summary>
         /// Обработчик запросов клиента (OnRequestReceived): из потока сессии, а при HTTP-туннеле
         /// и из потока сервера, принявшего POST
@@ -528,9 +546,68 @@ namespace Quasaren.Net.RtspServer
                 return false;
             }
 
+            if (httpPostClient != null)
+                busy |= ReceiveHttpPost();
             if (isPlaying)
                 busy |= SendPackets();
             return busy;
+        }
+
+        /// <summary>
+        /// Запросы из соединения POST HTTP-туннеля: base64 раскодируется по четыре знака (так
+        /// раскодируются и несколько закодированных подряд запросов), запрос разбирается, когда
+        /// пришел целиком
+        /// </summary>
+        bool ReceiveHttpPost()
+        {
+            int count;
+            try
+            {
+                Socket socket = httpPostClient.Client;
+                int available = socket.Available;
+                if (available == 0)
+                {
+                    if (socket.Poll(0, SelectMode.SelectRead))
+                    {
+                        httpPostClient.Close();
+                        httpPostClient = null;
+                    }
+                    return false;
+                }
+                count = httpPostClient.GetStream().Read(receiveBuffer, 0, Math.Min(available, receiveBuffer.Length));
+            }
+            catch (Exception)
+            {
+                httpPostClient = null;
+                return false;
+            }
+            ReciveTotal += count;
+            lastRecivingFrame = DateTime.Now;
+
+            httpPostBase64 += new string(asciiEncoder.GetString(receiveBuffer, 0, count).Where(c => !char.IsWhiteSpace(c)).ToArray());
+            int whole = httpPostBase64.Length / 4 * 4;
+            for (int i = 0; i < whole; i += 4)
+            {
+                try
+                {
+                    httpPostRequests += asciiEncoder.GetString(Convert.FromBase64String(httpPostBase64.Substring(i, 4)));
+                }
+                catch (FormatException)
+                {
+                }
+            }
+            httpPostBase64 = httpPostBase64.Substring(whole);
+
+            int end;
+            while ((end = httpPostRequests.IndexOf("\r\n\r\n")) >= 0)
+            {
+                string text = httpPostRequests.Substring(0, end + 4);
+                httpPostRequests = httpPostRequests.Substring(end + 4);
+                RtspMessage message = CreateRtspMessage();
+                if (message.Parse(text) && message.Request != null)
+                    ProcessRequest(message.Request);
+            }
+            return true;
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen {
     using System;
     using System.Windows.Forms;
     using Quasaren.Net.QuasarenRtspServer.ZalriRen.Common;
-    using Quasaren.Common.Forms;
     using Quasaren.Common.Interfaces;
     using Quasaren.Forms.NBase_GUI.CalsavexPalette;
     using Quasaren.Globalizator;

@@ -98,6 +98,11 @@ namespace Quasaren.Tests.RtspServer
         {
             byte[] data = Encoding.ASCII.GetBytes(text);
             stream.Write(data, 0, data.Length);
+            return Response(stream);
+        }
+
+        static string Response(NetworkStream stream)
+        {
             stream.ReadTimeout = 5000;
             var sb = new StringBuilder();
             while (!sb.ToString().EndsWith("\r\n\r\n"))
@@ -186,6 +191,30 @@ namespace Quasaren.Tests.RtspServer
                 Assert.Equal(0, head[1]);
                 Assert.Equal(2, head[4] >> 6);
                 Assert.Equal(99, head[5] & 0x7F);
+            }
+        }
+
+        [Fact]
+        public void TunnelledPlayerSendsRequestsInPostAndReadsAnswersOnGet()
+        {
+            using (var get = new TcpClient("127.0.0.1", port))
+            using (var post = new TcpClient("127.0.0.1", port))
+            {
+                var getStream = get.GetStream();
+                string tunnel = Request(getStream, "GET /cam1 HTTP/1.0\r\nx-sessioncookie: 5d1c3f\r\nAccept: application/x-rtsp-tunnelled\r\n\r\n");
+                Assert.StartsWith("HTTP/1.0 200 OK\r\n", tunnel);
+                Assert.Contains("Content-Type: application/x-rtsp-tunnelled\r\n", tunnel);
+
+                byte[] header = Encoding.ASCII.GetBytes("POST /cam1 HTTP/1.0\r\nx-sessioncookie: 5d1c3f\r\nContent-Type: application/x-rtsp-tunnelled\r\nContent-Length: 32767\r\n\r\n");
+                post.GetStream().Write(header, 0, header.Length);
+                Thread.Sleep(300);
+                byte[] describe = Encoding.ASCII.GetBytes(Convert.ToBase64String(Encoding.ASCII.GetBytes($"DESCRIBE {Url("cam1")} RTSP/1.0\r\nCSeq: 2\r\n\r\n")));
+                post.GetStream().Write(describe, 0, describe.Length);
+
+                string answer = Response(getStream);
+                Assert.StartsWith("RTSP/1.0 200 OK\r\n", answer);
+                Assert.Contains("CSeq: 2\r\n", answer);
+                Assert.Contains("m=video 0 RTP/AVP 99\r\n", answer);
             }
         }
     }

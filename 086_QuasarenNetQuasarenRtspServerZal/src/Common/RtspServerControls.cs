@@ -3,20 +3,16 @@ using System.Windows.Forms;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common;
 using Quasaren.Common.Static;
-using Quasaren.Common.Knowledge;
 using Quasaren.Common.Base.Net;
-using Quasaren.Common.Common.LibPath;
-using Quasaren.Common.NResults;
 using Quasaren.Net.QuasarenRtspServer.IxtaRo;
-using Quasaren.Net.Common;
 using Quasaren.Net.RtspServer;
-using Quasaren.Net.QuasarenVssCommon.VssConfig;
 using System.Drawing;
 
 
 namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Common
 {
     using Root = global::Quasaren.Common.Root;
+    using QuasarenRtspServer = global::Quasaren.Net.QuasarenRtspServer.IxtaRo.QuasarenRtspServer;
     public partial class RtspServerControls : System.Windows.Forms.UserControl, IClose,ISave,ISelectedElement
     {
         /// <summary>

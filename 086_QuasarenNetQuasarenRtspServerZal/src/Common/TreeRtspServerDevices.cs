@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Quasaren.Common.Messages;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common;
 using Quasaren.Common.Static;
