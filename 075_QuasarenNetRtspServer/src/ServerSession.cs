@@ -62,6 +62,7 @@ namespace Quasaren.Net.RtspServer
         private string httpPostRequests = "";
         private object lockRequest = new object();
         private object lockSend = new object();
+        private object lockClose = new object();
         private byte[] receiveBuffer = new byte[32 * 1024];
         /// <summary>
         /// Сообщение, которое еще ждет данных (interleaved-пакет клиента, например RTCP)
@@ -148,7 +149,8 @@ namespace Quasaren.Net.RtspServer
         /// </summary>
         public void CloseSession()
         {
-            lock (lockSend)
+            // Не lockSend: запись зависшему клиенту держит его, пока соединение не закрыто
+            lock (lockClose)
             {
                 if (isClosed)
                     return;

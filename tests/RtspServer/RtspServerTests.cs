@@ -166,6 +166,30 @@ namespace Quasaren.Tests.RtspServer
         }
 
         [Fact]
+        public void PlayerOverTheConnectionLimitIsRefused()
+        {
+            var config = Quasaren.Net.Firewall.Firewall.Instance.Config;
+            int max = config.MaxConnections;
+            config.MaxConnections = 1;
+            try
+            {
+                using (var first = new TcpClient("127.0.0.1", port))
+                using (var second = new TcpClient("127.0.0.1", port))
+                {
+                    string admitted = Request(first.GetStream(), $"DESCRIBE {Url("cam1")} RTSP/1.0\r\nCSeq: 1\r\n\r\n");
+                    Assert.StartsWith("RTSP/1.0 200 OK\r\n", admitted);
+                    string refused = Request(second.GetStream(), $"DESCRIBE {Url("cam1")} RTSP/1.0\r\nCSeq: 1\r\n\r\n");
+                    Assert.StartsWith("RTSP/1.0 503 Service Unavailable\r\n", refused);
+                    Assert.Single(server.GetSessionList());
+                }
+            }
+            finally
+            {
+                config.MaxConnections = max;
+            }
+        }
+
+        [Fact]
         public void PlayedTrackComesInterleavedOnTheRtspConnection()
         {
             using (var client = new TcpClient("127.0.0.1", port))
