@@ -1,6 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Licensing.Common.Models;
+using Licensing.Core;
+using Licensing.External.GrpcClientImplementation;
+using Licensing.External.GrpcClientImplementation.Data;
+using PointsProvider;
 using Quasaren.AccountManager;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
@@ -55,6 +60,11 @@ namespace Quasaren.App
             global::Quasaren.Vss.Configuration.Storage = new ConfigurationStorage(configurationDirectory,
                 global::Quasaren.Common.QuasarenLogger.QuasarenLogger.Instance.System);
             global::Quasaren.Save.Configuration.InitTranslation();
+            // Licencje tego komputera: zapisane w konfiguracji i synchronizowane z serwerem licencji.
+            HardwareIdProvider hardwareId = new HardwareIdProvider();
+            Root.LicenseManager = new LicensingManager(null, null, new OfflineOperationsCache(), hardwareId, new LicensingServerApi(),
+                new LicensingInfoConfig<LicenseComponentVss>(hardwareId), new LicensingInfo<LicenseComponentVss>(),
+                new DevicePointsProvider(), new IntegrationTypeProvider(), new LicenseHelpers());
             // Silniki, które czytają inne części przez Root, a których nic innego nie ustawia.
             Root.SupervisorsEngine = global::Quasaren.InputOutputCommon.Stream.StreamSupervisorsEngine.Instance;
             Root.CountersEngine = global::Quasaren.InputOutputCommon.Counters.ActionCountersEngine.Instance;

@@ -5,10 +5,12 @@ using Quasaren.Common.Static;
 using Quasaren.Config.Config_GUI.Nodes;
 using Xunit;
 using G = Quasaren.Globalizator.Globalizator;
-using Save = Quasaren.Globalizator.Save;
 
 namespace Quasaren.Tests.Translation
 {
+    // Inside Quasaren.* the name Save binds to the namespace Quasaren.Save (063).
+    using Save = Quasaren.Globalizator.Save;
+
     public class GlobalizatorTests : IDisposable
     {
         private readonly string _langDir = Paths.LangDirectory;
