@@ -13,6 +13,8 @@ using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.Net.Firewall;
+using Quasaren.Net.WWWFunctionServer;
 using Quasaren.Root;
 
 [assembly: InternalsVisibleTo("Quasaren.Tests")]
@@ -78,12 +80,27 @@ namespace Quasaren.App
             // Urządzenia trafiają do kontenera root przed jego otwarciem.
             global::Quasaren.Save.Configuration.LoadDevices(cmd);
             root.OpenInit(cmd);
+
+            // Root jest hostem usług: tworzy je i otwiera przez IInit.OpenInit; zapora przed
+            // serwerami, które filtrują nią klientów.
+            Root.Firewall = Firewall.Instance;
+            Root.WWWFunctionServer = new WWWFunctionServer();
+            foreach (IInit service in Services())
+                service.OpenInit(cmd);
             return root;
+        }
+
+        /// <summary>Usługi hosta w kolejności otwierania.</summary>
+        static IInit[] Services()
+        {
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
         internal static void Close(SQuasarenRoot root, ICmd cmd)
         {
+            foreach (IInit service in Enumerable.Reverse(Services()))
+                service.CloseInit(cmd);
             root.CloseInit(cmd);
             global::Quasaren.Save.Configuration.SaveAll();
         }

@@ -89,7 +89,7 @@ public class Firewall : IFirewall, IInit
         }
 
         // Writes the whole configuration. The result is the storage call's own success flag.
-        return Vss.Configuration.Storage.Save(path, config, SerializationMethod.Binary, false, false);
+        return Vss.Configuration.Storage.Save(path, config, SerializationMethod.XML, false, false);
     }
 
     const string fileName = "FirewallConfigure.xml";

@@ -6,7 +6,7 @@ using System.Net.Sockets;
 namespace Quasaren.Net.WWWFunctionServer
 {
     
-    public class WWWFunctionServer: Server.Server, IWWWFunctionServer
+    public class WWWFunctionServer: Server.Server, IWWWFunctionServer, IInit
     {
       public override void Open()
       {

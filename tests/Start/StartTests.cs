@@ -26,6 +26,8 @@ namespace Quasaren.Tests.Start
 
                 Assert.True(File.Exists(Path.Combine(folder, "Devices.xml")));
                 Assert.True(File.Exists(Path.Combine(folder, "Users.xml")));
+                // The services the root hosts were closed too, saving their settings.
+                Assert.True(File.Exists(((Quasaren.Net.Firewall.Firewall)Quasaren.Common.Root.Firewall).GetConfigFilePath()));
             }
             finally
             {
