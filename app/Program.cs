@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Licensing.Common.Models;
 using Licensing.Core;
+using Microsoft.Extensions.DependencyInjection;
 using Licensing.External.GrpcClientImplementation;
 using Licensing.External.GrpcClientImplementation.Data;
 using PointsProvider;
@@ -11,6 +12,10 @@ using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Licenses;
+using Quasaren.Common.Services;
+using Quasaren.Common.WebServer;
+using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Net.Firewall;
@@ -67,6 +72,12 @@ namespace Quasaren.App
             Root.LicenseManager = new LicensingManager(null, null, new OfflineOperationsCache(), hardwareId, new LicensingServerApi(),
                 new LicensingInfoConfig<LicenseComponentVss>(hardwareId), new LicensingInfo<LicenseComponentVss>(),
                 new DevicePointsProvider(), new IntegrationTypeProvider(), new LicenseHelpers());
+            // Usługi, po które moduły sięgają przez Root.ServiceLocator (sesje klientów web liczone
+            // wobec licencji).
+            IServiceCollection services = new ServiceCollection();
+            services.AddSingleton<ILicensingManager>(Root.LicenseManager);
+            services.AddSingleton<IWebAppSessionManager, WebAppSessionManager>();
+            Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
             // Silniki, które czytają inne części przez Root, a których nic innego nie ustawia.
             Root.SupervisorsEngine = global::Quasaren.InputOutputCommon.Stream.StreamSupervisorsEngine.Instance;
             Root.CountersEngine = global::Quasaren.InputOutputCommon.Counters.ActionCountersEngine.Instance;

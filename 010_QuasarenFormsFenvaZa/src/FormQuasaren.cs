@@ -18,6 +18,7 @@ namespace Quasaren.Forms.FenvaZa
         private MenuStrip menuMain;
         private ToolStripMenuItem menuFile;
         private ToolStripMenuItem menuExit;
+        private ToolStripMenuItem menuLicenses;
         private ToolStripMenuItem menuView;
         private ToolStripMenuItem menuVideo1;
         private ToolStripMenuItem menuVideo2;
@@ -59,6 +60,7 @@ namespace Quasaren.Forms.FenvaZa
             this.menuMain = new MenuStrip();
             this.menuFile = new ToolStripMenuItem();
             this.menuExit = new ToolStripMenuItem();
+            this.menuLicenses = new ToolStripMenuItem();
             this.menuView = new ToolStripMenuItem();
             this.menuVideo1 = new ToolStripMenuItem();
             this.menuVideo2 = new ToolStripMenuItem();
@@ -90,9 +92,12 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuFile
             // 
-            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuExit });
+            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuLicenses, this.menuExit });
             this.menuFile.Name = "menuFile";
             this.menuFile.Text = "File";
+            this.menuLicenses.Name = "menuLicenses";
+            this.menuLicenses.Text = "Licences";
+            this.menuLicenses.Click += (s, e) => { using (var form = new global::Licensing.GUI.Forms.FormLicenses()) form.ShowDialog(this); };
             this.menuExit.Name = "menuExit";
             this.menuExit.Text = "Exit";
             this.menuExit.Click += (s, e) => Close();
