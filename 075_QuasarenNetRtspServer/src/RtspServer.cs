@@ -157,7 +157,10 @@ namespace Quasaren.Net.RtspServer
                     {
                         if (httpSessions.ContainsKey(message.HttpMessage.SessionCookie))
                         {
+                            // Соединение POST теперь принадлежит сессии, в очереди клиентов его больше нет
                             httpSessions[message.HttpMessage.SessionCookie].AttachHttpPost(client);
+                            lock (this)
+                                clientsWaiting.Remove(client);
                             httpSessions[message.HttpMessage.SessionCookie].OnRequestReceived(message.Request);
 
                             return httpSessions[message.HttpMessage.SessionCookie];

@@ -239,6 +239,7 @@ namespace Quasaren.Tests.RtspServer
                 Assert.StartsWith("RTSP/1.0 200 OK\r\n", answer);
                 Assert.Contains("CSeq: 2\r\n", answer);
                 Assert.Contains("m=video 0 RTP/AVP 99\r\n", answer);
+                Assert.Equal(0, server.InQueue);
             }
         }
     }
