@@ -24,18 +24,6 @@ namespace Quasaren.Net.RtspServer
     /// </summary>
     public class ServerSession : RtspSession, IRtspSession, IVideoSession, IComparable
     {
-        /// <summary>
-        /// Дорожка, выбранная клиентом в SETUP, и позиция чтения этой сессии в буфере дорожки
-        /// </summary>
-        class SetupTrack
-        {
-            public IRtpMediaTrack Track;
-            public int Channel;
-            public IPEndPoint UdpEndPoint;
-            public int Position;
-            public long FramesSent;
-        }
-
         #region vars
         private TcpClient client;
         private NetworkStream stream;
@@ -49,9 +37,12 @@ namespace Quasaren.Net.RtspServer
         private bool isClosed = false;
         private bool isPlaying = false;
         private bool isCounted = false;
-        private long packetSent = 0;
-        private int framesSent = 0;
-        private List<SetupTrack> setupTracks = new List<SetupTrack>();
+        /// <summary>
+        /// Дорожки, выбранные клиентом в SETUP (канал interleaved и позиция в буфере дорожки);
+        /// для RTP по UDP - адрес клиента
+        /// </summary>
+        private List<TrackPlaying> tracksPlaying = new List<TrackPlaying>();
+        private Dictionary<TrackPlaying, IPEndPoint> udpEndPoints = new Dictionary<TrackPlaying, IPEndPoint>();
         private UdpClient udpClient;
         /// <summary>
         /// HTTP-туннель: соединение POST, по которому клиент шлет запросы в base64, принятый, но
@@ -198,7 +189,11 @@ namespace Quasaren.Net.RtspServer
 
         public int FramesSent
         {
-            get { return framesSent; }
+            get
+            {
+                lock (tracksPlaying)
+                    return tracksPlaying.Where(t => t.IsVideo).Sum(t => t.FramesGet);
+            }
         }
 
         public bool IsAVPused
@@ -208,15 +203,19 @@ namespace Quasaren.Net.RtspServer
 
         public long PacketSent
         {
-            get { return packetSent; }
+            get
+            {
+                lock (tracksPlaying)
+                    return tracksPlaying.Sum(t => (long)t.TotalPacketsGenerated);
+            }
         }
 
         public string FramesSentInfo
         {
             get
             {
-                lock (setupTracks)
-                    return string.Join(", ", setupTracks.Select(t => t.Track.Name + ": " + t.FramesSent));
+                lock (tracksPlaying)
+                    return string.Join(", ", tracksPlaying.Select(t => t.Track.Name + ": " + t.FramesGet));
             }
         }
 
@@ -224,8 +223,8 @@ namespace Quasaren.Net.RtspServer
         {
             get
             {
-                lock (setupTracks)
-                    return string.Join(", ", setupTracks.Select(t => t.Track.Name + ": " + t.Track.Packets.IsFreeProcent(t.Position).ToString("0") + "%"));
+                lock (tracksPlaying)
+                    return string.Join(", ", tracksPlaying.Select(t => t.Track.Name + ": " + t.Position.ToString("0") + "%"));
             }
         }
         #endregion
@@ -362,6 +361,8 @@ namespace Quasaren.Net.RtspServer
                         break;
                     case MethodTypes.PAUSE:
                         isPlaying = false;
+                        lock (tracksPlaying)
+                            tracksPlaying.ForEach(t => t.IsPaused = true);
                         response = CreateResponse(request, StatusCode.OK);
                         break;
                     case MethodTypes.GET_PARAMETER:
@@ -440,13 +441,15 @@ namespace Quasaren.Net.RtspServer
             if (transport == null || transport.Scheme == "multicast")
                 return CreateResponse(request, StatusCode.UnsupportedTransport);
 
-            var setupTrack = new SetupTrack { Track = track };
+            TrackPlaying trackPlaying;
+            IPEndPoint udpEndPoint = null;
             HFTransport reply = new HFTransport();
             if (transport.TransportProtocol.ToUpper().Contains("TCP"))
             {
-                setupTrack.Channel = transport.InterleavedRtp >= 0 ? transport.InterleavedRtp : setupTracks.Count * 2;
+                int channel = transport.InterleavedRtp >= 0 ? transport.InterleavedRtp : tracksPlaying.Count * 2;
+                trackPlaying = new TrackPlaying(track, channel);
                 reply.TransportProtocol = "RTP/AVP/TCP";
-                reply.Interleaved = setupTrack.Channel + "-" + (setupTrack.Channel + 1);
+                reply.Interleaved = channel + "-" + (channel + 1);
             }
             else
             {
@@ -456,7 +459,8 @@ namespace Quasaren.Net.RtspServer
                 if (udpClient == null)
                     udpClient = new UdpClient(new IPEndPoint(((IPEndPoint)client.Client.LocalEndPoint).Address, 0));
                 int serverPort = ((IPEndPoint)udpClient.Client.LocalEndPoint).Port;
-                setupTrack.UdpEndPoint = new IPEndPoint(((IPEndPoint)client.Client.RemoteEndPoint).Address, clientPort);
+                trackPlaying = new TrackPlaying(track, 0);
+                udpEndPoint = new IPEndPoint(((IPEndPoint)client.Client.RemoteEndPoint).Address, clientPort);
                 reply.ClientPort = transport.ClientPort;
                 reply.ServerPort = serverPort + "-" + (serverPort + 1);
             }
@@ -469,10 +473,13 @@ namespace Quasaren.Net.RtspServer
                     sessionTimeoutSeconds = keepAlive;
             }
 
-            lock (setupTracks)
+            trackPlaying.IsPaused = !isPlaying;
+            lock (tracksPlaying)
             {
-                setupTracks.RemoveAll(t => t.Track == track);
-                setupTracks.Add(setupTrack);
+                tracksPlaying.RemoveAll(t => t.Track == track);
+                tracksPlaying.Add(trackPlaying);
+                if (udpEndPoint != null)
+                    udpEndPoints[trackPlaying] = udpEndPoint;
             }
 
             RtspResponse response = CreateResponse(request, StatusCode.OK);
@@ -481,30 +488,16 @@ namespace Quasaren.Net.RtspServer
         }
 
         /// <summary>
-        /// Отправка начинается с последнего ключевого кадра в буфере каждой дорожки
+        /// Отправка (и продолжение после PAUSE) начинается с ключевого кадра (TrackPlaying)
         /// </summary>
         RtspResponse Play(RtspRequest request)
         {
-            lock (setupTracks)
+            lock (tracksPlaying)
             {
-                if (setupTracks.Count == 0)
+                if (tracksPlaying.Count == 0)
                     return CreateResponse(request, StatusCode.MethodNotValidInThisState);
-
-                if (!isPlaying)
-                    foreach (SetupTrack t in setupTracks)
-                    {
-                        PacketBuffer packets = t.Track.Packets;
-                        int last = packets.LastAddFrame;
-                        int start = last;
-                        int position = Math.Max(0, last - packets.BufforSize);
-                        while (position < last)
-                        {
-                            RtpPacketizedFrame frame = packets.GetFrame(ref position);
-                            if (frame != null && frame.IsKeyFrame)
-                                start = position - 1;
-                        }
-                        t.Position = start;
-                    }
+                foreach (TrackPlaying t in tracksPlaying)
+                    t.IsPaused = false;
             }
             isPlaying = true;
 
@@ -658,36 +651,32 @@ namespace Quasaren.Net.RtspServer
         bool SendPackets()
         {
             bool sent = false;
-            SetupTrack[] tracks;
-            lock (setupTracks)
-                tracks = setupTracks.ToArray();
+            TrackPlaying[] tracks;
+            lock (tracksPlaying)
+                tracks = tracksPlaying.ToArray();
 
-            foreach (SetupTrack t in tracks)
+            foreach (TrackPlaying t in tracks)
             {
-                RtpPacketizedFrame frame;
-                while (isPlaying && (frame = t.Track.Packets.GetFrame(ref t.Position)) != null)
+                IPEndPoint udpEndPoint;
+                lock (tracksPlaying)
+                    udpEndPoints.TryGetValue(t, out udpEndPoint);
+                RtpPacket packet;
+                while (isPlaying && (packet = t.GetNextPacket()) != null)
                 {
-                    foreach (RtpPacket packet in frame.Packets.ToArray())
+                    byte[] data = packet.ToBinary();
+                    if (udpEndPoint != null)
                     {
-                        byte[] data = packet.ToBinary();
-                        if (t.UdpEndPoint != null)
+                        try
                         {
-                            try
-                            {
-                                udpClient.Send(data, data.Length, t.UdpEndPoint);
-                                SendTotal += data.Length;
-                            }
-                            catch (Exception)
-                            {
-                            }
+                            udpClient.Send(data, data.Length, udpEndPoint);
+                            SendTotal += data.Length;
                         }
-                        else if (!Send(new RtspInterleaved(t.Channel, data)))
-                            return false;
-                        packetSent++;
+                        catch (Exception)
+                        {
+                        }
                     }
-                    t.FramesSent++;
-                    if (t.Track.IsVideo)
-                        framesSent++;
+                    else if (!Send(new RtspInterleaved(t.InterleavedChannel, data)))
+                        return false;
                     sent = true;
                 }
             }
