@@ -19,6 +19,7 @@ using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Net.Firewall;
+using Quasaren.Net.QuasarenRtspServer.IxtaRo;
 using Quasaren.Net.WWWFunctionServer;
 using Quasaren.Root;
 
@@ -96,6 +97,7 @@ namespace Quasaren.App
             // serwerami, które filtrują nią klientów.
             Root.Firewall = Firewall.Instance;
             Root.WWWFunctionServer = new WWWFunctionServer();
+            Root.QuasarenRtspServer = new QuasarenRtspServer();
             foreach (IInit service in Services())
                 service.OpenInit(cmd);
             return root;
@@ -104,7 +106,7 @@ namespace Quasaren.App
         /// <summary>Usługi hosta w kolejności otwierania.</summary>
         static IInit[] Services()
         {
-            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer };
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
