@@ -18,6 +18,7 @@ using Quasaren.Common.WebServer;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.LogSystem.LogSystem_Engine.Nlog;
 using Quasaren.Net.Firewall;
 using Quasaren.Net.QuasarenRtspServer.IxtaRo;
 using Quasaren.Net.WWWFunctionServer;
@@ -73,6 +74,7 @@ namespace Quasaren.App
             Root.LicenseManager = new LicensingManager(null, null, new OfflineOperationsCache(), hardwareId, new LicensingServerApi(),
                 new LicensingInfoConfig<LicenseComponentVss>(hardwareId), new LicensingInfo<LicenseComponentVss>(),
                 new DevicePointsProvider(), new IntegrationTypeProvider(), new LicenseHelpers());
+            Root.AdditionalLog = new QuasarenLog();
             // Usługi, po które moduły sięgają przez Root.ServiceLocator (sesje klientów web liczone
             // wobec licencji).
             IServiceCollection services = new ServiceCollection();

@@ -1,6 +1,7 @@
 using System.IO;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Static;
+using Seldelor.Utilities.Serializers;
 using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Common

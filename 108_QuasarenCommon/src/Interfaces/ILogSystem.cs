@@ -37,7 +37,7 @@ namespace Quasaren.Common.Interfaces
         public DataTable GetLogs(int startRecord, int countRecord, Filter filter);
         void AddRowUser(User tmp);
         void AddLogException(string exceprionString);
-        void AddLogApplication(String note, Priority priority, LogType logType, ICurrentLogin CurrentLogin, Devices.IDevice source);
+        void AddLogApplication(String note, Priority priority, LogType logType, ICurrentLogin CurrentLogin = null, Devices.IDevice source = null);
         void SetConfirmLogApplication(DateTime date, int id, String confirmNote, ICurrentLogin CurrentLogin);
         /// <summary>
         /// Confirms several application log rows at once, all sharing one date and one note.

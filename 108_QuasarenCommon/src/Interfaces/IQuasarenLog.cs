@@ -7,7 +7,7 @@ namespace Quasaren.Common.Interfaces
     /// </summary>
     public interface IQuasarenLog
     {
-        void AddLog(String[] StringToAdd);
+        void AddLog(params String[] StringToAdd);
         void SaveConfiguration();
     }
 }

@@ -12,6 +12,9 @@ namespace Quasaren.Common
         /// <summary>System logów; pusty do czasu, gdy start ustawi silnik logów.</summary>
         public static ILogSystem LogSystemObject { get; set; } = new EmptyLogSystem();
 
+        /// <summary>Log dodatkowy (detekcje analityki, temperatury); pusty, dopóki start go nie ustawi.</summary>
+        public static IQuasarenLog AdditionalLog { get; set; }
+
         public static void LogException(string text)
         {
             LogSystemObject?.AddLogException(text);

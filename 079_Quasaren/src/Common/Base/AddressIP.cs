@@ -16,7 +16,14 @@ namespace Quasaren.Common.Base
             Addr1,
             Addr2,
             Addr3,
-            Port
+            Port,
+
+            // Names of the property grid's rows (108 AddressIPPropertyTab)
+            A = Addr0,
+            B = Addr1,
+            C = Addr2,
+            D = Addr3,
+            Address = Type
         }
 
         private string domain;

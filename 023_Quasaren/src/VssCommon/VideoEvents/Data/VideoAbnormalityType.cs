@@ -17,5 +17,10 @@ namespace Quasaren.VssCommon.VideoEvents.Data
 		/// ColorAbnormal
 		/// </summary>
 		ColorAbnormal = 2,
+
+		// Names of the analytics packets (108 AnalysisPacketStatic): a defocused picture is a clarity abnormality
+		SevereDefocus = ClarityAbnormal,
+		Overexposure = 3,
+		Underexposure = 4,
 	}
 }

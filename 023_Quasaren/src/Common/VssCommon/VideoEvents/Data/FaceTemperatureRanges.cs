@@ -22,5 +22,13 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		/// To high
 		/// </summary>
 		ToHigh,
+
+		// Names of the analytics packets (108 AnalysisPacketStatic)
+		NoBodyTemperature = WithoutMeasurements,
+		BelowRegular = ToLow,
+		Regular = Normal,
+		UpperRegular = 6,
+		Warning = HighAlarm,
+		Alarm = ToHigh,
 	}
 }

@@ -11,6 +11,12 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		NotSpecified = -1,
 		BlackList = 0,
 		WhiteList = 1,
-		NotInList = 2
+		NotInList = 2,
+
+		// Names of the analytics packets (108 AnalysisPacketStatic)
+		Unset = NotSpecified,
+		Black = BlackList,
+		White = WhiteList,
+		Preferred = 3
 	}
 }
