@@ -18,7 +18,9 @@ using Quasaren.Common.WebServer;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.LogSystem.LogSystem_Engine.Nlog;
 using Quasaren.Net.Firewall;
+using Quasaren.Net.QuasarenRtspServer.IxtaRo;
 using Quasaren.Net.WWWFunctionServer;
 using Quasaren.Root;
 
@@ -72,6 +74,7 @@ namespace Quasaren.App
             Root.LicenseManager = new LicensingManager(null, null, new OfflineOperationsCache(), hardwareId, new LicensingServerApi(),
                 new LicensingInfoConfig<LicenseComponentVss>(hardwareId), new LicensingInfo<LicenseComponentVss>(),
                 new DevicePointsProvider(), new IntegrationTypeProvider(), new LicenseHelpers());
+            Root.AdditionalLog = new QuasarenLog();
             // Usługi, po które moduły sięgają przez Root.ServiceLocator (sesje klientów web liczone
             // wobec licencji).
             IServiceCollection services = new ServiceCollection();
@@ -96,6 +99,7 @@ namespace Quasaren.App
             // serwerami, które filtrują nią klientów.
             Root.Firewall = Firewall.Instance;
             Root.WWWFunctionServer = new WWWFunctionServer();
+            Root.QuasarenRtspServer = new QuasarenRtspServer();
             foreach (IInit service in Services())
                 service.OpenInit(cmd);
             return root;
@@ -104,7 +108,7 @@ namespace Quasaren.App
         /// <summary>Usługi hosta w kolejności otwierania.</summary>
         static IInit[] Services()
         {
-            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer };
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
