@@ -1,23 +1,17 @@
 using System.Linq;
 using System.IO;
 
-using Quasaren.Exceptions;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Data;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Devices.Failure;
 using Quasaren.Common.Enums.WatchDog;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Tools;
-using Quasaren.Devices.ConnectionState;
 using Quasaren.Net.TorreTo.Rtsp;
 using Quasaren.Common.Base.Events.Device;
-using Common;
 
 namespace Quasaren.Devices
 {

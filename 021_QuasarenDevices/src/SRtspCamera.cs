@@ -1,20 +1,11 @@
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Base.Events.General;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Enums.Archive;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Devices.Failure;
-using Quasaren.Common.Events.Device;
-using Quasaren.Common.General;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Tools;
-using Quasaren.Devices.ConnectionState;
-using Quasaren.Net.TorreTo.Rtsp.Messages;
 using Quasaren.Common.Base.Events.Device;
-using Quasaren.Devices.AVideoDecoders;
 
 namespace Quasaren.Devices
 {

@@ -7,7 +7,7 @@ using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using DorteZa.Command;
 
 
-namespace Quasaren.Devices.DradeRa
+namespace Quasaren.Devices.QUASARENDevice
 {
     /// <summary>
     /// Turns an analytics command into a typed detection packet, or returns null when the parameter

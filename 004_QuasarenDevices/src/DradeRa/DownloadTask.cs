@@ -1,14 +1,11 @@
-using Common.Logs;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Calculate;
 using Quasaren.Common.Net;
-using Quasaren.Common.QuasarenOneVideo;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
-using Quasaren.Devices.DradeRa;
 using DorteZa.Command;
 using System;
 using System.Collections.Concurrent;
@@ -19,7 +16,7 @@ using System.Text;
 using System.Threading;
 
 
-namespace Quasaren.Devices.DradeRa
+namespace Quasaren.Devices.QUASARENDevice
 {
     using Root = global::Quasaren.Common.Root;
     /// <summary>
@@ -63,7 +60,7 @@ namespace Quasaren.Devices.DradeRa
         /// <summary>
         /// Device to active task; only the entry's task may transfer data for that device.
         /// </summary>
-        static ConcurrentDictionary<DradeRa, DownloadTask> downloading = new ConcurrentDictionary<DradeRa, DownloadTask>();
+        static ConcurrentDictionary<QuasarenDevice, DownloadTask> downloading = new ConcurrentDictionary<QuasarenDevice, DownloadTask>();
         /// <summary>
         /// FIFO
         /// </summary>
@@ -90,7 +87,7 @@ namespace Quasaren.Devices.DradeRa
         /// <param name="dstDirectory">directory to save all the items </param>
         /// <param name="run">run a  task (thead) which will run the download.</param>
         /// <returns></returns>
-        static public DownloadTask AddTask(DradeRa device, List<ItemInfo> items, string dstDirectory, string fileprefix, bool run = true)
+        static public DownloadTask AddTask(QuasarenDevice device, List<ItemInfo> items, string dstDirectory, string fileprefix, bool run = true)
         {
             DownloadTask task = new DownloadTask(device, items, dstDirectory, fileprefix);
             downloads.Add(task);
@@ -130,8 +127,8 @@ namespace Quasaren.Devices.DradeRa
         }
         private bool work;
         private ItemInfo currentItem;
-        private DradeRa device;
-        public DradeRa Device
+        private QuasarenDevice device;
+        public QuasarenDevice Device
         {
             get { return device; }
             private set { device = value; }
@@ -186,7 +183,7 @@ namespace Quasaren.Devices.DradeRa
         /// <param name="device"> a device to download from</param>
         /// <param name="items"> a list of the iteams to download (files or directories)</param>
         /// <param name="dstDirectory">directory to save all the items</param>
-        public DownloadTask(DradeRa device, List<ItemInfo> items, string dstDirectory, string fileprefix)
+        public DownloadTask(QuasarenDevice device, List<ItemInfo> items, string dstDirectory, string fileprefix)
         {
             this.device = device;
             this.items.AddRange(items);

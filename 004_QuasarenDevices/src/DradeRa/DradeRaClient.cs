@@ -5,37 +5,31 @@ using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Streams;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.VMD;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
-using Quasaren.Config.Loader;
-using Quasaren.Controllers.Security;
-using Quasaren.Devices.Watcher;
 using Quasaren.Vss.DataStream;
 using Quasaren.Vss.Logs;
-using Quasaren.Vss.Net.HTTP;
-using Quasaren.Vss.Watcher;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using Version = System.Version;
 
-namespace Quasaren.Devices.DradeRa
+namespace Quasaren.Devices.QUASARENDevice
 {
     using Root = global::Quasaren.Common.Root;
 	[Serializable]
-	public class DradeRaClient : DradeRa
+	public class QuasarenDeviceClient : QuasarenDevice
 	{
-		public DradeRaClient()
+		public QuasarenDeviceClient()
 			: this(false)
 		{
 		}
 
-		public DradeRaClient(bool releaseUnusedStreams)
+		public QuasarenDeviceClient(bool releaseUnusedStreams)
 			: base(null, DeviceType.QUASARENClient)
 		{
 			this.StreamMode = DeviceStreamMode.OneVideoAudio;
@@ -175,7 +169,7 @@ namespace Quasaren.Devices.DradeRa
 			if (((oldN == 0) && (newN != 0)) || ((newN == 0) && (oldN != 0))) this.ConfigStamp = DateTime.Now;
 		}
 
-		public override IDradeRa ConvertToClient()
+		public override IQuasarenDevice ConvertToClient()
 		{
 			return this;
 		}

@@ -6,18 +6,12 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.Enums.Streams;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
-using Quasaren.Config.Loader;
-using Quasaren.Controllers.Security;
-using Quasaren.Devices.Watcher;
 using Quasaren.Vss.DataStream;
 using Quasaren.Vss.Logs;
-using Quasaren.Vss.Net.HTTP;
-using Quasaren.Vss.Watcher;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -25,25 +19,25 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 
-namespace Quasaren.Devices.DradeRa
+namespace Quasaren.Devices.QUASARENDevice
 {
 	[Serializable]
-	public class DradeRaServer : DradeRa, Quasaren.Common.Interfaces.Devices.IDynamicStreams
+	public class QuasarenDeviceServer : QuasarenDevice, Quasaren.Common.Interfaces.Devices.IDynamicStreams
 	{
-		public DradeRaServer()
+		public QuasarenDeviceServer()
 			: base(null, DeviceType.QUASARENServer)
 		{
 			StreamMode = DeviceStreamMode.OneVideoAudio;
 		}
 
-		public DradeRaServer(List<ICameraStream> streams)
+		public QuasarenDeviceServer(List<ICameraStream> streams)
 			: this()
 		{
 			foreach (QuasarenStream cam in streams)
 				ChannelAdd(cam);
 		}
 
-		public override IDradeRa ConvertToServer()
+		public override IQuasarenDevice ConvertToServer()
 		{
 			return this;
 		}

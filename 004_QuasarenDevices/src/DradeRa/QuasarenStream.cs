@@ -12,22 +12,20 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Enums.PTZ;
-using Quasaren.Common.Enums.PtzBoard;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
-using Quasaren.Net.PlaybackServer.PlaybackCamera;
 using Quasaren.Vss.Enums;
 using DorteZa.Command;
 
-namespace Quasaren.Devices.DradeRa
+namespace Quasaren.Devices.QUASARENDevice
 {
     using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// One camera stream of a remote recording server. Live address, recording and disk state come
-    /// from the owning DradeRa device; PTZ, preset, track, scan, tour, timer and idle commands are
+    /// from the owning QuasarenDevice; PTZ, preset, track, scan, tour, timer and idle commands are
     /// sent through that device for this stream's Path.
     /// </summary>
     [Serializable]
@@ -58,18 +56,18 @@ namespace Quasaren.Devices.DradeRa
         {
         }
 
-        public QuasarenStream(DradeRa owner, int id)
+        public QuasarenStream(QuasarenDevice owner, int id)
             : base(owner, id)
         {
         }
         #endregion
 
         #region props
-        public new DradeRa Device
+        public new QuasarenDevice Device
         {
             get
             {
-                return (DradeRa)base.Device;
+                return (QuasarenDevice)base.Device;
             }
         }
 

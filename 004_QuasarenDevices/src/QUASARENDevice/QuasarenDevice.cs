@@ -526,7 +526,7 @@ namespace Quasaren.Devices.QUASARENDevice
             {
                 if (_communicationSerializationMethod == SerializationMethod.None)
                 {
-                    _communicationSerializationMethod = SerializationMethod.Binary;
+                    _communicationSerializationMethod = SerializationMethod.BSON;
                 }
 
                 return _communicationSerializationMethod;
@@ -2084,6 +2084,30 @@ namespace Quasaren.Devices.QUASARENDevice
         }
 
         public void SendPosTextUpdate(object o)
+        {
+        }
+
+        public void SendEvent(CurrentLog log)
+        {
+        }
+
+        public void SendCountersUpdateList(object o)
+        {
+        }
+
+        public void SendAnalyticsUpdate(object o)
+        {
+        }
+
+        public void SendThermalUpdate(object o)
+        {
+        }
+
+        public void SendActionCountersValueUpdate(object o)
+        {
+        }
+
+        public void SendIOStateChange(DIO io)
         {
         }
 

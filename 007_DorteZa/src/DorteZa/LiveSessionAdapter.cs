@@ -1,6 +1,5 @@
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.StreamsSources;
 using Quasaren.Net.QuasarenServer.QuasarenServer_Engine;
 using Quasaren.Net.TorreTo.Rtp;
 using System.Net.Sockets;

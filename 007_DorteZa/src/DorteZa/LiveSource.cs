@@ -7,7 +7,6 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Static;
 
 using Quasaren.Net.TorreTo.Rtp;
-using Quasaren.Net.TorreTo.Rtp.Media;
 
 using Quasaren.Vss.Server;
 using DorteZa.Command;
@@ -112,7 +111,7 @@ namespace DorteZa
 
             int lastID = 0;
             int index = nextID;
-            DataFrame df = Stream.DataBuffer.GetFrame(index, out lastID, false) as DataFrame;
+            DataFrame df = Stream.DataBuffer.GetFrame(index, ref lastID, false) as DataFrame;
             // GetFrame reports the position to read next through lastID. A value of zero or less
             // leaves the position unchanged so the same index is tried again.
             if (lastID > 0)

@@ -2,15 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Quasaren.Common.Base.NBuffer;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Static;
 
 using Quasaren.Net.TorreTo.Rtp;
-using Quasaren.Net.TorreTo.Rtp.Media;
 
 using Quasaren.Common.Interfaces;
 using Quasaren.Vss.DataStream;
@@ -251,16 +250,16 @@ namespace DorteZa
                     DataFrame fakeFrame = new DataFrame(new HeadFrameVideo()
                     {
                         FrameType = FrameType.FRAME_P_NequalI
-                    });
+                    }, null);
                     fakeFrame.DataTimeStamp = TimeInit;
                     df = fakeFrame;
                 }
                 else if (State == ECameraState.ForwardPlay)
                 {
                     if (FullFrameOnly)
-                        df = reader.GetNextFullVideo();
+                        df = reader.GetNextFullVideo(DateTime.MinValue);
                     else
-                        df = reader.GetNextFrame();
+                        df = reader.GetNextFrame(DateTime.MinValue);
                 }
                 else if (State == ECameraState.BackwardPlay)
                     df = reader.GetPrevFullFrame();
@@ -435,7 +434,7 @@ namespace DorteZa
                     if (curDay.ClipToDay() != day.DayStamp.ClipToDay())
                     {
                         day = new Day();
-                        reader.FillDay(curDay, ref day);
+                        reader.FillDay(curDay, ref day, false);
                         day.DayStamp = curDay;
                     }
                     RecHour recHour = new RecHour();
@@ -543,7 +542,7 @@ namespace DorteZa
 
             int lastID = 0;
             int index = nextID;
-            DataFrame df = Stream.DataBuffer.GetFrame(index, out lastID, false) as DataFrame;
+            DataFrame df = Stream.DataBuffer.GetFrame(index, ref lastID, false) as DataFrame;
             if (lastID > 0)
                 nextID = lastID;
 

@@ -350,6 +350,7 @@ namespace Quasaren.Common.Enums
         AUDIO = Audio,
         audio = Audio,
         Event = Events,
+        DIO = Events,
         Control = Controls
     }
 
@@ -609,6 +610,7 @@ namespace Quasaren.Common.Enums
         FrameMPeg4B = vMPEG4_B,
         FrameH264I = vH264_I,
         FrameH264P = vH264_P,
+        FRAME_P_NequalI = vH264_P,
         FrameH264B = vH264_B,
         FrameH264IVirtual = vH264_VI,
         FrameH265I = vH265_I,

@@ -6,5 +6,7 @@ namespace Quasaren.Common.Base.Accounts;
 public enum AccessPermissionType
 {
     PlayBack,
-    Ptz
+    Ptz,
+    /// <summary>Live view: the camera or its device is among the group's devices.</summary>
+    View
 }

@@ -652,7 +652,12 @@ namespace Quasaren.Common.Base.Accounts
                 case AccessPermissionType.Ptz:
                     perm = PTZ.Access(quasarenId);
                     break;
-                // Any permission type other than PlayBack or Ptz is denied.
+                case AccessPermissionType.View:
+                    foreach (DeviceSaver devSaver in DevicesSaver.Devices)
+                        if (devSaver.DeviceID == quasarenId || devSaver.ElementIDList.Contains(quasarenId))
+                            perm = true;
+                    break;
+                // Any other permission type is denied.
                 default:
                     Console.WriteLine("AccessPermissionType - NONE");
                     break;

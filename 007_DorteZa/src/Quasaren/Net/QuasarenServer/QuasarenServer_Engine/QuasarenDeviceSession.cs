@@ -3,10 +3,9 @@ using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Base.DIO;
-using Quasaren.Common.Enums.Bits.SubsystemManager;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Events.Base;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Vss.Logs;
@@ -588,12 +587,12 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
                 LiveSource ls;
                 // Both the main and division streams of the camera are closed, since either one
                 // may be open.
-                if (liveStreams.TryGetValue(cam.StreamMain.Path, out ls))
+                if (liveStreams.TryGetValue(((IRtpMediaSource)cam.StreamMain).Path, out ls))
                 {
                     ls.Close();
                     liveStreams.Remove(ls.PathId);
                 }
-                if (liveStreams.TryGetValue(cam.StreamDivision.Path, out ls))
+                if (liveStreams.TryGetValue(((IRtpMediaSource)cam.StreamDivision).Path, out ls))
                 {
                     ls.Close();
                     liveStreams.Remove(ls.PathId);
@@ -607,8 +606,8 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
 
         private void RemovePlaybackStream(ICamera cam)
         {
-            RemovePlaybackStream(cam.StreamMain.Path);
-            RemovePlaybackStream(cam.StreamDivision.Path);
+            RemovePlaybackStream(((IRtpMediaSource)cam.StreamMain).Path);
+            RemovePlaybackStream(((IRtpMediaSource)cam.StreamDivision).Path);
         }
 
         private void RemovePlaybackStream(string path)
@@ -626,7 +625,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
 
         private bool IsPlaybackStream(ICamera cam)
         {
-            if (playbackStreams.ContainsKey(cam.StreamMain.Path) || playbackStreams.ContainsKey(cam.StreamDivision.Path))
+            if (playbackStreams.ContainsKey(((IRtpMediaSource)cam.StreamMain).Path) || playbackStreams.ContainsKey(((IRtpMediaSource)cam.StreamDivision).Path))
                 return true;
             else
                 return false;
@@ -635,7 +634,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
         private PlaybackSource FindPlaybackSession(ICamera cam)
         {
             PlaybackSource ps;
-            if (playbackStreams.TryGetValue(cam.Path, out ps))
+            if (playbackStreams.TryGetValue(((IRtpMediaSource)cam).Path, out ps))
                 return ps;
             return null;
         }
