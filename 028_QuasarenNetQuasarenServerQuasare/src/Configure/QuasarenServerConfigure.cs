@@ -1,9 +1,6 @@
 using System;
 using Quasaren.Common.Base.Net;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Base.DataBase;
-using Quasaren.Common.Base.DataBase.SQLAbstracts;
-using Quasaren.Common.Interfaces.Exceptions;
 
 namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Configure
 {
