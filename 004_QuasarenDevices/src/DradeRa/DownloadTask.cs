@@ -732,7 +732,7 @@ namespace Quasaren.Devices.QUASARENDevice
         {
             string baseDir = Path.GetFullPath(string.IsNullOrEmpty(directory) ? "." : directory);
             string fullPath = Path.GetFullPath(Path.Combine(baseDir, FilePrefix + item.Name));
-            string basePrefix = Path.EndsInDirectorySeparator(baseDir) ? baseDir : baseDir + Path.DirectorySeparatorChar;
+            string basePrefix = baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? baseDir : baseDir + Path.DirectorySeparatorChar;
             if (!fullPath.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
                 throw new InvalidDataException("Item name leads outside the download directory: " + item.Name);
             return fullPath;
@@ -747,7 +747,7 @@ namespace Quasaren.Devices.QUASARENDevice
             DateTime dateNow = DateTime.Now;
             // Once per second converts the byte count into bits per second, then resets the
             // counter; for example, 64 KiB in 1000 ms gives 524288.
-            if (Static.Time.IsTimeout(1.0, timeSec, dateNow)) //every sec
+            if (Common.Static.Time.IsTimeout(1.0, timeSec, dateNow)) //every sec
             {
                 double deltaMiliSec = (dateNow - timeSec).TotalMilliseconds;
                 if (deltaMiliSec <= 0)

@@ -110,7 +110,7 @@ namespace Quasaren.Devices.QUASARENDevice
 					RtspCamera cam = Cameras.Find(c => { return ((RtspCamera)c).Path == sInfo.Path; }) as RtspCamera;
 					if (cam != null)
 					{
-						UpdateStream(cam, sInfo);
+						UpdateStream((QuasarenStream)cam, sInfo);
 
 						((QuasarenStreamOnClient)cam).receivedState = sInfo.State;
 
@@ -119,10 +119,10 @@ namespace Quasaren.Devices.QUASARENDevice
 							// With ReleaseUnusedStreams set, a server-side Streaming state does
 							// not start local playback.
 							if (!ReleaseUnusedStreams)
-								this.DeviceIP.AsyncCameraPlay(cam, false);
+								DeviceIP.AsyncCameraPlay(cam, false);
 						}
 						else if (sInfo.State == ECameraState.Stop)
-							this.DeviceIP.AsyncCameraStop(cam);
+							DeviceIP.AsyncCameraStop(cam);
 						else if (sInfo.State == ECameraState.VODPause)
 							((CameraChannel)cam).State = sInfo.State;
 					}
@@ -230,7 +230,7 @@ namespace Quasaren.Devices.QUASARENDevice
 					{
 						// Waits more than 3 seconds after the last stop, so a stream that just
 						// stopped is not replayed at once.
-						if ((DateTime.Now - cam.CameraStats.TimeStampLastStopPlaying).TotalSeconds > 3) this.DeviceIP.AsyncCameraPlay(cam, false);
+						if ((DateTime.Now - cam.CameraStats.TimeStampLastStopPlaying).TotalSeconds > 3) DeviceIP.AsyncCameraPlay(cam, false);
 					}
 				}
 			}

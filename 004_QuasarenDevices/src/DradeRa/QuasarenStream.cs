@@ -17,6 +17,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
+using Quasaren.Net.PlaybackServer.PlaybackCamera;
 using Quasaren.Vss.Enums;
 using DorteZa.Command;
 
@@ -1158,7 +1159,7 @@ namespace Quasaren.Devices.QUASARENDevice
             if (result)
             {
                 Quasaren.Common.Root.LogDevice(LogType.LogStreamCameraPauseCommand, Priority.Hight, Confirm.LogDisplayAndSend, Device, this, StaticTexts.text_Disconnect);
-                StaticMessage.DeviceIP.AsyncCameraPlay(this, false);
+                DeviceIP.AsyncCameraPlay(this, false);
             }
         }
         public void OpenStreamOnServer()

@@ -478,7 +478,7 @@ namespace Quasaren.Devices.QUASARENDevice
                 quasarenStream.RemoteOwnerNMSid = info.OwnerQUASARENId;
                 ChannelAdd(quasarenStream);
                 stampChannelListModified = ConfigStamp;
-                AsyncCameraPlay(quasarenStream, async: false);
+                AsyncCameraPlay(quasarenStream, stop: false);
                 return true;
             }
         }
@@ -2419,20 +2419,20 @@ namespace Quasaren.Devices.QUASARENDevice
 
         public override Dictionary<int, IInputBaseElement> GetInputsCollection()
         {
-            if (keyList == null)
+            if (_inputs == null)
                 base.GetInputsCollection();
             AddQuasarenStartUpIfIsNotAdd();
-            return keyList;
+            return _inputs;
         }
 
         private void AddQuasarenStartUpIfIsNotAdd()
         {
-            if (keyList == null)
+            if (_inputs == null)
                 base.GetInputsCollection();
             if (quasarenStartUp == null)
                 quasarenStartUp = new QuasarenStartUp();
-            if (!keyList.ContainsValue(quasarenStartUp))
-                keyList.Add(keyList.Count, quasarenStartUp);
+            if (!_inputs.ContainsValue(quasarenStartUp))
+                _inputs.Add(_inputs.Count, quasarenStartUp);
         }
 
         public void GetDeviceNameFromConfiguration()

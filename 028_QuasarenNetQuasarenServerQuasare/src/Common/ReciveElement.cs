@@ -32,6 +32,7 @@ using Quasaren.Vss.RecordingsIntegrityCheck;
 using DorteZa;
 using DorteZa.Command;
 using DorteZa.Interface;
+using CommandType = DorteZa.Command.CommandType;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -1747,10 +1748,10 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                     answer = ReceiveAlarmActivateRequest(cmd);
                     break;
                 case CommandParameters.ConnectMessage:
-                    answer = ReceiveConnectDisconnect(cmd, false);
+                    answer = ReceiveConnectDisconnect(cmd, true);
                     break;
                 case CommandParameters.DisconnectMessage:
-                    answer = ReceiveConnectDisconnect(cmd, true);
+                    answer = ReceiveConnectDisconnect(cmd, false);
                     break;
             }
             if (answer != null)

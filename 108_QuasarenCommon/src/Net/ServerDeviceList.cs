@@ -27,5 +27,18 @@ namespace Quasaren.Common.Net
             }
             return false;
         }
+
+        /// <summary>
+        /// The entry for the stream at path, or null when the server does not list it.
+        /// </summary>
+        public ServerStreamInfo GetCameraInfo(string path)
+        {
+            foreach (ServerStreamInfo ssi in StreamsInfo)
+            {
+                if (ssi.Path == path)
+                    return ssi;
+            }
+            return null;
+        }
     }
 }

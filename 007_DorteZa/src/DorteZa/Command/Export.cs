@@ -82,7 +82,7 @@ namespace DorteZa.Command
         public bool Video { get; set; }
         public bool Audio { get; set; }
         public bool POS { get; set; }
-        public bool ExportIsPosnet { get; set; }
+        public int ExportIsPosnet { get; set; }
         public int MaxFileSize { get; set; }
         public DataFormat Format { get; set; }
 

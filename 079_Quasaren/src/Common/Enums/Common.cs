@@ -611,6 +611,8 @@ namespace Quasaren.Common.Enums
         FrameH264I = vH264_I,
         FrameH264P = vH264_P,
         FRAME_P_NequalI = vH264_P,
+        EventMotion = eMotionDetected,
+        EventCommunicateLOST = eComunicateDetected,
         FrameH264B = vH264_B,
         FrameH264IVirtual = vH264_VI,
         FrameH265I = vH265_I,

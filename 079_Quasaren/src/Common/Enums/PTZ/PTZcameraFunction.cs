@@ -60,6 +60,12 @@ namespace Quasaren.Common.Enums.PTZ
         getLastCommandError = 0xF1,
 
         // returns a general code response communication errors
-        getGeneralErrorCode = 0xFF
+        getGeneralErrorCode = 0xFF,
+
+        // Other spellings, as the remote-server stream (004) and the server's PTZ handling (028) name them.
+        Stop = stop,
+        PTZcameraFunctionNone = stop,
+        Move = joystickNormalMode,
+        PTZcameraFunctionManualControl = joystickNormalMode,
     }
 }

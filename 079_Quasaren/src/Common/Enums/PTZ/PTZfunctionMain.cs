@@ -10,6 +10,7 @@ namespace Quasaren.Common.Enums.PTZ
         /// The direct-control targets step by 0x10 in the high nibble.
         /// </summary>
         cameraDirectControl = 0x00,
+        PTZfunctionMainNone = cameraDirectControl,
         dvrDirectControl = 0x10,
         matrixDirectControl = 0x20,
 
