@@ -16,7 +16,6 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.PTZ;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.AudioBack;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.IntegrityManager;
 using Quasaren.Common.Interfaces.PTZ;
@@ -25,7 +24,6 @@ using Quasaren.Common.Net;
 using Quasaren.Common.QuasarenLogger;
 using Quasaren.Common.Static;
 using Quasaren.Devices;
-using Quasaren.Net.TorreTo.Framework;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Pos;
 using Quasaren.Root;
@@ -34,6 +32,7 @@ using Quasaren.Vss.RecordingsIntegrityCheck;
 using DorteZa;
 using DorteZa.Command;
 using DorteZa.Interface;
+using CommandType = DorteZa.Command.CommandType;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -1749,10 +1748,10 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                     answer = ReceiveAlarmActivateRequest(cmd);
                     break;
                 case CommandParameters.ConnectMessage:
-                    answer = ReceiveConnectDisconnect(cmd, false);
+                    answer = ReceiveConnectDisconnect(cmd, true);
                     break;
                 case CommandParameters.DisconnectMessage:
-                    answer = ReceiveConnectDisconnect(cmd, true);
+                    answer = ReceiveConnectDisconnect(cmd, false);
                     break;
             }
             if (answer != null)
