@@ -22,7 +22,6 @@ using Quasaren.Controller.Interfaces;
 using Quasaren.Devices.Camera;
 using Quasaren.Vss.DataStream;
 using Quasaren.Vss.Interfaces;
-using Quasaren.Vss.Interfaces.Base.Control.VirtualControl;
 using XmlIgnoreAttribute = System.Xml.Serialization.XmlIgnoreAttribute;
 
 

@@ -209,7 +209,7 @@ namespace Quasaren.Devices.DevFilePlayer
             FilePlayerDevice.OPEN_DLG.Filter = string.Format("Media |{0}|(*.*) |*.*", ACCEPT_SAVEFILE);
             FilePlayerDevice.OPEN_DLG.FilterIndex = 0;
             //если открыто
-            if (FilePlayerDevice.OPEN_DLG.ShowDialog(Quasaren.Common.Root.ParentForm))
+            if (FilePlayerDevice.OPEN_DLG.ShowDialog(Quasaren.Common.Root.WindowMain))
             {
                 return FilePlayerDevice.OPEN_DLG.FileNames;
             }

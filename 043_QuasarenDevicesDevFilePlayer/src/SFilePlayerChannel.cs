@@ -2,13 +2,11 @@ using Quasaren.Common.Base.Time;
 
 namespace Quasaren.Devices.DevFilePlayer
 {
-    using Quasaren.Common.Attributes;
     using Quasaren.Common.Enums;
     using Quasaren.Common.Enums.Devices;
     using Quasaren.Common.Interfaces.NBuffer;
     using Quasaren.Globalizator;
     using System;
-    using Quasaren.Common.Attributes.Devices;
     using Quasaren.Common.Base.DataStream;
     using Quasaren.Common.Interfaces.Devices;
 

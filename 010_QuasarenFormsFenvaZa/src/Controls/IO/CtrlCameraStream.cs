@@ -10,8 +10,7 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.IO.Presenter;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Basic;
-using NINVSSBase;
-using NVSSBase.Controls.TreeGrid;
+using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace Quasaren.Forms.FenvaZa.Controls.IO

@@ -232,7 +232,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             }
             catch (Exception ex)
             {
-                BaseQuasarenRoot.LogException(ex);
+                LogException(ex);
                 return false;
             }
         }
@@ -303,7 +303,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             }
             catch (Exception ex)
             {
-                BaseQuasarenRoot.LogException(ex);
+                LogException(ex);
                 return false;
             }
         }

@@ -40,6 +40,11 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 		public event MouseEventHandler MouseDown;
 		public event MouseEventHandler MouseUp;
 
+        /// <summary>
+        /// The screen position of the mouse, where the buttons open their menus and hints.
+        /// </summary>
+        protected static Point MousePosition => Control.MousePosition;
+
 		public ImageGridButton.TimeMode DisplayMode
 		{
 			get { return this.displayMode; }

@@ -79,8 +79,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
   /// Items are built from the static texts, which the static constructor has filled before any
   /// instance exists; the constructor then sets Text again.
   /// </summary>
-  protected NToolStripMenuItem nToolStripMenuItemOn = new NToolStripMenuItem(text_imagesBoxAlarmOutputOn);
-  protected NToolStripMenuItem nToolStripMenuItemOff = new NToolStripMenuItem(text_imagesBoxAlarmOutputOff);
+  protected NToolStripMenuItem nToolStripMenuItemOn = new NToolStripMenuItem(text_imagesBoxAlarmOutputOn, null);
+  protected NToolStripMenuItem nToolStripMenuItemOff = new NToolStripMenuItem(text_imagesBoxAlarmOutputOff, null);
 
   #endregion
 

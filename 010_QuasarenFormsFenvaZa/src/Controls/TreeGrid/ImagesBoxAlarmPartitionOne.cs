@@ -78,8 +78,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
   #region context menu
   private NContextMenu nContextMenuPartition = new NContextMenu();
-  protected NToolStripMenuItem nToolStripMenuItemArm = new NToolStripMenuItem(StaticTexts.text_arm);
-  protected NToolStripMenuItem nToolStripMenuItemDeArm = new NToolStripMenuItem(StaticTexts.text_disarm);
+  protected NToolStripMenuItem nToolStripMenuItemArm = new NToolStripMenuItem(StaticTexts.text_arm, null);
+  protected NToolStripMenuItem nToolStripMenuItemDeArm = new NToolStripMenuItem(StaticTexts.text_disarm, null);
   #endregion
 
   #region Variables

@@ -74,8 +74,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
   #region context menu
   private NContextMenu nContextMenuZone = new NContextMenu();
-  protected NToolStripMenuItem nToolStripMenuItemBypass = new NToolStripMenuItem(StaticTexts.text_bypass);
-  protected NToolStripMenuItem nToolStripMenuItemDeBypass = new NToolStripMenuItem(StaticTexts.text_deactivateBypass);
+  protected NToolStripMenuItem nToolStripMenuItemBypass = new NToolStripMenuItem(StaticTexts.text_bypass, null);
+  protected NToolStripMenuItem nToolStripMenuItemDeBypass = new NToolStripMenuItem(StaticTexts.text_deactivateBypass, null);
   #endregion
   public ImagesBoxAlarmZoneStatus(IDeviceZone zone)
    : base(zone)

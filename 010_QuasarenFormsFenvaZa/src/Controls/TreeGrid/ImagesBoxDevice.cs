@@ -42,7 +42,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 			imgOff = ImageGridButton.MakeOffBitmap(imgActive);
 		}
 
-		public ImagesBoxDeviceError(IDeviceIP device)
+		public ImagesBoxDeviceError(IDevice device)
 			: base(device)
 		{
 
@@ -102,7 +102,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 			imgOff = ImageGridButton.MakeOffBitmap(imgActive);
 		}
 
-		public ImagesBoxDeviceConnected(IDeviceIP device)
+		public ImagesBoxDeviceConnected(IDevice device)
 			: base(device)
 		{
 		}

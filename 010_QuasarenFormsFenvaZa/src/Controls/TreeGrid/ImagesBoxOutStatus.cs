@@ -32,8 +32,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         public ToolTip toolTip = new ToolTip();
 
         private NContextMenu nContextMenuOutput = new NContextMenu();
-        protected NToolStripMenuItem nToolStripMenuItemOn = new NToolStripMenuItem(text_imagesBoxAlarmOutputOn);
-        protected NToolStripMenuItem nToolStripMenuItemOff = new NToolStripMenuItem(text_imagesBoxAlarmOutputOff);
+        protected NToolStripMenuItem nToolStripMenuItemOn = new NToolStripMenuItem(text_imagesBoxAlarmOutputOn, null);
+        protected NToolStripMenuItem nToolStripMenuItemOff = new NToolStripMenuItem(text_imagesBoxAlarmOutputOff, null);
 
 
 

@@ -83,6 +83,30 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         public TreeGridNodeType NodeType { get; set; }
 
         /// <summary>
+        /// Text about the node's object (a camera's description, a device's name) that the node
+        /// classes keep when they fill their cells.
+        /// </summary>
+        protected string info;
+
+        private bool enabled = true;
+
+        /// <summary>
+        /// A disabled node (a disabled camera, a division stream, a stream already taken) is shown
+        /// greyed and its cells can't be edited, so its check box can't be ticked.
+        /// </summary>
+        [Browsable(false)]
+        public bool Enabled
+        {
+            get { return enabled; }
+            set
+            {
+                enabled = value;
+                ReadOnly = !value;
+                DefaultCellStyle.ForeColor = value ? Color.Empty : SystemColors.GrayText;
+            }
+        }
+
+        /// <summary>
         /// Called by the owner once the node is in its grid; nodes override it to fill cells that
         /// need the grid (the ordinal number of a top-level node, for example).
         /// </summary>

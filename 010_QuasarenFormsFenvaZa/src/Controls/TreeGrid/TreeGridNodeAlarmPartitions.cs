@@ -43,7 +43,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         protected override void CreateCells(IDevicePartitionCollection obj)
         {
-            Devices.Alarm.DevicePartitionCollection devicepartitionCollection = obj as Devices.Alarm.DevicePartitionCollection;
+            global::Quasaren.Devices.Alarm.DevicePartitionCollection devicepartitionCollection = obj as global::Quasaren.Devices.Alarm.DevicePartitionCollection;
 
             int colIndex = GetColumnIndex("colState");
             // Index 0 is excluded, so a state column placed first in the grid gets no cell.

@@ -1,4 +1,3 @@
-using Device.Container.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
