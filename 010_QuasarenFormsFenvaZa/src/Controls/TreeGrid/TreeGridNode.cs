@@ -176,6 +176,20 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         void cells_CollectionChanged(object sender, CollectionChangeEventArgs e)
         {
+            // Mono's cell collection inserts on "Cells[i] = cell" where .NET replaces: the cell
+            // that stood at i moves to i + 1 and the row gets more cells than the grid has
+            // columns (and can't be added to it). The moved cell is taken out, as a replace does.
+            if (e.Action == CollectionChangeAction.Add && _grid != null && base.Cells.Count > _grid.Columns.Count)
+            {
+                int i = base.Cells.IndexOf(e.Element as DataGridViewCell);
+                if (i >= 0 && i + 1 < base.Cells.Count)
+                {
+                    if (base.Cells[i + 1] == _treeCell)
+                        _treeCell = null;
+                    base.Cells.RemoveAt(i + 1);
+                }
+            }
+
             if (_treeCell != null)
                 return;
 

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI.Forms;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
@@ -8,7 +9,9 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
     /// </summary>
     public partial class TreeGridView
     {
-        private FormHint formHint;
+        // Held as a Form, so that loading the grid does not load FormHint, whose save dialog is
+        // WPF (Mono can't load it); only showing a hint needs it.
+        private Form formHint;
 
         /// <summary>
         /// The grid's hint window, made anew when there is none yet or it was closed.
@@ -19,14 +22,14 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             {
                 if (formHint == null || formHint.IsDisposed)
                     formHint = new FormHint();
-                return formHint;
+                return (FormHint)formHint;
             }
         }
 
         public void HideFormHint()
         {
             if (formHint != null && !formHint.IsDisposed)
-                formHint.Hide();
+                ((FormHint)formHint).Hide();
         }
     }
 }
