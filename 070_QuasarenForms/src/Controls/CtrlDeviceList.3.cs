@@ -100,7 +100,7 @@ namespace Quasaren.Forms.Controls
                             menuItemDeviceSeparator.Visible = true;
                             // Any state other than Disconnected, including one still in progress,
                             // offers Disconnect rather than Connect.
-                            if (((IDeviceIP)device).State != EDeviceConnectionState.Disconnected)
+                            if (((IDeviceIP)device).State != DeviceIPState.Disconnected)
                                 nToolStripMenuItemDisconnect.Visible = true;
                             else
                                 nToolStripMenuItemConnect.Visible = true;

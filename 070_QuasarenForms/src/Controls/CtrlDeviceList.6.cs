@@ -13,6 +13,7 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Static;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Forms.FileDialog;
+using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls;
 using Quasaren.Vss;
 using Quasaren.Vss.Enums;
