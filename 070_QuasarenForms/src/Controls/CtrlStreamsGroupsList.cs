@@ -229,7 +229,7 @@ namespace Quasaren.Forms.Controls
         {
             if (Common.Root.BaseQuasarenRoot?.CurrentLogin != null)
             {
-                if (Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType != EUserGroupType.supervisor)
+                if (Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType != GroupType.Administrators)
                 {
                     CameraSubMenu.Items.Remove(this.menuItemCameraPlay);
                     CameraSubMenu.Items.Remove(this.menuItemCameraStop);
@@ -258,7 +258,7 @@ namespace Quasaren.Forms.Controls
                 Devices = Common.Root.BaseQuasarenRoot.Devices;
 
             groups = new StreamsGroupsContainer();
-            StreamsGroupsContainer.LoadChannelGroupFromUserGroup(ref groups);
+            StreamsGroupsContainer.LoadChannelGroupFromUserGroup(out groups);
             RefreshTimer.Start();
         }
 

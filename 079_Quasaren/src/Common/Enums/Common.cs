@@ -98,6 +98,7 @@ namespace Quasaren.Common.Enums
         /// <summary> Status OK </summary>
         OK = 1,
         Ok = OK,
+        success = OK,
         /// <summary> Status Warning </summary>
         warning= 2,
         

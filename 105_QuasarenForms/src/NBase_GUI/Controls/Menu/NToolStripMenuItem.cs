@@ -88,6 +88,15 @@ namespace Quasaren.Forms.NBase_GUI.Controls.Menu
             Init();
         }
 
+        public NToolStripMenuItem(string text)
+            : base(text)
+        {
+            Init();
+
+            TextOn = text;
+            textOff = text;
+        }
+
         public NToolStripMenuItem(string text, Image Image)
             : base(text, Image)
         {

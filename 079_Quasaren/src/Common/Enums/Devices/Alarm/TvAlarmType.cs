@@ -11,7 +11,9 @@ namespace Quasaren.Common.Enums.Devices.Alarm
 
         IO = io,
         Light = flashingLight,
-        Audio = audioAlarm
+        Audio = audioAlarm,
+        audio = audioAlarm,
+        led = flashingLight
     }
 
 }
