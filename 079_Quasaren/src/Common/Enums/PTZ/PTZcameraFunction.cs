@@ -60,6 +60,17 @@ namespace Quasaren.Common.Enums.PTZ
         getLastCommandError = 0xF1,
 
         // returns a general code response communication errors
-        getGeneralErrorCode = 0xFF
+        getGeneralErrorCode = 0xFF,
+
+        // The spellings of CtrlPTZ's keypad. Stopping a tour or a scan (sent with -1) stops the
+        // motion; on and off switch the output the keypad number names.
+        PTZ_CAMERA_MENU = menu, PTZ_CAMERA_MENU_CANCEL = esc, PTZ_CAMERA_HOME = home, PTZ_CAMERA_ENTER = enter,
+        PTZ_CAMERA_PRESET_GO = presetMove, PTZ_CAMERA_PRESET_SET = presetSet, PTZ_CAMERA_PRESET_REMOVE = presetClear,
+        PTZ_CAMERA_PATTERN_RECORD = patternRecordOn, PTZ_CAMERA_PATTERN_PLAYBACK = patternMove,
+        PTZ_CAMERA_TOUR_START = tourMove, PTZ_CAMERA_TOUR_STOP = stop,
+        PTZ_CAMERA_SCAN_START = autoscanMove, PTZ_CAMERA_SCAN_STOP = stop,
+        PTZ_CAMERA_FOCUS_FAR = focusPlus, PTZ_CAMERA_FOCUS_NEAR = focusMinus, PTZ_CAMERA_AUTO_FOCUS = focusAuto,
+        PTZ_CAMERA_IRIS_OPEN = irisPlus, PTZ_CAMERA_IRIS_CLOSE = irisMinus,
+        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff
     }
 }

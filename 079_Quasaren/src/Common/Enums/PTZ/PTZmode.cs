@@ -10,6 +10,10 @@ namespace Quasaren.Common.Enums.PTZ
         /// normal is zero, so a value that leaves the 0x10 bit clear reads as normal mode.
         /// </summary>
         normal = 0x00,
-        turbo = 0x10
+        turbo = 0x10,
+
+        // The spellings CtrlPTZ's Control switch toggles between.
+        TH_MODE = normal,
+        TC_MODE = turbo
     }
 }
