@@ -77,7 +77,7 @@ namespace Quasaren.Forms
                             {
                                 // The screen is taken before maximizing, so the comparison below
                                 // uses the monitor the window was on.
-                                Screen screen = Screen.FromControl(this);
+                                Screen screen = System.Windows.Forms.Screen.FromControl(this);
                                 ParentForm.WindowState = FormWindowState.Maximized;
 
                                 Rectangle curSize = new Rectangle(ParentForm.Location, ParentForm.ClientSize);
@@ -386,7 +386,7 @@ namespace Quasaren.Forms
         private void InitToFullscreen()
         {
             bInitializeToFullScreen = true;
-            Screen curScreen = Screen.FromControl(this);
+            Screen curScreen = System.Windows.Forms.Screen.FromControl(this);
             formStyle = FormBorderStyle;
 
             if (ParentForm != null)
@@ -413,7 +413,7 @@ namespace Quasaren.Forms
             if (!IsFloat)
                 DockState = DockState.Float;
 
-            Screen fullScreen = Screen.FromControl(this);
+            Screen fullScreen = System.Windows.Forms.Screen.FromControl(this);
 
             if (ParentForm is FloatWindow)
             {

@@ -106,7 +106,7 @@ namespace Quasaren.Forms.Controls
 
         protected FormVideoPtzController VideoForm
         {
-            get { return this.ParentForm as FormVideoPtzController; }
+            get { return this.FindForm() as FormVideoPtzController; }
         }
 
         public bool AddDivisioneOneOptionBool

@@ -389,7 +389,7 @@ namespace Quasaren.Forms.Controls
                return;
            }
            
-            BaseQuasarenRoot.PlaybackActivated = true;
+            PlaybackActivated = true;
             bool build = true;
             // In full-window mode only the active window is switched to playback; the grid is done
             // only when there is no active camera.
@@ -433,7 +433,7 @@ namespace Quasaren.Forms.Controls
         /// </summary>
         public void SetAllCamerasAsLive()
         {
-            BaseQuasarenRoot.PlaybackActivated = false;
+            PlaybackActivated = false;
 
             foreach (CamParams cam in windowActive.Cameras)
             {
@@ -513,7 +513,7 @@ namespace Quasaren.Forms.Controls
         {
             get
             {
-               return BaseQuasarenRoot.PlaybackContainer.GetLeastValueOfPlaybackSetupField(Quasaren.Common.PlaybackSetupField.MaxVirtualCameras);
+               return PlaybackContainer.GetLeastValueOfPlaybackSetupField(Quasaren.Common.PlaybackSetupField.MaxVirtualCameras);
             }
         }
         /// <summary>
@@ -532,7 +532,7 @@ namespace Quasaren.Forms.Controls
 
                 // No new playback camera is made once the container holds the least configured
                 // maximum; the window then stays live until BuildPlaybackCamera replaces it.
-                if (!(BaseQuasarenRoot.PlaybackContainer.Count < MAX_PLAYBACK_COUNT))
+                if (!(PlaybackContainer.Count < MAX_PLAYBACK_COUNT))
                 {
                     return;
                 }
@@ -580,7 +580,7 @@ namespace Quasaren.Forms.Controls
                     return;
                 // An existing virtual camera for this channel is reused from the container; only
                 // when none is found is a new one created and registered.
-                playbackCamera = BaseQuasarenRoot.PlaybackContainer.GetVirtualCamera(cmCam, true);
+                playbackCamera = PlaybackContainer.GetVirtualCamera(cmCam, true);
                 if (playbackCamera != null)
                 {
                     par.Icamera = playbackCamera;
@@ -596,7 +596,7 @@ namespace Quasaren.Forms.Controls
         {
             if (icv != null)
             {
-                BaseQuasarenRoot.PlaybackContainer.AddVirtualCamera(icv);
+                PlaybackContainer.AddVirtualCamera(icv);
                 LogSystemObject.AddLogDevice(Common.Enums.LogSystem.LogType.Log_Shell_CamerasChange, Priority.Low, DevTypes.Camera, Confirm.No, BaseQuasarenRoot.CurrentLogin, icv.Device, icv.BaseCamera, text_Playback_On);
                 par.Icamera = icv;
             }
@@ -636,7 +636,7 @@ namespace Quasaren.Forms.Controls
                 IVirtualCamera vc = cp.Icamera as IVirtualCamera;
                 if (vc != null)
                 {
-                    BaseQuasarenRoot.PlaybackContainer.ReleaseVirtualCamera(vc);
+                    PlaybackContainer.ReleaseVirtualCamera(vc);
                 }
             }
             if(Windows.Player != null)

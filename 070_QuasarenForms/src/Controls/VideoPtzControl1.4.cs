@@ -23,7 +23,6 @@ using System.Drawing;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using ExportSchedulToXml = Quasaren.Common.Base.ExportImport.ExportSchedulToXml;
 using Timer = System.Timers.Timer;
 
 namespace Quasaren.Forms.Controls
@@ -1013,19 +1012,19 @@ namespace Quasaren.Forms.Controls
                                 break;
 
                             case Keys.Home:
-                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyUp);
+                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyUp, 0);
                                 break;
 
                             case Keys.End:
-                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyDown);
+                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyDown, 0);
                                 break;
 
                             case Keys.Insert:
-                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyLeft);
+                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyLeft, 0);
                                 break;
 
                             case Keys.Delete:
-                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyRight);
+                                camera.PtzFunction(PTZcameraFunction.CommandHotkeyRight, 0);
                                 break;
                         }
                     }

@@ -7,15 +7,21 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Controller.Enums;
 using Quasaren.Controller.Interfaces;
+using Quasaren.Common.Static;
+using Quasaren.Forms.NBase_GUI.Forms;
+using System.Collections.Generic;
 
 namespace Quasaren.Forms.Controls
 {
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// The IControllerVideoWindow, IControllerOSD and ISelectedElement members of the control:
     /// full window and full screen, the cursor (the selected window) moved by a controller, and
     /// the OSD text, which the video panel (iVideoPtzControl1) draws. Then the helpers the other
-    /// halves call: the PTZ wheel thread, the command timeout, the panel's initialization events
-    /// and the key-up that the holding form passes on; and the handlers of the context menu that
+    /// halves call: the PTZ wheel thread, the command timeout, the panel's initialization events,
+    /// the key-up that the holding form passes on, the state line of the OSD, the context menu's
+    /// items and the hotspot (video window 2); and the handlers of the context menu that
     /// InitializeComponent (VideoPtzControl1.5.cs) wires.
     /// </summary>
     public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
@@ -320,6 +326,100 @@ namespace Quasaren.Forms.Controls
         public void WhenKeyUp(KeyEventArgs e)
         {
             VideoPtzControl_KeyUp(this, e);
+        }
+
+        /// <summary>
+        /// Puts the window's state (live or playback, PTZ on, digital zoom) on the State line of the
+        /// general OSD, which the video panel draws.
+        /// </summary>
+        private void UpdateVideoStateOSD()
+        {
+            if (dsPanel == null)
+                return;
+
+            string state = windowsState == VideoWindowState.ShowLive ? StaticTexts.text_Live : StaticTexts.text_playback;
+            if (ptzEnabled)
+                state += ", " + text_logPTZon;
+            if (bZoomEnabled)
+                state += ", " + StaticTexts.text_zoom;
+            dsPanel.Settings.OsdGeneral.LineVideoState.Text = state;
+        }
+
+        /// <summary>
+        /// A double click switches between full window and the layout: a running sequence of the
+        /// holding form is stopped first, so it does not switch the layout back.
+        /// </summary>
+        private void OnWindowFullSplitChange()
+        {
+            FormVideoPtzController fvp = ParentForm as FormVideoPtzController;
+            if (fvp != null)
+                fvp.StopSequence();
+        }
+
+        /// <summary>
+        /// Shows the active window's camera alone in video window 2 (the log video window), as a
+        /// camera of the map does; that window must be open.
+        /// </summary>
+        private void ShowHotspot()
+        {
+            ICamera camera = CurrentCamera;
+            if (camera == null)
+                return;
+            if (!Root.Windows.IsVideoFormLog)
+            {
+                NMessageBox.ShowF(StaticTexts.text_openVideo2PanelFirst, StaticTexts.text_CaptionInformation);
+                return;
+            }
+            Root.Windows.Video2Log.SetICamera(new List<ICamera> { camera });
+        }
+
+        /// <summary>
+        /// Fills the context menu with the items that fit the clicked window: live or playback
+        /// items by whether its camera plays back, full window or back to split, full screen or
+        /// back to window, the layout items only in a layout of several windows. Then the holding
+        /// form adds its own (ContextMenuRebuild). The record states are not shown in this menu.
+        /// </summary>
+        private void buildMenu(bool recordState, bool remoteRecordState, bool playback, bool fullWindow, bool fullScreen, bool divided, ICamera camera)
+        {
+            nContextMenu1.Items.Clear();
+            if (camera != null)
+            {
+                if (playback)
+                {
+                    nContextMenu1.Items.Add(nToolStripMenuItem_Live);
+                    nContextMenu1.Items.Add(nToolStripMenuItem_playbackChangeStream);
+                    if (divided && !fullWindow)
+                        nContextMenu1.Items.Add(nToolStripMenuItem_playbackChangeStreamForAll);
+                }
+                else if (isPlaybackActive)
+                    nContextMenu1.Items.Add(nToolStripMenuItem_Playback);
+                nContextMenu1.Items.Add(nToolStripSeparator1);
+            }
+            if (divided && !fullWindow)
+            {
+                if (camera != null)
+                {
+                    nContextMenu1.Items.Add(nToolStripMenuItem_GetCamera);
+                    nContextMenu1.Items.Add(nToolStripMenuItem_Fullwindow);
+                }
+            }
+            if (camera != null)
+                nContextMenu1.Items.Add(nToolStripMenuItem_turnOffCamera);
+            if (divided && !fullWindow)
+                nContextMenu1.Items.Add(nToolStripMenuItemRemoveAll);
+            nContextMenu1.Items.Add(fullScreen ? nToolStripMenuItem_BackToWindow : nToolStripMenuItem_Fullscreen);
+            if (fullWindow)
+                nContextMenu1.Items.Add(nToolStripMenuItem_BackToSplit);
+            if (camera != null)
+            {
+                if (IsZoomAvailable || bZoomEnabled)
+                {
+                    nContextMenu1.Items.Add(nToolStripSeparator2);
+                    nContextMenu1.Items.Add(nToolStripMenuItemZoom);
+                }
+                nContextMenu1.Items.Add(nToolStripMenuItemHotspot);
+            }
+            OnContextMenuRebuild(EventArgs.Empty);
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Quasaren.Common.Net;
+using Quasaren.Forms.FileDialog.Controls;
 
 namespace Quasaren.Common
 {
@@ -7,5 +8,20 @@ namespace Quasaren.Common
     {
         /// <summary>Ostatni odczyt stanu dysków.</summary>
         public static List<HddStatus> CurrentHddStatus { get; set; } = new List<HddStatus>();
+
+        /// <summary>
+        /// Dyski, na które użytkownik może zapisywać pliki (zrzuty ekranu, raporty): wszystkie poza
+        /// CD-ROM; na rejestratorze (IsEmbedded) bez dysku systemowego.
+        /// </summary>
+        public static AllowedDiskType DiskTypesForWrite
+        {
+            get
+            {
+                AllowedDiskType types = AllowedDiskType.Removable | AllowedDiskType.LocalHDD;
+                if (!IsEmbedded)
+                    types |= AllowedDiskType.SystemDrive;
+                return types;
+            }
+        }
     }
 }

@@ -13,5 +13,8 @@ namespace Quasaren.Common
 
         /// <summary>Otwarte odtwarzania (kamery wirtualne).</summary>
         public static PlaybackList PlaybackContainer { get; } = new PlaybackList();
+
+        /// <summary>Okno wideo przełączono na odtwarzanie (true) albo na podgląd na żywo (false).</summary>
+        public static bool PlaybackActivated { get; set; }
     }
 }

@@ -1044,10 +1044,12 @@ namespace Quasaren.Forms.NBase_GUI.Controls
             /// Show value in this format .** + UnitText if our value less then 1000.
             /// </summary>
             Normal = 0,
+            None = Normal,
             /// <summary>
             /// Show value in this format .**k or .**m or .**g and UnitText suffix.
             /// </summary>
             kilo1000 = 1000,
+            Kilo = kilo1000,
             /// <summary>
             /// Show value in this format .**k or .**m or .**g and UnitText suffix.
             /// </summary>

@@ -6,5 +6,6 @@ namespace Quasaren.Common.Base.Accounts;
 public enum AccessPermissionType
 {
     PlayBack,
+    Playback = PlayBack,
     Ptz
 }

@@ -40,6 +40,7 @@ namespace Quasaren.Common.Enums.PTZ
         // special functions
         menu = 0x50, esc = 0x51, alarm = 0x52,
         home = 0x53, idle = 0x54, reset = 0x55, enter = 0x56,   
+        CommandHotkeyUp = 0x57, CommandHotkeyDown = 0x58, CommandHotkeyLeft = 0x59, CommandHotkeyRight = 0x5A,
 
         // extended methods     
         outputOn = 0x80, outputOff = 0x81,
