@@ -1,0 +1,99 @@
+// Waits here until VideoPtzControl1 builds: VideoPtzControl1.2/.4 name 014's BelleMexChn and
+// BelleMexDev, which are out of the build with 068 RenriFen. Then it moves to tests/VideoWall/, with
+// the app reference in tests/Quasaren.Tests.csproj (as the start and login tests beside it).
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Quasaren.App;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Forms;
+using Quasaren.Forms.Controls;
+using Quasaren.Forms.FenvaZa;
+using Quasaren.Root;
+using Quasaren.Video;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Quasaren.Tests.VideoWall
+{
+    /// <summary>
+    /// The live video wall (window 1, FormVideoPtzPrimary) as the main window opens it: docked in a
+    /// DockPanel, one video window per tile of its layout. The program is started and root is
+    /// logged in first, as before the main window opens (the wall reads the user's layouts).
+    /// </summary>
+    [Collection("Root")]
+    public class VideoWallTests
+    {
+        private static void Pump()
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(500);
+            while (DateTime.Now < end)
+                Application.DoEvents();
+        }
+
+        private static void WithWall(Action<FormVideoPtzPrimary> test)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            using (Form main = new Form { ClientSize = new Size(1200, 800) })
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                DockPanel panel = new DockPanel { Dock = DockStyle.Fill, DocumentStyle = DocumentStyle.DockingWindow, Theme = new PlainDockTheme() };
+                main.Controls.Add(panel);
+                main.Show();
+                try
+                {
+                    FormVideoPtzPrimary.CreateInstance(panel);
+                    Pump();
+                    test(FormVideoPtzPrimary.Instance);
+                }
+                finally
+                {
+                    FormVideoPtzPrimary.Instance?.Close();
+                    FormVideoPtzPrimary.TrashInstance();
+                    main.Close();
+                    Program.Close(root, cmd);
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheWallOpensDockedWithAVideoWindowPerTile()
+        {
+            WithWall(wall =>
+            {
+                Assert.True(wall.Visible);
+                Assert.Same(wall, wall.DockPanel.Contents.Single());
+                Assert.Equal(DockState.Document, wall.DockState);
+
+                WindowParams layout = wall.VideoPtzControl10.WindowActive;
+                Assert.True(wall.VideoPtzControl10.Visible);
+                Assert.Equal(16, layout.Cameras.Count);
+                // Each tile is a window of its own: 4 x 4 windows, none over another.
+                Assert.All(layout.Cameras, cp => Assert.InRange(cp.WindowWidth, 0.2f, 0.25f));
+                Assert.Equal(16, layout.Cameras.Select(cp => cp.WindowF.Location).Distinct().Count());
+            });
+        }
+
+        [Fact]
+        public void SelectingAWindowMakesItTheOnlyActiveOne()
+        {
+            WithWall(wall =>
+            {
+                VideoPtzControl1 video = wall.VideoPtzControl10;
+                Assert.Equal(0, video.NumCameraActive);
+
+                video.SelectCamera(5);
+
+                Assert.Equal(5, video.NumCameraActive);
+                Assert.Equal(new[] { 5 }, video.WindowActive.Cameras.Where(cp => cp.IsActive).Select(cp => cp.Index));
+                Assert.Equal(Color.Blue.ToArgb(), ((Color)video.WindowActive.Cameras[5].BorderFirstColor).ToArgb());
+                Assert.Equal(Color.Gray.ToArgb(), ((Color)video.WindowActive.Cameras[0].BorderFirstColor).ToArgb());
+            });
+        }
+    }
+}
