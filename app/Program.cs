@@ -1,13 +1,27 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Licensing.Common.Models;
+using Licensing.Core;
+using Microsoft.Extensions.DependencyInjection;
+using Licensing.External.GrpcClientImplementation;
+using Licensing.External.GrpcClientImplementation.Data;
+using PointsProvider;
 using Quasaren.AccountManager;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Licenses;
+using Quasaren.Common.Services;
+using Quasaren.Common.WebServer;
+using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.LogSystem.LogSystem_Engine.Nlog;
+using Quasaren.Net.Firewall;
+using Quasaren.Net.QuasarenRtspServer.IxtaRo;
+using Quasaren.Net.WWWFunctionServer;
 using Quasaren.Root;
 
 [assembly: InternalsVisibleTo("Quasaren.Tests")]
@@ -55,6 +69,18 @@ namespace Quasaren.App
             global::Quasaren.Vss.Configuration.Storage = new ConfigurationStorage(configurationDirectory,
                 global::Quasaren.Common.QuasarenLogger.QuasarenLogger.Instance.System);
             global::Quasaren.Save.Configuration.InitTranslation();
+            // Licencje tego komputera: zapisane w konfiguracji i synchronizowane z serwerem licencji.
+            HardwareIdProvider hardwareId = new HardwareIdProvider();
+            Root.LicenseManager = new LicensingManager(null, null, new OfflineOperationsCache(), hardwareId, new LicensingServerApi(),
+                new LicensingInfoConfig<LicenseComponentVss>(hardwareId), new LicensingInfo<LicenseComponentVss>(),
+                new DevicePointsProvider(), new IntegrationTypeProvider(), new LicenseHelpers());
+            Root.AdditionalLog = new QuasarenLog();
+            // Usługi, po które moduły sięgają przez Root.ServiceLocator (sesje klientów web liczone
+            // wobec licencji).
+            IServiceCollection services = new ServiceCollection();
+            services.AddSingleton<ILicensingManager>(Root.LicenseManager);
+            services.AddSingleton<IWebAppSessionManager, WebAppSessionManager>();
+            Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
             // Silniki, które czytają inne części przez Root, a których nic innego nie ustawia.
             Root.SupervisorsEngine = global::Quasaren.InputOutputCommon.Stream.StreamSupervisorsEngine.Instance;
             Root.CountersEngine = global::Quasaren.InputOutputCommon.Counters.ActionCountersEngine.Instance;
@@ -68,12 +94,28 @@ namespace Quasaren.App
             // Urządzenia trafiają do kontenera root przed jego otwarciem.
             global::Quasaren.Save.Configuration.LoadDevices(cmd);
             root.OpenInit(cmd);
+
+            // Root jest hostem usług: tworzy je i otwiera przez IInit.OpenInit; zapora przed
+            // serwerami, które filtrują nią klientów.
+            Root.Firewall = Firewall.Instance;
+            Root.WWWFunctionServer = new WWWFunctionServer();
+            Root.QuasarenRtspServer = new QuasarenRtspServer();
+            foreach (IInit service in Services())
+                service.OpenInit(cmd);
             return root;
+        }
+
+        /// <summary>Usługi hosta w kolejności otwierania.</summary>
+        static IInit[] Services()
+        {
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
         internal static void Close(SQuasarenRoot root, ICmd cmd)
         {
+            foreach (IInit service in Enumerable.Reverse(Services()))
+                service.CloseInit(cmd);
             root.CloseInit(cmd);
             global::Quasaren.Save.Configuration.SaveAll();
         }
