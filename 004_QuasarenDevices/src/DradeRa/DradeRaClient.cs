@@ -5,37 +5,31 @@ using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Streams;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.VMD;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
-using Quasaren.Config.Loader;
-using Quasaren.Controllers.Security;
-using Quasaren.Devices.Watcher;
 using Quasaren.Vss.DataStream;
 using Quasaren.Vss.Logs;
-using Quasaren.Vss.Net.HTTP;
-using Quasaren.Vss.Watcher;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using Version = System.Version;
 
-namespace Quasaren.Devices.DradeRa
+namespace Quasaren.Devices.QUASARENDevice
 {
     using Root = global::Quasaren.Common.Root;
 	[Serializable]
-	public class DradeRaClient : DradeRa
+	public class QuasarenDeviceClient : QuasarenDevice
 	{
-		public DradeRaClient()
+		public QuasarenDeviceClient()
 			: this(false)
 		{
 		}
 
-		public DradeRaClient(bool releaseUnusedStreams)
+		public QuasarenDeviceClient(bool releaseUnusedStreams)
 			: base(null, DeviceType.QUASARENClient)
 		{
 			this.StreamMode = DeviceStreamMode.OneVideoAudio;
@@ -116,7 +110,7 @@ namespace Quasaren.Devices.DradeRa
 					RtspCamera cam = Cameras.Find(c => { return ((RtspCamera)c).Path == sInfo.Path; }) as RtspCamera;
 					if (cam != null)
 					{
-						UpdateStream(cam, sInfo);
+						UpdateStream((QuasarenStream)cam, sInfo);
 
 						((QuasarenStreamOnClient)cam).receivedState = sInfo.State;
 
@@ -125,10 +119,10 @@ namespace Quasaren.Devices.DradeRa
 							// With ReleaseUnusedStreams set, a server-side Streaming state does
 							// not start local playback.
 							if (!ReleaseUnusedStreams)
-								this.DeviceIP.AsyncCameraPlay(cam, false);
+								DeviceIP.AsyncCameraPlay(cam, false);
 						}
 						else if (sInfo.State == ECameraState.Stop)
-							this.DeviceIP.AsyncCameraStop(cam);
+							DeviceIP.AsyncCameraStop(cam);
 						else if (sInfo.State == ECameraState.VODPause)
 							((CameraChannel)cam).State = sInfo.State;
 					}
@@ -175,7 +169,7 @@ namespace Quasaren.Devices.DradeRa
 			if (((oldN == 0) && (newN != 0)) || ((newN == 0) && (oldN != 0))) this.ConfigStamp = DateTime.Now;
 		}
 
-		public override IDradeRa ConvertToClient()
+		public override IQuasarenDevice ConvertToClient()
 		{
 			return this;
 		}
@@ -236,7 +230,7 @@ namespace Quasaren.Devices.DradeRa
 					{
 						// Waits more than 3 seconds after the last stop, so a stream that just
 						// stopped is not replayed at once.
-						if ((DateTime.Now - cam.CameraStats.TimeStampLastStopPlaying).TotalSeconds > 3) this.DeviceIP.AsyncCameraPlay(cam, false);
+						if ((DateTime.Now - cam.CameraStats.TimeStampLastStopPlaying).TotalSeconds > 3) DeviceIP.AsyncCameraPlay(cam, false);
 					}
 				}
 			}

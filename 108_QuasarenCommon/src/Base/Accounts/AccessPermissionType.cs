@@ -7,5 +7,7 @@ public enum AccessPermissionType
 {
     PlayBack,
     Playback = PlayBack,
-    Ptz
+    Ptz,
+    /// <summary>Live view: the camera or its device is among the group's devices.</summary>
+    View
 }
