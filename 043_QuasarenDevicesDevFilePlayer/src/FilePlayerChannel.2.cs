@@ -4,7 +4,6 @@ using Quasaren.Common.Base.Time;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Controller.Interfaces;
-using Quasaren.Vss.DataStream;
 using XmlIgnoreAttribute = System.Xml.Serialization.XmlIgnoreAttribute;
 
 namespace Quasaren.Devices.DevFilePlayer
