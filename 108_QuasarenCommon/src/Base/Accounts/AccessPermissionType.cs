@@ -6,5 +6,8 @@ namespace Quasaren.Common.Base.Accounts;
 public enum AccessPermissionType
 {
     PlayBack,
-    Ptz
+    Playback = PlayBack,
+    Ptz,
+    /// <summary>Live view: the camera or its device is among the group's devices.</summary>
+    View
 }
