@@ -23,5 +23,18 @@ namespace Quasaren.Common
             Line = line;
             Color = color;
         }
+
+        /// <summary>
+        /// Whose header line this is (an action counter's, for example), for a display that keeps
+        /// one line per source.
+        /// </summary>
+        public string IdentificationMark { get; set; }
+
+        public PosListView(string line, Color color, string identificationMark)
+        {
+            Line = line;
+            Color = color;
+            IdentificationMark = identificationMark;
+        }
     }
 }
