@@ -83,6 +83,30 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         public TreeGridNodeType NodeType { get; set; }
 
         /// <summary>
+        /// Text about the node's object (a camera's description, a device's name) that the node
+        /// classes keep when they fill their cells.
+        /// </summary>
+        protected string info;
+
+        private bool enabled = true;
+
+        /// <summary>
+        /// A disabled node (a disabled camera, a division stream, a stream already taken) is shown
+        /// greyed and its cells can't be edited, so its check box can't be ticked.
+        /// </summary>
+        [Browsable(false)]
+        public bool Enabled
+        {
+            get { return enabled; }
+            set
+            {
+                enabled = value;
+                ReadOnly = !value;
+                DefaultCellStyle.ForeColor = value ? Color.Empty : SystemColors.GrayText;
+            }
+        }
+
+        /// <summary>
         /// Called by the owner once the node is in its grid; nodes override it to fill cells that
         /// need the grid (the ordinal number of a top-level node, for example).
         /// </summary>
@@ -152,6 +176,20 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         void cells_CollectionChanged(object sender, CollectionChangeEventArgs e)
         {
+            // Mono's cell collection inserts on "Cells[i] = cell" where .NET replaces: the cell
+            // that stood at i moves to i + 1 and the row gets more cells than the grid has
+            // columns (and can't be added to it). The moved cell is taken out, as a replace does.
+            if (e.Action == CollectionChangeAction.Add && _grid != null && base.Cells.Count > _grid.Columns.Count)
+            {
+                int i = base.Cells.IndexOf(e.Element as DataGridViewCell);
+                if (i >= 0 && i + 1 < base.Cells.Count)
+                {
+                    if (base.Cells[i + 1] == _treeCell)
+                        _treeCell = null;
+                    base.Cells.RemoveAt(i + 1);
+                }
+            }
+
             if (_treeCell != null)
                 return;
 

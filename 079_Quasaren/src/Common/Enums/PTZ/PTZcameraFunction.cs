@@ -40,6 +40,7 @@ namespace Quasaren.Common.Enums.PTZ
         // special functions
         menu = 0x50, esc = 0x51, alarm = 0x52,
         home = 0x53, idle = 0x54, reset = 0x55, enter = 0x56,   
+        CommandHotkeyUp = 0x57, CommandHotkeyDown = 0x58, CommandHotkeyLeft = 0x59, CommandHotkeyRight = 0x5A,
 
         // extended methods     
         outputOn = 0x80, outputOff = 0x81,
@@ -61,6 +62,12 @@ namespace Quasaren.Common.Enums.PTZ
 
         // returns a general code response communication errors
         getGeneralErrorCode = 0xFF,
+
+        // Other spellings, as the remote-server stream (004) and the server's PTZ handling (028) name them.
+        Stop = stop,
+        PTZcameraFunctionNone = stop,
+        Move = joystickNormalMode,
+        PTZcameraFunctionManualControl = joystickNormalMode,
 
         // The spellings of CtrlPTZ's keypad. Stopping a tour or a scan (sent with -1) stops the
         // motion; on and off switch the output the keypad number names.
