@@ -84,23 +84,23 @@ namespace Quasaren.TorteDor.Controls
 
 		void InitializeControlsColors()
 		{
-			panel_showHolidays.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
-			dataGridView_addedHolidays.BackgroundColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
-			dataGridView_addedHolidays.GridColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
-			ctrlNPicture_removeSingleHoliday.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_createHoliday.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_removeHolidays.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			monthCalendar1.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
-			ctrlNPicture_reset_holiday.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_reset.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			panel_control_buttons.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-			ctrlNPicture_copy2all.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_import_to_all.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_apply.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_cancel.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			label_scheduleCameraLabel.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-			ctrlNPicture_import_schedule.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-			ctrlNPicture_export_schedule.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			panel_showHolidays.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
+			dataGridView_addedHolidays.BackgroundColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
+			dataGridView_addedHolidays.GridColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
+			ctrlNPicture_removeSingleHoliday.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_createHoliday.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_removeHolidays.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			monthCalendar1.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
+			ctrlNPicture_reset_holiday.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_reset.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			panel_control_buttons.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+			ctrlNPicture_copy2all.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_import_to_all.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_apply.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_cancel.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			label_scheduleCameraLabel.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+			ctrlNPicture_import_schedule.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+			ctrlNPicture_export_schedule.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
 			label_scheduleCameraLabel.Visible = false;
 		}
 

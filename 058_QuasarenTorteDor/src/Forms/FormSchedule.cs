@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Common.Base.Schedule;
-using Quasaren.Common.Base.Schedule.Collections;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
