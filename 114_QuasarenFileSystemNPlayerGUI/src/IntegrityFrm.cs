@@ -183,7 +183,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
 
                         // The computed sum is compared with the value in the header of the file
                         // that is active after SetNextStream.
-                        var c = vs.Reader.GetChecksumFromFileHeader(vs.Reader.ActiveFileName);
+                        var c = Convert.ToInt32(vs.Reader.GetChecksumFromFileHeader(vs.Reader.ActiveFileName));
 
                         if (checksum != c)
                         {

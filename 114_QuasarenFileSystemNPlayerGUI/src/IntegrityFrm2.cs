@@ -1,6 +1,5 @@
 namespace Quasaren.FileSystem.NPlayer_GUI
 {
-    using Common.Caching;
     using Common.Interfaces;
     using Common.Interfaces.Devices;
     using Common.Interfaces.IntegrityManager;
@@ -15,7 +14,6 @@ namespace Quasaren.FileSystem.NPlayer_GUI
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using Vss.RecordingsIntegrityCheck;
-    using Windows = Common.Root.Windows;
     /// <summary>
     /// Frameless dialog that starts one integrity job for the given cameras and time range when it
     /// is constructed. It redraws a colour-coded report each time the job calls back.

@@ -6,31 +6,16 @@ namespace Quasaren.FileSystem.NPlayer_GUI
     using System.Threading;
     using System.Windows.Forms;
     using Common.Base;
-    using Common.Constants;
     using Common.Enums.Devices;
-    using Common.Enums.QuasarenTreeView;
     using Globalizator;
     using Common.Interfaces;
-    using Common.Interfaces.DatabaseLayer.MergeResult;
     using Common.Interfaces.Devices;
-    using Common.Interfaces.DevicesModule;
-    using Common.Interfaces.QuasarenTreeView;
-    using Common.Root;
-    using Common.Service;
+    using static Common.Root;
     using Common.Static;
     using Controls;
-    using Devices.CameraPlayback;
-    using FileSystem.NPlayer_GUI.PlayerTreeNodes;
-    using FileSystem.NPlayer_GUI.Root;
     using Forms.NBase_GUI.CalsavexPalette;
     using global::WeifenLuo.WinFormsUI.Docking;
     using Quasaren.Controller.Interfaces;
-    using Install.RootInfo;
-    using Service;
-    using Vss.Common.VssFormRoot;
-    using Windows=Common.Root.Windows;
-    using Log = Quasaren.Logging.Log;
-    using OperAuth = Quasaren.Common.Constants.OperationsAuthorized;
 
     /// <summary>
     /// Dockable playback window. Its navigator methods can be called from any thread and run on the
@@ -123,7 +108,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
         public void ShowForm(Panel panel)
         {
             // Any panel that is not a DockPanel opens the form on its own instead of docked.
-            if(panel is not DockPanel)
+            if(panel is not global::WeifenLuo.WinFormsUI.Docking.DockPanel)
                 Show();
             else Show((DockPanel)panel);
         }

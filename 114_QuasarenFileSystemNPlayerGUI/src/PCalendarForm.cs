@@ -40,7 +40,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
 
             // The calendar culture follows the language prefix; unknown prefixes fall back to
             // en-GB.
-            switch (Save.LangPrefix)
+            switch (Globalizator.Save.LangPrefix)
             {
                 case "en":
                     monthCalendar_1.Culture = new System.Globalization.CultureInfo("en-GB");

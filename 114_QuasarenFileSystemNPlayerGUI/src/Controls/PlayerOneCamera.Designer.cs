@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Windows.Forms;
 namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 {
     partial class PlayerOneCamera

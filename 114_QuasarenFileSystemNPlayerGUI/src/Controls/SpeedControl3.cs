@@ -1,5 +1,6 @@
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -13,18 +13,14 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Static;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Base.Devices.Profile;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Base.Events;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Devices;
-using Quasaren.Common.Devices.Link;
-using Quasaren.Common.Devices.NVideo;
 
 using Quasaren.Controller.Interfaces;
 
 using Quasaren.Devices.VirtualCamera;
-using Quasaren.Net.PlaybackServer.PlaybackCamera;
 
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Forms;
@@ -33,24 +29,18 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.FileSystem.NPlayer_GUI.Nodes;
 using TreeGridNode = Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridNode;
 
+using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.MediaServer;
-using Quasaren.Common.Devices.NVR;
 
-using SliderChoiseDemoControl;
-using QUASAREN_Client_GUI.Common;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
-using Quasaren.Devices.ICamera_GUI;
-using Quasaren.Common.Base.Devices.Capabilities.Resolutions;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Common.Devices.PAK;
 using Quasaren.FileSystem.NPlayer_GUI.Controls;
-using Quasaren.Common.PTZ;
 
 namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 {
     using Root = global::Quasaren.Common.Root;
+    using Day = Quasaren.Common.Base.Time.Day;
   public class TreePlayerDevices : Forms.FenvaZa.ControlBase, ISelectedElement, IControllerPlayerNavigator, IPlayer
   {
     public static string text_start_export_mark = "Export start mark";

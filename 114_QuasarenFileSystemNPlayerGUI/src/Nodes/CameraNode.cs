@@ -11,6 +11,7 @@ using Quasaren.Devices.VirtualCamera;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Base;
+using Day = Quasaren.Common.Base.Time.Day;
 
 namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
 {

@@ -25,7 +25,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
     {
       get
       {
-        return nodeObject;
+        return (IDevice)nodeObject;
       }
     }
 

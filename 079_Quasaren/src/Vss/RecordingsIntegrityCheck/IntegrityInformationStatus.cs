@@ -12,6 +12,15 @@ namespace Quasaren.Vss.RecordingsIntegrityCheck
         UnknownError,
         NoData,
         NoRecordings,
-        Overwriting
+        Overwriting,
+        InProgress,
+
+        // Other spellings used by the player's integrity window (114 IntegrityFrm2)
+        NotChecked = Empty,
+        OK = Ok,
+        Terminate = Error,
+        Nodata = NoInformation,
+        NoRecords = NoRecordings,
+        Overwrite = Overwriting
     }
 }

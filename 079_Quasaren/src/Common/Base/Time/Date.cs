@@ -42,5 +42,10 @@ namespace Quasaren.Common.Base.Time
         {
             return time.Date == other.Date;
         }
+
+        public static bool EqualsToHours(this DateTime time, DateTime other)
+        {
+            return time.ClipToHour() == other.ClipToHour();
+        }
     }
 }

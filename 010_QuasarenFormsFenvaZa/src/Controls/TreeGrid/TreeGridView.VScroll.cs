@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
+{
+    /// <summary>
+    /// The grid's vertical scroll bar, for controls laid out beside the grid that follow its width
+    /// (114 TreePlayerDevices resizes its hour ruler when the bar shows or hides).
+    /// </summary>
+    public partial class TreeGridView
+    {
+        public ScrollBar VScroll
+        {
+            get { return VerticalScrollBar; }
+        }
+    }
+}
