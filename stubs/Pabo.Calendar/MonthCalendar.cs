@@ -158,11 +158,7 @@ namespace Pabo.Calendar
             SelectedDates = new SelectedDatesCollection(this);
             calendar.Dock = DockStyle.Fill;
             calendar.MaxSelectionCount = 1;
-            calendar.DateSelected += (s, e) =>
-            {
-                HasSelection = true;
-                DaySelected?.Invoke(this, new DaySelectedEventArgs(new[] { e.Start.Date }));
-            };
+            calendar.DateSelected += (s, e) => SelectDate(e.Start);
             calendar.DoubleClick += (s, e) => DayDoubleClick?.Invoke(this, new DayClickEventArgs(SelectionStart, MouseButtons.Left));
             Controls.Add(calendar);
         }
@@ -203,6 +199,8 @@ namespace Pabo.Calendar
         public void SelectDate(DateTime date)
         {
             calendar.SetDate(date.Date);
+            HasSelection = true;
+            DaySelected?.Invoke(this, new DaySelectedEventArgs(new[] { date.Date }));
         }
 
         public override void Refresh()
