@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 
 namespace Quasaren.Common
@@ -14,6 +16,15 @@ namespace Quasaren.Common
         {
             int size = Marshal.SizeOf(anything);
             byte[] data = new byte[size];
+            if (ByFields(anything.GetType()))
+            {
+                foreach (FieldInfo field in Fields(anything.GetType()))
+                {
+                    byte[] bytes = ToBytes(field.GetValue(anything));
+                    Buffer.BlockCopy(bytes, 0, data, Offset(field), bytes.Length);
+                }
+                return data;
+            }
             IntPtr buffer = Marshal.AllocHGlobal(size);
             try
             {
@@ -74,6 +85,13 @@ namespace Quasaren.Common
 
         private static object ReadAt(byte[] data, int offset, Type type)
         {
+            if (ByFields(type))
+            {
+                object obj = Activator.CreateInstance(type, true);
+                foreach (FieldInfo field in Fields(type))
+                    field.SetValue(obj, FromBytes(data, offset + Offset(field), field.FieldType));
+                return obj;
+            }
             GCHandle handle = GCHandle.Alloc(data, GCHandleType.Pinned);
             try
             {
@@ -83,6 +101,63 @@ namespace Quasaren.Common
             {
                 handle.Free();
             }
+        }
+
+        // Mono marshals no DateTime field (MarshalDirectiveException), where the .NET Framework writes
+        // it as an OLE date of 8 bytes and a bool as 4 bytes: types with explicit offsets that hold a
+        // DateTime (the recorder's RecLog) are copied field by field in that same layout.
+        private static bool ByFields(Type type)
+        {
+            return type.IsExplicitLayout && Fields(type).Any(f => f.FieldType == typeof(DateTime));
+        }
+
+        private static FieldInfo[] Fields(Type type)
+        {
+            return type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
+        private static int Offset(FieldInfo field)
+        {
+            return field.GetCustomAttribute<FieldOffsetAttribute>().Value;
+        }
+
+        private static byte[] ToBytes(object value)
+        {
+            switch (value)
+            {
+                case DateTime v: return BitConverter.GetBytes(v.ToOADate());
+                case bool v: return BitConverter.GetBytes(v ? 1 : 0);
+                case Enum v: return ToBytes(Convert.ChangeType(v, Enum.GetUnderlyingType(v.GetType())));
+                case byte v: return new[] { v };
+                case sbyte v: return new[] { (byte)v };
+                case short v: return BitConverter.GetBytes(v);
+                case ushort v: return BitConverter.GetBytes(v);
+                case int v: return BitConverter.GetBytes(v);
+                case uint v: return BitConverter.GetBytes(v);
+                case long v: return BitConverter.GetBytes(v);
+                case ulong v: return BitConverter.GetBytes(v);
+                case float v: return BitConverter.GetBytes(v);
+                case double v: return BitConverter.GetBytes(v);
+                default: throw new NotSupportedException("A field of type " + value?.GetType().Name + " can't be copied.");
+            }
+        }
+
+        private static object FromBytes(byte[] data, int at, Type type)
+        {
+            if (type == typeof(DateTime)) return DateTime.FromOADate(BitConverter.ToDouble(data, at));
+            if (type == typeof(bool)) return BitConverter.ToInt32(data, at) != 0;
+            if (type.IsEnum) return Enum.ToObject(type, FromBytes(data, at, Enum.GetUnderlyingType(type)));
+            if (type == typeof(byte)) return data[at];
+            if (type == typeof(sbyte)) return (sbyte)data[at];
+            if (type == typeof(short)) return BitConverter.ToInt16(data, at);
+            if (type == typeof(ushort)) return BitConverter.ToUInt16(data, at);
+            if (type == typeof(int)) return BitConverter.ToInt32(data, at);
+            if (type == typeof(uint)) return BitConverter.ToUInt32(data, at);
+            if (type == typeof(long)) return BitConverter.ToInt64(data, at);
+            if (type == typeof(ulong)) return BitConverter.ToUInt64(data, at);
+            if (type == typeof(float)) return BitConverter.ToSingle(data, at);
+            if (type == typeof(double)) return BitConverter.ToDouble(data, at);
+            throw new NotSupportedException("A field of type " + type.Name + " can't be copied.");
         }
     }
 }

@@ -5,6 +5,7 @@ using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.NBuffer;
+using Quasaren.FileSystem.NRecorderDataBase;
 using Quasaren.FileSystem.Recorder;
 using Xunit;
 
@@ -47,6 +48,32 @@ namespace Quasaren.Tests.Recorder
                 recorder.Disconnect();
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void AMinutesRunWrittenToTheDayIndexIsReadBack()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rec" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var index = new NRecorderDataBase { RootFolder = folder };
+            index.Open();
+            try
+            {
+                // The run the recorder logs when it closes a minute: seconds 10 to 20, with motion.
+                DateTime minute = DateTime.Today.AddHours(10).AddMinutes(5);
+                var run = new RecLog { BeginTime = minute.AddSeconds(10), EndTime = minute.AddSeconds(20), IsVideo = true, IsMotionDetected = 1, VideoCount = 100 };
+                index.AddLog(ref run, "");
+                index.Flush();
+
+                DbMinInfo found = index.GetMinute(minute);
+                Assert.True(found.IsSecondExist(15));
+                Assert.False(found.IsSecondExist(30));
+            }
+            finally
+            {
+                index.Close();
+                Directory.Delete(folder, true);
             }
         }
     }
