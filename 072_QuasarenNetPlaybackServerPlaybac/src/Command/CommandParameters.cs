@@ -29,6 +29,31 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command
         AviExportInit,          // Инициализация процесса экспорта AVI
         OneFullFramePrev,       // Информационный кадр из прошлого
         TimeZoneAware = 23,     // Клиент понимает таймзоны
+        StreamAvailable = 24,   // bool: the stream may be played by this user
+        AviGlobalExportAllowed = 25,    // bool: the user's group may export
+
+        // The same messages as the playback server (062) and the playback client (044) name them.
+        // The server asks for User and Password; the answer to Password (Login, Yes/No) carries the
+        // parameter of the user name too.
+        User = UserName,
+        Login = UserName,
+        LoginStatus = UserName,
+        Password = UserPassword,
+        Error = ErrorInfo,
+        Path = SetCamera,
+        CameraSet = SetCamera,
+        StartStamp = SetStartStamp,
+        TimeSet = SetStartStamp,
+        DataAvaiableList = AvailableDates,
+        GetDatesAvailableInfo = AvailableDates,
+        QuasarenDayInfo = DateDetail,
+        GetFullNextFrame = OneFullFrame,
+        GetFullPrevFrame = OneFullFramePrev,
+        FramesForward = FramesByCount,
+        FramesBack = FramesByCountReverse,
+        Overwrite = SetOverwriteReading,
+        LimitExceeded = ConnectionsLimitExceed,
+        LimitConnectionsExceeded = ConnectionsLimitExceed,
     }
     /// <summary>
     /// Причина ошибки при установке источника видео для воспроизведения
@@ -59,7 +84,12 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command
         /// <summary>
         /// Видеопоток недоступен
         /// </summary>
-        NoStreamAvailable
+        NoStreamAvailable,
+
+        Camera_not_Exits = FatalError,
+        No_Camera_selected = NoSetCamera,
+        NoRecords = NoRecordAvailable,
+        Camera_offline = NoStreamAvailable,
     }
     /// <summary>
     /// Типы команд
@@ -81,6 +111,11 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command
         /// ответ
         /// </summary>
         Answer = 2,
+
+        // As the playback client (044) names them: what the server asks is a notify to it, what the
+        // server answers is a request's reply.
+        Notify = Question,
+        Request = Answer,
     }
     /// <summary>
     /// Типы значений для ответов
@@ -99,5 +134,10 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command
         /// Жопа
         /// </summary>
         GoToHell = 2,
+
+        Yes = True,
+        No = False,
+        Accitive = True,
+        Pasive = False,
     }
 }
