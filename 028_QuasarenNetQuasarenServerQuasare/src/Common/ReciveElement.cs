@@ -1495,7 +1495,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
 
                     int TotalResult;
                     DataTable GridRecord;
-                    if (logPack.logCategory == Quasaren.Common.Enums.LogSystem.LogCategory.Device)
+                    if (logPack.logCategory == Quasaren.Vss.Enums.LogCategory.Device)
                     {
                         // liczba wyników odpowiadających kryteriom filtrowania
                         TotalResult = Quasaren.Common.Root.LogSystemObject.CountLogDevice(logFilter, logPack.SearchedWord);
@@ -1510,7 +1510,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                             logPack.OrderBy, logPack.AscOrder, logPack.OrderColumnName, logPack.OrderColumnIndex);
                     }
 
-                    ret.ParameterValue = new RecordsPackage(logPack.logCategory, TotalResult, GridRecord);
+                    ret.ParameterValue = new RecordsPackage(logPack.logCategory, TotalResult, GridRecord, true);
                 }
                 else
                     ret.ParameterValue = new RecordsPackage(logPack.logCategory, 0, null, false);
@@ -1813,7 +1813,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                 streams.ForEach(c =>
                 {
                     if (!(c.Device as IDeviceIP).IsConnected)
-                        DeviceIP.AsyncConnectAndPlay(c.Device as IDeviceIP);
+                        DeviceIP.AsyncConnectAndPlay(c.Device as IDeviceIP, false);
                     DeviceIP.AsyncCameraPlay(c);
                     Quasaren.Common.Root.LogDevice(Quasaren.Common.Enums.LogSystem.LogType.RemoteConnection, Vss.Enums.Priority.INFORMATION, Quasaren.Common.Enums.LogSystem.Confirm.Informational, c.Device, c, StaticTexts.text_Connect, User);
                 });

@@ -613,6 +613,7 @@ namespace Quasaren.Common.Enums
         FRAME_P_NequalI = vH264_P,
         EventMotion = eMotionDetected,
         EventCommunicateLOST = eComunicateDetected,
+        KeyFrame = vMJPEG,
         FrameH264B = vH264_B,
         FrameH264IVirtual = vH264_VI,
         FrameH265I = vH265_I,

@@ -66,6 +66,7 @@ namespace Quasaren.Common.Enums.PTZ
         Stop = stop,
         PTZcameraFunctionNone = stop,
         Move = joystickNormalMode,
+        SimpleMove = 0x03,     // a move held on (the server keeps the PTZ timestamps ahead)
         PTZcameraFunctionManualControl = joystickNormalMode,
     }
 }
