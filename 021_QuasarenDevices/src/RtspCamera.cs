@@ -1,3 +1,4 @@
+using Quasaren.Audio.G711;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Schedule;
@@ -1398,7 +1399,7 @@ namespace Quasaren.Devices
                     {
                         if (RtspClient != null && RtspClient.LastResponse != null )
                             if (RtspClient.LastResponse.ResponseLine != null )
-                                if (RtspClient.LastResponse.ResponseLine.ResponseCode == 404)
+                                if (RtspClient.LastResponse.ResponseLine.ResponseCode == StatusCode.NotFound)
                         {
                             ret = ReturnCode.RemoteDeviceWorksInBadCodec;
                         }
