@@ -1244,11 +1244,11 @@ namespace Quasaren.Devices.QUASARENDevice
                     RecivePosInfo(cmd);
                     break;
                 case CommandParameters.ActionCountersListUpdateRequest:
-                    ConvertJSONObject<ActionCountersListPackage>(cmd);
+                    ConvertJSONObject<List<ActionCounter>>(cmd);
                     ReciveActionCountersList(cmd);
                     break;
                 case CommandParameters.ActionCounterValueUpdateRequest:
-                    ConvertJSONObject<ActionCounterValuePackage>(cmd);
+                    ConvertJSONObject<ActionCounter>(cmd);
                     ReciveActionCountersValue(cmd);
                     break;
                 case CommandParameters.PosTextData:
