@@ -211,6 +211,10 @@ namespace Quasaren.Devices.DevFilePlayer
                 Reader.OpenFile(Filename);
 
                 Reader.ScanFile();
+
+                // The scan leaves the reader at the end of the file; play starts from the first
+                // frame.
+                Reader.SetPosition(0);
             }
             catch (Exception)
             {

@@ -6,12 +6,12 @@ namespace Quasaren.Common.Base.Accounts;
 public enum AccessPermissionType
 {
     PlayBack,
+    Playback = PlayBack,
     Ptz,
     /// <summary>Live view: the camera or its device is among the group's devices.</summary>
     View,
 
-    // Other spellings, as the playback server (062), the forms (070) and the group settings (005) name them.
-    Playback = PlayBack,
+    // Other spellings, as the playback server (062) and the group settings (005) name them.
     Execute = PlayBack,
     CONFIG_PLAYBACK = PlayBack,
     PTZ = Ptz,
