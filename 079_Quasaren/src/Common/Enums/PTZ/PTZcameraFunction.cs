@@ -67,6 +67,7 @@ namespace Quasaren.Common.Enums.PTZ
         Stop = stop,
         PTZcameraFunctionNone = stop,
         Move = joystickNormalMode,
+        SimpleMove = 0x03,     // a move held on (the server keeps the PTZ timestamps ahead)
         PTZcameraFunctionManualControl = joystickNormalMode,
 
         // The spellings of CtrlPTZ's keypad. Stopping a tour or a scan (sent with -1) stops the
