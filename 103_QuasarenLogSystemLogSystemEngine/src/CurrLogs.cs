@@ -10,14 +10,9 @@ using Quasaren.Vss.Logs;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using static Quasaren.Vss.Configuration;
-using Quasaren.Vss.SprogLog;
 using Quasaren.Common;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Static;
-using Quasaren.Databases.FirebirdSql;
-using Quasaren.Vss.Licence;
-using Quasaren.Vss.Date;
-using Quasaren.QuasarenTcpIp;
 using  Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.LogSystem;
@@ -334,7 +329,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                             , StaticTexts.text_confirm, l 
                             ,Quasaren.Common.Enums.LogSystem.LogTypeAdditional.Name(l.Type)
                             ,Quasaren.Common.Enums.LogSystem.LogTypeAdditional.GetSubtypeLogText(l.Type, l.EventSubtype)
-                            ,Quasaren.Common.Enums.LogSystem.LogTypeAdditional.GetNameEventState(l.EventState)
+                            ,Quasaren.Common.Enums.LogSystem.LogTypeAdditional.GetNameEventState((int)l.EventState)
                          };
 
                 // A column count mismatch skips the row and records an exception instead of

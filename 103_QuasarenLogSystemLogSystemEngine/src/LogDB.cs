@@ -9,7 +9,6 @@ using FirebirdSql.Data.Services;
 using Quasaren.Common;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Static;
-using QuasarenVssCommon;
 using Seldelor.Utilities.Date;
 
 namespace Quasaren.LogSystem.LogSystem_Engine

@@ -1,8 +1,5 @@
 using FirebirdSql.Data.FirebirdClient;
-using Quasaren.Common.Attributes;
-using Quasaren.Common.Attributes.LogSystem;
 using Quasaren.Common.Base.LogSystem;
-using Quasaren.Common.Computers;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
@@ -24,7 +21,6 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Root;
-using Quasaren.Vss.Attributes;
 
 namespace Quasaren.LogSystem.LogSystem_Engine
 {
@@ -1435,8 +1431,8 @@ namespace Quasaren.LogSystem.LogSystem_Engine
         /// </summary>
         private static bool IsPlainIdentifier(string name)
         {
-            return !string.IsNullOrEmpty(name) && char.IsAsciiLetter(name[0])
-                   && name.All(c => char.IsAsciiLetterOrDigit(c) || c == '_' || c == '$');
+            return !string.IsNullOrEmpty(name) && (name[0] < 128 && char.IsLetter(name[0]))
+                   && name.All(c => (c < 128 && char.IsLetterOrDigit(c)) || c == '_' || c == '$');
         }
         #endregion
 

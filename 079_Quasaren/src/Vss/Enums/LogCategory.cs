@@ -11,11 +11,12 @@ namespace Quasaren.Vss.Enums
         StartScreen = 400,
         StopScreen = 500,
 
-        // Other spellings used by callers, then the System/Event split of LogTypeAdditional.Category
+        // Other spellings used by callers; LogTypeAdditional.Category's System types are the
+        // application logs and its Event types the device logs (103 picks the table by them)
         Application = ApplicationLogs,
         Device = DeviceLogs,
-        System = 600,
-        Event = 700,
+        System = ApplicationLogs,
+        Event = DeviceLogs,
 
         ApplicationLog = ApplicationLogs,
         DeviceLog = DeviceLogs,

@@ -266,8 +266,9 @@ namespace Quasaren.Common.Base.LogSystem
 
         public void SaveDataBaseConfigFile()
         {
-            // Saved as binary under the same "dbconfig" key that LoadDataBaseConfigFile reads.
-            Storage.Save("dbconfig", DbSettings, SerializationMethod.Binary);
+            // Saved as XML under the same "dbconfig" key that LoadDataBaseConfigFile reads (as XML);
+            // the storage refuses to save binary.
+            Storage.Save("dbconfig", DbSettings, SerializationMethod.XML);
         }
 
         /// <summary>

@@ -2,18 +2,18 @@ namespace Quasaren.Common.Enums.LogSystem
 {
     /// <summary>
     /// Whether a log row asks the operator to confirm it. The log database keeps the values in its
-    /// Confirm table (value and name), so the numbers are stored; No is 0, the value of an unset filter.
+    /// Confirm table (value and name), so the numbers are stored; No is 200, the value the log database's
+    /// procedures give a new row (103 LogManagement), and Yes the value a confirmation writes.
     /// </summary>
     public enum Confirm
     {
-        No,
+        No = 200,
         Yes,
         accepted,
         ADMINISTRATOR,
         answerNowNotRequired,
         AskConfirm,
         AutoConfirm,
-        Confirmed,
         HIGH,
         info,
         Informational,
@@ -28,7 +28,6 @@ namespace Quasaren.Common.Enums.LogSystem
         NoRequirement,
         NOT_NEEDED,
         NOT_REQUIED,
-        NotConfirmed,
         NotNecessary,
         notNeed,
         NotRequired,
@@ -37,6 +36,10 @@ namespace Quasaren.Common.Enums.LogSystem
         Real,
         SystemAuto,
         SystemForce,
-        Unauthorized
+        Unauthorized,
+
+        // Other spellings of the stored values (065 compares the rows' CONFIRM_ID with them)
+        Confirmed = Yes,
+        NotConfirmed = No
     }
 }
