@@ -2,6 +2,7 @@ using Quasaren.Common;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.Common.Enums.PTZ;
+using Quasaren.Forms;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using System;
 using System.Collections.Generic;
@@ -43,7 +44,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
         private bool showSnapshotWindow = true;
         private int userId;
         private string emailHeader;
-        private VideoWindow videoWindow;
+        private VideoWindow videoWindow = VideoWindow.A1_Video_Form;
         private bool _showPopup;
         private bool _sendEmail;
         private bool soundOn = false;

@@ -13,22 +13,13 @@ using Quasaren.Vss;
 using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Interfaces;
 using Seldelor.Utilities.Serializers;
-using Quasaren.OutputManagement.RECH;
 using System.Xml.Serialization;
-using Quasaren.Common.Base.Line;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Base.Devices;
-using Quasaren.SignalManagement.SignalModel;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.OutputManagement.AlvoLor;
-using Quasaren.Vss.Launching;
-using Quasaren.VssCommon.Language;
-using Quasaren.Common.Logging.LogSystem;
 
-using Quasaren.Common.Events;
-using Quasaren.Common.Devices.Camera;
 using Quasaren.Common.Devices;
-using Quasaren.Common.Base.Streams;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Quasaren.Common;
 using Quasaren.Common.Base.Time;
-using Quasaren.Common.Enums.Sensors;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.Common.Static;
 using Quasaren.InputOutputModule.InputOutputEngine.NodeBuilder;
@@ -12,8 +11,9 @@ using Quasaren.Vss;
 using Quasaren.OutputManagement.AlvoLor;
 using static Quasaren.Vss.Configuration;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Events;
 using Quasaren.Common.Devices;
+using Quasaren.Common.Enums.LogSystem;
+using Quasaren.Vss.Enums;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
 {

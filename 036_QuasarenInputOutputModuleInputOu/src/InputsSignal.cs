@@ -10,13 +10,9 @@ using Quasaren.Common.Interfaces.InputOutput;
 using Quasaren.Common.Interfaces.InputOutput.Common;
 using Quasaren.Common.Interfaces.InputOutput.Recorder;
 using Quasaren.Devices;
-using Quasaren.Devices.DSCAlarm;
-using Quasaren.EventEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Elements;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
-using Quasaren.InputOutputModule.InputOutputEngine.Plugins;
-using Quasaren.SystemService;
 using Quasaren.Vss.Interfaces;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
@@ -26,9 +22,9 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
     /// Trigger condition over the inputs of one referenced object (a device, a service or the
     /// system root). It keeps a tree of mask entries in keyList, each wrapping one live input or a
     /// nested list of inputs. It binds those entries to live elements, reports whether the enabled
-    /// ones are active, and reports the last activation time. Throughout this class,
-    /// InputOutputState.OFF is treated as "active": GetActiveInputs keeps only entries whose IsOn()
-    /// returns OFF, and CheckInput stops at the first enabled entry that returns OFF.
+    /// ones are active, and reports the last activation time. GetActiveInputs keeps the entries
+    /// whose IsOn() returns ON (the masks report a firing input as On/Enabled/I/_active); the
+    /// unused CheckInput still stops at the first enabled entry that returns OFF.
     /// </summary>
     [System.Serializable]
     public class InputsSignal:Interfaces.IInputsSignal
@@ -1575,12 +1571,12 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
             return retVal;
         }
         /// <summary>
-        /// Enabled leaves whose IsOn() returns OFF, which in this class means active. It returns an
-        /// empty list when keyList is null.
+        /// Enabled leaves whose IsOn() returns ON, that is, that fire now. It returns an empty list
+        /// when keyList is null.
         /// </summary>
         public List<IMaskInputBase> GetActiveInputs() 
         {
-            return GetEnabledInputs(KeyList?.Values.ToList()).Where(x => x.IsOn() == InputOutputState.OFF).ToList();
+            return GetEnabledInputs(KeyList?.Values.ToList()).Where(x => x.IsOn() == InputOutputState.ON).ToList();
         }
 
         public List<IMaskInputBase> GetEnabledInputs()

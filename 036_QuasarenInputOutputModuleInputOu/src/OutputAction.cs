@@ -1,24 +1,16 @@
-using Seldelor.Timer;
-using Common;
-using QuasarenVssCommon;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Quasaren.Application;
 using Quasaren.Common;
-using Quasaren.Common.Channels.MultimediaNote;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.Common.Enums.PTZ;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.InputOutput;
-using Quasaren.Common.Interfaces.InputOutput.Advanced;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon;
-using Quasaren.Common.VssCommon.Global;
-using Quasaren.Common.VssCommon.Security;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Devices;
 using Quasaren.Forms;
@@ -29,7 +21,6 @@ using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
 using Quasaren.OutputManagement.AlvoLor;
-using Quasaren.RecordingManager.Global;
 using Quasaren.Vss.Interfaces;
 
 namespace Quasaren.InputOutputModule.InputOutputEngine
@@ -157,7 +148,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
                             // removed cameras still gives "{}".
                             if (ca != null)
                             {
-                                devId = ca.Device.QuasarenId;
+                                devId = (ca.Device as Quasaren.Common.Interfaces.Devices.IDevice).QuasarenId;
                                 description += ca.Device.Name + " " + DeviceIP.GetFormattedAddress(ca.Device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP) + "-> " + ca.Name + " " + StaticTexts.text_ptzFunction + ":" + TranslatePTZFunctionName(s.PTZFunction) + "  " + StaticTexts.text_number + ":" + s.PTZFunctionNum.ToString() + "\n  ";
                             }
                         }

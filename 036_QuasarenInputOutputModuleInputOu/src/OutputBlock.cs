@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Quasaren.Application;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 

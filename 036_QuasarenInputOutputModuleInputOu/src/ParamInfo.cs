@@ -27,12 +27,11 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
                 if (defaultName != null) return defaultName;
 
                 ParamInput gst = PropertyDetail?.GetCustomAttribute(typeof(ParamInput)) as ParamInput;
-                Data data;
-                // With no attribute the key becomes just "StaticTexts.", so the lookup usually
+                // With no attribute the key becomes just "", so the lookup usually
                 // misses and the property name is used instead.
-                Save.translation.dictionary.TryGetValue("StaticTexts." + gst?.TranslationKey, out data);
-                if (data != null)
-                    return data.text;
+                string text = Globalizator.Globalizator.TranslateText("StaticTexts", "" + gst?.TranslationKey, null);
+                if (text != null)
+                    return text;
                 // Null when neither a name nor a property was set.
                 return PropertyDetail?.Name;
             }

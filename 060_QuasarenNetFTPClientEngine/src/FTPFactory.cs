@@ -11,13 +11,11 @@ using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Interfaces;
-using Quasaren.Vss.FileOperations;
-using Quasaren.Common.Interfaces.SaveLoad;
 using static Quasaren.Vss.Configuration;
-using Root = Quasaren.Common.Root;
 
 namespace Quasaren.Net.FTPClient_Engine
 {
+    using Root = global::Quasaren.Common.Root;
     [Serializable]
     public class FTPFactory : ISaveSettings, IConfigurationSave
     {

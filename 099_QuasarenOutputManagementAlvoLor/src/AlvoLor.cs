@@ -4,12 +4,13 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Diagnostic;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.Factory;
+using Quasaren.Common.Enums.PTZ;
+using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
+using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.Net;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.Type.Media;
 using Quasaren.Devices;
 using Quasaren.Devices.Welnolio;
 using Quasaren.Forms;
@@ -17,7 +18,6 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Net.FTPClient_Engine;
 using Quasaren.Net.SMTP_Engine;
 using Quasaren.RecInfo;
-using Quasaren.ViewerObjects.Video;
 using Quasaren.Vss.Enums;
 using System;
 using System.Collections.Generic;
@@ -38,6 +38,7 @@ using StaticTime = Quasaren.Common.Static.Time;
 
 namespace Quasaren.OutputManagement.AlvoLor
 {
+    using QuasarenRoot = global::Quasaren.Common.Root;
     /// <summary>
     /// Static entry points for event reactions; each public method carries out one kind of reaction
     /// and most log failures instead of throwing.
@@ -817,14 +818,24 @@ namespace Quasaren.OutputManagement.AlvoLor
         /// Blocks the calling thread for PanicTime seconds while the panic state is on; the lock
         /// keeps overlapping calls from cutting each other short.
         /// </summary>
+        private static readonly object panicLock = new object();
         public static void SetPanic()
         {
-            lock (QuasarenRoot.IsPanic)
+            lock (panicLock)
             {
                 QuasarenRoot.SetPanic(true);
                 Thread.Sleep(QuasarenRoot.Setup.PanicTime * 1000);
                 QuasarenRoot.SetPanic(false);
             }
+        }
+        /// <summary>
+        /// Runs the camera's stored motion (preset, tour, pattern or autoscan) number number. A
+        /// camera that is gone or has no PTZ is left alone.
+        /// </summary>
+        public static void SetCameraPTZ(ICamera camera, PTZcameraFunction function, int number)
+        {
+            if (camera is IBasicCameraPTZ ptz)
+                ptz.PtzFunction(function, number);
         }
         /// <summary>
         /// Devices that are not connected, or that are not IP devices, are logged and left

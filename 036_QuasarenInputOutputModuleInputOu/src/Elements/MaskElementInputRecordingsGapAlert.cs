@@ -8,7 +8,6 @@ using Quasaren.Common.Interfaces.InputOutput;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
 using System.Xml.Serialization;
-using Quasaren.Common.Enums.VideoStreams;
 using Quasaren.Common.RecordingsEvents;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.LogSystem;

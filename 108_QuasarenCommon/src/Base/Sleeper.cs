@@ -34,6 +34,12 @@ namespace Quasaren.Common.Base
         /// <summary>Czas operatora na kliknięcie [s] (3..60).</summary>
         public int UserSleepingTimeout { get; set; } = 30;
 
+        /// <summary>Ta instancja, gdy id jest jej QuasarenId; inaczej null.</summary>
+        public object IsMyId(int id)
+        {
+            return QuasarenId == id ? this : null;
+        }
+
         public bool SaveConfiguration()
         {
             return Storage.Save(fileconfig, this, SerializationMethod.Xml);

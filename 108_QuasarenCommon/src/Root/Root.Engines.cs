@@ -14,6 +14,9 @@ namespace Quasaren.Common
         /// <summary>Nadzór strumieni (074).</summary>
         public static IStreamSupervisorsEngine SupervisorsEngine { get; set; }
 
+        /// <summary>Zdarzenia nagrań: alarmy przerwy i długości nagrań (wejścia scenariuszy).</summary>
+        public static Quasaren.Common.RecordingsEvents.RecordingsEventsEngine RecordingsEventsEngine { get; set; } = new Quasaren.Common.RecordingsEvents.RecordingsEventsEngine();
+
         /// <summary>Odbiorca tekstów kas POS z serwerów (069).</summary>
         public static IPosTextStream IPosText { get; set; }
     }

@@ -68,6 +68,14 @@ namespace Quasaren.Common.Enums
         UseMotion = 134217728,
         MotionNoMask = 268435456,
         VirtualMotionNoMask = 536870912,
-        UseMotionNotMask = 1073741824
+        UseMotionNotMask = 1073741824,
+
+        // The I/O scenario schedules (a slot on or off) and the recordings-gap check (continuous, continuous slow, on motion, on motion slow) name them so
+        Enabled = Record,
+        Active = Record,
+        Disabled = Empty,
+        OnOnce = RecordSlow,
+        OnEvent = MotionDetect,
+        OnEventOnce = MotionDetectSlow
     }
 }

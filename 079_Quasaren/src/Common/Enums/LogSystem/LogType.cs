@@ -305,6 +305,7 @@ namespace Quasaren.Common.Enums.LogSystem
         Alert = HardDriveDevice,
         ScenarioEventConfig = EventScenarioConfig,
         ScenarioState = EventScenarioState,
+        SystemScenarioExecuting = EventScenarioState,
         FileSavingError = fileSavingError,
         FtpError = ftpError,
         EmailSendError = emailError,

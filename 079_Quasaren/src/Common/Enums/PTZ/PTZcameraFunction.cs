@@ -78,6 +78,10 @@ namespace Quasaren.Common.Enums.PTZ
         PTZ_CAMERA_SCAN_START = autoscanMove, PTZ_CAMERA_SCAN_STOP = stop,
         PTZ_CAMERA_FOCUS_FAR = focusPlus, PTZ_CAMERA_FOCUS_NEAR = focusMinus, PTZ_CAMERA_AUTO_FOCUS = focusAuto,
         PTZ_CAMERA_IRIS_OPEN = irisPlus, PTZ_CAMERA_IRIS_CLOSE = irisMinus,
-        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff
+        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff,
+
+        // The stored motions an I/O scenario's PTZ action runs (036), and no function chosen yet.
+        preset = presetMove, tour = tourMove, pattern = patternMove, autoscan = autoscanMove,
+        Undefined = 0xFE
     }
 }

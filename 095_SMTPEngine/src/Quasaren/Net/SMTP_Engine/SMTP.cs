@@ -15,6 +15,8 @@ using Seldelor.Utilities.Serializers;
 
 namespace Quasaren.Net.SMTP_Engine
 {
+    using RootObject = global::Quasaren.Common.Root;
+    using LogSystem = global::Quasaren.Common.Enums.LogSystem;
     /// <summary>
     /// Class definition fot settings of SMTP purposes
     /// </summary>
@@ -337,12 +339,12 @@ namespace Quasaren.Net.SMTP_Engine
                             myMail.CallBackEvent -= Ssl_SendCompletedCallback;
                             // Cleared even when some recipients failed; only an exception sets the
                             // error flag.
-                            BaseQuasarenRoot.IsEmailError = false; /*mail is sent! -> everything is fine*/
+                            RootObject.IsEmailError = false; /*mail is sent! -> everything is fine*/
                             return !isFailed;
                         }
                         catch (Exception ex)
                         {
-                            BaseQuasarenRoot.IsEmailError = true; /*mail is NOT sent! -> smth is wrong*/
+                            RootObject.IsEmailError = true; /*mail is NOT sent! -> smth is wrong*/
                             RootObject.LogSystemObject.AddLogException(ex.ToString());
                         }
                     }
