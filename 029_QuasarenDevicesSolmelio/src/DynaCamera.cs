@@ -56,7 +56,7 @@ namespace Quasaren.Devices.Solmelio
         bool bAutofocus = true;
 
         [NonSerialized]
-        DynaStreamConfigurator configurator = new DynaStreamConfigurator();
+        SolmelioStreamConfigurator configurator = new SolmelioStreamConfigurator();
 
         public DynaCamera(DynaDevice device, int id) : base(device, id)
         {
@@ -877,13 +877,13 @@ namespace Quasaren.Devices.Solmelio
 
         public bool CanSpeak { get => Device.IsCameraCanSpeak; set { } }
 
-        public DynaStreamConfigurator Configurator
+        public SolmelioStreamConfigurator Configurator
         {
             get
             {
                 if (configurator == null)
                 {
-                    configurator = new DynaStreamConfigurator();
+                    configurator = new SolmelioStreamConfigurator();
                 }
                 // Connects lazily on first use, and again while the configurator has no stream.
                 if (configurator != null && configurator.Stream == null)

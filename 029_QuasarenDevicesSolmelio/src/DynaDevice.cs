@@ -32,7 +32,7 @@ namespace Quasaren.Devices.Solmelio
     /// over UDP.
     /// </summary>
     [Serializable]
-    public abstract class DynaDevice : OnvifDevice, IDynamicStreams, IChangeIP
+    public abstract class DynaDevice : OnvifDevice.OnvifDevice, IDynamicStreams, IChangeIP
     {
         public DynaDevice(Quasaren.Common.Base.QuasarenObject owner, int channels)
             : 

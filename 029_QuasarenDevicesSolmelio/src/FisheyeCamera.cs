@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 namespace Quasaren.Devices.Solmelio
 {
     [Serializable]
-    public class FisheyeCamera : SolmelioCamera
+    public class FisheyeCamera : DynaCamera
     {
         [NonSerialized]
         private string fisheyeKeyConfiguration = "";
@@ -21,7 +21,7 @@ namespace Quasaren.Devices.Solmelio
             IsFisheyeConfigurationEnabled = true;
         }
 
-        public FisheyeCamera(SolmelioDevice device, int id)
+        public FisheyeCamera(DynaDevice device, int id)
             : base(device, id)
         {
             IsFisheyeFixed = true;

@@ -13,7 +13,7 @@ using System.Xml.Serialization;
 namespace Quasaren.Devices.Solmelio
 {
     [Serializable]
-    public abstract class FisheyeDevice : SolmelioDevice
+    public abstract class FisheyeDevice : DynaDevice
     {
         [NonSerialized]
         private Dictionary<string, FisheyeParameters> fisheyeConfig;

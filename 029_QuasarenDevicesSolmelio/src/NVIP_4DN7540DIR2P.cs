@@ -46,7 +46,7 @@ namespace Quasaren.Devices.Solmelio
 		public bool SD_Info(ref Seldelor.Utilities.Ranges.Range<DateTime> interval)
 		{
 			string text = Paths.Camera_SdDirectory(ToString());
-			DynaHttpCgi.GetDataPeriod(AddressWithWWWPort, Credential, text, out interval);
+			SolmelioHttpCgi.GetDataPeriod(AddressWithWWWPort, Credential, text, out interval);
 			return true;
 		}
 
@@ -58,7 +58,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			string text = Paths.Camera_SdDirectory(ToString());
 			Seldelor.Utilities.Ranges.Range<DateTime> prm = (Seldelor.Utilities.Ranges.Range<DateTime>)((TaskProgress)progress).Prm;
-			DynaHttpCgi.DownloadingUpdate_FromSD(this, prm, progress);
+			SolmelioHttpCgi.DownloadingUpdate_FromSD(this, prm, progress);
 			return true;
 		}
 	}

@@ -1,9 +1,7 @@
 using UInt8 = System.Byte;
-using Seldelor.Utilities.DataConvert;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Extensions.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.Static;

@@ -1,9 +1,7 @@
 using Seldelor.Utilities.Ranges;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Exceptions;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Exceptions;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
@@ -49,7 +47,7 @@ namespace Quasaren.Devices.Solmelio
         public bool SD_Info(ref Range<DateTime> interval)
         {
             string cameraFolder = Paths.Camera_SdDirectory(ToString());
-            DynaHttpCgi.GetDataPeriod(AddressWithWWWPort, Credential, cameraFolder, out interval);
+            SolmelioHttpCgi.GetDataPeriod(AddressWithWWWPort, Credential, cameraFolder, out interval);
             return true;
         }
 
@@ -61,7 +59,7 @@ namespace Quasaren.Devices.Solmelio
         {
             var cameraFolder = Paths.Camera_SdDirectory(ToString());
             var dateInterval = (Range<DateTime>)((TaskProgress)progress).Prm;
-            DynaHttpCgi.DownloadingUpdate_FromSD(this, dateInterval, progress);
+            SolmelioHttpCgi.DownloadingUpdate_FromSD(this, dateInterval, progress);
             return true;
         }
         #endregion

@@ -1,15 +1,10 @@
 using Seldelor.Utilities;
-using Seldelor.Utilities.DataConvert;
 using Seldelor.Utilities.Ranges;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Exceptions;
-using Quasaren.Common.Base.Tasks;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Exceptions;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.EQSearchMedia;
 using Quasaren.Common.Static;
 
 namespace Quasaren.Devices.Solmelio

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using static Quasaren.Common.Common.Constants.DeviceConstants;
 
 namespace Quasaren.Devices.Solmelio
 {
@@ -61,7 +60,7 @@ namespace Quasaren.Devices.Solmelio
             }
 
             string[] b =  GetInfoList(urlString, user).Where(a=> range.Contains(a.Date)).Select(a => a.FileName).ToArray();
-            string[] FilesToDownload = SolmelioFileMannager.FilesList_ToDownload(pathString, b);
+            string[] FilesToDownload = DynaFileMannager.FilesList_ToDownload(pathString, b);
             double part = 100.0 / FilesToDownload.Count();
             progress.ProgressValue = 0;
 
@@ -112,7 +111,7 @@ namespace Quasaren.Devices.Solmelio
                 }
 
                 string[] filist = GetFileList(urlString, user);
-                string[] downloadingFilelist = SolmelioFileMannager.FilesList_ToDownload(pathString, filist);
+                string[] downloadingFilelist = DynaFileMannager.FilesList_ToDownload(pathString, filist);
 
                 progress.ProgressValue = 0;
                 double part = 100.0 / downloadingFilelist.Count();

@@ -9,20 +9,20 @@ namespace Quasaren.Devices.Solmelio
     public class SolmelioStreamConfigurator: IStreamConfigurator
     {
 
-        private SolmelioCamera stream;
+        private DynaCamera stream;
 
         public SolmelioStreamConfigurator()
         {
 
         }
 
-        public SolmelioCamera Stream
+        public DynaCamera Stream
         {
             get => stream;
             private set => stream = value;
         }
 
-        public void Connect(SolmelioCamera Device)
+        public void Connect(DynaCamera Device)
         {
             stream = Device;
         }
