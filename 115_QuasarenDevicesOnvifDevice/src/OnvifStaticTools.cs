@@ -1,6 +1,5 @@
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Net.Onvif.media;
 using System;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
