@@ -6,8 +6,8 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Common.Static;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Forms;
+using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls;
-using Quasaren.Forms.FenvaZa.Panels;
 using Quasaren.Common.Interfaces;
 
 namespace Quasaren.Config.Config_GUI.Controls

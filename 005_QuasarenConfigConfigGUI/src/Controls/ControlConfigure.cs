@@ -4,24 +4,18 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Quasaren.Common;
-using Quasaren.Common.Application;
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.USBPump.Enum;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Config.Config_GUI.Controls;
-using Quasaren.Config.Config_GUI.Other_Forms;
 using static Quasaren.Config.Config_GUI.Static;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Globalizator;
-using Quasaren.Home;
 using Quasaren.LogSystem;
 using Quasaren.Vss;
-using Quasaren.Users.GUI;
 using Quasaren.Vss.Enums;
 using Quasaren.Forms.NBase_GUI.Enum;
-using TorteDor.ScheduleStatic;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {

@@ -10,6 +10,7 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FileDialog;

@@ -9,10 +9,8 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Base.Schedule;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.VssSchedule;
 using System.Timers;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.SaveClasses;
 using Quasaren.Devices;
 
 namespace Quasaren.Config.Config_GUI.Controls

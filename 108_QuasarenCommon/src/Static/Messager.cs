@@ -9,6 +9,11 @@ namespace Quasaren.Common.Static
     { 
         public delegate void MsgShowDelegate(IWin32Window owner, string text, MessageType mt);
 
+        public static void MsgShow(string text)
+        {
+            MsgShow(text, MessageType.None);
+        }
+
         public static void MsgShow(string text, MessageType mt)
         {
             MsgShow(Root.WindowMain, text, mt);

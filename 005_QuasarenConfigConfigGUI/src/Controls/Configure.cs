@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Quasaren.Common.Interfaces;
+using Quasaren.Config.Config_GUI.Nodes;
+using Quasaren.Config.Config_GUI.Nodes.ApplicationConfig;
+using Quasaren.Forms.NBase_GUI.Controls;
+
+namespace Quasaren.Config.Config_GUI.Controls
+{
+    /// <summary>
+    /// The general settings page: a tree of the settings nodes on the left and, on the right, the
+    /// panel of the node selected. Leaving a panel with unsaved changes asks whether to save them.
+    /// </summary>
+    public class Configure : NBaseControl, IClose, ISave, ISelectedElement
+    {
+        /// <summary>
+        /// The automatic login panel, shared with the user editor, which saves it with the user.
+        /// </summary>
+        public static AutoLoginConfig CtrlAutoLogin
+        {
+            get
+            {
+                if (ctrlAutoLogin == null || ctrlAutoLogin.IsDisposed)
+                    ctrlAutoLogin = new AutoLoginConfig();
+                return ctrlAutoLogin;
+            }
+        }
+        private static AutoLoginConfig ctrlAutoLogin;
+
+        private TreeView treeView_nodes;
+        private Panel panel_control;
+        private IClose actuallyUsingIClose;
+        private readonly Dictionary<Type, Control> panels = new Dictionary<Type, Control>();
+
+        public Configure()
+        {
+            InitializeComponent();
+            BuildTree();
+        }
+
+        /// <summary>
+        /// The panel shown now; IsChanged, Save and Reset act on it.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IClose ActuallyUsingIClose
+        {
+            get { return actuallyUsingIClose; }
+            set { actuallyUsingIClose = value; }
+        }
+
+        /// <summary>
+        /// The tree of settings nodes.
+        /// </summary>
+        public TreeView Tree
+        {
+            get { return treeView_nodes; }
+        }
+
+        private void BuildTree()
+        {
+            NodeQuasaren general = new NodeQuasaren();
+            general.Nodes.Add(new AutologinNode());
+            general.Nodes.Add(new SleeperNode());
+            general.Nodes.Add(new LogsSettingsNode());
+            general.Nodes.Add(new ExportConfigNode());
+            general.Nodes.Add(new EventSnapshotsNode());
+            general.Nodes.Add(new IOWindowManagementNode());
+            treeView_nodes.Nodes.Add(general);
+            general.Expand();
+        }
+
+        /// <summary>
+        /// The panel of a settings node, made on first use; null for a node without a panel.
+        /// </summary>
+        private Control GetPanel(TreeNode node)
+        {
+            if (node is AutologinNode)
+                return CtrlAutoLogin;
+            Control panel = null;
+            if (node == null || panels.TryGetValue(node.GetType(), out panel))
+                return panel;
+            if (node is SleeperNode)
+                panel = new SleeperConfig();
+            else if (node is LogsSettingsNode)
+                panel = new CtrlDbSettings();
+            else if (node is ExportConfigNode)
+                panel = new CtrlExportConfigure();
+            else if (node is EventSnapshotsNode)
+                panel = new CtrlEventSnapshotsSettings();
+            else if (node is IOWindowManagementNode)
+                panel = new CtrlEventsWindowManagementConfig();
+            else
+                return null;
+            panels.Add(node.GetType(), panel);
+            return panel;
+        }
+
+        private void treeView_nodes_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            // The panel being left is asked about its unsaved changes first.
+            Static.AskSaveSelected(actuallyUsingIClose);
+            Control panel = GetPanel(e.Node);
+            panel_control.SuspendLayout();
+            panel_control.Controls.Clear();
+            actuallyUsingIClose = panel as IClose;
+            if (panel != null)
+            {
+                panel.Dock = DockStyle.Fill;
+                panel_control.Controls.Add(panel);
+                if (actuallyUsingIClose != null)
+                {
+                    actuallyUsingIClose.Node = e.Node;
+                    actuallyUsingIClose.Reset();
+                }
+            }
+            panel_control.ResumeLayout();
+        }
+
+        #region IClose Members
+        public bool IsChanged()
+        {
+            return actuallyUsingIClose != null && actuallyUsingIClose.IsChanged();
+        }
+
+        public bool Save()
+        {
+            if (actuallyUsingIClose != null)
+                return actuallyUsingIClose.Save();
+            return true;
+        }
+
+        public bool Reset()
+        {
+            if (actuallyUsingIClose != null)
+                return actuallyUsingIClose.Reset();
+            return true;
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public TreeNode Node
+        {
+            get { return treeView_nodes.SelectedNode; }
+            set { }
+        }
+
+        public string GetInfoChange()
+        {
+            return actuallyUsingIClose != null ? actuallyUsingIClose.GetInfoChange() : "";
+        }
+        #endregion
+
+        #region ISelectedElement Members
+        /// <summary>
+        /// The general settings do not follow the object selected in the program.
+        /// </summary>
+        public void SelectObject(object sender, object obj)
+        {
+        }
+
+        public bool IsDisposedObject
+        {
+            get { return IsDisposed; }
+        }
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // The shared automatic login panel outlives this page.
+                panel_control.Controls.Remove(ctrlAutoLogin);
+                foreach (Control panel in panels.Values)
+                    panel.Dispose();
+                panels.Clear();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.treeView_nodes = new System.Windows.Forms.TreeView();
+            this.panel_control = new System.Windows.Forms.Panel();
+            this.SuspendLayout();
+            // 
+            // treeView_nodes
+            // 
+            this.treeView_nodes.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(65)))), ((int)(((byte)(65)))), ((int)(((byte)(65)))));
+            this.treeView_nodes.Dock = System.Windows.Forms.DockStyle.Left;
+            this.treeView_nodes.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(220)))), ((int)(((byte)(220)))));
+            this.treeView_nodes.HideSelection = false;
+            this.treeView_nodes.Location = new System.Drawing.Point(0, 0);
+            this.treeView_nodes.Name = "treeView_nodes";
+            this.treeView_nodes.Size = new System.Drawing.Size(244, 557);
+            this.treeView_nodes.TabIndex = 0;
+            this.treeView_nodes.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView_nodes_AfterSelect);
+            // 
+            // panel_control
+            // 
+            this.panel_control.AutoScroll = true;
+            this.panel_control.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel_control.Location = new System.Drawing.Point(244, 0);
+            this.panel_control.Name = "panel_control";
+            this.panel_control.Size = new System.Drawing.Size(946, 557);
+            this.panel_control.TabIndex = 1;
+            // 
+            // Configure
+            // 
+            this.Controls.Add(this.panel_control);
+            this.Controls.Add(this.treeView_nodes);
+            this.Name = "Configure";
+            this.Size = new System.Drawing.Size(1190, 557);
+            this.ResumeLayout(false);
+        }
+    }
+}
