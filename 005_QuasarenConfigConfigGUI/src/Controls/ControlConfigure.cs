@@ -233,7 +233,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             {
                 IClose tabClosed = activeTab as IClose;
                 if (tabClosed != null)
-                    Static.Static.AskSaveSelected(tabClosed);
+                    Static.AskSaveSelected(tabClosed);
             }
             // These cases follow page order, not TabIndex: 0 devices, 1 schedule, 2 users, 3
             // general. Reordering the pages means changing this switch too.

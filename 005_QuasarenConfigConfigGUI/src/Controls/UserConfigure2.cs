@@ -126,7 +126,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         {
           // This runs after a group or user save, including one that threw, but not when lastNode
           // is null.
-          Configuration.SaveUsers();
+          global::Quasaren.Save.Configuration.SaveUsers();
         }
       }
       return false;

@@ -6,5 +6,8 @@ namespace Quasaren.Common.Base.Accounts;
 public enum AccessPermissionType
 {
     PlayBack,
-    Ptz
+    Ptz,
+    // Other spellings of the same two rights.
+    CONFIG_PLAYBACK = PlayBack,
+    PTZ = Ptz
 }

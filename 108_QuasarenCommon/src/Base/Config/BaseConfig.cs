@@ -344,12 +344,12 @@ namespace Quasaren.Common.Base.Accounts
       /// <summary>
       /// Clear denied Obj.
       /// </summary>
-      public void Add(int quasarenId) { if (denyList.Contains(quasarenId)) denyList.Remove(quasarenId); }
+      public void Add(long quasarenId) { if (denyList.Contains(quasarenId)) denyList.Remove(quasarenId); }
       /// <summary>
       /// Puts the id on the deny list once; repeated calls keep a single entry, and Access then
       /// returns false for it.
       /// </summary>
-      public void Remove(int quasarenId) { if (!denyList.Contains(quasarenId)) denyList.Add(quasarenId); }
+      public void Remove(long quasarenId) { if (!denyList.Contains(quasarenId)) denyList.Add(quasarenId); }
 
       public bool Access(int quasarenId)
       {
