@@ -62,6 +62,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         {
             NodeQuasaren general = new NodeQuasaren();
             general.Nodes.Add(new AutologinNode());
+            general.Nodes.Add(new SecondPassword());
             general.Nodes.Add(new SleeperNode());
             general.Nodes.Add(new LogsSettingsNode());
             general.Nodes.Add(new ExportConfigNode());
@@ -81,7 +82,9 @@ namespace Quasaren.Config.Config_GUI.Controls
             Control panel = null;
             if (node == null || panels.TryGetValue(node.GetType(), out panel))
                 return panel;
-            if (node is SleeperNode)
+            if (node is SecondPassword)
+                panel = new SecondPasswordConfigure();
+            else if (node is SleeperNode)
                 panel = new SleeperConfig();
             else if (node is LogsSettingsNode)
                 panel = new CtrlDbSettings();

@@ -1,6 +1,4 @@
 using Quasaren.Common;
-using Quasaren.Common.CommonQuasaren;
-using Quasaren.Common.Defines;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FileDialog;

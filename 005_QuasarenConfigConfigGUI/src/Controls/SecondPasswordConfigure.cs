@@ -1,4 +1,3 @@
-using Quasaren.SaveClasses;
 using System;
 using System.Linq;
 using System.Windows.Forms;

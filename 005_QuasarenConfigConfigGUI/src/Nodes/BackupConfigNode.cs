@@ -3,7 +3,6 @@ using Quasaren.Forms.FenvaZa.Settings;
 using Quasaren.Common;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Accounts;
 
 
 

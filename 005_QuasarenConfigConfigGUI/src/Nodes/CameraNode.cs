@@ -1,7 +1,6 @@
 using Quasaren.Forms.NBase_GUI.Controls;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Accounts;
 using Quasaren.Devices;
 using Quasaren.Forms.FenvaZa.Settings;
 using Quasaren.Common;
