@@ -65,11 +65,18 @@ namespace Quasaren.Config.Config_GUI.Controls
             general.Nodes.Add(new SecondPassword());
             general.Nodes.Add(new SleeperNode());
             general.Nodes.Add(new LogsSettingsNode());
+            general.Nodes.Add(new QuasarenLogSettingsNode());
             general.Nodes.Add(new ExportConfigNode());
             general.Nodes.Add(new EventSnapshotsNode());
             general.Nodes.Add(new IOWindowManagementNode());
             treeView_nodes.Nodes.Add(general);
             general.Expand();
+            if (Quasaren.Common.Static.Version.TestMode)
+            {
+                NodeTestMod testMode = new NodeTestMod();
+                testMode.Nodes.Add(new DevelopNode());
+                treeView_nodes.Nodes.Add(testMode);
+            }
         }
 
         /// <summary>
@@ -88,6 +95,10 @@ namespace Quasaren.Config.Config_GUI.Controls
                 panel = new SleeperConfig();
             else if (node is LogsSettingsNode)
                 panel = new CtrlDbSettings();
+            else if (node is QuasarenLogSettingsNode)
+                panel = new CtrlNmslog();
+            else if (node is DevelopNode)
+                panel = new CtrlDevelop();
             else if (node is ExportConfigNode)
                 panel = new CtrlExportConfigure();
             else if (node is EventSnapshotsNode)

@@ -5,7 +5,6 @@ using Quasaren.Forms.NBase_GUI.Enum;
 using Quasaren.Common.Interfaces;
 using System;
 using System.Threading.Tasks;
-using QuasarenUtilities.CommonItems;
 using QuasarenUtilities.WindowsOS;
 using Quasaren.Config.Config_GUI.Properties;
 
