@@ -16,6 +16,15 @@ namespace Quasaren.Devices.Nvr5k
         CommandTrigger = 5,						/* 命令触发*/
         ManualRecording = 6,					/* 手动录像 */
         All = 255,							    /* 全部录像 */
+        // Other spellings of the same kinds, used by the BelleMex (7K) driver in 068/014.
+        ManualRecord = ManualRecording,
+        Manual = ManualRecording,
+        Motion = MotionDetection,
+        Alarm = AlarmTrigger,
+        Both = AlarmAndMotionDetection,
+        Any = AlarmOrShiftDynamicDetection,
+        ALL = All,
+        None = TimerRecording,					/* recorded on schedule, with no event */
     };
 
     public enum LockMode

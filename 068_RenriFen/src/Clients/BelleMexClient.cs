@@ -2,11 +2,8 @@ using System;
 using System.Threading;
 using RenriFen.Constants;
 using RenriFen.Enums;
-using RenriFen.Exceptions;
 using RenriFen.FrameDLL;
 using RenriFen.Messages;
-using RenriFen.Models;
-using RenriFen.Records;
 using RenriFen.Sessions;
 using Quasaren.Common;
 
@@ -31,7 +28,9 @@ namespace RenriFen.Clients
         }
         public enum States
         {
-            None, Init, Reinit, GetMD5Id, Login, Logout, PlayLiveVideo, PauseLive, PlaybackRemoteVideo, PausePlayback, DownloadingDat, Stop
+            None, Init, Reinit, GetMD5Id, Login, Logout, PlayLiveVideo, PauseLive, PlaybackRemoteVideo, PausePlayback, DownloadingDat, Stop,
+            // Other spellings used by the BelleMex driver (014).
+            Closed = None, Open = PlayLiveVideo, ForwardPlay = PlaybackRemoteVideo, Pause = PausePlayback
         }
         protected int timeoutRequest = 5000;
 

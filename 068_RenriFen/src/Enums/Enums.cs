@@ -190,7 +190,8 @@ namespace RenriFen.Enums
     {
         None,
         Request,
-        Response
+        Response,
+        Unknown = None
     }
     #endregion
 
@@ -231,7 +232,13 @@ namespace RenriFen.Enums
         FastForward = 2, /* 快进 */
         FastBackward = 3, /* 快退 */
         FrameForward = 4, /* 单帧进 */
-        Slow = 5 /* 慢进 */
+        Slow = 5, /* 慢进 */
+
+        // Other spellings used by the BelleMex driver (014): Initialize and normal are normal
+        // playback, backward is fast backward.
+        Initialize = Normal,
+        normal = Normal,
+        backward = FastBackward
     }
 
     /// <summary>
@@ -260,7 +267,15 @@ namespace RenriFen.Enums
         /// None is the same value as the 2x levels, so it cannot be told apart from them after
         /// conversion.
         /// </summary>
-        None = 0x00
+        None = 0x00,
+
+        // Other spellings used by the BelleMex driver (014): Play and normal go with normal
+        // playback, where the level is not used; step8, step16 and step32 are levels 1 to 3.
+        Play = None,
+        normal = None,
+        step8 = 0x01,
+        step16 = 0x02,
+        step32 = 0x03
     }
     #endregion
 
@@ -310,7 +325,18 @@ namespace RenriFen.Enums
         SET_PRESET = 0x0001001A,
         GOTO_PRESET = 0x0001001B,
         CLR_PRESET = 0x0001001D,
-        ALL_STOP = 0x00010028 /*预留*/
+        ALL_STOP = 0x00010028, /*预留*/
+
+        // Other spellings used by the BelleMex driver (014). This table holds no codes of their own
+        // for the line and tracking scans, the azimuth stop and the scan stops, so these take the
+        // nearest command it holds: the auto pan and the stop.
+        STOP = ALL_STOP,
+        UP = TILT_UP, DOWN = TILT_DOWN, LEFT = PAN_LEFT, RIGHT = PAN_RIGHT,
+        LEFTUP = TILT_LEFT_UP, LEFTDOWN = TILT_LEFT_DOWN, RIGHTUP = TILT_RIGHT_UP, RIGHTDOWN = TILT_RIGHT_DOWN,
+        ADD = ZOOM_IN, MINUS = ZOOM_OUT,
+        GOTO = GOTO_PRESET, SET = SET_PRESET,
+        AUTOPAN = PAN_AUTO, LINESCAN = PAN_AUTO, TRACKINGSCAN = PAN_AUTO,
+        AZIMUTH = ALL_STOP, AUTOSTOP = ALL_STOP, LINESTOP = ALL_STOP
     }
 
     #endregion

@@ -26,6 +26,8 @@ public class BelleMexMessage : BelleMexBaseMessage
     }
 
     /// <remarks>Length of the structure expected for this message</remarks>
+    protected const int MessageHeaderSize = BelleMexMessageHeader.HEADER_SIZE;
+
     public int CorrectDataLength
     {
         get { return StructureSerializer.GetTypeLength(ExpectedDataType); }

@@ -7,6 +7,8 @@ using RenriFen.Utils;
 using Quasaren.Devices.Nvr7kRtsp;
 using System;
 using System.Collections.Generic;
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
+using RecordingTimeWithType = Quasaren.Devices.Nvr7kRtsp.RecordingTimeWithType;
 
 namespace RenriFen.Sessions
 {

@@ -1,7 +1,6 @@
 using RenriFen.Clients;
 using RenriFen.Messages;
 using RenriFen.Tcp;
-using Quasaren.Common.Sockets;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using static RenriFen.Constants.Bytes;
 
 namespace RenriFen.Structures
 {

@@ -1,7 +1,7 @@
 using RenriFen.Utils;
 using System;
 using System.Runtime.InteropServices;
-using static RenriFen.Constants.Bytes;
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
 namespace RenriFen.Structures
 {

@@ -1,12 +1,10 @@
 using RenriFen.Clients;
-using RenriFen.Common.Base.DataStream;
 using RenriFen.Constants;
 using RenriFen.Interfaces;
 using RenriFen.Messages;
 using RenriFen.Utils;
 using Quasaren.Common.Base.DataStream;
-using Quasaren.Common.Utils;
-using Quasaren.VSS;
+using Quasaren.QuasarenVssCommon.Client.Messages;
 using System;
 using System.Threading;
 

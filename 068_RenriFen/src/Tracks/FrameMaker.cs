@@ -6,7 +6,7 @@ using System.Drawing;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
-using Quasaren.Net.TorreTo.Codec;
+using AudioInfo = Quasaren.Net.TorreTo.Common.AudioInfo;
 using Quasaren.Net.TorreTo.Common;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.QuasarenVssCommon.Client.Messages;

@@ -1,4 +1,5 @@
 using System;
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
 namespace RenriFen.Utils
 {

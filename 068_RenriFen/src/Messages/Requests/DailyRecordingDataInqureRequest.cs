@@ -4,6 +4,7 @@ namespace RenriFen.Messages.Requests
     using System;
     using Utils;
     using Structures;
+    using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
     /// <summary>
     /// Asks for the recordings of one channel between two times, starting at a given result

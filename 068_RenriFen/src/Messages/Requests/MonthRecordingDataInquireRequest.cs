@@ -5,6 +5,7 @@ namespace RenriFen.Messages.Requests
     using Structures;
     using System;
     using Utils;
+    using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
     /// <summary>
     /// Asks which days of a given month hold recordings of the chosen type.

@@ -2,6 +2,7 @@ using RenriFen.Enums;
 using RenriFen.Structures;
 using RenriFen.Utils;
 using System.Collections.Generic;
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
 namespace RenriFen.Messages.Responses
 {

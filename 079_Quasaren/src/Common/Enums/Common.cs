@@ -352,7 +352,9 @@ namespace Quasaren.Common.Enums
         audio = Audio,
         Event = Events,
         DIO = Events,
-        Control = Controls
+        Control = Controls,
+        // the BelleMex driver (014) counts its video frames as Media
+        Media = Video
     }
 
     /// <summary>
@@ -626,7 +628,27 @@ namespace Quasaren.Common.Enums
         FrameGridAAC = aAAC,
         FrameGridMP3 = aMP3,
         FrameLost = eConnection,
-        FrameOther = UNKNOWN
+        FrameOther = UNKNOWN,
+
+        // Names the BelleMex (7K) driver (014, 068) gives its frames; G722 is a new audio code
+        H264KeyFrame = vH264_I,
+        H264PredictFrame = vH264_P,
+        H264BidFrame = vH264_B,
+        H265KeyFrame = vH265_I,
+        H265PredictFrame = vH265_P,
+        H265BidFrame = vH265_B,
+        MPEG4KeyFrame = vMPEG4_I,
+        MPEG4PredictFrame = vMPEG4_P,
+        MPEG4BidFrame = vMPEG4_B,
+        JpegFrame = vMJPEG,
+        AudioG711A = aG711_ALaw,
+        AudioG711 = aG711_ULaw,
+        AudioG726 = aG726_ADPCM,
+        AudioLpcm = aPCM,
+        AudioG722 = 0x8E,
+        StreamLost = eConnection,
+        MotionStart = eMotionDetected,
+        IO = eDigitalInput
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace Quasaren.Common.Enums
             return StreamType.Unknown;
         }
 
-        public static bool IsKeyFrame(FrameType ft)
+        public static bool IsKeyFrame(this FrameType ft)
         {
             switch (ft)
             {
@@ -71,7 +71,7 @@ namespace Quasaren.Common.Enums
             return ft.ToString().Substring(1).Replace("_", " ");
         }
 
-        public static VideoCodecType GetVideoCodecType(FrameType ft)
+        public static VideoCodecType GetVideoCodecType(this FrameType ft)
         {
             switch (ft)
             {

@@ -16,7 +16,7 @@ namespace Quasaren.Devices.BelleMex
     /// <summary>
     /// Канал, который отображается в плеере
     /// </summary>
-    public class BelleMexChnPlayback : VirtualCamera
+    public class BelleMexChnPlayback : VirtualCamera.VirtualCamera
     {
         #region Member
 

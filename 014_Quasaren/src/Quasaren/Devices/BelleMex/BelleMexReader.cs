@@ -1,7 +1,6 @@
 using Seldelor.Utilities.Date;
 using RenriFen.Clients;
 using RenriFen.Utils;
-using MyCollection;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Recorder;
@@ -11,7 +10,6 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.FrameFactory;
 using Quasaren.Devices.Nvr7kRtsp;
 using Quasaren.Vss.Enums;
 using System;
@@ -19,8 +17,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using static Quasaren.Common.Playback.VODSnapshotProvider;
 using TimeSt = Quasaren.Common.Static.Time;
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
 namespace Quasaren.Devices.BelleMex
 {
@@ -1081,6 +1079,51 @@ namespace Quasaren.Devices.BelleMex
             }
 
             return res;
+        }
+        // The ref forms of IReader hand out the frames of the methods above: 0 when a frame was
+        // read, -1 when none came within their wait. A remote reader has no local index, so the
+        // nearest frame time is the time asked for.
+        public int GetNextFrame(ref IDataItem item, DateTime minDateTime)
+        {
+            DataFrame frame = GetNextFrame(minDateTime);
+            if (frame == null)
+                return -1;
+            item = frame;
+            return 0;
+        }
+
+        public int GetNextFullFrame(ref IDataItem item)
+        {
+            DataFrame frame = GetNextFullVideo(DateTime.MinValue);
+            if (frame == null)
+                return -1;
+            item = frame;
+            return 0;
+        }
+
+        public int GetPrevFrame(ref IDataItem item)
+        {
+            return GetPrevFullFrame(ref item);
+        }
+
+        public int GetPrevFullFrame(ref IDataItem item)
+        {
+            DataFrame frame = GetPrevFullFrame();
+            if (frame == null)
+                return -1;
+            item = frame;
+            return 0;
+        }
+
+        public DateTime GetTimeNearFrame(DateTime time)
+        {
+            return time;
+        }
+
+        public Day OneDay
+        {
+            get { return currentDay; }
+            set { currentDay = value; }
         }
         #endregion Methods for IReader
         #region Members: IRemoteReader

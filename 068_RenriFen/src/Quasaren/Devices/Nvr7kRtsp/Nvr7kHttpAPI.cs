@@ -11,6 +11,7 @@ using System.Xml;
 using Quasaren.Common.Base.Time;
 using RenriFen.Utils;
 using System.Drawing;
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 
 namespace Quasaren.Devices.Nvr7kRtsp
 {

@@ -1,3 +1,4 @@
+using RecordsType = Quasaren.Devices.Nvr5k.RecordsType;
 namespace Quasaren.Devices.Nvr7kRtsp;
 
 /// <summary>

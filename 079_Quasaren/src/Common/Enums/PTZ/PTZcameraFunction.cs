@@ -78,6 +78,13 @@ namespace Quasaren.Common.Enums.PTZ
         PTZ_CAMERA_SCAN_START = autoscanMove, PTZ_CAMERA_SCAN_STOP = stop,
         PTZ_CAMERA_FOCUS_FAR = focusPlus, PTZ_CAMERA_FOCUS_NEAR = focusMinus, PTZ_CAMERA_AUTO_FOCUS = focusAuto,
         PTZ_CAMERA_IRIS_OPEN = irisPlus, PTZ_CAMERA_IRIS_CLOSE = irisMinus,
-        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff
+        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff,
+
+        // The spellings of the BelleMex driver (014); the stop of a tour and of an auto run get codes
+        // of their own, after presetMenu, since that driver tells them apart from a plain stop.
+        GoToPreset = presetMove, SaveAsPreset = presetSet,
+        StartCruise = tourMove, StartRound = autoscanMove, StartAuto = patternMove,
+        StartWiper = specialFunctionOn, StopAction = stop,
+        StopAuto = 0x42, StopCruise = 0x43
     }
 }
