@@ -1,6 +1,3 @@
-// Waits here until VideoPtzControl1 builds: VideoPtzControl1.2/.4 name 014's BelleMexChn and
-// BelleMexDev, which are out of the build with 068 RenriFen. Then it moves to tests/VideoWall/, with
-// the app reference in tests/Quasaren.Tests.csproj (as the start and login tests beside it).
 using System;
 using System.Drawing;
 using System.Linq;
