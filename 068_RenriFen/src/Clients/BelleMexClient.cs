@@ -30,7 +30,9 @@ namespace RenriFen.Clients
         {
             None, Init, Reinit, GetMD5Id, Login, Logout, PlayLiveVideo, PauseLive, PlaybackRemoteVideo, PausePlayback, DownloadingDat, Stop,
             // Other spellings used by the BelleMex driver (014).
-            Closed = None, Open = PlayLiveVideo, ForwardPlay = PlaybackRemoteVideo, Pause = PausePlayback
+            Closed = None, Open = PlayLiveVideo, ForwardPlay = PlaybackRemoteVideo, Pause = PausePlayback,
+            // and by the DAT export (084)
+            Disconnected = None
         }
         protected int timeoutRequest = 5000;
 
