@@ -83,6 +83,13 @@ namespace Quasaren.Common.Enums.PTZ
 
         // The stored motions an I/O scenario's PTZ action runs (036), and no function chosen yet.
         preset = presetMove, tour = tourMove, pattern = patternMove, autoscan = autoscanMove,
-        Undefined = 0xFE
+        Undefined = 0xFE,
+
+        // The spellings of the BelleMex driver (014); the stop of a tour and of an auto run get codes
+        // of their own, after presetMenu, since that driver tells them apart from a plain stop.
+        GoToPreset = presetMove, SaveAsPreset = presetSet,
+        StartCruise = tourMove, StartRound = autoscanMove, StartAuto = patternMove,
+        StartWiper = specialFunctionOn, StopAction = stop,
+        StopAuto = 0x42, StopCruise = 0x43
     }
 }
