@@ -8,7 +8,6 @@ using System.Threading;
 using Quasaren.Net.TorreTo.Common;
 using Quasaren.Net.TorreTo.Sdp;
 using Quasaren.Net.TorreTo.Rtsp;
-using Quasaren.Net.TorreTo.Diag;
 
 namespace Quasaren.Net.RtspClient
 {
@@ -172,7 +171,7 @@ namespace Quasaren.Net.RtspClient
             return CO;
         }
 
-        public CmdPlay CreatePlay(double timeFrom, double timeTo)
+        public CmdPlay CreatePlay(double timeFrom = 0.0, double timeTo = 0.0)
         {
             CmdPlay CP = new CmdPlay(sessionURL);
             AddBaseHeaders(CP);
@@ -497,7 +496,7 @@ namespace Quasaren.Net.RtspClient
             if (requestFound != null)
             {
                 msg.Response.RelatedRequest = requestFound;
-                if (msg.Response.ResponseLine.ResponseCode == Quasaren.Net.TorreTo.Http.ResponseCodes.AuthorizationRequired)
+                if (msg.Response.ResponseLine.ResponseCode == StatusCode.Unauthorized)
                 {
                     // The stored challenge is used by AddAuthorization for every later request,
                     // including a resend via UpdateRequest.

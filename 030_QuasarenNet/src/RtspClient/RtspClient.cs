@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Quasaren.Net.RtspServer;
 using Quasaren.Net.RtspClient;
-using Quasaren.Net.RtspClient.Media;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Net.TorreTo.Rtsp;
 using Quasaren.Net.TorreTo.Sdp;
@@ -10,7 +9,6 @@ using System.Net;
 using System.Net.Sockets;
 using Quasaren.Net.TorreTo.Common;
 using System.Net.NetworkInformation;
-using Quasaren.Net.RtspClient.EventArg;
 using Quasaren.Net.TorreTo.Rtp.Tracks;
 using System.Linq;
 using Seldelor.Utilities.Date;
@@ -24,7 +22,13 @@ namespace Quasaren.Net.RtspClient
         {
             Audio = 1,
             Video = 2,
-            BackAudio = 4
+            BackAudio = 4,
+            // Metadata tracks are set up whatever the flags; the flag only names the wish.
+            MetaData = 8,
+            NeedAudio = Audio,
+            NeedVideo = Video,
+            RtspSetupWithBackwardAudio = BackAudio,
+            MediaAVWithDisableLiveSec = Audio | Video
         }
         private RtspClientSetup _clientSetup;
         public RtspClientSetup ClientSetup
@@ -80,6 +84,12 @@ namespace Quasaren.Net.RtspClient
             WAIT_KEEPALIVE_REPLY,
             AUTHENTICATION_FAILED,
             FORBIDDEN,
+            // Names the cameras use for the same states: no session, set up but not playing,
+            // playing, and the credentials refused.
+            NotConnected = NONE,
+            Stop = SETUP,
+            Live = PLAY,
+            DefaultPasswordRequired = AUTHENTICATION_FAILED,
 		};
 
         internal ClientSession rtspSession;
@@ -416,8 +426,8 @@ namespace Quasaren.Net.RtspClient
             {
                 foreach (TrackInfo key in tracks.Keys)
                 {
-                    RtspTrack t = tracks.GetValueOrDefault(key);
-                    switch (t.StreamType)
+                    tracks.TryGetValue(key, out RtspTrack t);
+                    switch (t?.StreamType)
                     {
                         case TrackType.Audio:
                             {
@@ -1437,7 +1447,7 @@ namespace Quasaren.Net.RtspClient
                             if (fmtAttrToken != null)
                             {
                                 var list = new System.Collections.Generic.List<byte>();
-                                var arrs = fmtAttrToken.Value.Split(",");
+                                var arrs = fmtAttrToken.Value.Split(',');
                                 foreach (var s in arrs)
                                 {
                                     // An empty entry, such as one after a trailing comma, ends the
@@ -1510,7 +1520,7 @@ namespace Quasaren.Net.RtspClient
 
                             if (fmtAttrToken != null)
                             {
-                                var arrs = fmtAttrToken.Value.Split(",");
+                                var arrs = fmtAttrToken.Value.Split(',');
                                 foreach (var s in arrs)
                                 {
                                     if (string.IsNullOrEmpty(s))
@@ -1605,7 +1615,7 @@ namespace Quasaren.Net.RtspClient
                                 {
                                     // The third and fourth cliprect values are read as width and
                                     // height. Bad or short values leave the size at 0.
-                                    string[] split= attrFmtp.KeyValue.Value.Split(",");
+                                    string[] split= attrFmtp.KeyValue.Value.Split(',');
                                     vi.Width = int.Parse(split[2].Trim());
                                     vi.Height = int.Parse(split[3].Trim());
                                 }
