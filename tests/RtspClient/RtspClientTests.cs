@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -17,6 +20,7 @@ using Quasaren.Net.RtspServer;
 using Quasaren.Net.TorreTo.Common;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Net.TorreTo.Rtp.Tracks;
+using Quasaren.Net.TorreTo.Rtsp;
 using Xunit;
 using Client = Quasaren.Net.RtspClient.RtspClient;
 
@@ -32,8 +36,8 @@ namespace Quasaren.Tests.RtspClient
     {
         class PublishingRoot : IQuasarenRoot, IRtspSource
         {
-            public IRtpMediaSource Source;
-            public IRtpMediaSource GetRtpMediaSource(string path) => Source.Path == path ? Source : null;
+            public List<IRtpMediaSource> Sources;
+            public IRtpMediaSource GetRtpMediaSource(string path) => Sources.FirstOrDefault(s => s.Path == path);
             public IDevicesContainer Devices { get; set; }
             public bool IsUserInGroup(GroupType group) => false;
             public IUserManager UserManager { get; set; }
@@ -54,6 +58,8 @@ namespace Quasaren.Tests.RtspClient
         readonly QuasarenRtspServer server = new QuasarenRtspServer();
         readonly RtpMediaSource source = new RtpMediaSource("cam1");
         readonly IRtpMediaTrack video = RtpMediaTrack.CreateMediaTrack(Codec.AVC);
+        readonly RtpMediaSource mjpegSource = new RtpMediaSource("cam2");
+        readonly IRtpMediaTrack mjpeg = RtpMediaTrack.CreateMediaTrack(Codec.MJPEG);
         readonly int port;
         readonly IQuasarenRoot oldRoot = Root.BaseQuasarenRoot;
         readonly IFirewall oldFirewall = Root.Firewall;
@@ -63,7 +69,10 @@ namespace Quasaren.Tests.RtspClient
             video.Name = "trackVideo";
             source.Tracks = new List<IRtpMediaTrack> { video };
             source.AllowUnauthorized = true;
-            Root.BaseQuasarenRoot = new PublishingRoot { Source = source };
+            mjpeg.Name = "trackVideo";
+            mjpegSource.Tracks = new List<IRtpMediaTrack> { mjpeg };
+            mjpegSource.AllowUnauthorized = true;
+            Root.BaseQuasarenRoot = new PublishingRoot { Sources = new List<IRtpMediaSource> { source, mjpegSource } };
             Root.Firewall = Quasaren.Net.Firewall.Firewall.Instance;
             Root.QuasarenRtspServer = server;
 
@@ -133,6 +142,90 @@ namespace Quasaren.Tests.RtspClient
                 Assert.Equal(sent.Skip(sent.Length - 3000).ToArray(), received.Skip(received.Length - 3000).ToArray());
                 client.Close();
                 Assert.False(client.VideoTrack.IsInitialized);
+            }
+        }
+
+        /// <summary>
+        /// The server sends only the scan data of a JPEG (RFC 2435); the client has to rebuild a
+        /// picture a decoder takes, with its size, from the packet headers and the standard tables.
+        /// </summary>
+        [Fact]
+        public void ClientRebuildsDecodableJpegPicturesFromAnMjpegTrack()
+        {
+            byte[] sent;
+            using (var picture = new Bitmap(64, 48))
+            using (var g = Graphics.FromImage(picture))
+            using (var ms = new MemoryStream())
+            {
+                g.Clear(Color.White);
+                g.FillRectangle(Brushes.Black, 0, 0, 32, 48);
+                picture.Save(ms, ImageFormat.Jpeg);
+                sent = ms.ToArray();
+            }
+            using (var client = new Client())
+            using (var frameAdded = new AutoResetEvent(false))
+            {
+                client.VideoTrack.NewFrameAdded += (s, e) => frameAdded.Set();
+                Assert.True(client.Init($"rtsp://127.0.0.1:{port}/cam2"));
+                Assert.Equal(Codec.MJPEG, client.VideoTrack.Codec);
+                Assert.True(client.Start());
+
+                MediaFrame frame = null;
+                for (int i = 0; i < 50 && frame == null; i++)
+                {
+                    mjpeg.AddFrame(sent, DateTime.Now, true);
+                    frameAdded.WaitOne(100);
+                    frame = client.VideoTrack.GetNextFrame();
+                }
+
+                Assert.NotNull(frame);
+                Assert.True(frame.Frame.FrameComplete);
+                using (var received = new Bitmap(new MemoryStream(frame.Frame.GetAssembledFrame())))
+                {
+                    Assert.Equal(new Size(64, 48), received.Size);
+                    Assert.True(received.GetPixel(8, 24).GetBrightness() < 0.2f);
+                    Assert.True(received.GetPixel(56, 24).GetBrightness() > 0.8f);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// How a video track cuts its interleaved RTP packets into frames, which RtspCamera takes
+    /// for whole or drops as corrupted.
+    /// </summary>
+    public class RtspTrackTests
+    {
+        static byte[] Rtp(uint seq, uint timestamp, bool marker, params byte[] payload)
+        {
+            var p = new RtpPacket { PayloadType = 96, SequenceNumber = seq, Timestamp = timestamp, Marker = marker, DataPointer = payload };
+            return p.ToBinary();
+        }
+
+        [Fact]
+        public void FrameWithALostPacketComesMarkedIncompleteAndTheNextOneWhole()
+        {
+            using (var client = new Client())
+            {
+                var track = client.VideoTrack;
+                track.Codec = Codec.H264;
+                Assert.True(track.PrepareStream(new HFTransport { Interleaved = "0-1" }));
+                var participant = track.mediaStream.Participiant;
+
+                // An IDR slice in three FU-A fragments; the middle one is lost.
+                participant.AddRtpData(Rtp(1, 3000, false, 0x7C, 0x85, 1, 2, 3));
+                participant.AddRtpData(Rtp(3, 3000, true, 0x7C, 0x45, 7, 8, 9));
+                // The next picture, a P slice in one packet.
+                participant.AddRtpData(Rtp(4, 6000, true, 0x41, 0x9A, 4, 5, 6));
+
+                MediaFrame first = track.GetNextFrame();
+                MediaFrame second = track.GetNextFrame();
+                Assert.Null(track.GetNextFrame());
+                Assert.False(first.Frame.FrameComplete);
+                Assert.Equal(3000u, first.Timestamp);
+                Assert.True(second.Frame.FrameComplete);
+                Assert.Equal(new byte[] { 0, 0, 1, 0x41, 0x9A, 4, 5, 6 }, second.Frame.GetAssembledFrame());
+                Assert.Equal(3, track.CountReceivedPackets);
             }
         }
     }
