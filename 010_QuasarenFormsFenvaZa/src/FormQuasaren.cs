@@ -36,6 +36,12 @@ namespace Quasaren.Forms.FenvaZa
         public FormQuasaren()
         {
             InitializeComponent();
+            // The live video wall (070), window 1, docked as a document.
+            Root.Windows.ShowVideo1 = () =>
+            {
+                global::Quasaren.Forms.FormVideoPtzPrimary.CreateInstance(dockPanel);
+                Root.Windows.Video1Form = global::Quasaren.Forms.FormVideoPtzPrimary.Instance;
+            };
         }
 
         /// <summary>

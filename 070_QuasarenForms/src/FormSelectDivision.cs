@@ -17,9 +17,8 @@ namespace Quasaren.Forms
         public FormSelectDivision()
         {
             InitializeComponent();
-            foreach (Division division in Enum.GetValues(typeof(Division)))
-                if (division != Division.None)
-                    listBoxDivisions.Items.Add(division);
+            foreach (Division division in Enum.GetValues(typeof(Division)).Cast<Division>().Distinct())
+                listBoxDivisions.Items.Add(division);
             listBoxDivisions.SelectedIndex = 0;
         }
 

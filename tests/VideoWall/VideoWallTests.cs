@@ -35,16 +35,18 @@ namespace Quasaren.Tests.VideoWall
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
-            using (Form main = new Form { ClientSize = new Size(1200, 800) })
+            using (FormQuasaren main = new FormQuasaren())
             {
                 Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
-                DockPanel panel = new DockPanel { Dock = DockStyle.Fill, DocumentStyle = DocumentStyle.DockingWindow, Theme = new PlainDockTheme() };
-                main.Controls.Add(panel);
+                main.WindowState = FormWindowState.Normal;
+                main.ClientSize = new Size(1200, 800);
                 main.Show();
                 try
                 {
-                    FormVideoPtzPrimary.CreateInstance(panel);
+                    // The main window's View > Video wall entry.
+                    Quasaren.Common.Root.Windows.ShowVideo1();
                     Pump();
+                    Assert.Same(main.DockPanel, FormVideoPtzPrimary.Instance.DockPanel);
                     test(FormVideoPtzPrimary.Instance);
                 }
                 finally

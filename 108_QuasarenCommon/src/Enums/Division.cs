@@ -2,12 +2,13 @@ namespace Quasaren.Common.Enums;
 
 /// <summary>
 /// The layout of a video window. WindowParams (Quasaren.Video) gives each divi* value its number of
-/// camera windows and their rectangles; None is no layout. The default value is divi1x1.
+/// camera windows and their rectangles. None is no division: one window, as divi1x1 (the full
+/// window of VideoPtzControl1 is built with it). The default value is divi1x1.
 /// </summary>
 public enum Division
 {
-    None = -1,
     divi1x1,
+    None = divi1x1,
     divi1x2,
     divi1x3a,
     divi1x4a,
