@@ -10,6 +10,7 @@ using System.Threading;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums;
+using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
@@ -29,8 +30,8 @@ namespace Quasaren.Tests.RtspClient
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// 030's RTSP client plays a live H.264 source from the program's own RTSP server (107 on
-    /// 075) on 127.0.0.1 and gets its frames back whole.
+    /// 021's RtspCamera and 030's RTSP client play live sources from the program's own RTSP
+    /// server (107 on 075) on 127.0.0.1 and get their frames back whole.
     /// </summary>
     public class RtspClientTests : IDisposable
     {
@@ -109,40 +110,36 @@ namespace Quasaren.Tests.RtspClient
             return frame.ToArray();
         }
 
+        /// <summary>
+        /// The generic RTSP camera (021) of an RTSP device, connected over TCP, plays the stream
+        /// and puts its key frame, rebuilt from FU-A fragments, into the camera's buffer.
+        /// </summary>
         [Fact]
-        public void ClientPlaysTheServersH264TrackAndGetsWholeKeyFrames()
+        public void RtspCameraPlaysTheServersStreamIntoItsBuffer()
         {
             byte[] sent = KeyFrame();
-            using (var client = new Client())
-            using (var frameAdded = new AutoResetEvent(false))
+            var device = new Quasaren.Devices.SRtspDev();
+            device.Address = AddressIP.Create($"rtsp://127.0.0.1:{port}/cam1");
+            device.ConnectionType = Quasaren.Common.Enums.Devices.ConnectionType.Tcp;
+            device.AddStream("cam1");
+            var camera = (Quasaren.Devices.RtspCamera)device.Cameras.First();
+            camera.Path = "cam1";
+            var connect = device.Connect();
+            Assert.True(device.IsConnected, connect.ToString());
+            var play = camera.PlayLive();
+            Assert.Equal(ReturnCode.Ok, play);
+            for (int i = 0; i < 50 && camera.GetLastVideoKeyFrame() == null; i++)
             {
-                client.VideoTrack.NewFrameAdded += (s, e) => frameAdded.Set();
-                Assert.True(client.Init($"rtsp://127.0.0.1:{port}/cam1"));
-                Assert.Equal(Codec.H264, client.VideoTrack.Codec);
-                Assert.True(client.VideoTrack.IsInitialized);
-                Assert.True(client.Start());
-                Assert.Equal(Client.States.Live, client.State);
-
-                MediaFrame frame = null;
-                for (int i = 0; i < 50 && frame == null; i++)
-                {
-                    video.AddFrame(sent, DateTime.Now, true);
-                    frameAdded.WaitOne(100);
-                    frame = client.VideoTrack.GetNextFrame();
-                }
-
-                Assert.NotNull(frame);
-                Assert.True(frame.IsVideo);
-                Assert.True(frame.Frame.FrameComplete);
-                Assert.True(client.VideoTrack.CountReceivedPackets > 2);
-                byte[] received = frame.Frame.GetAssembledFrame();
-                // The depacketizer writes three-byte start codes.
-                byte[] expected = sent.Skip(4).Take(10).ToArray();
-                Assert.Equal(expected, received.Skip(3).Take(10).ToArray());
-                Assert.Equal(sent.Skip(sent.Length - 3000).ToArray(), received.Skip(received.Length - 3000).ToArray());
-                client.Close();
-                Assert.False(client.VideoTrack.IsInitialized);
+                video.AddFrame(sent, DateTime.Now, true);
+                Thread.Sleep(100);
             }
+            var keyFrame = camera.GetLastVideoKeyFrame() as Quasaren.Common.Base.DataStream.DataFrame;
+            Assert.NotNull(keyFrame);
+            Assert.Equal(FrameType.FrameH264I, keyFrame.head.FrameType);
+            Assert.Equal(sent.Skip(sent.Length - 3000).ToArray(), keyFrame.data.Skip(keyFrame.data.Length - 3000).ToArray());
+            Assert.True(camera.Stats.FramesReceived > 0);
+            camera.StopLive();
+            device.Disconnect();
         }
 
         /// <summary>
