@@ -143,6 +143,39 @@ namespace Quasaren.Tests.RtspClient
         }
 
         /// <summary>
+        /// Over UDP the client takes a free even/odd port pair per track, receives there, and
+        /// gives the ports back on Close.
+        /// </summary>
+        [Fact]
+        public void ClientReceivesOverUdpOnItsReservedPortPair()
+        {
+            using (var client = new Client())
+            using (var frameAdded = new AutoResetEvent(false))
+            {
+                client.ConnectionType = StreamingMode.UDP;
+                client.VideoTrack.NewFrameAdded += (s, e) => frameAdded.Set();
+                Assert.True(client.Init($"rtsp://127.0.0.1:{port}/cam1"));
+                int rtp = client.VideoTrack.MediaPorts.rtp;
+                Assert.True(rtp > 0 && rtp % 2 == 0);
+                Assert.Contains(rtp + 1, Quasaren.Net.RtspClient.RtspTrack.RESEVERD_UDP_PORTS);
+                Assert.True(client.Start());
+
+                MediaFrame frame = null;
+                for (int i = 0; i < 50 && frame == null; i++)
+                {
+                    video.AddFrame(KeyFrame(), DateTime.Now, true);
+                    frameAdded.WaitOne(100);
+                    frame = client.VideoTrack.GetNextFrame();
+                }
+
+                Assert.NotNull(frame);
+                Assert.True(frame.Frame.FrameComplete);
+                client.Close();
+                Assert.DoesNotContain(rtp, Quasaren.Net.RtspClient.RtspTrack.RESEVERD_UDP_PORTS);
+            }
+        }
+
+        /// <summary>
         /// The server sends only the scan data of a JPEG (RFC 2435); the client has to rebuild a
         /// picture a decoder takes, with its size, from the packet headers and the standard tables.
         /// </summary>
