@@ -23,5 +23,8 @@ namespace Quasaren.Common
                 return types;
             }
         }
+
+        /// <summary>Rodzaje dysków, na które wolno wskazać katalog nagrań.</summary>
+        public static Quasaren.Forms.FileDialog.Controls.AllowedDiskType DiskTypesForRecords { get; } = Quasaren.Forms.FileDialog.Controls.AllowedDiskType.LocalHDD;
     }
 }
