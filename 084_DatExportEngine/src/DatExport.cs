@@ -136,9 +136,9 @@ namespace DatExport_Engine
                     Quasaren.Common.Enums.LogSystem.DevTypes.DevCamera,
                     Quasaren.Common.Enums.LogSystem.Confirm.NoConfirm,
                     BaseQuasarenRoot.CurrentLogin,
-                   selectedDevice: SelectedDevice,
-                   selectedCamera: SelectedCamera,
-                   feedBackMessage: exportHasFailedString
+                   parent: SelectedDevice,
+                   quasarenObj: SelectedCamera,
+                   note: exportHasFailedString
                 );
                 return false;
             }
@@ -155,9 +155,9 @@ namespace DatExport_Engine
                     Quasaren.Common.Enums.LogSystem.DevTypes.DevCamera,
                     Quasaren.Common.Enums.LogSystem.Confirm.NoConfirm,
                     BaseQuasarenRoot.CurrentLogin,
-                   selectedDevice: SelectedDevice,
-                   selectedCamera: SelectedCamera,
-                   feedBackMessage: exportHasFailedString
+                   parent: SelectedDevice,
+                   quasarenObj: SelectedCamera,
+                   note: exportHasFailedString
                 );
 
                 // This resets the field only; Percent reads progress from the client, not from

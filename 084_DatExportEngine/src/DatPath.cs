@@ -31,7 +31,7 @@ namespace DatExport_Engine
 
                     // On embedded systems any path containing C:\ is cleared to empty, so it is
                     // never kept as the export folder.
-                    if (BaseQuasarenRoot.IsEmbedded)
+                    if (IsEmbedded)
                     {
                         if (!String.IsNullOrEmpty(value) && value.Contains(@"C:\"))
                         {
