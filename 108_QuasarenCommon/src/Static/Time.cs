@@ -25,6 +25,15 @@ namespace Quasaren.Common.Static
         }
 
         /// <summary>
+        /// The current time in the given format, for file names; an empty format gives
+        /// "_yyyy_MM_dd__HH_mm_ss", to follow a name.
+        /// </summary>
+        public static string AddFormattedTimeStamp(string format)
+        {
+            return DateTime.Now.ToString(string.IsNullOrEmpty(format) ? "_yyyy_MM_dd__HH_mm_ss" : format);
+        }
+
+        /// <summary>
         /// True when the stamp falls in the current second.
         /// </summary>
         public static bool DateEqualsNow(DateTime stamp)
