@@ -15,7 +15,6 @@ using Quasaren.Common;
 using Quasaren.Common.SubCommands.DataExchange.StreamArgs;
 using Quasaren.Common.Base;
 using Quasaren.Common.SubCommands.RtpArgs;
-using Quasaren.Common.RtspClient;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;

@@ -55,7 +55,8 @@ namespace Quasaren.Tests.VideoWall
                     FormVideoPtzPrimary.TrashInstance();
                     main.Close();
                     Program.Close(root, cmd);
-                    Directory.Delete(folder, true);
+                    // The closed wall may still be saving its settings in the background.
+                    try { Directory.Delete(folder, true); } catch (IOException) { }
                 }
             }
         }

@@ -1,15 +1,12 @@
 using Quasaren.Net.RtspClient;
 using Quasaren.Net.TorreTo.Rtsp;
-using Quasaren.Net.TorreTo.Rtsp.Sdp;
 
 using Quasaren.Common.Base.DataStream;
-using Quasaren.Common.Packets;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.Ptz;
 using Quasaren.Common.Static;
 using Quasaren.Vss.Enums;
 
