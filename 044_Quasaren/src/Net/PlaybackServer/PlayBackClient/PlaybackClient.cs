@@ -16,7 +16,7 @@ using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Base.Time;
 using Seldelor.Utilities.Date;
 
-using Quasaren.Common.Base.Connection;
+using Version = System.Version;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
@@ -330,7 +330,7 @@ namespace Quasaren.Net.PlaybackServer.PlayBackClient
                     address = new AddressIP(address.GetAddress());
                     logged = false;
                     this.IsLimitConnectionsExceeded = false;
-                    if (!this.cam.Device.IsConnected)
+                    if (!((IVssDeviceIP)this.cam.Device).IsConnected)
                     {
                         return ;
                     }
@@ -752,7 +752,7 @@ namespace Quasaren.Net.PlaybackServer.PlayBackClient
                     if(this.timeIsConected.AddSeconds(2) < DateTime.Now)
                     {
                         this.timeIsConected = DateTime.Now;
-                        if (!this.cam.Device.IsConnected)
+                        if (!((IVssDeviceIP)this.cam.Device).IsConnected)
                         {
                             session.AsyncCloseSession();
                         }                        
