@@ -1,0 +1,97 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Quasaren.Common.Static;
+using Quasaren.Common.VssCommon.VideoEvents.Data;
+
+namespace Quasaren.Common
+{
+    public static partial class Root
+    {
+        /// <summary>Zdjęcia zdarzeń analityki (twarz z temperaturą) do dziennika urządzeń.</summary>
+        public static EventsImagesModule EventsImagesModule { get; } = new EventsImagesModule();
+    }
+
+    /// <summary>
+    /// Zapisuje zdjęcie zdarzenia do Paths.LogDirectory/EventsImage/&lt;nazwa&gt;.jpg; nazwa (bez
+    /// rozszerzenia, do 20 znaków, kolumna DevLogs.IMAGEPATH) trafia do wpisu dziennika, a lista
+    /// dziennika (065 CtrlLogList) pokazuje z niej podgląd.
+    /// </summary>
+    public class EventsImagesModule
+    {
+        /// <summary>Wartość IMAGEPATH, gdy zdjęcia nie ma (065 CtrlLogList.notShownPathValue).</summary>
+        private const string NoImage = "-none-";
+
+        private readonly object sync = new object();
+
+        private string Directory => Path.Combine(Paths.LogDirectory, "EventsImage");
+
+        /// <summary>
+        /// Dekoduje zdjęcie (base64), dopisuje na nim opis zdarzenia (np. "36.6 °C") w kolorze
+        /// zakresu temperatury i zapisuje jako jpg. Zwraca nazwę pliku albo NoImage, gdy zdjęcia nie
+        /// da się odczytać lub zapisać.
+        /// </summary>
+        public string Add(string logMessage, string imageString, FaceTemperatureRanges temperatureRanges)
+        {
+            if (string.IsNullOrEmpty(imageString))
+                return NoImage;
+            try
+            {
+                byte[] bytes = Convert.FromBase64String(imageString);
+                using (MemoryStream ms = new MemoryStream(bytes))
+                using (Image source = Image.FromStream(ms))
+                using (Bitmap image = new Bitmap(source))
+                {
+                    if (!string.IsNullOrEmpty(logMessage))
+                        using (Graphics g = Graphics.FromImage(image))
+                        using (Font font = new Font(FontFamily.GenericSansSerif, Math.Max(8, image.Height / 12), GraphicsUnit.Pixel))
+                        using (Brush back = new SolidBrush(Color.FromArgb(160, Color.Black)))
+                        using (Brush fore = new SolidBrush(RangeColor(temperatureRanges)))
+                        {
+                            SizeF size = g.MeasureString(logMessage, font);
+                            g.FillRectangle(back, 0, 0, size.Width, size.Height);
+                            g.DrawString(logMessage, font, fore, 0, 0);
+                        }
+
+                    lock (sync)
+                    {
+                        System.IO.Directory.CreateDirectory(Directory);
+                        DateTime stamp = DateTime.Now;
+                        string name = stamp.ToString("yyyyMMddHHmmssfff");
+                        while (File.Exists(Path.Combine(Directory, name + ".jpg")))
+                        {
+                            stamp = stamp.AddMilliseconds(1);
+                            name = stamp.ToString("yyyyMMddHHmmssfff");
+                        }
+                        image.Save(Path.Combine(Directory, name + ".jpg"), ImageFormat.Jpeg);
+                        return name;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Root.LogException($"EventsImagesModule.Add: {ex.Message}");
+                return NoImage;
+            }
+        }
+
+        private static Color RangeColor(FaceTemperatureRanges range)
+        {
+            switch (range)
+            {
+                case FaceTemperatureRanges.Normal:
+                    return Color.LimeGreen;
+                case FaceTemperatureRanges.LowAlarm:
+                case FaceTemperatureRanges.HighAlarm:
+                case FaceTemperatureRanges.UpperRegular:
+                    return Color.Orange;
+                case FaceTemperatureRanges.ToLow:
+                case FaceTemperatureRanges.ToHigh:
+                    return Color.Red;
+                default:
+                    return Color.White;
+            }
+        }
+    }
+}
