@@ -15,6 +15,7 @@ using Quasaren.Common.Static;
 using Quasaren.AccountManager;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.FileSystem.Recorder;
+using Command = Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command.Command;
 
 namespace Quasaren.Net.PlaybackServer.PlaybackServer_Engine.Common
 {

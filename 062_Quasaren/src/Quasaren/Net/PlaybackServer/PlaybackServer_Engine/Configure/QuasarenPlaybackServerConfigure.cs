@@ -1,6 +1,5 @@
 using System;
 using Quasaren.Common.Base.Net;
-using Quasaren.Common.Users;
 
 namespace Quasaren.Net.PlaybackServer.PlaybackServer_Engine.Configure
 {
