@@ -55,6 +55,7 @@ namespace Quasaren.Tests.Playback
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
             var server = new PlaybackServer();
+            var oldServer = Root.PlayBackServer;
             PlaybackClient client = null;
             try
             {
@@ -104,7 +105,7 @@ namespace Quasaren.Tests.Playback
             {
                 ((IPlaybackReader)client)?.Release();
                 server.Close();
-                Root.PlayBackServer = null;
+                Root.PlayBackServer = oldServer;
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }
