@@ -9,5 +9,10 @@ public enum AccessPermissionType
     Playback = PlayBack,
     Ptz,
     /// <summary>Live view: the camera or its device is among the group's devices.</summary>
-    View
+    View,
+
+    // Other spellings, as the playback server (062) and the group settings (005) name them.
+    Execute = PlayBack,
+    CONFIG_PLAYBACK = PlayBack,
+    PTZ = Ptz,
 }

@@ -67,6 +67,7 @@ namespace Quasaren.Common.Enums.PTZ
         Stop = stop,
         PTZcameraFunctionNone = stop,
         Move = joystickNormalMode,
+        SimpleMove = 0x03,     // a move held on (the server keeps the PTZ timestamps ahead)
         PTZcameraFunctionManualControl = joystickNormalMode,
 
         // The spellings of CtrlPTZ's keypad. Stopping a tour or a scan (sent with -1) stops the
@@ -78,6 +79,17 @@ namespace Quasaren.Common.Enums.PTZ
         PTZ_CAMERA_SCAN_START = autoscanMove, PTZ_CAMERA_SCAN_STOP = stop,
         PTZ_CAMERA_FOCUS_FAR = focusPlus, PTZ_CAMERA_FOCUS_NEAR = focusMinus, PTZ_CAMERA_AUTO_FOCUS = focusAuto,
         PTZ_CAMERA_IRIS_OPEN = irisPlus, PTZ_CAMERA_IRIS_CLOSE = irisMinus,
-        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff
+        PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff,
+
+        // The stored motions an I/O scenario's PTZ action runs (036), and no function chosen yet.
+        preset = presetMove, tour = tourMove, pattern = patternMove, autoscan = autoscanMove,
+        Undefined = 0xFE,
+
+        // The spellings of the BelleMex driver (014); the stop of a tour and of an auto run get codes
+        // of their own, after presetMenu, since that driver tells them apart from a plain stop.
+        GoToPreset = presetMove, SaveAsPreset = presetSet,
+        StartCruise = tourMove, StartRound = autoscanMove, StartAuto = patternMove,
+        StartWiper = specialFunctionOn, StopAction = stop,
+        StopAuto = 0x42, StopCruise = 0x43
     }
 }
