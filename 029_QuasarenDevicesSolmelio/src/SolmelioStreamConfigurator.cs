@@ -2,7 +2,6 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using System;
 using System.Linq;
-using static Quasaren.Common.Common.Constants.NetConstants.HttpConstants;
 
 namespace Quasaren.Devices.Solmelio
 {
