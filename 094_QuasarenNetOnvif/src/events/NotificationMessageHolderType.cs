@@ -2,8 +2,9 @@
 
 namespace Quasaren.Net.Onvif.events {
 
-    // WS-BaseNotification types (http://docs.oasis-open.org/wsn/b-2) of a notification message
-    // that the event clients receive, with the members the ONVIF drivers read.
+    // WS-BaseNotification types (http://docs.oasis-open.org/wsn/b-2, t-1) and the WS-Addressing reference
+    // parameters of a subscription: a notification message, the topic set, the renew request,
+    // with the members the ONVIF drivers read and set.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
     public partial class NotificationMessageHolderType {
@@ -24,5 +25,26 @@ namespace Quasaren.Net.Onvif.events {
 
         [System.Xml.Serialization.XmlAttributeAttribute(DataType="anyURI")]
         public string Dialect { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docs.oasis-open.org/wsn/t-1")]
+    public partial class TopicSetType {
+
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=0)]
+        public System.Xml.XmlElement[] Any { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2005/08/addressing")]
+    public partial class ReferenceParametersType {
+
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=0)]
+        public System.Xml.XmlElement[] Any { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://docs.oasis-open.org/wsn/b-2")]
+    public partial class Renew {
+
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=0)]
+        public string TerminationTime { get; set; }
     }
 }

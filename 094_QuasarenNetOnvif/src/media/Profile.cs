@@ -3,7 +3,8 @@
 namespace Quasaren.Net.Onvif.media {
 
     // ONVIF schema types (http://www.onvif.org/ver10/schema) of the media service (ver10) that the
-    // media profile carries, with the members the ONVIF drivers (115, 029) read and set.
+    // media profile carries, and the video source, with the members the ONVIF drivers (115, 029)
+    // read and set.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class Profile {
@@ -86,5 +87,12 @@ namespace Quasaren.Net.Onvif.media {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class PTZConfiguration : ConfigurationEntity {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class VideoSource {
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string token { get; set; }
     }
 }

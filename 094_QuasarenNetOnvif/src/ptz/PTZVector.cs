@@ -2,8 +2,9 @@
 
 namespace Quasaren.Net.Onvif.ptz {
 
-    // ONVIF schema types (http://www.onvif.org/ver10/schema) of the PTZ service (ver20) for a
-    // position or a speed: pan/tilt and zoom, each left out of the request when null.
+    // ONVIF schema types (http://www.onvif.org/ver10/schema) of the PTZ service (ver20): a
+    // position or a speed (pan/tilt and zoom, each left out of the request when null), presets and
+    // the configuration options.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class PTZVector {
@@ -40,5 +41,19 @@ namespace Quasaren.Net.Onvif.ptz {
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public float x { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class PTZPreset {
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string token { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class PTZConfigurationOptions {
     }
 }
