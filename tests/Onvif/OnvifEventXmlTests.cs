@@ -1,4 +1,7 @@
+using System.IO;
+using System.Xml.Serialization;
 using Quasaren.Devices.OnvifDevice;
+using Quasaren.Net.Onvif.events;
 using Xunit;
 
 namespace Quasaren.Tests.Onvif
@@ -29,6 +32,34 @@ namespace Quasaren.Tests.Onvif
             Assert.Equal("Changed", motion.OperationProperty);
             Assert.True(motion.SourceContainsPartFit("Source", "VideoSource"));
             Assert.Equal("true", motion.DataValue("State"));
+        }
+    
+        /// <summary>
+        /// The pull-point path (OnvifDevice pulls messages): a NotificationMessage as the camera sends
+        /// it, read into the WS-N holder, is written back by NotifyToString and parsed like a Notify.
+        /// </summary>
+        [Fact]
+        public void PulledMessageGoesThroughNotifyToStringToTheParser()
+        {
+            string message =
+                "<wsnt:NotificationMessage xmlns:wsnt=\"http://docs.oasis-open.org/wsn/b-2\" xmlns:tt=\"http://www.onvif.org/ver10/schema\">" +
+                "<wsnt:SubscriptionReference/>" +
+                "<wsnt:Topic Dialect=\"http://www.onvif.org/ver10/tev/topicExpression/ConcreteSet\">tns1:Device/Trigger/DigitalInput</wsnt:Topic>" +
+                "<wsnt:ProducerReference/>" +
+                "<wsnt:Message><tt:Message UtcTime=\"2026-12-13T10:00:00Z\" PropertyOperation=\"Changed\">" +
+                "<tt:Source><tt:SimpleItem Name=\"InputToken\" Value=\"DI_0\"/></tt:Source>" +
+                "<tt:Data><tt:SimpleItem Name=\"LogicalState\" Value=\"true\"/></tt:Data>" +
+                "</tt:Message></wsnt:Message></wsnt:NotificationMessage>";
+            var serializer = new XmlSerializer(typeof(NotificationMessageHolderType),
+                new XmlRootAttribute("NotificationMessage") { Namespace = "http://docs.oasis-open.org/wsn/b-2" });
+            var pulled = (NotificationMessageHolderType)serializer.Deserialize(new StringReader(message));
+
+            OnvifEventXml input = Assert.Single(OnvifEventXml.XmlParser(OnvifEventXml.NotifyToString(pulled)));
+
+            Assert.Equal("Device/Trigger/DigitalInput", input.Topic);
+            Assert.Equal("Changed", input.OperationProperty);
+            Assert.True(input.SourceContainsPartFit("InputToken", "DI_0"));
+            Assert.Equal("true", input.DataValue("LogicalState"));
         }
     }
 }
