@@ -2,16 +2,17 @@
 
 namespace Quasaren.Net.Onvif.events {
 
-    // WS-BaseNotification types (http://docs.oasis-open.org/wsn/b-2) of a notification message
-    // that the event clients receive, with the members the ONVIF drivers read.
+    // WS-BaseNotification types (http://docs.oasis-open.org/wsn/b-2, t-1) and the WS-Addressing reference
+    // parameters of a subscription: a notification message, the topic set, the renew request,
+    // with the members the ONVIF drivers read and set.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
     public partial class NotificationMessageHolderType {
 
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public TopicExpressionType Topic { get; set; }
 
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        [System.Xml.Serialization.XmlElementAttribute()]
         public System.Xml.XmlElement Message { get; set; }
     }
 
@@ -24,5 +25,26 @@ namespace Quasaren.Net.Onvif.events {
 
         [System.Xml.Serialization.XmlAttributeAttribute(DataType="anyURI")]
         public string Dialect { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docs.oasis-open.org/wsn/t-1")]
+    public partial class TopicSetType {
+
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2005/08/addressing")]
+    public partial class ReferenceParametersType {
+
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://docs.oasis-open.org/wsn/b-2")]
+    public partial class Renew {
+
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public string TerminationTime { get; set; }
     }
 }
