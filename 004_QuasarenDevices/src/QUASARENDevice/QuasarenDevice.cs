@@ -478,7 +478,7 @@ namespace Quasaren.Devices.QUASARENDevice
                 quasarenStream.RemoteOwnerNMSid = info.OwnerQUASARENId;
                 ChannelAdd(quasarenStream);
                 stampChannelListModified = ConfigStamp;
-                AsyncCameraPlay(quasarenStream, async: false);
+                AsyncCameraPlay(quasarenStream, stop: false);
                 return true;
             }
         }
@@ -526,7 +526,7 @@ namespace Quasaren.Devices.QUASARENDevice
             {
                 if (_communicationSerializationMethod == SerializationMethod.None)
                 {
-                    _communicationSerializationMethod = SerializationMethod.Binary;
+                    _communicationSerializationMethod = SerializationMethod.BSON;
                 }
 
                 return _communicationSerializationMethod;
@@ -2087,6 +2087,30 @@ namespace Quasaren.Devices.QUASARENDevice
         {
         }
 
+        public void SendEvent(CurrentLog log)
+        {
+        }
+
+        public void SendCountersUpdateList(object o)
+        {
+        }
+
+        public void SendAnalyticsUpdate(object o)
+        {
+        }
+
+        public void SendThermalUpdate(object o)
+        {
+        }
+
+        public void SendActionCountersValueUpdate(object o)
+        {
+        }
+
+        public void SendIOStateChange(DIO io)
+        {
+        }
+
         public bool SendPosCommand(object pos)
         {
             return SendCommand(CommandType.Request, CommandParameters.PosData, pos);
@@ -2395,20 +2419,20 @@ namespace Quasaren.Devices.QUASARENDevice
 
         public override Dictionary<int, IInputBaseElement> GetInputsCollection()
         {
-            if (keyList == null)
+            if (_inputs == null)
                 base.GetInputsCollection();
             AddQuasarenStartUpIfIsNotAdd();
-            return keyList;
+            return _inputs;
         }
 
         private void AddQuasarenStartUpIfIsNotAdd()
         {
-            if (keyList == null)
+            if (_inputs == null)
                 base.GetInputsCollection();
             if (quasarenStartUp == null)
                 quasarenStartUp = new QuasarenStartUp();
-            if (!keyList.ContainsValue(quasarenStartUp))
-                keyList.Add(keyList.Count, quasarenStartUp);
+            if (!_inputs.ContainsValue(quasarenStartUp))
+                _inputs.Add(_inputs.Count, quasarenStartUp);
         }
 
         public void GetDeviceNameFromConfiguration()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Quasaren.Common.Net;
+using Quasaren.Forms.FileDialog.Controls;
 
 namespace Quasaren.Common
 {
@@ -9,6 +10,21 @@ namespace Quasaren.Common
         public static List<HddStatus> CurrentHddStatus { get; set; } = new List<HddStatus>();
 
         /// <summary>Rodzaje dysków, na które wolno wskazać katalog nagrań.</summary>
-        public static Quasaren.Forms.FileDialog.Controls.AllowedDiskType DiskTypesForRecords { get; } = Quasaren.Forms.FileDialog.Controls.AllowedDiskType.LocalHDD;
+        public static AllowedDiskType DiskTypesForRecords { get; } = AllowedDiskType.LocalHDD;
+
+        /// <summary>
+        /// Dyski, na które użytkownik może zapisywać pliki (zrzuty ekranu, raporty): wszystkie poza
+        /// CD-ROM; na rejestratorze (IsEmbedded) bez dysku systemowego.
+        /// </summary>
+        public static AllowedDiskType DiskTypesForWrite
+        {
+            get
+            {
+                AllowedDiskType types = AllowedDiskType.Removable | AllowedDiskType.LocalHDD;
+                if (!IsEmbedded)
+                    types |= AllowedDiskType.SystemDrive;
+                return types;
+            }
+        }
     }
 }

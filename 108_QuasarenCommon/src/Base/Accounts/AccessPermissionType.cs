@@ -6,7 +6,10 @@ namespace Quasaren.Common.Base.Accounts;
 public enum AccessPermissionType
 {
     PlayBack,
+    Playback = PlayBack,
     Ptz,
+    /// <summary>Live view: the camera or its device is among the group's devices.</summary>
+    View,
     // Other spellings of the same two rights.
     CONFIG_PLAYBACK = PlayBack,
     PTZ = Ptz
