@@ -69,6 +69,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             general.Nodes.Add(new ExportConfigNode());
             general.Nodes.Add(new EventSnapshotsNode());
             general.Nodes.Add(new IOWindowManagementNode());
+            general.Nodes.Add(new OperatingSystemNode());
             treeView_nodes.Nodes.Add(general);
             general.Expand();
             if (Quasaren.Common.Static.Version.TestMode)
@@ -97,6 +98,8 @@ namespace Quasaren.Config.Config_GUI.Controls
                 panel = new CtrlDbSettings();
             else if (node is QuasarenLogSettingsNode)
                 panel = new CtrlNmslog();
+            else if (node is OperatingSystemNode)
+                panel = new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.CtrlOperatingSystem();
             else if (node is DevelopNode)
                 panel = new CtrlDevelop();
             else if (node is ExportConfigNode)
