@@ -9,6 +9,8 @@ using Quasaren.Forms.NBase_GUI.Controls;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {
+    using Root = global::Quasaren.Common.Root;
+
     /// <summary>
     /// The general settings page: a tree of the settings nodes on the left and, on the right, the
     /// panel of the node selected. Leaving a panel with unsaved changes asks whether to save them.
@@ -64,7 +66,10 @@ namespace Quasaren.Config.Config_GUI.Controls
             general.Nodes.Add(new AutologinNode());
             general.Nodes.Add(new SecondPassword());
             general.Nodes.Add(new SleeperNode());
-            general.Nodes.Add(new LogsSettingsNode());
+            // The log view settings belong to the log system's database; without one there is
+            // nothing to set.
+            if (Root.LogSystemObject != null && Root.LogSystemObject.DbViewSettings != null)
+                general.Nodes.Add(new LogsSettingsNode());
             general.Nodes.Add(new QuasarenLogSettingsNode());
             general.Nodes.Add(new ExportConfigNode());
             general.Nodes.Add(new EventSnapshotsNode());
@@ -81,6 +86,24 @@ namespace Quasaren.Config.Config_GUI.Controls
         }
 
         /// <summary>
+        /// How the panel of each settings node is made. Each panel is made in its own method, so a
+        /// panel whose type cannot load (a WPF folder dialog, on Mono) fails only when its node is
+        /// chosen.
+        /// </summary>
+        private static readonly Dictionary<Type, Func<Control>> panelMakers = new Dictionary<Type, Func<Control>>
+        {
+            { typeof(SecondPassword), () => new SecondPasswordConfigure() },
+            { typeof(SleeperNode), () => new SleeperConfig() },
+            { typeof(LogsSettingsNode), () => new CtrlDbSettings { DbViewSettings = Root.LogSystemObject.DbViewSettings } },
+            { typeof(QuasarenLogSettingsNode), () => new CtrlNmslog() },
+            { typeof(ExportConfigNode), () => new CtrlExportConfigure() },
+            { typeof(EventSnapshotsNode), () => new CtrlEventSnapshotsSettings { Setup = ModulesSetup.LoadFromFile() ?? new ModulesSetup() } },
+            { typeof(IOWindowManagementNode), () => new CtrlEventsWindowManagementConfig() },
+            { typeof(OperatingSystemNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.CtrlOperatingSystem() },
+            { typeof(DevelopNode), () => new CtrlDevelop() },
+        };
+
+        /// <summary>
         /// The panel of a settings node, made on first use; null for a node without a panel.
         /// </summary>
         private Control GetPanel(TreeNode node)
@@ -88,28 +111,10 @@ namespace Quasaren.Config.Config_GUI.Controls
             if (node is AutologinNode)
                 return CtrlAutoLogin;
             Control panel = null;
-            if (node == null || panels.TryGetValue(node.GetType(), out panel))
+            Func<Control> maker;
+            if (node == null || panels.TryGetValue(node.GetType(), out panel) || !panelMakers.TryGetValue(node.GetType(), out maker))
                 return panel;
-            if (node is SecondPassword)
-                panel = new SecondPasswordConfigure();
-            else if (node is SleeperNode)
-                panel = new SleeperConfig();
-            else if (node is LogsSettingsNode)
-                panel = new CtrlDbSettings();
-            else if (node is QuasarenLogSettingsNode)
-                panel = new CtrlNmslog();
-            else if (node is OperatingSystemNode)
-                panel = new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.CtrlOperatingSystem();
-            else if (node is DevelopNode)
-                panel = new CtrlDevelop();
-            else if (node is ExportConfigNode)
-                panel = new CtrlExportConfigure();
-            else if (node is EventSnapshotsNode)
-                panel = new CtrlEventSnapshotsSettings();
-            else if (node is IOWindowManagementNode)
-                panel = new CtrlEventsWindowManagementConfig();
-            else
-                return null;
+            panel = maker();
             panels.Add(node.GetType(), panel);
             return panel;
         }
