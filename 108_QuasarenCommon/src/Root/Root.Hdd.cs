@@ -9,9 +9,6 @@ namespace Quasaren.Common
         /// <summary>Ostatni odczyt stanu dysków.</summary>
         public static List<HddStatus> CurrentHddStatus { get; set; } = new List<HddStatus>();
 
-        /// <summary>Rodzaje dysków, na które wolno wskazać katalog nagrań.</summary>
-        public static AllowedDiskType DiskTypesForRecords { get; } = AllowedDiskType.LocalHDD;
-
         /// <summary>
         /// Dyski, na które użytkownik może zapisywać pliki (zrzuty ekranu, raporty): wszystkie poza
         /// CD-ROM; na rejestratorze (IsEmbedded) bez dysku systemowego.
@@ -26,5 +23,8 @@ namespace Quasaren.Common
                 return types;
             }
         }
+
+        /// <summary>Rodzaje dysków, na które wolno wskazać katalog nagrań.</summary>
+        public static Quasaren.Forms.FileDialog.Controls.AllowedDiskType DiskTypesForRecords { get; } = Quasaren.Forms.FileDialog.Controls.AllowedDiskType.LocalHDD;
     }
 }

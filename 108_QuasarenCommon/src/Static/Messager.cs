@@ -11,7 +11,7 @@ namespace Quasaren.Common.Static
 
         public static void MsgShow(string text)
         {
-            MsgShow(Root.WindowMain, text, MessageType.None);
+            MsgShow(text, MessageType.None);
         }
 
         public static void MsgShow(string text, MessageType mt)

@@ -10,7 +10,9 @@ public enum AccessPermissionType
     Ptz,
     /// <summary>Live view: the camera or its device is among the group's devices.</summary>
     View,
-    // Other spellings of the same two rights.
+
+    // Other spellings, as the playback server (062) and the group settings (005) name them.
+    Execute = PlayBack,
     CONFIG_PLAYBACK = PlayBack,
-    PTZ = Ptz
+    PTZ = Ptz,
 }
