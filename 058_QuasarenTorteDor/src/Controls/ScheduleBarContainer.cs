@@ -21,6 +21,8 @@ using Quasaren.Vss.Enums;
 namespace Quasaren.TorteDor.Controls
 {
     using Root = global::Quasaren.Common.Root;
+    // Forms.NBase_GUI below means Quasaren.Forms, not the namespace Quasaren.TorteDor.Forms.
+    using Forms = global::Quasaren.Forms;
 	[ToolboxItem(true)]
 	public partial class ScheduleBarContainer : NBaseControl, IClose, ISave, ISelectedElement
 	{
