@@ -100,6 +100,7 @@ namespace Quasaren.App
             Root.Firewall = Firewall.Instance;
             Root.WWWFunctionServer = new WWWFunctionServer();
             Root.QuasarenRtspServer = new QuasarenRtspServer();
+            Root.PlayBackServer = new global::Quasaren.Net.PlaybackServer.PlaybackServer_Engine.PlaybackServer();
             foreach (IInit service in Services())
                 service.OpenInit(cmd);
             return root;
@@ -108,7 +109,7 @@ namespace Quasaren.App
         /// <summary>Usługi hosta w kolejności otwierania.</summary>
         static IInit[] Services()
         {
-            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer };
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer, (IInit)Root.PlayBackServer };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>

@@ -168,7 +168,7 @@ namespace Quasaren.Config.Config_GUI.Engine
             if (dev == null) dev = Devices.Zenvolin.ZenvolinCreator.CreateDevice(address, dt);
             if (dev == null) dev = Devices.Hunt.HuntIP.HuntCreator.CreateDevice(address, dt);
             if (dev == null) dev = Devices.CynixIP.CynixDevice.Create(address, dt);
-            if (dev == null) dev = Devices.Dyna.DynaDevice.CreateDevice(address, dt);
+            if (dev == null) dev = Devices.Solmelio.DynaDevice.CreateDevice(address, dt);
             if (dev == null) dev = Devices.gen.GenDevice.Create(address, dt);
             if (dev == null) dev = Devices.ipGoIP.ipGODevice.CreateDevice(address, dt);
             if (dev == null) dev = Devices.WELRINIX.WelrinixDevice.CreateDevice(address, dt);

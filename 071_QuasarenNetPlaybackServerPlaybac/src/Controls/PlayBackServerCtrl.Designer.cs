@@ -220,6 +220,6 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_GUI.Controls
         private CtrlNPicture ctrlNPicture_Open;
         private Label label_stat;
         private Panel panel2;
-        private Timer timer1;
+        private System.Windows.Forms.Timer timer1;
     }
 }

@@ -16,6 +16,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Quasaren.Net.PlaybackServer.PlaybackCamera;
 
 namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 {

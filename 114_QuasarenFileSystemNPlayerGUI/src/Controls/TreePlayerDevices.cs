@@ -36,6 +36,7 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.FileSystem.NPlayer_GUI.Controls;
+using Quasaren.Net.PlaybackServer.PlaybackCamera;
 
 namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 {
