@@ -33,6 +33,7 @@ using Quasaren.Pos.PosDevice.Thermal;
 namespace Quasaren.Pos
 {
     using Root = global::Quasaren.Common.Root;
+    using Static = global::Quasaren.Common.Static;
     [ Serializable ]
     public sealed class Pos_engine : QuasarenObject, IPosEngine, IPosTextStream, IInputElementList, IInputBaseElement, IInputOutputBaseElement
     {
@@ -524,7 +525,7 @@ namespace Quasaren.Pos
         public static void SaveConfigturation(Pos_engine pos)
         {
             string path = System.IO.Path.Combine(Static.Paths.ConfigurationDirectory, "pos");
-            if (Storage.Save(path, pos, Seldelor.Utilities.Serializers.SerializationMethod.Binary))
+            if (Storage.Save(path, pos, Seldelor.Utilities.Serializers.SerializationMethod.XML))
             {
                 string patholdfile = System.IO.Path.Combine(Static.Paths.ConfigurationDirectory, "Quasaren.Pos.Pos_engine.xml");
                 if (File.Exists(patholdfile))

@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Quasaren.App;
+using Quasaren.Common;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Static;
+using Quasaren.Devices;
+using Quasaren.Devices.PlayerDev;
+using Quasaren.Pos;
+using Quasaren.Root;
+using Xunit;
+
+namespace Quasaren.Tests.Pos
+{
+    using Root = global::Quasaren.Common.Root;
+
+    /// <summary>
+    /// A cash register ("Default" POS) sending its receipt over UDP to the POS engine (069) as the
+    /// start opens it: each line shows in the POS text buffer of the camera it is linked to (050),
+    /// and the receipt, closed by its end line, is stored in the POS database, where a search by
+    /// date finds its lines.
+    /// </summary>
+    [Collection("Root")]
+    public class PosEngineTests
+    {
+        class LinkedCamera : CameraChannel, IServerClass
+        {
+            public LinkedCamera(IDevice device) : base(device, 1) { }
+            protected override ReturnCode FillBuffer() { return ReturnCode.Ok; }
+        }
+
+        static bool WaitFor(System.Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+                Thread.Sleep(100);
+            return done();
+        }
+
+        [Fact]
+        public void AReceiptFromTheRegisterShowsOnItsCameraAndIsStored()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            Pos_engine engine = null;
+            int port;
+            using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            try
+            {
+                Paths.PdbDirectory = Path.Combine(folder, "PDB");
+                var device = new PlayerDevice { Visible = true };
+                var camera = new LinkedCamera(device);
+                device.Cameras.Add(camera);
+                Root.BaseQuasarenRoot.Devices.Add(device);
+
+                engine = Pos_engine.Instance;
+                Root.PosssEngine = engine;
+                engine.AddPos(77, "Till 1", new LanPort(true) { _Port = port }, new ComPort(true), new List<long> { camera.QuasarenId },
+                    false, true, false, new List<string>(), '\r', "SUMA", "Default", "");
+                engine.StartPosList();
+                Assert.True(engine.pdb.IsConnected());
+
+                using (UdpClient till = new UdpClient())
+                    foreach (string line in new[] { "Bread 1 x 2.50", "Milk 2 x 3.10", "SUMA 8.70" })
+                    {
+                        Thread.Sleep(300);
+                        byte[] data = Encoding.UTF8.GetBytes(line);
+                        till.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    }
+
+                Assert.True(WaitFor(() => camera.PosBuffer.Any(l => l.Line == "SUMA 8.70")));
+                Assert.Contains(camera.PosBuffer, l => l.Line == "Bread 1 x 2.50");
+
+                DataTable stored = null;
+                Assert.True(WaitFor(() =>
+                {
+                    DataSet found = engine.SearchingByDate("select raw_line.line from raw_line, receipt where receipt.pos_id = 77 and receipt.id = raw_line.receipt_id order by raw_line.id", DateTime.Now, DateTime.Now);
+                    stored = found.Tables.Count > 0 ? found.Tables[0] : null;
+                    return stored != null && stored.Rows.Count == 3;
+                }));
+                Assert.Equal(new[] { "Bread 1 x 2.50", "Milk 2 x 3.10", "SUMA 8.70" }, stored.Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray());
+            }
+            finally
+            {
+                if (engine != null)
+                {
+                    engine.StopPosList();
+                    engine.RemovePos(77);
+                }
+                Root.PosssEngine = null;
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
