@@ -28,8 +28,22 @@ namespace Quasaren.Tests.Pos
     /// date finds its lines.
     /// </summary>
     [Collection("Root")]
-    public class PosEngineTests
+    public class PosEngineTests : IDisposable
     {
+        // The engine keeps its settings in the program's configuration folder (pos.xml); what the
+        // tests write there is taken back afterwards.
+        static readonly string[] Settings = { Path.Combine(Paths.ConfigurationDirectory, "pos.xml"), Path.Combine(Paths.ConfigurationDirectory, "pos.xml.tmp") };
+        readonly byte[][] saved = Settings.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+
+        public void Dispose()
+        {
+            for (int i = 0; i < Settings.Length; i++)
+                if (saved[i] != null)
+                    File.WriteAllBytes(Settings[i], saved[i]);
+                else if (File.Exists(Settings[i]))
+                    File.Delete(Settings[i]);
+        }
+
         class LinkedCamera : CameraChannel, IServerClass
         {
             public LinkedCamera(IDevice device) : base(device, 1) { }
@@ -97,6 +111,36 @@ namespace Quasaren.Tests.Pos
                     engine.RemovePos(77);
                 }
                 Root.PosssEngine = null;
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+            }
+        }
+        // The setup window saves the registers with the engine's settings; the next start loads them.
+        [Fact]
+        public void TheRegistersSavedWithTheEngineAreLoadedAtTheNextStart()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                var engine = new Pos_engine();
+                engine.AddPos(5, "Till 2", new LanPort(true), new ComPort(true), new List<long> { 3 },
+                    false, false, true, new List<string>(), '\r', "SUMA", "THERMAL", "");
+                engine.SavePosList();
+
+                Pos_engine loaded = Pos_engine.LoadConfiguration();
+
+                Assert.NotNull(loaded);
+                var till = Assert.Single(loaded.PosList);
+                Assert.Equal("Till 2", till.Name);
+                Assert.Equal("THERMAL", till.PosType);
+                Assert.True(till.IsTCPDevice);
+                Assert.Equal(new List<long> { 3 }, till.StreamId);
+            }
+            finally
+            {
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }

@@ -23,6 +23,12 @@ namespace Quasaren.Pos.PosDevice
         public List<ThermalPayment> Payments = new List<ThermalPayment>();
         public List<ThermalDiscount> Discounts = new List<ThermalDiscount>();
 
+        // The engine's settings are saved as XML with the devices, and the serializer makes
+        // this (runtime) field's type with a parameterless constructor.
+        public ThermalTransaction()
+        {
+        }
+
         public ThermalTransaction(string _kasa, string _kasjer)
         {
             kasa = _kasa;
@@ -57,6 +63,10 @@ namespace Quasaren.Pos.PosDevice
         public string platnosc_nazwa;
         public string platnosc_wartosc;
 
+        public ThermalPayment()
+        {
+        }
+
         public ThermalPayment(string _forma, string _nazwa, string _wartosc)
         {
             platnos_forma = _forma;
@@ -72,6 +82,10 @@ namespace Quasaren.Pos.PosDevice
     {
         public string rabat_rodzaj;
         public string rabat_wartosc;
+
+        public ThermalDiscount()
+        {
+        }
 
         public ThermalDiscount(string _rodzaj, string _wartosc)
         {
