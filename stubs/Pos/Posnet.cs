@@ -51,7 +51,7 @@ namespace Quasaren.Pos.PosDevice.Posnet
         /// <summary>The frame as text for the picture: its fields separated by spaces.</summary>
         public static string PosnetFrameParser(string frame)
         {
-            return (frame ?? "").Replace('\t', ' ').Trim();
+            return (frame ?? "").Replace('\t', ' ');
         }
 
         /// <summary>The last StartPacking frame of the receipt buffer (an empty line stamped now if none).</summary>
