@@ -65,6 +65,7 @@ namespace Quasaren.Tests.Pos
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
             Pos_engine engine = null;
+            string pdbDirectory = Paths.PdbDirectory;
             int port;
             using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
@@ -111,6 +112,7 @@ namespace Quasaren.Tests.Pos
                     engine.RemovePos(77);
                 }
                 Root.PosssEngine = null;
+                Paths.PdbDirectory = pdbDirectory;
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }
