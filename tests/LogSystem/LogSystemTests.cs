@@ -1,5 +1,3 @@
-// Pending until 004 QuasarenDevice is in the build (103 LogSystemMain.GetRemoteLogs names it); passed with it
-// (and 103 LogManagement/LogSystemMain in): 2 of 2.
 using System.Data;
 using System.Threading;
 using Quasaren.App;
@@ -17,7 +15,7 @@ namespace Quasaren.Tests.LogSystem
 {
     using Root = global::Quasaren.Common.Root;
 
-    // The log engine as the start sets it up: Root.LogSystemObject is 103's LogSystemMain, which
+    // The log engine in Root.LogSystemObject: 103's LogSystemMain, which
     // writes to the Firebird database of the day (embedded, <LogDirectory>/yyyy-MM-dd.dat, made from
     // the template Source/logsdb.fdb next to the program) on its own writer thread.
     [Collection("Root")]
