@@ -522,7 +522,8 @@ namespace Quasaren.Net.RtspServer
             {
                 Socket socket = client.Client;
                 int available = socket.Available;
-                if (available == 0 && socket.Poll(0, SelectMode.SelectRead))
+                // Poll сообщает и о новых данных: пришедшие между Available и Poll - не закрытие
+                if (available == 0 && socket.Poll(0, SelectMode.SelectRead) && socket.Available == 0)
                 {
                     // Клиент закрыл соединение
                     CloseSession();
@@ -562,7 +563,7 @@ namespace Quasaren.Net.RtspServer
                 int available = socket.Available;
                 if (available == 0)
                 {
-                    if (socket.Poll(0, SelectMode.SelectRead))
+                    if (socket.Poll(0, SelectMode.SelectRead) && socket.Available == 0)
                     {
                         httpPostClient.Close();
                         httpPostClient = null;
