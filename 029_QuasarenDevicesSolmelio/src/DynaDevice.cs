@@ -1,4 +1,3 @@
-using Quasaren.Common.BaseTypes;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.DIO;
@@ -7,14 +6,11 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;
-using Quasaren.Common.Log.Sources;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
 using Quasaren.Devices.OnvifDevice;
-using Quasaren.Vss.Base;
 using Quasaren.Vss.DataStream;
 using Quasaren.Vss.Devices;
-using Quasaren.Vss.IO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,6 +40,11 @@ base(owner, channels)
             this.RtspPort = 554;
             if (this.DIO == null || this.DIO.Inputs.Count != this.InputsMax || this.DIO.Outputs.Count != this.OutputsMax)
                 this.CreateDIO(this.InputsMax, this.OutputsMax);
+        }
+
+        public DynaDevice(Quasaren.Common.Base.QuasarenObject owner, uint channels)
+            : this(owner, (int)channels)
+        {
         }
 
         private int portEvents;
@@ -276,9 +277,9 @@ base(owner, channels)
             if (this.Count >= MAX_STREAMS)
                 return false;
 
-            // The cast makes the call go through the virtual override, so a subclass may return
-            // something other than DynaCamera; that case is refused.
-            ICamera newCamera = ((VideoEncoderIP)this).CreateDefaultCamera();
+            // The call goes through the virtual override, so a subclass may return something
+            // other than DynaCamera; that case is refused.
+            ICamera newCamera = this.CreateDefaultCamera();
             if (newCamera is DynaCamera)
             {
                 this.ChannelAdd((ICameraStream)newCamera);

@@ -4,8 +4,6 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
-using Quasaren.Common.Statistics;
-using Quasaren.Vss.Devices.Configuration;
 using System.Collections.Generic;
 using System.Net;
 using System.Xml.Serialization;

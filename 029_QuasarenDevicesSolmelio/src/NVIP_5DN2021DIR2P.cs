@@ -15,7 +15,7 @@ namespace Quasaren.Devices.Solmelio
 	public class NVIP_5DN2021DIR2P : FisheyeDevice
 	{
 		public NVIP_5DN2021DIR2P() : 
-			base(null, 2u)
+			base(null, 2)
 		{
 			// The name is looked up under the same key assigned to Type, so the two stay
 			// consistent.

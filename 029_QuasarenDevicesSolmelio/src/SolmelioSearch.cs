@@ -94,7 +94,7 @@ namespace Quasaren.Devices.Solmelio
                     device.Name = DeviceTypeSupported.Dictionary[device.DevType];
                     device.WHATCAM = 'D';
                     device.IP_address_string = ip.ToString();
-                    device.Solmelio_original_name = device.Name;
+                    device.Dyna_original_name = device.Name;
                     device.Gate = set[8];
                     device.Dns = set[9];
                     device.Port = Convert.ToInt16(set[6]); // tcp port

@@ -68,7 +68,7 @@ namespace Quasaren.Devices.Solmelio
             return new StreamConfiguration()
             {
                 CompressionTypeList = HttpAPI.ParseStringValueList("Image.I0.RateControl.H264Mode", urlAddress).ToList(),
-                PossibleFpsList = HttpAPI.ParseIntValueList("Framerate.H264", urlAddress).ToList(),
+                PossibleFpsList = HttpAPI.ParseIntValueList("Framerate.H264", urlAddress).Select(fps => fps.ToString()).ToList(),
             };
 
         }

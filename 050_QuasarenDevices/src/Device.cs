@@ -306,6 +306,8 @@ namespace Quasaren.Devices
 
         #endregion
         #region Public Method
+        public bool ConfigureStreamMode(DeviceStreamMode streamMode) => ConfigureStreamMode(this, streamMode);
+
         public static bool ConfigureStreamMode(IDevice device, DeviceStreamMode streamMode)
         {
             if (device == null)

@@ -2,7 +2,6 @@ namespace Quasaren.Devices.OnvifDevice;
 
 using Common.Base;
 using Common.Base.Devices;
-using Common.Base.Devices.Messages;
 using Common.Enums;
 using Common.Enums.Devices;
 using Common.Interfaces.Devices;
@@ -15,7 +14,7 @@ public class GenericOnvifDevice : OnvifDevice, IDynamicStreams
 {
     #region Constructor
 
-    public GenericOnvifDevice() : base(protocolType: 2)
+    public GenericOnvifDevice() : base(null, 2)
     {
         this.Type = DeviceType.ONVIF_GENERIC;
 

@@ -1,14 +1,9 @@
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.CameraCommands;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.Events.Device;
-using Quasaren.Common.Base.MediaBase;
-using Quasaren.Common.Base.MediaBase.Audio;
-using Quasaren.Common.Base.MediaBase.Video;
-using Quasaren.Common.Base.Types;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
@@ -19,7 +14,6 @@ using Quasaren.Common.Net;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Data;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
-using Quasaren.Devices.Helpers;
 using Quasaren.Devices.OnvifDevice.OnvifCommon;
 using Quasaren.Net.TorreTo.Rtsp;
 using Quasaren.Net.Onvif;
@@ -1470,7 +1464,7 @@ namespace Quasaren.Devices.OnvifDevice
             }
             catch (Exception e)
             {
-                Root.LogException((object)$"OnvifDevice.GetDeviceTime: {e}");
+                Root.LogException($"OnvifDevice.GetDeviceTime: {e}");
             }
             return DateTime.MinValue;
         }
@@ -1678,13 +1672,13 @@ namespace Quasaren.Devices.OnvifDevice
                 try
                 {
                     System.Xml.Linq.XNamespace soapenv = "http://docs.oasis-open.org/wsn/b-2";
-                    List<Quasaren.Devices.OnvifDevice.OnvifCommon.OnvifEventXml> l = new List<Quasaren.Devices.OnvifDevice.OnvifCommon.OnvifEventXml>();
+                    List<Quasaren.Devices.OnvifDevice.OnvifEventXml> l = new List<Quasaren.Devices.OnvifDevice.OnvifEventXml>();
                     TextReader reader = new StringReader(body);
                     var xdoc = System.Xml.Linq.XDocument.Load(reader);
                     IEnumerable<System.Xml.Linq.XElement> subscriptionManagerElements = xdoc.Descendants(soapenv + "NotificationMessage");
                     foreach (System.Xml.Linq.XElement subscriptionManagerEl in subscriptionManagerElements)
                     {
-                        Quasaren.Devices.OnvifDevice.OnvifCommon.OnvifEventXml el = new Quasaren.Devices.OnvifDevice.OnvifCommon.OnvifEventXml(subscriptionManagerEl);
+                        Quasaren.Devices.OnvifDevice.OnvifEventXml el = new Quasaren.Devices.OnvifDevice.OnvifEventXml(subscriptionManagerEl);
                         l.Add(el);
                     }
                     List<string> topics = new List<string>();

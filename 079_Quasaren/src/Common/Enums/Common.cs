@@ -649,7 +649,12 @@ namespace Quasaren.Common.Enums
         AudioG722 = 0x8E,
         StreamLost = eConnection,
         MotionStart = eMotionDetected,
-        IO = eDigitalInput
+        IO = eDigitalInput,
+
+        // Names the ONVIF driver (115) and the Solmelio cameras (029) give their frames
+        eDEC_Digital_IOEvent = eDigitalInput, EventInput = eDigitalInput, VInputIo = eDigitalInput,
+        eDEC_Analytic_DetectionEvent = eVCA, VMotion = eMotionDetected,
+        AudioFrame_Raw_PCMU_8000_Mono = aG711_ULaw, AudioFrame_Raw_8000_Mono = aG711_ALaw
     }
 
     /// <summary>

@@ -18,6 +18,9 @@ namespace Quasaren.Devices.OnvifDevice
         /// used.
         /// </summary>
         [Description("disabled")]
-        Disabled = 255
+        Disabled = 255,
+
+        // The ONVIF driver's (115) spellings; Tcp is the camera's own event port (029)
+        Base = BaseSubscription, NotSet = Disabled, Tcp = 5
     }
 }

@@ -53,7 +53,8 @@ namespace Quasaren.Common.Enums.Devices
         mainSplitStream = MainStream_DivisionScreenStream,
         mainSecondaryStream = MainStream_SecondaryStream,
         MultipleStreams = MultiStream,
-        Multicast = MultiCast
+        Multicast = MultiCast,
+        ALL = MainOnly
     }
 
     /// <summary>

@@ -90,6 +90,16 @@ namespace Quasaren.Common.Enums.PTZ
         GoToPreset = presetMove, SaveAsPreset = presetSet,
         StartCruise = tourMove, StartRound = autoscanMove, StartAuto = patternMove,
         StartWiper = specialFunctionOn, StopAction = stop,
-        StopAuto = 0x42, StopCruise = 0x43
+        StopAuto = 0x42, StopCruise = 0x43,
+
+        // The spellings of the ONVIF camera (115) and the Solmelio cameras (029); the washer pump and
+        // the presets that keep the motor zoom get codes of their own.
+        FocusIncrease = focusPlus, FocusDecrease = focusMinus, IrisIncrease = irisPlus, IrisDecrease = irisMinus,
+        FocusAuto = focusAuto, PresetRecall = presetMove, PresetSet = presetSet, GoToHome = home,
+        TourRun = tourMove, PatternRun = patternMove, AutoscanRun = autoscanMove,
+        focus_far = focusPlus, focus_near = focusMinus, focus_auto = focusAuto, iris_open = irisPlus, iris_close = irisMinus,
+        tour_start = tourMove, pattern_start = patternMove, autopan_start = autoscanMove,
+        Pump_on = 0x44, Pump_seting = 0x45, Pump_runpreset = 0x46,
+        preset_motor_zoom_call = 0x47, preset_motor_zoom_set = 0x48
     }
 }
