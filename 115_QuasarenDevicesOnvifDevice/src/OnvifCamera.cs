@@ -21,10 +21,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Serialization;
+using StreamType = Quasaren.Net.Onvif.media.StreamType;
 
 
 namespace Quasaren.Devices.OnvifDevice
 {
+    using VideoResolution = global::Quasaren.Net.Onvif.media.VideoResolution;
     [Serializable]
     public class OnvifCamera : RtspCamera, IServerClass, IMotion, ICameraSetup, ICameraSpeaker
     {
@@ -153,19 +155,19 @@ namespace Quasaren.Devices.OnvifDevice
                 {
                     if (options.MPEG4 != null)
                     {
-                        foreach (VideoResolution res in options.MPEG4.ResolutionsAvailable.Reverse())
+                        foreach (VideoResolution res in options.MPEG4.ResolutionsAvailable.AsEnumerable().Reverse())
                             resAndCodecList.Add(res.Width + "x" + res.Height + " MPEG4");
                     }
 
                     if (options.JPEG != null)
                     {
-                        foreach (VideoResolution res in options.JPEG.ResolutionsAvailable.Reverse())
+                        foreach (VideoResolution res in options.JPEG.ResolutionsAvailable.AsEnumerable().Reverse())
                             resAndCodecList.Add(res.Width + "x" + res.Height + " JPEG");
                     }
 
                     if (options.H264 != null)
                     {
-                        foreach (VideoResolution res in options.H264.ResolutionsAvailable.Reverse())
+                        foreach (VideoResolution res in options.H264.ResolutionsAvailable.AsEnumerable().Reverse())
                             resAndCodecList.Add(res.Width + "x" + res.Height + " H264");
                     }
                 }

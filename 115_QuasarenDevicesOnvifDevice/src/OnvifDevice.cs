@@ -43,6 +43,9 @@ using System.Xml.Serialization;
 using TimeZoneConverter.Posix;
 using Profile = Quasaren.Net.Onvif.media.Profile;
 using DateTime = System.DateTime;
+using IPAddress = System.Net.IPAddress;
+using CapabilityCategory = Quasaren.Net.Onvif.devicemgmt.CapabilityCategory;
+using StreamType = Quasaren.Net.Onvif.media.StreamType;
 
 namespace Quasaren.Devices.OnvifDevice
 {
