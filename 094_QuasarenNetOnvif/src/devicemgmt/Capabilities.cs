@@ -79,6 +79,9 @@ namespace Quasaren.Net.Onvif.devicemgmt {
 
         [System.Xml.Serialization.XmlElementAttribute()]
         public DateTime UTCDateTime { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public DateTime LocalDateTime { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]

@@ -58,11 +58,11 @@ namespace Quasaren.Net.Onvif.devicemgmt {
             return base.Channel.GetDeviceInformationAsync(request);
         }
         
-        public void SetSystemDateAndTime(Quasaren.Net.Onvif.devicemgmt.SetDateTimeType DateTimeType, bool DaylightSavings, Quasaren.Net.Onvif.devicemgmt.TimeZone TimeZone, System.DateTime UTCDateTime) {
+        public void SetSystemDateAndTime(Quasaren.Net.Onvif.devicemgmt.SetDateTimeType DateTimeType, bool DaylightSavings, Quasaren.Net.Onvif.devicemgmt.TimeZone TimeZone, Quasaren.Net.Onvif.devicemgmt.DateTime UTCDateTime) {
             base.Channel.SetSystemDateAndTime(DateTimeType, DaylightSavings, TimeZone, UTCDateTime);
         }
         
-        public System.Threading.Tasks.Task SetSystemDateAndTimeAsync(Quasaren.Net.Onvif.devicemgmt.SetDateTimeType DateTimeType, bool DaylightSavings, Quasaren.Net.Onvif.devicemgmt.TimeZone TimeZone, System.DateTime UTCDateTime) {
+        public System.Threading.Tasks.Task SetSystemDateAndTimeAsync(Quasaren.Net.Onvif.devicemgmt.SetDateTimeType DateTimeType, bool DaylightSavings, Quasaren.Net.Onvif.devicemgmt.TimeZone TimeZone, Quasaren.Net.Onvif.devicemgmt.DateTime UTCDateTime) {
             return base.Channel.SetSystemDateAndTimeAsync(DateTimeType, DaylightSavings, TimeZone, UTCDateTime);
         }
         
