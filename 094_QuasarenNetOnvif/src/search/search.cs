@@ -2,7 +2,6 @@ namespace Quasaren.Net.Onvif.search
 {
     using System.Diagnostics;
     using System.ServiceModel;
-    using Quasaren.Net.Onvif.tt;
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
