@@ -347,7 +347,7 @@ namespace Quasaren.Net.Onvif.actionengine {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(DataType="anySimpleType")]
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Value {
             get {
                 return this.valueField;

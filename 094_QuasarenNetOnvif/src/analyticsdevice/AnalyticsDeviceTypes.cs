@@ -50,6 +50,7 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AnalyticsEngineControl))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AnalyticsEngineInput))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(AnalyticsEngine))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(VideoEncoderConfiguration))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VideoAnalyticsConfiguration))]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
@@ -366,7 +367,7 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute(DataType="anySimpleType")]
+        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string Value {
             get {
                 return this.valueField;
@@ -563,6 +564,8 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         
         private SourceIdentification sourceIdentificationField;
         
+        private VideoEncoderConfiguration videoInputField;
+        
         private MetadataInput metadataInputField;
         
         private ConfigurationEntityExtension extensionField;
@@ -582,6 +585,17 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public VideoEncoderConfiguration VideoInput {
+            get {
+                return this.videoInputField;
+            }
+            set {
+                this.videoInputField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public MetadataInput MetadataInput {
             get {
                 return this.metadataInputField;
@@ -592,13 +606,45 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public ConfigurationEntityExtension Extension {
             get {
                 return this.extensionField;
             }
             set {
                 this.extensionField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
+        public System.Xml.XmlAttribute[] AnyAttr {
+            get {
+                return this.anyAttrField;
+            }
+            set {
+                this.anyAttrField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class VideoEncoderConfiguration : ConfigurationEntity {
+        
+        private System.Xml.XmlElement[] anyField;
+        
+        private System.Xml.XmlAttribute[] anyAttrField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=0)]
+        public System.Xml.XmlElement[] Any {
+            get {
+                return this.anyField;
+            }
+            set {
+                this.anyField = value;
             }
         }
         

@@ -1387,12 +1387,27 @@ namespace Quasaren.Net.Onvif.search {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
     public partial class NotificationMessageHolderType {
         
+        private EndpointReferenceType subscriptionReferenceField;
+        
         private TopicExpressionType topicField;
+        
+        private EndpointReferenceType producerReferenceField;
         
         private NotificationMessageHolderTypeMessage messageField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public EndpointReferenceType SubscriptionReference {
+            get {
+                return this.subscriptionReferenceField;
+            }
+            set {
+                this.subscriptionReferenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public TopicExpressionType Topic {
             get {
                 return this.topicField;
@@ -1403,13 +1418,56 @@ namespace Quasaren.Net.Onvif.search {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public EndpointReferenceType ProducerReference {
+            get {
+                return this.producerReferenceField;
+            }
+            set {
+                this.producerReferenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public NotificationMessageHolderTypeMessage Message {
             get {
                 return this.messageField;
             }
             set {
                 this.messageField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.w3.org/2005/08/addressing")]
+    public partial class EndpointReferenceType {
+        
+        private System.Xml.XmlElement[] anyField;
+        
+        private System.Xml.XmlAttribute[] anyAttrField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=0)]
+        public System.Xml.XmlElement[] Any {
+            get {
+                return this.anyField;
+            }
+            set {
+                this.anyField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAnyAttributeAttribute()]
+        public System.Xml.XmlAttribute[] AnyAttr {
+            get {
+                return this.anyAttrField;
+            }
+            set {
+                this.anyAttrField = value;
             }
         }
     }
