@@ -1,7 +1,6 @@
 namespace Quasaren.Net.Onvif.schedule
 {
     using System.ServiceModel;
-    using Quasaren.Net.Onvif.tt;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
