@@ -436,7 +436,7 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         
         private AnalyticsDeviceEngineConfiguration analyticsEngineConfigurationField;
         
-        private ConfigurationEntityExtension extensionField;
+        private System.Xml.XmlElement[] anyField;
         
         private System.Xml.XmlAttribute[] anyAttrField;
         
@@ -452,13 +452,13 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public ConfigurationEntityExtension Extension {
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=1)]
+        public System.Xml.XmlElement[] Any {
             get {
-                return this.extensionField;
+                return this.anyField;
             }
             set {
-                this.extensionField = value;
+                this.anyField = value;
             }
         }
         
@@ -568,7 +568,7 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         
         private MetadataInput metadataInputField;
         
-        private ConfigurationEntityExtension extensionField;
+        private System.Xml.XmlElement[] anyField;
         
         private System.Xml.XmlAttribute[] anyAttrField;
         
@@ -606,13 +606,13 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public ConfigurationEntityExtension Extension {
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=3)]
+        public System.Xml.XmlElement[] Any {
             get {
-                return this.extensionField;
+                return this.anyField;
             }
             set {
-                this.extensionField = value;
+                this.anyField = value;
             }
         }
         
@@ -756,7 +756,7 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         
         private ModeOfOperation modeField;
         
-        private ConfigurationEntityExtension extensionField;
+        private System.Xml.XmlElement[] anyField;
         
         private System.Xml.XmlAttribute[] anyAttrField;
         
@@ -838,13 +838,13 @@ namespace Quasaren.Net.Onvif.analyticsdevice {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
-        public ConfigurationEntityExtension Extension {
+        [System.Xml.Serialization.XmlAnyElementAttribute(Order=7)]
+        public System.Xml.XmlElement[] Any {
             get {
-                return this.extensionField;
+                return this.anyField;
             }
             set {
-                this.extensionField = value;
+                this.anyField = value;
             }
         }
         
