@@ -1,0 +1,19 @@
+namespace Quasaren.Net.Onvif.replay {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public enum TransportProtocol {
+        
+        /// <remarks/>
+        UDP,
+        
+        /// <remarks/>
+        TCP,
+        
+        /// <remarks/>
+        RTSP,
+        
+        /// <remarks/>
+        HTTP,
+    }
+}
