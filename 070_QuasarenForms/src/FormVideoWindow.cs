@@ -472,11 +472,12 @@ namespace Quasaren.Forms
             // 
             // FormVideoWindow
             // 
-            AutoHideButton = false;
+            // DockPanelSuite 3.1.1 has no per-window auto-hide button (the older docking library's AutoHideButton); its caption shows none.
+            // AutoHideButton = false;
             this.BackColor = Color.Black;
             this.ClientSize = new Size(323, 242);
             this.Controls.Add(this.videoPtzControl1);
-            this.DefaultSize = new Size(339, 280);
+            this.Size = new Size(339, 280);
             this.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
             this.KeyPreview = true;
             this.Name = "FormVideoWindow";
