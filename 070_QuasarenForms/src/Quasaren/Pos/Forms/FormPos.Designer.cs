@@ -170,7 +170,7 @@ public partial class FormPos : DockContent
         this.flowLayoutPanelSprzedaz.SuspendLayout();
         this.flowLayoutPanel1.SuspendLayout();
         this.flowLayoutPanel12.SuspendLayout();
-        this.treeGridView1.BeginInit();
+        ((ISupportInitialize)this.treeGridView1).BeginInit();
         this.chart1.BeginInit();
         base.SuspendLayout();
         this.flowLayoutPanel10.Controls.Add(this.flowLayoutPanel8);
@@ -1229,7 +1229,7 @@ public partial class FormPos : DockContent
         this.flowLayoutPanel1.ResumeLayout(false);
         this.flowLayoutPanel12.ResumeLayout(false);
         this.flowLayoutPanel12.PerformLayout();
-        this.treeGridView1.EndInit();
+        ((ISupportInitialize)this.treeGridView1).EndInit();
         this.chart1.EndInit();
         base.ResumeLayout(false);
     }

@@ -13,6 +13,9 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Config.Config_GUI.Nodes;
+// The tree's rows are the nodes that implement Quasaren.Pos.Interfaces.INodeCheck (100), not the config tree's.
+using CameraNode = Quasaren.InputOutputModule.InputOutput_GUI.Nodes.CameraNode;
+using DeviceNode = Quasaren.InputOutputModule.InputOutput_GUI.Nodes.DeviceNode;
 using WeifenLuo.WinFormsUI.Docking;
 using Quasaren.Pos.PosDevice;
 using Quasaren.Common.Enums.Devices;
