@@ -14,7 +14,6 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
 using Quasaren.Globalizator;
-using Quasaren.Pos.Categorys;
 using Quasaren.Pos.Nodes;
 using Quasaren.Pos;
 

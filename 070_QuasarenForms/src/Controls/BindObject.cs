@@ -1,16 +1,16 @@
-using System.ComponentModel;
+using System;
 
 namespace Quasaren.Forms.Controls
 {
     /// <summary>
     /// Data that several CtrlBindingTest controls bind to: a change of Text made through one of
-    /// them is announced, so the others show it.
+    /// them raises TextChanged, which the other bindings listen to, so they show it.
     /// </summary>
-    public class BindObject : INotifyPropertyChanged
+    public class BindObject
     {
         private string text = "";
 
-        public event PropertyChangedEventHandler PropertyChanged;
+        public event EventHandler TextChanged;
 
         public string Text
         {
@@ -20,8 +20,8 @@ namespace Quasaren.Forms.Controls
                 if (text == value)
                     return;
                 text = value;
-                if (PropertyChanged != null)
-                    PropertyChanged(this, new PropertyChangedEventArgs("Text"));
+                if (TextChanged != null)
+                    TextChanged(this, EventArgs.Empty);
             }
         }
     }
