@@ -51,18 +51,24 @@ namespace Quasaren.Pos.Forms
 
         /// <summary>
         /// POSNET highlights by operation rules, THERMAL by the event control, NUMBER-OK/ANPR-2 by
-        /// the plate events with the channel and OSD fields, Default reads receipts between a
-        /// first and a last line and can be server or client.
+        /// the plate events with the channel and OSD fields, Default by its word rule
+        /// (colorEventRule); Default reads receipts between a first and a last line and can be
+        /// server or client.
         /// </summary>
         private void ShowTypeGroups(bool posnet, bool thermal, bool anpr, bool defaultType)
         {
-            flowLayoutPanel2.Visible = posnet;
+            flowLayoutPanel2.Visible = posnet || defaultType;
+            flowCSlowo.Visible = defaultType;
+            labelColorRule.Visible = defaultType;
+            textBoxColorEventRule.Visible = defaultType;
+            flowCRodzajOperacji.Visible = posnet;
+            ShowColoredTextConfiguration(posnet ? "POSNET" : "");
             ctrlPosEvents1.Visible = thermal;
             ctrlANPREvents.Visible = anpr;
             flpNumberOkView.Visible = anpr;
             labelChannel.Visible = anpr;
             cbChannel.Visible = anpr;
-            nGroupBox1.Visible = posnet || thermal || anpr;
+            nGroupBox1.Visible = posnet || thermal || anpr || defaultType;
             flowLayoutPanel7.Visible = defaultType;
             ngbClientOrServer.Visible = defaultType;
         }
@@ -92,6 +98,7 @@ namespace Quasaren.Pos.Forms
         /// Shows the highlight fields that the POSNET rules of the chosen operation type read
         /// (Pos.GetColor by ColorsChoiceParserMethod): 1 sale (reversal, PLU, price, value, product
         /// name), 2 login/logout, 3 payment/cash-out, 4 drawer (no field), 5 packages, 6 discount.
+        /// Any other type shows none of them.
         /// </summary>
         private void ShowColoredTextConfiguration(string posType)
         {
