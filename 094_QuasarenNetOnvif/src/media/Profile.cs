@@ -25,11 +25,15 @@ namespace Quasaren.Net.Onvif.media {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VideoSourceConfiguration))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(VideoEncoderConfiguration))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PTZConfiguration))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(MetadataConfiguration))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class ConfigurationEntity {
 
         [System.Xml.Serialization.XmlElementAttribute()]
         public string Name { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public int UseCount { get; set; }
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string token { get; set; }
@@ -56,6 +60,11 @@ namespace Quasaren.Net.Onvif.media {
 
         [System.Xml.Serialization.XmlElementAttribute()]
         public VideoRateControl RateControl { get; set; }
+
+        // The rest of the configuration (MPEG4, H264, Multicast, SessionTimeout and extensions),
+        // kept as read so that SetVideoEncoderConfiguration sends it back unchanged.
+        [System.Xml.Serialization.XmlAnyElementAttribute()]
+        public System.Xml.XmlElement[] Any { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
@@ -82,11 +91,18 @@ namespace Quasaren.Net.Onvif.media {
         public int FrameRateLimit { get; set; }
 
         [System.Xml.Serialization.XmlElementAttribute()]
+        public int EncodingInterval { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute()]
         public int BitrateLimit { get; set; }
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class PTZConfiguration : ConfigurationEntity {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class MetadataConfiguration : ConfigurationEntity {
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
