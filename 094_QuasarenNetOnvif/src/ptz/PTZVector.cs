@@ -3,8 +3,8 @@
 namespace Quasaren.Net.Onvif.ptz {
 
     // ONVIF schema types (http://www.onvif.org/ver10/schema) of the PTZ service (ver20): a
-    // position or a speed (pan/tilt and zoom, each left out of the request when null), presets and
-    // the configuration options.
+    // position or a speed (pan/tilt and zoom, each left out of the request when null), presets,
+    // preset tours, the configurations and their options.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class PTZVector {
@@ -55,5 +55,33 @@ namespace Quasaren.Net.Onvif.ptz {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class PTZConfigurationOptions {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class PTZConfiguration {
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string Name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string token { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public partial class PresetTour {
+
+        [System.Xml.Serialization.XmlElementAttribute()]
+        public string Name { get; set; }
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string token { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
+    public enum PTZPresetTourOperation {
+        Start,
+        Stop,
+        Pause,
+        Extended,
     }
 }
