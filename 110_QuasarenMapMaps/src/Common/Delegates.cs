@@ -1,5 +1,4 @@
 using Quasaren.Map.Maps.Elements;
-using Quasaren.Map.Maps.Webs;
 
 namespace Quasaren.Map.Maps.Common
 {

@@ -14,6 +14,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Map.Maps.Controls
 {
+  using Forms = global::Quasaren.Forms;
   /// <summary>
   /// Property panel for the map level element: lets the user pick a background image and optionally
   /// resize the map to that image.

@@ -16,6 +16,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Map.Maps.Controls
 {
+  using Forms = global::Quasaren.Forms;
   /// <summary>
   /// Property panel for a camera element: path, address in description, preview toggle, and an icon
   /// folder that must hold a complete image set.
@@ -70,7 +71,7 @@ namespace Quasaren.Map.Maps.Controls
       string[] formats = e.Data.GetFormats();
       // Only the first offered format is read; other drag data makes the cast below throw.
       object iData = e.Data.GetData(formats[0]);
-      Common.Base.CameraDragBox box = (Common.Base.CameraDragBox)iData;
+      global::Quasaren.Common.Base.CameraDragBox box = (global::Quasaren.Common.Base.CameraDragBox)iData;
       if (box != null)
       {
         if (box.FirstItems != null)

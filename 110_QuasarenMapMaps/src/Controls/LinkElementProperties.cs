@@ -7,6 +7,7 @@ using Quasaren.Map.Maps.Common;
 using Quasaren.Map.Maps.Elements;
 using Quasaren.Map.Maps.Node;
 using Quasaren.Map.ResourcesMap;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Map.Maps.Controls
 {

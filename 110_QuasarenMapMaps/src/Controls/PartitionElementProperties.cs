@@ -75,7 +75,7 @@ public partial class PartitionElementProperties : SelectedElementProperties, ISe
 		{
 			if (element != null)
 			{
-				string fileName = ((Forms.FileDialog.NOpenFileDialog)sender!).FileName;
+				string fileName = ((global::Quasaren.Forms.FileDialog.NOpenFileDialog)sender!).FileName;
 				String a = String.Empty;
 				// Every name from ImagesNames must exist next to the chosen file. For
 				// C:\img\noCom.png the folder is "C:\img\", and missing names are listed one per

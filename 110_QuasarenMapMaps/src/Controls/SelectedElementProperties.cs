@@ -5,6 +5,7 @@ using System.ComponentModel;
 using Quasaren.Map.Maps.Elements;
 using Quasaren.Map.Maps.Node;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Map.Maps.Controls
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Device;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Globalizator;
 using static Quasaren.Map.Maps.Common.Delegates;
@@ -12,12 +11,12 @@ using Quasaren.Map.Maps.Elements;
 using Quasaren.Map.Maps.Node;
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.Device;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Forms;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Map.Maps.Controls
 {

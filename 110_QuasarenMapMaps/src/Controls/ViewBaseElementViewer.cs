@@ -2,8 +2,8 @@ using System;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Map.Maps.Common;
 using static Quasaren.Map.Maps.Common.Delegates;
-using Quasaren.Map.Maps.Common.EventArgs;
 using Quasaren.Map.Maps.Elements;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Map.Maps.Controls
 {

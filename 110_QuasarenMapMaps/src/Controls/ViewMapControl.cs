@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces;
 using Quasaren.Map.Maps.Node;
-using Quasaren.Map.Maps.Tools;
+using Timer = System.Windows.Forms.Timer;
 using Quasaren.Globalizator;
 using static Quasaren.Map.Maps.Common.Delegates;
 using Quasaren.Map.Maps.Elements;

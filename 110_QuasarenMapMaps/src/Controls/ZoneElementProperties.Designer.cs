@@ -1,5 +1,6 @@
 namespace Quasaren.Map.Maps.Controls
 {
+    using Forms = global::Quasaren.Forms;
     partial class ZoneElementProperties
     {
         #region Component Designer generated code

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Map.Maps.Controls
 {
+    using Forms = global::Quasaren.Forms;
     public partial class ZoneElementProperties : SelectedElementProperties
     {
         /// <summary>

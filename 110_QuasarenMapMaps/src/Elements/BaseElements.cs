@@ -2,7 +2,6 @@ namespace Quasaren.Map.Maps.Elements
 {
     using Quasaren.Common.Interfaces;
     using Quasaren.Common.Interfaces.Devices;
-    using Quasaren.Map.FindPaths;
     using Quasaren.Map.Maps.Common;
     using Quasaren.Map.Maps.Controls;
     using System;
@@ -10,7 +9,6 @@ namespace Quasaren.Map.Maps.Elements
     using System.Drawing;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using static Aos.Common.Utils.CommonUtils;
 
     [Serializable]
     [XmlInclude(typeof(AlarmElement))]

@@ -2,7 +2,6 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Interfaces.Devices.Server;
 using System;
 using System.Collections;
 using System.Drawing;

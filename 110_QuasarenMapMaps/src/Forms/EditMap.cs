@@ -15,6 +15,7 @@ using System.ComponentModel;
 using System.Drawing.Text;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Map.Maps.Forms
 {

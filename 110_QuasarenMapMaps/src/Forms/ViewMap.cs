@@ -12,6 +12,7 @@ using Quasaren.Map.Maps;
 using Quasaren.Map.Maps.Elements;
 namespace Quasaren.Map.Maps.Forms
 {
+    using Common = global::Quasaren.Common;
     public partial class ViewMap : DockContent,Common.Interfaces.ISelectedElement
     {
         Common.Interfaces.IQuasarenRoot myRoot;

@@ -9,6 +9,7 @@ namespace Quasaren.Common.Interfaces.Devices.Alarm
     {
         List<IDevicePartition> DevicePartitionList { get; }
         ISourceAlarmSystem SourceAlarmSystem { get; set; }
+        int QuasarenId { get; }
 
     }
 }

@@ -9,6 +9,7 @@ namespace Quasaren.Common.Interfaces.Devices.Alarm
     {
         List<IDeviceZone> DeviceZoneList { get; }
         ISourceAlarmSystem SourceAlarmSystem { get; set; }
+        int QuasarenId { get; }
 
     }
 }
