@@ -31,6 +31,8 @@ namespace Quasaren.Tests.LogSystem
         {
             Directory.CreateDirectory(folder);
             root = Program.Open(cmd, folder);
+            // The user manager is one per process: a login left by an earlier test would stamp its user on the events.
+            root.CurrentLogin = null;
             Directory.CreateDirectory(Paths.LogDirectory);
             // LogDB copies the day's file from Source/logsdb.fdb next to the program; under the test
             // host the program's folder is the SDK's, so the day's file is copied here from the tree.
@@ -56,7 +58,7 @@ namespace Quasaren.Tests.LogSystem
             filter.UserID.Add(-1);
             filter.Priorities = new List<Priority> { Priority.High };
             filter.DateTimeStart = DateTime.Today;
-            filter.DateTimeEnd = DateTime.Now.AddHours(1);
+            filter.DateTimeEnd = DateTime.Now.AddMinutes(1);
             return filter;
         }
 
