@@ -25,6 +25,7 @@ using Quasaren.Net.Onvif.services;
 using System.Net;
 using System.Xml.Linq;
 using System.Xml;
+using DateTime = System.DateTime;
 
 namespace Quasaren.Net.Onvif
 {
@@ -37,7 +38,7 @@ namespace Quasaren.Net.Onvif
     {
         #region Members
 
-        protected DeviceClient device;
+        protected devicemgmt.DeviceClient device;
         protected EventPortTypeClient events;
         protected PullPointSubscriptionClient pullPointSubscriptionClient;
         protected NotificationProducerClient notificationProducerClient;
@@ -239,7 +240,7 @@ namespace Quasaren.Net.Onvif
             {
                 if (device != null)
                     device.Close();
-                device = new DeviceClient(binding, EA);
+                device = new devicemgmt.DeviceClient(binding, EA);
             }
 
             if (supported.Contains(OnvifServiceType.Display))
