@@ -42,10 +42,11 @@ namespace Quasaren.Net.Onvif.events {
         public EndpointReferenceType SubscriptionReference;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public System.DateTime CurrentTime;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=2)]
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", IsNullable=true)]
         public System.Nullable<System.DateTime> TerminationTime;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.onvif.org/ver10/events/wsdl", Order=3)]
@@ -77,13 +78,15 @@ namespace Quasaren.Net.Onvif.events {
         public string[] TopicNamespaceLocation;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=1)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public bool FixedTopicSet;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/t-1", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/t-1")]
         public TopicSetType TopicSet;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=3)]
-        [System.Xml.Serialization.XmlElementAttribute("TopicExpressionDialect", DataType="anyURI")]
+        [System.Xml.Serialization.XmlElementAttribute("TopicExpressionDialect", Namespace="http://docs.oasis-open.org/wsn/b-2", DataType="anyURI")]
         public string[] TopicExpressionDialect;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.onvif.org/ver10/events/wsdl", Order=4)]
@@ -146,7 +149,7 @@ namespace Quasaren.Net.Onvif.events {
         public System.DateTime TerminationTime;
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=2)]
-        [System.Xml.Serialization.XmlElementAttribute("NotificationMessage")]
+        [System.Xml.Serialization.XmlElementAttribute("NotificationMessage", Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public NotificationMessageHolderType[] NotificationMessage;
         
         public PullMessagesResponse() {
@@ -180,6 +183,7 @@ namespace Quasaren.Net.Onvif.events {
     public partial class SubscribeRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public Subscribe Subscribe;
         
         public SubscribeRequest() {
@@ -197,6 +201,7 @@ namespace Quasaren.Net.Onvif.events {
     public partial class SubscribeResponse1 {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public SubscribeResponse SubscribeResponse;
         
         public SubscribeResponse1() {
@@ -214,6 +219,7 @@ namespace Quasaren.Net.Onvif.events {
     public partial class RenewRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public Renew Renew;
         
         public RenewRequest() {
@@ -231,6 +237,7 @@ namespace Quasaren.Net.Onvif.events {
     public partial class RenewResponse1 {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public RenewResponse RenewResponse;
         
         public RenewResponse1() {
@@ -248,6 +255,7 @@ namespace Quasaren.Net.Onvif.events {
     public partial class UnsubscribeRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public Unsubscribe Unsubscribe;
         
         public UnsubscribeRequest() {
@@ -265,6 +273,7 @@ namespace Quasaren.Net.Onvif.events {
     public partial class UnsubscribeResponse1 {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://docs.oasis-open.org/wsn/b-2")]
         public UnsubscribeResponse UnsubscribeResponse;
         
         public UnsubscribeResponse1() {

@@ -16,8 +16,18 @@ public partial class PullPointSubscriptionClient : System.ServiceModel.ClientBas
         return base.Channel.PullMessages(request);
     }
     
-    public System.Threading.Tasks.Task<PullMessagesResponse> PullMessagesAsync(PullMessagesRequest request) {
+    [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
+    System.Threading.Tasks.Task<PullMessagesResponse> PullPointSubscription.PullMessagesAsync(PullMessagesRequest request) {
         return base.Channel.PullMessagesAsync(request);
+    }
+    
+    /// <summary>
+    /// Runs the synchronous operation on a task: Mono's WCF does not map a Task-returning operation
+    /// onto its message contract (it reads the reply as a data contract named PullMessagesAsyncResponse
+    /// and fails), so the channel's own asynchronous operation can't be used there.
+    /// </summary>
+    public System.Threading.Tasks.Task<PullMessagesResponse> PullMessagesAsync(PullMessagesRequest request) {
+        return System.Threading.Tasks.Task.Run(() => ((PullPointSubscription)(this)).PullMessages(request));
     }
     
     [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
