@@ -569,7 +569,7 @@ namespace Quasaren.Net.Onvif
                 // Replaces any earlier token, so only the latest credentials are sent. The token
                 // captures TimeOffset now, so a later offset change needs credentials applied
                 // again.
-                var properties = channel.GetProperty<ChannelParameterCollection>();
+                var properties = ChannelParameters.Of(channel);
                 properties.Clear();
                 properties.Add(new UsernameToken(credentials.UsernameInfo, TimeOffset));
             }
@@ -713,7 +713,7 @@ namespace Quasaren.Net.Onvif
 
             private SecurityHeader CreateSecurityHeader(IClientChannel channel)
             {
-                var a = channel.GetProperty<ChannelParameterCollection>();
+                var a = ChannelParameters.Of(channel);
                 var item = a.OfType<UsernameToken>().First();
 
                 var x = new SecurityHeader(item);
@@ -819,7 +819,7 @@ namespace Quasaren.Net.Onvif
             }
             public void ApplyClientBehavior(ServiceEndpoint serviceEndpoint, ClientRuntime behavior)
             {
-                behavior.ClientMessageInspectors.Add(msgInspector);
+                behavior.MessageInspectors.Add(msgInspector);
             }
 
             public void AddBindingParameters(ServiceEndpoint endpoint,
