@@ -1,5 +1,3 @@
-// PENDING (not compiled: .pending): rename to OnvifDeviceTests.cs once 115 GenericOnvifDevice is in the build (it waits on 094's
-// ONVIF events/OnvifClient glue from h/events). Passed with h/events merged over main.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
