@@ -21,6 +21,8 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuLicenses;
         private ToolStripMenuItem menuView;
         private ToolStripMenuItem menuVideo1;
+        private ToolStripMenuItem menuDeviceList;
+        private DockContent deviceList;
         private ToolStripMenuItem menuVideo2;
         private ToolStripMenuItem menuPlayer;
         private ToolStripMenuItem menuExports;
@@ -69,6 +71,7 @@ namespace Quasaren.Forms.FenvaZa
             this.menuLicenses = new ToolStripMenuItem();
             this.menuView = new ToolStripMenuItem();
             this.menuVideo1 = new ToolStripMenuItem();
+            this.menuDeviceList = new ToolStripMenuItem();
             this.menuVideo2 = new ToolStripMenuItem();
             this.menuPlayer = new ToolStripMenuItem();
             this.menuExports = new ToolStripMenuItem();
@@ -110,7 +113,7 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuView
             // 
-            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuPlayer });
+            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuPlayer, this.menuDeviceList });
             this.menuView.Name = "menuView";
             this.menuView.Text = "View";
             this.menuView.DropDownOpening += menu_DropDownOpening;
@@ -123,6 +126,9 @@ namespace Quasaren.Forms.FenvaZa
             this.menuPlayer.Name = "menuPlayer";
             this.menuPlayer.Text = "Player";
             this.menuPlayer.Click += (s, e) => Show(Root.Windows.ShowPlayer);
+            this.menuDeviceList.Name = "menuDeviceList";
+            this.menuDeviceList.Text = "Device list";
+            this.menuDeviceList.Click += (s, e) => ShowDeviceList();
             // 
             // menuExports
             // 
@@ -191,6 +197,21 @@ namespace Quasaren.Forms.FenvaZa
             menuPlaybackServerDiagnostic.Enabled = Root.Windows.ShowPlaybackServerDiagnostic != null;
             menuQuasarenServerDiagnostic.Enabled = Root.Windows.ShowQuasarenServerDiagnostic != null;
             menuWebServerDiagnostic.Enabled = Root.Windows.ShowWebServerDiagnostic != null;
+        }
+
+        /// <summary>
+        /// The root's devices and their cameras (070 CtrlDeviceList), docked on the left; one window.
+        /// </summary>
+        public void ShowDeviceList()
+        {
+            if (deviceList == null || deviceList.IsDisposed)
+            {
+                var list = new global::Quasaren.Forms.Controls.CtrlDeviceList { Dock = DockStyle.Fill };
+                deviceList = new DockContent { Text = "Devices", Name = "deviceList" };
+                deviceList.Controls.Add(list);
+                list.Devices = Root.BaseQuasarenRoot?.Devices;
+            }
+            deviceList.Show(dockPanel, DockState.DockLeft);
         }
 
         private static void Show(Action show)

@@ -1,53 +1,80 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using Quasaren.App;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Base.Devices;
 using Quasaren.Devices.DevFilePlayer;
-using Quasaren.Devices.DeviceContainer;
 using Quasaren.Devices.PlayerDev;
 using Quasaren.Forms.Controls;
+using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
+using Quasaren.Root;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace Quasaren.Tests.DeviceList
 {
+    using Root = global::Quasaren.Common.Root;
+
     /// <summary>
-    /// The device list shows a node for a device and a row for each of its cameras; expanding the
-    /// device shows the camera rows and collapsing it hides them.
+    /// The device list as the main window's View > Device list opens it, over the root's devices: a node
+    /// for a device and a row for each of its cameras; expanding the device shows the camera rows and
+    /// collapsing it hides them.
     /// </summary>
+    [Collection("Root")]
     public class CtrlDeviceListTests
     {
         [Fact]
         public void TheDeviceNodeExpandsToItsCamerasAndCollapsesThem()
         {
-            // Objects are listed when visible to the logged-in user; no one is logged in here.
-            PlayerDevice device = new PlayerDevice { Visible = true };
-            foreach (string name in new[] { "gate.ndat", "door.ndat" })
-            {
-                FileNDAT channel = new FileNDAT { Visible = true, Parent = device };
-                channel.Filename = Path.Combine(Path.GetTempPath(), name);
-                device.Cameras.Add(channel);
-            }
-            SDevicesContainer container = new SDevicesContainer(null);
-            container.Add(device);
-
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
             // CtrlDeviceList.Dispose sets the Columns item's DropDown to null, which Mono's
-            // ToolStripDropDownItem rejects (NullReferenceException), so the list and its form are only hidden.
-            Form form = new Form();
-            CtrlDeviceList list = new CtrlDeviceList();
-            form.Controls.Add(list);
-            form.Show();
-            list.Devices = container;
-            TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
+            // ToolStripDropDownItem rejects (NullReferenceException), so the main window is only hidden.
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                PlayerDevice device = new PlayerDevice { Visible = true };
+                foreach (string name in new[] { "gate.ndat", "door.ndat" })
+                {
+                    FileNDAT channel = new FileNDAT { Visible = true, Parent = device };
+                    channel.Filename = Path.Combine(folder, name);
+                    device.Cameras.Add(channel);
+                }
+                Assert.True(root.Devices.Add(device, -1, false));
+                // Objects are listed when visible to the logged-in user: root's group is given them.
+                DevicesSaver granted = Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
+                Assert.True(granted.AddDevice(device.QuasarenId));
+                foreach (FileNDAT channel in device.Cameras)
+                    granted.AddElement(device.QuasarenId, channel.QuasarenId);
 
-            Assert.Single(grid.Nodes);
-            TreeGridNode deviceNode = grid.Nodes[0];
-            Assert.Equal(2, deviceNode.Nodes.Count);
-            Assert.All(deviceNode.Nodes, n => Assert.IsAssignableFrom<TreeGridNodeCamera>(n));
+                main.Show();
+                main.ShowDeviceList();
+                DockContent window = (DockContent)main.DockPanel.Contents.Single();
+                Assert.Equal(DockState.DockLeft, window.DockState);
+                CtrlDeviceList list = window.Controls.OfType<CtrlDeviceList>().Single();
+                TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
 
-            deviceNode.Expand();
-            Assert.Equal(3, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
-            deviceNode.Collapse();
-            Assert.Equal(1, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
-            form.Hide();
+                TreeGridNode deviceNode = grid.Nodes.Single();
+                Assert.Equal(2, deviceNode.Nodes.Count);
+                Assert.All(deviceNode.Nodes, n => Assert.IsAssignableFrom<TreeGridNodeCamera>(n));
+
+                deviceNode.Expand();
+                Assert.Equal(3, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
+                deviceNode.Collapse();
+                Assert.Equal(1, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
         }
     }
 }
