@@ -35,7 +35,7 @@ partial class CtrlFilter
         cBShowUnreadOnly = new System.Windows.Forms.CheckBox();
         panel_filter_users = new System.Windows.Forms.Panel();
         nCheckBoxSelAllUsers = new Quasaren.Forms.NBase_GUI.Controls.NCheckBox();
-        ctrlTreeUserManager_users = new Quasaren.Users.Users_GUI.Controls.CtrlTreeUserManager();
+        ctrlTreeUserManager_users = new Quasaren.Users.Users_GUI.Controls.CtrlTreeUserManager2();
         ctrlNPicture_users_selectAll = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
         ctrlNPicture_users_deselectAll = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
         panel_filter_devices = new System.Windows.Forms.Panel();
@@ -783,7 +783,7 @@ partial class CtrlFilter
     private Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture ctrlNPicture_devices_deselectAll;
     private System.Windows.Forms.Panel panel_appLogsOnOff;
     private System.Windows.Forms.Panel panel_devLogsOnOff;
-    private Quasaren.Users.Users_GUI.Controls.CtrlTreeUserManager ctrlTreeUserManager_users;
+    private Quasaren.Users.Users_GUI.Controls.CtrlTreeUserManager2 ctrlTreeUserManager_users;
     private Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridView treeGridView_devices;
     private System.Windows.Forms.Panel panel_buttons;
     private Quasaren.Forms.NBase_GUI.Controls.OKCanceSave okCanceSave1;

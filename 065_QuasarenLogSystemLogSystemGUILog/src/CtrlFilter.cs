@@ -435,6 +435,57 @@ public partial class CtrlFilter : UserControl, IClose, ISave
             colKeyColumnName, columnSubtypeName, columnEventStateName);
     }
 
+    /// <summary>
+    /// One row per LogType of the given category, in the sorted order of the log types, with the
+    /// enable flag and colour of its FilterData. The subtype and state cells offer the choices of
+    /// the type and show the ones the filter holds.
+    /// </summary>
+    private void FillDataGrid(SerializableDictionary<LogType, FilterData> data, ControlPaintLogCtrl.NDataGridView nDataGridView, Vss.Enums.LogCategory category)
+    {
+        FillColumns(nDataGridView);
+        nDataGridView.Rows.Clear();
+        foreach (LogType logType in LogTypeAdditional.SortedList)
+        {
+            if (!data.ContainsKey(logType) || FilterData.Category(logType) != category)
+                continue;
+            FilterData filterData = data[logType];
+
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(nDataGridView);
+            row.Cells[0].Value = filterData.Enabled;
+            row.Cells[1].Value = FilterData.Name(logType);
+            row.Cells[2].Value = logType;
+            row.DefaultCellStyle.BackColor = filterData.BackColor;
+
+            DataGridViewComboBoxCell subtyCell = (DataGridViewComboBoxCell)row.Cells[3];
+            List<object> subtypes = LogTypeAdditional.GetAvailableSubtypes(logType).ToList();
+            if (subtypes.Count > 0)
+            {
+                SubtypeItem all = new SubtypeItem(-1, StaticTexts.text_All);
+                subtyCell.Items.Add(all);
+                subtyCell.Value = all;
+                foreach (object subtype in subtypes)
+                {
+                    SubtypeItem item = new SubtypeItem(Convert.ToInt32(subtype), LogTypeAdditional.GetSubtypeLogText(logType, Convert.ToInt32(subtype)));
+                    subtyCell.Items.Add(item);
+                    if (filterData.Subtypes.Contains(item.Value))
+                        subtyCell.Value = item;
+                }
+            }
+
+            DataGridViewComboBoxCell stateCell = (DataGridViewComboBoxCell)row.Cells[4];
+            foreach (Vss.Enums.EventState state in new[] { Vss.Enums.EventState.Any, Vss.Enums.EventState.Begin, Vss.Enums.EventState.End, Vss.Enums.EventState.Update })
+            {
+                SubtypeItem item = new SubtypeItem((int)state, LogTypeAdditional.GetNameEventState((int)state));
+                stateCell.Items.Add(item);
+                if (filterData.EventSate == state)
+                    stateCell.Value = item;
+            }
+
+            nDataGridView.Rows.Add(row);
+        }
+    }
+
     private void SetTexts()
     {
         checkBoxSelectAllDev.Text = StaticTexts.text_SelectAll;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Sort;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Enums.LogSystem;
@@ -23,6 +22,7 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 
@@ -401,7 +401,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                 foreach (var col in logConfig.Items)
                 {
                     //Set values from file
-                    logColumnOrder.TryAdd(col.Name, col.Column);
+                    if (!logColumnOrder.ContainsKey(col.Name)) logColumnOrder.Add(col.Name, col.Column);
                 }
 
                 readFromFile = true;
@@ -614,7 +614,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                         // not a boxed int throws here and ends the whole confirm.
                                         if ((int)nDataGridView.Rows[i].Cells["CONFIRM_ID"].Value == Convert.ToInt32(Confirm.NotConfirmed.ToString("D")))
                                         {
-                                            DateTime year1 = Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
+                                            DateTime year1 = Quasaren.Common.Base.Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
                                             nDataGridView.Rows[i].Cells["CONFIRMNAME"].Value = text_confirmedYes;
                                             nDataGridView.Rows[i].Cells["CONFIRMEDBY"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.Login.UserName;
                                             nDataGridView.Rows[i].Cells["CONFIRMUSERID"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.ID;
@@ -658,7 +658,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                     {
                                         if (nDataGridView.Rows[i].Cells["CONFIRM_ID"].Value.ToInt() == Convert.ToInt32(Confirm.NotConfirmed.ToString("D")))
                                         {
-                                            DateTime year1 = Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
+                                            DateTime year1 = Quasaren.Common.Base.Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
                                             nDataGridView.Rows[i].Cells["CONFIRMNAME"].Value = text_confirmedYes;
                                             nDataGridView.Rows[i].Cells["CONFIRMEDBY"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.Login.UserName;
                                             nDataGridView.Rows[i].Cells["CONFIRMUSERID"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.ID;
@@ -904,7 +904,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                     if (!ShowVideoLog()) return;        //Koukání na videolog
                     // Playback is remote exactly when the application does not run in client mode.
                     // The menu path passes !remote instead.
-                    RunPlayback(cam, n, !BaseQuasarenRoot.IsClientMode);
+                    RunPlayback(cam, n, !IsClientMode);
                 }
             }
         }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Interfaces.Users;
 using Quasaren.Forms.FenvaZa.Controls.Nodes;
+using Quasaren.Forms.NBase_GUI.Controls.Menu;
 
 namespace Quasaren.Users.Users_GUI.Controls
 {
@@ -30,6 +31,7 @@ namespace Quasaren.Users.Users_GUI.Controls
         private readonly TreeView tree;
         private IUserManager manager;
         private bool contextMenuVisible = true;
+        private NContextMenu nContextMenu;
 
         public CtrlTreeUserManager2()
         {
@@ -77,6 +79,19 @@ namespace Quasaren.Users.Users_GUI.Controls
             {
                 contextMenuVisible = value;
                 tree.ContextMenuStrip = value ? ContextMenuStrip : null;
+            }
+        }
+
+        /// <summary>
+        /// The menu the tree opens while ContextMenuVisible is set.
+        /// </summary>
+        public NContextMenu NContextMenu
+        {
+            get { return nContextMenu; }
+            set
+            {
+                nContextMenu = value;
+                tree.ContextMenuStrip = contextMenuVisible ? value : null;
             }
         }
 
