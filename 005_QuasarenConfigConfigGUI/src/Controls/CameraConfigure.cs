@@ -11,7 +11,6 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Enums;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
-using Quasaren.Common.Enums.Media;
 using Quasaren.Common.Base;
 using Quasaren.Globalizator;
 using Quasaren.Vss.Interfaces;
@@ -360,7 +359,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                     // The panel is cleared before the save request, so it no longer refers to the
                     // removed camera.
                     this.SelectObject(this, null);
-                    Configuration.SaveDevicesRequest();
+                    global::Quasaren.Save.Configuration.SaveDevicesRequest();
                 }
             }
         }

@@ -6,7 +6,6 @@ using Quasaren.Controller;
 using Quasaren.Common;
 using Quasaren.Common.Controller.Enums;
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.MediaService;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 

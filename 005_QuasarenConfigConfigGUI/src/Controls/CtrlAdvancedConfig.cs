@@ -1,13 +1,9 @@
 using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.Identifiers;
-using Quasaren.Common.Identifiers.Devices;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Root;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.Imgs;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Globalizator;
@@ -16,10 +12,6 @@ using Quasaren.Common.Interfaces.Devices.Alarm;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Vss.Enums;
 using Quasaren.Devices;
-using Quasaren.Common.Identifiers.Devices.IP.Axis;
-using Quasaren.Common.VssCommon.VideoEncodingCapability;
-using Quasaren.Common.Data.Objects.Devices.IP.RTSPDevices;
-using Quasaren.Core.VssCommon.VideoEvents;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {

@@ -3,32 +3,15 @@ using Quasaren.Common;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.SystemApi.Recorder.Methods.HardwareControl;
-using Quasaren.Common.Interfaces.SystemApi.Recorder.Methods.Identity;
-using Quasaren.Common.Interfaces.SystemApi.Recorder.Methods.Search;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.Imgs;
-using Quasaren.Common.Static.Languages;
 using Quasaren.Common.VssCommon;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Enum;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Globalizator;
-using Quasaren.Globalizator.Language;
 using Quasaren.Vss.Enums;
-using Quasaren.Common.VssCommon.VideoEncodingCapability;
-using Quasaren.Common.Identifiers.Devices;
-using Quasaren.Common.Identifiers.Devices.Coordinates;
-using Quasaren.Common.Interfaces.SystemApi.PtzBase;
-using Quasaren.Common.Interfaces.SystemApi.PtzBase.Common.Methods;
-using Quasaren.Common.Interfaces.SystemApi.PtzBase.PTZ.Result;
-using Quasaren.Common.Interfaces.SystemApi.PtzBase.PTZShared.Enums;
-using Quasaren.Common.Data.Objects.Devices.IP.VISCA;
 using Quasaren.Devices;
-using Quasaren.Common.Identifiers.Devices.IP.Axis;
-using Quasaren.Common.VssCommon.Api.VideoStreams;
-using Quasaren.Common.Data.Objects.Devices.IP.RTSPDevices;
 
 namespace Quasaren.Config.Config_GUI.Controls
 {

@@ -4,6 +4,7 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.FileDialog.Controls;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Controls;
 using System;
 using System.Windows.Forms;

@@ -1,6 +1,7 @@
 using Quasaren.Common.Static;
 using Quasaren.Common.Interfaces;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Globalizator;
 using System.IO;

@@ -311,9 +311,9 @@ namespace Quasaren.Config.Config_GUI.Forms
                     if (quasarenVer != Common.Static.Version.QuasarenVersion)
                         NMessageBox.ShowF(
                             text: StaticTexts.text_IncompatibileVersion + " - " + StaticTexts.text_ApplicationMayNotWork, 
-                            header: StaticTexts.text_IncompatibileVersion,
-                            messageBoxButtons: NMessageBoxButtons.OK, 
-                            messageBoxIcons: NMessageBoxIcons.Warning);
+                            caption: StaticTexts.text_IncompatibileVersion,
+                            buttons: NMessageBoxButtons.OK, 
+                            icon: NMessageBoxIcons.Warning);
 
                     panel2.Enabled = true;
                     panel3.Enabled = true;

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {

@@ -3,7 +3,6 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Interfaces.Monitoring;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Forms.NBase_GUI;

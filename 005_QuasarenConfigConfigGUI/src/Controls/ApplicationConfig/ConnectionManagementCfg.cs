@@ -5,6 +5,7 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.IO;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
+using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

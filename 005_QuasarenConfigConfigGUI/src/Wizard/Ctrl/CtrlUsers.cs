@@ -11,6 +11,7 @@ using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.Alarm;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Users.Users_GUI.Forms;
