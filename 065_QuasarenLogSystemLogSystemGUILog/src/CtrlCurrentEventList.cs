@@ -3,21 +3,17 @@ using System.IO;
 using System.Threading;
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.Interfaces.Video;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.Tools;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.LogSystem.LogSystem_GUI.Forms;
-using Quasaren.LogSystem.LogSystem_GUI.Settings;
-using Quasaren.Types;
-using Quasaren.Types.Logs;
+using Interfaces = Quasaren.Common.Interfaces;
+using Categories = Quasaren.Vss.Enums.LogCategory;
 using Quasaren.Vss.Logs;
-using Quasaren.Vss.Tools;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -25,9 +21,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.LogSystem.LogSystem_GUI.Classes;
-using Quasaren.Types.QuasarenVSS;
-using Quasaren.Types.Video;
 
 namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
 {

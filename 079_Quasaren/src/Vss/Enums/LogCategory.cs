@@ -17,6 +17,7 @@ namespace Quasaren.Vss.Enums
         Device = DeviceLogs,
         System = ApplicationLogs,
         Event = DeviceLogs,
+        Sensor = DeviceLogs,
 
         ApplicationLog = ApplicationLogs,
         DeviceLog = DeviceLogs,
