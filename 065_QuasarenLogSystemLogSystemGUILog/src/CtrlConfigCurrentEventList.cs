@@ -120,9 +120,9 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
             bool retVal;
 
             IConfigurationSave setup = Settings;
-            // The return value reports only the binary write. The open list is reloaded and the
-            // change logged even if the write fails.
-            retVal = Quasaren.Vss.Configuration.Storage.Save(CurrentLogSettings.statFilename, setup, SerializationMethod.Bin);
+            // The return value reports only the write (XML, the form CurrentLogSettings.Instance
+            // reads back). The open list is reloaded and the change logged even if the write fails.
+            retVal = Quasaren.Vss.Configuration.Storage.Save(CurrentLogSettings.statFilename, setup, SerializationMethod.Xml);
 
             // Reloads only when the list window is visible; a hidden list does not reload here.
             if (FormCurrentLog.Instance.Visible)

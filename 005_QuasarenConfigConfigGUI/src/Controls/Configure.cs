@@ -71,10 +71,15 @@ namespace Quasaren.Config.Config_GUI.Controls
             if (Root.LogSystemObject != null && Root.LogSystemObject.DbViewSettings != null)
                 general.Nodes.Add(new LogsSettingsNode());
             general.Nodes.Add(new QuasarenLogSettingsNode());
+            general.Nodes.Add(new CurrLogSettingsNode());
             general.Nodes.Add(new ExportConfigNode());
             general.Nodes.Add(new EventSnapshotsNode());
             general.Nodes.Add(new IOWindowManagementNode());
             general.Nodes.Add(new OperatingSystemNode());
+            general.Nodes.Add(new ApplicationPathsNode());
+            general.Nodes.Add(new ConnectionManagementNode());
+            general.Nodes.Add(new PosConfigNode());
+            general.Nodes.Add(new RecorderTypeNode());
             treeView_nodes.Nodes.Add(general);
             general.Expand();
             if (Quasaren.Common.Static.Version.TestMode)
@@ -96,10 +101,15 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(SleeperNode), () => new SleeperConfig() },
             { typeof(LogsSettingsNode), () => new CtrlDbSettings { DbViewSettings = Root.LogSystemObject.DbViewSettings } },
             { typeof(QuasarenLogSettingsNode), () => new CtrlNmslog() },
+            { typeof(CurrLogSettingsNode), () => new Quasaren.LogSystem.LogSystem_GUI.LogControls.CtrlConfigCurrentEventList() },
             { typeof(ExportConfigNode), () => new CtrlExportConfigure() },
             { typeof(EventSnapshotsNode), () => new CtrlEventSnapshotsSettings { Setup = ModulesSetup.LoadFromFile() ?? new ModulesSetup() } },
             { typeof(IOWindowManagementNode), () => new CtrlEventsWindowManagementConfig() },
             { typeof(OperatingSystemNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.CtrlOperatingSystem() },
+            { typeof(ApplicationPathsNode), () => new CtrlApplicationPaths() },
+            { typeof(ConnectionManagementNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.ConnectionManagementCfg() },
+            { typeof(PosConfigNode), () => new PosConfig() },
+            { typeof(RecorderTypeNode), () => new RecorderTypeConfigure() },
             { typeof(DevelopNode), () => new CtrlDevelop() },
         };
 

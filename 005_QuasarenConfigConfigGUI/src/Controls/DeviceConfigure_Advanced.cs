@@ -287,6 +287,8 @@ namespace Quasaren.Config.Config_GUI.Controls
             return "";
         }
 
+        public TreeNode Node { get; set; }
+
         #endregion
     }
 
