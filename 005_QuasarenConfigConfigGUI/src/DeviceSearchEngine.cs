@@ -6,7 +6,6 @@ using DeviceSearcher.DeviceSearchers;
 using System.Threading;
 using Quasaren.Vss.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Vss.Devices.Watchdog;
 using Quasaren.Common.Base.Devices;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;

@@ -21,6 +21,7 @@ using Quasaren.Devices.Zenvolin;
 using Quasaren.Devices.BelleMex;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using DvrHDAnalogDevice = Quasaren.Devices.DvrHDAnalog.DvrHDDevice;
 
 namespace Quasaren.Config.Config_GUI.Controls
@@ -795,8 +796,8 @@ namespace Quasaren.Config.Config_GUI.Controls
                         var onvifDevice = ipDevice as Quasaren.Devices.OnvifDevice.OnvifDevice;
                         if (onvifDevice != null)
                         {
-                            // With no method selected, pullPoint is used.
-                            var newNotMethod = (EventsSubscriptionType)(comboBoxEventMethod.SelectedItem ?? EventsSubscriptionType.pullPoint);
+                            // With no method selected, PullPoint is used.
+                            var newNotMethod = (EventsSubscriptionType)(comboBoxEventMethod.SelectedItem ?? EventsSubscriptionType.PullPoint);
                             restart = (newNotMethod != onvifDevice.EventsNotificationMethod) ? true : restart;
                             onvifDevice.EventsNotificationMethod = newNotMethod;
                             // The new events port is stored only when the device reports it

@@ -18,6 +18,7 @@ using Quasaren.Forms;
 using Quasaren.Net.Onvif.devicemgmt;
 using Quasaren.Devices.WELRINIX;
 using Version = Quasaren.Common.Static.Version;
+using User = Quasaren.Common.Base.Accounts.User;
 
 
 

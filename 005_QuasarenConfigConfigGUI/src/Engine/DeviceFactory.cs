@@ -210,7 +210,7 @@ namespace Quasaren.Config.Config_GUI.Engine
             // A server found through a client is built as an QUASAREN client.
             if (dt2 == DeviceType.QUASAREN_SERVER_VIA_CLIENT) dt2 = DeviceType.QUASAREN_CLIENT;
 
-            if (CreateDeviceIP(new AddressIP(foundDev.Address), dt2, out dev) == Quasaren.Common.Base.AddingResult.ok
+            if (CreateDeviceIP(new AddressIP(foundDev.Address), dt2, out dev) == AddingResult.ok
                 && dev != null)
             {
                // The branch order matters. QUASAREN devices keep the discovered name. Recorders also
@@ -277,7 +277,7 @@ namespace Quasaren.Config.Config_GUI.Engine
 
             if (dev != null && Common.Root.BaseQuasarenRoot.Devices.Add(dev) && connect)
             {
-                Quasaren.Devices.DeviceIP.AsyncConnectAndPlay(dev);
+                Quasaren.Devices.DeviceIP.AsyncConnectAndPlay(dev, true);
                 return dev;
             }
             else

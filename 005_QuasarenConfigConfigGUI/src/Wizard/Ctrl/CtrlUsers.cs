@@ -258,7 +258,9 @@ namespace Quasaren.Config.Config_GUI.Wizard.Ctrl
 						// Directory users get a random 24-byte password in Base64 (32 characters)
 						// that nobody is shown, so they cannot log in locally with a typed
 						// password.
-						user.Password.SetPassword(Convert.ToBase64String(RandomNumberGenerator.GetBytes(24)), true);
+						byte[] randomPassword = new byte[24];
+						RandomNumberGenerator.Create().GetBytes(randomPassword);
+						user.Password.SetPassword(Convert.ToBase64String(randomPassword), true);
 						user.Detail.IsADUser = true;
 						users.Add(user);
 						Quasaren.Common.Root.LogSystemObject.AddRowUser(user);
