@@ -25,6 +25,7 @@ using Quasaren.Net.Onvif.services;
 using System.Net;
 using System.Xml.Linq;
 using System.Xml;
+using DateTime = System.DateTime;
 
 namespace Quasaren.Net.Onvif
 {
@@ -37,7 +38,7 @@ namespace Quasaren.Net.Onvif
     {
         #region Members
 
-        protected DeviceClient device;
+        protected devicemgmt.DeviceClient device;
         protected EventPortTypeClient events;
         protected PullPointSubscriptionClient pullPointSubscriptionClient;
         protected NotificationProducerClient notificationProducerClient;
@@ -239,7 +240,7 @@ namespace Quasaren.Net.Onvif
             {
                 if (device != null)
                     device.Close();
-                device = new DeviceClient(binding, EA);
+                device = new devicemgmt.DeviceClient(binding, EA);
             }
 
             if (supported.Contains(OnvifServiceType.Display))
@@ -568,7 +569,7 @@ namespace Quasaren.Net.Onvif
                 // Replaces any earlier token, so only the latest credentials are sent. The token
                 // captures TimeOffset now, so a later offset change needs credentials applied
                 // again.
-                var properties = channel.GetProperty<ChannelParameterCollection>();
+                var properties = ChannelParameters.Of(channel);
                 properties.Clear();
                 properties.Add(new UsernameToken(credentials.UsernameInfo, TimeOffset));
             }
@@ -712,7 +713,7 @@ namespace Quasaren.Net.Onvif
 
             private SecurityHeader CreateSecurityHeader(IClientChannel channel)
             {
-                var a = channel.GetProperty<ChannelParameterCollection>();
+                var a = ChannelParameters.Of(channel);
                 var item = a.OfType<UsernameToken>().First();
 
                 var x = new SecurityHeader(item);
@@ -818,7 +819,7 @@ namespace Quasaren.Net.Onvif
             }
             public void ApplyClientBehavior(ServiceEndpoint serviceEndpoint, ClientRuntime behavior)
             {
-                behavior.ClientMessageInspectors.Add(msgInspector);
+                behavior.MessageInspectors.Add(msgInspector);
             }
 
             public void AddBindingParameters(ServiceEndpoint endpoint,
