@@ -46,6 +46,8 @@ namespace Quasaren.Tests.ConfigGUI
             finally
             {
                 CurrentLogSettings.Instance = null;
+                // The user manager is one per process: the login is not left to the next test.
+                root.CurrentLogin = null;
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }

@@ -44,6 +44,8 @@ namespace Quasaren.Tests.LogViewer
 
         public void Dispose()
         {
+            // The user manager is one per process: the login is not left to the next test.
+            root.CurrentLogin = null;
             engine.CloseInit(cmd);
             Root.LogSystemObject = previous;
             Program.Close(root, cmd);
