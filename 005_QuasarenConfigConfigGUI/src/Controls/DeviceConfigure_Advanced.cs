@@ -18,6 +18,7 @@ using Quasaren.Forms;
 using Quasaren.Net.Onvif.devicemgmt;
 using Quasaren.Devices.WELRINIX;
 using Version = Quasaren.Common.Static.Version;
+using User = Quasaren.Common.Base.Accounts.User;
 
 
 
@@ -286,6 +287,8 @@ namespace Quasaren.Config.Config_GUI.Controls
         {
             return "";
         }
+
+        public TreeNode Node { get; set; }
 
         #endregion
     }
