@@ -15,7 +15,6 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.NBuffer;
-using static Quasaren.Common.Root;
 using Quasaren.Common.Calculate;
 using Quasaren.Common.VideoExportHelpers;
 using Quasaren.Common.Static;
@@ -26,6 +25,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.AVIExport.AviExport_Engine
 {
+    using static Quasaren.Common.Root;
 
 
     public partial class AviExport2 : IAviExport, IInit
@@ -539,6 +539,16 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 return false;
 
             return true;
+        }
+
+        /// <summary>
+        /// Opens the recordings of the selected camera for reading through its export channel: the
+        /// local recordings, or the device's own when there are none. False when there is none.
+        /// </summary>
+        private bool InitializeVirtualCamera()
+        {
+            VirtualCamera = SelectCameraChanel.CreateExportChannel();
+            return virtualCamera != null;
         }
 
         private bool InitializeReader(DateTime from)
@@ -1426,9 +1436,9 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                     this.tinyMp4Export = new VideoExportEngine.VideoExport<VideoExportEngine.VideoExportEngine>(new VideoExportEngine.OutputConfiguration
                     {
-                        AudioCodec = VideoExportEngine.Enums.AudioCodec.ULaw,
-                        VideoCodec = VideoExportEngine.Enums.VideoCodec.H264,
-                        Container = VideoExportEngine.Enums.Container.AVI,
+                        AudioCodec = VideoExportEngine.Enums.AudioCodec.mulaw,
+                        VideoCodec = VideoExportEngine.Enums.VideoCodec.h264,
+                        Container = VideoExportEngine.Enums.Container.avi,
                         FileName = this.FileName + "_" + exportFrom.ToString("yyyy_MM_dd_HH_mm_ss") + "_" + DateTime.Now.Ticks.ToString(),
                         FilePath = folderPath
                     }, exportFrom.AddSeconds(-2), ExportTo.AddSeconds(1), (double progress) => procent = progress, false, "", VideoExportEvent);
@@ -2511,14 +2521,14 @@ namespace Quasaren.AVIExport.AviExport_Engine
         private void VideoExportEvent(VideoExportEngine.EventCallback exportEvent)
         {
             if (exportEvent.Type == VideoExportEngine.Enums.EventType.Error
-                && exportEvent.Code == VideoExportEngine.Enums.EventCode.DiskNotAvaible)
+                && exportEvent.Code == VideoExportEngine.Enums.EventCode.NotEnoughSpaceOnHDD)
             {
                 this._breakExport = true;
                 this.Message = StaticTexts.text_notEnoughDiskSpace;
             }
 
             if (exportEvent.Type == VideoExportEngine.Enums.EventType.Info
-                && exportEvent.Code == VideoExportEngine.Enums.EventCode.DiskNotAvaible)
+                && exportEvent.Code == VideoExportEngine.Enums.EventCode.NotEnoughSpaceOnHDD)
             {
                 LogSystemObject.AddLogDevice
                 (

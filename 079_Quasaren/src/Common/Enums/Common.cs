@@ -649,7 +649,25 @@ namespace Quasaren.Common.Enums
         AudioG722 = 0x8E,
         StreamLost = eConnection,
         MotionStart = eMotionDetected,
-        IO = eDigitalInput
+        IO = eDigitalInput,
+
+        // Names the AVI export (006) gives the full video frames (H.264/H.265 key or virtual key
+        // frames) and the audio frames it writes
+        jpeg = vMJPEG,
+        mpeg4pos_1_5 = vH264_I,
+        mpeg4pos_600_1000 = vH264_VI,
+        mpeg4pos_75_150 = vH264_I,
+        mpeg4metadata_600_1000 = vH264_VI,
+        hevcpos_1_5 = vH265_I,
+        hevcpos_600_1000 = vH265_VI,
+        hevcpos_75_150 = vH265_I,
+        hevcmetadata_600_1000 = vH265_VI,
+        alaw_2B_per_1Sample = aG711_ALaw,
+        ulaw_1B_per_1Sample = aG711_ULaw,
+        g726_2B_per_1Sample_compress_to_1B = aG726_ADPCM,
+        dvi_adpcm_4B_compress_to_1B = aIMA_ADPCM,
+        MPEG2_2B_per_1Sample_without_compress = aPCM,
+        pcm = aPCM
     }
 
     /// <summary>
