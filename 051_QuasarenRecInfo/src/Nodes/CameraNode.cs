@@ -15,12 +15,7 @@ using Quasaren.Common;
 using Quasaren.RecInfo.Forms;
 using Quasaren.Devices;
 using Quasaren.Devices.QUASARENDevice;
-using Quasaren.Common.Enums.Records;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Vss.Structures.Devices;
-using Quasaren.Vss.Structures.Record;
-using Quasaren.Common.Data.Settings.Devices.Record;
-using Quasaren.Helpers;
 
 
 

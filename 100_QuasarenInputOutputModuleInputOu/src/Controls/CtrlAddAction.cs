@@ -16,8 +16,6 @@ using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Globalizator;
-using Quasaren.InputOutputModule.InputOutput;
-using Quasaren.InputOutputModule.InputOutput.Interfaces;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 using Quasaren.InputOutputModule.InputOutput_GUI.Nodes;

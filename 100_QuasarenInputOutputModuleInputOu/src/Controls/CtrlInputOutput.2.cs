@@ -5,13 +5,9 @@ using System.Windows.Forms;
 
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Object;
 using Quasaren.Common.Base.Schedule;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Generate;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Logging;
-using Quasaren.Common.Logging.Obvivex.Directory;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms;
@@ -19,7 +15,6 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa;
-using Quasaren.Forms.FenvaZa.Drag_Drop;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using Quasaren.InputOutputModule.InputOutput_GUI.Nodes;
@@ -28,7 +23,6 @@ using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.Pos;
 using Quasaren.VssCommon;
 
-using QuasarenVssCommon;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {

@@ -4,7 +4,6 @@ using Quasaren.Common.Interfaces.Devices;
 using static Quasaren.Common.Root;
 using Quasaren.InputOutputModule.InputOutput_GUI.Forms;
 using Quasaren.InputOutputModule.InputOutputEngine;
-using Quasaren.InputOutputModule.InputOutputEngine.Devices;
 using Quasaren.Vss.Enums;
 using System;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Nodes;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
@@ -7,7 +6,6 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.InputOutputModule.InputOutputEngine;
-using Quasaren.Pos.XmlToReport;
 using System.Collections.Generic;
 using System.Windows.Forms;
 

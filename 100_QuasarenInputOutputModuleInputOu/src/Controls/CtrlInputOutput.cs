@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.ExceptionHandlers;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.Alarm;
@@ -16,10 +15,8 @@ using Quasaren.InputOutputModule.InputOutputEngine.Elements;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
 using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using Quasaren.InputOutputModule.InputOutput_GUI.Nodes;
-using Quasaren.InputOutputModule.InputOutput_GUI.SetTexts;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using InputOutputCommon;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {

@@ -81,5 +81,22 @@ namespace Quasaren.Common.Static
             }
             return text;
         }
+
+        /// <summary>
+        /// The status as the recordings report shows it (disk state of a device or channel).
+        /// </summary>
+        public static string GetStatusTranslation(this Quasaren.Common.Enums.ParamStatus status)
+        {
+            switch (status)
+            {
+                case Quasaren.Common.Enums.ParamStatus.Ok: return StaticTexts.text_OK;
+                case Quasaren.Common.Enums.ParamStatus.Warning: return StaticTexts.text_Warning;
+                case Quasaren.Common.Enums.ParamStatus.Error: return StaticTexts.text_Error;
+                case Quasaren.Common.Enums.ParamStatus.Fail: return StaticTexts.text_Failed;
+                case Quasaren.Common.Enums.ParamStatus.None: return StaticTexts.text_No;
+                case Quasaren.Common.Enums.ParamStatus.Unknown: return StaticTexts.text_unknown;
+            }
+            return status.ToString();
+        }
     }
 }

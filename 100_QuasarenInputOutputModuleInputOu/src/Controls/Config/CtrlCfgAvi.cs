@@ -13,7 +13,6 @@ using Quasaren.Common.Static;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Tools.Helpers;
 
 using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 
@@ -21,7 +20,6 @@ using Quasaren.Forms.FileDialog;
 using Quasaren.Net.FTPClient_Engine;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
-using Quasaren.Net.SMTP_GUI.Controls;
 using Quasaren.Globalizator;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config

@@ -3,7 +3,6 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
-using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Interfaces;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;

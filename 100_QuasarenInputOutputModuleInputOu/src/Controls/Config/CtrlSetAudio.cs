@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Quasaren.Common.Base.Config;
 using Quasaren.Common.Interfaces;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.InputOutputModule.InputOutputEngine.Outputs;
 
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 

@@ -43,7 +43,7 @@ namespace Quasaren.InputOutputCommon.Controls
         /// </summary>
         private ActionCounters currentList = new ActionCounters();
 
-        private CtrlCameraPresenterWithValidator camerasPresenter = new CtrlCameraPresenterWithValidator();
+        private CtrlCameraPresenter camerasPresenter = new CtrlCameraPresenter();
 
         private CtrlCameraStream.Settings camerasParameter = new CtrlCameraStream.Settings
         {

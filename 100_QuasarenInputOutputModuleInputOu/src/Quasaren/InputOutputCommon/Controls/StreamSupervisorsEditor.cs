@@ -4,7 +4,6 @@ using Quasaren.InputOutputCommon.Stream;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa;
-using Quasaren.Forms.FenvaZa.Base;
 using Quasaren.Forms.FenvaZa.Controls.IO;
 using Quasaren.Forms.FenvaZa.Controls.IO.Presenter;
 using System;

@@ -1,4 +1,3 @@
-using Quasaren.Controls.Presenter;
 using Quasaren.InputOutputModule.InputOutputEngine;
 
 namespace Quasaren.Forms.FenvaZa.Controls.IO.Presenter
