@@ -13,6 +13,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
+using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 
 #endregion
 
