@@ -8,6 +8,12 @@ namespace Quasaren.InputOutputModule.InputOutputEngine.Enums
         OutputOn,
         OutputOff,
         OutputTimeOn,
-        OutputTimeOff
+        OutputTimeOff,
+
+        // The names the output settings control (100 CtrlCfgDevOut2) gives them
+        AlwaysActivate = OutputOn,
+        AlwaysDeactivate = OutputOff,
+        TimeActivate = OutputTimeOn,
+        TimeDeactivate = OutputTimeOff
     }
 }

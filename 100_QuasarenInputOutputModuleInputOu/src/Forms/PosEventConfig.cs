@@ -2,6 +2,7 @@ using Quasaren.Common.Static;
 using Quasaren.Pos.Controls;
 using Quasaren.Pos;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Common;
 using System;

@@ -2,6 +2,7 @@ using System;
 using Quasaren.Common.RecordingsEvents;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config;
 using System.ComponentModel;

@@ -1,6 +1,7 @@
 using Quasaren.Common.RecordingsEvents;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Enum;
 using System;
 using System.Windows.Forms;

@@ -9,6 +9,12 @@ namespace Quasaren.Common.Static
     /// </summary>
     public static class StaticTexts
     {
+        /// <summary>
+        /// Section of the language file that holds these texts; a control whose texts are among
+        /// them translates its own text fields from it.
+        /// </summary>
+        public const string StringsFileName = nameof(StaticTexts);
+
         public static string text_Removing;
         public static string text_Group;
         public static string text_Groups;

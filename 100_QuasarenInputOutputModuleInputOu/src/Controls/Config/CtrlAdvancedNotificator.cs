@@ -3,6 +3,7 @@ using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using Quasaren.Net.SMTP_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 using Quasaren.Common.Interfaces;

@@ -7,6 +7,7 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Globalizator;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
+using Quasaren.Net.SMTP_GUI.Controls;
 using StaticTexts = Quasaren.Common.Static.StaticTexts;
 
 using System.Collections.Generic;

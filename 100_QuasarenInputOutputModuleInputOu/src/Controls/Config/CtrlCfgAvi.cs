@@ -20,6 +20,7 @@ using Quasaren.Forms.FileDialog;
 using Quasaren.Net.FTPClient_Engine;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
+using Quasaren.Net.SMTP_GUI.Controls;
 using Quasaren.Globalizator;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config

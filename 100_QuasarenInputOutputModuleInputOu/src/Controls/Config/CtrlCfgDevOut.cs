@@ -11,6 +11,7 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Globalizator;
 using Quasaren.InputOutputModule.InputOutputEngine;

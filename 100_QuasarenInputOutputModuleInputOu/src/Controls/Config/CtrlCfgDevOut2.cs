@@ -650,7 +650,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                 // The device is passed to it as IDeviceIP.
                 this.device = device_in;
 
-                ((TreeGridNodeQuasaren)this).cellName.Value += Quasaren.Devices.DeviceIP.GetFormattedAddress(device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP); ;
+                ((TreeGridNodeQuasaren)this).CellName.Value += Quasaren.Devices.DeviceIP.GetFormattedAddress(device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP); ;
             }
 
             /// <summary>

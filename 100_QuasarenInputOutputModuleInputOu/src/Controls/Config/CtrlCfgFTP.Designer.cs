@@ -24,10 +24,10 @@ partial class CtrlCfgFTP {
     /// the contents of this method with the code editor.
     /// </summary>
     private void InitializeComponent() {
-        nGroupBoxFile = new Forms.NBase_GUI.Controls.NGroupBox();
+        nGroupBoxFile = new global::Quasaren.Forms.NBase_GUI.Controls.NGroupBox();
         listBoxFiles = new System.Windows.Forms.ListBox();
-        nButtonOpen = new Forms.NBase_GUI.Controls.CtrlNPicture();
-        openFileDialog = new Forms.FileDialog.NOpenFileDialog();
+        nButtonOpen = new global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
+        openFileDialog = new global::Quasaren.Forms.FileDialog.NOpenFileDialog();
         nGroupBoxFile.SuspendLayout();
         SuspendLayout();
         // 
@@ -58,7 +58,7 @@ partial class CtrlCfgFTP {
         nButtonOpen.Location = new System.Drawing.Point(9, 122);
         nButtonOpen.Name = "nButtonOpen";
         nButtonOpen.Size = new System.Drawing.Size(67, 22);
-        nButtonOpen.Status = Forms.NBase_GUI.Controls.CtrlNPicture.ctrlState.enable;
+        nButtonOpen.Status = global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture.ctrlState.enable;
         nButtonOpen.TabIndex = 9;
         nButtonOpen.Text = "Open";
         nButtonOpen.ToolTipString = "";

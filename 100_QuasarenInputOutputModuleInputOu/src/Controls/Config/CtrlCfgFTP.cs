@@ -22,9 +22,9 @@ public partial class CtrlCfgFTP:UserControl, IClose, ISave {
         public CtrlCfgFTP() {
             Globalizator.Globalizator.TranslateStrings(this,"");
             InitializeComponent();
-            nButtonOpen.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-            BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            nButtonOpen.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+            BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+            ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
             SetTexts();
         }
 

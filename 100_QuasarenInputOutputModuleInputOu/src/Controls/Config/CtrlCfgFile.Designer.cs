@@ -24,11 +24,11 @@ partial class CtrlCfgFile {
     /// the contents of this method with the code editor.
     /// </summary>
     private void InitializeComponent() {
-        nGroupBoxFile = new Forms.NBase_GUI.Controls.NGroupBox();
-        nButtonOpen = new Forms.NBase_GUI.Controls.CtrlNPicture();
-        textBoxPath = new Forms.NBase_GUI.Controls.NTextBox();
+        nGroupBoxFile = new global::Quasaren.Forms.NBase_GUI.Controls.NGroupBox();
+        nButtonOpen = new global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
+        textBoxPath = new global::Quasaren.Forms.NBase_GUI.Controls.NTextBox();
         label_message = new System.Windows.Forms.Label();
-        openFileDialog = new Forms.FileDialog.NOpenFileDialog();
+        openFileDialog = new global::Quasaren.Forms.FileDialog.NOpenFileDialog();
         nGroupBoxFile.SuspendLayout();
         SuspendLayout();
         // 
@@ -53,7 +53,7 @@ partial class CtrlCfgFile {
         nButtonOpen.Location = new System.Drawing.Point(6, 45);
         nButtonOpen.Name = "nButtonOpen";
         nButtonOpen.Size = new System.Drawing.Size(67, 22);
-        nButtonOpen.Status = Forms.NBase_GUI.Controls.CtrlNPicture.ctrlState.enable;
+        nButtonOpen.Status = global::Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture.ctrlState.enable;
         nButtonOpen.TabIndex = 9;
         nButtonOpen.Text = "Open";
         nButtonOpen.ToolTipString = "";

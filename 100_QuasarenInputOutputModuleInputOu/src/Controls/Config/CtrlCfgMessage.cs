@@ -16,8 +16,8 @@ public partial class CtrlCfgMessage:UserControl, IClose, ISave {
         /// </summary>
         public CtrlCfgMessage() {
             InitializeComponent();
-            BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+            ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
             SetTexts();
         }
 

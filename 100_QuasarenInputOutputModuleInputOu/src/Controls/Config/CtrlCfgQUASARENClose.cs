@@ -9,8 +9,8 @@ public partial class CtrlCfgQUASARENClose:UserControl, IClose, ISave {
         private IOutputAction outputAction;
         public CtrlCfgQUASARENClose() {
             InitializeComponent();
-            BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+            ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
             ISetTexts();
         }
 

@@ -34,8 +34,8 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
             InitializeComponent();
             // Runs after InitializeComponent so the palette colours and localized texts replace
             // the designer values.
-            BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+            ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
 
             SetTexts();
         }

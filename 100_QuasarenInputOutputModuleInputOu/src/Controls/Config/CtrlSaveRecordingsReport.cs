@@ -91,7 +91,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
         /// </summary>
         private void ButtonSetPath_Click(object sender, EventArgs e)
         {
-            Forms.FileDialog.NFolderBrowserDialog dlg = new Forms.FileDialog.NFolderBrowserDialog();
+            global::Quasaren.Forms.FileDialog.NFolderBrowserDialog dlg = new global::Quasaren.Forms.FileDialog.NFolderBrowserDialog();
             dlg.ShowNewFolderButton = true;
             dlg.DiskTypesAllowed = Common.Root.DiskTypesForWrite;
             if(dlg.ShowDialog())

@@ -83,6 +83,8 @@ namespace Quasaren.Common.Enums.PTZ
 
         // The stored motions an I/O scenario's PTZ action runs (036), and no function chosen yet.
         preset = presetMove, tour = tourMove, pattern = patternMove, autoscan = autoscanMove,
+        // and the names the scenario's PTZ settings control (100 CtrlCfgPTZ) gives them
+        presetx = presetMove, tourx = tourMove, patternx = patternMove, autoscanx = autoscanMove,
         Undefined = 0xFE,
 
         // The spellings of the BelleMex driver (014); the stop of a tour and of an auto run get codes

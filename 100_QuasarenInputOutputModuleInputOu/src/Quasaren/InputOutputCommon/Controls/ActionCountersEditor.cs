@@ -2,6 +2,7 @@ using Quasaren.Common;
 using Quasaren.Common.Base.NFile;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.IO;

@@ -2,6 +2,7 @@
 
 using Quasaren.Common;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa.Controls.IO.Presenter;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Basic;
