@@ -116,7 +116,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
             
             lock (treeGridView1)
             {
-                IMNSInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
+                Quasaren.Common.Interfaces.InputOutput.Engine.IInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
 
                 // Nothing is added for any other engine implementation, and the tree then stays
                 // empty.
@@ -170,7 +170,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         {
             if (inputBlock != null)
             {
-                IMNSInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
+                Quasaren.Common.Interfaces.InputOutput.Engine.IInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
 
                 if (inputOutputEngine is InputOutputEngine.InputOutputEngine)
                 {

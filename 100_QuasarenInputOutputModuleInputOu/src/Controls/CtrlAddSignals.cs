@@ -40,36 +40,36 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
         private void InicializeControlsColor()
         {
-            (treeGridView1).BackgroundColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
+            (treeGridView1).BackgroundColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
 
             if (treeGridView1.ColumnHeadersDefaultCellStyle != null)
             {
-                (treeGridView1).ColumnHeadersDefaultCellStyle.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.BlackLight;
-                (treeGridView1).ColumnHeadersDefaultCellStyle.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.TextLight;
+                (treeGridView1).ColumnHeadersDefaultCellStyle.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.BlackLight;
+                (treeGridView1).ColumnHeadersDefaultCellStyle.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.TextLight;
             }
 
             if ((treeGridView1).DefaultCellStyle != null)
             {
-                (treeGridView1).DefaultCellStyle.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
-                (treeGridView1).DefaultCellStyle.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
-                (treeGridView1).DefaultCellStyle.SelectionBackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.extra29;
-                (treeGridView1).DefaultCellStyle.SelectionForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
+                (treeGridView1).DefaultCellStyle.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.GrayLight;
+                (treeGridView1).DefaultCellStyle.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
+                (treeGridView1).DefaultCellStyle.SelectionBackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.extra29;
+                (treeGridView1).DefaultCellStyle.SelectionForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.TextDark;
             }
 
-            collapseAllnToolStripMenuItem1.OffSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
-            collapseAllnToolStripMenuItem1.OnSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
+            collapseAllnToolStripMenuItem1.OffSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
+            collapseAllnToolStripMenuItem1.OnSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
 
-            expandAllnToolStripMenuItem1.OffSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
-            expandAllnToolStripMenuItem1.OnSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
+            expandAllnToolStripMenuItem1.OffSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
+            expandAllnToolStripMenuItem1.OnSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
 
-            selectAllToolStripMenuItem.OffSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
-            selectAllToolStripMenuItem.OnSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
+            selectAllToolStripMenuItem.OffSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
+            selectAllToolStripMenuItem.OnSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
 
-            deselectAllToolStripMenuItem.OffSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
-            deselectAllToolStripMenuItem.OnSecondColorFont = Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
+            deselectAllToolStripMenuItem.OffSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
+            deselectAllToolStripMenuItem.OnSecondColorFont = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
 
-            this.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            this.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            this.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+            this.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
         {
             get
             {
-                return device;
+                return (IQuasarenObject)device;
             }
         }
     }

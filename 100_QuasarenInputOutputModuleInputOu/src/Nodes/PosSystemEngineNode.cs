@@ -92,7 +92,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
         public int QuasarenId { get { return QuasarenObject.QuasarenId; } set { } }
         public IQuasarenObject QuasarenObject
         {
-            get { return device; }
+            get { return (IQuasarenObject)device; }
         }
 
     }
