@@ -125,9 +125,10 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                     string translatingToken = "";                    
                     #region Add output scenario nodes
 
-                    // Takes every enum value except RecClientScheduleEventAction; the list order
+                    // Takes every action (each once: the enum holds other spellings of the same
+                    // values) except RecClientScheduleEventAction; the list order
                     // does not matter, since the sort below reorders it.
-                    List<QUASARENEventOutput> allActionsList = Enum.GetValues(typeof(QUASARENEventOutput)).Cast<QUASARENEventOutput>().ToList<QUASARENEventOutput>();
+                    List<QUASARENEventOutput> allActionsList = Enum.GetValues(typeof(QUASARENEventOutput)).Cast<QUASARENEventOutput>().Distinct().ToList<QUASARENEventOutput>();
                     allActionsList.Remove(QUASARENEventOutput.RecClientScheduleEventAction);
                     
                     foreach (var QUASARENEventOutput in allActionsList)
