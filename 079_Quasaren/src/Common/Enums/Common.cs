@@ -667,7 +667,12 @@ namespace Quasaren.Common.Enums
         g726_2B_per_1Sample_compress_to_1B = aG726_ADPCM,
         dvi_adpcm_4B_compress_to_1B = aIMA_ADPCM,
         MPEG2_2B_per_1Sample_without_compress = aPCM,
-        pcm = aPCM
+        pcm = aPCM,
+
+        // Names the ONVIF driver (115) and the Solmelio cameras (029) give their frames
+        eDEC_Digital_IOEvent = eDigitalInput, EventInput = eDigitalInput, VInputIo = eDigitalInput,
+        eDEC_Analytic_DetectionEvent = eVCA, VMotion = eMotionDetected,
+        AudioFrame_Raw_PCMU_8000_Mono = aG711_ULaw, AudioFrame_Raw_8000_Mono = aG711_ALaw
     }
 
     /// <summary>

@@ -1,6 +1,3 @@
-// PENDING (not compiled: .pending): rename to CtrlDeviceListTests.cs once CtrlDeviceList is in the build.
-// Passed on this branch (after main's 010 TreeGridNode cell mend) with stand-ins for 004 QuasarenDevice/QuasarenStream,
-// 029 NVIP_8DN7560HIRH2P and FormVideoPtzController, and the 058 global:: mends (see the report).
 using System.IO;
 using System.Windows.Forms;
 using Quasaren.Devices.DevFilePlayer;
