@@ -16,8 +16,6 @@ using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Globalizator;
-using Quasaren.InputOutputModule.InputOutput;
-using Quasaren.InputOutputModule.InputOutput.Interfaces;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
 using Quasaren.InputOutputModule.InputOutput_GUI.Nodes;
@@ -118,7 +116,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
             
             lock (treeGridView1)
             {
-                IMNSInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
+                Quasaren.Common.Interfaces.InputOutput.Engine.IInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
 
                 // Nothing is added for any other engine implementation, and the tree then stays
                 // empty.
@@ -127,9 +125,10 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                     string translatingToken = "";                    
                     #region Add output scenario nodes
 
-                    // Takes every enum value except RecClientScheduleEventAction; the list order
+                    // Takes every action (each once: the enum holds other spellings of the same
+                    // values) except RecClientScheduleEventAction; the list order
                     // does not matter, since the sort below reorders it.
-                    List<QUASARENEventOutput> allActionsList = Enum.GetValues(typeof(QUASARENEventOutput)).Cast<QUASARENEventOutput>().ToList<QUASARENEventOutput>();
+                    List<QUASARENEventOutput> allActionsList = Enum.GetValues(typeof(QUASARENEventOutput)).Cast<QUASARENEventOutput>().Distinct().ToList<QUASARENEventOutput>();
                     allActionsList.Remove(QUASARENEventOutput.RecClientScheduleEventAction);
                     
                     foreach (var QUASARENEventOutput in allActionsList)
@@ -172,7 +171,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         {
             if (inputBlock != null)
             {
-                IMNSInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
+                Quasaren.Common.Interfaces.InputOutput.Engine.IInputOutputEngine inputOutputEngine = Root.InputOutputEngine;
 
                 if (inputOutputEngine is InputOutputEngine.InputOutputEngine)
                 {

@@ -4,7 +4,6 @@ using Quasaren.Common.Interfaces.Devices;
 using static Quasaren.Common.Root;
 using Quasaren.InputOutputModule.InputOutput_GUI.Forms;
 using Quasaren.InputOutputModule.InputOutputEngine;
-using Quasaren.InputOutputModule.InputOutputEngine.Devices;
 using Quasaren.Vss.Enums;
 using System;
 using System.Windows.Forms;
@@ -53,14 +52,14 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
             // A period of 1 or more is halved and anything below 1 is doubled, so 4 becomes 2 and
             // 1 becomes 0.5, while 0.5 goes back to 1.
-            if (BaseQuasarenRoot.InputOutputEngine.SignalAnalysisPeriod >= 1)
+            if (global::Quasaren.Common.Root.InputOutputEngine.SignalAnalysisPeriod >= 1)
             {
-                BaseQuasarenRoot.InputOutputEngine.SignalAnalysisPeriod /= 2;
+                global::Quasaren.Common.Root.InputOutputEngine.SignalAnalysisPeriod /= 2;
             }
-            else { BaseQuasarenRoot.InputOutputEngine.SignalAnalysisPeriod *= 2; }
+            else { global::Quasaren.Common.Root.InputOutputEngine.SignalAnalysisPeriod *= 2; }
             // The label is refreshed from the engine value after the change, so it always shows
             // the period now in use.
-            btnPeriod.Text = BaseQuasarenRoot.InputOutputEngine.SignalAnalysisPeriod.ToString()+" [s]";
+            btnPeriod.Text = global::Quasaren.Common.Root.InputOutputEngine.SignalAnalysisPeriod.ToString()+" [s]";
 
         }
 

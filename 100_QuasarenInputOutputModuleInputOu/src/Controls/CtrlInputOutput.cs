@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.ExceptionHandlers;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.Alarm;
@@ -16,10 +15,8 @@ using Quasaren.InputOutputModule.InputOutputEngine.Elements;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces.Mask;
 using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 using Quasaren.InputOutputModule.InputOutput_GUI.Nodes;
-using Quasaren.InputOutputModule.InputOutput_GUI.SetTexts;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using InputOutputCommon;
 
 namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 {
@@ -197,7 +194,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
                 // The analysis period button and the clone/clear menu items are shown only in test
                 // mode.
-                if (Static.Version.TestMode)
+                if (global::Quasaren.Common.Static.Version.TestMode)
                 {
                     btnPeriod.Text = ioEngine.SignalAnalysisPeriod.ToString() + " [s]";
                     cloneScenarioToolStripMenuItem.Visible = true;
@@ -301,8 +298,8 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                             // A central's owner is added before the central, so the parent signal
                             // always precedes its child in the block.
                             var central = (IDeviceCentral)quasarenObject;
-                            CreateInputSignal(inputBlock, central.Owner);
-                            CreateInputSignal(inputBlock, central);
+                            CreateInputSignal(inputBlock, (IQuasarenObject)central.Owner);
+                            CreateInputSignal(inputBlock, (IQuasarenObject)central);
                         }
                         else
                         {
@@ -317,7 +314,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                 {
                     // A camera brings in its device first, then the camera itself.
                     var c = (ICamera)quasarenObject;
-                    CreateInputSignal(inputBlock, c.Device);
+                    CreateInputSignal(inputBlock, (IQuasarenObject)c.Device);
                     CreateInputSignal(inputBlock, quasarenObject);
 
                 }
@@ -372,7 +369,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                         CreateInputSignal(inputBlock, quasarenObject);
                         foreach (IDeviceCentral o in ((IDeviceSystem)quasarenObject).CentralList)
                         {
-                            CreateInputSignal(inputBlock, o);
+                            CreateInputSignal(inputBlock, (IQuasarenObject)o);
                         }
                     }
                     else
@@ -380,12 +377,12 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                         if (quasarenObject is IDeviceCentral)
                         {
                             var central = (IDeviceCentral)quasarenObject;
-                            CreateInputSignal(inputBlock, central.Owner);
+                            CreateInputSignal(inputBlock, (IQuasarenObject)central.Owner);
                             // The owner is cast to IDeviceSystem here. The first branch uses it
                             // only as an IQuasarenObject.
                             foreach (IDeviceCentral o in ((IDeviceSystem)central.Owner).CentralList)
                             {
-                                CreateInputSignal(inputBlock, o);
+                                CreateInputSignal(inputBlock, (IQuasarenObject)o);
                             }
                         }
                         else
@@ -404,7 +401,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                 if (quasarenObject is ICamera)
                 {
                     var c = (ICamera)quasarenObject;
-                    CreateInputSignal(inputBlock, c.Device);
+                    CreateInputSignal(inputBlock, (IQuasarenObject)c.Device);
                     foreach (ICamera o in c.Device.Streams)
                     {
                         CreateInputSignal(inputBlock, o);
@@ -470,7 +467,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
             if (inputBlock != null)
             {
                 var sig = new InputsSignal(quasarenObject);
-                sig.LogOperation = InputOutputEngine.Enums.LogicalOperation.And;
+                sig.LogOperation = InputOutputEngine.Enums.LogicalOperation.AND;
                 sig.SignalIsNegation = false;
                 // Duplicates are left to AddSignalIfNotExist. The caller may pass the same object
                 // more than once.
@@ -589,7 +586,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         {
             lock (treeGridView_actions)
             {
-                string data = Static.EnumsTranslator.Translate_QUASARENEventOutput(outputAction.OutAction);
+                string data = global::Quasaren.Common.Static.EnumsTranslator.Translate_QUASARENEventOutput(outputAction.OutAction);
 
                 var n = new IOOutputActionNode(outputAction, data, treeGridView_actions, false);
                 if (root != null)
@@ -666,7 +663,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         /// Dropped devices and cameras are added with addedFromControl false. Unless Alt+Shift is
         /// held, each one expands to its related objects. The root argument is not used.
         /// </summary>
-        private void AddDragNode(DragBox dragBox, TreeGridNode root)
+        private void AddDragNode(DragBox dragBox, TreeGridNode root = null)
         {
             var _dbox = dragBox as DeviceDragBox;
             if (_dbox != null)

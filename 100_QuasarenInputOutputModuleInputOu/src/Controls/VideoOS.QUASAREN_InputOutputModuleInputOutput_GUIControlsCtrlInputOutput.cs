@@ -523,7 +523,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
                         // The dialog result is not checked, so the values read back from the
                         // control are stored whether the operator pressed OK or Cancel.
-                        new FormControlDisplay(stack, Quasaren.Common.Static.StaticTexts.text_configuration, FormControlDisplay.Buttons.OkCancel).ShowDialog();
+                        new global::Quasaren.Forms.FenvaZa.FormControlDisplay(stack, Quasaren.Common.Static.StaticTexts.text_configuration, global::Quasaren.Forms.FenvaZa.FormControlDisplay.Buttons.OkCancel).ShowDialog();
 
                         maskElement.VcaObjectType = stack.VcaObjectType;
                         maskElement.VcaMoveDirection = stack.VcaMoveDirection;
@@ -540,7 +540,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                     if (maskElement != null)
                     {
                         var stack = new Controls.Config.CtrlRegionStatisticsOrCountersVca(maskElement.VcaObjectType);
-                        new FormControlDisplay(stack, Quasaren.Common.Static.StaticTexts.text_configuration, FormControlDisplay.Buttons.OkCancel).ShowDialog();
+                        new global::Quasaren.Forms.FenvaZa.FormControlDisplay(stack, Quasaren.Common.Static.StaticTexts.text_configuration, global::Quasaren.Forms.FenvaZa.FormControlDisplay.Buttons.OkCancel).ShowDialog();
 
                         maskElement.VcaObjectType = stack.VcaObjectType;
                     }

@@ -13,7 +13,6 @@ using Quasaren.Common.Static;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Tools.Helpers;
 
 using Quasaren.InputOutputModule.InputOutput_GUI.Interfaces;
 

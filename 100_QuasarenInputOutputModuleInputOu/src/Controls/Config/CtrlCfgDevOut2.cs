@@ -3,7 +3,6 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
-using Quasaren.Forms.FenvaZa.Controls.TreeGrid.Interfaces;
 using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.InputOutputModule.InputOutputEngine.Enums;
 using Quasaren.InputOutputModule.InputOutputEngine.Interfaces;
@@ -651,7 +650,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                 // The device is passed to it as IDeviceIP.
                 this.device = device_in;
 
-                ((TreeGridNodeQuasaren)this).cellName.Value += Quasaren.Devices.DeviceIP.GetFormattedAddress(device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP); ;
+                ((TreeGridNodeQuasaren)this).CellName.Value += Quasaren.Devices.DeviceIP.GetFormattedAddress(device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP); ;
             }
 
             /// <summary>
