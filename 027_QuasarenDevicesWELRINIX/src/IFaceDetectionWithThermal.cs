@@ -1,4 +1,3 @@
-using SN_CommonDefine;
 
 namespace Quasaren.Devices.WELRINIX
 {

@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Common.Devices;
+using Quasaren.Common.Devices;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices;
-using Quasaren.Devices.Mjpeg;
-using Quasaren.Devices.Rtp;
-using Quasaren.Devices.Rtsp;
-using Onvif1.Device;
 using AnalysisType         = Quasaren.Common.VssCommon.VideoEvents.Enums.AnalysisType;
-using CameraAcessDataOpputunity = Quasaren.Common.Interfaces.Devices.CameraAcessDataOpputunity;
 using Enums = Quasaren.Common.Enums;
 #pragma warning disable CS8618
 

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Common;
-using Common.Devices;
-using MediaClients.Device;
+using Quasaren.Common;
+using Quasaren.Common.Devices;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Motion;
@@ -11,33 +10,11 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
-using Quasaren.Common.Utils.Misc;
-using Quasaren.Common.Utils.ProccessList;
-using Quasaren.Common.VssCommon.ForResources.AnalogOut;
-using Quasaren.Common.VssCommon.ForResources.Backup;
-using Quasaren.Common.VssCommon.ForResources.Errors;
-using Quasaren.Common.VssCommon.ForResources.Errors.Configurations.Inner;
-using Quasaren.Common.VssCommon.ForResources.Notifications;
-using Quasaren.Common.VssCommon.ForResources.Notifications.Events;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
-using Quasaren.Common.VssCommon.Web.Finders;
 using Quasaren.Devices;
-using Quasaren.Devices.Mjpeg;
-using Quasaren.Devices.Rtp;
-using Quasaren.Devices.Rtsp;
-using Onvif1.Analytics;
-using Onvif1.Device;
-using OnvifDevice;
-using RtspDevice;
-using VssCommon.ForResources.Onvif;
-using VssCommon.ForResources.PTZ;
-using Broadcast = MediaClients.Device.Broadcast;
-using CameraAcessDataOpputunity = Quasaren.Common.Interfaces.Devices.CameraAcessDataOpputunity;
-using CameraTarget         = Common.Devices.CameraTarget;
+using Quasaren.Devices.OnvifDevice;
 using Enums = Quasaren.Common.Enums;
-using MotionFrame   = Quasaren.Common.Base.Motion.MotionFrame;
-using OnvifUnit = OnvifDevice.OnvifUnitWithPttOut;
 #pragma warning disable CS8618
 
 namespace Quasaren.Devices.WELRINIX {
@@ -111,7 +88,7 @@ namespace Quasaren.Devices.WELRINIX {
         /// <summary>
         /// Only FieldsOfView is offered, with the enabled flag left at its default, false.
         /// </summary>
-        internal override IEnumerable<(ThermalEventType TypeEvt, bool IsEnabled)> AvailableThermalAnalyticsType
+        internal override IEnumerable<(ThermalEventType, bool)> AvailableThermalAnalyticsType
         {
             get {
 

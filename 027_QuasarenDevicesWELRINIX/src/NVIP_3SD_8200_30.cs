@@ -1,33 +1,17 @@
 using System;
 using System.Collections.Generic;
-using Common;
-using Common.Devices;
+using Quasaren.Common;
+using Quasaren.Common.Devices;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Utils.ProccessList;
-using Quasaren.Common.VssCommon.ForResources.Backup;
-using Quasaren.Common.VssCommon.ForResources.Errors;
-using Quasaren.Common.VssCommon.ForResources.Errors.Configurations.Inner;
-using Quasaren.Common.VssCommon.ForResources.Notifications;
-using Quasaren.Common.VssCommon.ForResources.Notifications.Events;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices;
-using Quasaren.Devices.Mjpeg;
-using Quasaren.Devices.Rtp;
-using Quasaren.Devices.Rtsp;
-using OnvifClients.Device;
-using OnvifDevice;
-using RtspDevice;
-using VssCommon.ForResources.UpdateStatus;
-using Quasaren.Common.VssCommon.Web.Finders;
+using Quasaren.Devices.OnvifDevice;
 using Enums = Quasaren.Common.Enums;
-using IAnalyticsPersistent = VssCommon.VideoEvents.IAnalyticsPersistent;
 using IObject         = System.Object;
-using CameraAcessDataOpputunity = Quasaren.Common.Interfaces.Devices.CameraAcessDataOpputunity;
-using MultyThreadingSettings = VssCommon.MultyThreadingSettings;
 #pragma warning disable CS8618
 
 namespace Quasaren.Devices.WELRINIX

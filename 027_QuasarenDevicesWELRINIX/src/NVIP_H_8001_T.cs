@@ -1,39 +1,20 @@
 using System;
 using System.Collections.Generic;
-using Common;
-using Common.Devices;
-using Common.Devices.VideoEvents;
-using Common.Devices.VideoEvents.Enums;
-using MediaClients.Device;
+using Quasaren.Common;
+using Quasaren.Common.Devices;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Motion;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Utils.ProccessList;
-using Quasaren.Common.VssCommon.ForResources.Backup;
-using Quasaren.Common.VssCommon.ForResources.Errors;
-using Quasaren.Common.VssCommon.ForResources.Errors.Configurations.Inner;
-using Quasaren.Common.VssCommon.ForResources.Notifications;
-using Quasaren.Common.VssCommon.ForResources.Notifications.Events;
 using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices;
-using Quasaren.Devices.Mjpeg;
-using Quasaren.Devices.Rtp;
-using Quasaren.Devices.Rtsp;
-using OnvifDevice;
-using RtspDevice.Uniview;
-using VssCommon.VideoEvents.Enums;
+using Quasaren.Devices.OnvifDevice;
 using AnalysisType         = Quasaren.Common.VssCommon.VideoEvents.Enums.AnalysisType;
-using CameraAcessDataOpputunity = Quasaren.Common.Interfaces.Devices.CameraAcessDataOpputunity;
 using Enums = Quasaren.Common.Enums;
-using IAnalyticsPersistent = VssCommon.VideoEvents.IAnalyticsPersistent;
 using IObject         = System.Object;
-using MultyThreadingSettings = VssCommon.MultyThreadingSettings;
-using MyRuleSettingsThermometry = Quasaren.Devices.Rtsp.Uniview.MyRuleSettingsThermometry;
 using ThermalEventType = Quasaren.Common.Base.Motion.ThermalEventType;
-using ThermometryRegionRuleRegionType = Common.Devices.ThermometryRegionRuleRegionType;
 #pragma warning disable CS8618
 
 namespace Quasaren.Devices.WELRINIX {
@@ -63,7 +44,7 @@ namespace Quasaren.Devices.WELRINIX {
         /// 2 MoveHome	        - принимает, прибор запоминает, перезагрузка с сохранением
         /// 3 Retail	        - принимает, прибор запоминает, перезагрузка с сохранением
         /// </summary>
-        internal override IEnumerable<(ThermalEventType TypeEvt, bool IsEnabled)> AvailableThermalAnalyticsType      {
+        internal override IEnumerable<(ThermalEventType, bool)> AvailableThermalAnalyticsType      {
             get {
                 // All four thermal events are reported as enabled; the order given here is the
                 // order consumers receive them in.
@@ -114,7 +95,7 @@ namespace Quasaren.Devices.WELRINIX {
         /// 2 MoveHome	        - принимает, прибор запоминает, перезагрузка с сохранением
         /// 3 Retail	        - принимает, прибор запоминает, перезагрузка с сохранением
         /// </summary>
-        internal override IEnumerable<(ThermalEventType TypeEvt, bool IsEnabled)> AvailableThermalAnalyticsType      {
+        internal override IEnumerable<(ThermalEventType, bool)> AvailableThermalAnalyticsType      {
             get {
                 // Same four thermal events, all enabled, in the same order as the sibling thermal
                 // model.

@@ -46,7 +46,7 @@ namespace Quasaren.Devices.WELRINIX
         /// <summary>
         /// Each getter call yields a fresh sequence of four thermal events, all marked available.
         /// </summary>
-        internal override IEnumerable<(ThermalEventType type, bool availability)> AvailableThermalAnalyticsType
+        internal override IEnumerable<(ThermalEventType, bool)> AvailableThermalAnalyticsType
         {
             get
             {

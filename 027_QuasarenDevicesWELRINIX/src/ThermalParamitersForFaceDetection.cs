@@ -1,5 +1,4 @@
 using System;
-using Seldelor.Utilities.Extensions.Bytes;
 using Seldelor.Utilities.Ranges;
 using Quasaren.Common.VssCommon.VideoEvents.Data;
 using Quasaren.Common.Enums;

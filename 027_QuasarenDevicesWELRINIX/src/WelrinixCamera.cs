@@ -10,14 +10,11 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Base.Motion;
-using Quasaren.Common.Base.Serialization;
 using Quasaren.Common.Net;
 using Quasaren.Common.Interfaces;
-using Seldelor = Quasaren.Common.Seldelor.Engine;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.Common.Devices.CameraApi.Welrinix;
 using Quasaren.Common.Base.Fisheye;
-using Quasaren.Common.VssCommon.VideoProcessing;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 
 namespace Quasaren.Devices.WELRINIX

@@ -3,12 +3,8 @@ using System.Xml.Serialization;
 using Quasaren.Common.Base.Fisheye;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices.Camera;
-using Quasaren.Common.Constants;
 using Quasaren.Common.Devices.CameraApi.Welrinix;
 using Quasaren.Common.Properties;
-using Quasaren.Common.VssCommon.Analytics;
-using Quasaren.Devices.Camera.Settings.v5000;
-using Quasaren.Devices.Camera.Settings.v7200;
 using Quasaren.Vss.Enums;
 using System.Drawing;
 

@@ -1,29 +1,20 @@
 using System;
 using System.Xml.Serialization;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Converters;
 using Quasaren.Common.Base.Fisheye;
-using Quasaren.Common.Delegates;
 using Quasaren.Common.Devices.CameraApi.Welrinix;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Extensions;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.Common.Properties;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.VssCommon.Databases.Camera;
 using Quasaren.Devices.Camera;
-using Quasaren.Devices.Camera.Control;
-using Quasaren.Devices.Camera.Settings.v7200;
-using Quasaren.Devices.Camera.Sony;
-using Quasaren.Devices.OnvifCommon;
+using Quasaren.Devices.OnvifDevice.OnvifCommon;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.VssCommon;
 using Quasaren.Vss.Enums;
 using System.Drawing;
-using Quasaren.Common.VssCommon.Analytics;
-using Quasaren.Devices.Camera.Settings.v5000;
 
 namespace Quasaren.Devices.WELRINIX
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Common.Events.Internal;
 
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces.Devices;
@@ -15,17 +14,13 @@ using Quasaren.Common.Base.Motion;
 
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 
-using Quasaren.VssCommon.VideoEvents.Enums;
 using Quasaren.VssCommon.VideoEvents.Data;
 
 using Quasaren.Common.VssCommon.VideoEvents.Data;
 using Quasaren.Common.Base.Fisheye;
-using Quasaren.Common.Constants;
-using Quasaren.Common.Converters;
 using Quasaren.Common.Devices.CameraApi.Welrinix.Interfaces;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
-using Quasaren.Devices.Camera.Settings.v5000;
 using Quasaren.Vss.Enums;
 
 namespace Quasaren.Devices.WELRINIX

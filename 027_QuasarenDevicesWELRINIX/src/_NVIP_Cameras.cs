@@ -5,7 +5,7 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
-using OnvifDevice;
+using Quasaren.Devices.OnvifDevice;
 
 namespace Quasaren.Devices.WELRINIX
 {

@@ -36,6 +36,8 @@ namespace Quasaren.Devices.WELRINIX
 
         object syncStart = new object();
 
+        public override string DeviceSeriesInfo => string.Empty;
+
         public override bool Start()
         {
             lock (syncStart)

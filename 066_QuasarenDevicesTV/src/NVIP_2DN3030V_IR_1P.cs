@@ -7,11 +7,7 @@ using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Interfaces.Network;
-using Quasaren.Common.Interfaces.Searcher;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Settings;
-using Quasaren.Common.StaticData;
 
 namespace Quasaren.Devices.TV
 {

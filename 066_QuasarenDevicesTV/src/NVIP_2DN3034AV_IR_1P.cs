@@ -3,17 +3,13 @@ using System.Collections.Generic;
 
 using SearcherDevices;
 
-using Quasaren.Common.Interfaces.Searcher;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Enums.Searcher;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.PTZ;
-using Quasaren.Common.Interfaces.Settings;
-using Quasaren.Common.StaticData;
 
 namespace Quasaren.Devices.TV
 {

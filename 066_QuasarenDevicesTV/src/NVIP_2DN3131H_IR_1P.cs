@@ -2,8 +2,6 @@ using System;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
-using QuasarenVss.Settings;
-using Interfaces;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Devices;
 using Quasaren.Common.Enums.Devices;

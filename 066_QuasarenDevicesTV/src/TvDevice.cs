@@ -14,17 +14,13 @@ using Seldelor.Utilities.Serializers;
 
 using Quasaren.Common;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Analytics;
 using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.Interfaces;
 using Quasaren.Common.Interfaces.Users;
-using Quasaren.Common.Net.Onvif;
-using Quasaren.Common.Quasaren.Vss.Events;
 using Quasaren.Common.QuasarenLogger;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
@@ -32,18 +28,15 @@ using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.Devices.TV;
-using Quasaren.TvSdk;
-using Quasaren.TvSdkx86;
-using Quasaren.VideoEncoder;
 using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Devices;
 using Quasaren.Vss.Enums;
 
-using NvRTSP.ONVIF;
 
 using SearcherDevices.Utilities;
 
 using rt = Quasaren.Common.Static.StaticTexts;
+using NvIp_DN = Quasaren.Devices.TV;
 
 namespace Quasaren.Devices.TV
 {

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Security.Permissions;
 
-using Quasaren.Vss.Devices.RtspDevice;
 
 using Quasaren.Net.RtspClient;
 using Quasaren.Net.TorreTo;

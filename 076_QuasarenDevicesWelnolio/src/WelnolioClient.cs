@@ -2,10 +2,8 @@ using System;
 using System.Net.Sockets;
 using Quasaren.Net.RtspClient;
 using Quasaren.Net.TorreTo.Rtsp;
-using Quasaren.Net.NetworkEx;
 using Quasaren.Net.TorreTo;
 using Quasaren.Common.Base.DataStream;
-using Quasaren.Devices.Cameras;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Enums;
 

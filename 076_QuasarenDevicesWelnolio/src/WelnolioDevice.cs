@@ -4,34 +4,20 @@ using System.Text;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Base.Devices;
 using System.IO;
-using Quasaren.Devices.Onvif;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Settings;
-using Quasaren.Common.Base.ParamSets;
 using Quasaren.Net.RtspClient;
 using Quasaren.Common.Interfaces.WatchDog;
-using Quasaren.Common.Generes.WatchDog;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Net.TorreTo.Rtsp;
-using Quasaren.Common.Serializers;
-using Quasaren.Common.Configurations;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Interfaces.Licenses;
-using Quasaren.Common.Devices.DIO;
-using Quasaren.Common.Interfaces.ParamSets;
-using Quasaren.Common.Generes.Nvr;
-using Quasaren.Common.Interfaces.Devices.Nvr;
-using Quasaren.Common.Enums.Events;
 using Quasaren.Common.Static;
-using Quasaren.Common.Interfaces.Recording;
 using Quasaren.Common.Net;
 using Quasaren.Common.Base.Events;
 using System.IO.Compression;
-using Quasaren.Common.Stamping;
-using Quasaren.Common.Enums.Recording;
 
 namespace Quasaren.Devices.Welnolio
 {

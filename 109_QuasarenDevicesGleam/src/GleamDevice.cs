@@ -3,34 +3,23 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Timers;
-using Quasaren.Common.Base.Config.Display;
-using Quasaren.Common.Base.Config.Image;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Base.LightIoT;
-using Quasaren.Common.Base.Procedures;
-using Quasaren.Common.Base.Recording;
-using Quasaren.Common.Config;
 using Quasaren.Common.Devices.CameraApi.Gleam;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Events;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.New;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.Net.Onvif;
 using Quasaren.Net.Onvif.devicemgmt;
+using DateTime = System.DateTime;
 using Seldelor.Utilities.Communication;
-using Quasaren.Common.Static.UI;
-using Quasaren.Vss.Devices.Searcher.Utilities;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Motion;
-using Quasaren.Common.Base.PTZ;
 using Quasaren.Vss.Devices;
-using Quasaren.Vss.Devices.Searcher;
 using System.IO;
 
 
@@ -332,7 +321,7 @@ namespace Quasaren.Devices.Gleam
 
         protected string GetMacAddress()
         {
-            devicemgmt.NetworkInterface[] ni = Services.Device.GetNetworkInterfaces();
+            Quasaren.Net.Onvif.devicemgmt.NetworkInterface[] ni = Services.Device.GetNetworkInterfaces();
             // Uses the first network interface only, so an empty array throws here.
             string mac = ni[0].Info.HwAddress;
 

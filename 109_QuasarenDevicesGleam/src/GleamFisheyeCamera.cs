@@ -1,24 +1,15 @@
 using System;
 using System.Collections.Generic;
 using Quasaren.Common.Base.Config.Audio;
-using Quasaren.Common.Base.Config.Display;
-using Quasaren.Common.Base.Config.Image;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Base.Exceptions;
 using Quasaren.Common.Base.Fisheye;
-using Quasaren.Common.Base.Media;
-using Quasaren.Common.Base.PTZ;
-using Quasaren.Common.Base.Procedures;
-using Quasaren.Common.Base.Recording;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Events;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices.OnvifDevice;
-using Quasaren.Interfaces;
 using Quasaren.Net.Onvif.devicemgmt;
 using Quasaren.Net.Onvif.imaging;
 

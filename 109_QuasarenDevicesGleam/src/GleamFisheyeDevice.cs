@@ -1,21 +1,12 @@
 using System;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Procedures;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Events;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
 using Quasaren.Devices.OnvifDevice;
-using Quasaren.Net.Onvif.themis;
-using Quasaren.Net.Onvif.videoenc;
-using Quasaren.Interfaces;
-using Quasaren.Common.Base.Media;
-using Quasaren.Common.Base.PTZ;
-using Quasaren.Common.Base.Exceptions;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Base.Recording;
 using Quasaren.Common.Interfaces.Devices.IP;
 
 namespace Quasaren.Devices.Gleam

@@ -1,14 +1,8 @@
 using System;
 using System.Xml.Serialization;
 using Quasaren.Common.Base;
-using Quasaren.Common.Base.Config.Image;
-using Quasaren.Common.Base.Devices.Series4000;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Base.Exceptions;
 using Quasaren.Common.Base.Fisheye;
-using Quasaren.Common.Base.Media;
-using Quasaren.Common.Base.PTZ;
-using Quasaren.Common.Base.Recording;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;

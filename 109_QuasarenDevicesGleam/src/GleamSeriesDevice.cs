@@ -1,22 +1,10 @@
-using Seldelor.Utilities.QuasarenUtility;
-using Seldelor.Utilities.QuasarenUtility.Crypt;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Base.Entites;
 using Quasaren.Common.Base.Events.Device;
-using Quasaren.Common.Base.Utility;
-using Quasaren.Common.Constants;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Devices.Features;
-using Quasaren.Common.Exceptions;
-using Quasaren.Common.Interfaces.Base;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.Features;
-using Quasaren.Common.Onvif.Extensions;
-using Quasaren.Common.Storages.Remote.Rest.UploadDownload;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
-using Quasaren.Devices.Extensions;
 
 namespace Quasaren.Devices.Gleam
 {

@@ -1,10 +1,6 @@
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Base.Entites;
-using Quasaren.Common.Base.Utility;
-using Quasaren.Common.Constants;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Extensions.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 

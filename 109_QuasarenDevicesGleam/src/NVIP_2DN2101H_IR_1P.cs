@@ -1,7 +1,6 @@
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Interfaces.Base;
 using Quasaren.Common.Interfaces.Devices;
 
 namespace Quasaren.Devices.Gleam

@@ -1,15 +1,8 @@
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Base.Entites;
-using Quasaren.Common.Base.Utility;
-using Quasaren.Common.Constants;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Enums.Extensions.Devices;
-using Quasaren.Common.Interfaces.Base;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
-using Quasaren.Common.Onvif.Extensions;
-using Quasaren.Common.Storages.Remote.Rest.UploadDownload;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 
 namespace Quasaren.Devices.Gleam

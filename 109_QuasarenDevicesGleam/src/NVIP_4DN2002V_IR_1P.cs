@@ -1,9 +1,7 @@
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Interfaces.Base;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.Features;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 
 namespace Quasaren.Devices.Gleam

@@ -3,7 +3,6 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices.WELRINIX;
 using Quasaren.Vss.Devices;
-using Quasaren.Vss.Devices.VssSDK.WELRINIX;
 using System;
 
 namespace Quasaren.Devices.WELRINIX.Models_8000

@@ -1,12 +1,10 @@
 using System;
 using Quasaren.Net.TorreTo;
 using Quasaren.Common.Enums;
-using Quasaren.Net.TorreTo.Rcp;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Events;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
-using Quasaren.Common.Enums.Events;
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices.IP;

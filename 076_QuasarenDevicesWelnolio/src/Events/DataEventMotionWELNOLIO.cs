@@ -1,6 +1,5 @@
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
-using Quasaren.Net.TorreTo.Rcp;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.Common.Base;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Quasaren.Net.TorreTo.Rcp;
 using System.Net.Sockets;
 
 namespace Quasaren.Devices.Welnolio.Events

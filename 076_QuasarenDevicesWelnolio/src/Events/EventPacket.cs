@@ -1,13 +1,8 @@
 using Quasaren.Common.Base;
-using Quasaren.Common.Presentations;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Helpers;
-using Quasaren.Common.Generes.Detect;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Generes;
 using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Static;
-using Quasaren.Common.Base.ParamSets;
 
 namespace Quasaren.Devices.Welnolio.Events
 {

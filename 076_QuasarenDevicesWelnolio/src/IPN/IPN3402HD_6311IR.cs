@@ -1,14 +1,10 @@
 using System;
-using project;
 
 using Quasaren.Common.Base;
-using Quasaren.Net.NetworkEx;
-using Quasaren.Net.Stream.Rtp;
 using Quasaren.Common.Net;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base.DataStream;
-using Quasaren.Common.Interfaces.Network;
 
 namespace Quasaren.Devices.Welnolio.IPN
 {

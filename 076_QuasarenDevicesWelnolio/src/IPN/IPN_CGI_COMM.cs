@@ -18,7 +18,7 @@ namespace Quasaren.Devices.Welnolio.IPN
         /// Fetches a people-counting CSV report. The arguments are joined into the URL unescaped,
         /// and the timeout is fixed at 60 s whatever is passed.
         /// </summary>
-        public static string GetCsvReport(string ipaddr, string from_date, string to_date, string counter_id, string dbsampling, string sorting_order, string value_type, string user, string password, int timeout, IDevice device, Encoding enc = null)
+        public static string GetCsvReport(string ipaddr, string from_date, string to_date, string counter_id, string dbsampling, string sorting_order, string value_type, string user, string password, int timeout = 60000, IDevice device = null, Encoding enc = null)
         {         
             string data = null;                  
             {
@@ -33,7 +33,7 @@ namespace Quasaren.Devices.Welnolio.IPN
         /// without leading zeros. Example: "...sampling=015\n" gives "15"; a failed request gives
         /// "".
         /// </summary>
-        public static string[] GetDatabaseSamling(string ipaddr, string user, string password, int timeout, IDevice device, Encoding enc = null)
+        public static string[] GetDatabaseSamling(string ipaddr, string user, string password, int timeout = 1000, IDevice device = null, Encoding enc = null)
         {
             string[] data = new string[4];
             string[] results = new string[4];

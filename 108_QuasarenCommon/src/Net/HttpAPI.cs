@@ -14,7 +14,7 @@ namespace Quasaren.Common.Net
     /// HTTP requests to the web interface (CGI) of IP devices, and reading of the "name=value"
     /// lines their CGI answers carry.
     /// </summary>
-    public static class HttpAPI
+    public class HttpAPI
     {
         /// <summary>
         /// "http://ip:port", the base the callers append the CGI path to; the port is left out
