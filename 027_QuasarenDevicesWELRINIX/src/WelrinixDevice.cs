@@ -9,11 +9,12 @@ using System.Linq;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
+using Seldelor.Utilities.Communication;
 
 namespace Quasaren.Devices.WELRINIX
 {
 	[Serializable]
-    public class WelrinixDevice : OnvifDevice.OnvifDevice, IIndoorDevice
+    public class WelrinixDevice : OnvifDevice.OnvifDevice, IIndoorDevice, IHttpConnection
 	{
 		public WelrinixDevice() : this(new Version())
 		{}
@@ -72,6 +73,13 @@ namespace Quasaren.Devices.WELRINIX
 			// The current camera count is the new camera's id.
 			return new WelrinixCamera(this, Cameras.Count);
 		}
+
+		/// <summary>
+		/// Base address of the camera's web interface (CGI), for WelrinixCgi.
+		/// </summary>
+		public virtual Uri Uri => new Uri($"http://{Address.GetIP()}:{WWWPort}");
+
+		public bool UseDigestAuthentication { get; }
 
 		protected virtual int InputsMax => 0;
 

@@ -69,7 +69,7 @@ namespace Quasaren.Devices.gen
       if (!string.IsNullOrEmpty(strResponce))
       {
         int audioMode = -1;
-        HttpAPI.ParseIntValue("AUD_AUDIOMODE", strResponce, out audioMode);
+        HttpAPI.ParseIntValue("AUD_AUDIOMODE", strResponce, ref audioMode);
         switch (audioMode)
         {
           case  0:

@@ -6,6 +6,7 @@ using Quasaren.Common.Base.Fisheye;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Interfaces.Devices.IP;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;

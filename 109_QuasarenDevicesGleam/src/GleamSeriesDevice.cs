@@ -133,7 +133,7 @@ namespace Quasaren.Devices.Gleam
 
             if (IsFisheyeModel)
             {
-                foreach (ICameraChannel camera in Cameras)
+                foreach (CameraChannel camera in Cameras)
                 {
                     // Both flags are set on every channel of a fisheye model, not only on the
                     // first one.

@@ -30,5 +30,13 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		UpperRegular = 6,
 		Warning = HighAlarm,
 		Alarm = ToHigh,
+
+		// Names of the thermal face-detection bands (027 ThermalParamitersForFaceDetection)
+		Unknown = WithoutMeasurements,
+		BelowLowestLimit = ToLow,
+		BetweenLowestLimitAndNormalHumanTemperatureBegin = LowAlarm,
+		NormalHumanTemperatureRange = Normal,
+		BetweenNormalHumanTemperatureEndAndHighestLimit = HighAlarm,
+		OverHighestLimit = ToHigh,
 	}
 }

@@ -17,6 +17,9 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		Unset = NotSpecified,
 		Black = BlackList,
 		White = WhiteList,
-		Preferred = 3
+		Preferred = 3,
+
+		// Name of the camera LPR events (015 WelrinixVideoEventAnalyzer)
+		OtherList = NotInList
 	}
 }
