@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using System.Collections;
+using Quasaren.Net.mDNS;
 
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;

@@ -20,7 +20,7 @@ namespace Quasaren.Devices.Welnolio.IPN
         {
             Type = DeviceType.IPN_3402_HD_6311_IR;
             Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
-            Quasaren.Common.Interfaces.Devices.Device.ConfigureStreamMode(this, Common.Enums.Devices.DeviceStreamMode.XStream);
+            Quasaren.Devices.Device.ConfigureStreamMode(this, Common.Enums.Devices.DeviceStreamMode.XStream);
         }
 
         #endregion

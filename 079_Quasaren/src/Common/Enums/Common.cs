@@ -631,6 +631,12 @@ namespace Quasaren.Common.Enums
         FrameLost = eConnection,
         FrameOther = UNKNOWN,
 
+        // Names the Welnolio camera (076) gives its frames; motion on and off are one motion event frame
+        EventMotionOn = eMotionDetected,
+        EventMotionOff = eMotionDetected,
+        EventCameraPlayStop = eCameraPlayStop,
+        StreamDataAudioWavePCM = aPCM,
+
         // Names the BelleMex (7K) driver (014, 068) gives its frames; G722 is a new audio code
         H264KeyFrame = vH264_I,
         H264PredictFrame = vH264_P,
