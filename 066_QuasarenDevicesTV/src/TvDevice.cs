@@ -28,6 +28,8 @@ using Quasaren.Common.VssCommon.VideoEvents;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices.OnvifDevice;
 using Quasaren.Devices.TV;
+using Quasaren.TvSdk;
+using Quasaren.TvSdkx86;
 using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Devices;
 using Quasaren.Vss.Enums;
@@ -37,6 +39,7 @@ using SearcherDevices.Utilities;
 
 using rt = Quasaren.Common.Static.StaticTexts;
 using NvIp_DN = Quasaren.Devices.TV;
+using Series6000 = Quasaren.Devices.TV;
 
 namespace Quasaren.Devices.TV
 {
@@ -184,7 +187,7 @@ namespace Quasaren.Devices.TV
       {
         WwwPort = WWWPort
       };
-      api.LongPolling.EnableDebug = Setup.DebugLogger;
+      api.LongPolling.EnableDebug = Quasaren.Common.Root.Setup.DebugLogger;
       Details = api?.GetDeviceDetails( );
 
       if( Details?.Property != null )
@@ -1084,7 +1087,7 @@ namespace Quasaren.Devices.TV
 
     protected IOnvifEvent PreProcessOnvifEvent( Quasaren.Devices.OnvifDevice.OnvifEventXml onvifEvent )
     {
-      var quasarenEvent = new OnvifEvent( EventType.Quasaren );
+      IOnvifEvent quasarenEvent = new OnvifEvent( EventType.Quasaren );
 
       #region Digital Input events
       if( onvifEvent.Topic.Contains( "DigitalInput" ) )
@@ -1098,7 +1101,7 @@ namespace Quasaren.Devices.TV
         {
           quasarenEvent.Parameter = onvifEvent.sourceElementsValue( "InputToken" );
           //NVIP-2DN3038D-IR analytic I/O is changed to false after initialization, so, when False is detected on initialization we have to Start event
-          if( onvifEvent.OperationProperty == "Initialized" && this is Quasaren.Devices.TV.NvIp_DN.NVIP_2DN3038D_IR_1P )
+          if( onvifEvent.OperationProperty == "Initialized" && this is Quasaren.Devices.TV.NVIP_2DN3038D_IR_1P )
             quasarenEvent.EventType = EventType.Start;
           else
             quasarenEvent.EventType = EventType.Stop;
@@ -1196,9 +1199,9 @@ namespace Quasaren.Devices.TV
           xMlSerializer.Serialize( xmlWriter, mp );
           var xml = stringWriter.ToString( );
           if( Quasaren.Common.Static.Version.Is64bit )
-            return TvSdk.IPTOOL_Modify_Password( xml ) == 4;
+            return global::Quasaren.TvSdk.TvSdk.IPTOOL_Modify_Password( xml ) == 4;
           else
-            return TvSdkx86.IPTOOL_Modify_Password( xml ) == 4;
+            return global::Quasaren.TvSdkx86.TvSdkx86.IPTOOL_Modify_Password( xml ) == 4;
         }
       }
     }
