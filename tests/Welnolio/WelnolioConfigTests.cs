@@ -1,0 +1,39 @@
+using System.Net;
+using Quasaren.Common.Base;
+using Quasaren.Devices.Welnolio;
+using Quasaren.Tests.Net;
+using Xunit;
+
+namespace Quasaren.Tests.Welnolio
+{
+    /// <summary>
+    /// The RTSP stream names of an encoder (076 WelnolioConfig.Init), read from the encoder's
+    /// param.fcgi on 127.0.0.1, which WelnolioCamera builds its stream paths from.
+    /// </summary>
+    public class WelnolioConfigTests
+    {
+        [Fact]
+        public void StreamNamesAreReadFromTheEncodersRtspSettings()
+        {
+            using (var encoder = new LoopbackDevice(context =>
+            {
+                string group = context.Request.QueryString["group"];
+                if (group != null && group.EndsWith(".name"))
+                    LoopbackDevice.Write(context, group + "=live" + group[group.Length - 6] + "\r\n");
+                else
+                    context.Response.StatusCode = 404;
+            }))
+            {
+                var device = new WelnolioDevice();
+                device.Address = AddressIP.Create("127.0.0.1");
+                device.WWWPort = (int)encoder.Port;
+                device.Login = "admin";
+                device.Password = "admin";
+
+                Assert.True(device.Config.Init());
+                Assert.Equal("live0", device.Config.rtspNameStream0);
+                Assert.Equal("live1", device.Config.rtspNameStream1);
+            }
+        }
+    }
+}
