@@ -241,6 +241,7 @@ namespace BelvoRix.PInvoke
             rs_unknown_error = -2,              /*!< unknown error */
             rs_fail = -1,                       /*!< operator fail, like login fail, but you don't care login fail reason */
             rs_success = 0,                     /*!< operator success */
+            RS_ERROR_SUCCESS = rs_success,      /*!< the spelling of 013 SearcherDevices.Series4000 */
         };
 
 
