@@ -6,10 +6,13 @@ using Xunit;
 
 namespace Quasaren.Tests.Welnolio
 {
+    using Root = global::Quasaren.Common.Root;
+
     /// <summary>
     /// The RTSP stream names of an encoder (076 WelnolioConfig.Init), read from the encoder's
     /// param.fcgi on 127.0.0.1, which WelnolioCamera builds its stream paths from.
     /// </summary>
+    [Collection("Root")]
     public class WelnolioConfigTests
     {
         [Fact]
@@ -24,7 +27,13 @@ namespace Quasaren.Tests.Welnolio
                     context.Response.StatusCode = 404;
             }))
             {
-                var device = new WelnolioDevice();
+                // A device made before it is in the device list: no program root here (another
+                // test's root would look the new device up in its list).
+                var oldRoot = Root.BaseQuasarenRoot;
+                Root.BaseQuasarenRoot = null;
+                WelnolioDevice device;
+                try { device = new WelnolioDevice(); }
+                finally { Root.BaseQuasarenRoot = oldRoot; }
                 device.Address = AddressIP.Create("127.0.0.1");
                 device.WWWPort = (int)encoder.Port;
                 device.Login = "admin";
