@@ -9,7 +9,6 @@ using Quasaren.Common.Interfaces.Devices;
 using System.Collections;
 using Quasaren.Net.mDNS;
 
-using Quasaren.Common.Devices.DIO;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;

@@ -1,14 +1,10 @@
 using System;
-using project;
 
 using Quasaren.Common.Base;
-using Quasaren.Net.NetworkEx;
-using Quasaren.Net.Stream.Rtp;
 using Quasaren.Common.Net;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base.DataStream;
-using Quasaren.Common.Interfaces.Network;
 
 namespace Quasaren.Devices.Welnolio.IPN
 {
@@ -24,7 +20,7 @@ namespace Quasaren.Devices.Welnolio.IPN
         {
             Type = DeviceType.IPN_3402_HD_6311_IR;
             Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
-            Quasaren.Common.Interfaces.Devices.Device.ConfigureStreamMode(this, Common.Enums.Devices.DeviceStreamMode.XStream);
+            Quasaren.Devices.Device.ConfigureStreamMode(this, Common.Enums.Devices.DeviceStreamMode.XStream);
         }
 
         #endregion
