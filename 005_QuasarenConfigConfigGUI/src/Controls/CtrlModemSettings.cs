@@ -6,6 +6,7 @@ using Quasaren.Devices;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.LogSystem;
 using static Quasaren.Vss.Configuration;

@@ -118,7 +118,7 @@ public static class WelrinixCgi
             };
         }
 
-        var response = new HttpCommunication(connections, isDigest, needValidatePassword: isDigest).Get(request.Request);
+        var response = new HttpCommunication(connections, isDigest, digestAuthorization: isDigest).Get(request.Request);
 
         // Returns null when the response has no productModel.
         return WelrinixDeviceInfo.TryCreateFromString(response.DataAsString);
