@@ -38,7 +38,7 @@ namespace Firewall_GUI.Controls
             nToolStripMenuItem_Delete.OffSecondColorFont = Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Silver;
             nToolStripMenuItem_Delete.OnSecondColorFont = Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.LightGray;
             this.BackColor = Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            this.TranslateControls();
+            Globalizator.TranslateControls(this);
             // The designer sets this text as a literal, so the translated field is copied in here.
             nToolStripMenuItem_Delete.Text = text_Delete;
             TranslateTableHeader();

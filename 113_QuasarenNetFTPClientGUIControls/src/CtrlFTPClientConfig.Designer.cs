@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Net.FTPClient_GUI.Controls
 {

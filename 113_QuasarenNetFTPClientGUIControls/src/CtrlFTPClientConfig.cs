@@ -4,7 +4,6 @@ using Quasaren.Common;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.Settings;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
@@ -12,6 +11,7 @@ using Quasaren.Globalizator;
 using Quasaren.Net.FTPClient_Engine;
 using static Quasaren.Vss.Configuration;
 using Quasaren.Vss.Enums;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Net.FTPClient_GUI.Controls
 {

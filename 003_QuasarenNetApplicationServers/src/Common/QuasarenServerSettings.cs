@@ -48,7 +48,7 @@ namespace Quasaren.Net.ApplicationServers.Common
         {
             // The relative name is passed to Storage, which resolves it; on a failed load,
             // defaults are written so the file exists next time.
-            if (!(Storage.Load(Path.Combine(ApplicationServersInfo.ConfigDirectoryName, "ServerSettings"), ref settings)))
+            if (!(Storage.Load(Path.Combine(ApplicationServersInfo.ConfigDirectoryName, "ServerSettings"), out settings)))
             {
                 settings = new ServerSettings_Internals();
                 SaveConfigure();

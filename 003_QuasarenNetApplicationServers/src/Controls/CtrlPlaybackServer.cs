@@ -6,6 +6,7 @@ using Quasaren.Net.PlaybackServer.PlaybackServer_Engine;
 using Quasaren.Net.Server;
 using System;
 using System.Windows.Forms;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Net.ApplicationServers.Controls
 {

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Quasaren.Common.Base.Net;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Static;
@@ -15,13 +16,13 @@ namespace Quasaren.Net.ApplicationServers.Controls
         {
             InitializeComponent();
 
-            nGroupBox_quasarenServer.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
-            ctrlNPicture_QUASARENReset.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-            ctrlNPicture_QUASARENClose.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-            ctrlNPicture_QUASARENOpen.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
-            label_serverIs_.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
-            this.BackColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
-            this.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            nGroupBox_quasarenServer.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            ctrlNPicture_QUASARENReset.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+            ctrlNPicture_QUASARENClose.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+            ctrlNPicture_QUASARENOpen.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.DimGray;
+            label_serverIs_.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+            this.BackColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Graphite;
+            this.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
             // The menu item's Click is wired here rather than in the designer. Adding it there as
             // well would run the handler twice.
             this.nToolStripMenuItemDefaultName.Click += new System.EventHandler(nToolStripMenuItemDefaultName_Click);
@@ -46,9 +47,9 @@ namespace Quasaren.Net.ApplicationServers.Controls
             // Only this concrete server type can be configured here. Any other object, or null,
             // leaves the group box disabled and quasarenServer null, and every handler then does
             // nothing.
-            if (Common.Root.QuasarenServer is QuasarenServer.QuasarenServer_Engine.QuasarenServer)
+            if (global::Quasaren.Common.Root.QuasarenServer is QuasarenServer.QuasarenServer_Engine.QuasarenServer)
             {
-                this.quasarenServer = (QuasarenServer.QuasarenServer_Engine.QuasarenServer)Common.Root.QuasarenServer;
+                this.quasarenServer = (QuasarenServer.QuasarenServer_Engine.QuasarenServer)global::Quasaren.Common.Root.QuasarenServer;
                 nGroupBox_quasarenServer.Enabled = true;
             }
             else
@@ -120,13 +121,13 @@ namespace Quasaren.Net.ApplicationServers.Controls
                 if (this.quasarenServer.IsServerRunning())
                 {
                     this.label_serverIs_.Text = StaticTexts.text_serverIsRunning;
-                    this.label_serverIs_.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
+                    this.label_serverIs_.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.Gainsboro;
                     this.SetQUASARENServerButtons(true);
                 }
                 else
                 {
                     this.label_serverIs_.Text = StaticTexts.text_serverIsntRunning;
-                    this.label_serverIs_.ForeColor = Forms.NBase_GUI.CalsavexPalette.BasePalette.extra40;
+                    this.label_serverIs_.ForeColor = global::Quasaren.Forms.NBase_GUI.CalsavexPalette.BasePalette.extra40;
                     this.SetQUASARENServerButtons(false);
                 }
 
@@ -223,7 +224,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
 
         private void ctrlNPicture_RTSPDiagnostic_Click(object sender, EventArgs e)
         {
-            Common.Root.Windows.ShowQuasarenServerDiagnostic();
+            global::Quasaren.Common.Root.Windows.ShowQuasarenServerDiagnostic();
         }
 
         private void nToolStripMenuItemDefaultName_Click(object sender, EventArgs e)

@@ -9,12 +9,14 @@ using Quasaren.Forms.NBase_GUI.Controls.DataGrid;
 using Quasaren.Forms.NBase_GUI.Controls.Menu;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes;
+using CameraNode = Quasaren.Net.ApplicationServers.Nodes.CameraNode;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Net.ApplicationServers.Controls
 {

@@ -91,8 +91,18 @@ public partial class CtrlTreeServerIO : UserControl, IClose, ISave, ISelectedEle
         }
         // Every IONode row saves its own values first; the device configuration is then saved once
         // for all of them.
-        Configuration.SaveDevicesRequest();
+        global::Quasaren.Save.Configuration.SaveDevicesRequest();
         return true;
+    }
+
+    public bool Reset()
+    {
+        return true;
+    }
+
+    public string GetInfoChange()
+    {
+        return "";
     }
 
     private void SelectNode(object obj)
@@ -140,9 +150,9 @@ public partial class CtrlTreeServerIO : UserControl, IClose, ISave, ISelectedEle
     {
         try
         {
-            if (Common.Root.BaseQuasarenRoot != null && Common.Root.BaseQuasarenRoot.Devices != null && Common.Root.BaseQuasarenRoot.Devices.Devices != null)
+            if (global::Quasaren.Common.Root.BaseQuasarenRoot != null && global::Quasaren.Common.Root.BaseQuasarenRoot.Devices != null && global::Quasaren.Common.Root.BaseQuasarenRoot.Devices.Devices != null)
             {
-                BuildDeviceNodes(Common.Root.BaseQuasarenRoot.Devices.Devices);
+                BuildDeviceNodes(global::Quasaren.Common.Root.BaseQuasarenRoot.Devices.Devices);
             }
         }
         catch
@@ -153,7 +163,7 @@ public partial class CtrlTreeServerIO : UserControl, IClose, ISave, ISelectedEle
         timer.Start();
     }
 
-    private void BuildDeviceNodes(List<Common.Interfaces.Devices.IDevice> devices)
+    private void BuildDeviceNodes(List<global::Quasaren.Common.Interfaces.Devices.IDevice> devices)
     {
         if (devices != null)
         {
@@ -166,18 +176,18 @@ public partial class CtrlTreeServerIO : UserControl, IClose, ISave, ISelectedEle
                     // All device nodes are removed and recreated, so any unsaved edits in the rows
                     // are lost on rebuild.
                     treeGridView.Nodes.Clear();
-                    foreach (Common.Interfaces.Devices.IDevice dev in devices)
+                    foreach (global::Quasaren.Common.Interfaces.Devices.IDevice dev in devices)
                     {
                         AddDeviceNode(dev, null);
                     }
                 }
             }
         }
-        if (Common.Root.BaseQuasarenRoot != null)
+        if (global::Quasaren.Common.Root.BaseQuasarenRoot != null)
         {
             // Stores the list's modification time rather than the clock, so IsRebuildNeeded
             // compares like with like and stays false until the list changes again.
-            timeNodesBuild = Common.Root.BaseQuasarenRoot.Devices.TimeLastModification;
+            timeNodesBuild = global::Quasaren.Common.Root.BaseQuasarenRoot.Devices.TimeLastModification;
         }
         else
         {
@@ -208,9 +218,9 @@ public partial class CtrlTreeServerIO : UserControl, IClose, ISave, ISelectedEle
     {
         try
         {
-            if (IsRebuildNeeded && Common.Root.BaseQuasarenRoot != null)
+            if (IsRebuildNeeded && global::Quasaren.Common.Root.BaseQuasarenRoot != null)
             {
-                BuildDeviceNodes(Common.Root.BaseQuasarenRoot.Devices.Devices);
+                BuildDeviceNodes(global::Quasaren.Common.Root.BaseQuasarenRoot.Devices.Devices);
             }
         }
         catch
@@ -225,9 +235,9 @@ public partial class CtrlTreeServerIO : UserControl, IClose, ISave, ISelectedEle
             // Rebuild only when the device list has changed since the last build and that change
             // is more than 1000 ms old. A burst of edits then gives one rebuild, e.g. a change at
             // 10:00:00.200 is picked up by the first tick after 10:00:01.200.
-            if (Common.Root.BaseQuasarenRoot != null && timeNodesBuild != Common.Root.BaseQuasarenRoot.Devices.TimeLastModification)
+            if (global::Quasaren.Common.Root.BaseQuasarenRoot != null && timeNodesBuild != global::Quasaren.Common.Root.BaseQuasarenRoot.Devices.TimeLastModification)
             {
-                if (Common.Root.BaseQuasarenRoot.Devices.TimeLastModification.AddMilliseconds(1000) < DateTime.Now)
+                if (global::Quasaren.Common.Root.BaseQuasarenRoot.Devices.TimeLastModification.AddMilliseconds(1000) < DateTime.Now)
                 {
                     return true;
                 }

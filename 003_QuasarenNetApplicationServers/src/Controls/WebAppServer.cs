@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using static Quasaren.Common.Root;
 using Quasaren.Common.WebServer.Abstractions;
 using Quasaren.Forms;
@@ -16,7 +17,7 @@ public class WebAppServer : UserControl
     {
         InitializeComponent();
 
-        nGroupBox.Text = Common.Static.StaticTexts.text_webAppClient;
+        nGroupBox.Text = global::Quasaren.Common.Static.StaticTexts.text_webAppClient;
         // Assigning Checked here fires checkBox1_CheckedChanged, because InitializeComponent has
         // already wired it, so loading the form saves the settings once.
         checkBox1.Checked = ApplicationSettingsManager.Configuration.UseHttps;
@@ -36,15 +37,15 @@ public class WebAppServer : UserControl
 
     private void SetTranslation()
     {
-        ButtonSetupCertificate.Text = Common.Static.StaticTexts.text_Certificate_SetupCertificate;
-        ButtonGenerateSelfSignCertificate.Text = Common.Static.StaticTexts.text_Certificate_GenerateSelfSignCertificate;
+        ButtonSetupCertificate.Text = global::Quasaren.Common.Static.StaticTexts.text_Certificate_SetupCertificate;
+        ButtonGenerateSelfSignCertificate.Text = global::Quasaren.Common.Static.StaticTexts.text_Certificate_GenerateSelfSignCertificate;
         
         
-        ctrlNPicture_WebAppDiagnostic.Text = Common.Static.StaticTexts.text_diagnostic;
-        label_RTSPPort.Text = Common.Static.StaticTexts.text_port;
-        ctrlNPicture_RTSPReset.Text = Common.Static.StaticTexts.text_restart;
-        ctrlNPicture_RTSPOpen.Text = Common.Static.StaticTexts.text_run;
-        ctrlNPicture_RTSPClose.Text = Common.Static.StaticTexts.text_stop;
+        ctrlNPicture_WebAppDiagnostic.Text = global::Quasaren.Common.Static.StaticTexts.text_diagnostic;
+        label_RTSPPort.Text = global::Quasaren.Common.Static.StaticTexts.text_port;
+        ctrlNPicture_RTSPReset.Text = global::Quasaren.Common.Static.StaticTexts.text_restart;
+        ctrlNPicture_RTSPOpen.Text = global::Quasaren.Common.Static.StaticTexts.text_run;
+        ctrlNPicture_RTSPClose.Text = global::Quasaren.Common.Static.StaticTexts.text_stop;
     }
 
     /// <summary>
@@ -143,7 +144,7 @@ public class WebAppServer : UserControl
             // event replaces it.
             _ = Task.Run(() => { return ServiceLocator.GetService<IWebServer>().Restart(); });
             
-            label_serverIs_.Text = Common.Static.StaticTexts.text_serverWWWRestarted;
+            label_serverIs_.Text = global::Quasaren.Common.Static.StaticTexts.text_serverWWWRestarted;
         }
     }
 
@@ -156,7 +157,7 @@ public class WebAppServer : UserControl
         if (state == false)
         {
             label_serverIs_.ForeColor = Color.Yellow;
-            label_serverIs_.Text = Common.Static.StaticTexts.text_serverIsntRunning;
+            label_serverIs_.Text = global::Quasaren.Common.Static.StaticTexts.text_serverIsntRunning;
 
             ctrlNPicture_RTSPOpen.Enabled = true;
             ctrlNPicture_RTSPClose.Enabled = false;
@@ -164,7 +165,7 @@ public class WebAppServer : UserControl
         else
         {
             label_serverIs_.ForeColor = Color.WhiteSmoke;
-            label_serverIs_.Text = Common.Static.StaticTexts.text_serverIsRunning;
+            label_serverIs_.Text = global::Quasaren.Common.Static.StaticTexts.text_serverIsRunning;
 
             ctrlNPicture_RTSPOpen.Enabled = false;
             ctrlNPicture_RTSPClose.Enabled = true;

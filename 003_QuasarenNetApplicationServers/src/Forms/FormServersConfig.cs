@@ -43,14 +43,14 @@ namespace Quasaren.Net.ApplicationServers.Forms
         {
 
             // Asks only when something changed; answering No discards the edits.
-            if (this.ctrlServersConfig1.IsChanged() && NMessageBox.ShowF(Common.Static.StaticTexts.text_changedHasBeenMade, Common.Static.StaticTexts.text_CaptionInformation, NMessageBoxButtons.YesNo, NMessageBoxIcons.Question) == DialogResult.Yes)
+            if (this.ctrlServersConfig1.IsChanged() && NMessageBox.ShowF(global::Quasaren.Common.Static.StaticTexts.text_changedHasBeenMade, global::Quasaren.Common.Static.StaticTexts.text_CaptionInformation, NMessageBoxButtons.YesNo, NMessageBoxIcons.Question) == DialogResult.Yes)
             {
                 this.ctrlServersConfig1.Save();
             }
 
             // Runs on every close, whatever the answer, so other pending configuration is
             // persisted too.
-            Configuration.SaveConfigurationAsync();
+            global::Quasaren.Save.Configuration.SaveConfigurationAsync();
 
         }
 

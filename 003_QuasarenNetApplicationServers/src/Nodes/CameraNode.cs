@@ -1,4 +1,3 @@
-using Quasaren.Common.Base.Playback;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.NBase_GUI.Controls.DataGrid;
@@ -99,7 +98,7 @@ namespace Quasaren.Net.ApplicationServers.Nodes
             (((ICamera)camera).Device as IDevice).ConfigStamp = System.DateTime.Now;
             // Stamping the owning device's ConfigStamp before requesting a device save marks that
             // device's configuration as newer.
-            Configuration.SaveDevicesRequest();
+            global::Quasaren.Save.Configuration.SaveDevicesRequest();
         }
 
         /// <summary>

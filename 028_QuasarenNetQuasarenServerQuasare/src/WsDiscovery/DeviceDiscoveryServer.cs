@@ -38,6 +38,8 @@ namespace Quasaren.Net.WsDiscovery.Server
 
         public ProbeMatch DeviceMatch { get; set; }
 
+        public bool IsOpen => work;
+
         public void Open()
         {
             Close();

@@ -1,5 +1,6 @@
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Net.QuasarenServer.ZalveMex.Controls
 {

@@ -13,6 +13,7 @@ using Quasaren.Forms.NBase_GUI;
 using Quasaren.Net.Server;
 using Quasaren.Net.QuasarenServer.QuasarenServer_Engine;
 using Quasaren.Net.QuasarenRtspServer.ZalriRen;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 
 namespace Quasaren.Net.QuasarenServer.ZalveMex.Controls
