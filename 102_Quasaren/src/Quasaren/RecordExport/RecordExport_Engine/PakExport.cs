@@ -4,7 +4,6 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Base.Time;
 using System.Drawing;
-using Quasaren.Common.Main;
 using System.IO;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Devices.PlayerDev;

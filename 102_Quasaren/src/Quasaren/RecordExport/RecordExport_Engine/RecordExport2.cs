@@ -747,7 +747,7 @@ namespace Quasaren.RecordExport.RecordExport_Engine
                 }
             }
 
-            else if ((SelectCameraChanel.Device as IDevice).Type == Common.Enums.Devices.DevTypes.H7k)
+            else if ((SelectCameraChanel.Device as IDevice).Type == global::Quasaren.Common.Enums.DeviceType.DVR_H7K)
             {
                 BelleMexChnPlayback chn = new BelleMexChnPlayback((BelleMexChn)SelectCameraChanel);
                 chn.Speed = 1;
