@@ -22,6 +22,8 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuView;
         private ToolStripMenuItem menuVideo1;
         private ToolStripMenuItem menuDeviceList;
+        private ToolStripMenuItem menuMaps;
+        private ToolStripMenuItem menuMapEditor;
         private DockContent deviceList;
         private ToolStripMenuItem menuVideo2;
         private ToolStripMenuItem menuPlayer;
@@ -72,6 +74,8 @@ namespace Quasaren.Forms.FenvaZa
             this.menuView = new ToolStripMenuItem();
             this.menuVideo1 = new ToolStripMenuItem();
             this.menuDeviceList = new ToolStripMenuItem();
+            this.menuMaps = new ToolStripMenuItem();
+            this.menuMapEditor = new ToolStripMenuItem();
             this.menuVideo2 = new ToolStripMenuItem();
             this.menuPlayer = new ToolStripMenuItem();
             this.menuExports = new ToolStripMenuItem();
@@ -113,7 +117,7 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuView
             // 
-            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuPlayer, this.menuDeviceList });
+            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuPlayer, this.menuDeviceList, this.menuMaps, this.menuMapEditor });
             this.menuView.Name = "menuView";
             this.menuView.Text = "View";
             this.menuView.DropDownOpening += menu_DropDownOpening;
@@ -129,6 +133,13 @@ namespace Quasaren.Forms.FenvaZa
             this.menuDeviceList.Name = "menuDeviceList";
             this.menuDeviceList.Text = "Device list";
             this.menuDeviceList.Click += (s, e) => ShowDeviceList();
+            // The maps (110): the viewer and the editor, for users whose group has maps switched on.
+            this.menuMaps.Name = "menuMaps";
+            this.menuMaps.Text = "Maps";
+            this.menuMaps.Click += (s, e) => ShowWindow(new global::Quasaren.Map.Maps.Forms.ViewMap());
+            this.menuMapEditor.Name = "menuMapEditor";
+            this.menuMapEditor.Text = "Map editor";
+            this.menuMapEditor.Click += (s, e) => ShowWindow(new global::Quasaren.Map.Maps.Forms.EditMap());
             // 
             // menuExports
             // 
@@ -190,6 +201,7 @@ namespace Quasaren.Forms.FenvaZa
             menuVideo1.Enabled = Root.Windows.ShowVideo1 != null;
             menuVideo2.Enabled = Root.Windows.ShowVideo2 != null;
             menuPlayer.Enabled = Root.Windows.ShowPlayer != null;
+            menuMaps.Enabled = menuMapEditor.Enabled = Root.CurrentLogin?.User?.OwnerGroup?.MapsActive == true;
             menuAviExport.Enabled = Root.Windows.ShowAviExport != null;
             menuDatExport.Enabled = Root.Windows.ShowDatExport != null;
             menuRecordExport.Enabled = Root.Windows.ShowRecordExport != null;
