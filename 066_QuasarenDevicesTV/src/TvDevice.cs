@@ -183,7 +183,7 @@ namespace Quasaren.Devices.TV
     protected override ReturnCode DoConnect( )
     {
       this.api?.Close( );
-      this.api = new Common.Devices.CameraApi.TV.TvAPI( this.Address, new NetworkCredential( this.Login, this.Password ), QuasarenLogger.Instance.Video )
+      this.api = new Common.Devices.CameraApi.TV.TvAPI( this.Address, new NetworkCredential( this.Login, this.Password ), QuasarenLogger.Instance.Video as IItemsLogger )
       {
         WwwPort = WWWPort
       };

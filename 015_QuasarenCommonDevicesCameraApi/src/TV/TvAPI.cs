@@ -20,7 +20,6 @@ using Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling.Messages;
 using Quasaren.Common.Devices.CameraApi.TV.Cgi.Messages;
 using Quasaren.Common.Net;
 using Quasaren.VssCommon.Base.Configurations;
-using Onvif;
 
 namespace Quasaren.Common.Devices.CameraApi.TV
 {

@@ -3,7 +3,6 @@ using Seldelor.Utilities.Communication;
 using Seldelor.Utilities.Primitives;
 
 using Quasaren.Common.Enums.Devices.Alarm;
-using Quasaren.Common.Enums.Devices.Camera;
 
 namespace Quasaren.Common.Devices.CameraApi.TV;
 

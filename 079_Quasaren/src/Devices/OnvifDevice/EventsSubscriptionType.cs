@@ -21,6 +21,9 @@ namespace Quasaren.Devices.OnvifDevice
         Disabled = 255,
 
         // The ONVIF driver's (115) spellings; Tcp is the camera's own event port (029)
-        Base = BaseSubscription, NotSet = Disabled, Tcp = 5
+        Base = BaseSubscription, NotSet = Disabled, Tcp = 5,
+        // The TV cameras' spellings (066): ONVIF pull point, base subscription, the camera's own
+        // long polling, and no event reading at all
+        Onvif = PullPoint, Default = BaseSubscription, IPOlympus = LongPolling, NoInitialization = Disabled
     }
 }

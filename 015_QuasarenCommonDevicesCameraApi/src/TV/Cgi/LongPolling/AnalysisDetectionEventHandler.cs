@@ -1,5 +1,3 @@
-using Seldelor.Utilities.Log;
-using Quasaren.Common.Devices.CameraApi.WELRINIX.LongPoll.Enums;
 using Quasaren.Common.VssCommon.VideoEvents.Data;
 
 namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling

@@ -343,13 +343,13 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
                 switch (mse.Type)
                 {
                     case AlarmType.SMART_AVD_CLARITY:
-                        data = new VideoAbnormalityData { Type = VideoAbnormalityType.Clarity };
+                        data = new VideoAbnormalityData { Type = VideoAbnormalityType.ClarityAbnormal };
                         break;
                     case AlarmType.SMART_AVD_COLOR:
-                        data = new VideoAbnormalityData { Type = VideoAbnormalityType.Color };
+                        data = new VideoAbnormalityData { Type = VideoAbnormalityType.ColorAbnormal };
                         break;
                     case AlarmType.SMART_AVD_SCENE:
-                        data = new VideoAbnormalityData { Type = VideoAbnormalityType.Scene };
+                        data = new VideoAbnormalityData { Type = VideoAbnormalityType.SceneChange };
                         break;
                 }
 
@@ -529,7 +529,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
                         {
                             LicenseNumber = mse.PlateNumber,
                             Country = "",
-                            LType = LprAccessListType.None,
+                            LType = LprAccessListType.NotSpecified,
                             ImageString = mse?.TargetImageData?.SourceBase64Data,
                         };
                         lprDetections.Add(LprVideoDetectionEvent.CreateLpr6500Event(data));
@@ -547,7 +547,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
             {
                 message.ListInfo.ForEach(mse =>
                 {
-                    var data = new FacialDetectionEventData();
+                    var data = new FaceEventData();
                     list.Add(new FacialDetectionEvent(data)
                     {
                         DetectionMethod = DetectionMethod.AnalyticObjectLocator,

@@ -11,6 +11,10 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling.Messages
     public enum SmartType
     {
         Unknown,
+        /// <summary>
+        /// Same value as Unknown (the spelling TvAPI compares with).
+        /// </summary>
+        None = Unknown,
 
         /// <summary>
         /// 区域入侵
