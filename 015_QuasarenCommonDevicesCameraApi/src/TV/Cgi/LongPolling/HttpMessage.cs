@@ -55,15 +55,24 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
         public bool FromStream(StreamReader reader, ref string buffer, string debugIp = null)
         {
             buffer ??= "";
-            if (!TryParse(ref buffer))
+            var encoding = reader.CurrentEncoding;
+            if (!TryParse(ref buffer, encoding))
             {
+                // Keeps reading while the reader still holds text it has taken from the socket
+                // (Peek answers -1 without waiting once the socket had no more to give).
                 char[] chars = new char[64 * 1024];
-                int read = reader.Read(chars, 0, chars.Length);
-                if (read <= 0)
-                    return false;
-                buffer += new string(chars, 0, read);
-                if (!TryParse(ref buffer))
-                    return false;
+                do
+                {
+                    int read = reader.Read(chars, 0, chars.Length);
+                    if (read <= 0)
+                        return false;
+                    buffer += new string(chars, 0, read);
+                    if (TryParse(ref buffer, encoding))
+                        break;
+                    if (reader.Peek() < 0)
+                        return false;
+                }
+                while (true);
             }
 
             if (debugIp != null)
@@ -71,7 +80,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
             return true;
         }
 
-        private bool TryParse(ref string buffer)
+        private bool TryParse(ref string buffer, Encoding encoding)
         {
             // Skip blank lines between messages.
             int start = 0;
@@ -95,13 +104,18 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
             if (Headers.TryGetValue("Content-Length", out var lengthText))
                 int.TryParse(lengthText, out length);
 
+            // Content-Length counts bytes: the body is the text whose bytes in the reader's
+            // encoding make that count (fewer characters than bytes where the text is not ASCII).
             int bodyStart = headerEnd + HeaderEnd.Length;
-            if (buffer.Length - bodyStart < length)
+            int chars = Math.Min(length, buffer.Length - bodyStart);
+            while (chars > 0 && encoding.GetByteCount(buffer.ToCharArray(bodyStart, chars)) > length)
+                chars--;
+            if (encoding.GetByteCount(buffer.ToCharArray(bodyStart, chars)) < length)
                 return false;
 
             StartLine = lines[0];
-            Content = buffer.Substring(bodyStart, length);
-            buffer = buffer.Substring(bodyStart + length);
+            Content = buffer.Substring(bodyStart, chars);
+            buffer = buffer.Substring(bodyStart + chars);
             Message = IsHttpResponse ? null : ParseMessage(Content);
             return true;
         }

@@ -96,7 +96,8 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling.Subscriptions
         public TypedValue<int> InitTermTime { get; set; } = new TypedValue<int> { Type = "uint32" };
 
         /// <summary>
-        /// The given alarms, after the default types when subscribeDefaultTypes is set, each once.
+        /// The given alarms, after the default types when subscribeDefaultTypes is set, each once;
+        /// the camera names VEHICE "VEHICLE".
         /// </summary>
         public static BaseSubscribe Create(List<SmartType> alarms, bool subscribeDefaultTypes)
         {
@@ -109,7 +110,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling.Subscriptions
             return new BaseSubscribe
             {
                 SubscribeList = types.Where(t => t != SmartType.Unknown).Distinct()
-                    .Select(t => new SubscribeItem { SmartType = t.ToString(), SubscribeRelation = SubscribeOption.ALARM }).ToList()
+                    .Select(t => new SubscribeItem { SmartType = t == SmartType.VEHICE ? "VEHICLE" : t.ToString(), SubscribeRelation = SubscribeOption.ALARM }).ToList()
             };
         }
     }
