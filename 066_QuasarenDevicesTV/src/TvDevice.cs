@@ -258,7 +258,8 @@ namespace Quasaren.Devices.TV
     internal static Type GetTypeByName(string name)
     {
       Assembly assem = typeof(TvDevice).Module.Assembly;
-      return assem.GetTypes().FirstOrDefault(t => t.Name.Contains(name));
+      // The assembly holds every brand's models here, so only the TV models are searched.
+      return assem.GetTypes().FirstOrDefault(t => t.IsSubclassOf(typeof(TvDevice)) && t.Name.Contains(name));
     }
 
     public static TvDevice CreateDevice( AddressIP address, DeviceType devType)
