@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling;
+using Quasaren.Common.VssCommon.VideoEvents.Enums;
 
 namespace Quasaren.Devices.TV
 {
@@ -9,7 +11,8 @@ namespace Quasaren.Devices.TV
   {
     /// <summary>
     /// A message of the camera's long polling: written to the debug log when the debug logger is on,
-    /// and its analytic events passed on as the polled alarm status is.
+    /// its alarm inputs set the device's inputs, and its analytic events are passed on as the polled
+    /// alarm status is.
     /// </summary>
     void LongPolling_MessageArrive( object sender, AnalysisDetectionEventArgs e )
     {
@@ -19,8 +22,13 @@ namespace Quasaren.Devices.TV
       if( Quasaren.Common.Root.Setup.DebugLogger )
         LongPollingDebug.Instance.Log( e.Message, this.Address?.ToString( ) );
 
-      if( e.events != null )
-        UpdateEvents( e.events );
+      if( e.events == null )
+        return;
+
+      foreach( var input in e.events.OfType<InputVideoEvent>( ) )
+        UpdateInputState( input.Number, input.EventState == VideoDetectionState.On );
+
+      UpdateEvents( e.events );
     }
   }
 }
