@@ -34,6 +34,7 @@ using RsApi.Core.Enums;
 using RsApiClient;
 using SearcherDevices;
 using SearcherDevices.Utilities;
+using LogType = Quasaren.Common.Enums.LogSystem.LogType;
 
 namespace NvrRs
 {

@@ -1,6 +1,5 @@
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Devices.Serial;
 using Quasaren.Devices.VirtualCamera;
 using Quasaren.FileSystem.Recorder;
 using BelvoRix;

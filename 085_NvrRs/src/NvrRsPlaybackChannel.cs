@@ -4,7 +4,6 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Devices.Serial;
 using Quasaren.Devices.VirtualCamera;
 using Quasaren.FileSystem.Recorder;
 using BelvoRix;

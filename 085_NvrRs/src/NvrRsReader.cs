@@ -414,6 +414,45 @@ namespace NvrRs
         {
             return null;
         }
+
+        // IReader's file-reader members, which a remote reader does not serve (as in 034 DvrHDReader).
+        public string ActiveFileName => throw new NotSupportedException();
+
+        public long ActivePosition => throw new NotSupportedException();
+
+        public DateTime LastStamp => throw new NotSupportedException();
+
+        public Day OneDay { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+
+        public DateTime GetTimeNearFrame(DateTime time)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void FillMin(ref ISecInfoFrame[] secounds, DateTime time)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetNextFrame(ref IDataItem item, DateTime minDateTime)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetNextFullFrame(ref IDataItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetPrevFrame(ref IDataItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetPrevFullFrame(ref IDataItem item)
+        {
+            throw new NotSupportedException();
+        }
         public bool IsInitialized => IsInitialize;
         public int BufferSize { get; }
         public ICameraStream Stream => ChannelLive;
