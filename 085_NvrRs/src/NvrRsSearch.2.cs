@@ -1,6 +1,7 @@
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Static;
-using Quasaren.Net;
+using Quasaren.Common.Base;
+using Quasaren.Vss.Devices;
 using static BelvoRix.JsonModels.JsonModels;
 using System;
 

@@ -39,6 +39,22 @@ namespace BelvoRix.Enums
         intrusion,  //  Regional intrusion detection
         region_entrance,
         region_exiting,
-        video_tamper
+        video_tamper,
+        // The alarm names of the newer recorders, as the recorder driver (085) reads them
+        videolost,
+        signLost,
+        offline,
+        tamper,
+        face,
+        urgency,
+        exception,
+        infraredIntrusion,
+        hover,
+        left,
+        traverseLine,
+        mixCrowdsAndFight,
+        stepSensor,
+        traffic,
+        storageWarning
     }
 }

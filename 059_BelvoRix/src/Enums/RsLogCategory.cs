@@ -10,6 +10,10 @@ namespace BelvoRix.Enums
         Status,
         Playback,
         Live,
-        Records
+        Records,
+        // The spellings of the recorder driver's loggers (085)
+        error = Exceptions,
+        Error = Exceptions,
+        info = Info
     }
 }

@@ -195,6 +195,13 @@ namespace BelvoRix.PInvoke
             RSAudioEncodeG726_40KBPS,      /*{!EN: G726 40kbps code}*/
             RSAudioEncodeAAC = 10,         /*{!EN: AAC code}*/
             RSAudioEncodeADPCM_IMA = 35,   /*{!EN: ADPCM_IMA code}*/
+            // The spellings of the recorder driver's codec table (085)
+            G711aLaw = RSAudioEncodeG711A,
+            G711muLaw = RSAudioEncodeG711U,
+            G726_16k = RSAudioEncodeG726_16KBPS,
+            G726_24k = RSAudioEncodeG726_24KBPS,
+            G726_32k = RSAudioEncodeG726_32KBPS,
+            G726_40k = RSAudioEncodeG726_40KBPS,
         }
 
         /// <summary>
