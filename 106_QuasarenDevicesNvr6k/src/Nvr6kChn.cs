@@ -9,7 +9,6 @@ using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Fisheye;
 using Quasaren.Common.Base.Motion;
 using Quasaren.Common.Base.Time;
-using Quasaren.Common.Data;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.PTZ;

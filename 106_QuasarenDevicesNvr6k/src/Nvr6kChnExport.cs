@@ -1,4 +1,3 @@
-using Seldelor.Utilities.String;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Enums;

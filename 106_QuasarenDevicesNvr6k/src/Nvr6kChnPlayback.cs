@@ -7,7 +7,6 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.QuasarenLogger;
 using Quasaren.Common.Static;
-using Quasaren.Common.Data;
 using Quasaren.Devices.VirtualCamera;
 
 namespace Quasaren.Devices.Nvr6k

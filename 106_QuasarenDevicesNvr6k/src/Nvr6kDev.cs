@@ -13,11 +13,8 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Events.Device;
-using Quasaren.Common.Base.VideoAnalytics;
-using Quasaren.Common.ClientAPI.Requests;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.LogSystem;
-using Quasaren.Common.Extensions;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
@@ -27,7 +24,6 @@ using Quasaren.Common.QuasarenLogger;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
-using Quasaren.Common.VssCommon.VideoEvents.Event;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Save;
 using Quasaren.Vss.Devices.Nvr6kClient;
@@ -37,14 +33,8 @@ using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
 using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Interfaces.WatchDog;
-using Quasaren.Common.Control;
-using Quasaren.Common.Extensions.Playback;
 using Quasaren.Common.Playback;
-using Quasaren.Common.Interfaces.Devices.Log;
 using Seldelor.Utilities.Interfaces.Logging;
-using Quasaren.Common.Combinations;
-using Quasaren.Common.ApplicationLogic;
-using Quasaren.Common.Options.Library;
 
 namespace Quasaren.Devices.Nvr6k
 {

@@ -1,15 +1,14 @@
 using System.Xml.Linq;
 using Seldelor.Utilities.Date;
 using Seldelor.Utilities.Interfaces.Logging;
-using Seldelor.Utilities.Logging;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Common;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Interfaces;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Messages;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Request;
-using Utils = Quasaren.Fennodex.Devices.Nvr6kClient.Common.Utils;
+using Quasaren.Vss.Devices.Nvr6kClient.Common;
+using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
+using Quasaren.Vss.Devices.Nvr6kClient.Messages;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Request;
+using Utils = Quasaren.Vss.Devices.Nvr6kClient.Utils;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient;
+namespace Quasaren.Vss.Devices.Nvr6kClient;
 
 /// <summary>
 ///     Внутренний класс

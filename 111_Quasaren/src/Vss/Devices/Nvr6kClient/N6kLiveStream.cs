@@ -7,7 +7,6 @@ using Seldelor.Utilities.Date;
 
 using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using Quasaren.Vss.Devices.Nvr6kClient.Request;
-using Quasaren.Vss.Devices.Nvr6kClient.Routing;
 using Quasaren.Vss.Devices.Nvr6kClient.Messages;
 using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
 using Quasaren.Vss.Devices.Nvr6kClient.Common;

@@ -1,6 +1,6 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     public class MessageAlarm : MessageResponse
     {

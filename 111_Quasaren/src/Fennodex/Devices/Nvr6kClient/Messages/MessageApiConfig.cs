@@ -1,10 +1,10 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Common;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Common;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Text;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     public class MessageApiConfig : MessageResponse
     {

@@ -1,7 +1,7 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using System;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     public class MessageCMDRequestReady : MessageResponse
     {

@@ -1,7 +1,7 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using System.Runtime.Serialization.Json;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     /// <summary>
     /// Message used for configuration requests.

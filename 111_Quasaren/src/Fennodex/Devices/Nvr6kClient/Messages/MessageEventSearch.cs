@@ -1,10 +1,10 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     public class MessageEventSearch : MessageResponse
     {

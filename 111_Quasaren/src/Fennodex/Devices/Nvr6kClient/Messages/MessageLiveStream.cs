@@ -1,8 +1,8 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using System;
 using System.Runtime.InteropServices;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     public class MessageLiveStream : MessageResponse
     {

@@ -1,6 +1,6 @@
 using Seldelor.Utilities.Date;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Common;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Common;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -8,7 +8,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Threading;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Messages
+namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 {
     public class MessageResponse : Message
     {

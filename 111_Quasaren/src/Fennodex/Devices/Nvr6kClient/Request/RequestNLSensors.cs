@@ -3,11 +3,11 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
 
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
-using static Quasaren.Fennodex.Devices.Nvr6kClient.Native.HttpCommand;
-using static Quasaren.Fennodex.Devices.Nvr6kClient.Native.NET_PROTOCOL_CMD_DEF;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
+using static Quasaren.Vss.Devices.Nvr6kClient.Native.HttpCommand;
+using static Quasaren.Vss.Devices.Nvr6kClient.Native.NET_PROTOCOL_CMD_DEF;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// Sends a queryNodeList request asking the recorder for its sensor nodes, returning only each

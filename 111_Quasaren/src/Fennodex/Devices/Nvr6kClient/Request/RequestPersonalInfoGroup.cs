@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Xml.Linq;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
-using static Quasaren.Fennodex.Devices.Nvr6kClient.Native.NET_PROTOCOL_CMD_DEF;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
+using static Quasaren.Vss.Devices.Nvr6kClient.Native.NET_PROTOCOL_CMD_DEF;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// Asks the recorder for its list of face-recognition person groups; the XML body holds no

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// Searches recordings for one channel between two Unix-second timestamps filtered by the event

@@ -1,7 +1,7 @@
 using System;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Interfaces;
+using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// Searches back from timeStart over a 22-hour window ending at timeStart.

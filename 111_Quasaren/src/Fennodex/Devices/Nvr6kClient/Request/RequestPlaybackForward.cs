@@ -1,7 +1,7 @@
 using System;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Interfaces;
+using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// The window runs from timeStart to 22 hours past the current clock, not past timeStart.

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using Quasaren.Fennodex.Devices.Nvr6kClient.Interfaces;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// Base for key-frame-only and rewind commands, which differ only in the command code sent.

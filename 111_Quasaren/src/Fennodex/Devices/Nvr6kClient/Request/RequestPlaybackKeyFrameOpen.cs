@@ -1,7 +1,7 @@
-using Quasaren.Fennodex.Devices.Nvr6kClient.Interfaces;
-using Quasaren.Fennodex.Devices.Nvr6kClient.Native;
+using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
+using Quasaren.Vss.Devices.Nvr6kClient.Native;
 
-namespace Quasaren.Fennodex.Devices.Nvr6kClient.Request;
+namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 
 /// <summary>
 /// Switches the given playback task to key frames only, from the selected day.

@@ -5,7 +5,6 @@ using System.Text;
 using Quasaren.Vss.Devices.Nvr6kClient.Native;
 
 
-using static Quasaren.Vss.Devices.Nvr6kClient.Native.UnsafeNativeMethods;
 
 namespace Quasaren.Vss.Devices.Nvr6kClient.Messages;
 

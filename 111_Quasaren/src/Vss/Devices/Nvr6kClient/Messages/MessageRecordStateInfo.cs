@@ -2,7 +2,6 @@ using System.Runtime.InteropServices;
 using Quasaren.Vss.Devices.Nvr6kClient.Native;
 
 
-using static Quasaren.Vss.Devices.Nvr6kClient.Native.UnsafeNativeMethods;
 
 namespace Quasaren.Vss.Devices.Nvr6kClient.Messages;
 
