@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using Quasaren.Net.TorreTo;
-using Quasaren.Net.TorreTo.Media;
 using Quasaren.Net.TorreTo.Common;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.DataStream;
@@ -14,7 +13,6 @@ using Quasaren.Vss.DataStream;
 using Quasaren.Vss.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;
-using Quasaren.Common.Delegates;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Net;
 

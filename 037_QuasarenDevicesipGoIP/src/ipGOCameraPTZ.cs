@@ -1,16 +1,9 @@
-using Quasaren.Common.Analytics;
 using Quasaren.Common.Base;
-using Quasaren.Common.Computer.SystemInfo;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.PTZ;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Files;
-using Quasaren.Common.Interfaces.Plugin;
-using Quasaren.Common.Interfaces.Text;
 using Quasaren.Common.Net;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.Debug;
-using Quasaren.Common.Static.License;
 using Quasaren.Devices;
 using System;
 using System.Net;

@@ -9,7 +9,6 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
-using Quasaren.Common.Static.Debug;
 using Quasaren.Vss.Devices;
 
 namespace Quasaren.Devices.ipGoIP

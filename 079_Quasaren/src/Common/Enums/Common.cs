@@ -558,6 +558,8 @@ namespace Quasaren.Common.Enums
         FullFrameVideoP = vH264_VI,
         FullFrameVideoEvent = vMJPEG,
         Video = vMJPEG,
+        // The ipGO camera (037): its motion event, and General, whose next value (eDigitalInput) is its I/O event
+        VideoMotionIn = eMotionDetected, General = eventUnknown,
         EVENT = eMotionDetected,
         IOEVENT = eDigitalInput,
 

@@ -102,6 +102,8 @@ namespace Quasaren.Common.Enums.PTZ
         focus_far = focusPlus, focus_near = focusMinus, focus_auto = focusAuto, iris_open = irisPlus, iris_close = irisMinus,
         tour_start = tourMove, pattern_start = patternMove, autopan_start = autoscanMove,
         Pump_on = 0x44, Pump_seting = 0x45, Pump_runpreset = 0x46,
-        preset_motor_zoom_call = 0x47, preset_motor_zoom_set = 0x48
+        preset_motor_zoom_call = 0x47, preset_motor_zoom_set = 0x48,
+        // The spellings of the ipGO camera (037)
+        funcFocus_Far = focusPlus, funcFocus_Near = focusMinus, funcFocus_OneShoot = focusAuto, funcPosDiaphragm_Open = irisPlus, funcPosDiaphragm_Close = irisMinus
     }
 }
