@@ -1,4 +1,3 @@
-using Quasaren.Common.Auth;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;

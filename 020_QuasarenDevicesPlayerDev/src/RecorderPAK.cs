@@ -1,10 +1,7 @@
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
-using Quasaren.Common.Interfaces.Collections;
-using Quasaren.Common.Interfaces.DataBase;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Object;
 using Quasaren.Common.Static;
 using Quasaren.FileSystem.NRecorderDataBase;
 using Quasaren.FileSystem.Recorder;

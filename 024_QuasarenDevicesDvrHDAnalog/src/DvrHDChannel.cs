@@ -1,7 +1,5 @@
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
-using Quasaren.Common.Base.Sheared;
-using Quasaren.Common.Base.Sheared.TitledProperties.EditSource.SettingNode;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.PTZ;
@@ -11,7 +9,6 @@ using Quasaren.Common.Net;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.FileSystem.Recorder.Reader;
 using static Quasaren.FileSystem.Recorder.Recorder;
-using Quasaren.FileSystem.Recorder.Writer;
 using Quasaren.Vss.DataStream;
 using rsNet;
 using System.Xml.Serialization;

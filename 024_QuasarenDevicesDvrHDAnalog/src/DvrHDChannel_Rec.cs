@@ -1,6 +1,5 @@
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.PTZ;
-using Quasaren.Common.IO.Helpers;
 
 namespace Quasaren.Devices.DvrHDAnalog;
 

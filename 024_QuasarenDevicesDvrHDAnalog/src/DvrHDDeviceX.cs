@@ -9,7 +9,6 @@ using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Events;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.WatchDog;
@@ -24,7 +23,6 @@ using System.Collections.Generic;
 using Quasaren.Common;
 using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.QuasarenLogger;
-using Quasaren.Common.Enums.Recordings;
 using Quasaren.Common.Base.Time;
 
 namespace Quasaren.Devices.DvrHDAnalog

@@ -4,11 +4,9 @@ namespace Quasaren.Devices.DvrHD
     using Quasaren.Common.Base.DataStream;
     using Quasaren.Common.Base.Events.Device;
     using Quasaren.Common.Enums;
-    using Quasaren.Common.Enums.Analytics;
     using Quasaren.Common.Enums.Devices;
     using Quasaren.Common.Interfaces;
     using Quasaren.Common.Interfaces.Devices;
-    using Quasaren.Common.Logging.Record;
     using Quasaren.Common.Playback;
     using Quasaren.Common.Static;
     using Quasaren.Common.VssCommon.VideoEvents.Enums;

@@ -1,7 +1,6 @@
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Time;
-using Quasaren.Common.Control;
 using Quasaren.Common.Enums;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;

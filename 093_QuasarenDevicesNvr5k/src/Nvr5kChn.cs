@@ -12,13 +12,13 @@ using Quasaren.Vss.DataStream;
 using System.Runtime.InteropServices;
 using Quasaren.Net.TorreTo.Common;
 using Quasaren.Devices.Nvr5k.Messages;
+using static Quasaren.Devices.Nvr5k.Messages.RequestPtzControl;
+using DataStream = global::Quasaren.Common.Base.DataStream;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Common.Static;
-using Quasaren.Common.Enums.Users;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Base;
-using Quasaren.Common.Static.Camera;
 
 namespace Quasaren.Devices.Nvr5k
 {

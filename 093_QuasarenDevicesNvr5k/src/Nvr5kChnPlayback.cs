@@ -4,7 +4,6 @@ using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;
 using Quasaren.Devices.VirtualCamera;
-using Quasaren.FileSystem.Reader;
 using System;
 using System.Collections.Generic;
 

@@ -2,8 +2,6 @@ using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Events.Device;
-using Quasaren.Common.Base.Watchdog;
-using Quasaren.Common.Base.Watchdog.DataPackage;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
@@ -24,7 +22,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using static Quasaren.Common.Base.Devices.DeviceVideo;
 
 namespace Quasaren.Devices.Nvr5k
 {

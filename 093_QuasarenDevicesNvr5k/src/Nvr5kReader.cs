@@ -8,9 +8,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using Quasaren.Common.Static;
 using Quasaren.Common.Base.DataStream;
-using Seldelor.Utilities.Extentions;
 using Seldelor.Utilities.Date;
-using Quasaren.Common.Static.Extentions;
 using Quasaren.Common.Base.Time;
 using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Interfaces.NBuffer;
@@ -19,7 +17,6 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Vss.Enums;
 using Quasaren.Devices.Nvr5k.Messages;
-using Quasaren.Common.Base.Web;
 using System.Xml.Linq;
 using Quasaren.Common.Base;
 

@@ -8,10 +8,7 @@ using System.Threading;
 using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
-using Quasaren.Common.Controls;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Notify;
-using Quasaren.Devices.RtspDevices;
 using Quasaren.Globalizator;
 using Quasaren.Net.mDNS;
 

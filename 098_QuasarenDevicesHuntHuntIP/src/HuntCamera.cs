@@ -9,7 +9,6 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Objects.VSS;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Net;
 using System.Net.Sockets;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Serialization;
 using Quasaren.Common;
-using Quasaren.Common.Attributes;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.DIO;

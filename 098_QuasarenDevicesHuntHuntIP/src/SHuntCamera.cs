@@ -10,11 +10,8 @@ using Quasaren.Vss.DataStream;
 using Quasaren.Devices.Hunt.HuntIP;
 using Quasaren.Devices.Hunt.HuntIP.Headers;
 using Quasaren.Devices.Hunt.HuntIP.Enums;
-using Quasaren.Common.Infos;
 using Quasaren.Common;
-using Quasaren.Common.SubCommands.DataExchange.StreamArgs;
 using Quasaren.Common.Base;
-using Quasaren.Common.SubCommands.RtpArgs;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
@@ -23,7 +20,6 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using Quasaren.Common.Streams;
 
 namespace Quasaren.Devices.Hunt.HuntIP
 {

@@ -6,7 +6,6 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Vss.Enums;
 using Quasaren.Common.Static;
-using Quasaren.Common.Interfaces.Vss.Vs3;
 using Quasaren.Common.Base.Motion;
 using Quasaren.Common.Net;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;

@@ -4,15 +4,12 @@ using System.Text;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Dib;
 using Quasaren.Common.Static;
-using Quasaren.Common.Static.Settings;
 
 using Quasaren.Common.Interfaces;
 
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Common.Interfaces.Devices.Ptz;
 
 using Quasaren.Net.TorreTo.Rtsp;
 
@@ -21,7 +18,6 @@ using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Enums.Devices;
 
 using System.Drawing.Imaging;
-using Quasaren.Vss.Root;
 
 namespace Quasaren.Devices.Zenvolin.Channel
 {

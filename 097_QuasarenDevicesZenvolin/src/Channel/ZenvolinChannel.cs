@@ -7,17 +7,14 @@ using Quasaren.Common.Enums.InputOutput;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.Devices.Ptz;
 using Quasaren.Common.Interfaces.Devices.IP;
 
 using Quasaren.Common.Static ;
 using Quasaren.Vss.Enums;
-using Quasaren.Common.Static.Settings;
 
 using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.InputOutput;
-using Quasaren.Vss.Root;
 
 namespace Quasaren.Devices.Zenvolin.Channel
 {

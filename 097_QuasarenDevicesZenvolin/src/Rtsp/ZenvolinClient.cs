@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Quasaren.Common.Utils;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
-using Quasaren.Common.Base.Converters;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.Enums;

@@ -2,9 +2,7 @@ using System;
 using System.Text;
 using Quasaren.Net.TorreTo.Rtsp;
 using Quasaren.Net.TorreTo.Rtp;
-using Quasaren.Net.TorreTo.Media;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Diagnostics;
 
 namespace Quasaren.Devices.Zenvolin.Rtsp
 {
