@@ -13,6 +13,7 @@ using System.Runtime.InteropServices;
 using Quasaren.Net.TorreTo.Common;
 using Quasaren.Devices.Nvr5k.Messages;
 using static Quasaren.Devices.Nvr5k.Messages.RequestPtzControl;
+using ReturnCode = Quasaren.Common.Enums.ReturnCode;
 using DataStream = global::Quasaren.Common.Base.DataStream;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Common.Static;

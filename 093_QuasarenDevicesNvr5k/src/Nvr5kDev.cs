@@ -1127,7 +1127,7 @@ namespace Quasaren.Devices.Nvr5k
                     byte[] message = Utils.GetBytes(request);
                     // The header length field is the payload plus the 4-byte trailer. The frame is
                     // header, XML and then 0xAB010000 in little-endian order.
-                    byte[] header = Common.Static.Utils.StructureToByteArray(new MessageHeader(message.Length + 4));
+                    byte[] header = Utils.StructureToByteArray(new MessageHeader(message.Length + 4));
                     byte[] messageBytes = new byte[message.Length + header.Length + 4];
                     Array.Copy(header, messageBytes, header.Length);
                     Array.Copy(message, 0, messageBytes, header.Length, message.Length);

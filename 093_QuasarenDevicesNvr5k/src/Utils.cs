@@ -19,7 +19,7 @@ namespace Quasaren.Devices.Nvr5k
         /// bytes remain than the struct needs, so callers must tell that result apart from real
         /// data.
         /// </summary>
-        public static T ByteArrayToStruct<T>(byte[] array, int offset = 0)
+        public static T ByteArrayToStruct<T>(this byte[] array, int offset = 0)
         {
             byte[] buff = array;
             // A nonzero offset copies the tail to a new array so that the pinned address points at
@@ -119,7 +119,7 @@ namespace Quasaren.Devices.Nvr5k
             return true;
         }
 
-        public static byte[] GetBytes(string str)
+        public static byte[] GetBytes(this string str)
         {
             var encoding = System.Text.Encoding.ASCII;
             var bytes= encoding.GetBytes(str);

@@ -5,6 +5,10 @@ namespace Quasaren.Devices.Nvr5k.Messages
 {
     public class MessageResponse : Message
     {
+        /// <summary>
+        /// The CODE of a successful reply.
+        /// </summary>
+        public const int ERR_SUCCESSFUL = 0;
         public int ReturnCode { get; protected set; }
         /// <summary>
         /// Only code 0 counts as success.

@@ -3,6 +3,7 @@ using System.Text;
 
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Static;
 

@@ -319,7 +319,9 @@ namespace Quasaren.Common.Enums
         HttpIncorrectMAC = DeviceMacNotCalsavex,
         Hunt_DeviceMACIncorrect = DeviceMacNotCalsavex,
         NoImplemented = NotImplemented,
-        UNREALIZED_FUNCTION = NotImplemented
+        UNREALIZED_FUNCTION = NotImplemented,
+        // The Nvr5k channel (093): its buffer filling and its recorder reset
+        Pl_bufferFillingOk = BufferWasFilled, Pl_bufferFillingError = -7143, RecordReseted = 7115
     }
 
     /// <summary>
@@ -560,6 +562,8 @@ namespace Quasaren.Common.Enums
         Video = vMJPEG,
         // The ipGO camera (037): its motion event, and General, whose next value (eDigitalInput) is its I/O event
         VideoMotionIn = eMotionDetected, General = eventUnknown,
+        // The Nvr5k driver (093): its motion event, and the frame it returns when the stream breaks (a control code)
+        MOTION = eMotionDetected, Discarded = 0xE4,
         EVENT = eMotionDetected,
         IOEVENT = eDigitalInput,
 

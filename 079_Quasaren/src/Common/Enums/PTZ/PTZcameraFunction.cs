@@ -104,6 +104,8 @@ namespace Quasaren.Common.Enums.PTZ
         Pump_on = 0x44, Pump_seting = 0x45, Pump_runpreset = 0x46,
         preset_motor_zoom_call = 0x47, preset_motor_zoom_set = 0x48,
         // The spellings of the ipGO camera (037)
-        funcFocus_Far = focusPlus, funcFocus_Near = focusMinus, funcFocus_OneShoot = focusAuto, funcPosDiaphragm_Open = irisPlus, funcPosDiaphragm_Close = irisMinus
+        funcFocus_Far = focusPlus, funcFocus_Near = focusMinus, funcFocus_OneShoot = focusAuto, funcPosDiaphragm_Open = irisPlus, funcPosDiaphragm_Close = irisMinus,
+        // and of the Nvr5k channel (093), which runs the preset its number names
+        SetIrisOpen = irisPlus, SetIrisClose = irisMinus, SetFocusFar = focusPlus, SetFocusNear = focusMinus, RunFunctionNum = presetMove
     }
 }
