@@ -422,7 +422,7 @@ namespace Quasaren.Devices.Zenvolin
         protected void On5SecElapsed()
         {
             if (IsConnected
-                && DevControl.State != RtspClient.States.ePlay
+                && DevControl.State != RtspClient.States.PLAY
                 )
             {
                 DevControl.Close(true);

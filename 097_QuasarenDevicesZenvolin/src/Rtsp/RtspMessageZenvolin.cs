@@ -6,6 +6,14 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
 {
   public class RtspMessageZenvolin : RtspMessage
     {
+        /// <summary>
+        /// The command words of a config line and their separator, as ZenvolinConfig writes and
+        /// parses them ("GET AUDIO_IN ...", "SET AUDIO_IN ...").
+        /// </summary>
+        public const string GetConfig = "GET";
+        public const string SetConfig = "SET";
+        public const string CURL_SPACE = " ";
+
         public RtspMessageZenvolin() : base() { }
 
         protected override Type ResponseType

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Quasaren.Common.Base.Motion;
 using System.Threading;
 using System.Xml.Serialization;
 using System.Resources;

@@ -54,10 +54,10 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
         {
             int start = 0;
 
-            string CommandType = ParserHelper.NextStringByToken(text, ref start, RtspMessage.CURL_SPACE);
-            if (CommandType == RtspMessage.GetConfig || CommandType == RtspMessage.SetConfig)
+            string CommandType = ParserHelper.NextStringByToken(text, ref start, RtspMessageZenvolin.CURL_SPACE);
+            if (CommandType == RtspMessageZenvolin.GetConfig || CommandType == RtspMessageZenvolin.SetConfig)
             {
-                Type type = CfgCreator.GetConfigType(ParserHelper.NextStringByToken(text, ref start, RtspMessage.CURL_SPACE));
+                Type type = CfgCreator.GetConfigType(ParserHelper.NextStringByToken(text, ref start, RtspMessageZenvolin.CURL_SPACE));
 
                 if (type != null)
                 {

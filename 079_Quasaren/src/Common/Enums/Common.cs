@@ -564,6 +564,10 @@ namespace Quasaren.Common.Enums
         VideoMotionIn = eMotionDetected, General = eventUnknown,
         // The Nvr5k driver (093): its motion event, and the frame it returns when the stream breaks (a control code)
         MOTION = eMotionDetected, Discarded = 0xE4,
+        // The Zenvolin camera (097): its event types (the end of motion gets the next event code),
+        // its play-stop notice, and its raw 8-bit PCM audio
+        None = UNKNOWN, AlarmInput = eDigitalInput, EventVideo = eVideoStatus, PtzPosition = ePropertyChanged,
+        MotionStop = 0xD3, EventNotation = eCameraPlayStop, CameraIsPlay = eCameraPlayStop, GAudio1 = aPCM,
         EVENT = eMotionDetected,
         IOEVENT = eDigitalInput,
 

@@ -106,6 +106,8 @@ namespace Quasaren.Common.Enums.PTZ
         // The spellings of the ipGO camera (037)
         funcFocus_Far = focusPlus, funcFocus_Near = focusMinus, funcFocus_OneShoot = focusAuto, funcPosDiaphragm_Open = irisPlus, funcPosDiaphragm_Close = irisMinus,
         // and of the Nvr5k channel (093), which runs the preset its number names
-        SetIrisOpen = irisPlus, SetIrisClose = irisMinus, SetFocusFar = focusPlus, SetFocusNear = focusMinus, RunFunctionNum = presetMove
+        SetIrisOpen = irisPlus, SetIrisClose = irisMinus, SetFocusFar = focusPlus, SetFocusNear = focusMinus, RunFunctionNum = presetMove,
+        // and of the Zenvolin camera (097), whose moves carry their speeds (zero speeds stop it)
+        FUNC_PTZ_BEGIN_INDEX = joystickNormalMode, FUNC_PTZ_MOVE = joystickNormalMode
     }
 }
