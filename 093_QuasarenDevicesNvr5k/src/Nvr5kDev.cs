@@ -2,8 +2,6 @@ using Quasaren.Common;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Events.Device;
-using Quasaren.Common.Base.Watchdog;
-using Quasaren.Common.Base.Watchdog.DataPackage;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
@@ -24,7 +22,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using static Quasaren.Common.Base.Devices.DeviceVideo;
 
 namespace Quasaren.Devices.Nvr5k
 {
@@ -1130,7 +1127,7 @@ namespace Quasaren.Devices.Nvr5k
                     byte[] message = Utils.GetBytes(request);
                     // The header length field is the payload plus the 4-byte trailer. The frame is
                     // header, XML and then 0xAB010000 in little-endian order.
-                    byte[] header = Common.Static.Utils.StructureToByteArray(new MessageHeader(message.Length + 4));
+                    byte[] header = Utils.StructureToByteArray(new MessageHeader(message.Length + 4));
                     byte[] messageBytes = new byte[message.Length + header.Length + 4];
                     Array.Copy(header, messageBytes, header.Length);
                     Array.Copy(message, 0, messageBytes, header.Length, message.Length);

@@ -319,7 +319,9 @@ namespace Quasaren.Common.Enums
         HttpIncorrectMAC = DeviceMacNotCalsavex,
         Hunt_DeviceMACIncorrect = DeviceMacNotCalsavex,
         NoImplemented = NotImplemented,
-        UNREALIZED_FUNCTION = NotImplemented
+        UNREALIZED_FUNCTION = NotImplemented,
+        // The Nvr5k channel (093): its buffer filling and its recorder reset
+        Pl_bufferFillingOk = BufferWasFilled, Pl_bufferFillingError = -7143, RecordReseted = 7115
     }
 
     /// <summary>
@@ -558,6 +560,14 @@ namespace Quasaren.Common.Enums
         FullFrameVideoP = vH264_VI,
         FullFrameVideoEvent = vMJPEG,
         Video = vMJPEG,
+        // The ipGO camera (037): its motion event, and General, whose next value (eDigitalInput) is its I/O event
+        VideoMotionIn = eMotionDetected, General = eventUnknown,
+        // The Nvr5k driver (093): its motion event, and the frame it returns when the stream breaks (a control code)
+        MOTION = eMotionDetected, Discarded = 0xE4,
+        // The Zenvolin camera (097): its event types (the end of motion gets the next event code),
+        // its play-stop notice, and its raw 8-bit PCM audio
+        None = UNKNOWN, AlarmInput = eDigitalInput, EventVideo = eVideoStatus, PtzPosition = ePropertyChanged,
+        MotionStop = 0xD3, EventNotation = eCameraPlayStop, CameraIsPlay = eCameraPlayStop, GAudio1 = aPCM,
         EVENT = eMotionDetected,
         IOEVENT = eDigitalInput,
 

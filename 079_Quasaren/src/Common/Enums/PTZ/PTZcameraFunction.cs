@@ -105,6 +105,12 @@ namespace Quasaren.Common.Enums.PTZ
         preset_motor_zoom_call = 0x47, preset_motor_zoom_set = 0x48,
         // The spellings of the TV cameras (066)
         SetPreset = presetSet, Preset = presetMove, RunTrace = patternMove, RunCruise = tourMove, RandomScan = autoscanMove,
-        LampOn = outputOn, LampOff = outputOff, IrisOpener = irisPlus, IrisCloser = irisMinus, Home = home, FocusNear = focusMinus
+        LampOn = outputOn, LampOff = outputOff, IrisOpener = irisPlus, IrisCloser = irisMinus, Home = home, FocusNear = focusMinus,
+        // The spellings of the ipGO camera (037)
+        funcFocus_Far = focusPlus, funcFocus_Near = focusMinus, funcFocus_OneShoot = focusAuto, funcPosDiaphragm_Open = irisPlus, funcPosDiaphragm_Close = irisMinus,
+        // and of the Nvr5k channel (093), which runs the preset its number names
+        SetIrisOpen = irisPlus, SetIrisClose = irisMinus, SetFocusFar = focusPlus, SetFocusNear = focusMinus, RunFunctionNum = presetMove,
+        // and of the Zenvolin camera (097), whose moves carry their speeds (zero speeds stop it)
+        FUNC_PTZ_BEGIN_INDEX = joystickNormalMode, FUNC_PTZ_MOVE = joystickNormalMode
     }
 }
