@@ -1,17 +1,14 @@
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Forms;
-using Quasaren.Interfaces;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Forms.QuasarenVssCommon.Controls.Tree;
 using Quasaren.Common;
 using System.Windows.Forms;
 using Quasaren.Globalizator;
 using DatExport_Engine;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using System.Windows.Forms.Design;
-using QuasarenDevice.Device;
 
 namespace DatBackup_GUI
 {

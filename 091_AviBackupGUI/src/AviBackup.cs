@@ -7,7 +7,6 @@ using Quasaren.Globalizator;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.NBase_GUI;
 using Seldelor.Utilities;
-using Quasaren.Common.Interfaces.Devices.Functions;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.Forms;

@@ -5,7 +5,6 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Forms.NBase_GUI.Controls;
 using RecordBackup_GUI.Nodes;
-using Quasaren.Forms.FenvaZa.Components;
 
 namespace RecordBackup_GUI
 {

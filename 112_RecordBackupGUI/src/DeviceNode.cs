@@ -5,8 +5,6 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Common.Interfaces.Devices.IP;
-using Quasaren.Forms.FenvaZa.Controls.QuasarenView;
-using QuasarenVssCommon.Client;
 using Quasaren.Common.Interfaces;
 using Quasaren.Devices;
 using Quasaren.Forms.NBase_GUI.Controls;

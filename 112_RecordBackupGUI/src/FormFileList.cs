@@ -6,9 +6,7 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Quasaren.Devices.DeviceFrames;
 using Quasaren.Forms.NBase_GUI.Controls;
-using Quasaren.Common.Forms;
 namespace RecordBackup_GUI
 {
     public class FormFileList : Form

@@ -1,23 +1,15 @@
 using System;
 using System.Windows.Forms;
-using Quasaren.Common.Data;
-using Quasaren.Common.Forms;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.FenvaZa.Controls;
-using Quasaren.Forms.FenvaZa.Controls.Actions;
-using Quasaren.Forms.FenvaZa.Controls.ComboTree;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
-using Quasaren.Forms.FenvaZa.Forms;
 using Quasaren.Globalizator;
 using Quasaren.Common.Static;
 using static Quasaren.Common.Static.StaticTexts;
 using RecordBackup_GUI.Controls;
-using Quasaren.Devices.HelpResources;
-using Quasaren.Devices.Resources;
-using RecordExport_Engine;
 using Quasaren.Common.Enums;
 
 namespace RecordBackup_GUI

@@ -54,7 +54,7 @@ namespace Quasaren.BackUpWriter.BackUpWriterCommon.Backup
 
             // The trailing separator keeps a sibling such as "out2" from passing a prefix check
             // against "out".
-            string basePath = Path.TrimEndingDirectorySeparator(Path.GetFullPath(dirOut)) + Path.DirectorySeparatorChar;
+            string basePath = Path.GetFullPath(dirOut).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(dirOut + @"\" + escapedUriString);
             // A part name containing ".." could otherwise resolve above dirOut; such a package
             // throws, and earlier parts stay written.

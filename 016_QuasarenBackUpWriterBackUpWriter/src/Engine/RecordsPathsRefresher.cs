@@ -1,4 +1,4 @@
-using Quasaren.Common.EventLogger;
+using System.Windows.Forms;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Static;

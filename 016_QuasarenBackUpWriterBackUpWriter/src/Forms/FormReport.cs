@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Windows.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.NBase_GUI.Forms;

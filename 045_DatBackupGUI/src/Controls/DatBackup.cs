@@ -6,17 +6,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Forms.FenvaZa.Controls.IO;
-using Quasaren.Forms.FenvaZa.Enums;
-using Quasaren.Forms.FenvaZa.Forms;
 using Quasaren.Forms.FenvaZa.Controls.IO.Presenter;
-using Quasaren.Forms.QuasarenVssCommon.Controls.Tree;
 using Quasaren.Common.Static;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using TreeNode = System.Windows.Forms.TreeNode;
 using Quasaren.Globalizator;
-using Quasaren.Common.Interfaces.Archives;
 using Settings = Quasaren.Forms.FenvaZa.Controls.IO.CtrlCameraStream.Settings;
 
 namespace DatBackup_GUI.Controls

@@ -3,7 +3,6 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Globalizator;
 using Quasaren.Forms.FileDialog;
 using Quasaren.Common;
-using Quasaren.Base_GUI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

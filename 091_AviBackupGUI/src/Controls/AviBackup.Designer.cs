@@ -9,6 +9,7 @@ using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using System.Drawing;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Quasaren.Forms.FileDialog;
 
 namespace AviBackup_GUI.Controls

@@ -19,10 +19,8 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Globalizator;
 using Quasaren.Devices.QUASARENDevice;
 
-using Common;
 using Quasaren.Common;
 using Quasaren.Common.Base.Events;
-using Quasaren.Common.Diagnostics;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
@@ -37,6 +35,8 @@ using DorteZa.Command;
 using Seldelor.Utilities;
 using Seldelor.Utilities.IO;
 using System.Linq;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
+using VideoExportHelpers = Quasaren.Common.VideoExportHelpers;
 
 namespace AviBackup_GUI.Controls
 {

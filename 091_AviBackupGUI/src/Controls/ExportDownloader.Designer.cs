@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace AviBackup_GUI.Controls
 {
     partial class ExportDownloader

@@ -3,6 +3,7 @@ using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.QUASARENDevice;
 using System.Runtime.Versioning;
+using System.Windows.Forms;
 
 
 namespace AviBackup_GUI.Controls

@@ -277,7 +277,10 @@ namespace Quasaren.AVIExport.AviExport_Engine
         {
             VideoAndAudio,
             Video,
-            Audio
+            Audio,
+            AudioAndVideo = VideoAndAudio,
+            OnlyVideo = Video,
+            OnlyAudio = Audio
         }
 
         #endregion private struct

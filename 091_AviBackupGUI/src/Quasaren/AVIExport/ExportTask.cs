@@ -5,7 +5,6 @@ using Quasaren.Common;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Globalizator;
-using Quasaren.Common.Interfaces.Devices.Functions;
 using Quasaren.Common.Static;
 using DorteZa.Command;
 using Quasaren.AVIExport.AviExport_Engine;
