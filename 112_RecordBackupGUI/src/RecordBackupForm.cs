@@ -11,6 +11,7 @@ using Quasaren.Common.Static;
 using static Quasaren.Common.Static.StaticTexts;
 using RecordBackup_GUI.Controls;
 using Quasaren.Common.Enums;
+using CalsavexPalette = Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace RecordBackup_GUI
 {
