@@ -65,6 +65,12 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                     case EItems.AnalyticWithImages:
                         imgb = new ImagesBoxCameraAnatyticWithImage(camera);
                         break;
+                    case EItems.Image:
+                    case EItems.Alarm:
+                    case EItems.VideoExist:
+                    case EItems.Link:
+                        imgb = new ImagesBoxCameraLogMark(camera, val);
+                        break;
                     default:
                         break;
                 }
@@ -109,8 +115,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         public void SetState(EImagesBoxState eState, EItems item)
         {
-            // Each call refreshes the cell, so ChangeAllStates refreshes once per item, ten times
-            // in all.
+            // Each call refreshes the cell, so ChangeAllStates refreshes once per item, fourteen
+            // times in all.
             imgBoxTbl[(uint)item].State = eState;
             OnItemVisibilityChanged(null);
         }
@@ -162,7 +168,13 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             Mic,
             Speaker,
             Analytic,
-            AnalyticWithImages
+            AnalyticWithImages,
+
+            // Marks of the event log list (065 CtrlLogList), shown in the On state only.
+            Image,
+            Alarm,
+            VideoExist,
+            Link
         }
 
         protected override void Dispose(bool disposing)
