@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Quasaren.Common.Static;
+using Version = Quasaren.Common.Static.Version;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Globalizator;

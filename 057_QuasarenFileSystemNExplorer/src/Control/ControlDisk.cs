@@ -20,7 +20,7 @@ namespace Quasaren.FileSystem.NExplorer.Control
         private void nButton_Load_Click(object sender, EventArgs e)
         {
             // Shows the button itself, not this panel, in the shared property grid.
-            Quasaren.Forms.Root.NPropertyGrid.SelectedObject = nButton_Load;
+            Quasaren.Common.Root.NPropertyGrid.SelectedObject = nButton_Load;
         }
     }
 }
