@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 using static Quasaren.Common.Root;
 using Quasaren.Common.Static;
-using Quasaren.Common.Utils.Interface;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
 
 namespace WebAppDiagnostics
