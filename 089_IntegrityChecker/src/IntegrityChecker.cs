@@ -1,15 +1,11 @@
 using System.Collections.Concurrent;
-using Common.IntegrityCheck;
+using Quasaren.Common.Base;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Interfaces.FileSystem.Recorder;
-using Quasaren.Common.Interfaces.Recorder;
-using Quasaren.Common.IO;
 using Quasaren.Common.Static;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.Vss;
 using Quasaren.Vss.RecordingsIntegrityCheck;
-using NRecorder;
 using Quasaren.Devices.PlayerDev;
 
 namespace IntegrityChecker;
@@ -61,7 +57,7 @@ public class IntegrityJobManager : Quasaren.Common.Interfaces.IntegrityManager.I
             // the new job is still created.
             foreach (var kvp in _jobs.Where(kvp => kvp.Value.CreatedAt < DateTime.UtcNow.AddHours(-1)).ToList())
             {
-                _jobs.TryRemove(kvp);
+                _jobs.TryRemove(kvp.Key, out _);
             }
         }
         catch (Exception)
