@@ -5,12 +5,6 @@ using System.Xml.Serialization;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
-using Quasaren.Vss.Metadata;
-using Quasaren.Vss.Metadata.IP;
-using Quasaren.Vss.Metadata.IP.WebDevice;
-using Quasaren.Vss.Plugin;
-using Common.Interfaces.Devices;
-using Common.Interfaces.Metadata;
 using Quasaren.Common.Interfaces.Devices;
 
 namespace Quasaren.Devices.WebDevice
