@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Management;
 using System.IO;
-using NRecorder_GUI_CalsavexStyle;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.FileSystem.NRecorder;
 
 namespace Quasaren.FileSystem.NRecorder_GUI_2.Controls {
     public class AllDiskViewer : UserControl {
