@@ -7,7 +7,7 @@ namespace SearcherDevices
 	/// <summary>
 	/// Represents a class that encapsulates the recognized Onvif device on the network.
 	/// </summary>
-	public class FoundedOnvifDevice : IFoundedOnvifDevice
+	public class FoundedOnvifDevice : IFoundedOnvifDevice, IFoundedNetworkDevice
 	{
 		public FoundedOnvifDevice(IPAddress ip, byte[] mac, string deviceName, string firmware, int deviceTypeInt, string[] scopes = null)
 		{

@@ -1,4 +1,3 @@
-using BitMatrix = Seldelor.Utilities.BitMatrix;
 
 namespace LANController.Tiny
 {

@@ -1,6 +1,5 @@
 using System;
 using Seldelor.Utilities;
-using Seldelor.Utilities.SerializationHelpers;
 using Seldelor.Utilities.Serializers;
 using System.Text;
 using System.Xml.Linq;

@@ -1,5 +1,4 @@
 using System;
-using BitMatrix = Seldelor.Utilities.BitMatrix;
 using TinyControl.Core.Cgi;
 
 namespace LANController.Tiny

@@ -10,7 +10,6 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Interfaces.Database;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 

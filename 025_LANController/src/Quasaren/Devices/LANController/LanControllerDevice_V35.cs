@@ -7,7 +7,6 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Interfaces.Database;
 using Quasaren.Common.Interfaces.Devices;
 using LANController.Tiny;
 using Seldelor.Utilities.Communication;
