@@ -10,7 +10,7 @@ namespace SearcherDevices;
 ///<summary>
 /// Represents a class that encapsulates the recognized camera device on the network.
 ///</summary>
-public class FoundedCameraDevice : IFoundedCameraDevice
+public class FoundedCameraDevice : IFoundedCameraDevice, IFoundedNetworkDevice
 	{
 		/// <summary>
 		/// Stores every value as passed; nothing is validated or parsed, so a null or malformed

@@ -68,6 +68,16 @@ namespace SearcherDevices.Enums
         /// display text, which can differ from the member name.
         /// </summary>
         [Description("X1100")]
-        X1100 = 196
+        X1100 = 196,
+        // Имена, под которыми поисковики серий (082) сообщают те же типы: камера, регистратор и
+        // гибридный регистратор своей серии, нераспознанное устройство.
+        Device = NVIP4000,
+        Recorder = NVR4000,
+        HybridRecorder = NHDR4000,
+        Vrms = NVIP6000,
+        Nvr = NVR6000,
+        Nhdr = NHDR6000,
+        Rms = NVIP8000,
+        Other = Default
     }
 }

@@ -90,10 +90,10 @@ namespace DeviceSearcher.DeviceSearchers
             deviceDriverInit.DestroyDevice();
 
             //-> Spuštění Neblokovacího hledání v samostatném vlákně.
-            Searcher.Search(new Action<search_device_cb_json>(param => RSSearchDevCallback(param)));
+            global::BelvoRix.Searcher.Search(new Action<search_device_cb_json>(param => RSSearchDevCallback(param)));
 
             //-> Spuštění Blokovacího hledání v samostatném vlákně.
-            _sessionMultiSearch = Searcher.StartMultiSearch(new Action<multi_search_device_cb_json>(param => RSMultiSearchDevCallback(param)));
+            _sessionMultiSearch = global::BelvoRix.Searcher.StartMultiSearch(new Action<multi_search_device_cb_json>(param => RSMultiSearchDevCallback(param)));
 
             // Always reports success; failures inside the two SDK searches are not surfaced here.
             return true;
@@ -317,7 +317,7 @@ namespace DeviceSearcher.DeviceSearchers
             {
                 // StopMultiSearch errors are swallowed so that the finally block always clears the
                 // session handle.
-                Searcher.StopMultiSearch(_sessionMultiSearch);
+                global::BelvoRix.Searcher.StopMultiSearch(_sessionMultiSearch);
             }
             catch (Exception e)
             { }

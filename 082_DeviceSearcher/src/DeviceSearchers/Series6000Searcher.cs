@@ -80,7 +80,7 @@ namespace DeviceSearcher.DeviceSearchers
         /// <returns></returns>
         public bool Start()
         {
-            IntPtr cookie = 0;
+            IntPtr cookie = IntPtr.Zero;
             // The cookie is a null pointer; the flag value 1 << 5 = 32 is passed to the SDK
             // unchanged.
             Methods.SearchInit(Callback, cookie, (UInt32)(1 << 5));

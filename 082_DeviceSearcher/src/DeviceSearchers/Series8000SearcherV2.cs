@@ -157,7 +157,7 @@ namespace DeviceSearcher.DeviceSearchers
 
                 // Connects with an empty password, so Password is not used here; a 0 handle falls
                 // back to discovery data only.
-                devHandle = SDK_DeviceConnect(dev.Addr, dev.Port, Login, "", disconn_cb_func, nint.Zero);
+                devHandle = SDK_DeviceConnect(dev.Addr, dev.Port, Login, "", disconn_cb_func, IntPtr.Zero);
                 if (devHandle != 0)
                 {
                     byte[] str1 = new byte[0x10000];

@@ -8,6 +8,10 @@ namespace DeviceSearcher.Enums
     {
         All,
         VideoDevicesOnly,
-        RecordersAndServersOnly
+        RecordersAndServersOnly,
+        // The names 005 DeviceSearchEngine gives the kinds: the configuration program searches
+        // every device, Builder mode takes the list of RecordersAndServersOnly (4000, 6000, ONVIF).
+        Config = All,
+        Builder = RecordersAndServersOnly
     }
 }

@@ -271,7 +271,7 @@ namespace Quasaren.Devices.LANController
 
 		private string GetUrl()
 		{
-			return HttpAPI.MakeAddressUrl(Address.GetIP(), WWWPort);
+			return HttpAPI.MakeAddressUrl(Address.GetIP(), (uint)WWWPort);
 		}
 	}
 }
