@@ -183,7 +183,7 @@ namespace Quasaren.Devices.TV
     protected override ReturnCode DoConnect( )
     {
       this.api?.Close( );
-      this.api = new Common.Devices.CameraApi.TV.TvAPI( this.Address, new NetworkCredential( this.Login, this.Password ), QuasarenLogger.Instance.Video )
+      this.api = new Common.Devices.CameraApi.TV.TvAPI( this.Address, new NetworkCredential( this.Login, this.Password ), QuasarenLogger.Instance.Video as IItemsLogger )
       {
         WwwPort = WWWPort
       };
@@ -258,7 +258,8 @@ namespace Quasaren.Devices.TV
     internal static Type GetTypeByName(string name)
     {
       Assembly assem = typeof(TvDevice).Module.Assembly;
-      return assem.GetTypes().FirstOrDefault(t => t.Name.Contains(name));
+      // The assembly holds every brand's models here, so only the TV models are searched.
+      return assem.GetTypes().FirstOrDefault(t => t.IsSubclassOf(typeof(TvDevice)) && t.Name.Contains(name));
     }
 
     public static TvDevice CreateDevice( AddressIP address, DeviceType devType)
