@@ -10,7 +10,6 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
-using Quasaren.Common.Interfaces.Database;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 
@@ -272,7 +271,7 @@ namespace Quasaren.Devices.LANController
 
 		private string GetUrl()
 		{
-			return HttpAPI.MakeAddressUrl(Address.GetIP(), WWWPort);
+			return HttpAPI.MakeAddressUrl(Address.GetIP(), (uint)WWWPort);
 		}
 	}
 }
