@@ -46,6 +46,22 @@ namespace Quasaren.Forms.FenvaZa
                 global::Quasaren.Forms.FormVideoPtzPrimary.CreateInstance(dockPanel);
                 Root.Windows.Video1Form = global::Quasaren.Forms.FormVideoPtzPrimary.Instance;
             };
+            // The player (114), docked as a document.
+            Root.Windows.ShowPlayer = () => ShowWindow(Root.Windows.CreatePlayer());
+            // The exports: AVI (091; the player opens its own only while none is open), DAT (045), records (112).
+            Root.Windows.ShowAviExport = () =>
+            {
+                var form = new global::AviBackup_GUI.AviBackup();
+                Root.Windows.AviExportForm = form;
+                form.FormClosed += (s, e) => Root.Windows.AviExportForm = null;
+                form.Show(this);
+            };
+            Root.Windows.ShowDatExport = () => new global::DatBackup_GUI.DatBackup().Show(this);
+            Root.Windows.ShowRecordExport = () => new global::RecordBackup_GUI.RecordBackupForm().Show(this);
+            // The servers' diagnostic windows: RTSP (086), playback (071), web clients (019).
+            Root.Windows.ShowRtspDiagnostic = () => ShowWindow(new global::Quasaren.Net.QuasarenRtspServer.ZalriRen.RtspServerControl());
+            Root.Windows.ShowPlaybackServerDiagnostic = () => new global::Quasaren.Net.PlaybackServer.PlaybackServer_GUI.PlaybackServerControl().Show(this);
+            Root.Windows.ShowWebServerDiagnostic = () => ShowWindow(new global::WebAppDiagnostics.WebAppServerDiagnostic());
         }
 
         /// <summary>
@@ -212,7 +228,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The root's devices and their cameras (070 CtrlDeviceList), docked on the left; one window.
+        /// The root's devices and their cameras (070 CtrlDeviceList), docked as a document; one window.
         /// </summary>
         public void ShowDeviceList()
         {
@@ -223,7 +239,7 @@ namespace Quasaren.Forms.FenvaZa
                 deviceList.Controls.Add(list);
                 list.Devices = Root.BaseQuasarenRoot?.Devices;
             }
-            deviceList.Show(dockPanel, DockState.DockLeft);
+            deviceList.Show(dockPanel, DockState.Document);
         }
 
         private static void Show(Action show)

@@ -55,7 +55,7 @@ namespace Quasaren.Tests.DeviceList
                 main.Show();
                 main.ShowDeviceList();
                 DockContent window = (DockContent)main.DockPanel.Contents.Single();
-                Assert.Equal(DockState.DockLeft, window.DockState);
+                Assert.Equal(DockState.Document, window.DockState);
                 CtrlDeviceList list = window.Controls.OfType<CtrlDeviceList>().Single();
                 TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
 
