@@ -17,6 +17,8 @@ namespace Quasaren.Net.mDNS
         public int Clazz;
         public int Ttl;
         public byte[] Data;
+        /// <summary>The name a PTR record points at (a service's instance), else null.</summary>
+        public string Target;
 
         public DNSRecord(string name, int type, int clazz, int ttl, byte[] data)
         {
@@ -84,11 +86,12 @@ namespace Quasaren.Net.mDNS
                 pos += 10;
                 byte[] data = new byte[length];
                 Array.Copy(packet, pos, data, 0, length);
+                int at = pos;
                 pos += length;
                 if (type == Text.TYPE_TXT || type == 50)
                     answers.Add(new Text(name, type, clazz, ttl, data));
                 else
-                    answers.Add(new DNSRecord(name, type, clazz, ttl, data));
+                    answers.Add(new DNSRecord(name, type, clazz, ttl, data) { Target = type == 12 ? ReadName(packet, ref at) : null });
             }
         }
 
@@ -124,6 +127,8 @@ namespace Quasaren.Net.mDNS
     public class ServiceInfo
     {
         public string Type;
+        /// <summary>The service's instance name (the PTR answer's target without the type).</summary>
+        public string Name;
         public IPAddress Address;
         public DNSIncoming IcomingPacket;
     }
@@ -132,6 +137,7 @@ namespace Quasaren.Net.mDNS
     {
         public ServiceInfo Info;
         public string Type => Info?.Type;
+        public string Name => Info?.Name;
 
         public ServiceEvent(ServiceInfo info)
         {
@@ -290,7 +296,10 @@ namespace Quasaren.Net.mDNS
                 {
                     if (incoming.answers.Exists(a => string.Equals(a.Name.TrimEnd('.'), l.Key, StringComparison.OrdinalIgnoreCase)))
                     {
-                        var info = new ServiceInfo { Type = l.Key, Address = from.Address, IcomingPacket = incoming };
+                        string target = incoming.answers.Find(a => a.Target != null && string.Equals(a.Name.TrimEnd('.'), l.Key, StringComparison.OrdinalIgnoreCase))?.Target;
+                        if (target != null && target.EndsWith("." + l.Key, StringComparison.OrdinalIgnoreCase))
+                            target = target.Substring(0, target.Length - l.Key.Length - 1);
+                        var info = new ServiceInfo { Type = l.Key, Name = target ?? "", Address = from.Address, IcomingPacket = incoming };
                         l.Value.ServiceAdded(this, new ServiceEvent(info));
                     }
                 }
