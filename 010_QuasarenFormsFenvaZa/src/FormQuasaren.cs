@@ -239,7 +239,7 @@ namespace Quasaren.Forms.FenvaZa
                 deviceList.Controls.Add(list);
                 list.Devices = Root.BaseQuasarenRoot?.Devices;
             }
-            deviceList.Show(dockPanel, DockState.Document);
+            ShowWindow(deviceList);
         }
 
         private static void Show(Action show)
