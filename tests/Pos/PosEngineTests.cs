@@ -92,8 +92,10 @@ namespace Quasaren.Tests.Pos
                         till.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, port));
                     }
 
-                Assert.True(WaitFor(() => camera.PosBuffer.Any(l => l.Line == "SUMA 8.70")));
-                Assert.Contains(camera.PosBuffer, l => l.Line == "Bread 1 x 2.50");
+                // The engine's thread adds lines under a lock on the buffer; it is read under the same lock.
+                Assert.True(WaitFor(() => { lock (camera.PosBuffer) return camera.PosBuffer.Any(l => l.Line == "SUMA 8.70"); }));
+                lock (camera.PosBuffer)
+                    Assert.Contains(camera.PosBuffer, l => l.Line == "Bread 1 x 2.50");
 
                 DataTable stored = null;
                 Assert.True(WaitFor(() =>
