@@ -7,7 +7,6 @@ using Quasaren.Forms.FileDialog;
 using System;
 using System.ComponentModel;
 using System.IO;
-using System.IO.Enumeration;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 
