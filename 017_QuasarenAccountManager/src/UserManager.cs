@@ -481,7 +481,7 @@ namespace Quasaren.AccountManager
 			// установить прова по умолчанию
 
 			Group def = new Group("Administrators", false);
-			def.GroupType = GroupType.Administrators;
+			def.GroupType = GroupType.Admin;
 
 			// Replaces the whole collection, so any groups held before are dropped.
 			usersAndGroups = new UserManager.Collection();

@@ -142,7 +142,7 @@ namespace Quasaren.Root
             // part in the check, and no login or no current group gives false.
             if (null != UserManager)
                 if (null != UserManager.CurrentGroup)
-                    if (UserManager.CurrentGroup.GroupType == GroupType.Administrator)
+                    if (UserManager.CurrentGroup.GroupType == GroupType.Admin)
                         value = true;
             return value;
         }
@@ -326,7 +326,7 @@ namespace Quasaren.Root
 
                     // Super administrators keep the full view from the first pass; every other
                     // group is narrowed by its saved device and element selection.
-                    if (CurrentLogin.User.OwnerGroup.GroupType != GroupType.SuperAdministrator)
+                    if (CurrentLogin.User.OwnerGroup.GroupType != GroupType.Admin)
                     {
                         foreach (IDevice device in Devices.Devices)
                         {

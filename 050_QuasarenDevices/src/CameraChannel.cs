@@ -3211,7 +3211,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                 var userManager = Root.BaseQuasarenRoot.UserManager;
                 if (userManager != null && userManager.CurrentGroup != null)
                 {
-                    if (userManager.CurrentGroup.GroupType == GroupType.Administrator ||
+                    if (userManager.CurrentGroup.GroupType == GroupType.Admin ||
                         userManager.CurrentGroup.GroupType == GroupType.Operator && userManager.CurrentGroup.Pos)
                         AddPosLine(new PosListView(" "));
                     else

@@ -742,7 +742,7 @@ public partial class CtrlFilter : UserControl, IClose, ISave
     {
         bool ret = true;
         if (_forGroup != null)
-            ret = _forGroup.DevicesSaver.isCheckedDevice(dev.QuasarenId) || _forGroup.GroupType == GroupType.Administrators;
+            ret = _forGroup.DevicesSaver.isCheckedDevice(dev.QuasarenId) || _forGroup.GroupType == GroupType.Admin;
         return ret;
     }
 
@@ -750,7 +750,7 @@ public partial class CtrlFilter : UserControl, IClose, ISave
     {
         bool ret = true;
         if (_forGroup != null)
-            ret = _forGroup.DevicesSaver.isCheckedElement(dev.QuasarenId, cam.QuasarenId) || _forGroup.GroupType == GroupType.Administrators;
+            ret = _forGroup.DevicesSaver.isCheckedElement(dev.QuasarenId, cam.QuasarenId) || _forGroup.GroupType == GroupType.Admin;
         return ret;
     }
 

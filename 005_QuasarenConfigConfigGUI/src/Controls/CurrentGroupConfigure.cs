@@ -338,7 +338,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 
             switch (groupType)
             {
-                case GroupType.ADMINISTRATORS:
+                case GroupType.Admin:
                     
                     cbAllowAccessToAllDevices.Visible = false;
                     panel_options.Visible = false;
@@ -444,7 +444,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 
                     // For administrators every check box in the general and alarm boxes is shown
                     // ticked. Save then forces all these rights on, whatever is ticked.
-                    if (group.Group.GroupType == GroupType.ADMINISTRATORS)
+                    if (group.Group.GroupType == GroupType.Admin)
                     {
                         foreach (Control control in groupBox_general.Controls)
                         {
@@ -980,7 +980,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             // Users are compared field by field against the stored group. Administrators are
             // compared only on name, type, layout and confirmation settings, because Save forces
             // all their other rights on.
-            if (group != null && (group.Group.GroupType != GroupType.ADMINISTRATORS))
+            if (group != null && (group.Group.GroupType != GroupType.Admin))
             {//Checks every value
                 if ((textBox_name.Text != group.Group.Name) ||
                     (comboBox1.SelectedIndex != (int)group.Group.GroupType) ||
@@ -1038,7 +1038,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                 }
             }
             //for administrators just compare type, confirmation, name and layout
-            else if (group != null && (group.Group.GroupType == GroupType.ADMINISTRATORS) && 
+            else if (group != null && (group.Group.GroupType == GroupType.Admin) && 
                 (((comboBox1.SelectedIndex == (int)GroupType.USERS)|| 
                    (textBox_name.Text != group.Group.Name)||
                    (layoutFile != group.Group.Layout)||
@@ -1076,7 +1076,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 
             // Administrators get every right set to true whatever the boxes show. Priority, export
             // speed, devices and the other user-only fields are left unchanged.
-            if (group.Group.GroupType == GroupType.ADMINISTRATORS)
+            if (group.Group.GroupType == GroupType.Admin)
             {
                 group.Group.DevicesActive = true;
                 group.Group.ExportActive = true;

@@ -451,7 +451,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         {
             try
             {
-                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator ||
+                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin ||
                     (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Operator && user.OwnerGroup.Pos))
                 {
                     return Command.CreateAnswer(CommandParameters.PosInfoAnswer, pap);
@@ -480,7 +480,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         {
             try
             {
-                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator ||
+                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin ||
                     (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Operator && user.OwnerGroup.Pos))
                 {
                     if (_session == null) return;
@@ -500,7 +500,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         public void SendActionCountersValueUpdate(object cvts)
         {
             if (cvts != null && user != null)
-                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator ||
+                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin ||
                     (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Operator && user.OwnerGroup.Pos))
                 {
                     if (_session == null) return;
@@ -516,7 +516,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         public void SendPosTextPackage(PosTextStream pts)
         {
             if (pts != null && user != null)
-                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator ||
+                if (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin ||
                     (user.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Operator && user.OwnerGroup.Pos))
                 {
                     if (_session == null) return;
@@ -558,7 +558,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         public void SendEvent(CurrentLog log)
         {
             if (_session != null && login != null && login.User != null && login.User.OwnerGroup != null)
-                if (login.User.OwnerGroup.RemoteCurrentLogActive || login.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator)
+                if (login.User.OwnerGroup.RemoteCurrentLogActive || login.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin)
                 {
                     Command cmd = new Command();
                     cmd.CommandType = CommandType.Question;
@@ -574,7 +574,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         public void SendIOStateChange(DIO io)
         {
             if (_session != null && login != null && login.User != null && login.User.OwnerGroup != null &&
-                (login.User.OwnerGroup.IsAuthorizedDevice(io.Dev) || login.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator) && io.RemoteEnable)
+                (login.User.OwnerGroup.IsAuthorizedDevice(io.Dev) || login.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin) && io.RemoteEnable)
             {
                 Command cmd = new Command();
                 cmd.CommandType = CommandType.Question;
@@ -1477,7 +1477,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                 ret.CommandType = CommandType.Answer;
                 ret.Parameter = CommandParameters.LogRespond;
 
-                if (login.User.OwnerGroup.RemoteLogActive || login.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrator)
+                if (login.User.OwnerGroup.RemoteLogActive || login.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin)
                 {
                     LogFilter logFilter = TranslateRemoteFilter(logPack.Filter);
                     if (logFilter.DLogsData.Count == 0)

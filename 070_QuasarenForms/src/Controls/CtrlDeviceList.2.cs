@@ -31,7 +31,7 @@ namespace Quasaren.Forms.Controls
 			{
 				// Everyone except administrators loses camera Play and Stop. Connect and
 				// Disconnect are also removed unless the group may connect and disconnect devices.
-				if (Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType != GroupType.Administrators)
+				if (Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType != GroupType.Admin)
 				{
 					cCameraMenu.Items.Remove(menuItemCameraPlay);
 					cCameraMenu.Items.Remove(menuItemCameraStop);

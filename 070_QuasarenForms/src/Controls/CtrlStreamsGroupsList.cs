@@ -229,7 +229,7 @@ namespace Quasaren.Forms.Controls
         {
             if (Common.Root.BaseQuasarenRoot?.CurrentLogin != null)
             {
-                if (Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType != GroupType.Administrators)
+                if (Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType != GroupType.Admin)
                 {
                     CameraSubMenu.Items.Remove(this.menuItemCameraPlay);
                     CameraSubMenu.Items.Remove(this.menuItemCameraStop);

@@ -682,7 +682,7 @@ namespace Quasaren.Forms.Controls
                             if (camera == null)
                                 return false;
 
-                            if (Root.BaseQuasarenRoot.UserManager.CurrentGroup.GroupType == GroupType.admin ||
+                            if (Root.BaseQuasarenRoot.UserManager.CurrentGroup.GroupType == GroupType.Admin ||
                                 ((Root.BaseQuasarenRoot.UserManager.CurrentGroup.DigitalZoomCamList != null) && ((Root.BaseQuasarenRoot.UserManager.CurrentGroup.DigitalZoomCamList.Contains(camera.QuasarenId) == false))))
                             {
                                 return true;

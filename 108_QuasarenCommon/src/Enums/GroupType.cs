@@ -2,16 +2,13 @@ namespace Quasaren.Common.Enums;
 
 /// <summary>
 /// The role of a user group. The group editor lists Enum.GetValues and casts the selected index
-/// back, so the values run 0, 1, 2… with no repeats: ADMINISTRATORS is 0 and USERS is 1.
+/// back, so the values run 0, 1, 2… with no repeats: Admin is 0 and USERS is 1. Admin is the
+/// administrators' group, which every administrator check names.
 /// </summary>
 public enum GroupType
 {
-    ADMINISTRATORS,
-    USERS,
-    ADMINISTRATOR,
     Admin,
-    Administrator,
-    Administrators,
+    USERS,
     Base,
     Configurator,
     Director,
@@ -24,9 +21,7 @@ public enum GroupType
     OneCamera,
     Operator,
     STANDARDVERSION,
-    SuperAdministrator,
     User,
-    admin,
     client,
     deviceGroup
 }

@@ -22,7 +22,7 @@ namespace Quasaren.Common
 
         public static bool IsAdminCurrenUser
         {
-            get { return BaseQuasarenRoot != null && BaseQuasarenRoot.IsUserInGroup(GroupType.Administrator); }
+            get { return BaseQuasarenRoot != null && BaseQuasarenRoot.IsUserInGroup(GroupType.Admin); }
         }
     }
 }

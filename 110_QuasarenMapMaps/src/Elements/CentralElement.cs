@@ -144,7 +144,7 @@ namespace Quasaren.Map.Maps.Elements
                     central = deviceSystem.CentralList.Where(z => ((DeviceCentral)z).QuasarenId == nMSid).FirstOrDefault() as DeviceCentral;
                     // Administrators always see the element; other users need a central and its
                     // device ticked in their group's device selection.
-                    Visible = BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.ADMINISTRATOR
+                    Visible = BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.Admin
                         || (central != null
                         && BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver.isCheckedElement(dev.QuasarenId, central.QuasarenId));
                 }

@@ -200,7 +200,7 @@ namespace Quasaren.Map.Maps.Elements
                     // Administrators always see the element. Other users need the partition
                     // collection of the matching central checked for this device. With no match,
                     // central is null and the element is hidden.
-                    if (BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrators ||
+                    if (BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin ||
                         central != null && BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver.isCheckedElement(device.QuasarenId,
                         central.DevicePartitionCollection.QuasarenId))
                     {

@@ -175,7 +175,7 @@ namespace Quasaren.Map.Maps.Elements
 
                     // If no zone matched in this system, central is null and a non-admin user gets
                     // the element hidden.
-                    if (BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Administrators ||
+                    if (BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == Quasaren.Common.Enums.GroupType.Admin ||
                         central != null && BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver.isCheckedElement(device.QuasarenId,
                         central.DeviceZoneCollection.QuasarenId))
                     {
