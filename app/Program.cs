@@ -10,6 +10,7 @@ using PointsProvider;
 using Quasaren.AccountManager;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Licenses;
@@ -18,11 +19,15 @@ using Quasaren.Common.WebServer;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.LogSystem.LogSystem_Engine.Nlog;
 using Quasaren.Net.Firewall;
 using Quasaren.Net.QuasarenRtspServer.IxtaRo;
 using Quasaren.Net.WWWFunctionServer;
+using Quasaren.Pos;
 using Quasaren.Root;
+using Quasaren.Vss.Enums;
+using Quasaren.WatchDog.WatchDog_Engine;
 
 [assembly: InternalsVisibleTo("Quasaren.Tests")]
 
@@ -95,30 +100,48 @@ namespace Quasaren.App
             global::Quasaren.Save.Configuration.LoadDevices(cmd);
             root.OpenInit(cmd);
 
+            // Silnik logów: zdarzenia zapisane przez Root trafiają do bazy dnia w katalogu logów.
+            // Otwierany po root, gdy znani są użytkownicy, których loginy zapisuje w bazie.
+            Directory.CreateDirectory(Paths.LogDirectory);
+            Root.LogSystemObject = new LogSystemMain();
+            ((IInit)Root.LogSystemObject).OpenInit(cmd);
+
             // Root jest hostem usług: tworzy je i otwiera przez IInit.OpenInit; zapora przed
             // serwerami, które filtrują nią klientów.
             Root.Firewall = Firewall.Instance;
             Root.WWWFunctionServer = new WWWFunctionServer();
             Root.QuasarenRtspServer = new QuasarenRtspServer();
             Root.PlayBackServer = new global::Quasaren.Net.PlaybackServer.PlaybackServer_Engine.PlaybackServer();
+            // Watchdog łączy urządzenia root i uruchamia ich kamery (także po utracie połączenia)
+            // i pilnuje limitu licencji.
+            root.WatchDog = new WatchDog_Engine { DevicesIp = root.Devices };
             foreach (IInit service in Services())
                 service.OpenInit(cmd);
+
+            // Silnik kas POS: teksty kas na obrazie kamer i baza paragonów; lista kas rusza przy
+            // starcie, jak po zapisie w oknie kas.
+            Root.PosssEngine = Pos_engine.Instance;
+            Root.IPosText = Pos_engine.Instance;
+            Pos_engine.Instance.StartPosList();
             return root;
         }
 
         /// <summary>Usługi hosta w kolejności otwierania.</summary>
         static IInit[] Services()
         {
-            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer, (IInit)Root.PlayBackServer };
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer, (IInit)Root.PlayBackServer, Root.BaseQuasarenRoot.WatchDog };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
         internal static void Close(SQuasarenRoot root, ICmd cmd)
         {
+            Pos_engine.Instance.StopPosList();
             foreach (IInit service in Enumerable.Reverse(Services()))
                 service.CloseInit(cmd);
             root.CloseInit(cmd);
             global::Quasaren.Save.Configuration.SaveAll();
+            // Silnik logów zamykany na końcu: zapisuje jeszcze rozłączenia urządzeń.
+            ((IInit)Root.LogSystemObject).CloseInit(cmd);
         }
 
         /// <summary>Okno logowania, aż do poprawnego logowania albo rezygnacji.</summary>
@@ -148,6 +171,7 @@ namespace Quasaren.App
             Root.BaseQuasarenRoot.CurrentLogin = new CurrentLogin(user);
             Root.ULoginStatus = UserLoginStatus.LogIn;
             Root.IsLoginOk = true;
+            Root.LogApplication(StaticTexts.text_LogAplicationLoggedIn + " (" + user.Name + ")", Priority.Information, LogType.AplicationLoggedIn);
             return true;
         }
     }

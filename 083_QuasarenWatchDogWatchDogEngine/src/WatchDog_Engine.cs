@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Quasaren.Common;
 using Quasaren.Common.Base;
+using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.WatchDog;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
@@ -175,13 +176,13 @@ namespace Quasaren.WatchDog.WatchDog_Engine
                     else
                         ips = new List<IDeviceIP>();
                     // If used points exceed available points, every IP device that is not already
-                    // NotConnected is cut off. A save is requested per device even when
+                    // Disconnected is cut off. A save is requested per device even when
                     // disconnecting throws.
                     if (Quasaren.Common.Root.LicenseManager != null &&
                         Quasaren.Common.Root.LicenseManager.GetAvailablePoints() < Quasaren.Common.Root.LicenseManager.GetUsedPoints())
                         ips.ForEach(dev =>
                         {
-                            if (dev.State != DeviceState.NotConnected)
+                            if (dev.State != DeviceIPState.Disconnected)
                             {
                                 try
                                 {

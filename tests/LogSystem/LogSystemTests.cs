@@ -2,6 +2,7 @@ using System.Data;
 using System.Threading;
 using Quasaren.App;
 using Quasaren.Common;
+using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
@@ -15,7 +16,7 @@ namespace Quasaren.Tests.LogSystem
 {
     using Root = global::Quasaren.Common.Root;
 
-    // The log engine in Root.LogSystemObject: 103's LogSystemMain, which
+    // The log engine in Root.LogSystemObject, as the start opens it: 103's LogSystemMain, which
     // writes to the Firebird database of the day (embedded, <LogDirectory>/yyyy-MM-dd.dat, made from
     // the template Source/logsdb.fdb next to the program) on its own writer thread.
     [Collection("Root")]
@@ -24,50 +25,47 @@ namespace Quasaren.Tests.LogSystem
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly StartCmd cmd = new StartCmd();
         readonly SQuasarenRoot root;
-        readonly ILogSystem previous = Root.LogSystemObject;
-        readonly LogSystemMain engine = new LogSystemMain();
+        readonly LogSystemMain engine;
 
         public LogSystemTests()
         {
             Directory.CreateDirectory(folder);
-            root = Program.Open(cmd, folder);
-            // The user manager is one per process: a login left by an earlier test would stamp its user on the events.
-            root.CurrentLogin = null;
-            Directory.CreateDirectory(Paths.LogDirectory);
             // LogDB copies the day's file from Source/logsdb.fdb next to the program; under the test
             // host the program's folder is the SDK's, so the day's file is copied here from the tree.
+            Directory.CreateDirectory(Paths.LogDirectory);
             string day = LogDB.PathToFileDB(DateTime.Now);
             if (!File.Exists(day))
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
-            Root.LogSystemObject = engine;
-            engine.OpenInit(cmd);
+            root = Program.Open(cmd, folder);
+            engine = Assert.IsType<LogSystemMain>(Root.LogSystemObject);
+            // The user manager is one per process: a login left by an earlier test would stamp its user on the events.
+            root.CurrentLogin = null;
         }
 
         public void Dispose()
         {
-            engine.CloseInit(cmd);
-            Root.LogSystemObject = previous;
+            root.CurrentLogin = null;
             Program.Close(root, cmd);
             Directory.Delete(folder, true);
         }
 
-        static LogFilter Today()
+        static LogFilter Today(Priority priority = Priority.High, int user = -1)
         {
             LogFilter filter = new LogFilter(true);
             filter.SetVisibilityForAll(true);
-            filter.UserID.Add(-1);
-            filter.Priorities = new List<Priority> { Priority.High };
+            filter.UserID.Add(user);
+            filter.Priorities = new List<Priority> { priority };
             filter.DateTimeStart = DateTime.Today;
             filter.DateTimeEnd = DateTime.Now.AddMinutes(1);
             return filter;
         }
 
         // The writer thread stores the event a moment later; the search word picks out this run's row.
-        DataRow ReadBack(string word)
+        DataRow ReadBack(string word, LogFilter filter = null)
         {
             for (int i = 0; i < 100; i++)
             {
-                DataTable table = engine.GetApplicationLogs(word, 0, 10, Today(), false, false, "", 0);
+                DataTable table = engine.GetApplicationLogs(word, 0, 10, filter ?? Today(), false, false, "", 0);
                 if (table.Rows.Count > 0)
                     return table.Rows[0];
                 Thread.Sleep(100);
@@ -88,6 +86,23 @@ namespace Quasaren.Tests.LogSystem
             Assert.Equal((int)LogType.AplicationOn, row["LOGTYPE_ID"]);
             Assert.Equal((int)Confirm.NotConfirmed, row["CONFIRM_ID"]);
             Assert.True(File.Exists(LogDB.PathToFileDB(DateTime.Now)));
+        }
+
+        // The login window's user becomes the current login (Program.Accept); the login is logged
+        // under that user.
+        [Fact]
+        public void TheLoginIsStoredUnderTheUserWhoLoggedIn()
+        {
+            User user = root.UserManager.GetUser(new Login("root", "pass", true));
+            DateTime before = DateTime.Now.AddSeconds(-1);
+
+            Assert.True(Program.Accept(user));
+
+            DataRow row = ReadBack("(root)", Today(Priority.Information, user.ID));
+            Assert.NotNull(row);
+            Assert.Equal((int)LogType.AplicationLoggedIn, row["LOGTYPE_ID"]);
+            Assert.Equal("root", row["LOGIN"]);
+            Assert.True((DateTime)row["ADDED"] >= before);
         }
 
         // LogTypeAdditional.Category picks the table: its Event types are device events.

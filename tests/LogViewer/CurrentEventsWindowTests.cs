@@ -26,28 +26,23 @@ namespace Quasaren.Tests.LogViewer
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly StartCmd cmd = new StartCmd();
         readonly SQuasarenRoot root;
-        readonly ILogSystem previous = Root.LogSystemObject;
-        readonly LogSystemMain engine = new LogSystemMain();
 
         public CurrentEventsWindowTests()
         {
             Directory.CreateDirectory(folder);
-            root = Program.Open(cmd, folder);
-            Directory.CreateDirectory(Paths.LogDirectory);
             // As in LogSystemTests: the day's database is copied from the tree's template.
+            Directory.CreateDirectory(Paths.LogDirectory);
             string day = LogDB.PathToFileDB(DateTime.Now);
             if (!File.Exists(day))
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
-            Root.LogSystemObject = engine;
-            engine.OpenInit(cmd);
+            // The start opens the log engine.
+            root = Program.Open(cmd, folder);
         }
 
         public void Dispose()
         {
             // The user manager is one per process: the login is not left to the next test.
             root.CurrentLogin = null;
-            engine.CloseInit(cmd);
-            Root.LogSystemObject = previous;
             Program.Close(root, cmd);
             Directory.Delete(folder, true);
         }

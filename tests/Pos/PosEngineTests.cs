@@ -22,8 +22,8 @@ namespace Quasaren.Tests.Pos
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// A cash register ("Default" POS) sending its receipt over UDP to the POS engine (069) as the
-    /// start opens it: each line shows in the POS text buffer of the camera it is linked to (050),
+    /// A cash register ("Default" POS) sending its receipt over UDP to the POS engine (069), which
+    /// the start sets in the root and whose registers it starts: each line shows in the POS text buffer of the camera it is linked to (050),
     /// and the receipt, closed by its end line, is stored in the POS database, where a search by
     /// date finds its lines.
     /// </summary>
@@ -63,26 +63,30 @@ namespace Quasaren.Tests.Pos
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            Pos_engine engine = null;
             string pdbDirectory = Paths.PdbDirectory;
             int port;
             using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            // The register as the POS window saves it with the engine's settings: UDP on a free
+            // local port.
+            Pos_engine engine = Pos_engine.Instance;
+            engine.AddPos(77, "Till 1", new LanPort(true) { _Port = port }, new ComPort(true), new List<long>(),
+                false, true, false, new List<string>(), '\r', "SUMA", "Default", "");
+            // The POS database of this run, which the engine of a new program opens at the start.
+            Paths.PdbDirectory = Path.Combine(folder, "PDB");
+            engine.pdb = null;
+            SQuasarenRoot root = Program.Open(cmd, folder);
             try
             {
-                Paths.PdbDirectory = Path.Combine(folder, "PDB");
+                Assert.Same(engine, Root.PosssEngine);
+                Assert.Same(engine, Root.IPosText);
+                Assert.True(engine.pdb.IsConnected());
                 var device = new PlayerDevice { Visible = true };
                 var camera = new LinkedCamera(device);
                 device.Cameras.Add(camera);
                 Root.BaseQuasarenRoot.Devices.Add(device);
-
-                engine = Pos_engine.Instance;
-                Root.PosssEngine = engine;
-                engine.AddPos(77, "Till 1", new LanPort(true) { _Port = port }, new ComPort(true), new List<long> { camera.QuasarenId },
-                    false, true, false, new List<string>(), '\r', "SUMA", "Default", "");
-                engine.StartPosList();
-                Assert.True(engine.pdb.IsConnected());
+                // The register's camera, as the POS window links it.
+                engine.PosList.Single(p => p.Id == 77).StreamId = new List<long> { camera.QuasarenId };
 
                 using (UdpClient till = new UdpClient())
                     foreach (string line in new[] { "Bread 1 x 2.50", "Milk 2 x 3.10", "SUMA 8.70" })
@@ -108,14 +112,10 @@ namespace Quasaren.Tests.Pos
             }
             finally
             {
-                if (engine != null)
-                {
-                    engine.StopPosList();
-                    engine.RemovePos(77);
-                }
-                Root.PosssEngine = null;
-                Paths.PdbDirectory = pdbDirectory;
                 Program.Close(root, cmd);
+                engine.RemovePos(77);
+                engine.pdb = null;
+                Paths.PdbDirectory = pdbDirectory;
                 Directory.Delete(folder, true);
             }
         }

@@ -13,16 +13,17 @@ namespace Quasaren.Common.Enums.WatchDog
     }
 
     /// <summary>
-    /// State of one element the watchdog tracks. The engine restarts an element it finds Stopped.
+    /// State of one element the watchdog tracks. The engine restarts an element it finds Stopped;
+    /// an element starts Idle, which is the same value, so the engine starts it on its first check.
     /// </summary>
     public enum WatchDogStatusElement
     {
         Idle,
         Running,
-        Stopped,
         Continuing,
         Free,
         block,
-        none
+        none,
+        Stopped = Idle
     }
 }
