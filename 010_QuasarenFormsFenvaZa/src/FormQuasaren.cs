@@ -36,18 +36,88 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuPlaybackServerDiagnostic;
         private ToolStripMenuItem menuQuasarenServerDiagnostic;
         private ToolStripMenuItem menuWebServerDiagnostic;
+        private ToolStripMenuItem menuConfiguration;
+        private ToolStripMenuItem menuBackup;
+        private ToolStripMenuItem menuVideo3;
+        private ToolStripMenuItem menuVideo4;
+        private ToolStripMenuItem menuVideo5;
+        private ToolStripMenuItem menuVideo6;
+        private ToolStripMenuItem menuEvents;
+        private ToolStripMenuItem menuSchedule;
+        private ToolStripMenuItem menuPos;
+        private ToolStripMenuItem menuPtz;
+        private ToolStripMenuItem menuProperties;
+        private ToolStripMenuItem menuDisks;
+        private ToolStripMenuItem menuDiagnostics;
+        private ToolStripMenuItem menuDeviceDiagnostic;
+        private ToolStripMenuItem menuDigitalIO;
+        private ToolStripMenuItem menuClients;
+        private ToolStripMenuItem menuGrants;
+        private ToolStripMenuItem menuPlaybackClients;
+        private DockContent configuration;
+        private DockContent ptz;
+        private DockContent properties;
+        private DockContent disks;
+        private global::Quasaren.Pos.Forms.FormPos pos;
+        private FormDiag deviceDiagnostic;
 
         public FormQuasaren()
         {
             InitializeComponent();
+            // The panel the video log shows in when it is asked for while closed.
+            Root.ParentPanel = dockPanel;
             // The live video wall (070), window 1, docked as a document.
             Root.Windows.ShowVideo1 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtzPrimary.CreateInstance(dockPanel);
                 Root.Windows.Video1Form = global::Quasaren.Forms.FormVideoPtzPrimary.Instance;
             };
-            // The player (114), docked as a document.
+            // The video log (052, window 2): the event lists, the maps and the POS window open
+            // cameras and recordings in it.
+            Root.Windows.CreateFormVideo2 = () =>
+            {
+                if (Root.Windows.Video2Form == null || Root.Windows.Video2Form.IsDisposed)
+                {
+                    var form = new global::Quasaren.Video.VideoLog.VideoForm();
+                    Root.Windows.Video2Form = form;
+                    form.FormClosed += (s, e) => { if (Root.Windows.Video2Form == form) Root.Windows.Video2Form = null; };
+                    ShowWindow(form);
+                }
+            };
+            Root.Windows.ShowVideo2 = () =>
+            {
+                Root.Windows.CreateFormVideo2();
+                ((DockContent)Root.Windows.Video2Form).Activate();
+            };
+            // The video windows 3 to 6 (070), docked as documents, and the 1x1 window of one camera.
+            Root.Windows.ShowVideo3 = () =>
+            {
+                global::Quasaren.Forms.FormVideoPtz_3.CreateInstance(dockPanel);
+                Root.Windows.Video3Form = global::Quasaren.Forms.FormVideoPtz_3.Instance;
+            };
+            Root.Windows.ShowVideo4 = () =>
+            {
+                global::Quasaren.Forms.FormVideoPtz_4.CreateInstance(dockPanel);
+                Root.Windows.Video4Form = global::Quasaren.Forms.FormVideoPtz_4.Instance;
+            };
+            Root.Windows.ShowVideo5 = () =>
+            {
+                global::Quasaren.Forms.FormVideoPtz_5.CreateInstance(dockPanel);
+                Root.Windows.Video5Form = global::Quasaren.Forms.FormVideoPtz_5.Instance;
+            };
+            Root.Windows.ShowVideo6 = () =>
+            {
+                global::Quasaren.Forms.FormVideoPtz_6.CreateInstance(dockPanel);
+                Root.Windows.Video6Form = global::Quasaren.Forms.FormVideoPtz_6.Instance;
+            };
+            Root.Windows.ShowFormVideo1x1 = camera => global::Quasaren.Forms.FormVideoWindow.ShowVideo(dockPanel, camera);
+            // The player (114), docked as a document; hidden at the side when no playback is left.
             Root.Windows.ShowPlayer = () => ShowWindow(Root.Windows.CreatePlayer());
+            Root.Windows.SetPlayerAutoHide = () =>
+            {
+                if (Root.Windows.PlayerControl != null && !Root.Windows.PlayerControl.IsDisposed && Root.Windows.PlayerControl.DockPanel != null)
+                    Root.Windows.PlayerControl.DockState = DockState.DockBottomAutoHide;
+            };
             // The exports: AVI (091; the player opens its own only while none is open), DAT (045), records (112).
             Root.Windows.ShowAviExport = () =>
             {
@@ -103,6 +173,24 @@ namespace Quasaren.Forms.FenvaZa
             this.menuPlaybackServerDiagnostic = new ToolStripMenuItem();
             this.menuQuasarenServerDiagnostic = new ToolStripMenuItem();
             this.menuWebServerDiagnostic = new ToolStripMenuItem();
+            this.menuConfiguration = new ToolStripMenuItem();
+            this.menuBackup = new ToolStripMenuItem();
+            this.menuVideo3 = new ToolStripMenuItem();
+            this.menuVideo4 = new ToolStripMenuItem();
+            this.menuVideo5 = new ToolStripMenuItem();
+            this.menuVideo6 = new ToolStripMenuItem();
+            this.menuEvents = new ToolStripMenuItem();
+            this.menuSchedule = new ToolStripMenuItem();
+            this.menuPos = new ToolStripMenuItem();
+            this.menuPtz = new ToolStripMenuItem();
+            this.menuProperties = new ToolStripMenuItem();
+            this.menuDisks = new ToolStripMenuItem();
+            this.menuDiagnostics = new ToolStripMenuItem();
+            this.menuDeviceDiagnostic = new ToolStripMenuItem();
+            this.menuDigitalIO = new ToolStripMenuItem();
+            this.menuClients = new ToolStripMenuItem();
+            this.menuGrants = new ToolStripMenuItem();
+            this.menuPlaybackClients = new ToolStripMenuItem();
             this.menuMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -116,14 +204,22 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.menuFile, this.menuView, this.menuExports, this.menuServers });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.menuFile, this.menuView, this.menuExports, this.menuServers, this.menuDiagnostics });
             this.menuMain.Name = "menuMain";
             // 
             // menuFile
             // 
-            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuLicenses, this.menuExit });
+            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuConfiguration, this.menuBackup, this.menuLicenses, this.menuExit });
             this.menuFile.Name = "menuFile";
             this.menuFile.Text = "File";
+            // The configuration (005 ControlConfigure: devices, schedules, users, general settings).
+            this.menuConfiguration.Name = "menuConfiguration";
+            this.menuConfiguration.Text = "Configuration";
+            this.menuConfiguration.Click += (s, e) => ShowConfiguration();
+            // The configuration's backup (056), exported to a file.
+            this.menuBackup.Name = "menuBackup";
+            this.menuBackup.Text = "Configuration backup";
+            this.menuBackup.Click += (s, e) => new global::Quasaren.BackUpWriter.BackUpWriter_GUI.Forms.FormBackup().Show(this);
             this.menuLicenses.Name = "menuLicenses";
             this.menuLicenses.Text = "Licences";
             this.menuLicenses.Click += (s, e) => { using (var form = new global::Licensing.GUI.Forms.FormLicenses()) form.ShowDialog(this); };
@@ -133,7 +229,7 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuView
             // 
-            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuPlayer, this.menuDeviceList, this.menuMaps, this.menuMapEditor });
+            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuVideo3, this.menuVideo4, this.menuVideo5, this.menuVideo6, this.menuPlayer, this.menuDeviceList, this.menuEvents, this.menuSchedule, this.menuPos, this.menuPtz, this.menuProperties, this.menuDisks, this.menuMaps, this.menuMapEditor });
             this.menuView.Name = "menuView";
             this.menuView.Text = "View";
             this.menuView.DropDownOpening += menu_DropDownOpening;
@@ -143,12 +239,48 @@ namespace Quasaren.Forms.FenvaZa
             this.menuVideo2.Name = "menuVideo2";
             this.menuVideo2.Text = "Video log";
             this.menuVideo2.Click += (s, e) => Show(Root.Windows.ShowVideo2);
+            this.menuVideo3.Name = "menuVideo3";
+            this.menuVideo3.Text = "Video 3";
+            this.menuVideo3.Click += (s, e) => Show(Root.Windows.ShowVideo3);
+            this.menuVideo4.Name = "menuVideo4";
+            this.menuVideo4.Text = "Video 4";
+            this.menuVideo4.Click += (s, e) => Show(Root.Windows.ShowVideo4);
+            this.menuVideo5.Name = "menuVideo5";
+            this.menuVideo5.Text = "Video 5";
+            this.menuVideo5.Click += (s, e) => Show(Root.Windows.ShowVideo5);
+            this.menuVideo6.Name = "menuVideo6";
+            this.menuVideo6.Text = "Video 6";
+            this.menuVideo6.Click += (s, e) => Show(Root.Windows.ShowVideo6);
             this.menuPlayer.Name = "menuPlayer";
             this.menuPlayer.Text = "Player";
             this.menuPlayer.Click += (s, e) => Show(Root.Windows.ShowPlayer);
             this.menuDeviceList.Name = "menuDeviceList";
             this.menuDeviceList.Text = "Device list";
             this.menuDeviceList.Click += (s, e) => ShowDeviceList();
+            // The current events (065), one window.
+            this.menuEvents.Name = "menuEvents";
+            this.menuEvents.Text = "Events";
+            this.menuEvents.Click += (s, e) => ShowEvents();
+            // The schedule of the camera selected in the device list (058), one window.
+            this.menuSchedule.Name = "menuSchedule";
+            this.menuSchedule.Text = "Schedule";
+            this.menuSchedule.Click += (s, e) => ShowSchedule();
+            // The POS terminals (070 FormPos), one window.
+            this.menuPos.Name = "menuPos";
+            this.menuPos.Text = "POS";
+            this.menuPos.Click += (s, e) => ShowPos();
+            // The PTZ panel of the camera selected in the device list (070 CtrlPTZ), one window.
+            this.menuPtz.Name = "menuPtz";
+            this.menuPtz.Text = "PTZ";
+            this.menuPtz.Click += (s, e) => ShowPtz();
+            // The properties of the object chosen in a window (Root.NPropertyGrid), one window.
+            this.menuProperties.Name = "menuProperties";
+            this.menuProperties.Text = "Properties";
+            this.menuProperties.Click += (s, e) => ShowProperties();
+            // The disks (088 AllDiskViewer, 057 ControlDisk), one window.
+            this.menuDisks.Name = "menuDisks";
+            this.menuDisks.Text = "Disks";
+            this.menuDisks.Click += (s, e) => ShowDisks();
             // The maps (110): the viewer and the editor, for users whose group has maps switched on.
             this.menuMaps.Name = "menuMaps";
             this.menuMaps.Text = "Maps";
@@ -175,7 +307,7 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuServers
             // 
-            this.menuServers.DropDownItems.AddRange(new ToolStripItem[] { this.menuRtspDiagnostic, this.menuPlaybackServerDiagnostic, this.menuQuasarenServerDiagnostic, this.menuWebServerDiagnostic });
+            this.menuServers.DropDownItems.AddRange(new ToolStripItem[] { this.menuRtspDiagnostic, this.menuPlaybackServerDiagnostic, this.menuPlaybackClients, this.menuQuasarenServerDiagnostic, this.menuWebServerDiagnostic });
             this.menuServers.Name = "menuServers";
             this.menuServers.Text = "Servers";
             this.menuServers.DropDownOpening += menu_DropDownOpening;
@@ -191,6 +323,29 @@ namespace Quasaren.Forms.FenvaZa
             this.menuWebServerDiagnostic.Name = "menuWebServerDiagnostic";
             this.menuWebServerDiagnostic.Text = "Web server";
             this.menuWebServerDiagnostic.Click += (s, e) => Show(Root.Windows.ShowWebServerDiagnostic);
+            // The playback server's clients (071).
+            this.menuPlaybackClients.Name = "menuPlaybackClients";
+            this.menuPlaybackClients.Text = "Playback clients";
+            this.menuPlaybackClients.Click += (s, e) => ShowWindow(Dock(new global::Quasaren.Net.PlaybackServer.PlaybackServer_GUI.Controls.PlaybackClientList(), "Playback clients"));
+            // 
+            // menuDiagnostics (070)
+            // 
+            this.menuDiagnostics.DropDownItems.AddRange(new ToolStripItem[] { this.menuDeviceDiagnostic, this.menuDigitalIO, this.menuClients, this.menuGrants });
+            this.menuDiagnostics.Name = "menuDiagnostics";
+            this.menuDiagnostics.Text = "Diagnostics";
+            // The streams of the camera selected in the device list, one window.
+            this.menuDeviceDiagnostic.Name = "menuDeviceDiagnostic";
+            this.menuDeviceDiagnostic.Text = "Camera diagnostic";
+            this.menuDeviceDiagnostic.Click += (s, e) => ShowDeviceDiagnostic();
+            this.menuDigitalIO.Name = "menuDigitalIO";
+            this.menuDigitalIO.Text = "Digital inputs and outputs";
+            this.menuDigitalIO.Click += (s, e) => ShowWindow(new FormDIO { Devices = Root.BaseQuasarenRoot?.Devices });
+            this.menuClients.Name = "menuClients";
+            this.menuClients.Text = "Clients";
+            this.menuClients.Click += (s, e) => ShowWindow(new FormClients());
+            this.menuGrants.Name = "menuGrants";
+            this.menuGrants.Text = "Grants";
+            this.menuGrants.Click += (s, e) => ShowWindow(new FormGrants());
             // 
             // FormQuasaren
             // 
@@ -216,6 +371,10 @@ namespace Quasaren.Forms.FenvaZa
         {
             menuVideo1.Enabled = Root.Windows.ShowVideo1 != null;
             menuVideo2.Enabled = Root.Windows.ShowVideo2 != null;
+            menuVideo3.Enabled = Root.Windows.ShowVideo3 != null;
+            menuVideo4.Enabled = Root.Windows.ShowVideo4 != null;
+            menuVideo5.Enabled = Root.Windows.ShowVideo5 != null;
+            menuVideo6.Enabled = Root.Windows.ShowVideo6 != null;
             menuPlayer.Enabled = Root.Windows.ShowPlayer != null;
             menuMaps.Enabled = menuMapEditor.Enabled = Root.CurrentLogin?.User?.OwnerGroup?.MapsActive == true;
             menuAviExport.Enabled = Root.Windows.ShowAviExport != null;
@@ -238,8 +397,146 @@ namespace Quasaren.Forms.FenvaZa
                 deviceList = new DockContent { Text = "Devices", Name = "deviceList" };
                 deviceList.Controls.Add(list);
                 list.Devices = Root.BaseQuasarenRoot?.Devices;
+                list.CameraSelected += (s, e) => CameraSelected(e.Cam);
             }
             ShowWindow(deviceList);
+        }
+
+        /// <summary>
+        /// A camera chosen in the device list goes to the windows that show one camera: the
+        /// schedule, the PTZ panel and the camera diagnostic.
+        /// </summary>
+        private void CameraSelected(global::Quasaren.Common.Interfaces.Devices.ICamera camera)
+        {
+            if (Root.FormSchedule != null && !Root.FormSchedule.IsDisposed)
+            {
+                Root.FormSchedule.Camera = camera;
+                Root.FormSchedule.ScheduleContainerEnabled = true;
+            }
+            if (ptz != null && !ptz.IsDisposed)
+                ((global::Quasaren.Forms.Controls.CtrlPTZ)ptz.Controls[0]).Icamera = camera;
+            if (deviceDiagnostic != null && !deviceDiagnostic.IsDisposed)
+                deviceDiagnostic.DiagControl.DiagItem = camera;
+        }
+
+        /// <summary>
+        /// The configuration (005 ControlConfigure), docked as a document; one window. Closing it
+        /// with changes asks whether to save them.
+        /// </summary>
+        public void ShowConfiguration()
+        {
+            if (configuration == null || configuration.IsDisposed)
+            {
+                var control = new global::Quasaren.Config.Config_GUI.Controls.ControlConfigure();
+                configuration = Dock(control, global::Quasaren.Common.Static.StaticTexts.text_configuration ?? "Configuration");
+                configuration.FormClosing += (s, e) => { if (control.IsChanged()) e.Cancel = !control.Closing(); };
+            }
+            ShowWindow(configuration);
+        }
+
+        /// <summary>
+        /// The current events (065 FormCurrentLog), beside the main window.
+        /// </summary>
+        public void ShowEvents()
+        {
+            var form = global::Quasaren.LogSystem.LogSystem_GUI.Forms.FormCurrentLog.Instance;
+            if (!form.Visible)
+                form.Show(this);
+            form.Activate();
+        }
+
+        /// <summary>
+        /// The schedule window (058), set as Root.FormSchedule, which the device list reads.
+        /// </summary>
+        public void ShowSchedule()
+        {
+            if (Root.FormSchedule == null || Root.FormSchedule.IsDisposed)
+            {
+                Root.FormSchedule = new global::Quasaren.TorteDor.Forms.FormSchedule();
+                Root.FormSchedule.ScheduleContainerEnabled = false;
+            }
+            ShowWindow(Root.FormSchedule);
+        }
+
+        /// <summary>
+        /// The POS terminals (070 FormPos), docked as a document; one window.
+        /// </summary>
+        public void ShowPos()
+        {
+            if (pos == null || pos.IsDisposed)
+                pos = new global::Quasaren.Pos.Forms.FormPos();
+            ShowWindow(pos);
+        }
+
+        /// <summary>
+        /// The PTZ panel (070 CtrlPTZ) of the camera selected in the device list; one window.
+        /// </summary>
+        public void ShowPtz()
+        {
+            if (ptz == null || ptz.IsDisposed)
+            {
+                var control = new global::Quasaren.Forms.Controls.CtrlPTZ();
+                control.Icamera = Root.SelectCameraChanel as global::Quasaren.Common.Interfaces.Devices.ICamera;
+                ptz = Dock(control, "PTZ");
+            }
+            ShowWindow(ptz);
+        }
+
+        /// <summary>
+        /// The property grid of the program (Root.NPropertyGrid): the windows show in it the object
+        /// chosen in them; one window.
+        /// </summary>
+        public void ShowProperties()
+        {
+            if (properties == null || properties.IsDisposed)
+            {
+                var grid = new global::Quasaren.Forms.NBase_GUI.Controls.NPropertyGrid();
+                properties = Dock(grid, "Properties");
+                properties.FormClosed += (s, e) => { if (Root.NPropertyGrid == grid) Root.NPropertyGrid = null; };
+                Root.NPropertyGrid = grid;
+            }
+            ShowWindow(properties);
+        }
+
+        /// <summary>
+        /// The disks (088 AllDiskViewer and 057 ControlDisk); one window.
+        /// </summary>
+        public void ShowDisks()
+        {
+            if (disks == null || disks.IsDisposed)
+            {
+                var viewer = new global::Quasaren.FileSystem.NRecorder_GUI_2.Controls.AllDiskViewer();
+                disks = Dock(viewer, "Disks");
+                var disk = new global::Quasaren.FileSystem.NExplorer.Control.ControlDisk { Dock = DockStyle.Top };
+                disks.Controls.Add(disk);
+                viewer.BuildControls();
+            }
+            ShowWindow(disks);
+        }
+
+        /// <summary>
+        /// The camera diagnostic (070 FormDiag) of the camera selected in the device list; one
+        /// window.
+        /// </summary>
+        public void ShowDeviceDiagnostic()
+        {
+            if (deviceDiagnostic == null || deviceDiagnostic.IsDisposed)
+            {
+                deviceDiagnostic = new FormDiag();
+                deviceDiagnostic.DiagControl.DiagItem = Root.SelectCameraChanel;
+            }
+            ShowWindow(deviceDiagnostic);
+        }
+
+        /// <summary>
+        /// A docked window that holds one control, filled.
+        /// </summary>
+        private static DockContent Dock(Control control, string text)
+        {
+            var window = new DockContent { Text = text, TabText = text };
+            control.Dock = DockStyle.Fill;
+            window.Controls.Add(control);
+            return window;
         }
 
         private static void Show(Action show)

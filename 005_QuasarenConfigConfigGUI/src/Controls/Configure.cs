@@ -80,8 +80,31 @@ namespace Quasaren.Config.Config_GUI.Controls
             general.Nodes.Add(new ConnectionManagementNode());
             general.Nodes.Add(new PosConfigNode());
             general.Nodes.Add(new RecorderTypeNode());
+            // The recorder of the camera selected in the program (its disk space and diagnostic).
+            general.Nodes.Add(new RecorderNode { SelectCameraChanel = Root.SelectCameraChanel as Quasaren.Common.Interfaces.Devices.ICamera });
             treeView_nodes.Nodes.Add(general);
             general.Expand();
+            QuasarenCommunicationNode communication = new QuasarenCommunicationNode();
+            communication.Nodes.Add(new SmtpConfigNode());
+            communication.Nodes.Add(new FtpSettingsNode());
+            communication.Nodes.Add(new ModemSettingsNode());
+            communication.Nodes.Add(new WebConfigNode());
+            communication.Nodes.Add(new FirewallNode());
+            treeView_nodes.Nodes.Add(communication);
+            NodeOther other = new NodeOther();
+            other.Nodes.Add(new WatchDog());
+            other.Nodes.Add(new BackupConfigNode());
+            // The keyboard controller's page is the one the node holds; there is one only when a
+            // controller is configured.
+            if (Root.Controller != null)
+            {
+                ControllerConfig controllerConfig = new ControllerConfig();
+                controllerConfig.InitController(Root.Controller);
+                controllerConfig.AttachController();
+                panels.Add(typeof(ControllerSettingsNode), controllerConfig);
+                other.Nodes.Add(new ControllerSettingsNode(controllerConfig));
+            }
+            treeView_nodes.Nodes.Add(other);
             if (Quasaren.Common.Static.Version.TestMode)
             {
                 NodeTestMod testMode = new NodeTestMod();
@@ -111,7 +134,26 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(PosConfigNode), () => new PosConfig() },
             { typeof(RecorderTypeNode), () => new RecorderTypeConfigure() },
             { typeof(DevelopNode), () => new CtrlDevelop() },
+            { typeof(RecorderNode), () => new Quasaren.FileSystem.NRecorder_GUI.Controls.RecorderControl { SelectCameraChanel = Root.SelectCameraChanel as Quasaren.Common.Interfaces.Devices.ICamera } },
+            { typeof(SmtpConfigNode), () => new Quasaren.Net.SMTP_GUI.Controls.CtrlSMTPConfig(true) },
+            { typeof(FtpSettingsNode), () => new Quasaren.Net.FTPClient_GUI.Controls.CtrlFTPClientConfig(true) },
+            { typeof(ModemSettingsNode), () => new CtrlModemSettings(LoadModemSettings()) },
+            { typeof(WebConfigNode), () => new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
+            { typeof(FirewallNode), () => new Firewall_GUI.Controls.FirewallControl() },
+            { typeof(WatchDog), () => new WatchDogConfigure { Watchdog = Root.BaseQuasarenRoot.WatchDog } },
+            { typeof(BackupConfigNode), () => new Quasaren.BackUpWriter.BackUpWriterCommon.Controls.CtrlBackup_VSS() },
         };
+
+        /// <summary>
+        /// The modem settings saved in the configuration, or new ones.
+        /// </summary>
+        private static Quasaren.Devices.ModemSettings LoadModemSettings()
+        {
+            Quasaren.Devices.ModemSettings settings;
+            if (global::Quasaren.Vss.Configuration.Storage.Load(out settings) && settings != null)
+                return settings;
+            return new Quasaren.Devices.ModemSettings();
+        }
 
         /// <summary>
         /// The panel of a settings node, made on first use; null for a node without a panel.
@@ -208,6 +250,69 @@ namespace Quasaren.Config.Config_GUI.Controls
                 panels.Clear();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The panel of a node with several pages, one above the other; IsChanged, Save and Reset act
+        /// on each page.
+        /// </summary>
+        private class PagesPanel : Panel, IClose, ISave
+        {
+            private readonly Control[] pages;
+
+            public PagesPanel(params Control[] pages)
+            {
+                this.pages = pages;
+                AutoScroll = true;
+                // Docked to the top, the page added last stands highest.
+                for (int i = pages.Length - 1; i >= 0; i--)
+                {
+                    pages[i].Dock = DockStyle.Top;
+                    Controls.Add(pages[i]);
+                }
+            }
+
+            public bool IsChanged()
+            {
+                foreach (Control page in pages)
+                    if (page is IClose && ((IClose)page).IsChanged())
+                        return true;
+                return false;
+            }
+
+            public bool Save()
+            {
+                bool result = true;
+                foreach (Control page in pages)
+                    if (page is ISave && !((ISave)page).Save())
+                        result = false;
+                return result;
+            }
+
+            public bool Reset()
+            {
+                foreach (Control page in pages)
+                    if (page is IClose)
+                        ((IClose)page).Reset();
+                return true;
+            }
+
+            [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+            public TreeNode Node
+            {
+                get { return null; }
+                set
+                {
+                    foreach (Control page in pages)
+                        if (page is IClose)
+                            ((IClose)page).Node = value;
+                }
+            }
+
+            public string GetInfoChange()
+            {
+                return "";
+            }
         }
 
         private void InitializeComponent()

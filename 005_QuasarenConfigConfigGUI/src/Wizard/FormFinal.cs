@@ -8,17 +8,13 @@ using System.Windows.Forms;
 using Quasaren.Devices;
 using Quasaren.Common.Devices;
 
-using nvd = Quasaren.Common.Data.Devices;
 using Quasaren.Common;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.Controls;
-using Quasaren.Forms.FenvaZa.FormViewer;
 using Quasaren.Forms.FenvaZa.Settings;
-using Quasaren.Config.Users_GUI;
 using Quasaren.Net.WWWFunctionServer;
-using Quasaren.Net.Loader;
 using Quasaren.Globalizator;
 using Quasaren.Common.Base.Net;
 

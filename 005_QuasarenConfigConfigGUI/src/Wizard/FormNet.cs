@@ -7,14 +7,11 @@ using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Common.Static;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Common;
-using Quasaren.Net.Loader;
 using Quasaren.Save;
 using Quasaren.Net.Server;
 using Quasaren.Common.Base.Net;
 using Quasaren.Net.RtspServer;
 using Quasaren.Globalizator;
-using Quasaren.Net.Services;
-using Quasaren.Common.ConfigUtility;
 
 namespace Quasaren.Config.Config_GUI.Wizard
 {

@@ -44,6 +44,10 @@ namespace Quasaren.Common
         #region pokazywanie okien (ustawia okno główne)
         public Action ShowVideo1 { get; set; }
         public Action ShowVideo2 { get; set; }
+        public Action ShowVideo3 { get; set; }
+        public Action ShowVideo4 { get; set; }
+        public Action ShowVideo5 { get; set; }
+        public Action ShowVideo6 { get; set; }
         public Action CreateFormVideo2 { get; set; }
         public Action ShowPlayer { get; set; }
         public Action CreateFormPlayer { get; set; }
