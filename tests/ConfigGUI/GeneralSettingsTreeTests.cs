@@ -1,0 +1,72 @@
+using System.Linq;
+using System.Windows.Forms;
+using Quasaren.App;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Config.Config_GUI.Controls;
+using Quasaren.Config.Config_GUI.Nodes;
+using Quasaren.Net.FTPClient_GUI.Controls;
+using Quasaren.Net.SMTP_Engine;
+using Quasaren.Net.SMTP_GUI.Controls;
+using Quasaren.Root;
+using Xunit;
+
+namespace Quasaren.Tests.ConfigGUI
+{
+    /// <summary>
+    /// The general settings page (005 Configure): its tree holds the SMTP, FTP and watchdog nodes,
+    /// each opening its page (039 CtrlSMTPConfig, 113 CtrlFTPClientConfig, WatchDogConfigure on the
+    /// root's watchdog); a mail server typed on the SMTP page and saved from the page is the
+    /// program's SMTP server and is read back from the configuration.
+    /// </summary>
+    [Collection("Root")]
+    public class GeneralSettingsTreeTests
+    {
+        [Fact]
+        public void TheSmtpFtpAndWatchdogNodesOpenTheirPages()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                Assert.True(Program.Accept(Quasaren.Common.Root.BaseQuasarenRoot.UserManager.GetUser(new Login("root", "pass", true))));
+                SMTP.Instance = null;
+
+                Configure page = new Configure();
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(page);
+                    form.Show();
+                    TreeNode[] nodes = page.Tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).ToArray();
+                    Panel panel = (Panel)page.Controls.Find("panel_control", true).Single();
+
+                    page.Tree.SelectedNode = nodes.OfType<FtpSettingsNode>().Single();
+                    Assert.IsType<CtrlFTPClientConfig>(panel.Controls.Cast<Control>().Single());
+
+                    page.Tree.SelectedNode = nodes.OfType<WatchDog>().Single();
+                    WatchDogConfigure watchdog = Assert.IsType<WatchDogConfigure>(panel.Controls.Cast<Control>().Single());
+                    Assert.Same(root.WatchDog, watchdog.Watchdog);
+
+                    page.Tree.SelectedNode = nodes.OfType<SmtpConfigNode>().Single();
+                    CtrlSMTPConfig smtp = Assert.IsType<CtrlSMTPConfig>(panel.Controls.Cast<Control>().Single());
+                    smtp.Controls.Find("textBox_server", true).Single().Text = "mail.example.test";
+                    Assert.True(page.IsChanged());
+                    Assert.True(page.Save());
+                    Assert.Equal("mail.example.test", SMTP.Instance.Host);
+                }
+
+                SMTP.Instance = null;
+                Assert.Equal("mail.example.test", SMTP.Instance.Host);
+            }
+            finally
+            {
+                SMTP.Instance = null;
+                // The user manager is one per process: the login is not left to the next test.
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}

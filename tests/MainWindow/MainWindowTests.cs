@@ -1,0 +1,75 @@
+using System.Linq;
+using System.Windows.Forms;
+using Quasaren.App;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Devices.DevFilePlayer;
+using Quasaren.Devices.PlayerDev;
+using Quasaren.Forms;
+using Quasaren.Forms.Controls;
+using Quasaren.Forms.FenvaZa;
+using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
+using Quasaren.Root;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Quasaren.Tests.MainWindow
+{
+    using Root = global::Quasaren.Common.Root;
+
+    /// <summary>
+    /// The main window's windows of one camera: with the camera diagnostic (070 FormDiag) open from
+    /// Diagnostics, the camera chosen in the device list is the one the diagnostic samples.
+    /// </summary>
+    [Collection("Root")]
+    public class MainWindowTests
+    {
+        [Fact]
+        public void TheCameraChosenInTheDeviceListIsTheCameraDiagnosticsItem()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            // CtrlDeviceList.Dispose sets the Columns item's DropDown to null, which Mono's
+            // ToolStripDropDownItem rejects (NullReferenceException), so the main window is only hidden.
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                PlayerDevice device = new PlayerDevice { Visible = true };
+                FileNDAT channel = new FileNDAT { Visible = true, Parent = device };
+                channel.Filename = Path.Combine(folder, "gate.ndat");
+                device.Cameras.Add(channel);
+                Assert.True(root.Devices.Add(device, -1, false));
+                // Objects are listed when visible to the logged-in user: root's group is given them.
+                DevicesSaver granted = Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
+                Assert.True(granted.AddDevice(device.QuasarenId));
+                granted.AddElement(device.QuasarenId, channel.QuasarenId);
+
+                main.Show();
+                main.ShowDeviceList();
+                main.ShowDeviceDiagnostic();
+                Application.DoEvents();
+                FormDiag diagnostic = main.DockPanel.Contents.OfType<FormDiag>().Single();
+
+                CtrlDeviceList list = main.DockPanel.Contents.OfType<DockContent>().SelectMany(w => w.Controls.OfType<CtrlDeviceList>()).Single();
+                TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
+                TreeGridNode deviceNode = grid.Nodes.Single();
+                deviceNode.Expand();
+                grid.ClearSelection();
+                deviceNode.Nodes.Single().Selected = true;
+                Application.DoEvents();
+
+                Assert.Same(channel, diagnostic.DiagControl.DiagItem);
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+    }
+}
