@@ -286,7 +286,7 @@ namespace Quasaren.Devices.PlayerDev
             if (PAKfullPath == null) throw new Exception("File not opened");
             using (FileStream fs = new FileStream(fullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
-                base.Seek(0, SeekOrigin.End);
+                base.Seek(base.Length, SeekOrigin.Begin);
                 byte[] arr = Encoding.UTF8.GetBytes(tagFileLengthStart);
                 base.Write(arr, 0, arr.Length);
                 Int64 l = (Int64)fs.Length;
@@ -322,7 +322,7 @@ namespace Quasaren.Devices.PlayerDev
             if (PAKfullPath == null) throw new Exception("File not opened");
             try
             {
-                base.Seek(0, SeekOrigin.End);
+                base.Seek(base.Length, SeekOrigin.Begin);
                 byte[] arr = Encoding.UTF8.GetBytes(tagFileLengthStart);
                 base.Write(arr, 0, arr.Length);
                 Int64 l = (Int64)memoryStream.Length;

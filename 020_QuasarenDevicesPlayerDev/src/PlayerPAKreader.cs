@@ -15,15 +15,47 @@ using Recorder = Quasaren.FileSystem.Recorder.Recorder;
 
 namespace Quasaren.Devices.PlayerDev;
 
-public class PlayerPAKreader : FileSystem.Recorder.Reader
+public class PlayerPAKreader : FileSystem.Recorder.Reader, IReader
 {
     string _pakFileName; //full path with the filename
-    public PlayerPAKreader(IRecorder record, string fileName, bool readOnly)
+    RawReader raw;
+    Recorder rec;
+    string baseName => rec.baseName;
+    string baseExtension => rec.baseExtension;
+    public PlayerPAKreader(IRecorder record, string fileName, bool readOnly) : base((Recorder)record)
     {
-        isInitialize = false;
+        IsInitialize = false;
         _pakFileName = fileName;
         raw = new PlayerPAKrawReader(fileName, readOnly);
         rec = (Recorder)record;
+    }
+
+    /// <summary>
+    /// The recorder's files are read out of the PAK: the stream is set on the file inside it
+    /// </summary>
+    public override bool OpenFile(string file)
+    {
+        lock (this)
+        {
+            filename = file;
+            timeVideoMin = DateTime.MaxValue;
+            timeVideoMax = DateTime.MinValue;
+            CloseFile();
+            fs = new PAKstream(_pakFileName, file);
+            if (((PAKstream)fs).filefullPath == null) return false;
+            fileHeader = ReadFileHeader(fs);
+            GoToFirstCorrectFrame();
+            return true;
+        }
+    }
+
+    public override void CloseFile()
+    {
+        lock (this)
+        {
+            (fs as PAKstream)?.ClosePAK();
+            fs = null;
+        }
     }
 
     public string PakFile
@@ -37,7 +69,7 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader
     /// <param name="secounds"></param>
     /// <param name="index"></param>
     /// <returns></returns>
-    protected override bool IsMinInfoFrameAndFill(ref SecInfoFrame[] secounds, int index, long position)
+    protected bool IsMinInfoFrameAndFill(ref SecInfoFrame[] secounds, int index, long position)
     {
         bool retVal = false;
         string fileNameFullPath = System.IO.Path.Combine(rec.RootFolder, this.baseName + index.ToString() + this.baseExtension);
@@ -58,7 +90,7 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader
             pakFileStream.Position = position;
             pakFileStream.Read(h.Head, 0, h.Size());
 
-            if (h.GetFrameType == StreamFrameType.MinInfo)
+            if (h.GetFrameType == StreamFrameType.MinInfoFrame)
             {
                 retVal = true;
                 Byte[] frameBytes = new byte[h.GetDataLenght];
@@ -80,7 +112,7 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader
 
     }
 
-    public override int getIndex(int index)
+    public int getIndex(int index)
     {
         string BackUpFilePath = PathToReserveFile(index);
         int nextIndex = GetReserveNextFileIndex(index);
@@ -94,18 +126,18 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader
         return filePath;
     }
 
-    public override object GetChecksumFromFileHeader(string path)
+    public new object GetChecksumFromFileHeader(string path)
     {
         return GetFileHeader(path).CheckSum;
     }
 
-    public override DateTime GetBeginTimeFromFileHeader(string path)
-    {
-        return GetFileHeader(path).EndTime;
-    }
-    public override DateTime GetEndTimeFromFileHeader(string path)
+    public new DateTime GetBeginTimeFromFileHeader(string path)
     {
         return GetFileHeader(path).BeginTime;
+    }
+    public new DateTime GetEndTimeFromFileHeader(string path)
+    {
+        return GetFileHeader(path).EndTime;
     }
 
     private FileHeader GetFileHeader(string filePath)

@@ -6,17 +6,20 @@ namespace Quasaren.Devices.PlayerDev;
 
 public enum PAKtype : byte
 {
-    normal = 1
+    normal = 1,
+    Temp = 2
 }
 
 public enum PAKoption1 : byte
 {
-    noOption = 1
+    noOption = 1,
+    Deleveled_deleted = 2
 }
 
 public enum PAKoption2 : byte
 {
-    noOption = 1
+    noOption = 1,
+    Original = 2
 }
 
 /// <summary>
@@ -30,7 +33,11 @@ public struct StructPAKheader
     [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
     public byte[] headerStart;
     public int fileVersion;
-    public DateTime creationTime;
+    /// <summary>
+    /// The OLE date that a DateTime field is marshalled as on .NET Framework (Mono can't marshal a
+    /// DateTime field), so the header's bytes are the same.
+    /// </summary>
+    public double creationTime;
     public PAKtype type;
     public PAKoption1 option1;
     public PAKoption2 option2;
@@ -46,7 +53,7 @@ public struct StructPAKheader
         headerStart = Encoding.ASCII.GetBytes("PAK00000");
         headerEnd = Encoding.ASCII.GetBytes("PAK99999");
 
-        creationTime = timeCreated;
+        creationTime = timeCreated.ToOADate();
         fileVersion = 1;
         type = PAKtype.normal;
         option1 = PAKoption1.noOption;

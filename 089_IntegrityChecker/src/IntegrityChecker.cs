@@ -196,13 +196,13 @@ public class IntegrityChecker
                     // reader is reported as having no data.
                     if (playfun.Reader is not Quasaren.FileSystem.Recorder.Reader)
                     {
-                        UpdateCameras(new IntegrityInformation(StaticTexts.text_NoData, IntegrityInformationStatus.File));
+                        UpdateCameras(new IntegrityInformation(StaticTexts.text_NoData, IntegrityInformationStatus.NoData));
                         continue;
                     }
 
                     if (playfun.Reader.ActiveFileName == null)
                     {
-                        UpdateCameras(new IntegrityInformation("", IntegrityInformationStatus.Info));
+                        UpdateCameras(new IntegrityInformation("", IntegrityInformationStatus.NoInformation));
                         continue;
                     }
                     playfun.Reader.GetBeginTimeFromFileHeader(playfun.Reader.ActiveFileName);
@@ -212,7 +212,7 @@ public class IntegrityChecker
                     // holding its checksum.
                     if (playfun.Reader.ActiveFileName == node.Record.Setting.LastFileName)
                     {
-                        UpdateCameras(new IntegrityInformation($"[{_startExportStamp:HH:mm:ss}  - {DateTime.Now:HH:mm:ss}] " + Path.GetFileName(playfun.Reader.ActiveFileName), IntegrityInformationStatus.IndefVid));
+                        UpdateCameras(new IntegrityInformation($"[{_startExportStamp:HH:mm:ss}  - {DateTime.Now:HH:mm:ss}] " + Path.GetFileName(playfun.Reader.ActiveFileName), IntegrityInformationStatus.InProgress));
                         continue;
                     }
                     startDateNext = TimeStampN;
@@ -228,8 +228,8 @@ public class IntegrityChecker
                     {
                         if (ct.IsCancellationRequested)
                             break;
-                        TimeStop = playfun.Reader.GetBeginTimeFromFileHeader(playfun.Reader.ActiveFileName);
-                        TimeStart = playfun.Reader.GetEndTimeFromFileHeader(playfun.Reader.ActiveFileName);
+                        TimeStart = playfun.Reader.GetBeginTimeFromFileHeader(playfun.Reader.ActiveFileName);
+                        TimeStop = playfun.Reader.GetEndTimeFromFileHeader(playfun.Reader.ActiveFileName);
                         // PAK channels read the file out of their container, and other channels
                         // read it straight from disk.
                         FileStream FilBuf = node is PlayerChannelPAK
@@ -291,7 +291,7 @@ public class IntegrityChecker
                         // and cannot be verified yet.
                         if (fileName == playfun.Reader.ActiveFileName)
                         {
-                            UpdateCameras(new IntegrityInformation($"[{TimeStop:HH:mm:ss}  - {DateTime.Now:HH:mm:ss}] " + Path.GetFileName(playfun.Reader.ActiveFileName), IntegrityInformationStatus.IndefVid));
+                            UpdateCameras(new IntegrityInformation($"[{TimeStop:HH:mm:ss}  - {DateTime.Now:HH:mm:ss}] " + Path.GetFileName(playfun.Reader.ActiveFileName), IntegrityInformationStatus.InProgress));
                             break;
                         }
                        
@@ -306,29 +306,29 @@ public class IntegrityChecker
                         // mismatch is only a warning.
                         if (determSumBefore == checkSumAfter)
                         {
-                            UpdateCameras(new IntegrityInformation($"[{TimeStart:HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Valid));
+                            UpdateCameras(new IntegrityInformation($"[{TimeStart:HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Ok));
                             prevInv = false;
                         }
                         else if (checkSumAfter == 0)
                         {
-                            UpdateCameras(new IntegrityInformation($"[{TimeStart:HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Invalid));
+                            UpdateCameras(new IntegrityInformation($"[{TimeStart:HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Error));
                             prevInv = true;
 
                         }
                         else if (prevInv)
                         {
-                            UpdateCameras(new IntegrityInformation($"[{TimeStart: HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Invalid));
+                            UpdateCameras(new IntegrityInformation($"[{TimeStart: HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Error));
                             prevInv = false;
                         }
                         else
                         {
-                            UpdateCameras(new IntegrityInformation($"[{TimeStart:HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Warning));
+                            UpdateCameras(new IntegrityInformation($"[{TimeStart:HH:mm:ss} - {TimeStop:HH:mm:ss}] " + Path.GetFileName(fileName), IntegrityInformationStatus.Overwriting));
                         }
                         // Moving onto the recording file ends the chain. That file is listed as
                         // still recording.
                         if (playfun.Reader.ActiveFileName == node.Record.Setting.LastFileName)
                         {
-                            UpdateCameras(new IntegrityInformation($"[{TimeStop:HH:mm:ss} - {DateTime.Now:HH:mm:ss} ] " + Path.GetFileName(playfun.Reader.ActiveFileName), IntegrityInformationStatus.IndefVid));
+                            UpdateCameras(new IntegrityInformation($"[{TimeStop:HH:mm:ss} - {DateTime.Now:HH:mm:ss} ] " + Path.GetFileName(playfun.Reader.ActiveFileName), IntegrityInformationStatus.InProgress));
                             break;
                         }
                       
