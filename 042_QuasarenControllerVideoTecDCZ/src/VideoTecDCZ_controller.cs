@@ -12,9 +12,6 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.PTZ;
 using Quasaren.Common.Base.Events;
 using Quasaren.Video;
-using Quasaren.Video.Common;
-using Quasaren.Video.Common.Controls;
-using Quasaren.Video.Common.Buffer;
 using SlimDX.DirectInput;
 
 namespace Quasaren.Controller.VideoTecDCZ
@@ -927,7 +924,7 @@ namespace Quasaren.Controller.VideoTecDCZ
 					playerNavigator.PtzToggle(false);
 				// On leaving PTZ, the controller goes back to the player only when the PTZ camera
 				// is showing playback.
-				if (CameraPtz != null && CameraPtz.IsPlayback)
+				if (CameraPtz is ICamera ptzCamera && ptzCamera.IsPlayback)
 					Mode = EnumControllerMode.PLAYER_NAVIGATOR;
 				else
 					Mode = EnumControllerMode.LIVE_NAVIGATOR;
