@@ -75,7 +75,7 @@ namespace DeviceSearcher.DeviceSearchers
                         result[2] = firmwareBuild;
                 }
             }
-            var resultString = string.Join('.', result);
+            var resultString = string.Join(".", result);
             return resultString;
         }
 
