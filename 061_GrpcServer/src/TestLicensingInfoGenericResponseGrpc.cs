@@ -29,9 +29,9 @@ namespace GrpcServer {
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute]
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      // Index 17 is this message's position in the file descriptor. Reordering messages in the
-      // schema changes it.
-      get { return global::GrpcServer.LicensesReflection.Descriptor.MessageTypes[17]; }
+      // Index 2 is this message's position in the file descriptor (LicensesReflection). Reordering
+      // messages in the schema changes it.
+      get { return global::GrpcServer.LicensesReflection.Descriptor.MessageTypes[2]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
