@@ -149,7 +149,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
             if (selectCameraChanel is Common.Interfaces.IPictureSource)
             {
                 System.Drawing.Image image;
-                image = ((Common.Interfaces.IPictureSource)selectCameraChanel).GetImage(Common.Enums.ImageSize.FULL, (Common.Interfaces.IQuasarenObject)Common.Root.BaseQuasarenRoot.UserManager.CurrentGroup);
+                image = ((Common.Interfaces.IPictureSource)selectCameraChanel).GetImage(Common.Enums.ImageSize.FULL, Common.Root.BaseQuasarenRoot.UserManager.CurrentGroup);
                 if (image != null)
                 {
                     return new Bitmap(image);
