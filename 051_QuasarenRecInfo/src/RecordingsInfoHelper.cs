@@ -134,7 +134,7 @@ namespace Quasaren.RecInfo
                     if (channel is IChannelStatusReport)
                     {
                         Quasaren.Common.Interfaces.IChannelStatusReport chRep = channel as Quasaren.Common.Interfaces.IChannelStatusReport;
-                        hddStatus = StatusReportHelper.GetStatusTranslation(chRep.HddStatus);
+                        hddStatus = EnumsTranslator.GetStatusTranslation(chRep.HddStatus);
                         hddStatus = (recordFrom == "" && recordTo == "") ? "" : hddStatus;
 
                         if (chRep.RecordingState) statusRec = "online";
@@ -379,7 +379,7 @@ namespace Quasaren.RecInfo
                                 if (channel is IChannelStatusReport)
                                 {
                                     Quasaren.Common.Interfaces.IChannelStatusReport chRep = channel as Quasaren.Common.Interfaces.IChannelStatusReport;
-                                    hddStatus = StatusReportHelper.GetStatusTranslation(chRep.HddStatus);
+                                    hddStatus = EnumsTranslator.GetStatusTranslation(chRep.HddStatus);
                                     hddStatus = (recordFrom == "" && recordTo == "") ? "" : hddStatus;
 
                                     if (chRep.RecordingState) statusRec = "online";
@@ -620,7 +620,7 @@ namespace Quasaren.RecInfo
 
                                         if (device is DvrHDDevice)
                                         {
-                                            while ((device as DvrHDDevice).UpdatingRecInfoStatus == UpdatingRecInfoStatus.GettingRecordingsInfo
+                                            while ((device as DvrHDDevice).UpdatingRecInfoStatus == UpdatingRecInfoStatus.inProgress
                                                 && DateTime.Now < timeout
                                                 && (device as DvrHDDevice).IsConnected)
                                             {

@@ -249,19 +249,19 @@ namespace Quasaren.Devices.Nvr6k
       switch (function)
       {
         case PTZcameraFunction.MotorZoomTele:
-          command = PtzCommand.ZoomTele;
+          command = PtzCommand.MOVE_ZOOMIN;
           break;
         case PTZcameraFunction.MotorZoomWide:
-          command = PtzCommand.ZoomWides;
+          command = PtzCommand.MOVE_ZOOMOUT;
           break;
         case PTZcameraFunction.MotorIrisOpen:
-          command = PtzCommand.IrisLarges;
+          command = PtzCommand.MOVE_IRISOPEN;
           break;
         case PTZcameraFunction.MotorIrisClose:
-          command = PtzCommand.IrisSmalls;
+          command = PtzCommand.MOVE_IRISCLOSE;
           break;
         case PTZcameraFunction.AutoWiperOn:
-          command = PtzCommand.WiperStart;
+          command = PtzCommand.CONTROL_OPEN_WIPER;
           break;
         case PTZcameraFunction.AutoWiperOn2:
           command = PtzCommand.WiperWashing;
@@ -270,10 +270,10 @@ namespace Quasaren.Devices.Nvr6k
           command = PtzCommand.WiperWiper;
           break;
         case PTZcameraFunction.PresetAutoOn:
-          command = PtzCommand.PresetTour;
+          command = PtzCommand.CONTROL_CRUISEGO;
           break;
         case PTZcameraFunction.ScanAutoOn:
-          command = PtzCommand.AutoScan;
+          command = PtzCommand.CONTROL_AUTO_SCAN_START;
           break;
         case PTZcameraFunction.WeatherProtectionHeaterOn:
           command = PtzCommand.HeaterOn;
@@ -466,9 +466,9 @@ namespace Quasaren.Devices.Nvr6k
     {
       switch (af)
       {
-        case AudioFormat.G711a:
+        case AudioFormat.Alaw:
           return FrameType.AudioG711a;
-        case AudioFormat.G711u:
+        case AudioFormat.ULaw:
           return FrameType.AudioG711u;
         case AudioFormat.AAC:
           return FrameType.AudioAAC;

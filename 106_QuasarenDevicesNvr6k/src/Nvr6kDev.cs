@@ -14,6 +14,7 @@ using Quasaren.Common.Base.DIO;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.Enums;
+using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
@@ -39,6 +40,8 @@ using Seldelor.Utilities.Interfaces.Logging;
 namespace Quasaren.Devices.Nvr6k
 {
     using Root = global::Quasaren.Common.Root;
+    using Configuration = global::Quasaren.Save.Configuration;
+    using ConnectionState = global::Quasaren.Vss.Devices.Nvr6kClient.Common.ConnectionState;
     [Serializable]
     public class Nvr6kDev : DeviceIP, IDeviceVideo, IDeviceWeb, IGetStreamNames, IGetDeviceName, IDevFirmware,
         IDevicePopup, IStatusReport, IAnalyticsExtras, IStatusConnectReport, INvrModel
@@ -586,7 +589,7 @@ namespace Quasaren.Devices.Nvr6k
                 // DeviceDoesNotMatchExpectedType.
                 ConnectionState state = Api.Connect(Address.GetAddress(), PortData, Login, Password);
 
-                if (state == ConnectionState.Success)
+                if (state == ConnectionState.Connected)
                 {
                     PhysicalAddress phyAddr = Api.GetMAC();
                     if (Quasaren.Vss.Devices.CalsavexMACs.IsCalsavexMAC(phyAddr))
@@ -904,14 +907,14 @@ namespace Quasaren.Devices.Nvr6k
                 {
                     switch (e.AlarmType)
                     {
-                        case AlarmTypes.Alarm_Oscillation:
+                        case AlarmTypes.OSC:
                         case AlarmTypes.Alarm_Occlusion:
                         case AlarmTypes.Alarm_Rate_Exception:
                         case AlarmTypes.Alarm_Blur:
                         case AlarmTypes.Alarm_Contrast_Change:
-                        case AlarmTypes.Alarm_Tripwire:
-                        case AlarmTypes.Alarm_Perimeter:
-                        case AlarmTypes.Alarm_Video_Exception:
+                        case AlarmTypes.PEA_TRIPWIRE:
+                        case AlarmTypes.PEA_PERIMETER:
+                        case AlarmTypes.AVD:
                         case AlarmTypes.Alarm_PeopleError:
                         case AlarmTypes.Alarm_IntrusionError:
                         case AlarmTypes.Alarm_SceneError:
@@ -925,8 +928,8 @@ namespace Quasaren.Devices.Nvr6k
                             switch (e.AlarmType)
                             {
                                 case AlarmTypes.Alarm_Occlusion: eEventType = AnalysisType.BlindZone; break;
-                                case AlarmTypes.Alarm_Oscillation: eEventType = AnalysisType.ObjectMonitoring; break;
-                                case AlarmTypes.Alarm_Video_Exception: eEventType = AnalysisType.Tampering_Cameras; break;
+                                case AlarmTypes.OSC: eEventType = AnalysisType.ObjectMonitoring; break;
+                                case AlarmTypes.AVD: eEventType = AnalysisType.Tampering_Cameras; break;
                                 case AlarmTypes.Alarm_Blur: eEventType = AnalysisType.VideoAnalytics; break;
                                 case AlarmTypes.Alarm_Contrast_Change: eEventType = AnalysisType.VideoAnalytics; break;
                                 case AlarmTypes.Alarm_Rate_Exception: eEventType = AnalysisType.FaceDetection_Full; break;
@@ -935,17 +938,17 @@ namespace Quasaren.Devices.Nvr6k
                                 case AlarmTypes.Alarm_ObjectsTransferError: eEventType = AnalysisType.People; break;
                                 case AlarmTypes.Alarm_ObjectLeftError: eEventType = AnalysisType.ObjectMonitoring_Permanent; break;
                                 case AlarmTypes.Alarm_PeopleError: eEventType = AnalysisType.People_Cameras; break;
-                                case AlarmTypes.Alarm_Perimeter: eEventType = AnalysisType.LineCrossing; break;
+                                case AlarmTypes.PEA_PERIMETER: eEventType = AnalysisType.LineCrossing; break;
                                 case AlarmTypes.Alarm_SceneError: eEventType = AnalysisType.LineCrossing_Cameras; break;
                                 case AlarmTypes.Alarm_HeatMapError: eEventType = AnalysisType.HeatMap; break;
-                                case AlarmTypes.Alarm_Tripwire: eEventType = AnalysisType.Tripline; break;
+                                case AlarmTypes.PEA_TRIPWIRE: eEventType = AnalysisType.Tripline; break;
                                 default: break;
                             }
 
                             AnalyticEventTrigger(e.IsEnabled, eEventType, chn);
                             break;
                         case AlarmTypes.Alarm_IO_Out_Start:
-                        case AlarmTypes.Alarm_IO_In_Start:
+                        case AlarmTypes.Sensor:
                             UpdateInputState(e.Id, e.IsEnabled);
 
                             if (chn != null)
@@ -956,11 +959,11 @@ namespace Quasaren.Devices.Nvr6k
                                     chn.StreamDivision.IsSensorAlarm = e.IsEnabled;
                             }
                             break;
-                        case AlarmTypes.Alarm_Record:
-                        case AlarmTypes.Alarm_Out:
+                        case AlarmTypes.AlarmOut:
+                        case AlarmTypes.AlarmOutFront:
                             UpdateOutputState(e.Id, e.IsEnabled);
                             break;
-                        case AlarmTypes.Alarm_Motion_Detection:
+                        case AlarmTypes.Motion:
                             if (chn != null)
                             {
                                 chn.IsMotionAlarm = e.IsEnabled;
@@ -969,7 +972,7 @@ namespace Quasaren.Devices.Nvr6k
                                     chn.StreamDivision.IsMotionAlarm = e.IsEnabled;
                             }
                             break;
-                        case AlarmTypes.Alarm_Video:
+                        case AlarmTypes.VLOSS:
                         case AlarmTypes.Alarm_Motion_Cover:
                         case AlarmTypes.Alarm_Psd_Status:
                         case AlarmTypes.Alarm_Error:
@@ -984,34 +987,34 @@ namespace Quasaren.Devices.Nvr6k
             {
                 switch (e.AlarmType)
                 {
-                    case AlarmTypes.Alarm_IO_In_Start:
+                    case AlarmTypes.Sensor:
                         UpdateInputState(e.Id, e.IsEnabled);
                         break;
-                    case AlarmTypes.Alarm_Record:
+                    case AlarmTypes.AlarmOut:
                         UpdateOutputState(e.Id, e.IsEnabled);
                         break;
-                    case AlarmTypes.Alarm_Disk_IO_Error:
+                    case AlarmTypes.DISK_IO_ERROR:
                         TriggerEvent(DiskErrorTypes.DiskIOError, e.IsEnabled, StaticTexts.text_DiskIOError);
                         break;
-                    case AlarmTypes.Alarm_Disk_Full:
+                    case AlarmTypes.DISK_FULL:
                         TriggerEvent(DiskErrorTypes.DiskFull, e.IsEnabled, StaticTexts.text_DiskFull);
                         break;
-                    case AlarmTypes.Alarm_Raid_Sub_Health:
+                    case AlarmTypes.RAID_SUBHEALTH:
                         TriggerEvent(DiskErrorTypes.RaidSubhealth, e.IsEnabled, StaticTexts.text_RaidSubhealth);
                         break;
-                    case AlarmTypes.Alarm_Raid_Unavailable:
+                    case AlarmTypes.RAID_UNAVAILABLE:
                         TriggerEvent(DiskErrorTypes.RaidUnavailable, e.IsEnabled, StaticTexts.text_RaidUnavailable);
                         break;
-                    case AlarmTypes.Alarm_No_Disk:
+                    case AlarmTypes.NO_DISK:
                         TriggerEvent(DiskErrorTypes.NoDisk, e.IsEnabled, StaticTexts.text_NoDisk);
                         break;
-                    case AlarmTypes.Alarm_Disk_Pull_Out:
+                    case AlarmTypes.HDD_PULL_OUT:
                         TriggerEvent(DiskErrorTypes.HddPullOut, e.IsEnabled, StaticTexts.text_HddPullOut);
                         break;
-                    case AlarmTypes.Alarm_Raid_Hot_Backup_Error:
+                    case AlarmTypes.RAID_HOT_ERROR:
                         TriggerEvent(DiskErrorTypes.RaidHotError, e.IsEnabled, StaticTexts.text_RaidHotError);
                         break;
-                    case AlarmTypes.Alarm_Raid_Exception:
+                    case AlarmTypes.RAID_EXEPTION:
                         TriggerEvent(DiskErrorTypes.RaidException, e.IsEnabled, StaticTexts.text_RaidException);
                         break;
                     case AlarmTypes.Alarm_Disk_Is_Hibernating:
@@ -1086,7 +1089,7 @@ namespace Quasaren.Devices.Nvr6k
             Task.Run(() => {
                 try
                 {
-                    State = DeviceIPState.Lost;
+                    State = DeviceIPState.ConnectionLost;
                     CloseAllPopupWindows();
                 }
                 catch { }

@@ -37,6 +37,12 @@ namespace Quasaren.RecInfo.Forms
         public static int COL_LASTUPDATE = 7;
         List<IDevice> _devices;
 
+        /// <summary>
+        /// The designer's default size of the window; the docking library's DockContent has no such
+        /// property, so the value is only kept.
+        /// </summary>
+        public new System.Drawing.Size DefaultSize { get; set; }
+
         private TreeGridView treeGridView1;
         private System.Windows.Forms.Timer timer1;
         public NContextMenu nContextMenu1;

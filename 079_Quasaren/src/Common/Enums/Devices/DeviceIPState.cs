@@ -65,6 +65,7 @@ namespace Quasaren.Common.Enums.Devices
         OpenedNotConfigured,
         Ready,
         Unknow,
+        ChangesPending,
         AuthorizationFailed = AuthenticationFailed,
         BadLoginOrPassword = AuthenticationFailed,
         Unauthorized = AuthenticationFailed,

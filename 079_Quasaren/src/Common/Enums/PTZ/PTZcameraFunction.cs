@@ -111,6 +111,10 @@ namespace Quasaren.Common.Enums.PTZ
         // and of the Nvr5k channel (093), which runs the preset its number names
         SetIrisOpen = irisPlus, SetIrisClose = irisMinus, SetFocusFar = focusPlus, SetFocusNear = focusMinus, RunFunctionNum = presetMove,
         // and of the Zenvolin camera (097), whose moves carry their speeds (zero speeds stop it)
-        FUNC_PTZ_BEGIN_INDEX = joystickNormalMode, FUNC_PTZ_MOVE = joystickNormalMode
+        FUNC_PTZ_BEGIN_INDEX = joystickNormalMode, FUNC_PTZ_MOVE = joystickNormalMode,
+        // and of the Nvr6k channel (106); the motor zoom, the wiper's wipe, the heater and the blower get codes of their own
+        MotorIrisOpen = irisPlus, MotorIrisClose = irisMinus, PresetAutoOn = tourMove, ScanAutoOn = autoscanMove,
+        AutoWiperOn = specialFunctionOn, AutoWiperOn2 = Pump_on, MotorZoomTele = 0x16, MotorZoomWide = 0x17,
+        AutoWiperOn3 = 0x49, WeatherProtectionHeaterOn = 0x4A, WeatherProtectionBlowerOn = 0x4B
     }
 }

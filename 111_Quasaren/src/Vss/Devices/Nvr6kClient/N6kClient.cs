@@ -27,6 +27,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
     internal class N6kClient : INvr6kClientCore, INvr6kClient
     {
         public const int MAXDATASIZE = 1048576;
+        private const long ArrayMaxLength = 0x7FFFFFC7; // the largest byte array (Array.MaxLength of newer .NET)
         public DateTime ChoiceFrameTime;
         public long cmdID;
         public int frame_video_codec;
@@ -784,7 +785,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                                             recvOffset = 0;
                                             packetComplete = false;
                                             response = null;
-                                            if (combined.dwTotalLen > Array.MaxLength)
+                                            if (combined.dwTotalLen > ArrayMaxLength)
                                                 throw new InvalidDataException(string.Format("Nvr6k: Data length out of range dwTotalLen={0}", combined.dwTotalLen));
                                             responseTotalLen = combined.dwTotalLen;
                                             response = new byte[Math.Min(combined.dwTotalLen, (uint)MAXDATASIZE)];
@@ -860,8 +861,8 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                                             {
                                                 switch (messageLiveStream.StreamHeaderInfo.StreamType)
                                                 {
-                                                    case ECMS_STREAM_TYPE.LIVE_MAIN_STREAM:
-                                                    case ECMS_STREAM_TYPE.LIVE_SUB_STREAM:
+                                                    case ECMS_STREAM_TYPE.LIVE_FIRST_STREAM:
+                                                    case ECMS_STREAM_TYPE.LIVE_SECOND_STREAM:
                                                             if (encrypion && messageLiveStream.StreamHeaderInfo.IsKeyFrame)
                                                             {
                                                                 byte[] decData = encrypt.DataDecryptVideoData(messageLiveStream, m_handle);
@@ -1024,10 +1025,11 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                 }
 
                 using (var cts = new CancellationTokenSource(timeout))
+                using (cts.Token.Register(() => tcs.TrySetCanceled()))
                 {
                     try
                     {
-                        return await tcs.Task.WaitAsync(cts.Token).ConfigureAwait(false);
+                        return await tcs.Task.ConfigureAwait(false);
                     }
                     catch (OperationCanceledException)
                     {
@@ -2174,7 +2176,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 
         private byte[] ReadPayload(long length)
         {
-            if (length > Array.MaxLength)
+            if (length > ArrayMaxLength)
                 throw new InvalidDataException(string.Format("Nvr6k: Data length out of range dataLen={0}", length));
             byte[] buffer = new byte[Math.Min(length, MAXDATASIZE)];
             int offset = 0;

@@ -210,7 +210,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 
             // New Camera
             TaskGuid_Live = Guid.NewGuid();
-            ECMS_STREAM_TYPE streamType = IsSubStream ? ECMS_STREAM_TYPE.LIVE_SUB_STREAM : ECMS_STREAM_TYPE.LIVE_MAIN_STREAM;
+            ECMS_STREAM_TYPE streamType = IsSubStream ? ECMS_STREAM_TYPE.LIVE_SECOND_STREAM : ECMS_STREAM_TYPE.LIVE_FIRST_STREAM;
             var request = new RequestPlayLive(ChannelDetails, ClientSession.LoginInfo, TaskGuid_Live, routeGuid, streamType);
 
             var msg = ClientSession.SendQuestion(request) as MessageLiveStreamStart;
@@ -258,7 +258,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                 return false;
             }
 
-            ECMS_STREAM_TYPE streamType = IsSubStream ? ECMS_STREAM_TYPE.LIVE_SUB_STREAM : ECMS_STREAM_TYPE.LIVE_MAIN_STREAM;
+            ECMS_STREAM_TYPE streamType = IsSubStream ? ECMS_STREAM_TYPE.LIVE_SECOND_STREAM : ECMS_STREAM_TYPE.LIVE_FIRST_STREAM;
             
             var request = new RequestStopLive(ChannelDetails, ClientSession.LoginInfo, TaskGuid_Live, routeGuid, streamType);
 

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
 using Quasaren.Vss.Devices.Nvr6kClient.Native;
+using FILETIME = Quasaren.Vss.Devices.Nvr6kClient.Native.FILETIME;
 
 namespace Quasaren.Vss.Devices.Nvr6kClient.Request;
 

@@ -6,7 +6,8 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Common
         PCM,
         Alaw,
         ULaw,
-        ADPCM
+        ADPCM,
+        AAC
     }
 
     /// <summary>

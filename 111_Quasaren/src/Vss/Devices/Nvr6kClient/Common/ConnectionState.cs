@@ -11,6 +11,10 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Common
         /// <summary>
         /// The device refused login for a time. DeviceLoginLocked reports how long.
         /// </summary>
-        DeviceLocked = 3   
+        DeviceLocked = 3,
+        /// <summary>
+        /// The driver (106) sets its device to ChangesPending on this result; Connect does not give it.
+        /// </summary>
+        WaitingConfirmation = 4
     }
 }

@@ -39,6 +39,13 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Common
         CONTROL_OPEN_LAMP = 112,
         CONTROL_CLOSE_LAMP = 113,
         CONTROL_OPEN_WIPER = 114,
-        CONTROL_CLOSE_WIPER = 115
+        CONTROL_CLOSE_WIPER = 115,
+        /// <summary>
+        /// The driver's (106) commands that the recorder's PTZ set above lacks.
+        /// </summary>
+        WiperWashing = 116,
+        WiperWiper = 117,
+        HeaterOn = 118,
+        FanOn = 119
     }
 }

@@ -53,6 +53,29 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Native
         RAID_EXEPTION,
         AlarmOut = 81,
         AlarmOutFront = 97,
+        /// <summary>
+        /// The alarms of the driver's (106) list that the recorder's numbering above lacks: the
+        /// recorder sends none of them, so they take values of their own, after it.
+        /// </summary>
+        Alarm_Occlusion = 128,
+        Alarm_Rate_Exception,
+        Alarm_Blur,
+        Alarm_Contrast_Change,
+        Alarm_PeopleError,
+        Alarm_IntrusionError,
+        Alarm_SceneError,
+        Alarm_HeatMapError,
+        Alarm_TakingError,
+        Alarm_ObjectLeftError,
+        Alarm_ObjectsTransferError,
+        Alarm_IO_Out_Start,
+        Alarm_Motion_Cover,
+        Alarm_Psd_Status,
+        Alarm_Error,
+        Alarm_FallDownDetectError,
+        Alarm_Disk_Is_Hibernating,
+        Alarm_Disk_Space_Not_Enough,
+        Alarm_Invalid_Disk,
     }
 
     /// <summary>

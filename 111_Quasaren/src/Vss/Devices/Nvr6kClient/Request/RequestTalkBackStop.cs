@@ -33,11 +33,11 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Request
             var bytes = new List<byte>();
             Guid returnGuid = Guid.NewGuid();
             TVT_NET_DATA_HEAD pHead = new TVT_NET_DATA_HEAD();
-            pHead.debugHead = this.DEBUG_HEAD;
+            pHead.debugHead = DEBUG_HEAD;
             // The declared length covers the three blocks after the data head, so it must change
             // whenever one of those struct layouts changes.
             pHead.dataLen = (uint)(Marshal.SizeOf(typeof(ECMS_PACKCMD)) + Marshal.SizeOf(typeof(ECMS_PACKCMD_EXTEND_TASK)) + Marshal.SizeOf(typeof(NET_STREAM_CTRL_INFO)));
-            pPackCmd.cmdProtocolVer = this.ECMS_NET_PROTOCOL_VER;
+            pPackCmd.cmdProtocolVer = ECMS_NET_PROTOCOL_VER;
             // Bit 1 (value 2) marks that the task extension block follows the command, which
             // matches the ECMS_PACKCMD_EXTEND_TASK written below.
             pPackCmd.byExtendInfo = (byte)1 << 1;

@@ -71,11 +71,11 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Request
             dwDataLen = 12 + 388;
 
             TVT_NET_DATA_HEAD pHead = new TVT_NET_DATA_HEAD();
-            pHead.debugHead = this.DEBUG_HEAD;
+            pHead.debugHead = DEBUG_HEAD;
             // The total is fixed at 468 and does not follow the length of _data, so it only holds
             // for one fixed payload size.
             pHead.dataLen = 468u;
-            pPackCmd.cmdProtocolVer = this.ECMS_NET_PROTOCOL_VER;
+            pPackCmd.cmdProtocolVer = ECMS_NET_PROTOCOL_VER;
             // Bit 0 (value 1) marks that a plain ECMS_PACKCMD_EXTEND follows, with no task block.
             pPackCmd.byExtendInfo = (byte)(1);
             // Audio frames ask for no reply and carry command ID 0.
