@@ -241,7 +241,6 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                     _alarmsToInvoke.Clear();
                     channelsDict = new Dictionary<Guid, N6kChannel>();
                     Channels.Clear();
-                    StartWorkerThread();
                     try
                     {
                         result = LoginCmd();
@@ -1694,6 +1693,9 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
             if (_tcpConnection?.IsConnected != true) return ConnectionState.Disconnected;
             IsAuthorized = false;
             if (!firstData()) return ConnectionState.Disconnected;
+            // The worker reads every packet after the device's first one, which firstData reads
+            // itself: started before it, the worker would take that packet.
+            StartWorkerThread();
 
             RequestCmdRequestLogin cCmdData;
 

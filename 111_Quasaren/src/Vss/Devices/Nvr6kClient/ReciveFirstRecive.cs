@@ -7,9 +7,10 @@ using Quasaren.Vss.Devices.Nvr6kClient.Native;
 namespace Quasaren.Vss.Devices.Nvr6kClient
 {
     /// <summary>
-    /// The recorder's first packet on a new connection, sent before the login: a data head marked
-    /// "head" and the device description (NETDEVICE_TYPE_INFO_FIRST), which tells among others
-    /// whether the login is encrypted.
+    /// The recorder's first packet on a new connection, sent before the login: the device
+    /// description (NETDEVICE_TYPE_INFO_FIRST), whose first bytes mark it as the device head (the
+    /// worker thread skips such a packet the same way), and which tells among others whether the
+    /// login is encrypted.
     /// </summary>
     internal class ReciveFirstRecive
     {
@@ -19,15 +20,10 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 
         public bool first_login(NetworkStream stream)
         {
-            TVT_NET_DATA_HEAD head;
-            if (!MessageResponse.ReadFromStream(stream, out head, TIMEOUT))
-                return false;
-            if (head.debugHead == null || Encoding.ASCII.GetString(head.debugHead) != "head")
-                return false;
-            byte[] data = new byte[head.dataLen];
+            byte[] data = new byte[Marshal.SizeOf(typeof(NETDEVICE_TYPE_INFO_FIRST))];
             if (!MessageResponse.ReadData(stream, data, 0, data.Length, TIMEOUT))
                 return false;
-            if (data.Length < Marshal.SizeOf(typeof(NETDEVICE_TYPE_INFO_FIRST)))
+            if (!Encoding.ASCII.GetString(data, 0, 4).Contains("hea"))
                 return false;
             devInfo = Utils.ByteArrayToStruct<NETDEVICE_TYPE_INFO_FIRST>(data);
             return true;

@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Quasaren.App;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.DataStream;
+using Quasaren.Common.Enums;
+using Quasaren.Devices.Nvr6k;
+using Quasaren.Root;
+using Stubs.Nvr6k;
+using Xunit;
+
+namespace Quasaren.Tests.Nvr6k
+{
+    /// <summary>
+    /// The 6000-series recorder driver (106) over 111's client, against the stand-in recorder on
+    /// 127.0.0.1: made from its device type as the device factory's creators make it, added to the
+    /// program's root (which opens it), connected with the user's login.
+    /// </summary>
+    [Collection("Root")]
+    public class Nvr6kDriverTests
+    {
+        private static T WaitFor<T>(Func<T> value, int milliseconds = 10000) where T : class
+        {
+            for (int i = 0; i < milliseconds / 100; i++)
+            {
+                T result = value();
+                if (result != null)
+                    return result;
+                Thread.Sleep(100);
+            }
+            return value();
+        }
+
+        /// <summary>
+        /// The test runner loads the library from a shadow copy, where Mono looks for the native
+        /// libraries it calls (the stand-in of the recorder's encryption library): they are put
+        /// beside it.
+        /// </summary>
+        private static void NativeLibrariesBesideTheLibrary()
+        {
+            string shadow = Path.GetDirectoryName(typeof(Nvr6kDev).Assembly.Location);
+            string target = Path.Combine(shadow, "libDataEncryptInterface.so");
+            if (!File.Exists(target))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libDataEncryptInterface.so"), target);
+        }
+
+        [Fact]
+        public void TheDriverLogsInListsTheChannelsAndReceivesLiveFrames()
+        {
+            NativeLibrariesBesideTheLibrary();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            using (var recorder = new StandInRecorder(2))
+            {
+                Nvr6kDev device = null;
+                try
+                {
+                    device = Nvr6kDev.Create(AddressIP.Create("127.0.0.1:" + recorder.Port), DeviceType.Nvr6kDevice);
+                    device.Login = recorder.User;
+                    device.Password = recorder.Password;
+                    Assert.True(root.Devices.Add(device, -1, false));
+
+                    Assert.Equal(ReturnCode.OK, device.Connect());
+                    Assert.Equal(1, recorder.LoginCount);
+                    // a main and a sub stream camera for each of the recorder's channels (the root
+                    // gives the sub stream a name of its own)
+                    Assert.Equal(4, device.Cameras.Count);
+                    Assert.Equal(new[] { "Camera 1", "Camera 2" }, new[] { device.Cameras[0].Name, device.Cameras[2].Name });
+                    Assert.Equal(recorder.SoftwareVersion, device.FirmwareVersion);
+
+                    Nvr6kChn camera = (Nvr6kChn)device.Cameras[2];
+                    Assert.Equal(ReturnCode.Ok, camera.PlayLive());
+                    // watched, as a video window keeps marking the camera it shows
+                    var keyFrame = WaitFor(() =>
+                    {
+                        camera.IsWatching = true;
+                        return camera.GetLastVideoKeyFrame() as DataFrame;
+                    });
+                    Assert.NotNull(keyFrame);
+                    Assert.Equal(FrameType.VideoKeyH264, keyFrame.head.FrameType);
+                    Assert.Equal(new byte[] { 0, 0, 0, 1, 0x65 }, keyFrame.data.Take(5).ToArray());
+                    Assert.Equal(1920, keyFrame.VideoHeader.Resolution.Width);
+                    camera.StopLive();
+                }
+                finally
+                {
+                    device?.Disconnect();
+                    Program.Close(root, cmd);
+                    try { Directory.Delete(folder, true); } catch (IOException) { }
+                }
+            }
+        }
+    }
+}
