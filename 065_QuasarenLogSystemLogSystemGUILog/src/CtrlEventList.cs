@@ -317,7 +317,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                 // with a time of 14:30 gives "…-03-05 14:30:00".
                 string dateFrom = dateTimePicker_logsDateFrom.Value.Date.ToString("yyyy-MM-dd") + " " + dateTimePicker_logsTimeFrom.Value.TimeOfDay.ToString();
                 string dateTo = dateTimePicker_logsDateTo.Value.Date.ToString("yyyy-MM-dd") + " " + dateTimePicker_logsTimeTo.Value.TimeOfDay.ToString();
-                string lang = Save.LangPrefix;
+                string lang = global::Quasaren.Globalizator.Save.LangPrefix;
                 DataTable events = nvrDev.GetLogsFromDevice(dateFrom, dateTo, lang);
                 ctrlLogList.ShowDeviceLogs(events, 0);
             }
@@ -1005,7 +1005,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                 catch (Exception ex)
                 {
                     Root.LogException(ex);
-                    Messager.MsgShow(this, StaticTexts.text_unathorizedAccess + Environment.NewLine + StaticTexts.text_cantCreate + " " + sfd.FileName);
+                    Messager.MsgShow(this, StaticTexts.text_unathorizedAccess + Environment.NewLine + StaticTexts.text_cantCreate + " " + sfd.FileName, MessageType.None);
                 }
             }
         }
