@@ -1,10 +1,10 @@
 namespace Quasaren.RecInfo
 {
     using System;
+    using Quasaren.Common.Interfaces;
     using Quasaren.Common.Interfaces.Devices;
     using Quasaren.Common.Static;
     using Quasaren.Devices.QUASARENDevice;
-    using Quasaren.Vss.Interfaces;
 
     public static partial class RecordingsInfoHelper
     {

@@ -145,6 +145,12 @@ namespace Quasaren.Devices.Nvr6k
           // measured value.
           _remoteRecordInfo.RecordSpaceSize = 1L;
         }
+        // the span of the recordings the client found on the recorder for this channel
+        if (ApiStream?.Channel != null)
+        {
+          _remoteRecordInfo.RecordFrom = ApiStream.Channel.Nvr6kRecFrom;
+          _remoteRecordInfo.RecordTo = ApiStream.Channel.Nvr6kTo;
+        }
         return _remoteRecordInfo;
       }
     }

@@ -302,11 +302,14 @@ namespace Stubs.Nvr6k
 
         /// <summary>
         /// The records of the channel that overlap the searched range (Unix seconds) and have a type
-        /// of the mask, in time order.
+        /// of the mask, in time order, after a first record-sized slot that holds a data head and a
+        /// pack command (the data head's length counting the slot and the records), as the
+        /// client's reader (MessageEventSearch) takes them; no records give no data.
         /// </summary>
         private byte[] Search(REC_DATA_SEARCH search, Guid channel)
         {
             var records = new List<byte>();
+            int size = Marshal.SizeOf(typeof(RECORD_EVENT_LOG));
             foreach (Recording r in Recordings.OrderBy(x => x.Start))
             {
                 uint start = UnixSeconds(r.Start);
@@ -318,7 +321,23 @@ namespace Stubs.Nvr6k
                 log.nodeID.nodeID_GUID = channel;
                 records.AddRange(Utils.StructureToByteArray(log));
             }
-            return records.ToArray();
+            if (records.Count == 0)
+                return new byte[0];
+            var head = new TVT_NET_DATA_HEAD
+            {
+                debugHead = Quasaren.Vss.Devices.Nvr6kClient.Request.Request.DEBUG_HEAD,
+                dataLen = (uint)(size + records.Count)
+            };
+            var cmd = new ECMS_PACKCMD
+            {
+                CmdType = NET_PROTOCOL_CMD_DEF.ECMS_CMD_REQUEST_REC_EVENT_SEARCH,
+                dwDataLen = size + records.Count
+            };
+            byte[] slot = new byte[size];
+            byte[] headBytes = Utils.StructureToByteArray(head);
+            headBytes.CopyTo(slot, 0);
+            Utils.StructureToByteArray(cmd).CopyTo(slot, headBytes.Length);
+            return slot.Concat(records).ToArray();
         }
 
         private static uint UnixSeconds(DateTime time)

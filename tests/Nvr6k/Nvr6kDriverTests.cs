@@ -66,10 +66,10 @@ namespace Quasaren.Tests.Nvr6k
 
                     Assert.Equal(ReturnCode.OK, device.Connect());
                     Assert.Equal(1, recorder.LoginCount);
-                    // a main and a sub stream camera for each of the recorder's channels (the root
-                    // gives the sub stream a name of its own)
+                    // a main and a sub stream camera for each of the recorder's channels, named after
+                    // it (the root makes the second of two names unique)
                     Assert.Equal(4, device.Cameras.Count);
-                    Assert.Equal(new[] { "Camera 1", "Camera 2" }, new[] { device.Cameras[0].Name, device.Cameras[2].Name });
+                    Assert.Equal(new[] { "Camera 1", "Camera 1", "Camera 2", "Camera 2" }, device.Cameras.Select(c => c.Name.Substring(0, 8)));
                     Assert.Equal(recorder.SoftwareVersion, device.FirmwareVersion);
 
                     Nvr6kChn camera = (Nvr6kChn)device.Cameras[2];

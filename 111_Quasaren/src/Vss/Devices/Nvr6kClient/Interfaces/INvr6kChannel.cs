@@ -1,3 +1,4 @@
+using System;
 using Quasaren.Vss.Devices.Nvr6kClient.Common;
 using Quasaren.Vss.Devices.Nvr6kClient.Events;
 using Quasaren.Vss.Devices.Nvr6kClient.Messages;
@@ -16,6 +17,12 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Interfaces
         bool IsRecording { get; }
         string DiskID { get; }
         string SmartStatus { get; }
+        /// <summary>
+        /// The span of the channel's recordings: the start of the first day's and the end of the
+        /// last day's records that the record search found.
+        /// </summary>
+        DateTime Nvr6kRecFrom { get; }
+        DateTime Nvr6kTo { get; }
         INvr6kClient Device { get; }
         INvr6kLiveStream MainStream { get; }
         INvr6kLiveStream SubStream { get; }

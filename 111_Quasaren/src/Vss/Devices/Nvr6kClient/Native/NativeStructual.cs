@@ -135,12 +135,24 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Native
         public string Data4;
 
         /// <summary>
-        /// Reads the struct from the start of the array, so the array must hold at least the
-        /// struct's marshalled size.
+        /// The GUID in the first 16 bytes of the array (default for fewer). Data4 is read as the
+        /// marshaller reads its ByValTStr on Windows, a char a byte up to the first zero: Mono's
+        /// marshaller reads it as UTF-8 and throws on most random GUIDs.
         /// </summary>
         public static GUID FromByteArray(byte[] array )
         {
-            return Utils.ByteArrayToStruct<GUID>(array,0);
+            if (array == null || array.Length < 16)
+                return default(GUID);
+            int length = 0;
+            while (length < 8 && array[8 + length] != 0)
+                length++;
+            return new GUID
+            {
+                Data1 = BitConverter.ToUInt32(array, 0),
+                Data2 = BitConverter.ToUInt16(array, 4),
+                Data3 = BitConverter.ToUInt16(array, 6),
+                Data4 = Encoding.GetEncoding(28591).GetString(array, 8, length)
+            };
         }
 
         public static GUID FromString(string guidString)
