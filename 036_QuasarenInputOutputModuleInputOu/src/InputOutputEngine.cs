@@ -47,7 +47,8 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
 
         public void SaveToFile()
         {
-            string filePath = GetFilePath();
+            // Saved by name, as OpenInit loads it: the storage puts it in its configuration directory.
+            string filePath = saveFileName;
             if (ior != null)
             {
                 Storage.Save(filePath, Ior, Seldelor.Utilities.Serializers.SerializationMethod.Xml);
@@ -84,8 +85,8 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
         public bool isWorking = false;
 
         /// <summary>
-        /// Loads the saved configuration by file name only, while SaveToFile writes under the
-        /// configuration directory. When loading fails, the default configuration is kept.
+        /// Loads the saved configuration by file name from the storage's configuration directory,
+        /// where SaveToFile writes it. When loading fails, the default configuration is kept.
         /// WindowsToOpen is set to the number of ShowPTZ actions across all scenarios.
         /// </summary>
         public string OpenInit(Quasaren.Common.Interfaces.ICmd cmd)

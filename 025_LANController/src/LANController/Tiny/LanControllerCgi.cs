@@ -84,6 +84,17 @@ namespace LANController.Tiny
 			return deviceState;
 		}
 
+		/// <summary>
+		/// Switches one relay through outs.cgi, as the old model does. The value sent is the raw
+		/// one, so the inversion of the outputs config (as read back by GetDeviceElementState)
+		/// is applied here too.
+		/// </summary>
+		public StringResponse SetOutput(int ch, bool state)
+		{
+			bool raw = _outputsNegation != null && _outputsNegation.AreNegated ? !state : state;
+			return (new HttpCommunication(_device)).Get($"outs.cgi?out{ch}={(raw ? 1 : 0)}");
+		}
+
 		
 		private string GetDeviceStatePrivate()
 		{
