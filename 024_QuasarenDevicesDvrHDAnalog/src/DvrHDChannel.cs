@@ -7,10 +7,11 @@ using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Net;
 using Quasaren.FileSystem.Recorder;
-using Quasaren.FileSystem.Recorder.Reader;
+using static Quasaren.FileSystem.Recorder.Reader;
 using static Quasaren.FileSystem.Recorder.Recorder;
 using Quasaren.Vss.DataStream;
-using rsNet;
+using Quasaren.Devices.DvrHD.rsNet;
+using rsNet = Quasaren.Devices.DvrHD.rsNet;
 using System.Xml.Serialization;
 
 namespace Quasaren.Devices.DvrHDAnalog
@@ -451,8 +452,8 @@ namespace Quasaren.Devices.DvrHDAnalog
             req.Channel = (uint)this.Index / 2;
             // Focus and iris send flag 0. Every other function sends num as the flag, which is how
             // preset numbers reach CallPreset and SetPreset.
-            if (function == PTZcameraFunction.Iris_plus || function == PTZcameraFunction.Iris_minus
-               || function == PTZcameraFunction.Foc_plus || function == PTZcameraFunction.Foc_minus)
+            if (function == PTZcameraFunction.irisPlus || function == PTZcameraFunction.irisMinus
+               || function == PTZcameraFunction.focusPlus || function == PTZcameraFunction.focusMinus)
             {
                 req.flag_flag_index = 0;
             }
@@ -463,22 +464,22 @@ namespace Quasaren.Devices.DvrHDAnalog
             req.Speed_No = 10;
             // Functions not listed here leave LastPtzCommand unchanged and resend the previous
             // command.
-            if (function == PTZcameraFunction.Foc_plus)
+            if (function == PTZcameraFunction.focusPlus)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_FOCUS_IN;
             }
 
-            if (function == PTZcameraFunction.Foc_minus)
+            if (function == PTZcameraFunction.focusMinus)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_FOCUS_OUT;
             }
 
-            if (function == PTZcameraFunction.Iris_plus)
+            if (function == PTZcameraFunction.irisPlus)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_APERTURE_IN;
             }
 
-            if (function == PTZcameraFunction.Iris_minus)
+            if (function == PTZcameraFunction.irisMinus)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_APERTURE_OUT;
             }
@@ -488,7 +489,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                 LastPtzCommand = (uint)PTZFun.PTZ_AUTO_ON;
             }
 
-            if (function == PTZcameraFunction.CallPreset)
+            if (function == PTZcameraFunction.presetMove)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_PREC_CALL;
             }
@@ -498,12 +499,12 @@ namespace Quasaren.Devices.DvrHDAnalog
                 LastPtzCommand = (uint)PTZFun.PTZ_PREC_SET;
             }
 
-            if (function == PTZcameraFunction.SetMenu)
+            if (function == PTZcameraFunction.menu)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_WIPER_ON;
             }
 
-            if (function == PTZcameraFunction.BackToMenu)
+            if (function == PTZcameraFunction.esc)
             {
                 LastPtzCommand = (uint)PTZFun.PTZ_WIPER_STOP;
             }

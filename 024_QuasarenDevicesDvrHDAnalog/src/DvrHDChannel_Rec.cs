@@ -1,5 +1,6 @@
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.PTZ;
+using rsNet = Quasaren.Devices.DvrHD.rsNet;
 
 namespace Quasaren.Devices.DvrHDAnalog;
 

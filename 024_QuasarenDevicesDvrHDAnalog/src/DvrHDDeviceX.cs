@@ -24,6 +24,7 @@ using Quasaren.Common;
 using Quasaren.Common.Base.Events.Device;
 using Quasaren.Common.QuasarenLogger;
 using Quasaren.Common.Base.Time;
+using rsNet = Quasaren.Devices.DvrHD.rsNet;
 
 namespace Quasaren.Devices.DvrHDAnalog
 {
@@ -534,7 +535,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                     rsNet.NativeMethods.RSNetStopPreview(ConnectionHandler, ref PreviewID[i]);
                     rsPlay.NativeMethods.RSPlayStopPlay(PreviewPlayID[i]);
                     rsPlay.NativeMethods.RSPlayDestroyPlayInstance(PreviewPlayID[i]);
-                    PreviewID[i] = 0;
+                    PreviewID[i] = IntPtr.Zero;
                     PreviewPlayID[i] = 0;
                 }
             }
@@ -751,7 +752,7 @@ namespace Quasaren.Devices.DvrHDAnalog
         {
             var fiv = new HeadFrameEvent();
 
-            fiv.FrameType = FrameType.EventRecord;
+            fiv.FrameType = FrameType.Motion;
 
 
             var evts = new DataEventMotion();
@@ -774,7 +775,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                 int bitsPerSample = head.BitsPerSample;
                 int packLen = head.PackLen;
 
-                hfia.FrameType = FrameType.AudioFrame;
+                hfia.FrameType = FrameType.AudioUnknown;
                 hfia.SamplingFrequency = (ushort)sampleRate;
                 hfia.BitsPerSample = (byte)bitsPerSample;
                 hfia.Channel = (byte)numOfChannels;
@@ -803,7 +804,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                     }
                     if (fi.FrameType == Convert.ToByte('P'))
                     {
-                        hfiv.FrameType = FrameType.P;
+                        hfiv.FrameType = FrameType.H264PFrame;
                     }
                 }
                 fr = hfiv;

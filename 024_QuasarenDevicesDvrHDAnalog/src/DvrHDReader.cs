@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
-using rsNet;
-using rsPlay;
+using Quasaren.Devices.DvrHD.rsNet;
+using rsNet = Quasaren.Devices.DvrHD.rsNet;
+using static Quasaren.Devices.DvrHDAnalog.rsPlay;
 
 using Seldelor.Utilities.Date;
 using Quasaren.Common.Base;
@@ -13,6 +14,7 @@ using Quasaren.Common.Base.Time;
 using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Playback;
 using Quasaren.Vss.Enums;
@@ -415,7 +417,7 @@ namespace Quasaren.Devices.DvrHDAnalog
             // Each block starts with a 40-byte header followed by the frame payload. Blocks that
             // are too short or give a larger payload size are dropped, as are all blocks after a
             // stop request.
-            if (data <= 0 || StopCallback)
+            if (data.ToInt64() <= 0 || StopCallback)
                 return 0;
             if (size < 40)
                 return 0;
@@ -432,6 +434,45 @@ namespace Quasaren.Devices.DvrHDAnalog
         }
 
         public bool IsRemoteReader => true;
+
+        // The file-reader members of IReader, which a recorder stream has no use for (as in 034's reader).
+        public string ActiveFileName => throw new NotSupportedException();
+
+        public long ActivePosition => throw new NotSupportedException();
+
+        public DateTime LastStamp => throw new NotSupportedException();
+
+        public Day OneDay { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+
+        public DateTime GetTimeNearFrame(DateTime time)
+        {
+            throw new NotSupportedException();
+        }
+
+        public void FillMin(ref ISecInfoFrame[] secounds, DateTime time)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetNextFrame(ref IDataItem item, DateTime minDateTime)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetNextFullFrame(ref IDataItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetPrevFrame(ref IDataItem item)
+        {
+            throw new NotSupportedException();
+        }
+
+        public int GetPrevFullFrame(ref IDataItem item)
+        {
+            throw new NotSupportedException();
+        }
         /// <inheritdoc cref="Quasaren.Common.Interfaces.IReader.OverwriteReading"/>
         public bool OverwriteReading { get => false; set { } }
         /// <inheritdoc cref="Quasaren.Common.Interfaces.IReader.GetChecksumFromFileHeader(string)"/>

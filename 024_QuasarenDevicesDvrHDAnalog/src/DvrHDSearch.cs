@@ -2,7 +2,7 @@ using System;
 using System.Net.Sockets;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Static;
-using rsNet;
+using Quasaren.Devices.DvrHD.rsNet;
 
 namespace Quasaren.Devices.DvrHDAnalog
 {

@@ -21,7 +21,7 @@ using static Quasaren.Common.Root;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.Vss.DataStream;
-using rsNet;
+using Quasaren.Devices.DvrHD.rsNet;
 using Quasaren.Devices.DvrHD.Communication;
 
 public class ChannelState
@@ -317,7 +317,7 @@ namespace Quasaren.Devices.DvrHD
             // With the transfer limit set, the channel counts as in use while someone watches or
             // connects; without it, also until the first key frame arrives. A recording root
             // folder always counts as in use.
-            if (Setup.NhdrStreamsTransferLimitAfterFirstConnection)
+            if (Quasaren.Common.Root.Setup.NhdrStreamsTransferLimitAfterFirstConnection)
                 return !(!IsWatching && ActiveConnectionCount <= 0) || !String.IsNullOrEmpty(Record.RootFolder);
             else
                 return !(GetLastVideoKeyFrame() != null && !IsWatching && ActiveConnectionCount <= 0) || !String.IsNullOrEmpty(Record.RootFolder);
@@ -407,7 +407,7 @@ namespace Quasaren.Devices.DvrHD
 
             if (Device.IsConnected&&(DeviceDvrHD.StreamIsWorking != null) && (Device.StreamEnabledInDvr != null))
             {
-                if (Setup.NhdrStreamsTransferLimitAfterFirstConnection)
+                if (Quasaren.Common.Root.Setup.NhdrStreamsTransferLimitAfterFirstConnection)
                 {
                     // While the stream is idle on purpose, the timestamp of the last video frame
                     // keeps moving forward so the lack of frames is not treated as a lost stream.
@@ -488,23 +488,23 @@ namespace Quasaren.Devices.DvrHD
             s.Channel = (uint)Index / 2;
             // Focus and preset commands send flag 0; every other function passes num in the flag
             // field.
-            if (function == PTZcameraFunction.FocusNear || function == PTZcameraFunction.FocusFar || function == PTZcameraFunction.SetPreset || function == PTZcameraFunction.PresetGo)
+            if (function == PTZcameraFunction.FocusNear || function == PTZcameraFunction.focus_far || function == PTZcameraFunction.SetPreset || function == PTZcameraFunction.PresetRecall)
                 s.flag_flag_index = 0;
             else
                 s.flag_flag_index = (uint)num;
             s.Speed_No = 10;
             // FocusNear maps to Focal_Far and FocusFar to Focal_Near.
             if (function == PTZcameraFunction.FocusNear)  LastPtzCommand = (uint)PtzOtherCommands.Focal_Far;
-            if (function == PTZcameraFunction.FocusFar)   LastPtzCommand = (uint)PtzOtherCommands.Focal_Near;
+            if (function == PTZcameraFunction.focus_far)   LastPtzCommand = (uint)PtzOtherCommands.Focal_Near;
             if (function == PTZcameraFunction.SetPreset)  LastPtzCommand = (uint)PtzOtherCommands.PREDFINE_SET;
-            if (function == PTZcameraFunction.PresetGo)   LastPtzCommand = (uint)PtzOtherCommands.PREDFINE_GO;
+            if (function == PTZcameraFunction.PresetRecall)   LastPtzCommand = (uint)PtzOtherCommands.PREDFINE_GO;
             if (function == PTZcameraFunction.AutoFix)    LastPtzCommand = (uint)PtzOtherCommands.CTRL_CALLIN;
             if (function == PTZcameraFunction.LockScreen) LastPtzCommand = (uint)PtzOtherCommands.KEEP_VIEW_START;
-            if (function == PTZcameraFunction.AddCruise)  LastPtzCommand = (uint)PtzOtherCommands.ADD_CRUISE;
-            if (function == PTZcameraFunction.DelCruise)  LastPtzCommand = (uint)PtzOtherCommands.DEL_CRUISE;
-            if (function == PTZcameraFunction.CruiseCall) LastPtzCommand = (uint)PtzOtherCommands.CRUISE_CALL;
+            if (function == PTZcameraFunction.tourSet)  LastPtzCommand = (uint)PtzOtherCommands.ADD_CRUISE;
+            if (function == PTZcameraFunction.tourClear)  LastPtzCommand = (uint)PtzOtherCommands.DEL_CRUISE;
+            if (function == PTZcameraFunction.StartCruise) LastPtzCommand = (uint)PtzOtherCommands.CRUISE_CALL;
             // AutoScanning sends nothing and reports success.
-            if (function == PTZcameraFunction.AutoScanning) return true;
+            if (function == PTZcameraFunction.autoscanMove) return true;
 
             return (NativeMethods.RSNetPTZControl(DeviceDvrHD.ConnectionHandler, LastPtzCommand, ref s));
         }

@@ -12,6 +12,7 @@ namespace Quasaren.Devices.DvrHD
     using Quasaren.Common.VssCommon.VideoEvents.Enums;
     using Quasaren.Devices.DvrHD.Messages;
     using rsNet;
+    using ChannelState = global::ChannelState;
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
@@ -596,7 +597,7 @@ namespace Quasaren.Devices.DvrHD
             if (!StreamIsWorking[i])
             {
                 PreviewPlayID[i] = Quasaren.Devices.DvrHD.rsPlay.NativeMethods.RSPlayCreatePlayInstance(2);
-                int res1 = Quasaren.Devices.DvrHD.rsPlay.NativeMethods.RSPlaySetPlayWnd(PreviewPlayID[i], 0);
+                int res1 = Quasaren.Devices.DvrHD.rsPlay.NativeMethods.RSPlaySetPlayWnd(PreviewPlayID[i], IntPtr.Zero);
                 int res2 = Quasaren.Devices.DvrHD.rsPlay.NativeMethods.RSPlayStartPlay(PreviewPlayID[i]);
                 PreviewID[i] = NativeMethods.RSNetStartPreview(ConnectionHandler, ref PreviewParam[i]);
                 if (res1 + res2 == 0)
@@ -892,7 +893,7 @@ namespace Quasaren.Devices.DvrHD
         internal DataFrame CreateMotionFrame()
         {
             HeadFrameEvent hf = new HeadFrameEvent();
-            hf.FrameType = FrameType.MotionAnalytics;
+            hf.FrameType = FrameType.Motion;
             DataEventMotion dem = new DataEventMotion();
             return new DataFrame(hf, dem.ToArray());
         }
@@ -1070,14 +1071,14 @@ namespace Quasaren.Devices.DvrHD
             audioDict = new Dictionary<AudioCodec, FrameType>
             {
                 { AudioCodec.RSAudioEncodeAAC, FrameType.AudioAAC  },
-                { AudioCodec.RSAudioEncodeADPCM_DVI4, FrameType.AudioADPCM } ,
+                { AudioCodec.RSAudioEncodeADPCM_DVI4, FrameType.Audio_ADPCM } ,
                 { AudioCodec.RSAudioEncodeADPCM_IMA, FrameType.AudioADPCM_IMA } ,
                 { AudioCodec.RSAudioEncodeG711A, FrameType.AudioG711Law  },
                 { AudioCodec.RSAudioEncodeG711U, FrameType.AudioG711Ulaw } ,
-                { AudioCodec.RSAudioEncodeG726_16KBPS, FrameType.AudioADPCM } ,
-                { AudioCodec.RSAudioEncodeG726_24KBPS, FrameType.AudioADPCM } ,
-                { AudioCodec.RSAudioEncodeG726_32KBPS, FrameType.AudioADPCM } ,
-                { AudioCodec.RSAudioEncodeG726_40KBPS, FrameType.AudioADPCM }
+                { AudioCodec.RSAudioEncodeG726_16KBPS, FrameType.Audio_ADPCM } ,
+                { AudioCodec.RSAudioEncodeG726_24KBPS, FrameType.Audio_ADPCM } ,
+                { AudioCodec.RSAudioEncodeG726_32KBPS, FrameType.Audio_ADPCM } ,
+                { AudioCodec.RSAudioEncodeG726_40KBPS, FrameType.Audio_ADPCM }
             };
             return base.OpenInit(cmd);
         }

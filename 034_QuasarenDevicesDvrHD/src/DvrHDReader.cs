@@ -21,9 +21,9 @@ using System.Security;
 using System.Runtime.ExceptionServices;
 using System.Xml.Serialization;
 using Seldelor.Utilities.Date;
-using rsNet;
+using Quasaren.Devices.DvrHD.rsNet;
 using NvrRs;
-using rsPlay;
+using static Quasaren.Devices.DvrHD.rsPlay;
 
 namespace Quasaren.Devices.DvrHD
 {
@@ -161,7 +161,7 @@ namespace Quasaren.Devices.DvrHD
                     playCallback = new RSNetRecordPlayDataCallback(RecordPlayDataCallback);
 
                 m_iPlayID = rsPlay.NativeMethods.RSPlayCreatePlayInstance(1);
-                rsPlay.NativeMethods.RSPlaySetPlayWnd(m_iPlayID, 0);
+                rsPlay.NativeMethods.RSPlaySetPlayWnd(m_iPlayID, IntPtr.Zero);
 
                 // Only when the timestamp is DateTime.MinValue it is moved to MinValue plus 3
                 // seconds, so the 2-second rewind below cannot go below the lowest date.
@@ -291,7 +291,7 @@ namespace Quasaren.Devices.DvrHD
             try
             {
 
-                if (data <= 0)
+                if (data.ToInt64() <= 0)
                 {
                     return 0;
                 }

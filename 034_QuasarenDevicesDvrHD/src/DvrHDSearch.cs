@@ -8,7 +8,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using rsNet;
+using Quasaren.Devices.DvrHD.rsNet;
 
 namespace Quasaren.Devices.DvrHD
 {

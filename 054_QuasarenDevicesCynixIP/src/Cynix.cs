@@ -12,7 +12,6 @@ using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
-using Quasaren.Common.Settings;
 using Quasaren.Common.Net;
 using Quasaren.Devices.CynixIP;
 

@@ -461,14 +461,14 @@ namespace NvrRs
 	    {
 	        ptz_control_json ptzCommandJson = new ptz_control_json();
 	        ptzCommandJson.channel = Index/2;
-	        if (function == PTZcameraFunction.FocusIn ||
-	            function == PTZcameraFunction.FocusOut ||
-	            function == PTZcameraFunction.IrisOpen ||
-	            function == PTZcameraFunction.IrisClose)
+	        if (function == PTZcameraFunction.focusPlus ||
+	            function == PTZcameraFunction.focusMinus ||
+	            function == PTZcameraFunction.irisPlus ||
+	            function == PTZcameraFunction.irisMinus)
                 ptzCommandJson.ptz_type = "normal";
 	        else
 	            if (function == PTZcameraFunction.PresetSet ||
-	                function == PTZcameraFunction.PresetClear || function == PTZcameraFunction.PresetCall)
+	                function == PTZcameraFunction.presetClear || function == PTZcameraFunction.presetMove)
 	            {
                     ptzCommandJson.ptz_type = "preset";
                     ptzCommandJson.index = num;
@@ -476,17 +476,17 @@ namespace NvrRs
 	            else
 	                ptzCommandJson.ptz_type = "cruise";
 	        ptzCommandJson.speed = 10;
-	        if (function == PTZcameraFunction.FocusIn)
+	        if (function == PTZcameraFunction.focusPlus)
 	            LastPtzCommand = "focus far";
-	        if (function == PTZcameraFunction.FocusOut)
+	        if (function == PTZcameraFunction.focusMinus)
 	            LastPtzCommand = "focus near";
-	        if (function == PTZcameraFunction.IrisOpen)
+	        if (function == PTZcameraFunction.irisPlus)
 	            LastPtzCommand = "iris open";
-	        if (function == PTZcameraFunction.IrisClose)
+	        if (function == PTZcameraFunction.irisMinus)
 	            LastPtzCommand = "iris close";
 	        // Autoscan and tour are toggles. Each call flips a local flag that is neither
 	        // serialized nor read back from the device, and sends "start" or "stop" to match.
-	        if (function == PTZcameraFunction.Autoscan)
+	        if (function == PTZcameraFunction.autoscanMove)
 	        {
 	            if (autoscanIsOn)
 	            {
@@ -501,7 +501,7 @@ namespace NvrRs
                     autoscanIsOn = true;
 	            }
 	        }
-	        if (function == PTZcameraFunction.PresetTour)
+	        if (function == PTZcameraFunction.tourMove)
 	        {
                 if (tourIsOn)
 	            {
@@ -519,12 +519,12 @@ namespace NvrRs
 	        }
 	        if (function == PTZcameraFunction.PresetSet)
 	            LastPtzCommand = "set";
-	        if (function == PTZcameraFunction.PresetClear)
+	        if (function == PTZcameraFunction.presetClear)
 	            LastPtzCommand = "clear";
-	        if (function == PTZcameraFunction.PresetCall)
+	        if (function == PTZcameraFunction.presetMove)
 	            LastPtzCommand = "call";
 	        // Wash sends nothing to the device and always reports success.
-	        if (function == PTZcameraFunction.Wash)
+	        if (function == PTZcameraFunction.Pump_on)
 	            return true;
 
 	        ptzCommandJson.time = 0;

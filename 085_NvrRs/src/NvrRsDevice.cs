@@ -84,14 +84,14 @@ namespace NvrRs
         [NonSerialized, XmlIgnore] private Dictionary<AudioCodec, FrameType> audioDict = new Dictionary<AudioCodec, FrameType>()
         {
             {AudioCodec.QuasarenAudio, FrameType.Audio3165ksMono},
-            {AudioCodec.PCM8,FrameType.PCM8},
+            {AudioCodec.PCM8,FrameType.aPCM},
             {AudioCodec.DAUdio,FrameType.DAudio},
-            {AudioCodec.G711aLaw, FrameType.G711aLaw},
-            {AudioCodec.G711muLaw,FrameType.G711uLaw },
-            {AudioCodec.G726_32k, FrameType.PCM8 },
-            {AudioCodec.G726_40k, FrameType.PCM8 },
-            {AudioCodec.G726_16k, FrameType.PCM8 },
-            {AudioCodec.G726_24k, FrameType.PCM8 },
+            {AudioCodec.G711aLaw, FrameType.aG711_ALaw},
+            {AudioCodec.G711muLaw,FrameType.aG711_ULaw },
+            {AudioCodec.G726_32k, FrameType.aPCM },
+            {AudioCodec.G726_40k, FrameType.aPCM },
+            {AudioCodec.G726_16k, FrameType.aPCM },
+            {AudioCodec.G726_24k, FrameType.aPCM },
         };
         /// <summary>
         /// Stays true until the first StreamStatusUpdated or disconnect, so that stream start/stop
@@ -314,7 +314,7 @@ namespace NvrRs
             StreamMode = DeviceStreamMode.LiveAndRecorder;
             Login = "admin";
             Password = "";
-            PlaybackControl = new PlaybackLimiter(this, 4);
+            PlaybackControl = new PlaybackLimiter(this, 4, 2);
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace NvrRs
             // cleared again by AllRecodingsRangeUpdated.
             AllowToUpdateRecordingsInfoOnce = true;
             DeviceRs.Recordings.CanUpdateRecordings = canUpdateRecordings;
-            PlaybackControl = new PlaybackLimiter(this, 4);
+            PlaybackControl = new PlaybackLimiter(this, 4, 2);
             DeviceRs.Recordings.RecordingsChanged = UpdateRecInfoForChannel;
             DeviceRs.LostConnection = setConnectionLost;
             DeviceRs.AuthenticationError = setAuthenticationError;
@@ -667,7 +667,7 @@ namespace NvrRs
                 if (audioDict.ContainsKey((AudioCodec)fi.EncodeType))
                     hF.FrameType = audioDict[(AudioCodec)fi.EncodeType];
                 else
-                    hF.FrameType = FrameType.G711aLaw;
+                    hF.FrameType = FrameType.aG711_ALaw;
                 hF.SamplingFrequency = (ushort)sampleRate;
                 hF.BitsPerSample = (byte)bitsPerSample;
                 hF.Channel = (byte)channels;
@@ -693,7 +693,7 @@ namespace NvrRs
                 HeadFrameRoiStatistic hf = new HeadFrameRoiStatistic();
                 hf.FrameType = FrameType.RoiStatistic;
                 hf.Data = fi.Frame;
-                hf.FrameLength = (int)fi.Length;
+                hf.FrameLength = (int)fi.FrameSize;
                 headFrame = hf;
             }
             else return null;
@@ -716,14 +716,14 @@ namespace NvrRs
             audioDict = new Dictionary<AudioCodec, FrameType>()
             {
                 {AudioCodec.QuasarenAudio, FrameType.Audio3165ksMono},
-                {AudioCodec.PCM8,FrameType.PCM8},
+                {AudioCodec.PCM8,FrameType.aPCM},
                 {AudioCodec.DAUdio,FrameType.DAudio},
-                {AudioCodec.G711aLaw, FrameType.G711aLaw},
-                {AudioCodec.G711muLaw,FrameType.G711uLaw },
-                {AudioCodec.G726_32k, FrameType.PCM8 },
-                {AudioCodec.G726_40k, FrameType.PCM8 },
-                {AudioCodec.G726_16k, FrameType.PCM8 },
-                {AudioCodec.G726_24k, FrameType.PCM8 },
+                {AudioCodec.G711aLaw, FrameType.aG711_ALaw},
+                {AudioCodec.G711muLaw,FrameType.aG711_ULaw },
+                {AudioCodec.G726_32k, FrameType.aPCM },
+                {AudioCodec.G726_40k, FrameType.aPCM },
+                {AudioCodec.G726_16k, FrameType.aPCM },
+                {AudioCodec.G726_24k, FrameType.aPCM },
             };
         }
 
@@ -733,48 +733,48 @@ namespace NvrRs
         /// </summary>
         private FrameType FrameConverter(RSFrameHead frame)
         {
-            FrameType res = FrameType.FrameP;
+            FrameType res = FrameType.vH264_P;
             if (frame.FrameType == Convert.ToByte('I'))
             {
                 if (frame.EncodeType == 1 || frame.EncodeType == 2)
                 {
-                    res = FrameType.FrameI;
+                    res = FrameType.vH264_I;
                 }
                 if (frame.EncodeType == 7 || frame.EncodeType == 8)
                 {
-                    res = FrameType.IH265Type;
+                    res = FrameType.vH265_I;
                 }
                 if (frame.EncodeType == 6)
                 {
-                    res = FrameType.VMP4TypeI;
+                    res = FrameType.vMP4_ASP5L_I;
                 }
                 if (frame.EncodeType == 3)
                 {
-                    res = FrameType.MPEG4I;
+                    res = FrameType.vMPEG4_I;
                 }
             }
             if (frame.FrameType == Convert.ToByte('P'))
             {
                 if (frame.EncodeType == 1 || frame.EncodeType == 2)
                 {
-                    res = FrameType.FrameP;
+                    res = FrameType.vH264_P;
                 }
                 if (frame.EncodeType == 7 || frame.EncodeType == 8)
                 {
-                    res = FrameType.PH265Type;
+                    res = FrameType.vH265_P;
                 }
                 if (frame.EncodeType == 6)
                 {
-                    res = FrameType.VMP4TypeP;
+                    res = FrameType.vMP4_ASP5L_P;
                 }
                 if (frame.EncodeType == 3)
                 {
-                    res = FrameType.MPEG4P;
+                    res = FrameType.vMPEG4_P;
                 }
             }
             if (frame.EncodeType == 4 || frame.EncodeType == 5) //RSEncodeType.JPEG
             {
-                res = FrameType.MJpeg;
+                res = FrameType.vMJPEG;
             }
             return res;
         }
@@ -810,8 +810,8 @@ namespace NvrRs
                     if (beginRecordingsDetails?.Any() == false || endRecordingsDetails?.Any() == false)
                         return;
 
-                    var firstRecord = beginRecordingsDetails.MinBy(x => x.From());
-                    var lastRecord = endRecordingsDetails.MaxBy(x => x.To());
+                    var firstRecord = beginRecordingsDetails.OrderBy(x => x.From()).FirstOrDefault();
+                    var lastRecord = endRecordingsDetails.OrderByDescending(x => x.To()).FirstOrDefault();
 
                     if (firstRecord == null || lastRecord == null)
                         return;

@@ -1203,13 +1203,13 @@ namespace Quasaren.Devices.Hunt.HuntIP
                 // returns true.
                 if (CameraStats != null && CameraStats.AudioInfo != null)
                     {
-                    if (CameraStats.AudioInfo.FrameType == HeadFrame.HeadFrameType.FrameTypeG711U)
+                    if (CameraStats.AudioInfo.FrameType == FrameType.aG711_ULaw)
                         {
                         // Отправка аудио формата Мю-лоу.    
                         SendAudioFrame(Device.StreamBackAudio, MuLawEncoder.MuLawEncode(data));
                         return true;
                         }
-                    if (CameraStats.AudioInfo.FrameType == HeadFrame.HeadFrameType.FrameTypeG711A)
+                    if (CameraStats.AudioInfo.FrameType == FrameType.aG711_ALaw)
                         {
                         // Отправка аудио формата А-law.    
                         SendAudioFrame(Device.StreamBackAudio, ALawEncoder.ALawEncode(data));

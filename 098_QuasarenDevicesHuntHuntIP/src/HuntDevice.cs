@@ -287,8 +287,9 @@ namespace Quasaren.Devices.Hunt.HuntIP
         }
 
         /// <summary>
-        /// Reads every GPIO state, creates the DIO block sized from the device info if it does not
-        /// exist yet, then copies each output state into it. Any exception gives false.
+        /// Reads every GPIO state, creates the DIO block sized from the device info when it is not
+        /// that size yet (the DIO property always gives a block, empty at first), then copies each
+        /// output state into it. Any exception gives false.
         /// </summary>
         internal bool ReloadGPIO()
         {
@@ -297,7 +298,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
                 if (!GPIO.ReloadAll())
                     return false;
 
-                if (DIO == null)
+                if (DIO.Inputs.Count != DeviceInfo.InputsNum_IO || DIO.Outputs.Count != DeviceInfo.OutputsNum_IO)
                     CreateDIO(DeviceInfo.InputsNum_IO, DeviceInfo.OutputsNum_IO);
 
                 for (int i = 0; i < DeviceInfo.OutputsNum_IO; i++)
@@ -594,7 +595,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
     }
 
     [Serializable]
-    public class SHuntDevice : HuntDevice, IServerClass
+    public class SHuntDevice : HuntDevice, Common.Interfaces.IServerClass
     {
         public SHuntDevice()
             : base(null, 2) { }

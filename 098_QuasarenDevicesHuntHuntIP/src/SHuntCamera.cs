@@ -73,7 +73,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
       if (message.IndexOf("Message=motion") > 0)
       {
         HeadFrameEvent head = new HeadFrameEvent();
-        head.FrameType = FrameType.eDuration;
+        head.FrameType = FrameType.Motion;
         head.TimeStamp = DateTime.Now;
 
         DataEventMotion de = new DataEventMotion();
@@ -113,7 +113,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
       {
         case DataType.JPEG:
           HeadFrameVideo hvj = new HeadFrameVideo();
-          hvj.FrameType = FrameType.eKeyFrame;
+          hvj.FrameType = FrameType.KeyFrame;
           hvj.Resolution = new Size
           (
             Var.systemHeader.VideoWidth,

@@ -174,7 +174,7 @@ namespace Quasaren.Config.Config_GUI.Engine
             if (dev == null) dev = Devices.WELRINIX.WelrinixDevice.CreateDevice(address, dt);
 
             if (dev == null) dev = Devices.TV.TvDevice.CreateDevice(address, dt);
-            if (dev == null) dev = Devices.TV.TvFisheyeDevice.CreateDevice(address, dt);
+            if (dev == null) dev = Devices.TV.TvDevice.CreateDevice(address, dt);
 
             if (dev == null) dev = Devices.Gleam.GleamDevice.CreateDevice(address, dt);
             if (dev == null) dev = Devices.Gleam.GleamFisheyeDevice.CreateDevice(address, dt);

@@ -16,7 +16,7 @@ namespace Quasaren.Devices.DvrHD.Messages
             {
                 SimpleDetectionEventType detView = (value.Value ? SimpleDetectionEventType.On : SimpleDetectionEventType.Off);
                 SimpleAnalysisDetection simpleDetection = new SimpleAnalysisDetection(type, detView);
-                device.Cameras[channel].SetAnalyticsState(simpleDetection);
+                AnalysisPacketStatic.SetAnalyticsState(device.Cameras[channel], simpleDetection);
             }
         }
     }
