@@ -84,10 +84,11 @@ namespace Quasaren.Tests.DeviceFactory
             SQuasarenRoot root = Program.Open(cmd, folder);
             FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
             DeviceSearchEngine search = new DeviceSearchEngine(ApplicationMode.ConfigApp);
+            LicensingManager licences = (LicensingManager)Root.LicenseManager;
+            var unlicensed = licences.Licenses.LicensingInfo.Licenses;
             try
             {
                 // A licensed installation: the licence's points allow adding the camera.
-                LicensingManager licences = (LicensingManager)Root.LicenseManager;
                 licences.Licenses.LicensingInfo.Licenses = new List<LicenseComponentVss>
                 {
                     new LicenseComponentVss { Guid = Guid.NewGuid(), HardwareId = licences.HardwareId, Points = 16, RegisteredDate = DateTime.Now }
@@ -114,6 +115,9 @@ namespace Quasaren.Tests.DeviceFactory
                 Assert.Equal(DeviceType.ONVIF_GENERIC, device.DevType);
                 Assert.Equal("00-11-22-33-AA-BB", device.MacAddress);
 
+                // Added before anyone logs in, as the configuration program adds it: with a user of
+                // a group other than Editor logged in, 050's Device.ConfigureStreamMode looks the
+                // new device up in the root's list before it is there, and throws.
                 IDeviceIP added = search.AddDevByIP("127.0.0.1");
 
                 Assert.IsType<GenericOnvifDevice>(added);
@@ -143,6 +147,7 @@ namespace Quasaren.Tests.DeviceFactory
                 main.Hide();
                 root.CurrentLogin = null;
                 Program.Close(root, cmd);
+                licences.Licenses.LicensingInfo.Licenses = unlicensed;
                 try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
