@@ -44,7 +44,7 @@ namespace Quasaren.Tests.ConfigGUI
                     page.Tree.SelectedNode = nodes.OfType<FtpSettingsNode>().Single();
                     Assert.IsType<CtrlFTPClientConfig>(panel.Controls.Cast<Control>().Single());
 
-                    page.Tree.SelectedNode = nodes.OfType<WatchDog>().Single();
+                    page.Tree.SelectedNode = nodes.OfType<Quasaren.Config.Config_GUI.Nodes.WatchDog>().Single();
                     WatchDogConfigure watchdog = Assert.IsType<WatchDogConfigure>(panel.Controls.Cast<Control>().Single());
                     Assert.Same(root.WatchDog, watchdog.Watchdog);
 

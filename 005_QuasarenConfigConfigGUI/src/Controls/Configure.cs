@@ -92,7 +92,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             communication.Nodes.Add(new FirewallNode());
             treeView_nodes.Nodes.Add(communication);
             NodeOther other = new NodeOther();
-            other.Nodes.Add(new WatchDog());
+            other.Nodes.Add(new Nodes.WatchDog());
             other.Nodes.Add(new BackupConfigNode());
             // The keyboard controller's page is the one the node holds; there is one only when a
             // controller is configured.
@@ -140,7 +140,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(ModemSettingsNode), () => new CtrlModemSettings(LoadModemSettings()) },
             { typeof(WebConfigNode), () => new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
             { typeof(FirewallNode), () => new Firewall_GUI.Controls.FirewallControl() },
-            { typeof(WatchDog), () => new WatchDogConfigure { Watchdog = Root.BaseQuasarenRoot.WatchDog } },
+            { typeof(Nodes.WatchDog), () => new WatchDogConfigure { Watchdog = Root.BaseQuasarenRoot.WatchDog } },
             { typeof(BackupConfigNode), () => new Quasaren.BackUpWriter.BackUpWriterCommon.Controls.CtrlBackup_VSS() },
         };
 

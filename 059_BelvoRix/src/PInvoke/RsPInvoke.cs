@@ -202,6 +202,10 @@ namespace BelvoRix.PInvoke
             G726_24k = RSAudioEncodeG726_24KBPS,
             G726_32k = RSAudioEncodeG726_32KBPS,
             G726_40k = RSAudioEncodeG726_40KBPS,
+            // and the three codecs that only that table names
+            PCM8 = 8,
+            DAUdio = 9,
+            QuasarenAudio = 11,
         }
 
         /// <summary>

@@ -688,7 +688,11 @@ namespace Quasaren.Common.Enums
         // Names the ONVIF driver (115) and the Solmelio cameras (029) give their frames
         eDEC_Digital_IOEvent = eDigitalInput, EventInput = eDigitalInput, VInputIo = eDigitalInput,
         eDEC_Analytic_DetectionEvent = eVCA, VMotion = eMotionDetected,
-        AudioFrame_Raw_PCMU_8000_Mono = aG711_ULaw, AudioFrame_Raw_8000_Mono = aG711_ALaw
+        AudioFrame_Raw_PCMU_8000_Mono = aG711_ULaw, AudioFrame_Raw_8000_Mono = aG711_ALaw,
+
+        // The newer recorder driver (085): two audio codecs of its recorders, and their
+        // region-of-interest statistics
+        DAudio = 0x8F, Audio3165ksMono = 0x90, RoiStatistic = 0xD4
     }
 
     /// <summary>

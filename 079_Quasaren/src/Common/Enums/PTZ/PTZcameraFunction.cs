@@ -115,6 +115,8 @@ namespace Quasaren.Common.Enums.PTZ
         // and of the Nvr6k channel (106); the motor zoom, the wiper's wipe, the heater and the blower get codes of their own
         MotorIrisOpen = irisPlus, MotorIrisClose = irisMinus, PresetAutoOn = tourMove, ScanAutoOn = autoscanMove,
         AutoWiperOn = specialFunctionOn, AutoWiperOn2 = Pump_on, MotorZoomTele = 0x16, MotorZoomWide = 0x17,
-        AutoWiperOn3 = 0x49, WeatherProtectionHeaterOn = 0x4A, WeatherProtectionBlowerOn = 0x4B
+        AutoWiperOn3 = 0x49, WeatherProtectionHeaterOn = 0x4A, WeatherProtectionBlowerOn = 0x4B,
+        // and the two functions of the DvrHD recorders (034) that get codes of their own
+        AutoFix = 0x4C, LockScreen = 0x4D
     }
 }

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces.Devices;
+
+namespace Quasaren.Devices.Alarm
+{
+    /// <summary>
+    /// The alarm system's audio input device: a device without video streams (005's device page shows it no
+    /// stream choice).
+    /// </summary>
+    [Serializable]
+    public class DeviceAudioIn : DeviceIP
+    {
+        [XmlIgnore]
+        public override List<ICameraStream> Channels
+        {
+            get
+            {
+                return null;
+            }
+        }
+
+        public override ReturnCode InitDevice()
+        {
+            return ReturnCode.OK;
+        }
+    }
+}
