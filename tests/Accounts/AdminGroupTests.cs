@@ -51,7 +51,7 @@ namespace Quasaren.Tests.Accounts
             Opened((root, users) =>
             {
                 PlayerDevice device = Device(root, "gate.ndat", "door.ndat");
-                Group operators = new Group("Operators", 2, GroupType.USERS, false);
+                Group operators = new Group("Operators", 2, GroupType.User, false);
                 users.AddGroup(operators);
                 users.CreateNewUser("guard", "secret", operators);
                 operators.DevicesSaver.AddDevice(device.QuasarenId);

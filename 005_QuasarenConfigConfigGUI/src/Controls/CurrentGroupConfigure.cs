@@ -357,7 +357,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                     // options panel.
                     nGroupBoxConfirmationLogin.Location = new Point(610, 41);      
                     break;
-                case GroupType.USERS:
+                case GroupType.User:
 
                     cbAllowAccessToAllDevices.Visible = true;
                     // Remote logs and alarm rights are hidden in client mode.
@@ -1039,7 +1039,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             }
             //for administrators just compare type, confirmation, name and layout
             else if (group != null && (group.Group.GroupType == GroupType.Admin) && 
-                (((comboBox1.SelectedIndex == (int)GroupType.USERS)|| 
+                (((comboBox1.SelectedIndex == (int)GroupType.User)|| 
                    (textBox_name.Text != group.Group.Name)||
                    (layoutFile != group.Group.Layout)||
                    (checkBoxNeedConfirmation.Checked != group.Group.NeedsConfirmation)) || ConfirmationGroupsAreDifferent))

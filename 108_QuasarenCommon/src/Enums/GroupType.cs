@@ -2,13 +2,14 @@ namespace Quasaren.Common.Enums;
 
 /// <summary>
 /// The role of a user group. The group editor lists Enum.GetValues and casts the selected index
-/// back, so the values run 0, 1, 2… with no repeats: Admin is 0 and USERS is 1. Admin is the
-/// administrators' group, which every administrator check names.
+/// back, so the values run 0, 1, 2… with no repeats: Admin is 0 and User is 1. Admin is the
+/// administrators' group, which every administrator check names; User is the users' group, the
+/// role a new group takes.
 /// </summary>
 public enum GroupType
 {
     Admin,
-    USERS,
+    User,
     Base,
     Configurator,
     Director,
@@ -21,7 +22,6 @@ public enum GroupType
     OneCamera,
     Operator,
     STANDARDVERSION,
-    User,
     client,
     deviceGroup
 }
