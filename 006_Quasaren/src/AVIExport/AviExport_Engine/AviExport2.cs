@@ -280,7 +280,8 @@ namespace Quasaren.AVIExport.AviExport_Engine
             Audio,
             AudioAndVideo = VideoAndAudio,
             OnlyVideo = Video,
-            OnlyAudio = Audio
+            OnlyAudio = Audio,
+            Merged = VideoAndAudio
         }
 
         #endregion private struct

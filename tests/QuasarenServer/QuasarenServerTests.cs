@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Quasaren.App;
+using Quasaren.Common.Base;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Devices;
+using Quasaren.Devices.QUASARENDevice;
+using Quasaren.Net.TorreTo.Rtp;
+using Quasaren.Root;
+using Xunit;
+using QuasarenServerEngine = Quasaren.Net.QuasarenServer.QuasarenServer_Engine.QuasarenServer;
+
+namespace Quasaren.Tests.QuasarenServer
+{
+    using Root = global::Quasaren.Common.Root;
+
+    /// <summary>
+    /// The remote-client server (028) the start opens: another copy of the program adds this one as
+    /// a QUASAREN device (004) and logs in over the session protocol (007).
+    /// </summary>
+    [Collection("Root")]
+    public class QuasarenServerTests
+    {
+        /// <summary>
+        /// Removes the test's configuration folder; an open video window of an earlier test saves
+        /// its layout there on a worker thread when the program closes, so a first try may meet it.
+        /// </summary>
+        static void Delete(string folder)
+        {
+            try
+            {
+                Directory.Delete(folder, true);
+            }
+            catch (IOException)
+            {
+                Thread.Sleep(500);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>A connected IP device of this server with one camera.</summary>
+        class ConnectedDevice : DeviceIP
+        {
+            public readonly List<ICameraStream> Streams = new List<ICameraStream>();
+            public override List<ICameraStream> Channels => Streams;
+            public override ReturnCode InitDevice() { return ReturnCode.Ok; }
+            public override bool IsConnected => true;
+        }
+
+        class Camera : CameraChannel
+        {
+            public Camera(IDevice device) : base(device, 1) { }
+            protected override ReturnCode FillBuffer() { return ReturnCode.Ok; }
+        }
+
+        static int savedPort;
+        static bool savedDisableDiscovery;
+
+        /// <summary>
+        /// Closes the program as it ends; the server's settings, which it saves with the program's
+        /// own, are put back first.
+        /// </summary>
+        static void Stop(SQuasarenRoot root, StartCmd cmd)
+        {
+            var server = (QuasarenServerEngine)Root.QuasarenServer;
+            server.Configure.Port = savedPort;
+            server.Configure.DisableDiscovery = savedDisableDiscovery;
+            ((IInit)Root.QuasarenServer).CloseInit(cmd);
+            Program.Close(root, cmd);
+        }
+
+        /// <summary>
+        /// Opens the program as it starts, with one camera, and moves the server the start opened to
+        /// a free port of 127.0.0.1; gives the client device pointed at it.
+        /// </summary>
+        static QuasarenDevice Start(string folder, StartCmd cmd, out SQuasarenRoot root, out Camera camera)
+        {
+            root = Program.Open(cmd, folder);
+            // The start's own lines for the server, until app/Program.cs joins them.
+            Root.QuasarenServer = new QuasarenServerEngine();
+            ((IInit)Root.QuasarenServer).OpenInit(cmd);
+            var server = Assert.IsType<QuasarenServerEngine>(Root.QuasarenServer);
+            savedPort = server.Configure.Port;
+            savedDisableDiscovery = server.Configure.DisableDiscovery;
+
+            var device = new ConnectedDevice();
+            camera = new Camera(device);
+            device.Streams.Add(camera);
+            // The camera's setting "share through the servers".
+            ((IRtpMediaSource)camera).Enable = true;
+            Assert.True(Root.BaseQuasarenRoot.Devices.Add(device, -1, false), "add");
+            root.UserManager.GetUserByName("root").OwnerGroup.AllowAccessToAllDevices = true;
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server.Configure.Port = port;
+            server.Configure.DisableDiscovery = true;
+            server.Open();
+            for (int i = 0; i < 200 && !server.IsServerRunning(); i++)
+                Thread.Sleep(10);
+
+            return new QuasarenDevice { Address = new AddressIP("127.0.0.1"), QuasarenPort = port, Login = "root" };
+        }
+
+        [Fact]
+        public void ClientDeviceLogsInAndGetsTheServersCameras()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = null;
+            QuasarenDevice client = null;
+            try
+            {
+                client = Start(folder, cmd, out root, out Camera camera);
+                client.Password = "pass";
+
+                Assert.Equal(ReturnCode.OK, client.Connect());
+                for (int i = 0; i < 500 && client.StreamListFromServer == null; i++)
+                    Thread.Sleep(10);
+
+                Assert.NotNull(client.StreamListFromServer);
+                Assert.Contains(client.StreamListFromServer.StreamsInfo, s => s.Path == camera.RtspServerPath);
+            }
+            finally
+            {
+                client?.Disconnect();
+                if (root != null)
+                    Stop(root, cmd);
+                Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = null;
+            QuasarenDevice client = null;
+            try
+            {
+                client = Start(folder, cmd, out root, out Camera camera);
+                client.Password = "wrong";
+
+                Assert.NotEqual(ReturnCode.OK, client.Connect());
+                Assert.Null(client.StreamListFromServer);
+            }
+            finally
+            {
+                client?.Disconnect();
+                if (root != null)
+                    Stop(root, cmd);
+                Delete(folder);
+            }
+        }
+    }
+}
