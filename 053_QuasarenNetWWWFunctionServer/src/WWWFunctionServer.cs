@@ -1,12 +1,13 @@
 using System;
 using Quasaren.Common.Base.Net;
+using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Net.Server;
 using System.Net.Sockets;
 namespace Quasaren.Net.WWWFunctionServer
 {
     
-    public class WWWFunctionServer: Server.Server, IWWWFunctionServer, IInit
+    public class WWWFunctionServer: Server.Server, IWWWFunctionServer, IInit, IHttpServer
     {
       public override void Open()
       {
@@ -77,7 +78,26 @@ namespace Quasaren.Net.WWWFunctionServer
         return config;
       }
 
-     
+      #region IHttpServer
+
+      void IHttpServer.Start() { Open(); }
+
+      void IHttpServer.Stop() { Close(); }
+
+      ServerState IHttpServer.GetServerStatus()
+      {
+        return IsServerRunning() ? ServerState.ServerStatusRunning : ServerState.ServerStatusNotRunning;
+      }
+
+      int IHttpServer.GetPort() { return Configure.Port; }
+
+      void IHttpServer.SetPort(int num) { Configure.Port = num; }
+
+      bool IHttpServer.Autorun { get => Configure.AutoRun; set => Configure.AutoRun = value; }
+
+      bool IHttpServer.SaveConfiguration() { return SaveConfig(); }
+
+      #endregion
 
 
     }

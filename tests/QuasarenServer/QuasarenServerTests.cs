@@ -125,7 +125,8 @@ namespace Quasaren.Tests.QuasarenServer
                 client = Start(folder, cmd, out root, out Camera camera);
                 client.Password = "pass";
 
-                Assert.Equal(ReturnCode.OK, client.Connect());
+                ReturnCode connected = client.Connect();
+                Assert.True(connected == ReturnCode.OK, connected + ", " + client.State + ", " + client.Message);
                 for (int i = 0; i < 500 && client.StreamListFromServer == null; i++)
                     Thread.Sleep(10);
 

@@ -1,0 +1,187 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Quasaren.App;
+using Microsoft.Extensions.DependencyInjection;
+using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.Licenses;
+using Quasaren.Common.Services;
+using Quasaren.Common.WebServer;
+using Quasaren.Common.WebServer.Abstractions;
+using Quasaren.Root;
+using Xunit;
+
+namespace Quasaren.Tests.WebServer
+{
+    using Root = global::Quasaren.Common.Root;
+
+    /// <summary>
+    /// The web application server (108 WebServerModule, IWebServer from the ServiceLocator) and the
+    /// HTTP server (Root.HttpServer) as the start opens them.
+    /// </summary>
+    [Collection("Root")]
+    public class WebServerTests
+    {
+        /// <summary>
+        /// Removes the test's configuration folder; an open video window of an earlier test saves
+        /// its layout there on a worker thread when the program closes, so a first try may meet it.
+        /// </summary>
+        static void Delete(string folder)
+        {
+            try
+            {
+                Directory.Delete(folder, true);
+            }
+            catch (IOException)
+            {
+                Thread.Sleep(500);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        static HttpStatusCode Get(int port, string path, string user)
+        {
+            var request = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:" + port + path);
+            request.Timeout = 5000;
+            if (user != null)
+                request.Headers["Authorization"] = "Basic " + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(user));
+            try
+            {
+                using (var response = (HttpWebResponse)request.GetResponse())
+                    return response.StatusCode;
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return ((HttpWebResponse)e.Response).StatusCode;
+            }
+        }
+
+        static WebServerModule module;
+
+        /// <summary>
+        /// The start's own lines for the web server and the HTTP server, until app/Program.cs joins
+        /// them: the configurator's services, the module opened with the services, Root.HttpServer.
+        /// </summary>
+        static SQuasarenRoot Open(StartCmd cmd, string folder)
+        {
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            IServiceCollection services = new ServiceCollection();
+            services.AddSingleton<ILicensingManager>(Root.LicenseManager);
+            new WebServerConfigurator().Configure(services);
+            services.AddSingleton<IWebServer, global::WebServer.Common.Infrastructure.WebApplicationServer>();
+            Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
+            Root.HttpServer = (IHttpServer)Root.WWWFunctionServer;
+            module = new WebServerModule();
+            module.OpenInit(cmd);
+            return root;
+        }
+
+        static void Close(SQuasarenRoot root, StartCmd cmd)
+        {
+            module.CloseInit(cmd);
+            Program.Close(root, cmd);
+        }
+
+        static IWebServer WaitRunning()
+        {
+            IWebServer server = Root.ServiceLocator.GetService<IWebServer>();
+            for (int i = 0; i < 500 && !server.AppIsRunning; i++)
+                Thread.Sleep(10);
+            return server;
+        }
+
+        [Fact]
+        public void TheStartRunsTheWebServerOnItsPort()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Open(cmd, folder);
+            IWebServer server = null;
+            try
+            {
+                server = WaitRunning();
+                Assert.True(server.AppIsRunning);
+
+                // It answers on the port of its settings and asks who is there.
+                Assert.Equal(HttpStatusCode.Unauthorized, Get(Root.ApplicationSettingsManager.Configuration.ApiPort, "/live/1", null));
+            }
+            finally
+            {
+                server?.Stop().Wait();
+                Close(root, cmd);
+                Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void WithoutALicenceForWebClientsAUserIsRefused()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Open(cmd, folder);
+            IWebServer server = null;
+            try
+            {
+                server = WaitRunning();
+                int port = Root.ApplicationSettingsManager.Configuration.ApiPort;
+
+                Assert.Equal(HttpStatusCode.Unauthorized, Get(port, "/live/1", "root:wrong"));
+                // The licence server grants no web clients, so the right password gets no session.
+                Assert.Equal(HttpStatusCode.Forbidden, Get(port, "/live/1", "root:pass"));
+                Assert.Empty(Root.ServiceLocator.GetService<global::Quasaren.Common.WebServer.Abstractions.Sessions.IWebAppSessionManager>().GetSessions());
+            }
+            finally
+            {
+                server?.Stop().Wait();
+                Close(root, cmd);
+                Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void HttpServerIsTheFunctionServerAndItsControlsStopAndStartIt()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Open(cmd, folder);
+            int savedPort = Root.HttpServer.GetPort();
+            try
+            {
+                Assert.Same(Root.WWWFunctionServer, Root.HttpServer);
+                Assert.Equal(((global::Quasaren.Net.WWWFunctionServer.WWWFunctionServer)Root.WWWFunctionServer).Configure.Port, Root.HttpServer.GetPort());
+
+                // As its settings page restarts it on another port (a free one of this machine).
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Root.HttpServer.SetPort(port);
+                Root.HttpServer.Stop();
+                Root.HttpServer.Start();
+                for (int i = 0; i < 200 && Root.HttpServer.GetServerStatus() != ServerState.ServerStatusRunning; i++)
+                    Thread.Sleep(10);
+                Assert.Equal(ServerState.ServerStatusRunning, Root.HttpServer.GetServerStatus());
+                using (var client = new TcpClient())
+                    client.Connect(IPAddress.Loopback, port);
+
+                Root.HttpServer.Stop();
+                Assert.Equal(ServerState.ServerStatusNotRunning, Root.HttpServer.GetServerStatus());
+                using (var client = new TcpClient())
+                    Assert.Throws<SocketException>(() => client.Connect(IPAddress.Loopback, port));
+            }
+            finally
+            {
+                // The program saves the server's settings when it closes.
+                Root.HttpServer.SetPort(savedPort);
+                Close(root, cmd);
+                Delete(folder);
+            }
+        }
+    }
+}
