@@ -12,7 +12,6 @@ using Quasaren.Forms.NBase_GUI;
 using Quasaren.Forms.NBase_GUI.Controls;
 using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Forms.NBase_GUI.CalsavexPalette;
-using Quasaren.Forms.NBase_GUI.Statusbar;
 using Globalizator = Quasaren.Globalizator.Globalizator;
 using Quasaren.Common.Static;
 namespace Quasaren.FileSystem.NRecorder_GUI_2.Forms

@@ -4,6 +4,7 @@ using Quasaren.Common.Interfaces.Devices;
 using Quasaren.FileSystem.NRecorder_GUI_2.Controls;
 using Quasaren.FileSystem.Recorder;
 using Quasaren.Forms.Controls;
+using Quasaren.Forms.FenvaZa.Controls;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.FileSystem.NRecorder_GUI_2.Properties;
 using Quasaren.Vss.Enums;
@@ -869,7 +870,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
 
                     // A temporary recorder opens and closes the box in the folder before its size
                     // is measured. Its result in er is not used.
-                    Recorder.Recorder rec = new Recorder.Recorder("repair", DeviceType.None);
+                    Recorder.Recorder rec = new Recorder.Recorder("repair", DeviceType.None, 0);
                     rec.RootFolder = pathO;
                     bool er = rec.InitializeBox();
                     rec.CloseInit(null);
