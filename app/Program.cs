@@ -10,6 +10,7 @@ using PointsProvider;
 using Quasaren.AccountManager;
 using Quasaren.Common;
 using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Diagnostic;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Enums.Root;
 using Quasaren.Common.Interfaces;
@@ -47,22 +48,41 @@ namespace Quasaren.App
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Strażnik programu (080 NWatch): FormInterprocessCom (108) wysyła mu „uruchomiony”
+            // i co 5 s „żyje”; komunikaty okien to user32, którego Mono nie ma: tam program działa
+            // bez strażnika.
+            FormInterprocessCom watch = Watch();
 
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Open(cmd, Paths.ConfigurationDirectory);
+            watch?.SendStartedNotification();
             try
             {
                 if (LogIn())
                 {
                     FormQuasaren main = new FormQuasaren();
                     Root.WindowMain = main;
+                    // Sterownik klawiatury (042): skonfigurowany tylko wtedy, gdy znalazł swoją klawiaturę.
+                    var controller = new global::Quasaren.Controller.VideoTecDCZ.VideoTecDCZ_controller(main.Handle);
+                    if (controller.Enabled)
+                        Root.Controller = controller;
+                    else
+                        controller.Dispose();
                     Application.Run(main);
                 }
             }
             finally
             {
+                (Root.Controller as IDisposable)?.Dispose();
                 Close(root, cmd);
+                watch?.SendStoppedNotification();
             }
+        }
+
+        static FormInterprocessCom Watch()
+        {
+            try { return FormInterprocessCom.Instance; }
+            catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException) { return null; }
         }
 
         /// <summary>
@@ -84,7 +104,9 @@ namespace Quasaren.App
             // wobec licencji).
             IServiceCollection services = new ServiceCollection();
             services.AddSingleton<ILicensingManager>(Root.LicenseManager);
-            services.AddSingleton<IWebAppSessionManager, WebAppSessionManager>();
+            new WebServerConfigurator().Configure(services);
+            services.AddSingleton<global::Quasaren.Common.WebServer.Abstractions.IWebServer, global::WebServer.Common.Infrastructure.WebApplicationServer>();
+            services.AddSingleton<global::Quasaren.Common.Interfaces.IntegrityManager.IIntegrityJobManager, global::IntegrityChecker.IntegrityJobManager>();
             Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
             // Silniki, które czytają inne części przez Root, a których nic innego nie ustawia.
             Root.SupervisorsEngine = global::Quasaren.InputOutputCommon.Stream.StreamSupervisorsEngine.Instance;
@@ -110,8 +132,11 @@ namespace Quasaren.App
             // serwerami, które filtrują nią klientów.
             Root.Firewall = Firewall.Instance;
             Root.WWWFunctionServer = new WWWFunctionServer();
+            Root.HttpServer = (IHttpServer)Root.WWWFunctionServer;
             Root.QuasarenRtspServer = new QuasarenRtspServer();
             Root.PlayBackServer = new global::Quasaren.Net.PlaybackServer.PlaybackServer_Engine.PlaybackServer();
+            Root.QuasarenServer = new global::Quasaren.Net.QuasarenServer.QuasarenServer_Engine.QuasarenServer();
+            webServerModule = new WebServerModule();
             // Watchdog łączy urządzenia root i uruchamia ich kamery (także po utracie połączenia)
             // i pilnuje limitu licencji.
             root.WatchDog = new WatchDog_Engine { DevicesIp = root.Devices };
@@ -126,10 +151,12 @@ namespace Quasaren.App
             return root;
         }
 
+        static WebServerModule webServerModule;
+
         /// <summary>Usługi hosta w kolejności otwierania.</summary>
         static IInit[] Services()
         {
-            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer, (IInit)Root.PlayBackServer, Root.BaseQuasarenRoot.WatchDog };
+            return new IInit[] { (IInit)Root.Firewall, (IInit)Root.WWWFunctionServer, (IInit)Root.QuasarenRtspServer, (IInit)Root.PlayBackServer, (IInit)Root.QuasarenServer, webServerModule, Root.BaseQuasarenRoot.WatchDog };
         }
 
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>

@@ -73,7 +73,6 @@ namespace Quasaren.Tests.QuasarenServer
             var server = (QuasarenServerEngine)Root.QuasarenServer;
             server.Configure.Port = savedPort;
             server.Configure.DisableDiscovery = savedDisableDiscovery;
-            ((IInit)Root.QuasarenServer).CloseInit(cmd);
             Program.Close(root, cmd);
         }
 
@@ -84,9 +83,6 @@ namespace Quasaren.Tests.QuasarenServer
         static QuasarenDevice Start(string folder, StartCmd cmd, out SQuasarenRoot root, out Camera camera)
         {
             root = Program.Open(cmd, folder);
-            // The start's own lines for the server, until app/Program.cs joins them.
-            Root.QuasarenServer = new QuasarenServerEngine();
-            ((IInit)Root.QuasarenServer).OpenInit(cmd);
             var server = Assert.IsType<QuasarenServerEngine>(Root.QuasarenServer);
             savedPort = server.Configure.Port;
             savedDisableDiscovery = server.Configure.DisableDiscovery;
@@ -97,7 +93,6 @@ namespace Quasaren.Tests.QuasarenServer
             // The camera's setting "share through the servers".
             ((IRtpMediaSource)camera).Enable = true;
             Assert.True(Root.BaseQuasarenRoot.Devices.Add(device, -1, false), "add");
-            root.UserManager.GetUserByName("root").OwnerGroup.AllowAccessToAllDevices = true;
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

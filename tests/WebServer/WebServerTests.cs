@@ -59,32 +59,6 @@ namespace Quasaren.Tests.WebServer
             }
         }
 
-        static WebServerModule module;
-
-        /// <summary>
-        /// The start's own lines for the web server and the HTTP server, until app/Program.cs joins
-        /// them: the configurator's services, the module opened with the services, Root.HttpServer.
-        /// </summary>
-        static SQuasarenRoot Open(StartCmd cmd, string folder)
-        {
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            IServiceCollection services = new ServiceCollection();
-            services.AddSingleton<ILicensingManager>(Root.LicenseManager);
-            new WebServerConfigurator().Configure(services);
-            services.AddSingleton<IWebServer, global::WebServer.Common.Infrastructure.WebApplicationServer>();
-            Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
-            Root.HttpServer = (IHttpServer)Root.WWWFunctionServer;
-            module = new WebServerModule();
-            module.OpenInit(cmd);
-            return root;
-        }
-
-        static void Close(SQuasarenRoot root, StartCmd cmd)
-        {
-            module.CloseInit(cmd);
-            Program.Close(root, cmd);
-        }
-
         static IWebServer WaitRunning()
         {
             IWebServer server = Root.ServiceLocator.GetService<IWebServer>();
@@ -99,7 +73,7 @@ namespace Quasaren.Tests.WebServer
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Open(cmd, folder);
+            SQuasarenRoot root = Program.Open(cmd, folder);
             IWebServer server = null;
             try
             {
@@ -112,7 +86,7 @@ namespace Quasaren.Tests.WebServer
             finally
             {
                 server?.Stop().Wait();
-                Close(root, cmd);
+                Program.Close(root, cmd);
                 Delete(folder);
             }
         }
@@ -123,7 +97,7 @@ namespace Quasaren.Tests.WebServer
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Open(cmd, folder);
+            SQuasarenRoot root = Program.Open(cmd, folder);
             IWebServer server = null;
             try
             {
@@ -138,7 +112,7 @@ namespace Quasaren.Tests.WebServer
             finally
             {
                 server?.Stop().Wait();
-                Close(root, cmd);
+                Program.Close(root, cmd);
                 Delete(folder);
             }
         }
@@ -149,7 +123,7 @@ namespace Quasaren.Tests.WebServer
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Open(cmd, folder);
+            SQuasarenRoot root = Program.Open(cmd, folder);
             int savedPort = Root.HttpServer.GetPort();
             try
             {
@@ -179,7 +153,7 @@ namespace Quasaren.Tests.WebServer
             {
                 // The program saves the server's settings when it closes.
                 Root.HttpServer.SetPort(savedPort);
-                Close(root, cmd);
+                Program.Close(root, cmd);
                 Delete(folder);
             }
         }
