@@ -257,13 +257,14 @@ namespace Quasaren.Video.VideoLog
         }
 
         /// <summary>
-        /// The video control is disposed and set to null after the base close. Any later code that
-        /// touches VideoPtzControl10 on this instance will meet null.
+        /// The video control is disposed and set to null after the base close (whose Closed handler
+        /// may have done so already). Any later code that touches VideoPtzControl10 on this instance
+        /// will meet null.
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
-            VideoPtzControl10.Dispose();
+            VideoPtzControl10?.Dispose();
             VideoPtzControl10 = null;
 
         }

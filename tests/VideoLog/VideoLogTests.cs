@@ -16,7 +16,8 @@ namespace Quasaren.Tests.VideoLog
     /// <summary>
     /// The video log (052 VideoForm, window 2) as the program's windows ask for it through
     /// Root.Windows.ShowVideo2 (the event lists, the maps, the POS window): it opens docked in the
-    /// main window and is the window they then read as Root.Windows.Video2Log; one window.
+    /// main window and is the window they then read as Root.Windows.Video2Log; one window, which
+    /// closes from its tab.
     /// </summary>
     [Collection("Root")]
     public class VideoLogTests
@@ -47,6 +48,12 @@ namespace Quasaren.Tests.VideoLog
                 Application.DoEvents();
                 Assert.Same(form, Root.Windows.Video2Log);
                 Assert.Single(main.DockPanel.Contents);
+
+                // Closed as its tab's close button closes it: the window goes, the program stays.
+                form.DockHandler.Close();
+                Application.DoEvents();
+                Assert.False(Root.Windows.IsVideoFormLog);
+                Assert.Empty(main.DockPanel.Contents);
             }
             finally
             {

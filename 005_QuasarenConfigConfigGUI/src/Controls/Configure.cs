@@ -75,6 +75,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             general.Nodes.Add(new ExportConfigNode());
             general.Nodes.Add(new EventSnapshotsNode());
             general.Nodes.Add(new IOWindowManagementNode());
+            general.Nodes.Add(new DisplaySettingsNode());
             general.Nodes.Add(new OperatingSystemNode());
             general.Nodes.Add(new ApplicationPathsNode());
             general.Nodes.Add(new ConnectionManagementNode());
@@ -128,6 +129,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(ExportConfigNode), () => new CtrlExportConfigure() },
             { typeof(EventSnapshotsNode), () => new CtrlEventSnapshotsSettings { Setup = ModulesSetup.LoadFromFile() ?? new ModulesSetup() } },
             { typeof(IOWindowManagementNode), () => new CtrlEventsWindowManagementConfig() },
+            { typeof(DisplaySettingsNode), () => new CtrlVideoPanelCfg { Settings = Quasaren.Video.DisplayConfig.LoadConfig() } },
             { typeof(OperatingSystemNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.CtrlOperatingSystem() },
             { typeof(ApplicationPathsNode), () => new CtrlApplicationPaths() },
             { typeof(ConnectionManagementNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.ConnectionManagementCfg() },

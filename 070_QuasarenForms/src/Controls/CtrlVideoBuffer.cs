@@ -36,6 +36,27 @@ namespace Quasaren.Forms.Controls
             }
         }
 
+        /// <summary>
+        /// The slider's value (the display settings' buffer time), shown in the label.
+        /// </summary>
+        public int Delay
+        {
+            get { return trackBarBuffer.Value; }
+            set
+            {
+                trackBarBuffer.Value = Math.Max(trackBarBuffer.Minimum, Math.Min(trackBarBuffer.Maximum, value));
+                labelBuffer.Text = trackBarBuffer.Value.ToString();
+            }
+        }
+
+        public int MinBuff
+        {
+            get { return trackBarBuffer.Minimum; }
+            set { trackBarBuffer.Minimum = value; }
+        }
+
+        public event EventHandler DelayChanged;
+
         public Color TextColor
         {
             get { return labelBuffer.ForeColor; }
@@ -47,6 +68,8 @@ namespace Quasaren.Forms.Controls
             labelBuffer.Text = trackBarBuffer.Value.ToString();
             if (dsPanel != null)
                 dsPanel.BuffPosition = trackBarBuffer.Value;
+            if (DelayChanged != null)
+                DelayChanged(this, e);
         }
 
         private void InitializeComponent()
