@@ -484,18 +484,25 @@ namespace Quasaren.Forms.FenvaZa
 
         /// <summary>
         /// The property grid of the program (Root.NPropertyGrid): the windows show in it the object
-        /// chosen in them; one window.
+        /// chosen in them (057's disk panel, whether the grid is shown or not); one window, which
+        /// closing hides.
         /// </summary>
         public void ShowProperties()
+        {
+            CreateProperties();
+            ShowWindow(properties);
+        }
+
+        private void CreateProperties()
         {
             if (properties == null || properties.IsDisposed)
             {
                 var grid = new global::Quasaren.Forms.NBase_GUI.Controls.NPropertyGrid();
                 properties = Dock(grid, "Properties");
-                properties.FormClosed += (s, e) => { if (Root.NPropertyGrid == grid) Root.NPropertyGrid = null; };
+                properties.HideOnClose = true;
+                properties.Disposed += (s, e) => { if (Root.NPropertyGrid == grid) Root.NPropertyGrid = null; };
                 Root.NPropertyGrid = grid;
             }
-            ShowWindow(properties);
         }
 
         /// <summary>
@@ -507,6 +514,8 @@ namespace Quasaren.Forms.FenvaZa
             {
                 var viewer = new global::Quasaren.FileSystem.NRecorder_GUI_2.Controls.AllDiskViewer();
                 disks = Dock(viewer, "Disks");
+                // The disk panel's Load shows its object in the program's property grid.
+                CreateProperties();
                 var disk = new global::Quasaren.FileSystem.NExplorer.Control.ControlDisk { Dock = DockStyle.Top };
                 disks.Controls.Add(disk);
                 viewer.BuildControls();

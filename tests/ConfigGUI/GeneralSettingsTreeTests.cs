@@ -16,7 +16,8 @@ namespace Quasaren.Tests.ConfigGUI
     /// The general settings page (005 Configure): its tree holds the SMTP, FTP and watchdog nodes,
     /// each opening its page (039 CtrlSMTPConfig, 113 CtrlFTPClientConfig, WatchDogConfigure on the
     /// root's watchdog); a mail server typed on the SMTP page and saved from the page is the
-    /// program's SMTP server and is read back from the configuration.
+    /// program's SMTP server and is read back from the configuration. The web node's page answers
+    /// whether it was changed.
     /// </summary>
     [Collection("Root")]
     public class GeneralSettingsTreeTests
@@ -41,6 +42,10 @@ namespace Quasaren.Tests.ConfigGUI
                     TreeNode[] nodes = page.Tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).ToArray();
                     Panel panel = (Panel)page.Controls.Find("panel_control", true).Single();
 
+                    // The web page, as the configuration window asks it on closing (no HTTP server
+                    // is hosted here).
+                    page.Tree.SelectedNode = nodes.OfType<WebConfigNode>().Single();
+                    Assert.False(page.IsChanged());
                     page.Tree.SelectedNode = nodes.OfType<FtpSettingsNode>().Single();
                     Assert.IsType<CtrlFTPClientConfig>(panel.Controls.Cast<Control>().Single());
 

@@ -19,7 +19,9 @@ namespace Quasaren.Tests.MainWindow
 
     /// <summary>
     /// The main window's windows of one camera: with the camera diagnostic (070 FormDiag) open from
-    /// Diagnostics, the camera chosen in the device list is the one the diagnostic samples.
+    /// Diagnostics, the camera chosen in the device list is the one the diagnostic samples. The
+    /// disks window's panel shows its object in the program's property grid, which is there
+    /// whether the properties window is open or not.
     /// </summary>
     [Collection("Root")]
     public class MainWindowTests
@@ -62,6 +64,43 @@ namespace Quasaren.Tests.MainWindow
                 Application.DoEvents();
 
                 Assert.Same(channel, diagnostic.DiagControl.DiagItem);
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        [Fact]
+        public void TheDiskPanelsLoadShowsInThePropertyGridWithThePropertiesWindowClosed()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                main.Show();
+                ToolStripMenuItem view = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuView");
+                view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuDisks").PerformClick();
+                Application.DoEvents();
+
+                Control load = main.DockPanel.Contents.OfType<DockContent>().Single(w => w.Text == "Disks").Controls.Find("nButton_Load", true).Single();
+                load.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(load, new object[] { System.EventArgs.Empty });
+                Assert.Same(load, Root.NPropertyGrid.SelectedObject);
+
+                // The properties window, shown and closed from its tab, keeps the grid the disk panel writes to.
+                view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuProperties").PerformClick();
+                Application.DoEvents();
+                main.DockPanel.Contents.OfType<DockContent>().Single(w => w.Text == "Properties").Pane.CloseActiveContent();
+                Application.DoEvents();
+                load.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(load, new object[] { System.EventArgs.Empty });
+                Assert.Same(load, Root.NPropertyGrid.SelectedObject);
             }
             finally
             {

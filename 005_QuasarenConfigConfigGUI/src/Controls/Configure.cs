@@ -140,7 +140,8 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(SmtpConfigNode), () => new Quasaren.Net.SMTP_GUI.Controls.CtrlSMTPConfig(true) },
             { typeof(FtpSettingsNode), () => new Quasaren.Net.FTPClient_GUI.Controls.CtrlFTPClientConfig(true) },
             { typeof(ModemSettingsNode), () => new CtrlModemSettings(LoadModemSettings()) },
-            { typeof(WebConfigNode), () => new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
+            // The HTTP server's page edits Root.HttpServer; a program that sets none gets the function server's page only.
+            { typeof(WebConfigNode), () => Root.HttpServer == null ? new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) : new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
             { typeof(FirewallNode), () => new Firewall_GUI.Controls.FirewallControl() },
             { typeof(Nodes.WatchDog), () => new WatchDogConfigure { Watchdog = Root.BaseQuasarenRoot.WatchDog } },
             { typeof(BackupConfigNode), () => new Quasaren.BackUpWriter.BackUpWriterCommon.Controls.CtrlBackup_VSS() },
