@@ -75,6 +75,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             general.Nodes.Add(new ExportConfigNode());
             general.Nodes.Add(new EventSnapshotsNode());
             general.Nodes.Add(new IOWindowManagementNode());
+            general.Nodes.Add(new DisplaySettingsNode());
             general.Nodes.Add(new OperatingSystemNode());
             general.Nodes.Add(new ApplicationPathsNode());
             general.Nodes.Add(new ConnectionManagementNode());
@@ -128,6 +129,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(ExportConfigNode), () => new CtrlExportConfigure() },
             { typeof(EventSnapshotsNode), () => new CtrlEventSnapshotsSettings { Setup = ModulesSetup.LoadFromFile() ?? new ModulesSetup() } },
             { typeof(IOWindowManagementNode), () => new CtrlEventsWindowManagementConfig() },
+            { typeof(DisplaySettingsNode), () => new CtrlVideoPanelCfg { Settings = Quasaren.Video.DisplayConfig.LoadConfig() } },
             { typeof(OperatingSystemNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.CtrlOperatingSystem() },
             { typeof(ApplicationPathsNode), () => new CtrlApplicationPaths() },
             { typeof(ConnectionManagementNode), () => new Quasaren.Config.Config_GUI.Controls.ApplicationConfig.ConnectionManagementCfg() },
@@ -138,7 +140,8 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(SmtpConfigNode), () => new Quasaren.Net.SMTP_GUI.Controls.CtrlSMTPConfig(true) },
             { typeof(FtpSettingsNode), () => new Quasaren.Net.FTPClient_GUI.Controls.CtrlFTPClientConfig(true) },
             { typeof(ModemSettingsNode), () => new CtrlModemSettings(LoadModemSettings()) },
-            { typeof(WebConfigNode), () => new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
+            // The HTTP server's page edits Root.HttpServer; a program that sets none gets the function server's page only.
+            { typeof(WebConfigNode), () => Root.HttpServer == null ? new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) : new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
             { typeof(FirewallNode), () => new Firewall_GUI.Controls.FirewallControl() },
             { typeof(Nodes.WatchDog), () => new WatchDogConfigure { Watchdog = Root.BaseQuasarenRoot.WatchDog } },
             { typeof(BackupConfigNode), () => new Quasaren.BackUpWriter.BackUpWriterCommon.Controls.CtrlBackup_VSS() },
