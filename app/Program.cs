@@ -60,6 +60,9 @@ namespace Quasaren.App
             {
                 if (LogIn())
                 {
+                    // Kreator pierwszego uruchomienia (005); po jego zmianach użytkownik loguje się od nowa.
+                    if (FirstRunWizard() && !LogIn())
+                        return;
                     FormQuasaren main = new FormQuasaren();
                     Root.WindowMain = main;
                     // Sterownik klawiatury (042): skonfigurowany tylko wtedy, gdy znalazł swoją klawiaturę.
@@ -77,6 +80,16 @@ namespace Quasaren.App
                 Close(root, cmd);
                 watch?.SendStoppedNotification();
             }
+        }
+
+        /// <summary>
+        /// Kreator, dopóki konfiguracja go nie przeszła. Jego strony trzymają okna dialogowe WPF
+        /// (105), których Mono nie ładuje: tam program startuje bez kreatora.
+        /// </summary>
+        static bool FirstRunWizard()
+        {
+            try { return global::Quasaren.Forms.Wizard.WizardManager.Instance.CheckAndShow(); }
+            catch (Exception e) when (e is TypeLoadException || e is BadImageFormatException) { return false; }
         }
 
         static FormInterprocessCom Watch()
