@@ -243,7 +243,7 @@ namespace Quasaren.Config.Config_GUI
 
                         // ONVIF replies do not overwrite data already taken from a vendor-specific
                         // reply.
-                        if (converted.DevType != DeviceType.ONVIF_GENERIC)
+                        if (converted.DevType != DeviceType.OnvifDevice)
                         {
                             // A non-ONVIF type with WHATCAM 'O' does not overwrite a record whose
                             // type is still unknown.

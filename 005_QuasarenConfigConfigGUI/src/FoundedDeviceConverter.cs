@@ -165,7 +165,7 @@ namespace Quasaren.Config.Config_GUI
                             device.Name = onvifDev.DeviceName;
                             // ONVIF records also get an address comparer built from their IP.
                             device.IP_comparer = new IPAddressComparer(onvifDev.IPAddress);
-                            device.DevType = DeviceType.ONVIF_GENERIC;
+                            device.DevType = DeviceType.OnvifDevice;
                             device.FirmwareVersion = onvifDev.Firmware;
                             device.WHATCAM = 'O';
                             device.MacAddress = GetHexString(onvifDev.Mac, "-").ToUpper();

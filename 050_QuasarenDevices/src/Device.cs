@@ -340,7 +340,7 @@ namespace Quasaren.Devices
 
                 // Editors, or a session with no login, see every stream. Any other user keeps the
                 // visibility stored on the matching camera of the registered device with the same
-                // QuasarenId.
+                // QuasarenId; a device not registered yet (being added) keeps its own.
                 if (Root.BaseQuasarenRoot.CurrentLogin == null ||
                     Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == GroupType.Editor)
                 {
@@ -353,9 +353,9 @@ namespace Quasaren.Devices
                 {
                     IDevicesContainer groups = Root.BaseQuasarenRoot.Devices;
                     if(mainCam != null)
-                        mainCam.Visible = groups.GetDeviceById(((IQuasarenObject)device).QuasarenId).GetCameraById(mainCam.QuasarenId).Visible;
+                        mainCam.Visible = groups.GetDeviceById(((IQuasarenObject)device).QuasarenId)?.GetCameraById(mainCam.QuasarenId)?.Visible ?? mainCam.Visible;
                     if(divCam != null)
-                        divCam.Visible = groups.GetDeviceById(((IQuasarenObject)device).QuasarenId).GetCameraById(divCam.QuasarenId).Visible;
+                        divCam.Visible = groups.GetDeviceById(((IQuasarenObject)device).QuasarenId)?.GetCameraById(divCam.QuasarenId)?.Visible ?? divCam.Visible;
                 }
 
                 ((DeviceIP)device).StreamMode = streamMode;

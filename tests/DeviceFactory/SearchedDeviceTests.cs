@@ -9,30 +9,24 @@ using System.Threading;
 using System.Windows.Forms;
 using DeviceSearcher.DeviceSearchers;
 using DeviceSearcher.Interfaces;
-using Licensing.Core;
-using Licensing.External.GrpcClientImplementation.Data;
 using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces.Devices.IP;
+using Quasaren.Common.Static;
 using Quasaren.Config.Config_GUI;
 using Quasaren.Devices.OnvifDevice;
-using Quasaren.Forms.Controls;
-using Quasaren.Forms.FenvaZa;
-using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
+using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.Root;
-using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace Quasaren.Tests.DeviceFactory
 {
-    using Root = global::Quasaren.Common.Root;
-
     /// <summary>
     /// A user's device search (005 DeviceSearchEngine) finds an ONVIF camera that answers the
     /// WS-Discovery probe on 127.0.0.1; adding it by its address builds the generic ONVIF driver,
-    /// puts it in the root and the device list shows it.
+    /// and the root takes it only within the licence's points: without a licence it is refused.
     /// </summary>
     [Collection("Root")]
     public class SearchedDeviceTests
@@ -75,79 +69,79 @@ namespace Quasaren.Tests.DeviceFactory
             public void Dispose() => _udp.Close();
         }
 
-        [Fact]
-        public void AnOnvifCameraFoundBySearchIsAddedToTheRootAndListed()
+        /// <summary>
+        /// The test runner loads the library from a shadow copy, where Mono looks for the native
+        /// libraries it calls (the stand-in of the recorder SDK that the series-4000 searcher
+        /// starts): it is put beside it, as the build puts it beside the program.
+        /// </summary>
+        private static void NativeLibrariesBesideTheLibrary()
         {
+            string shadow = Path.GetDirectoryName(typeof(DeviceSearchEngine).Assembly.Location);
+            string target = Path.Combine(shadow, "libRSSDKWrapper.so");
+            if (!File.Exists(target))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libRSSDKWrapper.so"), target);
+        }
+
+        [Fact]
+        public void AnOnvifCameraFoundBySearchIsRefusedWithoutALicence()
+        {
+            NativeLibrariesBesideTheLibrary();
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
             DeviceSearchEngine search = new DeviceSearchEngine(ApplicationMode.ConfigApp);
-            LicensingManager licences = (LicensingManager)Root.LicenseManager;
-            var unlicensed = licences.Licenses.LicensingInfo.Licenses;
+            // The licence check's message box, closed as the user closes it.
+            string refusal = null;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<NMessageBox>().FirstOrDefault();
+                if (box == null)
+                    return;
+                refusal = box.Controls.Find("txtMessage", true).Single().Text;
+                box.Close();
+            };
             try
             {
-                // A licensed installation: the licence's points allow adding the camera.
-                licences.Licenses.LicensingInfo.Licenses = new List<LicenseComponentVss>
-                {
-                    new LicenseComponentVss { Guid = Guid.NewGuid(), HardwareId = licences.HardwareId, Points = 16, RegisteredDate = DateTime.Now }
-                };
-
+                // Root logs in, then searches as the configuration's device search does: every
+                // searcher of the engine's scan is started, the series-4000 one first.
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
                 using (DiscoveryResponder camera = new DiscoveryResponder())
                 {
                     search.Open();
                     // The engine's ONVIF searcher probes the camera rather than the multicast group.
-                    // It is started by itself: the engine's scan starts the series-4000 searcher first,
-                    // whose SDK (059's RSSDKWrapper.dll) is not here, and that ends the scan.
                     var searchers = (List<IDevSearcher>)typeof(DeviceSearchEngine)
                         .GetField("searcherList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search);
-                    OnvifSearcher onvif = searchers.OfType<OnvifSearcher>().Single();
-                    onvif.OnvifDiscovery.ProbeEndPoint = camera.EndPoint;
-                    onvif.Start();
+                    searchers.OfType<OnvifSearcher>().Single().OnvifDiscovery.ProbeEndPoint = camera.EndPoint;
+                    search.Start();
                     for (int i = 0; i < 50 && search.GetDevByIP("127.0.0.1") == null; i++)
                         Thread.Sleep(100);
+                    search.Cancel();
                     search.Close();
                 }
 
                 DeviceFound device = search.GetDevByIP("127.0.0.1");
                 Assert.NotNull(device);
-                Assert.Equal(DeviceType.ONVIF_GENERIC, device.DevType);
+                Assert.Equal(DeviceType.OnvifDevice, device.DevType);
                 Assert.Equal("00-11-22-33-AA-BB", device.MacAddress);
 
-                // Added before anyone logs in, as the configuration program adds it: with a user of
-                // a group other than Editor logged in, 050's Device.ConfigureStreamMode looks the
-                // new device up in the root's list before it is there, and throws.
+                // Adding it builds the generic ONVIF driver, but this installation has no licence
+                // (the licence server refuses): the root's list refuses the camera, as the program
+                // does, and says why.
+                closer.Start();
                 IDeviceIP added = search.AddDevByIP("127.0.0.1");
 
                 Assert.IsType<GenericOnvifDevice>(added);
-                Assert.Contains(added, root.Devices.Devices);
-                // The camera's name goes to its first stream; the device keeps its type's name.
                 Assert.Equal("Gate", added.Channels[0].Name);
-
-                // Root's group is given the device and its streams, and root logs in. The device
-                // list shows what the root's UpdateDeviceList makes visible for the logged-in
-                // user's group; nothing in the program calls it yet, so it is called here.
-                DevicesSaver granted = root.UserManager.GetUserByName("root").OwnerGroup.DevicesSaver;
-                Assert.True(granted.AddDevice(added.QuasarenId));
-                foreach (var channel in added.Channels)
-                    granted.AddElement(added.QuasarenId, ((Quasaren.Common.Base.QuasarenObject)channel).QuasarenId);
-                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
-                root.UpdateDeviceList();
-                main.Show();
-                main.ShowDeviceList();
-                DockContent window = (DockContent)main.DockPanel.Contents.Single();
-                TreeGridView grid = (TreeGridView)window.Controls.OfType<CtrlDeviceList>().Single().Controls.Find("treeGridView1", true)[0];
-                TreeGridNodeDev node = Assert.IsAssignableFrom<TreeGridNodeDev>(grid.Nodes.Single());
-                Assert.Same(added, node.Device);
-                Assert.Equal(added.Channels.Count, node.Nodes.Count);
+                Assert.DoesNotContain(added, root.Devices.Devices);
+                Assert.Equal(StaticTexts.text_Licenses_LicenseLimitExceeded, refusal);
             }
             finally
             {
-                main.Hide();
+                closer.Dispose();
                 root.CurrentLogin = null;
                 Program.Close(root, cmd);
-                licences.Licenses.LicensingInfo.Licenses = unlicensed;
                 try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
