@@ -209,6 +209,8 @@ namespace Quasaren.App
                 return false;
 
             Root.BaseQuasarenRoot.CurrentLogin = new CurrentLogin(user);
+            // Urządzenia widoczne dla grupy zalogowanego użytkownika.
+            ((QuasarenRoot)Root.BaseQuasarenRoot).UpdateDeviceList();
             Root.ULoginStatus = UserLoginStatus.LogIn;
             Root.IsLoginOk = true;
             Root.LogApplication(StaticTexts.text_LogAplicationLoggedIn + " (" + user.Name + ")", Priority.Information, LogType.AplicationLoggedIn);

@@ -45,8 +45,12 @@ namespace Quasaren.Devices.WELRINIX
 
 			WelrinixDevice device = null;
 			string name = Enum.GetName(typeof(DeviceType), devType)?.TrimStart('_');
-			Type type = typeof(WelrinixDevice).Assembly.GetTypes()
-				.FirstOrDefault(t => t.Name == name && !t.IsAbstract && typeof(WelrinixDevice).IsAssignableFrom(t));
+			// Under Mono the library's WPF types don't load: the types that do are searched.
+			Type[] types;
+			try { types = typeof(WelrinixDevice).Assembly.GetTypes(); }
+			catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types; }
+			Type type = types
+				.FirstOrDefault(t => t != null && t.Name == name && !t.IsAbstract && typeof(WelrinixDevice).IsAssignableFrom(t));
 			if (type != null)
 				device = Activator.CreateInstance(type) as WelrinixDevice;
 
