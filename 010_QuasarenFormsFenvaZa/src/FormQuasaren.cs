@@ -36,6 +36,7 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuPlaybackServerDiagnostic;
         private ToolStripMenuItem menuQuasarenServerDiagnostic;
         private ToolStripMenuItem menuWebServerDiagnostic;
+        private ToolStripMenuItem menuServersConfig;
         private ToolStripMenuItem menuConfiguration;
         private ToolStripMenuItem menuBackup;
         private ToolStripMenuItem menuVideo3;
@@ -131,6 +132,7 @@ namespace Quasaren.Forms.FenvaZa
             // The servers' diagnostic windows: RTSP (086), playback (071), web clients (019).
             Root.Windows.ShowRtspDiagnostic = () => ShowWindow(new global::Quasaren.Net.QuasarenRtspServer.ZalriRen.RtspServerControl());
             Root.Windows.ShowPlaybackServerDiagnostic = () => new global::Quasaren.Net.PlaybackServer.PlaybackServer_GUI.PlaybackServerControl().Show(this);
+            Root.Windows.ShowQuasarenServerDiagnostic = () => new global::Quasaren.Net.QuasarenServer.ZalveMex.QuasarenServerControl().Show(this);
             Root.Windows.ShowWebServerDiagnostic = () => ShowWindow(new global::WebAppDiagnostics.WebAppServerDiagnostic());
         }
 
@@ -173,6 +175,7 @@ namespace Quasaren.Forms.FenvaZa
             this.menuPlaybackServerDiagnostic = new ToolStripMenuItem();
             this.menuQuasarenServerDiagnostic = new ToolStripMenuItem();
             this.menuWebServerDiagnostic = new ToolStripMenuItem();
+            this.menuServersConfig = new ToolStripMenuItem();
             this.menuConfiguration = new ToolStripMenuItem();
             this.menuBackup = new ToolStripMenuItem();
             this.menuVideo3 = new ToolStripMenuItem();
@@ -307,7 +310,7 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuServers
             // 
-            this.menuServers.DropDownItems.AddRange(new ToolStripItem[] { this.menuRtspDiagnostic, this.menuPlaybackServerDiagnostic, this.menuPlaybackClients, this.menuQuasarenServerDiagnostic, this.menuWebServerDiagnostic });
+            this.menuServers.DropDownItems.AddRange(new ToolStripItem[] { this.menuServersConfig, this.menuRtspDiagnostic, this.menuPlaybackServerDiagnostic, this.menuPlaybackClients, this.menuQuasarenServerDiagnostic, this.menuWebServerDiagnostic });
             this.menuServers.Name = "menuServers";
             this.menuServers.Text = "Servers";
             this.menuServers.DropDownOpening += menu_DropDownOpening;
@@ -323,6 +326,10 @@ namespace Quasaren.Forms.FenvaZa
             this.menuWebServerDiagnostic.Name = "menuWebServerDiagnostic";
             this.menuWebServerDiagnostic.Text = "Web server";
             this.menuWebServerDiagnostic.Click += (s, e) => Show(Root.Windows.ShowWebServerDiagnostic);
+            // The servers' settings (003), whose pages open the diagnostics above.
+            this.menuServersConfig.Name = "menuServersConfig";
+            this.menuServersConfig.Text = "Settings";
+            this.menuServersConfig.Click += (s, e) => ShowWindow(new global::Quasaren.Net.ApplicationServers.Forms.FormServersConfig());
             // The playback server's clients (071).
             this.menuPlaybackClients.Name = "menuPlaybackClients";
             this.menuPlaybackClients.Text = "Playback clients";
