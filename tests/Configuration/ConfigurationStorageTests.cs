@@ -93,5 +93,25 @@ namespace Quasaren.Tests.Configuration
             public void Warning(string text, Exception ex) { }
             public void Error(string text, Exception ex) { Errors.Add(text); }
         }
+
+        // The recorder schedules keep each quarter's state through a save and a load (under Mono a
+        // state's name had several spellings and didn't read back).
+        [Fact]
+        public void RecorderSchedulesLoadBackWithTheirStates()
+        {
+            var week = new Quasaren.Common.Base.Schedule.Schedule { Name = "Week" };
+            week.ScheduleWeek[2].States[40] = Quasaren.Common.Enums.DefaultStates.Record;
+            week.ScheduleWeek[2].States[41] = Quasaren.Common.Enums.DefaultStates.Empty;
+            Quasaren.Common.Root.RecorderSchedules.Clear();
+            Quasaren.Common.Root.RecorderSchedules.Add(week);
+            Assert.True(Quasaren.Save.Configuration.SaveRecorderSchedules());
+
+            Quasaren.Common.Root.RecorderSchedules.Clear();
+            Assert.True(Quasaren.Save.Configuration.LoadRecorderSchedules());
+
+            var loaded = Quasaren.Common.Root.RecorderSchedules.Single(s => s.Name == "Week");
+            Assert.Equal(week.ScheduleWeek[2].States, loaded.ScheduleWeek[2].States);
+            Quasaren.Common.Root.RecorderSchedules.Clear();
+        }
     }
 }

@@ -49,7 +49,7 @@ namespace Quasaren.Common.Base.Schedule
 
                 for (int i = 0; i < states.Length; i++)
                 {
-                    sb.Append(states[i].ToString());
+                    sb.Append(((int)states[i]).ToString());
                     if (i < states.Length - 1) sb.Append(",");
                 }
                 return sb.ToString();
