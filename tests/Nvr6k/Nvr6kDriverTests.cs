@@ -2,21 +2,23 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using Quasaren.App;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
 using Quasaren.Devices.Nvr6k;
-using Quasaren.Root;
 using Stubs.Nvr6k;
 using Xunit;
 
 namespace Quasaren.Tests.Nvr6k
 {
+    using Root = global::Quasaren.Common.Root;
+
     /// <summary>
     /// The 6000-series recorder driver (106) over 111's client, against the stand-in recorder on
-    /// 127.0.0.1: made from its device type as the device factory's creators make it, added to the
-    /// program's root (which opens it), connected with the user's login.
+    /// 127.0.0.1: made from its device type as the device factory's creators make it, opened as the
+    /// root opens an added device, connected with the user's login. It is driven as a unit, outside
+    /// the program's root: the root's watchdog cuts off the root's IP devices within 5 s when the
+    /// licence does not cover their points, and there is no licence here.
     /// </summary>
     [Collection("Root")]
     public class Nvr6kDriverTests
@@ -50,10 +52,10 @@ namespace Quasaren.Tests.Nvr6k
         public void TheDriverLogsInListsTheChannelsAndReceivesLiveFrames()
         {
             NativeLibrariesBesideTheLibrary();
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
+            // no program root (another test's root, with its login, would look the recorder up in
+            // its list)
+            var oldRoot = Root.BaseQuasarenRoot;
+            Root.BaseQuasarenRoot = null;
             using (var recorder = new StandInRecorder(2))
             {
                 Nvr6kDev device = null;
@@ -62,12 +64,12 @@ namespace Quasaren.Tests.Nvr6k
                     device = Nvr6kDev.Create(AddressIP.Create("127.0.0.1:" + recorder.Port), DeviceType.Nvr6kDevice);
                     device.Login = recorder.User;
                     device.Password = recorder.Password;
-                    Assert.True(root.Devices.Add(device, -1, false));
+                    device.OpenInit(null);
 
                     Assert.Equal(ReturnCode.OK, device.Connect());
                     Assert.Equal(1, recorder.LoginCount);
                     // a main and a sub stream camera for each of the recorder's channels, named after
-                    // it (the root makes the second of two names unique)
+                    // it
                     Assert.Equal(4, device.Cameras.Count);
                     Assert.Equal(new[] { "Camera 1", "Camera 1", "Camera 2", "Camera 2" }, device.Cameras.Select(c => c.Name.Substring(0, 8)));
                     Assert.Equal(recorder.SoftwareVersion, device.FirmwareVersion);
@@ -89,8 +91,7 @@ namespace Quasaren.Tests.Nvr6k
                 finally
                 {
                     device?.Disconnect();
-                    Program.Close(root, cmd);
-                    try { Directory.Delete(folder, true); } catch (IOException) { }
+                    Root.BaseQuasarenRoot = oldRoot;
                 }
             }
         }

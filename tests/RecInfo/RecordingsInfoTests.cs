@@ -1,12 +1,11 @@
-// Pending (rename to .cs) until 051 RecordingsInfoHelper is in the build: it names 034's
-// DvrHDDevice and 085's NvrRsDevice, which are still out. With local stand-ins for those two
-// classes the test passes.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Quasaren.App;
 using Quasaren.Common.Base;
 using Quasaren.Common.Enums;
+using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices.Nvr6k;
 using Quasaren.RecInfo;
 using Quasaren.Root;
@@ -18,10 +17,13 @@ namespace Quasaren.Tests.RecInfo
 {
     /// <summary>
     /// The recordings info's refresh (051 RecordingsInfoHelper.RefreshPeriodically, as the
-    /// recordings window starts it): a recorder of the root that is not connected is connected, its
-    /// recordings info is awaited (the client's day search of the first and the last day with
-    /// recordings, on the stand-in recorder) and it is disconnected again; its channel then holds
-    /// the span of its recordings.
+    /// recordings window starts it): a recorder that is not connected is connected, its recordings
+    /// info is awaited (the client's day search of the first and the last day with recordings, on
+    /// the stand-in recorder) and it is disconnected again; its channel then holds the span of its
+    /// recordings. The recorder is handed to the refresh as its list of devices to refresh, not
+    /// added to the program's root: the root's watchdog cuts off the root's IP devices within 5 s
+    /// when the licence does not cover their points, there is no licence here, and the refresh
+    /// holds the connection 7 s.
     /// </summary>
     [Collection("Root")]
     public class RecordingsInfoTests
@@ -38,6 +40,9 @@ namespace Quasaren.Tests.RecInfo
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
+            // before anyone logs in (the user manager is shared by every root: another test's login
+            // would look the recorder up in the root's list)
+            root.CurrentLogin = null;
             using (var recorder = new StandInRecorder(2))
             {
                 recorder.Recordings.Add(new StandInRecorder.Recording { Channel = 1, Start = new DateTime(2026, 3, 9, 10, 0, 0), End = new DateTime(2026, 3, 9, 11, 0, 0) });
@@ -49,11 +54,10 @@ namespace Quasaren.Tests.RecInfo
                     device.Login = recorder.User;
                     device.Password = recorder.Password;
                     device.Enabled = true;
-                    Assert.True(root.Devices.Add(device, -1, false));
+                    device.OpenInit(null);
                     Assert.False(device.IsConnected);
 
-                    RecordingsInfoHelper.UpdateDevicesToRefresh();
-                    Assert.Contains(device, RecordingsInfoHelper.DevsToRefresh);
+                    RecordingsInfoHelper.DevsToRefresh = new List<IDevice> { device };
                     RecordingsInfoHelper.ConnectAndRefresh = true;
                     RecordingsInfoHelper.ActionPeriodicallyRefresh = Task.FromResult(0);
                     RecordingsInfoHelper.RefreshPeriodically(true);

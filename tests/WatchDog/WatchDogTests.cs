@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Licensing.Core;
-using Licensing.External.GrpcClientImplementation.Data;
 using Quasaren.App;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Schedule;
@@ -21,12 +19,13 @@ using Xunit;
 
 namespace Quasaren.Tests.WatchDog
 {
-    using Root = global::Quasaren.Common.Root;
-
     /// <summary>
     /// The watchdog (083) as the start opens it: it connects the configured devices and plays their
-    /// cameras with no click, and cuts the devices off when the licence does not cover their points.
-    /// The camera is a generic RTSP device (021) on an RTSP camera stand-in on 127.0.0.1.
+    /// cameras with no click, and cuts the IP devices off when the licence does not cover their
+    /// points. There is no licence here (the licensing server's stand-in refuses), so a configured
+    /// IP device is connected and then cut off; the watchdog starts no other kind of device (050
+    /// Device.WatchDogStart does nothing, only DeviceIP's connects and plays). The camera is a
+    /// generic RTSP device (021) on an RTSP camera stand-in on 127.0.0.1.
     /// </summary>
     [Collection("Root")]
     public class WatchDogTests : IDisposable
@@ -36,6 +35,8 @@ namespace Quasaren.Tests.WatchDog
         {
             public readonly RtpMediaSource Source = new RtpMediaSource("cam1");
             public readonly IRtpMediaTrack Video = RtpMediaTrack.CreateMediaTrack(Codec.AVC);
+            /// <summary>Sessions a client opened on cam1.</summary>
+            public int Sessions;
 
             public CameraStandIn()
             {
@@ -44,7 +45,13 @@ namespace Quasaren.Tests.WatchDog
                 Source.AllowUnauthorized = true;
             }
 
-            protected override IRtpMediaSource GetRtpMediaSource(string path) => path == Source.Path ? Source : null;
+            protected override IRtpMediaSource GetRtpMediaSource(string path)
+            {
+                if (path != Source.Path)
+                    return null;
+                Interlocked.Increment(ref Sessions);
+                return Source;
+            }
         }
 
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -70,14 +77,9 @@ namespace Quasaren.Tests.WatchDog
                 Directory.Delete(records, true);
         }
 
-        /// <summary>
-        /// The configuration as a user leaves it: an RTSP device with one camera on the stand-in,
-        /// with a record space, saved when the program closes; with licensed, the machine's licence
-        /// of 16 points is in the configuration too.
-        /// </summary>
-        void Configure(bool licensed)
+        /// <summary>The RTSP device with one camera on the stand-in.</summary>
+        SRtspDev Device()
         {
-            SQuasarenRoot root = Program.Open(cmd, folder);
             var device = new SRtspDev();
             device.Address = AddressIP.Create($"rtsp://127.0.0.1:{port}/cam1");
             device.ConnectionType = Quasaren.Common.Enums.Devices.ConnectionType.Tcp;
@@ -85,21 +87,26 @@ namespace Quasaren.Tests.WatchDog
             camera.Path = "cam1";
             device.Enabled = true;
             camera.Enabled = true;
-            Assert.True(((Quasaren.FileSystem.Recorder.Recorder)camera.Record).CreateBoxSpace(records, 50000000, null, false));
-            Assert.True(root.Devices.Add(device, -1, false));
-            if (licensed)
-            {
-                var licenses = Root.LicenseManager.Licenses;
-                licenses.LicensingInfo.Licenses = new List<LicenseComponentVss>
-                {
-                    new LicenseComponentVss { Guid = Guid.NewGuid(), HardwareId = Root.LicenseManager.HardwareId, Points = 16, RegisteredDate = DateTime.Now }
-                };
-                Assert.True(Quasaren.Vss.Configuration.Storage.Save(LicensingManager.FileName, licenses, SerializationMethod.JSON, false, true));
-            }
-            Program.Close(root, cmd);
+            return device;
+        }
 
-            standIn.Configure.Port = port;
-            standIn.Open();
+        /// <summary>
+        /// The configuration as the program saves its devices (063 Configuration.SaveDevices): the
+        /// RTSP device, enabled. The program's storage writes it after the program has closed: a
+        /// device in the running program's root is cut off for want of a licence, and saved so.
+        /// </summary>
+        void Configure()
+        {
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            // before anyone logs in (the user manager is shared by every root: another test's login
+            // would look the device opened below up in the root's list)
+            root.CurrentLogin = null;
+            Program.Close(root, cmd);
+            SRtspDev device = Device();
+            // opened as the root opens an added device: its channels go into the saved list
+            device.OpenInit(null);
+            var devices = new DevicesConfiguration(new List<Device> { device });
+            Assert.True(Quasaren.Vss.Configuration.Storage.Save("Devices", devices, SerializationMethod.Xml, false));
         }
 
         /// <summary>
@@ -136,61 +143,69 @@ namespace Quasaren.Tests.WatchDog
             return frame.ToArray();
         }
 
+        /// <summary>
+        /// The schedule decides which of a playing camera's frames are written (the recorder allows
+        /// writing once its space is open). In the started program, the device is opened, connected
+        /// and played as the root and the watchdog do it, but kept out of the root, whose watchdog
+        /// would cut it off.
+        /// </summary>
         [Fact]
-        public void AConfiguredCameraPlaysAndRecordsFromTheStartWithNoClick()
+        public void ACameraRecordsOnlyWhileItsScheduleSaysSo()
         {
-            Configure(true);
             SQuasarenRoot root = Program.Open(cmd, folder);
+            // before anyone logs in (the user manager is shared by every root: another test's login
+            // would look the device up in the root's list)
+            root.CurrentLogin = null;
+            standIn.Configure.Port = port;
+            standIn.Open();
+            SRtspDev device = Device();
+            var camera = (RtspCamera)device.Cameras.Single();
             try
             {
-                Assert.IsType<Quasaren.WatchDog.WatchDog_Engine.WatchDog_Engine>(root.WatchDog);
-                var device = (SRtspDev)root.Devices.Devices.Single();
-                var camera = (RtspCamera)device.Cameras.Single();
-                Schedule(camera, DefaultStates.Record);
-
-                Assert.True(Streaming(() => camera.State == ECameraState.PlayLive && camera.IsRecording));
-                Assert.True(device.IsConnected);
-                Assert.True(device.Enabled);
-            }
-            finally
-            {
-                Program.Close(root, cmd);
-            }
-        }
-
-        // The recorder allows writing once it is open (078 Recorder.OpenInit); the schedule decides
-        // which frames are written.
-        [Fact]
-        public void ACameraWhoseScheduleSaysNoPlaysButDoesNotRecord()
-        {
-            Configure(true);
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            try
-            {
-                var camera = (RtspCamera)root.Devices.Devices.Single().Channels.Single();
+                // opened as the root opens an added device, then given a record space as the disks
+                // page gives it
+                device.OpenInit(null);
+                Assert.True(((Quasaren.FileSystem.Recorder.Recorder)camera.Record).CreateBoxSpace(records, 50000000, null, false));
                 Schedule(camera, DefaultStates.Empty);
+                Assert.Equal(ReturnCode.OK, device.Connect());
+                Assert.Equal(ReturnCode.Ok, camera.PlayLive());
 
                 Assert.True(Streaming(() => camera.State == ECameraState.PlayLive && camera.Stats.FramesReceived > 20));
                 Assert.True(camera.Record.IsOpen && camera.Record.AllowWriter);
                 Assert.False(camera.IsRecording);
                 Assert.Equal(DateTime.MinValue, camera.Stats.TimeStampLastFrameRecorded);
+
+                Schedule(camera, DefaultStates.Record);
+                Assert.True(Streaming(() => camera.IsRecording));
+                Assert.NotEqual(DateTime.MinValue, camera.Stats.TimeStampLastFrameRecorded);
             }
             finally
             {
+                // as the root closes its devices: disconnected, the cameras and their recorders closed
+                device.CloseInit(cmd);
                 Program.Close(root, cmd);
             }
         }
 
+        /// <summary>
+        /// The start's watchdog connects the configured device and plays its camera with no click
+        /// (the camera stand-in gets the program's session), then cuts it off: no licence covers
+        /// its points.
+        /// </summary>
         [Fact]
-        public void WithoutALicenceForItsPointsTheDeviceIsCutOff()
+        public void AConfiguredDeviceIsConnectedWithNoClickThenCutOffWithoutALicence()
         {
-            Configure(false);
+            Configure();
+            standIn.Configure.Port = port;
+            standIn.Open();
             SQuasarenRoot root = Program.Open(cmd, folder);
             try
             {
+                Assert.IsType<Quasaren.WatchDog.WatchDog_Engine.WatchDog_Engine>(root.WatchDog);
                 var device = (SRtspDev)root.Devices.Devices.Single();
 
                 Assert.True(Streaming(() => !device.Enabled), device.State.ToString());
+                Assert.True(standIn.Sessions > 0);
                 Assert.False(device.IsConnected);
                 Assert.Equal(StaticTexts.text_Licenses_LicenseLimitExceeded, device.TextState);
             }
