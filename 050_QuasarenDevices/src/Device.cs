@@ -30,7 +30,7 @@ namespace Quasaren.Devices
 {
     using Root = global::Quasaren.Common.Root;
 	[Serializable]
-	public abstract class Device : QuasarenObject, IDevice, IDIOControl
+	public abstract class Device : QuasarenObject, IDevice, IDIOControl, IInputElementList
     {
 		public static Action SaveDevicesRequest;
 		

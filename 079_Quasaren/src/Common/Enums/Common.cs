@@ -303,7 +303,7 @@ namespace Quasaren.Common.Enums
         Normal = 7111,
         Reconnection = 7112,
         STOP_HANDLER = 7113,
-        Yes = 7114,
+        Yes = OK,
         ERROR = error,
         FAIL = error,
         SUCCESS = OK,
