@@ -20,6 +20,7 @@ using Quasaren.Common.WebServer;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.InputOutputModule.InputOutputEngine;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.LogSystem.LogSystem_Engine.Nlog;
 using Quasaren.Net.Firewall;
@@ -161,6 +162,14 @@ namespace Quasaren.App
             Root.PosssEngine = Pos_engine.Instance;
             Root.IPosText = Pos_engine.Instance;
             Pos_engine.Instance.StartPosList();
+
+            // Silnik scenariuszy wejść/wyjść: wczytuje scenariusze z konfiguracji i sprawdza je w
+            // swoim wątku (jego przebieg czyta Root.PosssEngine, ustawiony wyżej).
+            InputOutputEngine inputOutputEngine = new InputOutputEngine();
+            Root.InputOutputEngine = inputOutputEngine;
+            inputOutputEngine.OpenInit(cmd);
+            inputOutputEngine.Ior.Initialize();
+            inputOutputEngine.StartThread();
             return root;
         }
 
@@ -175,6 +184,7 @@ namespace Quasaren.App
         /// <summary>Zamyka root (urządzenia, użytkownicy) i zapisuje konfigurację.</summary>
         internal static void Close(SQuasarenRoot root, ICmd cmd)
         {
+            ((IInit)Root.InputOutputEngine).CloseInit(cmd);
             Pos_engine.Instance.StopPosList();
             foreach (IInit service in Enumerable.Reverse(Services()))
                 service.CloseInit(cmd);

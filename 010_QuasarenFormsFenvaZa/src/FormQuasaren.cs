@@ -38,6 +38,7 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuWebServerDiagnostic;
         private ToolStripMenuItem menuServersConfig;
         private ToolStripMenuItem menuConfiguration;
+        private ToolStripMenuItem menuScenarios;
         private ToolStripMenuItem menuBackup;
         private ToolStripMenuItem menuVideo3;
         private ToolStripMenuItem menuVideo4;
@@ -56,6 +57,7 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuGrants;
         private ToolStripMenuItem menuPlaybackClients;
         private DockContent configuration;
+        private Form scenarios;
         private DockContent ptz;
         private DockContent properties;
         private DockContent disks;
@@ -177,6 +179,7 @@ namespace Quasaren.Forms.FenvaZa
             this.menuWebServerDiagnostic = new ToolStripMenuItem();
             this.menuServersConfig = new ToolStripMenuItem();
             this.menuConfiguration = new ToolStripMenuItem();
+            this.menuScenarios = new ToolStripMenuItem();
             this.menuBackup = new ToolStripMenuItem();
             this.menuVideo3 = new ToolStripMenuItem();
             this.menuVideo4 = new ToolStripMenuItem();
@@ -212,13 +215,18 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuFile
             // 
-            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuConfiguration, this.menuBackup, this.menuLicenses, this.menuExit });
+            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuConfiguration, this.menuScenarios, this.menuBackup, this.menuLicenses, this.menuExit });
             this.menuFile.Name = "menuFile";
             this.menuFile.Text = "File";
             // The configuration (005 ControlConfigure: devices, schedules, users, general settings).
             this.menuConfiguration.Name = "menuConfiguration";
             this.menuConfiguration.Text = "Configuration";
             this.menuConfiguration.Click += (s, e) => ShowConfiguration();
+            // The input/output scenarios (100 CtrlInputOutput) in a window of their own: docked,
+            // DockPanelSuite throws under Mono (DockPane.ActiveContent).
+            this.menuScenarios.Name = "menuScenarios";
+            this.menuScenarios.Text = "Events configuration";
+            this.menuScenarios.Click += (s, e) => ShowScenarios();
             // The configuration's backup (056), exported to a file.
             this.menuBackup.Name = "menuBackup";
             this.menuBackup.Text = "Configuration backup";
@@ -439,6 +447,21 @@ namespace Quasaren.Forms.FenvaZa
                 configuration.FormClosing += (s, e) => { if (control.IsChanged()) e.Cancel = !control.Closing(); };
             }
             ShowWindow(configuration);
+        }
+
+        /// <summary>
+        /// The scenario editor (100 CtrlInputOutput) over the engine the start opened; one window.
+        /// </summary>
+        public void ShowScenarios()
+        {
+            if (scenarios == null || scenarios.IsDisposed)
+            {
+                scenarios = new Form { Text = global::Quasaren.Common.Static.StaticTexts.text_InputOutputConfigure ?? "Events configuration", Size = new System.Drawing.Size(1200, 800) };
+                scenarios.Controls.Add(new global::Quasaren.InputOutputModule.InputOutput_GUI.Controls.CtrlInputOutput { Dock = DockStyle.Fill });
+            }
+            if (!scenarios.Visible)
+                scenarios.Show(this);
+            scenarios.Activate();
         }
 
         /// <summary>
