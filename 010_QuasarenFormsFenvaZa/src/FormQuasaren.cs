@@ -50,6 +50,9 @@ namespace Quasaren.Forms.FenvaZa
         private ToolStripMenuItem menuPtz;
         private ToolStripMenuItem menuProperties;
         private ToolStripMenuItem menuDisks;
+        private ToolStripMenuItem menuEventList;
+        private ToolStripMenuItem menuRecordingsInfo;
+        private ToolStripMenuItem menuRecorderDevices;
         private ToolStripMenuItem menuDiagnostics;
         private ToolStripMenuItem menuDeviceDiagnostic;
         private ToolStripMenuItem menuDigitalIO;
@@ -191,6 +194,9 @@ namespace Quasaren.Forms.FenvaZa
             this.menuPtz = new ToolStripMenuItem();
             this.menuProperties = new ToolStripMenuItem();
             this.menuDisks = new ToolStripMenuItem();
+            this.menuEventList = new ToolStripMenuItem();
+            this.menuRecordingsInfo = new ToolStripMenuItem();
+            this.menuRecorderDevices = new ToolStripMenuItem();
             this.menuDiagnostics = new ToolStripMenuItem();
             this.menuDeviceDiagnostic = new ToolStripMenuItem();
             this.menuDigitalIO = new ToolStripMenuItem();
@@ -240,7 +246,7 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuView
             // 
-            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuVideo3, this.menuVideo4, this.menuVideo5, this.menuVideo6, this.menuPlayer, this.menuDeviceList, this.menuEvents, this.menuSchedule, this.menuPos, this.menuPtz, this.menuProperties, this.menuDisks, this.menuMaps, this.menuMapEditor });
+            this.menuView.DropDownItems.AddRange(new ToolStripItem[] { this.menuVideo1, this.menuVideo2, this.menuVideo3, this.menuVideo4, this.menuVideo5, this.menuVideo6, this.menuPlayer, this.menuDeviceList, this.menuEvents, this.menuEventList, this.menuSchedule, this.menuPos, this.menuPtz, this.menuProperties, this.menuDisks, this.menuRecorderDevices, this.menuRecordingsInfo, this.menuMaps, this.menuMapEditor });
             this.menuView.Name = "menuView";
             this.menuView.Text = "View";
             this.menuView.DropDownOpening += menu_DropDownOpening;
@@ -292,6 +298,17 @@ namespace Quasaren.Forms.FenvaZa
             this.menuDisks.Name = "menuDisks";
             this.menuDisks.Text = "Disks";
             this.menuDisks.Click += (s, e) => ShowDisks();
+            // The event log with its filter (065), the recorder's disks by device and camera (088),
+            // the recordings of the devices (051).
+            this.menuEventList.Name = "menuEventList";
+            this.menuEventList.Text = "Event log";
+            this.menuEventList.Click += (s, e) => ShowWindow(Dock(new global::Quasaren.LogSystem.LogSystem_GUI.LogControls.CtrlEventList(), "Event log"));
+            this.menuRecorderDevices.Name = "menuRecorderDevices";
+            this.menuRecorderDevices.Text = "Recorder";
+            this.menuRecorderDevices.Click += (s, e) => ShowWindow(new global::Quasaren.FileSystem.NRecorder_GUI_2.Forms.DeviceListRecorderForm());
+            this.menuRecordingsInfo.Name = "menuRecordingsInfo";
+            this.menuRecordingsInfo.Text = "Recordings info";
+            this.menuRecordingsInfo.Click += (s, e) => ShowWindow(new global::Quasaren.RecInfo.Forms.FormRecordingsInfo());
             // The maps (110): the viewer and the editor, for users whose group has maps switched on.
             this.menuMaps.Name = "menuMaps";
             this.menuMaps.Text = "Maps";
