@@ -49,13 +49,13 @@ namespace Quasaren.Tests.LogSystem
             Directory.Delete(folder, true);
         }
 
-        static LogFilter Today(Priority priority = Priority.High, int user = -1)
+        static LogFilter Today(Priority priority = Priority.High, int user = -1, DateTime? from = null)
         {
             LogFilter filter = new LogFilter(true);
             filter.SetVisibilityForAll(true);
             filter.UserID.Add(user);
             filter.Priorities = new List<Priority> { priority };
-            filter.DateTimeStart = DateTime.Today;
+            filter.DateTimeStart = from ?? DateTime.Today;
             filter.DateTimeEnd = DateTime.Now.AddMinutes(1);
             return filter;
         }
@@ -98,7 +98,8 @@ namespace Quasaren.Tests.LogSystem
 
             Assert.True(Program.Accept(user));
 
-            DataRow row = ReadBack("(root)", Today(Priority.Information, user.ID));
+            // Other tests log root in too, on the same day's database: only rows from this login on.
+            DataRow row = ReadBack("(root)", Today(Priority.Information, user.ID, before));
             Assert.NotNull(row);
             Assert.Equal((int)LogType.AplicationLoggedIn, row["LOGTYPE_ID"]);
             Assert.Equal("root", row["LOGIN"]);
