@@ -76,7 +76,7 @@ namespace Quasaren.Forms.FenvaZa
             Root.Windows.ShowVideo1 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtzPrimary.CreateInstance(dockPanel);
-                Root.Windows.Video1Form = global::Quasaren.Forms.FormVideoPtzPrimary.Instance;
+                Root.Windows.Video1Form = Reopenable(global::Quasaren.Forms.FormVideoPtzPrimary.Instance, Root.Windows.Video1Form, global::Quasaren.Forms.FormVideoPtzPrimary.TrashInstance);
             };
             // The video log (052, window 2): the event lists, the maps and the POS window open
             // cameras and recordings in it.
@@ -99,22 +99,22 @@ namespace Quasaren.Forms.FenvaZa
             Root.Windows.ShowVideo3 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtz_3.CreateInstance(dockPanel);
-                Root.Windows.Video3Form = global::Quasaren.Forms.FormVideoPtz_3.Instance;
+                Root.Windows.Video3Form = Reopenable(global::Quasaren.Forms.FormVideoPtz_3.Instance, Root.Windows.Video3Form, global::Quasaren.Forms.FormVideoPtz_3.TrashInstance);
             };
             Root.Windows.ShowVideo4 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtz_4.CreateInstance(dockPanel);
-                Root.Windows.Video4Form = global::Quasaren.Forms.FormVideoPtz_4.Instance;
+                Root.Windows.Video4Form = Reopenable(global::Quasaren.Forms.FormVideoPtz_4.Instance, Root.Windows.Video4Form, global::Quasaren.Forms.FormVideoPtz_4.TrashInstance);
             };
             Root.Windows.ShowVideo5 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtz_5.CreateInstance(dockPanel);
-                Root.Windows.Video5Form = global::Quasaren.Forms.FormVideoPtz_5.Instance;
+                Root.Windows.Video5Form = Reopenable(global::Quasaren.Forms.FormVideoPtz_5.Instance, Root.Windows.Video5Form, global::Quasaren.Forms.FormVideoPtz_5.TrashInstance);
             };
             Root.Windows.ShowVideo6 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtz_6.CreateInstance(dockPanel);
-                Root.Windows.Video6Form = global::Quasaren.Forms.FormVideoPtz_6.Instance;
+                Root.Windows.Video6Form = Reopenable(global::Quasaren.Forms.FormVideoPtz_6.Instance, Root.Windows.Video6Form, global::Quasaren.Forms.FormVideoPtz_6.TrashInstance);
             };
             Root.Windows.ShowFormVideo1x1 = camera => global::Quasaren.Forms.FormVideoWindow.ShowVideo(dockPanel, camera);
             // The player (114), docked as a document; hidden at the side when no playback is left.
@@ -599,6 +599,17 @@ namespace Quasaren.Forms.FenvaZa
         {
             if (show != null)
                 show();
+        }
+
+        /// <summary>
+        /// A video window closed from its tab is disposed: its instance is then dropped, so that
+        /// the menu makes a new one.
+        /// </summary>
+        private static Form Reopenable(Form form, Form before, Action trash)
+        {
+            if (form != before)
+                form.FormClosed += (s, e) => trash();
+            return form;
         }
     }
 }

@@ -79,6 +79,27 @@ namespace Quasaren.Tests.VideoWall
             });
         }
 
+        // A closed wall is disposed; View > Video wall then opens a new one.
+        [Fact]
+        public void TheWallOpensAgainAfterItIsClosed()
+        {
+            WithWall(wall =>
+            {
+                wall.Close();
+                Pump();
+                Assert.True(wall.IsDisposed);
+
+                Quasaren.Common.Root.Windows.ShowVideo1();
+                Pump();
+
+                FormVideoPtzPrimary again = FormVideoPtzPrimary.Instance;
+                Assert.NotSame(wall, again);
+                Assert.True(again.Visible);
+                Assert.Same(again, Quasaren.Common.Root.Windows.Video1Form);
+                Assert.Equal(16, again.VideoPtzControl10.WindowActive.Cameras.Count);
+            });
+        }
+
         [Fact]
         public void SelectingAWindowMakesItTheOnlyActiveOne()
         {

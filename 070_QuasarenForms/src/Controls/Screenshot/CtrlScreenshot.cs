@@ -370,7 +370,7 @@ namespace Quasaren.Forms.Controls.Screenshot
             // changes through its SelectedIndexChanged handler.
             config.FileFormat = fileFormat;
             config.saveFolder = PathToSave;
-            return Storage.Save(config, SerializationMethod.Binary);
+            return Storage.Save(config, SerializationMethod.XML);
         }
 
         public bool LoadConfiguration()
