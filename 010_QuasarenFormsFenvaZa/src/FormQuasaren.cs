@@ -139,6 +139,12 @@ namespace Quasaren.Forms.FenvaZa
             Root.Windows.ShowPlaybackServerDiagnostic = () => new global::Quasaren.Net.PlaybackServer.PlaybackServer_GUI.PlaybackServerControl().Show(this);
             Root.Windows.ShowQuasarenServerDiagnostic = () => new global::Quasaren.Net.QuasarenServer.ZalveMex.QuasarenServerControl().Show(this);
             Root.Windows.ShowWebServerDiagnostic = () => ShowWindow(new global::WebAppDiagnostics.WebAppServerDiagnostic());
+            // A server double-clicked on a map: the device list shows that device expanded, the others collapsed.
+            Root.Windows.CollapseAllonDeviceList = (sender, device) =>
+            {
+                ShowDeviceList();
+                ((global::Quasaren.Common.Interfaces.ICollapsingNodes)deviceList.Controls[0]).OnlyOneExpand(device);
+            };
         }
 
         /// <summary>

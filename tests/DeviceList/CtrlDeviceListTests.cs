@@ -4,11 +4,14 @@ using System.Windows.Forms;
 using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Base;
+using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Devices.DevFilePlayer;
 using Quasaren.Devices.PlayerDev;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
+using Quasaren.Map.Maps.Elements;
 using Quasaren.Root;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -67,6 +70,48 @@ namespace Quasaren.Tests.DeviceList
                 Assert.Equal(3, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
                 deviceNode.Collapse();
                 Assert.Equal(1, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+    
+
+        // A server double-clicked on a map (110 ServerElement) is shown expanded in the device list,
+        // the other devices collapsed.
+        [Fact]
+        public void AServerDoubleClickedOnAMapIsTheOnlyDeviceExpandedInTheList()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                DevicesSaver granted = Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
+                QuasarenDevice[] servers = { new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true },
+                                             new QuasarenDevice { Address = new AddressIP("127.0.0.3"), Visible = true } };
+                foreach (QuasarenDevice server in servers)
+                {
+                    Assert.True(root.Devices.Add(server, -1, false));
+                    Assert.True(granted.AddDevice(server.QuasarenId));
+                }
+                main.Show();
+                main.ShowDeviceList();
+                TreeGridView grid = (TreeGridView)main.DockPanel.Contents.OfType<DockContent>().Single().Controls.Find("treeGridView1", true)[0];
+                foreach (TreeGridNode node in grid.Nodes)
+                    node.Expand();
+
+                new ServerElement { QuasarenDevice = servers[1] }.DoubleClick();
+
+                Assert.Equal(new[] { false, true }, servers.Select(server =>
+                    grid.Nodes.Cast<TreeGridNode>().Single(n => ((INodeDevice)n).Device == server).IsNodeExpanded));
             }
             finally
             {

@@ -18,7 +18,7 @@ namespace Quasaren.Forms.Controls
 {
     // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
     using Root = global::Quasaren.Common.Root;
-    public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement
+    public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement, ICollapsingNodes
     {
         protected void UpdateMenu()
         {
