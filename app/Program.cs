@@ -121,6 +121,9 @@ namespace Quasaren.App
             new WebServerConfigurator().Configure(services);
             services.AddSingleton<global::Quasaren.Common.WebServer.Abstractions.IWebServer, global::WebServer.Common.Infrastructure.WebApplicationServer>();
             services.AddSingleton<global::Quasaren.Common.Interfaces.IntegrityManager.IIntegrityJobManager, global::IntegrityChecker.IntegrityJobManager>();
+            // Certyfikat HTTPS serwera web, generowany w jego ustawieniach (003).
+            services.AddSingleton<global::Quasaren.Common.WebServer.Abstractions.ICertificateProvider>(new global::Quasaren.Common.WebServer.Abstractions.SSLCertificateProvider(
+                new global::Quasaren.Common.WebServer.TemporaryCertificateServerSettings(), global::Quasaren.Common.QuasarenLogger.QuasarenLogger.Instance.System));
             Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
             // Silniki, które czytają inne części przez Root, a których nic innego nie ustawia.
             Root.SupervisorsEngine = global::Quasaren.InputOutputCommon.Stream.StreamSupervisorsEngine.Instance;

@@ -119,6 +119,8 @@ namespace Quasaren.Forms.FenvaZa
             Root.Windows.ShowFormVideo1x1 = camera => global::Quasaren.Forms.FormVideoWindow.ShowVideo(dockPanel, camera);
             // The player (114), docked as a document; hidden at the side when no playback is left.
             Root.Windows.ShowPlayer = () => ShowWindow(Root.Windows.CreatePlayer());
+            // The VideoTec controller opens the player when playback starts in its live mode.
+            Root.Windows.CreateFormPlayer = Root.Windows.ShowPlayer;
             Root.Windows.SetPlayerAutoHide = () =>
             {
                 if (Root.Windows.PlayerControl != null && !Root.Windows.PlayerControl.IsDisposed && Root.Windows.PlayerControl.DockPanel != null)
