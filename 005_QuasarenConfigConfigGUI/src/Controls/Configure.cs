@@ -124,7 +124,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(SecondPassword), () => new SecondPasswordConfigure() },
             { typeof(SleeperNode), () => new SleeperConfig() },
             { typeof(LogsSettingsNode), () => new CtrlDbSettings { DbViewSettings = Root.LogSystemObject.DbViewSettings } },
-            { typeof(QuasarenLogSettingsNode), () => new CtrlNmslog() },
+            { typeof(QuasarenLogSettingsNode), () => { CtrlNmslog nmslog = new CtrlNmslog(); nmslog.BindingWithData(Quasaren.LogSystem.LogSystem_Engine.Nlog.NlogConfiguration.LoadStatic()); return nmslog; } },
             { typeof(CurrLogSettingsNode), () => new Quasaren.LogSystem.LogSystem_GUI.LogControls.CtrlConfigCurrentEventList() },
             { typeof(ExportConfigNode), () => new CtrlExportConfigure() },
             { typeof(EventSnapshotsNode), () => new CtrlEventSnapshotsSettings { Setup = ModulesSetup.LoadFromFile() ?? new ModulesSetup() } },

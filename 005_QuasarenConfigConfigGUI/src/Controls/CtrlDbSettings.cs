@@ -170,7 +170,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 
         public bool Reset()
         {
-            dbViewSettings.Reset();
+            DbViewSettings = dbViewSettings;
             return true;
         }
 
