@@ -6,7 +6,7 @@ using Quasaren.Config.Config_GUI.Controls;
 using Quasaren.Root;
 using Xunit;
 
-namespace Quasaren.Tests.Config4
+namespace Quasaren.Tests.ConfigGUI
 {
     /// <summary>
     /// The general settings page's log node (005 CtrlDbSettings on the log engine's view settings):
@@ -23,10 +23,10 @@ namespace Quasaren.Tests.Config4
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
+            var settings = Quasaren.Common.Root.LogSystemObject.DbViewSettings;
             try
             {
                 Assert.True(Program.Accept(Quasaren.Common.Root.BaseQuasarenRoot.UserManager.GetUser(new Login("root", "pass", true))));
-                var settings = Quasaren.Common.Root.LogSystemObject.DbViewSettings;
                 Assert.NotNull(settings);
                 Assert.True(settings.DbSettings.lowPriorityChecked);
 
@@ -56,6 +56,9 @@ namespace Quasaren.Tests.Config4
             }
             finally
             {
+                // The log settings file is the machine's: low priority is stored again for the next tests.
+                settings.DbSettings.lowPriorityChecked = true;
+                settings.SaveDataBaseConfigFile();
                 // The user manager is one per process: the login is not left to the next test.
                 root.CurrentLogin = null;
                 Program.Close(root, cmd);
