@@ -176,13 +176,13 @@ namespace Quasaren.WatchDog.WatchDog_Engine
                     else
                         ips = new List<IDeviceIP>();
                     // If used points exceed available points, every IP device that is not already
-                    // Disconnected is cut off. A save is requested per device even when
-                    // disconnecting throws.
+                    // Disconnected (or disabled, the state Disconnect leaves) is cut off. A save is
+                    // requested per device even when disconnecting throws.
                     if (Quasaren.Common.Root.LicenseManager != null &&
                         Quasaren.Common.Root.LicenseManager.GetAvailablePoints() < Quasaren.Common.Root.LicenseManager.GetUsedPoints())
                         ips.ForEach(dev =>
                         {
-                            if (dev.State != DeviceIPState.Disconnected)
+                            if (dev.State != DeviceIPState.Disconnected && dev.State != DeviceIPState.disabled)
                             {
                                 try
                                 {
