@@ -8,7 +8,7 @@ using Quasaren.Root;
 using Seldelor.Utilities.Serializers;
 using Xunit;
 
-namespace Quasaren.Tests.Engines4
+namespace Quasaren.Tests.WatchDog
 {
     /// <summary>
     /// The watchdog (083) without a licence: it cuts off the IP devices that are still on and asks
