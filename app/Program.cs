@@ -135,8 +135,6 @@ namespace Quasaren.App
 
             Root.DefaultScheduleState.OpenInit(cmd);
             global::Quasaren.Save.Configuration.LoadRecorderSchedules();
-            // Licznik numerów obiektów zapisany przez watchdog: nowe obiekty dostają numery dalej od niego.
-            global::Quasaren.Common.Base.QuasarenObject.LoadQuasarenObject();
             // Urządzenia trafiają do kontenera root przed jego otwarciem.
             global::Quasaren.Save.Configuration.LoadDevices(cmd);
             root.OpenInit(cmd);

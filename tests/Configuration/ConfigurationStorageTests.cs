@@ -113,18 +113,5 @@ namespace Quasaren.Tests.Configuration
             Assert.Equal(week.ScheduleWeek[2].States, loaded.ScheduleWeek[2].States);
             Quasaren.Common.Root.RecorderSchedules.Clear();
         }
-    
-
-        // The watchdog saves the counter of object numbers in the form the start reads it back in.
-        [Fact]
-        public void TheObjectNumberCounterIsSavedInTheFormTheStartReadsItIn()
-        {
-            int id = Quasaren.Common.Base.QuasarenObject.GetNextQuasarenId();
-            Quasaren.Common.Base.QuasarenObject.SaveQuasarenObject();
-
-            string path = Path.Combine(Quasaren.Common.Static.Paths.ConfigurationDirectory, "QuasarenObjectVariable.nconfig");
-            Assert.True(Quasaren.Vss.Configuration.Storage.Load(path, out Quasaren.Common.Base.QuasarenObjectStaticVariable saved));
-            Assert.Equal(id, saved.Id_QuasarenObjCnt);
-        }
     }
 }

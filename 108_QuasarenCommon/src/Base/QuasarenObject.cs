@@ -329,7 +329,7 @@ namespace Quasaren.Common.Base
                     config.Id_QuasarenObjCnt = id_QuasarenObjCnt;
 
                     // Only the counter is saved, not the registered ID list.
-                    Vss.Configuration.Storage.Save(path, config, Seldelor.Utilities.Serializers.SerializationMethod.XML, false, false);
+                    Vss.Configuration.Storage.Save(path, config, Seldelor.Utilities.Serializers.SerializationMethod.Binary, false, false);
                     Trace.WriteLine("Last QuasarenObject ID: " + id_QuasarenObjCnt.ToString());
                 }
                 catch (Exception ex)
