@@ -5,8 +5,8 @@ using Quasaren.LogSystem.LogSystem_GUI.LogControls;
 namespace Quasaren.LogSystem.LogSystem_GUI.Forms;
 
 /// <summary>
-/// The window of the current-events list (CtrlCurrentEventList); one instance. Closing it takes its
-/// list off the current logs.
+/// The window of the current-events list (CtrlCurrentEventList); one instance. Closing it saves the
+/// user's column layout, which the list loads when it opens, and takes its list off the current logs.
 /// </summary>
 public class FormCurrentLog : Form
 {
@@ -30,7 +30,11 @@ public class FormCurrentLog : Form
         ClientSize = ctrlCurrentEventList.Size;
         ctrlCurrentEventList.Dock = DockStyle.Fill;
         Controls.Add(ctrlCurrentEventList);
-        FormClosed += (sender, e) => ctrlCurrentEventList.Del();
+        FormClosed += (sender, e) =>
+        {
+            ctrlCurrentEventList.SaveColumns();
+            ctrlCurrentEventList.Del();
+        };
     }
 
     /// <summary>
