@@ -153,6 +153,8 @@ namespace Quasaren.Net.ApplicationServers.Controls
         {
             try
             {
+                // The column layout saved on width changes is restored before the nodes are built.
+                LoadTreeGridViewConfigure();
                 // isLoad guards against building twice if Load is raised again. It is set even
                 // when there is no device list, which turns on saving of column widths.
                 if (!isLoad && Root.BaseQuasarenRoot != null && Root.BaseQuasarenRoot.Devices != null && Root.BaseQuasarenRoot.Devices.Devices != null)
