@@ -7,7 +7,7 @@ using Quasaren.LogSystem.LogSystem_GUI.Forms;
 using Quasaren.Root;
 using Xunit;
 
-namespace Quasaren.Tests.IoPos4
+namespace Quasaren.Tests.LogViewer
 {
     using Root = global::Quasaren.Common.Root;
 

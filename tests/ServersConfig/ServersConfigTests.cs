@@ -7,7 +7,7 @@ using Quasaren.Net.ApplicationServers.Controls;
 using Quasaren.Root;
 using Xunit;
 
-namespace Quasaren.Tests.Servers4
+namespace Quasaren.Tests.ServersConfig
 {
     /// <summary>
     /// The servers' settings window (003): its streams page, the tree of the cameras the servers share.
