@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
@@ -112,6 +113,46 @@ namespace Quasaren.Tests.DeviceList
 
                 Assert.Equal(new[] { false, true }, servers.Select(server =>
                     grid.Nodes.Cast<TreeGridNode>().Single(n => ((INodeDevice)n).Device == server).IsNodeExpanded));
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+    
+
+        // A device disconnected from the list (050 leaves it disabled) offers Connect in its menu,
+        // not Disconnect again.
+        [Fact]
+        public void ADisconnectedDeviceOffersConnectInItsMenu()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                QuasarenDevice server = new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true };
+                Assert.True(root.Devices.Add(server, -1, false));
+                Assert.True(Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver.AddDevice(server.QuasarenId));
+                main.Show();
+                main.ShowDeviceList();
+                CtrlDeviceList list = main.DockPanel.Contents.OfType<DockContent>().Single().Controls.OfType<CtrlDeviceList>().Single();
+                TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
+
+                server.Disconnect();
+                // The node right-clicked, as the grid's mouse handler selects it, and its menu.
+                typeof(CtrlDeviceList).GetField("selectedNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, grid.Nodes.Single());
+                typeof(CtrlDeviceList).GetMethod("UpdateMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, null);
+
+                ToolStripItem Item(string name) => (ToolStripItem)typeof(CtrlDeviceList).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
+                Assert.True(Item("nToolStripMenuItemConnect").Available);
+                Assert.False(Item("nToolStripMenuItemDisconnect").Available);
             }
             finally
             {

@@ -98,9 +98,10 @@ namespace Quasaren.Forms.Controls
                         if (device.AllowControl)
                         {
                             menuItemDeviceSeparator.Visible = true;
-                            // Any state other than Disconnected, including one still in progress,
-                            // offers Disconnect rather than Connect.
-                            if (((IDeviceIP)device).State != DeviceIPState.Disconnected)
+                            // Any state other than Disconnected or disabled (the state Disconnect
+                            // leaves), including one still in progress, offers Disconnect rather than
+                            // Connect.
+                            if (((IDeviceIP)device).State != DeviceIPState.Disconnected && ((IDeviceIP)device).State != DeviceIPState.disabled)
                                 nToolStripMenuItemDisconnect.Visible = true;
                             else
                                 nToolStripMenuItemConnect.Visible = true;
