@@ -231,7 +231,7 @@ namespace Quasaren.Tests.RtspServer
 
                 byte[] header = Encoding.ASCII.GetBytes("POST /cam1 HTTP/1.0\r\nx-sessioncookie: 5d1c3f\r\nContent-Type: application/x-rtsp-tunnelled\r\nContent-Length: 32767\r\n\r\n");
                 post.GetStream().Write(header, 0, header.Length);
-                Thread.Sleep(300);
+                Thread.Sleep(1000);
                 byte[] describe = Encoding.ASCII.GetBytes(Convert.ToBase64String(Encoding.ASCII.GetBytes($"DESCRIBE {Url("cam1")} RTSP/1.0\r\nCSeq: 2\r\n\r\n")));
                 post.GetStream().Write(describe, 0, describe.Length);
 
