@@ -6,6 +6,7 @@ using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base;
+using Quasaren.Devices;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Devices.DevFilePlayer;
 using Quasaren.Devices.PlayerDev;
@@ -29,8 +30,11 @@ namespace Quasaren.Tests.DeviceList
     [Collection("Root")]
     public class CtrlDeviceListTests
     {
-        [Fact]
-        public void TheDeviceNodeExpandsToItsCamerasAndCollapsesThem()
+        /// <summary>
+        /// The program started and root logged in; add puts devices in the root (Add below); then
+        /// the main window shows its device list, which test gets with its grid.
+        /// </summary>
+        static void WithList(Action<SQuasarenRoot, string> add, Action<CtrlDeviceList, TreeGridView> test)
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
@@ -42,6 +46,39 @@ namespace Quasaren.Tests.DeviceList
             try
             {
                 Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                add(root, folder);
+                main.Show();
+                main.ShowDeviceList();
+                CtrlDeviceList list = main.DockPanel.Contents.OfType<DockContent>().Single().Controls.OfType<CtrlDeviceList>().Single();
+                test(list, (TreeGridView)list.Controls.Find("treeGridView1", true)[0]);
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
+        /// Adds a device to the root. Objects are listed when visible to the logged-in user: root's
+        /// group is given the device and its cameras.
+        /// </summary>
+        static void Add<T>(SQuasarenRoot root, T device) where T : Device, Quasaren.Common.Interfaces.Devices.IDeviceVideo
+        {
+            Assert.True(root.Devices.Add(device, -1, false));
+            DevicesSaver granted = Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
+            Assert.True(granted.AddDevice(device.QuasarenId));
+            foreach (var camera in device.Cameras)
+                granted.AddElement(device.QuasarenId, camera.QuasarenId);
+        }
+
+        [Fact]
+        public void TheDeviceNodeExpandsToItsCamerasAndCollapsesThem()
+        {
+            WithList((root, folder) =>
+            {
                 PlayerDevice device = new PlayerDevice { Visible = true };
                 foreach (string name in new[] { "gate.ndat", "door.ndat" })
                 {
@@ -49,20 +86,11 @@ namespace Quasaren.Tests.DeviceList
                     channel.Filename = Path.Combine(folder, name);
                     device.Cameras.Add(channel);
                 }
-                Assert.True(root.Devices.Add(device, -1, false));
-                // Objects are listed when visible to the logged-in user: root's group is given them.
-                DevicesSaver granted = Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
-                Assert.True(granted.AddDevice(device.QuasarenId));
-                foreach (FileNDAT channel in device.Cameras)
-                    granted.AddElement(device.QuasarenId, channel.QuasarenId);
-
-                main.Show();
-                main.ShowDeviceList();
-                DockContent window = (DockContent)main.DockPanel.Contents.Single();
-                Assert.Equal(DockState.Document, window.DockState);
-                CtrlDeviceList list = window.Controls.OfType<CtrlDeviceList>().Single();
-                TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
-
+                Add(root, device);
+            },
+            (list, grid) =>
+            {
+                Assert.Equal(DockState.Document, ((DockContent)list.Parent).DockState);
                 TreeGridNode deviceNode = grid.Nodes.Single();
                 Assert.Equal(2, deviceNode.Nodes.Count);
                 Assert.All(deviceNode.Nodes, n => Assert.IsAssignableFrom<TreeGridNodeCamera>(n));
@@ -71,41 +99,18 @@ namespace Quasaren.Tests.DeviceList
                 Assert.Equal(3, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
                 deviceNode.Collapse();
                 Assert.Equal(1, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
-    
 
         // A server double-clicked on a map (110 ServerElement) is shown expanded in the device list,
         // the other devices collapsed.
         [Fact]
         public void AServerDoubleClickedOnAMapIsTheOnlyDeviceExpandedInTheList()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
-            try
+            QuasarenDevice[] servers = { new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true },
+                                         new QuasarenDevice { Address = new AddressIP("127.0.0.3"), Visible = true } };
+            WithList((root, folder) => { foreach (QuasarenDevice server in servers) Add(root, server); }, (list, grid) =>
             {
-                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
-                DevicesSaver granted = Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
-                QuasarenDevice[] servers = { new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true },
-                                             new QuasarenDevice { Address = new AddressIP("127.0.0.3"), Visible = true } };
-                foreach (QuasarenDevice server in servers)
-                {
-                    Assert.True(root.Devices.Add(server, -1, false));
-                    Assert.True(granted.AddDevice(server.QuasarenId));
-                }
-                main.Show();
-                main.ShowDeviceList();
-                TreeGridView grid = (TreeGridView)main.DockPanel.Contents.OfType<DockContent>().Single().Controls.Find("treeGridView1", true)[0];
                 foreach (TreeGridNode node in grid.Nodes)
                     node.Expand();
 
@@ -113,38 +118,17 @@ namespace Quasaren.Tests.DeviceList
 
                 Assert.Equal(new[] { false, true }, servers.Select(server =>
                     grid.Nodes.Cast<TreeGridNode>().Single(n => ((INodeDevice)n).Device == server).IsNodeExpanded));
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
-    
 
         // A device disconnected from the list (050 leaves it disabled) offers Connect in its menu,
         // not Disconnect again.
         [Fact]
         public void ADisconnectedDeviceOffersConnectInItsMenu()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
-            try
+            QuasarenDevice server = new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true };
+            WithList((root, folder) => Add(root, server), (list, grid) =>
             {
-                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
-                QuasarenDevice server = new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true };
-                Assert.True(root.Devices.Add(server, -1, false));
-                Assert.True(Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver.AddDevice(server.QuasarenId));
-                main.Show();
-                main.ShowDeviceList();
-                CtrlDeviceList list = main.DockPanel.Contents.OfType<DockContent>().Single().Controls.OfType<CtrlDeviceList>().Single();
-                TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
-
                 server.Disconnect();
                 // The node right-clicked, as the grid's mouse handler selects it, and its menu.
                 typeof(CtrlDeviceList).GetField("selectedNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, grid.Nodes.Single());
@@ -153,14 +137,7 @@ namespace Quasaren.Tests.DeviceList
                 ToolStripItem Item(string name) => (ToolStripItem)typeof(CtrlDeviceList).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
                 Assert.True(Item("nToolStripMenuItemConnect").Available);
                 Assert.False(Item("nToolStripMenuItemDisconnect").Available);
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
     }
 }
