@@ -140,6 +140,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                 try
                 {
                     _dbViewSettings = Root.LogSystemObject.DbViewSettings;
+                    _logFilter.SetPriorities(_dbViewSettings.DbSettings);
 
                     ShowLogs(ctrlLogList_applicationLogs, _logCategory);
                 }

@@ -504,6 +504,16 @@ namespace Quasaren.Common.Base.LogSystem
 
             return queryByPriorities;
         }
+
+        /// <summary>
+        /// Sets Priorities to what the log engine keeps under its view settings: Low and Medium
+        /// only while checked there, every other priority always.
+        /// </summary>
+        public void SetPriorities(DBViewSettings.DBSettings settings)
+        {
+            Priorities = Enum.GetValues(typeof(Vss.Enums.Priority)).Cast<Vss.Enums.Priority>().Distinct()
+                .Where(p => (p != Vss.Enums.Priority.Low || settings.lowPriorityChecked) && (p != Vss.Enums.Priority.Medium || settings.mediumPriorityChecked)).ToList();
+        }
         /// <summary>
         /// Vrti klona <seealso cref="LogFilter"/>.
         /// </summary>

@@ -1,0 +1,85 @@
+using System.Data;
+using System.Linq;
+using System.Threading;
+using Quasaren.App;
+using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Base.LogSystem;
+using Quasaren.Common.Enums.LogSystem;
+using Quasaren.Common.Static;
+using Quasaren.LogSystem.LogSystem_Engine;
+using Quasaren.Root;
+using Xunit;
+
+namespace Quasaren.Tests.LogViewer
+{
+    using Root = global::Quasaren.Common.Root;
+
+    /// <summary>
+    /// The event list (065 CtrlEventList) on the log engine (103). Mono can't build the list (its
+    /// filter window holds 105's WPF open dialog), so the tests make the calls the list makes.
+    /// </summary>
+    [Collection("Root")]
+    public class EventListTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly StartCmd cmd = new StartCmd();
+        readonly SQuasarenRoot root;
+        readonly LogSystemMain engine;
+
+        public EventListTests()
+        {
+            Directory.CreateDirectory(folder);
+            // As in LogSystemTests: the day's database is copied from the tree's template.
+            Directory.CreateDirectory(Paths.LogDirectory);
+            string day = LogDB.PathToFileDB(DateTime.Now);
+            if (!File.Exists(day))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+            root = Program.Open(cmd, folder);
+            engine = Assert.IsType<LogSystemMain>(Root.LogSystemObject);
+        }
+
+        public void Dispose()
+        {
+            root.CurrentLogin = null;
+            Program.Close(root, cmd);
+            Directory.Delete(folder, true);
+        }
+
+        // The filter as the list makes it when it opens: every user of every group, today from
+        // midnight to now, the priorities of the engine's view settings.
+        LogFilter ListsFilter()
+        {
+            LogFilter filter = new LogFilter(true);
+            filter.UserID = root.UserManager.AllGroups.Cast<Group>().SelectMany(g => g.Users.Cast<User>()).Select(u => u.ID).ToList();
+            filter.DateTimeStart = DateTime.Today;
+            filter.DateTimeEnd = DateTime.Now;
+            filter.SetPriorities(engine.DbViewSettings.DbSettings);
+            return filter;
+        }
+
+        // The login type is hidden by default (LogFilter.GetDefaultFor): it is ticked in the filter.
+        [Fact]
+        public void AfterALoginTheListsFilterCountsAndListsIt()
+        {
+            LogFilter filter = ListsFilter();
+            filter.DLogsData[LogType.AplicationLoggedIn].Enabled = true;
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            int before = engine.CountLogApplication(filter);
+
+            Assert.False(Program.Accept(root.UserManager.GetUser(new Login("root", "wrong", true))));
+            Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+
+            // The writer thread stores the event a moment later; the list's end is the moment it opens.
+            int count = before;
+            for (int i = 0; i < 100 && count == before; i++)
+            {
+                Thread.Sleep(100);
+                filter.DateTimeEnd = DateTime.Now;
+                count = engine.CountLogApplication(filter);
+            }
+            Assert.Equal(before + 1, count);
+            DataTable rows = engine.GetApplicationLogs("", 0, engine.DbViewSettings.DbSettings.rowsPerPage, filter, false, false, "", 0);
+            Assert.Contains(rows.Rows.Cast<DataRow>(), r => (int)r["LOGTYPE_ID"] == (int)LogType.AplicationLoggedIn && (DateTime)r["ADDED"] >= start);
+        }
+    }
+}
