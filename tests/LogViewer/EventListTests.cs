@@ -6,6 +6,7 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Static;
+using Quasaren.Forms.FileDialog;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
 using Xunit;
@@ -80,6 +81,23 @@ namespace Quasaren.Tests.LogViewer
             Assert.Equal(before + 1, count);
             DataTable rows = engine.GetApplicationLogs("", 0, engine.DbViewSettings.DbSettings.rowsPerPage, filter, false, false, "", 0);
             Assert.Contains(rows.Rows.Cast<DataRow>(), r => (int)r["LOGTYPE_ID"] == (int)LogType.AplicationLoggedIn && (DateTime)r["ADDED"] >= start);
+        }
+    }
+
+    public class EventListExportTests
+    {
+        // CtrlEventList.SaveLogs sets the dialog so and writes XLS when DefaultExt reads "*.xls".
+        [Fact]
+        public void TheSaveDialogGivesBackTheChosenTypeAsTheListReadsIt()
+        {
+            using (NSaveFileDialog sfd = new NSaveFileDialog())
+            {
+                sfd.DefaultExt = "csv|xls";
+                sfd.Filter = "csv files (*.csv)|*.csv|(*.xls)|*.xls";
+                Assert.Equal("*.csv", sfd.DefaultExt);
+                sfd.FilterIndex = 2;
+                Assert.Equal("*.xls", sfd.DefaultExt);
+            }
         }
     }
 }

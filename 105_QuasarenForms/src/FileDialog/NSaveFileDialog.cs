@@ -47,9 +47,18 @@ namespace Quasaren.Forms.FileDialog
             set { dialog.FilterIndex = value; }
         }
 
+        /// <summary>
+        /// Gets the first pattern of the chosen filter, for example "*.txt" (what was set while
+        /// there is no filter); setting gives the extension added to a name typed without one.
+        /// </summary>
         public string DefaultExt
         {
-            get { return dialog.DefaultExt; }
+            get
+            {
+                string[] items = (dialog.Filter ?? "").Split('|');
+                int i = dialog.FilterIndex * 2 - 1;
+                return i > 0 && i < items.Length ? items[i].Split(';')[0].Trim() : dialog.DefaultExt;
+            }
             set { dialog.DefaultExt = value; }
         }
 
