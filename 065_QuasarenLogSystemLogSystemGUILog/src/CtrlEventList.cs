@@ -1118,8 +1118,9 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
         }
 
         /// <summary>
-        /// The dialog edits _logFilter itself. The list is reloaded only when the filter button
-        /// returns OK, and _find makes that reload start on page 1.
+        /// The dialog edits _logFilter itself. The filter is saved (LogFilters.xml) and the list
+        /// reloaded only when the filter button returns OK, and _find makes that reload start on
+        /// page 1.
         /// </summary>
         private void ctrlNPicture_setFilters_Click(object sender, EventArgs e)
         {
@@ -1132,7 +1133,10 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                 ff.ShowDialog();
                 _find = true;
                 if (ff.FilterButtonClicked == DialogResult.OK)
+                {
+                    SaveLogFilter2File();
                     refreshLogView();
+                }
                 _find = false;
             }
         }

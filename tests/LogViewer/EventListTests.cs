@@ -10,6 +10,7 @@ using Quasaren.Forms.FileDialog;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
 using Xunit;
+using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Tests.LogViewer
 {
@@ -42,6 +43,9 @@ namespace Quasaren.Tests.LogViewer
         public void Dispose()
         {
             root.CurrentLogin = null;
+            // The storage keeps a copy of a file it has read (.tmp).
+            File.Delete(Paths.GetConfigurationPath("LogFilters.xml"));
+            File.Delete(Paths.GetConfigurationPath("LogFilters.xml") + ".tmp");
             Program.Close(root, cmd);
             Directory.Delete(folder, true);
         }
@@ -81,6 +85,24 @@ namespace Quasaren.Tests.LogViewer
             Assert.Equal(before + 1, count);
             DataTable rows = engine.GetApplicationLogs("", 0, engine.DbViewSettings.DbSettings.rowsPerPage, filter, false, false, "", 0);
             Assert.Contains(rows.Rows.Cast<DataRow>(), r => (int)r["LOGTYPE_ID"] == (int)LogType.AplicationLoggedIn && (DateTime)r["ADDED"] >= start);
+        }
+
+        // OK in the filter writes it as SaveLogFilter2File does; the list opening again reads it
+        // as LoadLogFilterFromFile does.
+        [Fact]
+        public void AFilterSavedByTheListIsReadBackWhenItOpensAgain()
+        {
+            LogFilter filter = ListsFilter();
+            filter.DLogsData[LogType.AplicationLoggedIn].Enabled = true;
+            filter.DLogsData[LogType.MotionDetected].Enabled = false;
+            filter.UserID = new List<int> { 7 };
+
+            Assert.True(Storage.Save(Paths.GetConfigurationPath("LogFilters.xml"), filter));
+
+            Assert.True(Storage.Load(Paths.GetConfigurationPath("LogFilters.xml"), out LogFilter read));
+            Assert.True(read.DLogsData[LogType.AplicationLoggedIn].Enabled);
+            Assert.False(read.DLogsData[LogType.MotionDetected].Enabled);
+            Assert.Equal(new[] { 7 }, read.UserID);
         }
     }
 
