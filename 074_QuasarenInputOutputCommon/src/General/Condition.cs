@@ -17,7 +17,7 @@ namespace Quasaren.InputOutputCommon.General
         private DateTime lastOnStamp = DateTime.MinValue;
         private InputOutputState isOn = InputOutputState.Off;
         /// <summary>
-        /// Stays -1 unless the scenario constructor sets it.
+        /// -1 unless the scenario constructor sets it (or the engine's file, read back, does).
         /// </summary>
         private int scenarioId = -1;
 
@@ -35,6 +35,10 @@ namespace Quasaren.InputOutputCommon.General
             get
             {
                 return scenarioId;
+            }
+            set
+            {
+                scenarioId = value;
             }
         }
 

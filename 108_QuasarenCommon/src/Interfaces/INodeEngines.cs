@@ -23,16 +23,18 @@ namespace Quasaren.Common.Interfaces
     }
 
     /// <summary>
-    /// Marks the engine node of the stream supervisors in the input/output tree.
+    /// The engine node of the stream supervisors in the input/output tree: its inputs are the
+    /// supervisors.
     /// </summary>
-    public interface IStreamSupervisorsNodeEngine
+    public interface IStreamSupervisorsNodeEngine : InputOutput.IInputElementList
     {
     }
 
     /// <summary>
-    /// Marks the engine node of the action counters in the input/output tree.
+    /// The engine node of the action counters in the input/output tree: its inputs are the
+    /// counters.
     /// </summary>
-    public interface IActionCounterNodeEngine
+    public interface IActionCounterNodeEngine : InputOutput.IInputElementList
     {
     }
 
