@@ -1,25 +1,37 @@
 using System;
+using System.Collections.Generic;
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Interfaces;
+using Quasaren.Common.Interfaces.InputOutput;
+using Quasaren.Common.Static;
 using static Quasaren.Vss.Configuration;
 
 namespace Quasaren.Common.Base
 {
     /// <summary>
     /// Kontrola czuwania operatora: jej ustawienia (włączenie, okno czasu między sprawdzeniami,
-    /// czas na kliknięcie) trzymane w pliku konfiguracji; jedna instancja (Instance).
+    /// czas na kliknięcie) trzymane w pliku konfiguracji; jedna instancja (Instance). W drzewie
+    /// wejść/wyjść jej wejściami są zdarzenia czuwania, które trzyma root.
     /// </summary>
     [Serializable]
-    public class Sleeper : QuasarenObject, ISleeper
+    public class Sleeper : QuasarenObject, ISleeper, IInputElementList
     {
         private const string fileconfig = "Sleeper";
 
         private static Sleeper instance;
 
-        /// <summary>Wspólna instancja, wczytana z pliku przy pierwszym użyciu.</summary>
+        /// <summary>
+        /// Wspólna instancja, wczytana z pliku przy pierwszym użyciu; nowa jest od razu zapisywana,
+        /// aby jej QuasarenId, który trzymają scenariusze, był ten sam przy następnym starcie.
+        /// </summary>
         public static Sleeper Instance
         {
-            get { return instance ?? (instance = Storage.Load<Sleeper>(fileconfig) ?? new Sleeper()); }
+            get
+            {
+                if (instance == null && (instance = Storage.Load<Sleeper>(fileconfig)) == null)
+                    (instance = new Sleeper()).SaveConfiguration();
+                return instance;
+            }
             set { instance = value; }
         }
 
@@ -39,6 +51,24 @@ namespace Quasaren.Common.Base
         {
             return QuasarenId == id ? this : null;
         }
+
+        /// <summary>Zdarzenia czuwania roota: operator śpi, nie śpi, kliknął zły przycisk.</summary>
+        public Dictionary<int, IInputBaseElement> GetInputsCollection()
+        {
+            Dictionary<int, IInputBaseElement> inputs = new Dictionary<int, IInputBaseElement>();
+            IQuasarenRoot root = Root.BaseQuasarenRoot;
+            if (root != null)
+            {
+                inputs.Add(0, root.UserIsSleepingEvt);
+                inputs.Add(1, root.UserIsNotSleepingEvt);
+                inputs.Add(2, root.UserClickedBadButtonEvt);
+            }
+            return inputs;
+        }
+
+        public string NameElement => StaticTexts.text_sleeperEvents;
+
+        public string DescriptionElement => null;
 
         public bool SaveConfiguration()
         {
