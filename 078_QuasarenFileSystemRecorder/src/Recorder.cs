@@ -4537,18 +4537,18 @@ namespace Quasaren.FileSystem.Recorder
 			{
 				get
 				{
-					// OFF is returned once, on the first poll after the recorder closes, while
-					// checkCount is 1. Raising checkCount to 2 makes later polls report ON.
+					// ON is returned once, on the first poll after the recorder closes, while
+					// checkCount is 1. Raising checkCount to 2 makes later polls report OFF.
 					if (isOpen != rec.IsOpen)
 					{
 						isOpen = rec.IsOpen;
 						if (!isOpen && rec.checkCount == 1)
 						{
 							rec.checkCount++;
-							return InputOutputState.OFF;
+							return InputOutputState.ON;
 						}
 					}
-					return InputOutputState.ON;
+					return InputOutputState.OFF;
 				}
 			}
 

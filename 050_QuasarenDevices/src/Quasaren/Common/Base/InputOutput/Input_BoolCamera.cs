@@ -10,7 +10,8 @@ using global::Quasaren.Devices;
 
 /// <summary>
 /// Base for a camera-bound on/off input: it either polls CheckCondition or waits for
-/// SetOnChangesState, and IsOn reports Changes once per event, otherwise On.
+/// SetOnChangesState, and IsOn reports Changes once per event, otherwise Off (its mask fires on
+/// any state but Off).
 /// </summary>
 [Serializable]
 public abstract class Input_BoolCamera : IInputBoolElement
@@ -81,7 +82,7 @@ public abstract class Input_BoolCamera : IInputBoolElement
             }
             else
             {
-                return InputOutputState.On;
+                return InputOutputState.Off;
             }
         }
     }
