@@ -148,12 +148,11 @@ namespace Quasaren.InputOutputCommon.Counters
         }
 
         /// <summary>
-        /// Turns the loaded counters into working copies (values carry over, no conditions fire)
-        /// and shows them.
+        /// Shows the loaded counters. They work as they were read, with the scenarios' conditions
+        /// read with them (a copy would drop those).
         /// </summary>
         public void StartActionCountersList()
         {
-            Counters = new ActionCounters(Counters);
             DisplayOnServer_AllCounters();
         }
         #endregion IActionCountersEngine
