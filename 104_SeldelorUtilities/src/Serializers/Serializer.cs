@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Xml.Serialization;
@@ -7,6 +8,7 @@ using MessagePack;
 using MessagePack.Resolvers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
+using Newtonsoft.Json.Serialization;
 
 namespace Seldelor.Utilities.Serializers
 {
@@ -22,11 +24,25 @@ namespace Seldelor.Utilities.Serializers
             MessagePackSerializerOptions.Standard.WithResolver(ContractlessStandardResolverAllowPrivate.Instance);
 
         // Object-typed members (a command's value, for example) keep their type name, so the
-        // reader gets the same class back and not a bare JSON object.
+        // reader gets the same class back and not a bare JSON object. Members the objects mark
+        // [XmlIgnore] (an I/O point's device, values derived from others) are left out, as the XML
+        // serializer leaves them out.
         private static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings
         {
-            TypeNameHandling = TypeNameHandling.Auto
+            TypeNameHandling = TypeNameHandling.Auto,
+            ContractResolver = new XmlIgnoreContractResolver()
         };
+
+        private sealed class XmlIgnoreContractResolver : DefaultContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                JsonProperty property = base.CreateProperty(member, memberSerialization);
+                if (Attribute.IsDefined(member, typeof(XmlIgnoreAttribute), true))
+                    property.Ignored = true;
+                return property;
+            }
+        }
 
         public Serializer(SerializationMethod method)
         {

@@ -67,8 +67,10 @@ namespace Quasaren.Common.Base.DIO
 
         /// <summary>
         /// Reading this property changes state. Each read while the value is true increments
-        /// valueOnCount, and On is returned only on the read where the count is exactly 1.
+        /// valueOnCount, and On is returned only on the read where the count is exactly 1. Left
+        /// out of the state sent to remote clients, whose writing would take the scenarios' On.
         /// </summary>
+        [XmlIgnore]
         public InputOutputState IsOn
         {
             get
