@@ -14,12 +14,14 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Static;
 using Quasaren.Config.Config_GUI;
 using Quasaren.Config.Config_GUI.Controls;
+using Quasaren.Config.Config_GUI.Nodes;
 using Quasaren.Devices;
 using Quasaren.Devices.PlayerDev;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Forms.NBase_GUI.Forms;
+using Quasaren.Net.ApplicationServers.Controls;
 using Quasaren.Root;
 using Quasaren.Tests.DeviceFactory;
 using Seldelor.Utilities.Serializers;
@@ -36,7 +38,8 @@ namespace Quasaren.Tests.ConfigGUI
     /// by address (070 CtrlAddDeviceIP) or from a search (CtrlSearchDevices) through 005's factory
     /// into the root, which refuses an IP device without a licence; the device selected opens in
     /// the editor below the list (DevConfigControl), whose name the page saves; Remove takes the
-    /// device out of the root and the saved configuration.
+    /// device out of the root and the saved configuration. The general page edits the function
+    /// server on 558 on one page.
     /// </summary>
     [Collection("Root")]
     public class DevicesPageTests
@@ -224,6 +227,37 @@ namespace Quasaren.Tests.ConfigGUI
 
                 Assert.Empty(root.Devices.Devices);
                 Assert.Empty(SavedDevices(d => d.Count == 0));
+            });
+        }
+
+        [Fact]
+        public void OnePageEditsTheFunctionServerOn558AndItsEditIsSaved()
+        {
+            WithPage(null, () => new Configure(), (root, page) =>
+            {
+                var server = (global::Quasaren.Net.WWWFunctionServer.WWWFunctionServer)Root.WWWFunctionServer;
+                Assert.Same(server, Root.HttpServer);
+                int port = server.Configure.Port;
+                try
+                {
+                    page.Tree.SelectedNode = page.Tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).OfType<WebConfigNode>().Single();
+                    Application.DoEvents();
+                    Control panel = page.Controls.Find("panel_control", true).Single();
+                    CtrlWWWFunctionServer serverPage = Assert.IsType<CtrlWWWFunctionServer>(panel.Controls.Cast<Control>().Single());
+
+                    ((NumericUpDown)serverPage.Controls.Find("numericUpDown_WWWFunctionPort", true).Single()).Value = port + 1;
+                    Assert.True(page.IsChanged());
+                    page.Save();
+
+                    var saved = new global::Quasaren.Net.WWWFunctionServer.WWWFunctionServer();
+                    Assert.True(saved.LoadConfig());
+                    Assert.Equal(port + 1, saved.Configure.Port);
+                }
+                finally
+                {
+                    // The server's settings are the machine's: the program saves them back when it closes.
+                    server.Configure.Port = port;
+                }
             });
         }
     }

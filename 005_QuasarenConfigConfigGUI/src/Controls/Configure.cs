@@ -140,8 +140,8 @@ namespace Quasaren.Config.Config_GUI.Controls
             { typeof(SmtpConfigNode), () => new Quasaren.Net.SMTP_GUI.Controls.CtrlSMTPConfig(true) },
             { typeof(FtpSettingsNode), () => new Quasaren.Net.FTPClient_GUI.Controls.CtrlFTPClientConfig(true) },
             { typeof(ModemSettingsNode), () => new CtrlModemSettings(LoadModemSettings()) },
-            // The HTTP server's page edits Root.HttpServer; a program that sets none gets the function server's page only.
-            { typeof(WebConfigNode), () => Root.HttpServer == null ? new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) : new PagesPanel(new Quasaren.Net.ApplicationServers.Controls.CtrlHttpServer(), new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer()) },
+            // The function server on 558 is also Root.HttpServer: one page edits it.
+            { typeof(WebConfigNode), () => new Quasaren.Net.ApplicationServers.Controls.CtrlWWWFunctionServer() },
             { typeof(FirewallNode), () => new Firewall_GUI.Controls.FirewallControl() },
             { typeof(Nodes.WatchDog), () => new WatchDogConfigure { Watchdog = Root.BaseQuasarenRoot.WatchDog } },
             { typeof(BackupConfigNode), () => new Quasaren.BackUpWriter.BackUpWriterCommon.Controls.CtrlBackup_VSS() },
@@ -253,69 +253,6 @@ namespace Quasaren.Config.Config_GUI.Controls
                 panels.Clear();
             }
             base.Dispose(disposing);
-        }
-
-        /// <summary>
-        /// The panel of a node with several pages, one above the other; IsChanged, Save and Reset act
-        /// on each page.
-        /// </summary>
-        private class PagesPanel : Panel, IClose, ISave
-        {
-            private readonly Control[] pages;
-
-            public PagesPanel(params Control[] pages)
-            {
-                this.pages = pages;
-                AutoScroll = true;
-                // Docked to the top, the page added last stands highest.
-                for (int i = pages.Length - 1; i >= 0; i--)
-                {
-                    pages[i].Dock = DockStyle.Top;
-                    Controls.Add(pages[i]);
-                }
-            }
-
-            public bool IsChanged()
-            {
-                foreach (Control page in pages)
-                    if (page is IClose && ((IClose)page).IsChanged())
-                        return true;
-                return false;
-            }
-
-            public bool Save()
-            {
-                bool result = true;
-                foreach (Control page in pages)
-                    if (page is ISave && !((ISave)page).Save())
-                        result = false;
-                return result;
-            }
-
-            public bool Reset()
-            {
-                foreach (Control page in pages)
-                    if (page is IClose)
-                        ((IClose)page).Reset();
-                return true;
-            }
-
-            [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-            public TreeNode Node
-            {
-                get { return null; }
-                set
-                {
-                    foreach (Control page in pages)
-                        if (page is IClose)
-                            ((IClose)page).Node = value;
-                }
-            }
-
-            public string GetInfoChange()
-            {
-                return "";
-            }
         }
 
         private void InitializeComponent()
