@@ -140,7 +140,7 @@ namespace Quasaren.Common.Enums.Devices
         Stop = Stopped,
         PlayRecord = Playback,
         PlayForward1 = Playback,
-        PlayBack = PlaybackReverse,
+        PlayBack = PlaybackBackward,
         PlaybackRewind = PlaybackReverse,
         PlayPause = PlaybackPause,
         PlaybackPaused = PlaybackPause,
@@ -162,9 +162,8 @@ namespace Quasaren.Common.Enums.Devices
         Streaming,
 
         // States the drivers and players use (PlaybackBackward is its own state: PlayerCell draws it apart from PlaybackReverse), then their other spellings
+        // (the players' and readers' names of forward play, reverse play and pause are those of Playback, PlaybackBackward and PlaybackPause)
         ACQUISITION = 22,
-        Back,
-        Backward,
         Begin,
         Busy,
         CLOSED,
@@ -179,10 +178,7 @@ namespace Quasaren.Common.Enums.Devices
         ECameraState_FailedToConnect,
         Empty,
         Error,
-        FastBack,
         FileConnected,
-        Forward,
-        ForwardPlay,
         LOCKED,
         LimitExceed,
         LiveUnsupportable,
@@ -195,13 +191,7 @@ namespace Quasaren.Common.Enums.Devices
         Off,
         Online,
         Open,
-        Pause,
-        Paused,
-        Play,
-        PlayForward,
         PlaybackBackward,
-        Playing,
-        PlayingPause,
         Preview,
         READY,
         Recording,
@@ -229,7 +219,18 @@ namespace Quasaren.Common.Enums.Devices
         ready = READY,
         idle = Idle,
         closed = CLOSED,
-        PLAY = Play
+        PLAY = Play,
+        Play = Playback,
+        Playing = Playback,
+        PlayForward = Playback,
+        ForwardPlay = Playback,
+        Forward = Playback,
+        FastBack = PlaybackBackward,
+        Back = PlaybackBackward,
+        Backward = PlaybackBackward,
+        Pause = PlaybackPause,
+        Paused = PlaybackPause,
+        PlayingPause = PlaybackPause
     }
 
     /// <summary>
