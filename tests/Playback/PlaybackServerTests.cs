@@ -1,21 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using System.Linq;
 using System.Threading;
 using Quasaren.App;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
-using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Common.Interfaces.NBuffer;
 using Quasaren.Devices;
-using Quasaren.Devices.VirtualCamera;
-using Quasaren.Net.PlaybackServer.PlayBackClient;
+using Quasaren.Devices.QUASARENDevice;
+using Quasaren.Net.PlaybackServer.PlaybackCamera;
+using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Root;
 using Xunit;
 using PlaybackServer = Quasaren.Net.PlaybackServer.PlaybackServer_Engine.PlaybackServer;
@@ -25,8 +24,10 @@ namespace Quasaren.Tests.Playback
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The playback server (062) on 127.0.0.1 serves a recorded camera of this server to the playback
-    /// client (044), as a remote QUASAREN's player asks for it: login, camera, start time, frames.
+    /// The playback server (062) the start opens on 557 serves a recorded camera of this server to
+    /// a remote QUASAREN's player: the player's playback camera of the server's camera (044
+    /// PlaybackChannel over PlaybackClient) logs in, picks the camera and gets its recorded frames
+    /// as it plays.
     /// </summary>
     [Collection("Root")]
     public class PlaybackServerTests
@@ -48,64 +49,66 @@ namespace Quasaren.Tests.Playback
         }
 
         [Fact]
-        public void ClientLogsInPicksTheCameraAndGetsItsRecordedFramesInOrder()
+        public void RemotePlayerPlaysTheServersRecordedFramesInOrder()
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
-            var server = new PlaybackServer();
-            var oldServer = Root.PlayBackServer;
-            PlaybackClient client = null;
+            IVirtualCamera playing = null;
+            QuasarenDevice remote = null;
             try
             {
                 var device = new ConnectedDevice();
                 var camera = new RecordedCamera(device);
                 device.Streams.Add(camera);
+                // The camera's setting "share through the servers".
+                ((IRtpMediaSource)camera).Enable = true;
                 Assert.True(Root.BaseQuasarenRoot.Devices.Add(device, -1, false), "add");
                 // The group's setting "access to all devices"; the server checks it for the camera.
                 Root.BaseQuasarenRoot.UserManager.GetUser(new Login("root", "pass", true)).OwnerGroup.AllowAccessToAllDevices = true;
                 Assert.True(camera.Record.CreateBoxSpace(Path.Combine(folder, "rec"), 50000000, null), "box");
-                DateTime start = DateTime.Today.AddHours(12).AddSeconds(15);
-                for (int i = 0; i < 6; i++)
+                DateTime start = DateTime.Today.AddDays(-1).AddHours(12);
+                for (int i = 0; i < 7; i++)
                 {
-                    // Larger than the recorder's write buffer, so each frame reaches the file at once.
-                    IDataItem item = new DataFrame(new HeadFrameVideo { FrameType = i % 3 == 0 ? FrameType.vMPEG4_I : FrameType.vMPEG4_P }, new byte[140000]) { DataTimeStamp = start.AddMilliseconds(100 * i) };
+                    // Larger than the recorder's write buffer, so each frame reaches the file at once;
+                    // the last opens the next minute, which closes the first into the day's index.
+                    DateTime stamp = i < 6 ? start.AddMilliseconds(100 * i) : start.AddMinutes(1);
+                    IDataItem item = new DataFrame(new HeadFrameVideo { FrameType = i % 3 == 0 ? FrameType.vMPEG4_I : FrameType.vMPEG4_P }, new byte[140000]) { DataTimeStamp = stamp };
                     Assert.True(camera.Record.Rec(ref item));
                 }
+                var server = Assert.IsType<PlaybackServer>(Root.PlayBackServer);
+                Assert.Equal(557, server.Configure.Port);
+                Assert.True(server.IsServerRunning(), "running");
 
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                Root.PlayBackServer = server;
-                server.Configure.Port = port;
-                server.Open();
-                for (int i = 0; i < 200 && !server.IsServerRunning(); i++)
+                // The remote QUASAREN's device of this server, connected to its remote-client server
+                // (555) as the remote program connects it; the player's playback camera of the
+                // server's camera as it shows on that device.
+                remote = new QuasarenDevice { Address = new AddressIP("127.0.0.1"), QuasarenPort = 555, Login = "root", Password = "pass" };
+                Assert.Equal(ReturnCode.OK, remote.Connect());
+                ICamera stream = null;
+                for (int i = 0; i < 500 && (stream = remote.Cameras.FirstOrDefault(c => ((IMediaPath)c).Path == camera.RtspServerPath)) == null; i++)
                     Thread.Sleep(10);
+                playing = Assert.IsAssignableFrom<ICamera>(stream).CreatePlaybackChannel();
+                Assert.IsType<PlaybackChannel>(playing);
 
-                // As an export asks (PlaybackChannel with aviExport): connect, log in and pick the
-                // camera before the constructor returns. The client's own camera is the playback
-                // camera of the same stream on a connected device.
-                IVirtualCamera playing = camera.CreatePlaybackChannel();
-                client = new PlaybackClient(new AddressIP("127.0.0.1"), port, camera.RtspServerPath, "root", "pass", playing, true);
-                Assert.True(client.IsLogged, "logged");
-                client.Initialize(start, start.Hour, start.Minute, start.Second);
-                Assert.True(client.IsInitialize, "init");
-
-                // The player plays forward; the client then asks for frames in batches.
-                ((VirtualCamera)playing).State = ECameraState.Play;
-                var stamps = new List<DateTime>();
-                DataFrame frame;
-                while (stamps.Count < 6 && (frame = client.GetNextFrame(DateTime.MinValue)) != null && frame.data?.Length > 0)
-                    stamps.Add(frame.DataTimeStamp);
-                Assert.Equal(new[] { 0, 100, 200, 300, 400, 500 }, stamps.ConvertAll(s => (int)(s - start).TotalMilliseconds));
+                // As the player's camera row asks: the reader at the time picked, Play, and the
+                // player's clock running over the recording.
+                playing.InitializeReader(start, start.Hour, start.Minute, start.Second, false);
+                playing.PlayablePlay();
+                var stamps = new List<int>();
+                for (int i = 0; i < 500 && stamps.LastOrDefault() != 500; i++)
+                {
+                    Thread.Sleep(10);
+                    playing.MinMaxDateTime = start.AddMilliseconds(500);
+                    stamps = playing.DataBuffer.ToListVideoOnly().ConvertAll(f => (int)(f.DataTimeStamp - start).TotalMilliseconds);
+                }
+                Assert.Equal(new[] { 0, 100, 200, 300, 400, 500 }, stamps);
             }
             finally
             {
-                ((IPlaybackReader)client)?.Release();
-                server.Close();
-                Root.PlayBackServer = oldServer;
+                playing?.Release();
+                remote?.Disconnect();
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }

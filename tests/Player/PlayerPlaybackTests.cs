@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Quasaren.App;
-using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
@@ -81,26 +79,26 @@ namespace Quasaren.Tests.Player
                 cameraNode.SelectedStamp(start, false, true);
                 MethodInfo setVideoState = typeof(DeviceNode).GetMethod("SetVideoState", BindingFlags.Instance | BindingFlags.NonPublic);
 
-                // Play: the player's clock runs to the last frame.
+                // Play: the player's clock runs to the middle of the recording.
                 setVideoState.Invoke(deviceNode, new object[] { ECameraState.Play, true });
-                for (int i = 0; i < 300 && Shown(playback, start).LastOrDefault() != 1000; i++)
+                for (int i = 0; i < 300 && Shown(playback, start).LastOrDefault() != 600; i++)
                 {
                     Thread.Sleep(10);
-                    cameraNode.SetMinMaxPlayerStamp(start.AddMilliseconds(1000));
+                    cameraNode.SetMinMaxPlayerStamp(start.AddMilliseconds(600));
                 }
-                Assert.Equal(new[] { 0, 200, 400, 600, 800, 1000 }, Shown(playback, start));
+                Assert.Equal(new[] { 0, 200, 400, 600 }, Shown(playback, start));
 
-                // Reverse: the clock runs back over the minute.
+                // Reverse: the clock runs back to the start.
                 setVideoState.Invoke(deviceNode, new object[] { ECameraState.PlayBackward, false });
                 Assert.Equal(ECameraState.PlaybackBackward, playback.State);
-                for (int ms = 1000; ms >= 0; ms -= 20)
+                for (int ms = 600; ms >= 0; ms -= 10)
                 {
                     cameraNode.SetMinMaxPlayerStamp(start.AddMilliseconds(ms));
                     Thread.Sleep(20);
                 }
-                List<int> back = Shown(playback, start);
-                Assert.True(back.Count >= 3, string.Join(",", back));
-                Assert.Equal(back.OrderByDescending(ms => ms), back);
+                for (int i = 0; i < 100 && Shown(playback, start).Count < 3; i++)
+                    Thread.Sleep(10);
+                Assert.Equal(new[] { 400, 200, 0 }, Shown(playback, start));
             }
             finally
             {
