@@ -81,11 +81,11 @@ namespace Quasaren.Common.Enums
         Disable = Off,
         NoRecord = Off,
         Timer = Schedule,
-        AllTheTime = 2,
-        FullTime = AllTheTime,
+        AllTheTime = Schedule,
+        FullTime = Schedule,
 
         Scheduled = Schedule,
-        ActivateRecordingSchedule = 3
+        ActivateRecordingSchedule = Schedule
     }
 
     /// <summary>
