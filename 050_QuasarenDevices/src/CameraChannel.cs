@@ -785,8 +785,8 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
     public Schedule Schedule
     {
         // A division stream uses its main stream's schedule. Otherwise it is looked up by GUID,
-        // then the first global schedule is used, then an empty one. The setter keeps the GUID in
-        // step so the choice is saved.
+        // then the first global schedule is used, then a new one, which joins the global schedules
+        // (saved with them). The setter keeps the GUID in step so the choice is saved.
         get
         {
             if (IsDivisionStream) return ((ICamera)StreamMain).Schedule;
@@ -803,6 +803,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                 else
                 {
                     Schedule = new Schedule();
+                    Root.RecorderSchedules.Add(_schedule);
                 }
             }
 

@@ -176,5 +176,30 @@ namespace Quasaren.Tests.Recorder
                 }
             });
         }
+
+        /// <summary>The configuration's camera.</summary>
+        static ICamera Camera => (ICamera)root.Devices.Devices.Single().Channels.Single();
+
+        /// <summary>The program closed (it saves its configuration) and started again.</summary>
+        static void Restart(string folder)
+        {
+            Program.Close(root, cmd);
+            root = Program.Open(cmd, folder);
+        }
+
+        [Fact]
+        public void AScheduleEditedOnAFreshConfigurationIsThereAfterARestart()
+        {
+            WithProgram(folder =>
+            {
+                using (FormSchedule form = ScheduleWindow(Camera, out ScheduleBarContainer bars))
+                {
+                    bars.fillScheduleColumn(40);
+                    form.Camera = Camera;
+                }
+                Restart(folder);
+                Assert.Equal(DefaultStates.Record, Camera.Schedule.ScheduleWeek[0].States[40]);
+            });
+        }
     }
 }
