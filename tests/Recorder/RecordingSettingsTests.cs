@@ -201,5 +201,43 @@ namespace Quasaren.Tests.Recorder
                 Assert.Equal(DefaultStates.Record, Camera.Schedule.ScheduleWeek[0].States[40]);
             });
         }
+
+        /// <summary>Typed into a cell of the grid: F2 starts the edit, the text goes to the cell's editor.</summary>
+        static void Type(DataGridView grid, DataGridViewCell cell, string text)
+        {
+            grid.CurrentCell = cell;
+            Message f2 = Message.Create(grid.Handle, 0x0100, (IntPtr)Keys.F2, IntPtr.Zero);
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { f2 });
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void PreAndPostAlarmEditedInTheRecorderWindowAreAppliedAndSaved()
+        {
+            WithProgram(folder =>
+            {
+                Assert.True(Camera.Record.CreateBoxSpace(Path.Combine(folder, "rec"), 50000000, null));
+                // The list shows the devices the logged-in user sees.
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                using (DeviceListRecorderForm form = new DeviceListRecorderForm())
+                {
+                    form.Show();
+                    // The window fills its rows from the cameras every 2 s.
+                    for (DateTime end = DateTime.Now.AddSeconds(2.5); DateTime.Now < end; Thread.Sleep(10))
+                        Application.DoEvents();
+                    var list = (DeviceListRecorder2)form.Controls.Find("deviceListRecorder", true)[0];
+                    TreeGridView grid = list.Controls.OfType<TreeGridView>().Single();
+                    CameraNode row = grid.Rows.OfType<CameraNode>().Single();
+                    Type(grid, row.Cells[DeviceListRecorder2.COLUMN_PREALARM], "7");
+                    Type(grid, row.Cells[DeviceListRecorder2.COLUMN_POSTALARM], "9");
+                    // The window's Apply, but for the playback server's stop it asks about first.
+                    Assert.True(list.CanApply());
+                    list.Save();
+                }
+                Restart(folder);
+                Assert.Equal(new[] { 7, 9 }, new[] { Camera.RecorderSettings.PreAlarm, Camera.RecorderSettings.PostAlarm });
+            });
+        }
     }
 }

@@ -53,6 +53,9 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Controls
             treeGridView1.AllowUserToDeleteRows = false;
             treeGridView1.AllowUserToResizeRows = false;
             treeGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            // The editable cells start an edit on a key or F2 (the tree grid edits only when told).
+            treeGridView1.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+            treeGridView1.CellEndEdit += treeGridView1_CellEndEdit;
             treeGridView1.Columns.Add(new TreeGridColumn { HeaderText = StaticTexts.text_name, ReadOnly = true });
             AddColumn(StaticTexts.text_path, false);
             AddColumn(StaticTexts.text_size + " [GB]", false);
@@ -234,6 +237,23 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Controls
             foreach (DeviceNode node in DeviceNodes)
                 node.RefreshSpaceAndRootFolder();
             RefreshValues();
+        }
+
+        /// <summary>
+        /// The typed days and seconds go into the row as the numbers its node compares and applies.
+        /// </summary>
+        private void treeGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            var node = treeGridView1.Rows[e.RowIndex] as CameraNode;
+            int value;
+            if (node == null || !int.TryParse(Convert.ToString(node.Cells[e.ColumnIndex].Value), out value))
+                return;
+            if (e.ColumnIndex == COLUMN_PREALARM)
+                node.SetPreAlarm(value);
+            else if (e.ColumnIndex == COLUMN_POSTALARM)
+                node.SetPostAlarm(value);
+            else if (e.ColumnIndex == COLUMN_DELETE)
+                node.SetDeleteAfter(value);
         }
 
         /// <summary>
