@@ -1,12 +1,16 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Devices.PlayerDev;
 using Quasaren.Forms;
 using Quasaren.Forms.Controls;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Root;
 using Quasaren.Video;
 using WeifenLuo.WinFormsUI.Docking;
@@ -114,6 +118,81 @@ namespace Quasaren.Tests.VideoWall
                 Assert.Equal(new[] { 5 }, video.WindowActive.Cameras.Where(cp => cp.IsActive).Select(cp => cp.Index));
                 Assert.Equal(Color.Blue.ToArgb(), ((Color)video.WindowActive.Cameras[5].BorderFirstColor).ToArgb());
                 Assert.Equal(Color.Gray.ToArgb(), ((Color)video.WindowActive.Cameras[0].BorderFirstColor).ToArgb());
+            });
+        }
+
+        /// <summary>
+        /// A message put in Mono's own queue (XplatUI), which the loop of a drag reads the mouse from.
+        /// </summary>
+        private static void Post(IntPtr window, int message)
+        {
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public,
+                null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null).Invoke(null, new object[] { window, Enum.ToObject(msg, message), IntPtr.Zero, IntPtr.Zero });
+        }
+
+        /// <summary>
+        /// The row dragged with the mouse onto the point of the target: the button pressed on the
+        /// row and moved off it, the pointer over the target, the button released there once the
+        /// target has seen the drag come in.
+        /// </summary>
+        private static void Drag(TreeGridView grid, DataGridViewRow row, Control target, Point at)
+        {
+            Cursor.Position = target.PointToScreen(at);
+            Pump();
+            IntPtr window = grid.Handle;
+            int entered = 0;
+            DragEventHandler enter = (s, e) => entered++;
+            target.DragEnter += enter;
+            Post(window, 0x0200);
+            Post(window, 0x0200);
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                System.Threading.SpinWait.SpinUntil(() => entered > 0, 5000);
+                System.Threading.Thread.Sleep(300);
+                Post(window, 0x0202);
+            });
+            Rectangle cell = grid.GetCellDisplayRectangle(0, row.Index, false);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseMove" })
+                typeof(TreeGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {
+                    new MouseEventArgs(MouseButtons.Left, 1, cell.X + (handler == "OnMouseDown" ? 5 : 40), cell.Y + 5, 0) });
+            target.DragEnter -= enter;
+            Pump();
+        }
+
+        // The device list (View > Device list) beside the wall: a camera dragged onto a tile, then
+        // another onto the next tile, both land.
+        [Fact]
+        public void TwoCamerasDraggedOneAfterTheOtherOntoTwoTilesBothLand()
+        {
+            WithWall(wall =>
+            {
+                PlayerDevice device = new PlayerDevice { Visible = true };
+                for (int i = 0; i < 2; i++)
+                    device.Cameras.Add(new PlayerChannel(device, i + 1) { Visible = true });
+                Assert.True(Quasaren.Common.Root.BaseQuasarenRoot.Devices.Add(device));
+                DevicesSaver granted = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver;
+                Assert.True(granted.AddDevice(device.QuasarenId));
+                foreach (var camera in device.Cameras)
+                    granted.AddElement(device.QuasarenId, camera.QuasarenId);
+                FormQuasaren main = (FormQuasaren)wall.DockPanel.FindForm();
+                main.ShowDeviceList();
+                DockContent list = main.DockPanel.Contents.OfType<DockContent>().Single(c => c.Name == "deviceList");
+                list.DockState = DockState.DockLeft;
+                Pump();
+                TreeGridView grid = (TreeGridView)list.Controls.Find("treeGridView1", true)[0];
+                grid.Nodes[0].Expand();
+
+                VideoPtzControl1 video = wall.VideoPtzControl10;
+                for (int i = 0; i < 2; i++)
+                {
+                    RectangleF tile = video.WindowActive.Cameras[i].WindowF;
+                    Drag(grid, grid.Rows[i + 1], video, new Point((int)((tile.X + tile.Width / 2) * video.Width), (int)((tile.Y + tile.Height / 2) * video.Height)));
+                }
+                // CtrlDeviceList.Dispose trips on Mono's ToolStripDropDownItem (see tests/DeviceList):
+                // the list leaves its window before the main window is closed.
+                list.Controls.Clear();
+                Assert.Equal(device.Cameras, video.WindowActive.Cameras.Take(2).Select(cp => cp.Icamera));
             });
         }
     }

@@ -113,7 +113,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         public bool ShowFormHint { get; set; }
 
         /// <summary>
-        /// True from the start of a drag of this grid's rows until the mouse button is released.
+        /// True from the start of a drag of this grid's rows until the drag ends.
         /// </summary>
         [DefaultValue(false)]
         public bool OnDrag { get; set; }
@@ -471,6 +471,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                     dragStart = Point.Empty;
                     if (DragBegin != null)
                         DragBegin(this, new DragEventArgs(null, (int)Control.ModifierKeys, e.X, e.Y, DragDropEffects.All, DragDropEffects.None));
+                    // DoDragDrop's loop swallows the button's release: the drag ends when the handler returns.
+                    OnDrag = false;
                 }
             }
         }
