@@ -700,7 +700,7 @@ namespace Quasaren.Forms.Controls
             // Обработка DragEnter
             // Возможно перетащить камеру или устройство.
             if (e.Data.GetDataPresent(typeof(CameraDragBox)) || e.Data.GetDataPresent(typeof(DeviceDragBox)) || e.Data.GetDataPresent(typeof(DragBoxElement<IStreamsGroup>)))
-                e.Effect = DragDropEffects.Copy;
+                e.Effect = DragDropEffects.Link;
             else
                 e.Effect = DragDropEffects.None;
         }
