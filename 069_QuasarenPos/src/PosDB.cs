@@ -50,7 +50,8 @@ namespace Quasaren.Pos
                 UserID = "SYSDBA",
                 Password = "masterkey",
                 Charset = "UTF8",
-                Dialect = 3
+                Dialect = 3,
+                Pooling = false
             }.ToString();
         }
 

@@ -125,7 +125,8 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                 UserID = "SYSDBA",
                 Password = "masterkey",
                 Charset = "UNICODE_FSS",
-                Dialect = 3
+                Dialect = 3,
+                Pooling = false
             } ).ToString();
 
             // if the database doesn't exist, 

@@ -1226,6 +1226,8 @@ namespace Quasaren.LogSystem.LogSystem_Engine
         private void CloseDataBase(ICmd cmd)
         {
             _db.CloseDB();
+            lock (_dbReader)
+                _dbReader.CloseDB();
         }
 
         private bool IsRowExist(Enum pri, string table)

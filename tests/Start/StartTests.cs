@@ -1,4 +1,6 @@
+using FirebirdSql.Data.FirebirdClient;
 using Quasaren.App;
+using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
 using Xunit;
 
@@ -32,6 +34,35 @@ namespace Quasaren.Tests.Start
             finally
             {
                 Directory.Delete(folder, true);
+            }
+        }
+
+        // Embedded Firebird detaches what its connection pool still holds at process exit, and under
+        // Mono that detach may never return (File > Exit left the process running): closing the start
+        // detaches the log engine's connections, writer and reader, from the day's database.
+        [Fact]
+        public void ClosingTheStartLeavesNoAttachmentOnTheDaysLogDatabase()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            // The day's file is made from Source/logsdb.fdb next to the program: under the test host, from the tree.
+            string day = LogDB.PathToFileDB(DateTime.Now);
+            Directory.CreateDirectory(Quasaren.Common.Static.Paths.LogDirectory);
+            if (!File.Exists(day))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            // The event log's read of today's events opens the engine's reader on the day's file.
+            Quasaren.Common.Base.LogSystem.LogFilter today = new Quasaren.Common.Base.LogSystem.LogFilter(true) { DateTimeStart = DateTime.Today, DateTimeEnd = DateTime.Now };
+            ((LogSystemMain)Quasaren.Common.Root.LogSystemObject).GetApplicationLogs("", 0, 1, today, false, false, "", 0);
+            Program.Close(root, cmd);
+            Directory.Delete(folder, true);
+
+            using (FbConnection con = new FbConnection(new FbConnectionStringBuilder { Database = day, ServerType = FbServerType.Embedded, UserID = "SYSDBA", Password = "masterkey", Pooling = false }.ToString()))
+            using (FbCommand attachments = new FbCommand("SELECT COUNT(*) FROM MON$ATTACHMENTS WHERE MON$SYSTEM_FLAG = 0 AND MON$ATTACHMENT_ID <> CURRENT_CONNECTION", con))
+            {
+                con.Open();
+                Assert.Equal(0, Convert.ToInt32(attachments.ExecuteScalar()));
             }
         }
     }
