@@ -65,5 +65,15 @@ namespace Quasaren.Tests.Start
                 Assert.Equal(0, Convert.ToInt32(attachments.ExecuteScalar()));
             }
         }
+
+        // The default folders (108 DefaultPaths) are stored relative to the data folder and read back
+        // under it: under Mono "/PDB" was the filesystem's root.
+        [Fact]
+        public void TheDefaultFoldersLieUnderTheDataFolder()
+        {
+            SettingsAndPermissions.ApplicationSettings.DefaultPaths defaults = new SettingsAndPermissions.ApplicationSettings.DefaultPaths();
+            foreach (string dir in new[] { defaults.PdbDirectory, defaults.DefaultExportPath, defaults.QuasarenTempDirectory, defaults.QuasarenImagesDirectory })
+                Assert.StartsWith(Quasaren.Common.Static.Paths.AppDataDirectory + Path.DirectorySeparatorChar, Quasaren.Common.Static.Paths.GetFullPath(dir));
+        }
     }
 }

@@ -183,12 +183,13 @@ namespace SettingsAndPermissions.ApplicationSettings
                 if (dir.StartsWith(Paths.AppDataDirectory))
                 {
                     // Example: with a data directory of "C:\Data\App", "C:\Data\App\Temp" becomes
-                    // "\Temp". The leading separator is kept.
-                    return dir.Remove(0, Paths.AppDataDirectory.Length);
+                    // "\Temp". The leading separator is kept as a backslash, the platform's or not
+                    // (under Mono "/Temp" would be the root's), as GetFullPath reads it.
+                    return "\\" + dir.Remove(0, Paths.AppDataDirectory.Length).TrimStart('\\', '/');
                 }
                 else if (dir.StartsWith(Paths.AppDirectory))
                 {
-                    return dir.Remove(0, Paths.AppDirectory.Length);
+                    return "\\" + dir.Remove(0, Paths.AppDirectory.Length).TrimStart('\\', '/');
                 }
             }
             return dir;
