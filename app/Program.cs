@@ -61,11 +61,12 @@ namespace Quasaren.App
             {
                 if (LogIn())
                 {
-                    // Kreator pierwszego uruchomienia (005); po jego zmianach użytkownik loguje się od nowa.
-                    if (FirstRunWizard() && !LogIn())
-                        return;
                     FormQuasaren main = new FormQuasaren();
                     Root.WindowMain = main;
+                    // Kreator pierwszego uruchomienia (005), gdy okno główne już jest: jego strona
+                    // urządzeń otwiera w nim ścianę wideo. Po jego zmianach użytkownik loguje się od nowa.
+                    if (FirstRunWizard() && !LogIn())
+                        return;
                     // Sterownik klawiatury (042): skonfigurowany tylko wtedy, gdy znalazł swoją klawiaturę.
                     var controller = new global::Quasaren.Controller.VideoTecDCZ.VideoTecDCZ_controller(main.Handle);
                     if (controller.Enabled)
