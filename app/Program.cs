@@ -18,6 +18,7 @@ using Quasaren.Common.Interfaces.Licenses;
 using Quasaren.Common.Services;
 using Quasaren.Common.WebServer;
 using Quasaren.Common.WebServer.Abstractions.Sessions;
+using Quasaren.Config;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa;
 using Quasaren.InputOutputModule.InputOutputEngine;
@@ -59,13 +60,16 @@ namespace Quasaren.App
             watch?.SendStartedNotification();
             try
             {
-                if (LogIn())
+                if (AutoLogIn() || LogIn())
                 {
                     FormQuasaren main = new FormQuasaren();
                     Root.WindowMain = main;
+                    // Plik > Wyloguj okna głównego: wylogowanie, potem okno logowania jak przy starcie.
+                    main.LogOut = LogOut;
                     // Kreator pierwszego uruchomienia (005), gdy okno główne już jest: jego strona
-                    // urządzeń otwiera w nim ścianę wideo. Po jego zmianach użytkownik loguje się od nowa.
-                    if (FirstRunWizard() && !LogIn())
+                    // urządzeń otwiera w nim ścianę wideo. Po jego zmianach użytkownik wylogowuje się
+                    // i loguje od nowa.
+                    if (FirstRunWizard() && !LogOut())
                         return;
                     // Sterownik klawiatury (042): skonfigurowany tylko wtedy, gdy znalazł swoją klawiaturę.
                     var controller = new global::Quasaren.Controller.VideoTecDCZ.VideoTecDCZ_controller(main.Handle);
@@ -198,6 +202,29 @@ namespace Quasaren.App
             ((IInit)Root.LogSystemObject).CloseInit(cmd);
         }
 
+        /// <summary>
+        /// Logowanie automatyczne (005 AutoLoginConfig): użytkownik i skrót jego hasła zapisane w
+        /// LoginFormSettings; bez nich, albo gdy już nie pasują, okno logowania.
+        /// </summary>
+        internal static bool AutoLogIn()
+        {
+            ConfigFormLogin config = ConfigFormLogin.Load();
+            User user = string.IsNullOrEmpty(config.LastUser) ? null : Root.BaseQuasarenRoot.UserManager.GetUser(new Login(config.LastUser, config.Password, false));
+            return user != null && Accept(user);
+        }
+
+        /// <summary>
+        /// Wylogowanie: zapis w logu, root bez bieżącego loginu (wejście scenariuszy „użytkownik
+        /// wylogowany”), potem okno logowania jak przy starcie; false, gdy nikt się nie zalogował.
+        /// </summary>
+        internal static bool LogOut()
+        {
+            Root.LogApplication(StaticTexts.text_LogAplicationOut + " (" + Root.CurrentLogin?.User?.Name + ")", Priority.Information, LogType.AplicationLogOut);
+            Root.BaseQuasarenRoot.CurrentLogin = null;
+            Root.ULoginStatus = UserLoginStatus.LogOut;
+            return LogIn();
+        }
+
         /// <summary>Okno logowania, aż do poprawnego logowania albo rezygnacji.</summary>
         static bool LogIn()
         {
@@ -214,13 +241,16 @@ namespace Quasaren.App
 
         /// <summary>
         /// Przyjmuje wynik okna logowania (użytkownik, którego UserManager znalazł po nazwie i
-        /// haśle, albo null): znany użytkownik zostaje bieżącym loginem root.
+        /// haśle, albo null): znany użytkownik zostaje bieżącym loginem root; nieznany zostaje w logu.
         /// </summary>
         internal static bool Accept(User user)
         {
             Root.IsLoginCorrect = user != null;
             if (user == null)
+            {
+                Root.LogApplication(StaticTexts.text_loggingError, Priority.Information, LogType.LogingInError);
                 return false;
+            }
 
             Root.BaseQuasarenRoot.CurrentLogin = new CurrentLogin(user);
             // Urządzenia widoczne dla grupy zalogowanego użytkownika.

@@ -18,6 +18,7 @@ namespace Quasaren.Forms.FenvaZa
         private MenuStrip menuMain;
         private ToolStripMenuItem menuFile;
         private ToolStripMenuItem menuExit;
+        private ToolStripMenuItem menuLogOut;
         private ToolStripMenuItem menuLicenses;
         private ToolStripMenuItem menuView;
         private ToolStripMenuItem menuVideo1;
@@ -150,6 +151,12 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
+        /// File > Log out: the start's log out, then its login window (false when nobody logged in
+        /// again, which closes the main window).
+        /// </summary>
+        public Func<bool> LogOut { get; set; }
+
+        /// <summary>
         /// The panel the program's windows dock into.
         /// </summary>
         public DockPanel DockPanel
@@ -171,6 +178,7 @@ namespace Quasaren.Forms.FenvaZa
             this.menuMain = new MenuStrip();
             this.menuFile = new ToolStripMenuItem();
             this.menuExit = new ToolStripMenuItem();
+            this.menuLogOut = new ToolStripMenuItem();
             this.menuLicenses = new ToolStripMenuItem();
             this.menuView = new ToolStripMenuItem();
             this.menuVideo1 = new ToolStripMenuItem();
@@ -229,9 +237,10 @@ namespace Quasaren.Forms.FenvaZa
             // 
             // menuFile
             // 
-            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuConfiguration, this.menuScenarios, this.menuBackup, this.menuLicenses, this.menuExit });
+            this.menuFile.DropDownItems.AddRange(new ToolStripItem[] { this.menuConfiguration, this.menuScenarios, this.menuBackup, this.menuLicenses, this.menuLogOut, this.menuExit });
             this.menuFile.Name = "menuFile";
             this.menuFile.Text = "File";
+            this.menuFile.DropDownOpening += menu_DropDownOpening;
             // The configuration (005 ControlConfigure: devices, schedules, users, general settings).
             this.menuConfiguration.Name = "menuConfiguration";
             this.menuConfiguration.Text = "Configuration";
@@ -248,6 +257,9 @@ namespace Quasaren.Forms.FenvaZa
             this.menuLicenses.Name = "menuLicenses";
             this.menuLicenses.Text = "Licences";
             this.menuLicenses.Click += (s, e) => { using (var form = new global::Licensing.GUI.Forms.FormLicenses()) form.ShowDialog(this); };
+            this.menuLogOut.Name = "menuLogOut";
+            this.menuLogOut.Text = "Log out";
+            this.menuLogOut.Click += (s, e) => { if (LogOut != null && !LogOut()) Close(); };
             this.menuExit.Name = "menuExit";
             this.menuExit.Text = "Exit";
             this.menuExit.Click += (s, e) => Close();
@@ -405,18 +417,26 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// Enables each entry of the menu being opened whose window has registered how it is shown.
+        /// Enables each entry of the menu being opened whose window has registered how it is shown
+        /// and which the logged-in user's group is allowed (108 Group, set in 005's group editor).
         /// </summary>
         private void menu_DropDownOpening(object sender, EventArgs e)
         {
-            menuVideo1.Enabled = Root.Windows.ShowVideo1 != null;
-            menuVideo2.Enabled = Root.Windows.ShowVideo2 != null;
-            menuVideo3.Enabled = Root.Windows.ShowVideo3 != null;
-            menuVideo4.Enabled = Root.Windows.ShowVideo4 != null;
-            menuVideo5.Enabled = Root.Windows.ShowVideo5 != null;
-            menuVideo6.Enabled = Root.Windows.ShowVideo6 != null;
+            global::Quasaren.Common.Base.Accounts.Group group = Root.CurrentLogin?.User?.OwnerGroup;
+            menuVideo1.Enabled = Root.Windows.ShowVideo1 != null && group?.Video1 == true;
+            menuVideo2.Enabled = Root.Windows.ShowVideo2 != null && group?.Video2 == true;
+            menuVideo3.Enabled = Root.Windows.ShowVideo3 != null && group?.Video3 == true;
+            menuVideo4.Enabled = Root.Windows.ShowVideo4 != null && group?.Video4 == true;
+            menuVideo5.Enabled = Root.Windows.ShowVideo5 != null && group?.Video5 == true;
+            menuVideo6.Enabled = Root.Windows.ShowVideo6 != null && group?.Video6 == true;
             menuPlayer.Enabled = Root.Windows.ShowPlayer != null;
-            menuMaps.Enabled = menuMapEditor.Enabled = Root.CurrentLogin?.User?.OwnerGroup?.MapsActive == true;
+            menuMaps.Enabled = menuMapEditor.Enabled = group?.MapsActive == true;
+            menuDeviceList.Enabled = group?.DevicesActive == true;
+            menuEvents.Enabled = menuEventList.Enabled = group?.LogsActive == true;
+            menuPos.Enabled = group?.Pos == true;
+            menuRecordingsInfo.Enabled = group?.RecInfo == true;
+            menuBackup.Enabled = group?.Backup == true;
+            menuExit.Enabled = group?.TurnOffActive == true;
             menuAviExport.Enabled = Root.Windows.ShowAviExport != null;
             menuDatExport.Enabled = Root.Windows.ShowDatExport != null;
             menuRecordExport.Enabled = Root.Windows.ShowRecordExport != null;

@@ -1,7 +1,19 @@
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
+using Quasaren.Common.Base.LogSystem;
+using Quasaren.Common.Enums.InputOutput;
+using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Interfaces.Users;
+using Quasaren.Common.Static;
+using Quasaren.Config;
+using Quasaren.Forms.FenvaZa;
+using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
+using Quasaren.Vss.Enums;
 using Xunit;
 
 namespace Quasaren.Tests.Accounts
@@ -10,28 +22,130 @@ namespace Quasaren.Tests.Accounts
     public class LoginTests
     {
         [Fact]
-        public void LoginAcceptsRootPassAndRefusesAWrongPassword()
+        public void LoginAcceptsRootPassAndRefusesAWrongPasswordWithItsLogRow()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            try
+            Opened((root, users) =>
             {
-                IUserManager users = Quasaren.Common.Root.BaseQuasarenRoot.UserManager;
-
                 // The lookup FormLogIn makes with the typed name and password.
                 Assert.True(Program.Accept(users.GetUser(new Login("root", "pass", true))));
                 Assert.Equal("root", Quasaren.Common.Root.CurrentLogin.User.Name);
 
+                // At the start's login window nobody is logged in.
+                root.CurrentLogin = null;
+                DateTime before = DateTime.Now.AddSeconds(-1);
                 Assert.False(Program.Accept(users.GetUser(new Login("root", "wrong", true))));
                 Assert.False(Quasaren.Common.Root.IsLoginCorrect);
+                Assert.Equal((int)LogType.LogingInError, ReadBack(StaticTexts.text_loggingError, before, -1)["LOGTYPE_ID"]);
+            });
+        }
+
+        // 005 AutoLoginConfig saves the user and its password's hash in LoginFormSettings.
+        [Fact]
+        public void WithAutologinSetTheStartLogsItsUserIn()
+        {
+            string file = Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.ninfo");
+            byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            Opened((root, users) =>
+            {
+                try
+                {
+                    Assert.True(new ConfigFormLogin { LastUser = "root", Password = users.GetUserByName("root").Password.Passwd }.Save());
+
+                    Assert.True(Program.AutoLogIn());
+                    Assert.Equal("root", Quasaren.Common.Root.CurrentLogin.User.Name);
+                }
+                finally
+                {
+                    if (saved != null)
+                        File.WriteAllBytes(file, saved);
+                    else
+                        File.Delete(file);
+                    File.Delete(file + ".tmp");
+                }
+            });
+        }
+
+        // File > Log out: the row, the scenario input "user logged out", then the login window, in
+        // which root logs in again.
+        [Fact]
+        public void FileLogOutLogsOutAndShowsTheLoginWindow()
+        {
+            Opened((root, users) =>
+            {
+                Assert.True(Program.Accept(users.GetUser(new Login("root", "pass", true))));
+                var loggedOut = new QuasarenRoot.UserLoggedOut { User = "root" };
+                Assert.Equal(InputOutputState.Off, loggedOut.IsOn);
+                InputOutputState fired = InputOutputState.Off;
+                bool shown = false;
+                DateTime before = DateTime.Now.AddSeconds(-1);
+                using (FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal, LogOut = Program.LogOut })
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        FormLogIn login = Application.OpenForms.OfType<FormLogIn>().FirstOrDefault();
+                        if (login == null || shown)
+                            return;
+                        shown = true;
+                        fired = loggedOut.IsOn;
+                        login.User = "root";
+                        login.Password = "pass";
+                        typeof(FormLogIn).GetMethod("Login", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(login, null);
+                    };
+                    main.Show();
+                    timer.Start();
+                    ToolStripMenuItem file = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuFile");
+                    file.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuLogOut").PerformClick();
+                    main.Hide();
+                }
+
+                Assert.True(shown);
+                Assert.Equal(InputOutputState.On, fired);
+                Assert.Equal("root", Quasaren.Common.Root.CurrentLogin.User.Name);
+                Assert.NotNull(ReadBack(StaticTexts.text_LogAplicationOut + " (root)", before, users.GetUserByName("root").ID));
+            });
+        }
+
+        /// <summary>The root as the program opens it, with the day's log database, closed again after the test.</summary>
+        static void Opened(Action<SQuasarenRoot, IUserManager> test)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            // The day's file is made from Source/logsdb.fdb next to the program: under the test host, from the tree.
+            Directory.CreateDirectory(Paths.LogDirectory);
+            string day = LogDB.PathToFileDB(DateTime.Now);
+            if (!File.Exists(day))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                root.CurrentLogin = null;
+                test(root, root.UserManager);
             }
             finally
             {
+                root.CurrentLogin = null;
                 Program.Close(root, cmd);
-                Directory.Delete(folder, true);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
             }
+        }
+
+        /// <summary>The application event with this text written from 'from' on under the user (-1: none); the writer thread stores it a moment later.</summary>
+        static DataRow ReadBack(string text, DateTime from, int user)
+        {
+            LogFilter filter = new LogFilter(true) { DateTimeStart = from, DateTimeEnd = DateTime.Now.AddMinutes(1) };
+            filter.SetVisibilityForAll(true);
+            filter.UserID.Add(user);
+            filter.Priorities = new List<Priority> { Priority.Information };
+            for (int i = 0; i < 100; i++)
+            {
+                DataTable table = ((LogSystemMain)Quasaren.Common.Root.LogSystemObject).GetApplicationLogs(text.ToLowerInvariant(), 0, 10, filter, false, false, "", 0);
+                if (table.Rows.Count > 0)
+                    return table.Rows[0];
+                Thread.Sleep(100);
+            }
+            return null;
         }
     }
 }

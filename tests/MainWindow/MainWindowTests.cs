@@ -110,5 +110,43 @@ namespace Quasaren.Tests.MainWindow
                 try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
+
+        // The group editor's rights (108 Group) guard the menu's entries: a group without Video 3 or
+        // the logs can't open them.
+        [Fact]
+        public void AGroupWithoutVideo3OrTheLogsCantOpenThemFromTheMenu()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Group operators = new Group("Operators", 2, Quasaren.Common.Enums.GroupType.User, false) { Video3 = false, LogsActive = false };
+                root.UserManager.AddGroup(operators);
+                root.UserManager.CreateNewUser("guard", "secret", operators);
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("guard", "secret", true))));
+                main.Show();
+                ToolStripMenuItem view = main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuView");
+                view.ShowDropDown();
+                Application.DoEvents();
+                view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuVideo3").PerformClick();
+                view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuEventList").PerformClick();
+                view.HideDropDown();
+                Application.DoEvents();
+
+                Assert.True(view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuVideo1").Enabled);
+                Assert.Null(Root.Windows.Video3Form);
+                Assert.Empty(main.DockPanel.Contents);
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
     }
 }
