@@ -119,7 +119,8 @@ namespace Quasaren.Forms.FenvaZa
             };
             Root.Windows.ShowFormVideo1x1 = camera => global::Quasaren.Forms.FormVideoWindow.ShowVideo(dockPanel, camera);
             // The player (114), docked as a document; hidden at the side when no playback is left.
-            Root.Windows.ShowPlayer = () => ShowWindow(Root.Windows.CreatePlayer());
+            // Built and shown on this window's thread: the video log starts playback from a pool thread.
+            Root.Windows.ShowPlayer = () => Invoke((Action)(() => ShowWindow(Root.Windows.CreatePlayer())));
             // The VideoTec controller opens the player when playback starts in its live mode.
             Root.Windows.CreateFormPlayer = Root.Windows.ShowPlayer;
             Root.Windows.SetPlayerAutoHide = () =>
