@@ -496,14 +496,25 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The scenario editor (100 CtrlInputOutput) over the engine the start opened; one window.
+        /// The scenario editor (100 CtrlInputOutput) over the engine the start opened, in the
+        /// settings window (FormControlDisplay): its OK saves the open page (ISave); closing it
+        /// otherwise asks about an unsaved page (the editor's TryClose: Yes saves, Cancel keeps the
+        /// window). The scenarios' file is saved as the window closes; one window.
         /// </summary>
         public void ShowScenarios()
         {
             if (scenarios == null || scenarios.IsDisposed)
             {
-                scenarios = new Form { Text = global::Quasaren.Common.Static.StaticTexts.text_InputOutputConfigure ?? "Events configuration", Size = new System.Drawing.Size(1200, 800) };
-                scenarios.Controls.Add(new global::Quasaren.InputOutputModule.InputOutput_GUI.Controls.CtrlInputOutput { Dock = DockStyle.Fill });
+                var control = new global::Quasaren.InputOutputModule.InputOutput_GUI.Controls.CtrlInputOutput { Size = new System.Drawing.Size(1200, 766) };
+                var window = new FormControlDisplay(control, global::Quasaren.Common.Static.StaticTexts.text_InputOutputConfigure ?? "Events configuration", FormControlDisplay.Buttons.Ok);
+                window.FormClosing += (s, e) =>
+                {
+                    if (window.DialogResult != DialogResult.OK && !control.TryClose(control))
+                        e.Cancel = true;
+                    else
+                        Root.InputOutputEngine.SaveToFile();
+                };
+                scenarios = window;
             }
             if (!scenarios.Visible)
                 scenarios.Show(this);
