@@ -39,12 +39,13 @@ namespace Quasaren.Tests.Accounts
             });
         }
 
-        // 005 AutoLoginConfig saves the user and its password's hash in LoginFormSettings.
+        // 005 AutoLoginConfig saves the user and its password's hash in LoginFormSettings (kept as XML
+        // by the storage, with its backup copy).
         [Fact]
         public void WithAutologinSetTheStartLogsItsUserIn()
         {
-            string file = Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.ninfo");
-            byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            string[] files = { Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.xml"), Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.xml.tmp") };
+            byte[][] saved = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
             Opened((root, users) =>
             {
                 try
@@ -56,11 +57,11 @@ namespace Quasaren.Tests.Accounts
                 }
                 finally
                 {
-                    if (saved != null)
-                        File.WriteAllBytes(file, saved);
-                    else
-                        File.Delete(file);
-                    File.Delete(file + ".tmp");
+                    for (int i = 0; i < files.Length; i++)
+                        if (saved[i] != null)
+                            File.WriteAllBytes(files[i], saved[i]);
+                        else
+                            File.Delete(files[i]);
                 }
             });
         }
