@@ -497,22 +497,22 @@ namespace Quasaren.Forms.FenvaZa
 
         /// <summary>
         /// The scenario editor (100 CtrlInputOutput) over the engine the start opened, in the
-        /// settings window (FormControlDisplay): its OK saves the open page (ISave); closing it
-        /// otherwise asks about an unsaved page (the editor's TryClose: Yes saves, Cancel keeps the
-        /// window). The scenarios' file is saved as the window closes; one window.
+        /// settings window (FormControlDisplay; the editor has its own OK and Save). Closing it, by
+        /// its OK or otherwise, asks about an unsaved page (the editor's TryClose: Yes saves it,
+        /// Cancel keeps the window) and saves the scenarios' file; one window.
         /// </summary>
         public void ShowScenarios()
         {
             if (scenarios == null || scenarios.IsDisposed)
             {
-                var control = new global::Quasaren.InputOutputModule.InputOutput_GUI.Controls.CtrlInputOutput { Size = new System.Drawing.Size(1200, 766) };
-                var window = new FormControlDisplay(control, global::Quasaren.Common.Static.StaticTexts.text_InputOutputConfigure ?? "Events configuration", FormControlDisplay.Buttons.Ok);
+                var control = new global::Quasaren.InputOutputModule.InputOutput_GUI.Controls.CtrlInputOutput { Size = new System.Drawing.Size(1200, 800) };
+                var window = new FormControlDisplay(control, global::Quasaren.Common.Static.StaticTexts.text_InputOutputConfigure ?? "Events configuration", FormControlDisplay.Buttons.None);
                 window.FormClosing += (s, e) =>
                 {
-                    if (window.DialogResult != DialogResult.OK && !control.TryClose(control))
-                        e.Cancel = true;
-                    else
+                    if (control.TryClose(control))
                         Root.InputOutputEngine.SaveToFile();
+                    else
+                        e.Cancel = true;
                 };
                 scenarios = window;
             }
