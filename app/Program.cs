@@ -241,7 +241,7 @@ namespace Quasaren.App
 
         /// <summary>
         /// Przyjmuje wynik okna logowania (użytkownik, którego UserManager znalazł po nazwie i
-        /// haśle, albo null): znany użytkownik zostaje bieżącym loginem root; nieznany zostaje w logu.
+        /// haśle, albo null): znany użytkownik zostaje bieżącym loginem root; nieudane logowanie trafia do logu.
         /// </summary>
         internal static bool Accept(User user)
         {
