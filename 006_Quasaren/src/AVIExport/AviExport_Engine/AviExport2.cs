@@ -549,13 +549,15 @@ namespace Quasaren.AVIExport.AviExport_Engine
         /// Opens the recordings of the selected camera for reading through its export channel: the
         /// local recordings, or the device's own when there are none. A camera whose recordings are
         /// on its recorder (UseRemoteRecord) and that has no export channel of its own is read
-        /// through its playback channel, as the player reads it. False when there is none.
+        /// through its playback channel, as the player reads it; a remote QUASAREN's camera through
+        /// the export's channel of its playback server, as the record export reads it. False when
+        /// there is none.
         /// </summary>
         private bool InitializeVirtualCamera()
         {
             VirtualCamera = SelectCameraChanel.CreateExportChannel();
             if (useRemoteRecord && virtualCamera is Quasaren.Devices.VirtualCamera.EmptyVirtualCamera)
-                VirtualCamera = SelectCameraChanel.CreatePlaybackChannel();
+                VirtualCamera = SelectCameraChanel.Device is IQuasarenDevice ? new Quasaren.Net.PlaybackServer.PlaybackCamera.PlaybackChannel(SelectCameraChanel, 100, true) : SelectCameraChanel.CreatePlaybackChannel();
             return virtualCamera != null;
         }
 

@@ -22,11 +22,15 @@ namespace Quasaren.Net.PlaybackServer.PlaybackCamera
 
         /// <param name="camera">the remote stream</param>
         /// <param name="delayFrame">frames the client's buffer holds (1 for playback, 100 for export)</param>
-        /// <param name="aviExport">export: the client connects and sets the camera before returning</param>
+        /// <param name="aviExport">export: the client connects and sets the camera before returning,
+        /// and the channel stays Live, the state in which the client asks for frames ahead, up to
+        /// the export's buffer</param>
         public PlaybackChannel(ICamera camera, int delayFrame, bool aviExport) : base(camera)
         {
             this.delayFrame = delayFrame;
             this.aviExport = aviExport;
+            if (aviExport)
+                State = ECameraState.Live;
             created = true;
             CreateReader();
         }
