@@ -170,6 +170,9 @@ namespace Quasaren.App
             Root.PosssEngine = Pos_engine.Instance;
             Root.IPosText = Pos_engine.Instance;
             Pos_engine.Instance.StartPosList();
+            // Liczniki akcji piszą swoje wartości na obrazie swoich kamer, jak kasy swoje teksty.
+            Root.CountersEngine.ConnectToDisplayEngine(ActionCounterDisplayEngine.Instance);
+            Root.CountersEngine.StartActionCountersList();
 
             // Silnik scenariuszy wejść/wyjść: wczytuje scenariusze z konfiguracji i sprawdza je w
             // swoim wątku (jego przebieg czyta Root.PosssEngine, ustawiony wyżej).

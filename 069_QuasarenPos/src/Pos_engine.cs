@@ -119,9 +119,6 @@ namespace Quasaren.Pos
 
         public void StartPosList()
         {
-            // Liczniki akcji piszą swoje wartości na obrazie swoich kamer, jak kasy swoje teksty.
-            Root.CountersEngine?.ConnectToDisplayEngine( ActionCounterDisplayEngine.Instance );
-            Root.CountersEngine?.StartActionCountersList();
             if( !Root.IsClientMode )
             {
                 if( pdb == null )
