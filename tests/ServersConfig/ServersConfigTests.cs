@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Quasaren.App;
+using Quasaren.Net.ApplicationServers.Common;
 using Quasaren.Net.ApplicationServers.Controls;
 using Quasaren.Root;
 using Xunit;
@@ -38,8 +39,12 @@ namespace Quasaren.Tests.ServersConfig
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
+            // The page's layout file, in the servers' configuration folder, which outlives a run.
+            string layout = ApplicationServersInfo.ConfigDirectoryPath() + "\\TreeColumnConfig.nconfig";
             try
             {
+                if (File.Exists(layout))
+                    File.Delete(layout);
                 CtrlTreeServerDevices page;
                 using (Show(out page))
                 {
@@ -53,6 +58,8 @@ namespace Quasaren.Tests.ServersConfig
             }
             finally
             {
+                if (File.Exists(layout))
+                    File.Delete(layout);
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }
