@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
@@ -139,6 +140,43 @@ namespace Quasaren.Tests.MainWindow
                 Assert.True(view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuVideo1").Enabled);
                 Assert.Null(Root.Windows.Video3Form);
                 Assert.Empty(main.DockPanel.Contents);
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        // The video log (052 VideoForm.SetPlaybackIcamera) asks for the player from a pool task: the
+        // main window makes it on its own thread, so the call waits until that thread runs it.
+        [Fact]
+        public void ThePlayerAskedForFromAPoolThreadIsMadeOnTheMainWindowsThread()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                main.Show();
+                Application.DoEvents();
+                Task shown = Task.Run(() => Root.Windows.ShowPlayer());
+
+                // This thread, the main window's, isn't pumping: the pool task waits for it.
+                Assert.False(shown.Wait(1000));
+                // Under Mono the player itself can't be built (its tree holds a WPF type), so the
+                // task ends faulted once this thread has run it.
+                for (int i = 0; i < 1000 && !shown.IsCompleted; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(shown.IsCompleted);
             }
             finally
             {
