@@ -27,17 +27,36 @@ namespace Quasaren.Tests.MainWindow
     [Collection("Root")]
     public class MainWindowTests
     {
-        [Fact]
-        public void TheCameraChosenInTheDeviceListIsTheCameraDiagnosticsItem()
+        /// <summary>
+        /// Runs a test on the program started on a folder of its own, with its main window made
+        /// (the test logs in and shows it). CtrlDeviceList.Dispose sets the Columns item's DropDown
+        /// to null, which Mono's ToolStripDropDownItem rejects (NullReferenceException), so the main
+        /// window is only hidden afterwards.
+        /// </summary>
+        static void Started(System.Action<SQuasarenRoot, FormQuasaren, string> test)
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
-            // CtrlDeviceList.Dispose sets the Columns item's DropDown to null, which Mono's
-            // ToolStripDropDownItem rejects (NullReferenceException), so the main window is only hidden.
             FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
             try
+            {
+                test(root, main, folder);
+            }
+            finally
+            {
+                main.Hide();
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                try { Directory.Delete(folder, true); } catch (IOException) { }
+            }
+        }
+
+        [Fact]
+        public void TheCameraChosenInTheDeviceListIsTheCameraDiagnosticsItem()
+        {
+            Started((root, main, folder) =>
             {
                 Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
                 PlayerDevice device = new PlayerDevice { Visible = true };
@@ -65,25 +84,13 @@ namespace Quasaren.Tests.MainWindow
                 Application.DoEvents();
 
                 Assert.Same(channel, diagnostic.DiagControl.DiagItem);
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
 
         [Fact]
         public void TheDiskPanelsLoadShowsInThePropertyGridWithThePropertiesWindowClosed()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
-            try
+            Started((root, main, folder) =>
             {
                 Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
                 main.Show();
@@ -102,14 +109,7 @@ namespace Quasaren.Tests.MainWindow
                 Application.DoEvents();
                 load.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(load, new object[] { System.EventArgs.Empty });
                 Assert.Same(load, Root.NPropertyGrid.SelectedObject);
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
 
         // The group editor's rights (108 Group) guard the menu's entries: a group without Video 3 or
@@ -117,12 +117,7 @@ namespace Quasaren.Tests.MainWindow
         [Fact]
         public void AGroupWithoutVideo3OrTheLogsCantOpenThemFromTheMenu()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
-            try
+            Started((root, main, folder) =>
             {
                 Group operators = new Group("Operators", 2, Quasaren.Common.Enums.GroupType.User, false) { Video3 = false, LogsActive = false };
                 root.UserManager.AddGroup(operators);
@@ -140,14 +135,7 @@ namespace Quasaren.Tests.MainWindow
                 Assert.True(view.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "menuVideo1").Enabled);
                 Assert.Null(Root.Windows.Video3Form);
                 Assert.Empty(main.DockPanel.Contents);
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
 
         // The video log (052 VideoForm.SetPlaybackIcamera) asks for the player from a pool task: the
@@ -155,12 +143,7 @@ namespace Quasaren.Tests.MainWindow
         [Fact]
         public void ThePlayerAskedForFromAPoolThreadIsMadeOnTheMainWindowsThread()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
-            try
+            Started((root, main, folder) =>
             {
                 Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
                 main.Show();
@@ -177,14 +160,7 @@ namespace Quasaren.Tests.MainWindow
                     System.Threading.Thread.Sleep(10);
                 }
                 Assert.True(shown.IsCompleted);
-            }
-            finally
-            {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
-                try { Directory.Delete(folder, true); } catch (IOException) { }
-            }
+            });
         }
     }
 }
