@@ -149,6 +149,10 @@ namespace Quasaren.App
             Directory.CreateDirectory(Paths.LogDirectory);
             Root.LogSystemObject = new LogSystemMain();
             ((IInit)Root.LogSystemObject).OpenInit(cmd);
+            // Zdjęcia zdarzeń starsze niż ich czas przechowywania (005) usuwane przy starcie i potem
+            // raz na dobę; silnik logów oznacza ich wpisy w bazie dnia zdjęcia.
+            Root.EventsImagesModule.ImageDeleted += Root.LogSystemObject.UpdateLogDeviceFromEventImages;
+            Root.EventsImagesModule.StartCleaning();
 
             // Root jest hostem usług: tworzy je i otwiera przez IInit.OpenInit; zapora przed
             // serwerami, które filtrują nią klientów.
@@ -174,6 +178,8 @@ namespace Quasaren.App
             Root.CountersEngine.ConnectToDisplayEngine(ActionCounterDisplayEngine.Instance);
             Root.CountersEngine.StartActionCountersList();
 
+            // Limity okien zdarzeń zapisane przez ich stronę konfiguracji (005), które czyta AlvoLor (099).
+            global::Quasaren.Base.AlvoLorElements.Deserialize(Paths.FileConfiguration_path("IOWindowManagement.nconfig"));
             // Silnik scenariuszy wejść/wyjść: wczytuje scenariusze z konfiguracji i sprawdza je w
             // swoim wątku (jego przebieg czyta Root.PosssEngine, ustawiony wyżej).
             InputOutputEngine inputOutputEngine = new InputOutputEngine();
@@ -201,6 +207,8 @@ namespace Quasaren.App
                 service.CloseInit(cmd);
             root.CloseInit(cmd);
             global::Quasaren.Save.Configuration.SaveAll();
+            Root.EventsImagesModule.StopCleaning();
+            Root.EventsImagesModule.ImageDeleted -= Root.LogSystemObject.UpdateLogDeviceFromEventImages;
             // Silnik logów zamykany na końcu: zapisuje jeszcze rozłączenia urządzeń.
             ((IInit)Root.LogSystemObject).CloseInit(cmd);
         }

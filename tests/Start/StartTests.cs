@@ -1,5 +1,6 @@
 using FirebirdSql.Data.FirebirdClient;
 using Quasaren.App;
+using Quasaren.Base;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
 using Xunit;
@@ -63,6 +64,39 @@ namespace Quasaren.Tests.Start
             {
                 con.Open();
                 Assert.Equal(0, Convert.ToInt32(attachments.ExecuteScalar()));
+            }
+        }
+
+        // The event window page (005 CtrlEventsWindowManagementConfig) saves the pop-up limits that
+        // AlvoLor (099) reads; the start loads them back.
+        [Fact]
+        public void TheStartLoadsThePopupLimitsTheEventWindowPageSaved()
+        {
+            string file = Quasaren.Common.Static.Paths.FileConfiguration_path("IOWindowManagement.nconfig");
+            byte[] saved = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Quasaren.Common.Static.Paths.ConfigurationDirectory);
+            AlvoLorElements.ActivePopupImageWindowCount = 3;
+            AlvoLorElements.ActivePopupMessageWindowCount = 4;
+            AlvoLorElements.ActivePopupMessageTimeWindowCount = 5;
+            AlvoLorElements.Serialize(file);
+            AlvoLorElements.ActivePopupImageWindowCount = AlvoLorElements.ActivePopupMessageWindowCount = AlvoLorElements.ActivePopupMessageTimeWindowCount = 20;
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                Assert.Equal(new[] { 3, 4, 5 }, new[] { AlvoLorElements.ActivePopupImageWindowCount, AlvoLorElements.ActivePopupMessageWindowCount, AlvoLorElements.ActivePopupMessageTimeWindowCount });
+            }
+            finally
+            {
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+                if (saved == null)
+                    File.Delete(file);
+                else
+                    File.WriteAllBytes(file, saved);
+                AlvoLorElements.ActivePopupImageWindowCount = AlvoLorElements.ActivePopupMessageWindowCount = AlvoLorElements.ActivePopupMessageTimeWindowCount = 20;
             }
         }
 

@@ -1,9 +1,12 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Data;
+using Quasaren.Config.Config_GUI;
+using Quasaren.QuasarenOne.CommonInterfaces;
 
 namespace Quasaren.Common
 {
@@ -73,6 +76,54 @@ namespace Quasaren.Common
             {
                 Root.LogException($"EventsImagesModule.Add: {ex.Message}");
                 return NoImage;
+            }
+        }
+
+        /// <summary>
+        /// Zdjęcie usunięte z dysku: dzień bazy dziennika, w której leży jego wpis, i nazwa, jaką
+        /// zwróciło Add (103 LogSystemMain.UpdateLogDeviceFromEventImages oznacza te wpisy).
+        /// </summary>
+        public event EventHandler<DelatedImageEventArgs> ImageDeleted;
+
+        private System.Threading.Timer cleaning;
+
+        /// <summary>Usuwa przeterminowane zdjęcia od razu, potem raz na dobę.</summary>
+        public void StartCleaning()
+        {
+            RemoveExpired();
+            cleaning = new System.Threading.Timer(_ => RemoveExpired(), null, TimeSpan.FromDays(1), TimeSpan.FromDays(1));
+        }
+
+        public void StopCleaning()
+        {
+            cleaning?.Dispose();
+            cleaning = null;
+        }
+
+        /// <summary>
+        /// Usuwa zdjęcia starsze niż StorageTimeInDay dni (ModulesSetup, zapisany przez stronę
+        /// zdjęć zdarzeń 005). Chwila zapisu zdjęcia to jego nazwa; tego dnia wpis trafił do bazy.
+        /// </summary>
+        private void RemoveExpired()
+        {
+            DateTime removeBefore = DateTime.Now.AddDays(-(ModulesSetup.LoadFromFile() ?? new ModulesSetup()).EventSnapshot.StorageTimeInDay);
+            if (!System.IO.Directory.Exists(Directory))
+                return;
+            foreach (string file in System.IO.Directory.GetFiles(Directory, "*.jpg"))
+            {
+                string name = Path.GetFileNameWithoutExtension(file);
+                DateTime stamp;
+                if (!DateTime.TryParseExact(name, "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out stamp) || stamp >= removeBefore)
+                    continue;
+                try
+                {
+                    File.Delete(file);
+                    ImageDeleted?.Invoke(this, new DelatedImageEventArgs(stamp, name));
+                }
+                catch (Exception ex)
+                {
+                    Root.LogException($"EventsImagesModule.RemoveExpired: {ex.Message}");
+                }
             }
         }
 

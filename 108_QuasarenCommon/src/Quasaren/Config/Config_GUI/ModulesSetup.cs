@@ -59,7 +59,7 @@ namespace Quasaren.Config.Config_GUI
     /// </summary>
     public class ModulesSetup
     {
-        private static string fileconfig = Path.Combine(Storage.ConfigurationDirectory, "ModulesSetup.xml");
+        private static string fileconfig => Path.Combine(Storage.ConfigurationDirectory, "ModulesSetup.xml");
 
 
         public EventSnapshotSetup EventSnapshot { get; set; }
