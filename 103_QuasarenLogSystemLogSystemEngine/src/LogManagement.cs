@@ -656,7 +656,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                     {
                         using (var command = _dbReader.Dbcon.CreateCommand())
                         {
-                            command.CommandText = "UPDATE DevLogs SET imagepath = '-Remove-' WHERE imagepath = '" + EscapeSql(fileToRemoveName) + "'";
+                            command.CommandText = "UPDATE DevLogs SET imagepath = '-removed-' WHERE imagepath = '" + EscapeSql(fileToRemoveName) + "'";
                             var res = command.ExecuteNonQuery();
                         }
                     }

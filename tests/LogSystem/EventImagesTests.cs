@@ -62,7 +62,7 @@ namespace Quasaren.Tests.LogSystem
                 File.Delete(Path.Combine(images, oldName + ".jpg"));
                 File.Delete(Path.Combine(images, newName + ".jpg"));
             }
-            Assert.Equal("-Remove-", ImagePath(oldDay, word));
+            Assert.Equal("-removed-", ImagePath(oldDay, word));
             File.Delete(oldDay);
         }
 
