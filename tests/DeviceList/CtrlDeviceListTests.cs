@@ -6,6 +6,7 @@ using Quasaren.App;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Base.Devices;
 using Quasaren.Common.Base;
+using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.Devices.DevFilePlayer;
@@ -32,31 +33,54 @@ namespace Quasaren.Tests.DeviceList
     {
         /// <summary>
         /// The program started and root logged in; add puts devices in the root (Add below); then
-        /// the main window shows its device list, which test gets with its grid.
+        /// the main window shows its device list, which test gets with its grid. Each further test
+        /// gets the list of the program started again in the same folder (a restart). The settings
+        /// folder of root's group (its users' collapsed devices of the list, with their backup) is in
+        /// the configuration folder, which outlives a run: it is set aside first and put back at the end.
         /// </summary>
-        static void WithList(Action<SQuasarenRoot, string> add, Action<CtrlDeviceList, TreeGridView> test)
+        static void WithList(Action<SQuasarenRoot, string> add, params Action<CtrlDeviceList, TreeGridView>[] tests)
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
-            StartCmd cmd = new StartCmd();
-            SQuasarenRoot root = Program.Open(cmd, folder);
-            // CtrlDeviceList.Dispose sets the Columns item's DropDown to null, which Mono's
-            // ToolStripDropDownItem rejects (NullReferenceException), so the main window is only hidden.
-            FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+            string group = null;
             try
             {
-                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
-                add(root, folder);
-                main.Show();
-                main.ShowDeviceList();
-                CtrlDeviceList list = main.DockPanel.Contents.OfType<DockContent>().Single().Controls.OfType<CtrlDeviceList>().Single();
-                test(list, (TreeGridView)list.Controls.Find("treeGridView1", true)[0]);
+                foreach (Action<CtrlDeviceList, TreeGridView> test in tests)
+                {
+                    StartCmd cmd = new StartCmd();
+                    SQuasarenRoot root = Program.Open(cmd, folder);
+                    // CtrlDeviceList.Dispose sets the Columns item's DropDown to null, which Mono's
+                    // ToolStripDropDownItem rejects (NullReferenceException), so the main window is only hidden.
+                    FormQuasaren main = new FormQuasaren { WindowState = FormWindowState.Normal };
+                    try
+                    {
+                        Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                        if (group == null)
+                        {
+                            group = Path.Combine(Paths.UsersConfigurationDirectory, root.UserManager.CurrentGroup.QuasarenId.ToString());
+                            if (Directory.Exists(group))
+                                Directory.Move(group, group + ".kept");
+                            add(root, folder);
+                        }
+                        main.Show();
+                        main.ShowDeviceList();
+                        CtrlDeviceList list = main.DockPanel.Contents.OfType<DockContent>().Single().Controls.OfType<CtrlDeviceList>().Single();
+                        test(list, (TreeGridView)list.Controls.Find("treeGridView1", true)[0]);
+                    }
+                    finally
+                    {
+                        main.Hide();
+                        root.CurrentLogin = null;
+                        Program.Close(root, cmd);
+                    }
+                }
             }
             finally
             {
-                main.Hide();
-                root.CurrentLogin = null;
-                Program.Close(root, cmd);
+                if (group != null && Directory.Exists(group))
+                    Directory.Delete(group, true);
+                if (group != null && Directory.Exists(group + ".kept"))
+                    Directory.Move(group + ".kept", group);
                 try { Directory.Delete(folder, true); } catch (IOException) { }
             }
         }
@@ -100,6 +124,20 @@ namespace Quasaren.Tests.DeviceList
                 deviceNode.Collapse();
                 Assert.Equal(1, grid.Rows.GetRowCount(DataGridViewElementStates.Visible));
             });
+        }
+
+        // A device collapsed in the list stays collapsed in the list of the program started again
+        // (the list saves its collapsed devices for the user).
+        [Fact]
+        public void ACollapsedDeviceStaysCollapsedAfterARestart()
+        {
+            WithList((root, folder) => Add(root, new QuasarenDevice { Address = new AddressIP("127.0.0.2"), Visible = true }),
+            (list, grid) =>
+            {
+                Assert.True(grid.Nodes.Single().IsNodeExpanded);
+                grid.Nodes.Single().Collapse();
+            },
+            (list, grid) => Assert.False(grid.Nodes.Single().IsNodeExpanded));
         }
 
         // A server double-clicked on a map (110 ServerElement) is shown expanded in the device list,

@@ -4,15 +4,18 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using Quasaren.App;
 using Quasaren.Common.Base;
+using Quasaren.Common.Base.Counters;
 using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices;
 using Quasaren.Devices.QUASARENDevice;
+using Quasaren.InputOutputCommon.Counters;
 using Quasaren.Net.TorreTo.Rtp;
 using Quasaren.Root;
 using Xunit;
@@ -63,6 +66,7 @@ namespace Quasaren.Tests.QuasarenServer
 
         static int savedPort;
         static bool savedDisableDiscovery;
+        static bool savedACountersSend;
 
         /// <summary>
         /// Closes the program as it ends; the server's settings, which it saves with the program's
@@ -73,6 +77,7 @@ namespace Quasaren.Tests.QuasarenServer
             var server = (QuasarenServerEngine)Root.QuasarenServer;
             server.Configure.Port = savedPort;
             server.Configure.DisableDiscovery = savedDisableDiscovery;
+            server.Configure.ACountersSend = savedACountersSend;
             Program.Close(root, cmd);
         }
 
@@ -86,6 +91,7 @@ namespace Quasaren.Tests.QuasarenServer
             var server = Assert.IsType<QuasarenServerEngine>(Root.QuasarenServer);
             savedPort = server.Configure.Port;
             savedDisableDiscovery = server.Configure.DisableDiscovery;
+            savedACountersSend = server.Configure.ACountersSend;
 
             var device = new ConnectedDevice();
             camera = new Camera(device);
@@ -158,6 +164,59 @@ namespace Quasaren.Tests.QuasarenServer
                 client?.Disconnect();
                 if (root != null)
                     Stop(root, cmd);
+                Delete(folder);
+            }
+        }
+
+        /// <summary>
+        /// "Counters: send to clients" (Servers > Settings): off, a connected client gets neither
+        /// the counters' list (it asks for it as it connects) nor a changed value; on, it gets both
+        /// (a client keeps its servers' counters in its counters engine, here the same as the server's).
+        /// </summary>
+        [Fact]
+        public void ClientsGetTheCountersOnlyWhileTheServerSendsThem()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = null;
+            QuasarenDevice client = null;
+            FieldInfo singleton = typeof(ActionCountersEngine).GetField("singleton", BindingFlags.NonPublic | BindingFlags.Static);
+            singleton.SetValue(null, null);
+            try
+            {
+                client = Start(folder, cmd, out root, out Camera camera);
+                client.Password = "pass";
+                var server = (QuasarenServerEngine)Root.QuasarenServer;
+                var counters = (ActionCountersEngine)Root.CountersEngine;
+                counters.RebuiltList(new List<ActionCounter> { new ActionCounter { Name = "Entries" } });
+                int id = counters.Counters.List.Single().Id;
+                Func<ActionCounter> copy = () => counters.Counters.List.SingleOrDefault(c => c.ServerIp == "127.0.0.1");
+
+                server.Configure.ACountersSend = false;
+                Assert.Equal(ReturnCode.OK, client.Connect());
+                Assert.True(counters.SetCounterValue(id, 5));
+                Thread.Sleep(1000);
+                Assert.Null(copy());
+                Assert.Null(client.RecivedServerActionCounterValue);
+
+                server.Configure.ACountersSend = true;
+                client.Disconnect();
+                Assert.Equal(ReturnCode.OK, client.Connect());
+                for (int i = 0; i < 500 && copy() == null; i++)
+                    Thread.Sleep(10);
+                Assert.NotNull(copy());
+                Assert.True(counters.SetCounterValue(id, 7));
+                for (int i = 0; i < 500 && copy().CounterValue != 7; i++)
+                    Thread.Sleep(10);
+                Assert.Equal(7, copy().CounterValue);
+            }
+            finally
+            {
+                client?.Disconnect();
+                if (root != null)
+                    Stop(root, cmd);
+                singleton.SetValue(null, null);
                 Delete(folder);
             }
         }

@@ -548,6 +548,10 @@ namespace Quasaren.Forms.Controls
 
             treeGridView1.Nodes.CollectionModified += new EventHandler(Nodes_CollectionModified);
             treeGridView1.SelectionChanged += treeGridView1_SelectionChanged;
+            // The collapsed devices are saved for the user at each collapse or expand; the list
+            // reads them back when it loads (LoadUserFormsSettings).
+            treeGridView1.NodeCollapsed += (s, e) => SaveUserFormsSettings();
+            treeGridView1.NodeExpanded += (s, e) => SaveUserFormsSettings();
             cMenu.VisibleChanged += new EventHandler(nContextMenu1_VisibleChanged);
 
             // cMenu is the default context menu. The per-kind menus are attached on top of it when

@@ -1,5 +1,6 @@
 using Seldelor.Utilities.Serializers;
 using Quasaren.Common.Base.Counters;
+using Quasaren.Common.Base.Net;
 using Quasaren.Common.Enums.InputOutput;
 using Quasaren.Common.Interfaces;
 using static Quasaren.Vss.Configuration;
@@ -13,7 +14,8 @@ namespace Quasaren.InputOutputCommon.Counters
     /// <summary>
     /// Process-wide set of action counters (Root.CountersEngine), persisted under FileName and
     /// reached through Instance. Scenario actions change the counters; every change is shown on
-    /// the counters' cameras and sent to the clients of the Quasaren server. A client keeps the
+    /// the counters' cameras and, while the Quasaren server's settings send counters to clients
+    /// (ACountersSend), sent to the clients of the Quasaren server. A client keeps the
     /// counters of its servers beside its own, marked with the server's ip.
     /// </summary>
     [Serializable]
@@ -159,11 +161,13 @@ namespace Quasaren.InputOutputCommon.Counters
 
         #region IServerClientCommunication
         /// <summary>
-        /// Sends the local counters to the clients of the Quasaren server.
+        /// Sends the local counters to the clients of the Quasaren server, while its settings send
+        /// counters to clients.
         /// </summary>
         public void AnswerForListReqest()
         {
-            Quasaren.Common.Root.QuasarenServer?.SendActionCountersListUpdate(LocalCounters().Select(c => c.CreateWorkingOrClientCopy()).ToList());
+            if ((Root.QuasarenServer?.Configure as IQuasarenAditionalServerConfigure)?.ACountersSend == true)
+                Quasaren.Common.Root.QuasarenServer?.SendActionCountersListUpdate(LocalCounters().Select(c => c.CreateWorkingOrClientCopy()).ToList());
         }
 
         /// <summary>
@@ -204,7 +208,8 @@ namespace Quasaren.InputOutputCommon.Counters
         void CounterChanged(ActionCounter counter)
         {
             displayEngine?.DisplayCounters(counter.CameraIdList, counter.CounterValueWithDescription, IdentificationMark(counter));
-            Quasaren.Common.Root.QuasarenServer?.SendActionCountersValueUpdate(counter.CreateWorkingOrClientCopy());
+            if ((Root.QuasarenServer?.Configure as IQuasarenAditionalServerConfigure)?.ACountersSend == true)
+                Quasaren.Common.Root.QuasarenServer?.SendActionCountersValueUpdate(counter.CreateWorkingOrClientCopy());
         }
 
         IEnumerable<ActionCounter> LocalCounters()
