@@ -83,6 +83,7 @@ namespace Quasaren.App
             finally
             {
                 (Root.Controller as IDisposable)?.Dispose();
+                FormSleeper.Stop();
                 Close(root, cmd);
                 watch?.SendStoppedNotification();
             }
@@ -222,6 +223,7 @@ namespace Quasaren.App
         /// </summary>
         internal static bool LogOut()
         {
+            FormSleeper.Stop();
             Root.LogApplication(StaticTexts.text_LogAplicationOut + " (" + Root.CurrentLogin?.User?.Name + ")", Priority.Information, LogType.AplicationLogOut);
             Root.BaseQuasarenRoot.CurrentLogin = null;
             Root.ULoginStatus = UserLoginStatus.LogOut;
@@ -261,6 +263,7 @@ namespace Quasaren.App
             Root.ULoginStatus = UserLoginStatus.LogIn;
             Root.IsLoginOk = true;
             Root.LogApplication(StaticTexts.text_LogAplicationLoggedIn + " (" + user.Name + ")", Priority.Information, LogType.AplicationLoggedIn);
+            FormSleeper.Start(user);
             return true;
         }
     }
