@@ -83,6 +83,7 @@ namespace Quasaren.App
             finally
             {
                 (Root.Controller as IDisposable)?.Dispose();
+                FormSleeper.Stop();
                 Close(root, cmd);
                 watch?.SendStoppedNotification();
             }
@@ -230,6 +231,7 @@ namespace Quasaren.App
         /// </summary>
         internal static bool LogOut()
         {
+            FormSleeper.Stop();
             Root.LogApplication(StaticTexts.text_LogAplicationOut + " (" + Root.CurrentLogin?.User?.Name + ")", Priority.Information, LogType.AplicationLogOut);
             Root.BaseQuasarenRoot.CurrentLogin = null;
             Root.ULoginStatus = UserLoginStatus.LogOut;
@@ -269,6 +271,7 @@ namespace Quasaren.App
             Root.ULoginStatus = UserLoginStatus.LogIn;
             Root.IsLoginOk = true;
             Root.LogApplication(StaticTexts.text_LogAplicationLoggedIn + " (" + user.Name + ")", Priority.Information, LogType.AplicationLoggedIn);
+            FormSleeper.Start(user);
             return true;
         }
     }
