@@ -83,6 +83,7 @@ namespace Quasaren.Devices.WELRINIX {
             AnalysisType.MoveHomePTZ,   
             AnalysisType.FieldsOfView,  // Visible, Ptz-Visible
             AnalysisType.FieldsOfViewT, // Thermal, Ptz-Thermal
+            AnalysisType.ThermalFaceDetection, // face with its temperature (AllGoalDetect)
             };
 
         /// <summary>

@@ -42,6 +42,11 @@ namespace Quasaren.Devices.WELRINIX
         {
             var result = base.ProcessOnvifEvent(onvifEvent);
 
+                    // The face-with-thermal model's face events (AllGoalDetect) are parsed whatever
+                    // the base result, with the device's own temperature thresholds.
+                    if (this is IFaceDetectionWithThermal faceWithThermal)
+                        AnalyticEventTrigger(WelrinixVideoEventAnalyzer.AnalyticDetection(onvifEvent, faceWithThermal.ThermalParamiters) as AnalysisDetection);
+
                     // Only analytics events are checked for thermal data. The base result is
                     // returned unchanged either way.
                     if (result.EventType == EventType.Analytics)

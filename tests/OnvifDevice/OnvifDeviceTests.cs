@@ -1,10 +1,26 @@
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using Quasaren.App;
 using Quasaren.Common.Base;
+using Quasaren.Common.Base.LogSystem;
+using Quasaren.Common.Base.Motion;
+using Quasaren.Common.Enums.LogSystem;
+using Quasaren.Common.Static;
+using Quasaren.Common.VssCommon.VideoEvents.Data;
+using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices.OnvifDevice;
+using Quasaren.Devices.WELRINIX;
+using Quasaren.LogSystem.LogSystem_Engine;
+using Quasaren.Root;
 using Quasaren.Tests.Net;
+using Quasaren.Vss.Enums;
+using Seldelor.Utilities.Ranges;
 using Xunit;
 
 namespace Quasaren.Tests.OnvifDevice
@@ -23,7 +39,12 @@ namespace Quasaren.Tests.OnvifDevice
         private const string Tev = "http://www.onvif.org/ver10/events/wsdl";
         private const string Wsnt = "http://docs.oasis-open.org/wsn/b-2";
 
-        private static string Answer(string operation, string body, string url)
+        private const string MotionAlarm = "<wsnt:Topic Dialect=\"http://www.onvif.org/ver10/tev/topicExpression/ConcreteSet\">tns1:VideoSource/MotionAlarm</wsnt:Topic>" +
+            "<wsnt:Message><tt:Message UtcTime=\"2026-12-13T10:00:01Z\" PropertyOperation=\"Changed\"><tt:Source>" +
+            "<tt:SimpleItem Name=\"Source\" Value=\"source\"/></tt:Source><tt:Data><tt:SimpleItem Name=\"State\" Value=\"true\"/>" +
+            "</tt:Data></tt:Message></wsnt:Message>";
+
+        private static string Answer(string operation, string body, string url, string pulled)
         {
             switch (operation)
             {
@@ -56,11 +77,8 @@ namespace Quasaren.Tests.OnvifDevice
                         "<wsnt:TerminationTime>2026-12-13T10:10:00Z</wsnt:TerminationTime></tev:CreatePullPointSubscriptionResponse>";
                 case "PullMessages":
                     return "<tev:PullMessagesResponse><tev:CurrentTime>2026-12-13T10:00:01Z</tev:CurrentTime>" +
-                        "<tev:TerminationTime>2026-12-13T10:10:00Z</tev:TerminationTime><wsnt:NotificationMessage>" +
-                        "<wsnt:Topic Dialect=\"http://www.onvif.org/ver10/tev/topicExpression/ConcreteSet\">tns1:VideoSource/MotionAlarm</wsnt:Topic>" +
-                        "<wsnt:Message><tt:Message UtcTime=\"2026-12-13T10:00:01Z\" PropertyOperation=\"Changed\"><tt:Source>" +
-                        "<tt:SimpleItem Name=\"Source\" Value=\"source\"/></tt:Source><tt:Data><tt:SimpleItem Name=\"State\" Value=\"true\"/>" +
-                        "</tt:Data></tt:Message></wsnt:Message></wsnt:NotificationMessage></tev:PullMessagesResponse>";
+                        "<tev:TerminationTime>2026-12-13T10:10:00Z</tev:TerminationTime><wsnt:NotificationMessage>" + pulled +
+                        "</wsnt:NotificationMessage></tev:PullMessagesResponse>";
                 case "Renew":
                     return "<wsnt:RenewResponse><wsnt:TerminationTime>2026-12-13T10:12:00Z</wsnt:TerminationTime>" +
                         "<wsnt:CurrentTime>2026-12-13T10:00:02Z</wsnt:CurrentTime></wsnt:RenewResponse>";
@@ -88,14 +106,14 @@ namespace Quasaren.Tests.OnvifDevice
                 return Value("Username") == user && Value("Password") == Convert.ToBase64String(sha1.ComputeHash(digested));
         }
 
-        private static LoopbackDevice Camera() => new LoopbackDevice(context =>
+        private static LoopbackDevice Camera(string pulled) => new LoopbackDevice(context =>
         {
             string request = new StreamReader(context.Request.InputStream).ReadToEnd();
             XDocument envelope = XDocument.Parse(request);
             XElement body = envelope.Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
             // Like a camera, it tells its clock to anyone and answers the rest only to its user.
             string answer = body.Name.LocalName == "GetSystemDateAndTime" || LoggedIn(envelope, "root", "pass")
-                ? Answer(body.Name.LocalName, request, "http://" + context.Request.Url.Authority) : null;
+                ? Answer(body.Name.LocalName, request, "http://" + context.Request.Url.Authority, pulled) : null;
             context.Response.ContentType = "application/soap+xml; charset=utf-8";
             if (answer == null)
             {
@@ -108,23 +126,25 @@ namespace Quasaren.Tests.OnvifDevice
         });
 
         /// <summary>
-        /// Connects a new generic ONVIF device to the camera, runs check on it and disconnects it. The
-        /// device is made as the configuration makes one before it is listed: with no program root
-        /// (another test's root, with its login, would look the new device up in its list).
+        /// Connects a new ONVIF device of class T to the camera whose pulled messages are pulled, runs
+        /// check on it and disconnects it. The device is made as the configuration makes one before it
+        /// is listed: under the program root given, by default none (another test's root, with its
+        /// login, would look the new device up in its list); set readies it before it connects.
         /// </summary>
-        private static void Connected(Action<GenericOnvifDevice> check)
+        private static void Connected<T>(string pulled, Action<T> check, SQuasarenRoot root = null, Action<T> set = null) where T : global::Quasaren.Devices.OnvifDevice.OnvifDevice, new()
         {
-            using (LoopbackDevice camera = Camera())
+            using (LoopbackDevice camera = Camera(pulled))
             {
                 var oldRoot = Root.BaseQuasarenRoot;
-                Root.BaseQuasarenRoot = null;
-                var device = new GenericOnvifDevice
+                Root.BaseQuasarenRoot = root;
+                var device = new T
                 {
                     Address = new AddressIP("127.0.0.1"),
                     WWWPort = (int)camera.Port
                 };
                 try
                 {
+                    set?.Invoke(device);
                     device.Connect();
                     check(device);
                 }
@@ -139,7 +159,7 @@ namespace Quasaren.Tests.OnvifDevice
         [Fact]
         public void ConnectingConfiguresTheStreamsTheCameraOffers()
         {
-            Connected(device =>
+            Connected<GenericOnvifDevice>(MotionAlarm, device =>
             {
                 // The clock, model, capabilities, profiles and stream URIs give one main and one
                 // secondary stream for the camera's one video source.
@@ -156,12 +176,87 @@ namespace Quasaren.Tests.OnvifDevice
         [Fact]
         public void AMotionAlarmPulledFromTheCameraSetsTheDeviceInMotion()
         {
-            Connected(device =>
+            Connected<GenericOnvifDevice>(MotionAlarm, device =>
             {
                 for (int i = 0; i < 100 && !device.IsMotionContinous; i++)
                     Thread.Sleep(100);
                 Assert.True(device.IsMotionContinous);
             });
+        }
+
+        /// <summary>
+        /// The thermal face camera's face event: its temperature and its face image (base64 JPEG).
+        /// </summary>
+        private static string FaceEvent(double temperature)
+        {
+            using (var image = new Bitmap(16, 16))
+            using (var jpeg = new MemoryStream())
+            {
+                image.Save(jpeg, ImageFormat.Jpeg);
+                return "<wsnt:Topic Dialect=\"http://www.onvif.org/ver10/tev/topicExpression/ConcreteSet\">tns1:RuleEngine/AllGoalDetect</wsnt:Topic>" +
+                    "<wsnt:Message><tt:Message UtcTime=\"2026-12-13T10:00:01Z\"><tt:Data>" +
+                    "<tt:SimpleItem Name=\"Temperature\" Value=\"" + temperature.ToString(CultureInfo.InvariantCulture) + "\"/>" +
+                    "<tt:SimpleItem Name=\"ImageData\" Value=\"" + Convert.ToBase64String(jpeg.ToArray()) + "\"/></tt:Data></tt:Message></wsnt:Message>";
+            }
+        }
+
+        // Under the program's root, with no login, for its log engine. The thresholds are set as the
+        // device page (005 DeviceConfigure_Advanced) saves them: a measuring range of 34 to 39 (the
+        // default goes to 40) around a normal range of 36 to 37.5.
+        [Theory]
+        [InlineData(39.5, FaceTemperatureRanges.OverHighestLimit)]
+        [InlineData(36.5, FaceTemperatureRanges.NormalHumanTemperatureRange)]
+        public void AFaceEventOfTheThermalFaceCameraSavesItsSnapshotTurnsItsAnalyticOnAndIsLogged(double temperature, FaceTemperatureRanges range)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            // As in LogSystemTests: the day's database is copied from the tree's template.
+            Directory.CreateDirectory(Paths.LogDirectory);
+            string day = LogDB.PathToFileDB(DateTime.Now);
+            if (!File.Exists(day))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+            string snapshots = Path.Combine(Paths.LogDirectory, "EventsImage");
+            string[] before = Directory.Exists(snapshots) ? Directory.GetFiles(snapshots) : new string[0];
+            var filter = new LogFilter(true) { DateTimeStart = DateTime.Now.AddSeconds(-1), Priorities = new List<Priority> { Priority.AlarmSignificant } };
+            filter.SetVisibilityForAll(true);
+            var cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            root.CurrentLogin = null;
+            try
+            {
+                Connected<NVIP_2H_8912M_TS>(FaceEvent(temperature), device =>
+                {
+                    Analytics[] analytics = device.Cameras[0].Analytics;
+                    int face = Array.FindIndex(analytics, a => a.Type == AnalysisType.ThermalFaceDetection);
+                    for (int i = 0; i < 100 && !analytics[face].IsAnalyticOn; i++)
+                        Thread.Sleep(100);
+                    Assert.True(analytics[face].IsAnalyticOn);
+                    Assert.Equal(range, ((FaceEventData)analytics[face].AnalyticsDetectedDetails).TemperatureRanges);
+                    Assert.NotEmpty(Directory.GetFiles(snapshots).Except(before));
+
+                    // The face's row, with its temperature; the writer thread stores it a moment later.
+                    filter.DevID.Add(new LogFilterCamera { DeviceID = device.QuasarenId, ObjectID = device.Cameras[0].QuasarenId });
+                    DataTable rows = null;
+                    for (int i = 0; i < 100 && (rows == null || rows.Rows.Count == 0); i++)
+                    {
+                        Thread.Sleep(100);
+                        filter.DateTimeEnd = DateTime.Now.AddMinutes(1);
+                        rows = ((LogSystemMain)Root.LogSystemObject).GetDeviceLogs(temperature.ToString("0.0"), 0, 10, filter, false, false, "", 0);
+                    }
+                    Assert.Equal((int)LogType.AnalyticState, Assert.Single(rows.Rows.Cast<DataRow>())["LOGTYPEID"]);
+                }, root, device =>
+                {
+                    device.ThermalParamiters = new ThermalParamitersForFaceDetection { NormalHumanTemperature = new Range<double>(36, 37.5), ProperMeasuringRange = new Range<double>(34, 39) };
+                    device.OpenInit(cmd);
+                });
+            }
+            finally
+            {
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+                foreach (string snapshot in Directory.GetFiles(snapshots).Except(before))
+                    File.Delete(snapshot);
+            }
         }
     }
 }
