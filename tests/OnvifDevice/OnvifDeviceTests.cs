@@ -10,6 +10,7 @@ using Quasaren.App;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.LogSystem;
 using Quasaren.Common.Base.Motion;
+using Quasaren.Common.Devices.CameraApi.Welrinix;
 using Quasaren.Common.Enums.LogSystem;
 using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Data;
@@ -257,6 +258,15 @@ namespace Quasaren.Tests.OnvifDevice
                 foreach (string snapshot in Directory.GetFiles(snapshots).Except(before))
                     File.Delete(snapshot);
             }
+        }
+
+        // The state a camera sends at subscription ("Initialized") is not a new face.
+        [Fact]
+        public void AFaceEventInTheStateSentAtSubscriptionIsNoDetection()
+        {
+            string message = FaceEvent(39.5).Replace("UtcTime=\"2026-12-13T10:00:01Z\">", "UtcTime=\"2026-12-13T10:00:01Z\" PropertyOperation=\"Initialized\">");
+            var onvifEvent = new OnvifEventXml(XElement.Parse("<wsnt:NotificationMessage xmlns:wsnt=\"" + Wsnt + "\" xmlns:tt=\"http://www.onvif.org/ver10/schema\">" + message + "</wsnt:NotificationMessage>"));
+            Assert.IsType<NoneVideoDetectionEvent>(WelrinixVideoEventAnalyzer.AnalyticDetection(onvifEvent, new ThermalParamitersForFaceDetection()));
         }
     }
 }

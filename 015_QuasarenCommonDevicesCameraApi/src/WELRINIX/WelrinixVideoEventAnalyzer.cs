@@ -16,7 +16,7 @@ namespace Quasaren.Common.Devices.CameraApi.Welrinix
 
 			// ONVIF marks the state snapshot sent at subscription with the "Initialized" property
 			// operation; such messages are skipped so only real changes become events.
-			if (!onvifEvent.OperationProperty.Contains("initialized"))
+			if (!onvifEvent.OperationProperty.Contains("Initialized"))
 			{
 				#region ObjectsInside
 
