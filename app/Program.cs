@@ -228,18 +228,47 @@ namespace Quasaren.App
             return LogIn();
         }
 
-        /// <summary>Okno logowania, aż do poprawnego logowania albo rezygnacji.</summary>
-        static bool LogIn()
+        /// <summary>
+        /// Okno logowania, aż do poprawnego logowania albo rezygnacji. Root z domyślnym hasłem, gdy
+        /// „Keep default password” (005 AutoLoginConfig) jest wyłączone, dostaje po zalogowaniu ostrzeżenie.
+        /// </summary>
+        internal static bool LogIn()
         {
             using (FormLogIn form = new FormLogIn())
             {
                 while (form.ShowDialog() == DialogResult.OK)
                 {
-                    if (Accept(form.UserLogin))
+                    if (Accept(Confirmed(form.UserLogin)))
+                    {
+                        if (form.User == "root" && form.Password == "pass" && !ConfigFormLogin.Load().IsRootKeepDefaultPassword)
+                            Messager.MsgShow(StaticTexts.text_SystemIsNotSecureWithDefaultPassword, MessageType.Warning);
                         return true;
+                    }
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// Logowanie z potwierdzeniem: użytkownik grupy, która go wymaga (005 CurrentGroupConfigure),
+        /// albo administrator przy Root.Setup.SecondPassword (005 SecondPasswordConfigure) jest
+        /// przyjęty dopiero, gdy okno logowania przyjmie innego użytkownika z jednej z grup
+        /// potwierdzających (dla administratora: z grupy administratorów); inaczej null, jak przy złym haśle.
+        /// </summary>
+        static User Confirmed(User user)
+        {
+            bool admin = Root.Setup.SecondPassword && user?.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.Admin;
+            if (user == null || !admin && !user.OwnerGroup.NeedsConfirmation)
+                return user;
+            using (FormLogIn form = new FormLogIn(StaticTexts.text_confirmationLogin, StaticTexts.text_confirmationPassword))
+            {
+                User confirmer = form.ShowDialog() == DialogResult.OK ? form.UserLogin : null;
+                if (confirmer == null || confirmer == user)
+                    return null;
+                bool confirms = admin && confirmer.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.Admin
+                    || user.OwnerGroup.NeedsConfirmation && user.OwnerGroup.ConfirmationGroups.Contains(confirmer.OwnerGroup);
+                return confirms ? user : null;
+            }
         }
 
         /// <summary>

@@ -24,6 +24,15 @@ namespace Quasaren.Forms.FenvaZa
       Password = "";
     }
 
+    /// <summary>
+    /// The same window under other labels, e.g. for the user who confirms a login.
+    /// </summary>
+    public FormLogIn(string userLabel, string passwordLabel) : this()
+    {
+      label_user.Text = userLabel;
+      label_password.Text = passwordLabel;
+    }
+
     public string User
     {
       get { return textBox_user.Text; }

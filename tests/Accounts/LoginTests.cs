@@ -11,6 +11,7 @@ using Quasaren.Common.Interfaces.Users;
 using Quasaren.Common.Static;
 using Quasaren.Config;
 using Quasaren.Forms.FenvaZa;
+using Quasaren.Forms.NBase_GUI.Forms;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
 using Quasaren.Vss.Enums;
@@ -44,26 +45,13 @@ namespace Quasaren.Tests.Accounts
         [Fact]
         public void WithAutologinSetTheStartLogsItsUserIn()
         {
-            string[] files = { Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.xml"), Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.xml.tmp") };
-            byte[][] saved = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
-            Opened((root, users) =>
+            Opened((root, users) => KeepingLoginFormSettings(() =>
             {
-                try
-                {
-                    Assert.True(new ConfigFormLogin { LastUser = "root", Password = users.GetUserByName("root").Password.Passwd }.Save());
+                Assert.True(new ConfigFormLogin { LastUser = "root", Password = users.GetUserByName("root").Password.Passwd }.Save());
 
-                    Assert.True(Program.AutoLogIn());
-                    Assert.Equal("root", Quasaren.Common.Root.CurrentLogin.User.Name);
-                }
-                finally
-                {
-                    for (int i = 0; i < files.Length; i++)
-                        if (saved[i] != null)
-                            File.WriteAllBytes(files[i], saved[i]);
-                        else
-                            File.Delete(files[i]);
-                }
-            });
+                Assert.True(Program.AutoLogIn());
+                Assert.Equal("root", Quasaren.Common.Root.CurrentLogin.User.Name);
+            }));
         }
 
         // File > Log out: the row, the scenario input "user logged out", then the login window, in
@@ -84,6 +72,8 @@ namespace Quasaren.Tests.Accounts
                 {
                     timer.Tick += (s, e) =>
                     {
+                        // The default password's warning after root's login, closed.
+                        Application.OpenForms.OfType<NMessageBox>().FirstOrDefault()?.Close();
                         FormLogIn login = Application.OpenForms.OfType<FormLogIn>().FirstOrDefault();
                         if (login == null || shown)
                             return;
@@ -105,6 +95,121 @@ namespace Quasaren.Tests.Accounts
                 Assert.Equal("root", Quasaren.Common.Root.CurrentLogin.User.Name);
                 Assert.NotNull(ReadBack(StaticTexts.text_LogAplicationOut + " (root)", before, users.GetUserByName("root").ID));
             });
+        }
+
+        // 005 CurrentGroupConfigure: the operators' logins are confirmed by an administrator; 005
+        // SecondPasswordConfigure: an administrator's by another administrator. A refusal is logged as
+        // a wrong password, and the login window comes again.
+        [Fact]
+        public void ALoginWithConfirmationIsAcceptedOnlyAfterAnotherUserOfAConfirmingGroup()
+        {
+            Opened((root, users) =>
+            {
+                Group admins = users.AllGroups.Cast<Group>().Single();
+                Group operators = new Group("Operators", false) { NeedsConfirmation = true, ConfirmationGroups = new List<Group> { admins } };
+                users.AddGroup(operators);
+                users.CreateNewUser("op", "op1", operators);
+                users.CreateNewUser("admin2", "pass2", admins);
+                Assert.True(users.Save());
+                var seen = new List<string>();
+                DateTime before = DateTime.Now.AddSeconds(-1);
+
+                Assert.True(LogIn(seen, "op", "op1", "root", "wrong", "op", "op1", "root", "pass"));
+                Assert.Equal("op", Quasaren.Common.Root.CurrentLogin.User.Name);
+                Assert.Equal(new[] { StaticTexts.text_user, StaticTexts.text_confirmationLogin, StaticTexts.text_user, StaticTexts.text_confirmationLogin }, seen);
+                Assert.NotNull(ReadBack(StaticTexts.text_loggingError, before, -1));
+
+                root.CurrentLogin = null;
+                seen.Clear();
+                bool secondPassword = Quasaren.Common.Root.Setup.SecondPassword;
+                Quasaren.Common.Root.Setup.SecondPassword = true;
+                try
+                {
+                    // Confirmed by the same user, then by one not of the administrators, then by root.
+                    Assert.True(LogIn(seen, "admin2", "pass2", "admin2", "pass2", "admin2", "pass2", "op", "op1", "admin2", "pass2", "root", "pass"));
+                    Assert.Equal("admin2", Quasaren.Common.Root.CurrentLogin.User.Name);
+                    Assert.Equal(6, seen.Count);
+                }
+                finally
+                {
+                    Quasaren.Common.Root.Setup.SecondPassword = secondPassword;
+                }
+            });
+        }
+
+        // 005 AutoLoginConfig's "Keep default password", saved in LoginFormSettings.
+        [Fact]
+        public void RootOnTheDefaultPasswordIsWarnedOnlyWhileKeepDefaultPasswordIsOff()
+        {
+            Opened((root, users) => KeepingLoginFormSettings(() =>
+            {
+                var seen = new List<string>();
+                Assert.True(new ConfigFormLogin { IsRootKeepDefaultPassword = false }.Save());
+                Assert.True(LogIn(seen, "root", "pass"));
+                Assert.Equal(new[] { StaticTexts.text_user, StaticTexts.text_SystemIsNotSecureWithDefaultPassword }, seen);
+
+                root.CurrentLogin = null;
+                seen.Clear();
+                Assert.True(new ConfigFormLogin { IsRootKeepDefaultPassword = true }.Save());
+                Assert.True(LogIn(seen, "root", "pass"));
+                Assert.Equal(new[] { StaticTexts.text_user }, seen);
+            }));
+        }
+
+        /// <summary>
+        /// The start's login window (Program.LogIn) answered as typed: each window shown gets the next
+        /// user and password (none left: cancelled); 'seen' gets each window's user label and each
+        /// message's text (the message closed).
+        /// </summary>
+        static bool LogIn(List<string> seen, params string[] typed)
+        {
+            int next = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    NMessageBox box = Application.OpenForms.OfType<NMessageBox>().FirstOrDefault(f => f.Visible);
+                    if (box != null)
+                    {
+                        seen.Add(box.Controls.Find("txtMessage", true).Single().Text);
+                        box.Close();
+                        return;
+                    }
+                    FormLogIn login = Application.OpenForms.OfType<FormLogIn>().LastOrDefault(f => f.Visible);
+                    if (login == null)
+                        return;
+                    if (next == typed.Length)
+                    {
+                        login.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+                    seen.Add(login.Controls.Find("label_user", true).Single().Text);
+                    login.User = typed[next++];
+                    login.Password = typed[next++];
+                    typeof(FormLogIn).GetMethod("Login", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(login, null);
+                };
+                timer.Start();
+                return Program.LogIn();
+            }
+        }
+
+        /// <summary>LoginFormSettings (kept as XML by the storage, with its backup copy) as before the test, after it.</summary>
+        static void KeepingLoginFormSettings(Action test)
+        {
+            string[] files = { Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.xml"), Path.Combine(Paths.ConfigurationDirectory, "LoginFormSettings.xml.tmp") };
+            byte[][] saved = files.Select(f => File.Exists(f) ? File.ReadAllBytes(f) : null).ToArray();
+            try
+            {
+                test();
+            }
+            finally
+            {
+                for (int i = 0; i < files.Length; i++)
+                    if (saved[i] != null)
+                        File.WriteAllBytes(files[i], saved[i]);
+                    else
+                        File.Delete(files[i]);
+            }
         }
 
         /// <summary>The root as the program opens it, with the day's log database, closed again after the test.</summary>
