@@ -57,7 +57,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         public bool Save()
         {
             Root.Setup.SecondPassword = this.nCheckBox1.Checked;
-            return true;
+            return Root.Setup.SaveToFile();
         }
 
         /// <summary>
