@@ -267,7 +267,7 @@ namespace Quasaren.App
         /// </summary>
         static User Confirmed(User user)
         {
-            bool admin = Root.Setup.SecondPassword && user?.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.Admin;
+            bool admin = Root.Setup.SecondPassword && user?.IsAdmin == true;
             if (user == null || !admin && !user.OwnerGroup.NeedsConfirmation)
                 return user;
             using (FormLogIn form = new FormLogIn(StaticTexts.text_confirmationLogin, StaticTexts.text_confirmationPassword))
@@ -275,7 +275,7 @@ namespace Quasaren.App
                 User confirmer = form.ShowDialog() == DialogResult.OK ? form.UserLogin : null;
                 if (confirmer == null || confirmer == user)
                     return null;
-                bool confirms = admin && confirmer.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.Admin
+                bool confirms = admin && confirmer.IsAdmin
                     || user.OwnerGroup.NeedsConfirmation && user.OwnerGroup.ConfirmationGroups.Contains(confirmer.OwnerGroup);
                 return confirms ? user : null;
             }

@@ -166,8 +166,7 @@ namespace Quasaren.InputOutputCommon.Counters
         /// </summary>
         public void AnswerForListReqest()
         {
-            if ((Root.QuasarenServer?.Configure as IQuasarenAditionalServerConfigure)?.ACountersSend == true)
-                Quasaren.Common.Root.QuasarenServer?.SendActionCountersListUpdate(LocalCounters().Select(c => c.CreateWorkingOrClientCopy()).ToList());
+            CountersServer?.SendActionCountersListUpdate(LocalCounters().Select(c => c.CreateWorkingOrClientCopy()).ToList());
         }
 
         /// <summary>
@@ -208,9 +207,11 @@ namespace Quasaren.InputOutputCommon.Counters
         void CounterChanged(ActionCounter counter)
         {
             displayEngine?.DisplayCounters(counter.CameraIdList, counter.CounterValueWithDescription, IdentificationMark(counter));
-            if ((Root.QuasarenServer?.Configure as IQuasarenAditionalServerConfigure)?.ACountersSend == true)
-                Quasaren.Common.Root.QuasarenServer?.SendActionCountersValueUpdate(counter.CreateWorkingOrClientCopy());
+            CountersServer?.SendActionCountersValueUpdate(counter.CreateWorkingOrClientCopy());
         }
+
+        /// <summary>The Quasaren server while its settings send counters to clients (ACountersSend); otherwise null.</summary>
+        static IQuasarenSerwer CountersServer => (Quasaren.Common.Root.QuasarenServer?.Configure as IQuasarenAditionalServerConfigure)?.ACountersSend == true ? Quasaren.Common.Root.QuasarenServer : null;
 
         IEnumerable<ActionCounter> LocalCounters()
         {

@@ -26,6 +26,9 @@ namespace Quasaren.Common
         /// <summary>Wartość IMAGEPATH, gdy zdjęcia nie ma (065 CtrlLogList.notShownPathValue).</summary>
         private const string NoImage = "-none-";
 
+        /// <summary>Nazwa zdjęcia: chwila jego zapisu (Add); z niej RemoveExpired bierze jego wiek i dzień wpisu.</summary>
+        private const string NameFormat = "yyyyMMddHHmmssfff";
+
         private readonly object sync = new object();
 
         private string Directory => Path.Combine(Paths.LogDirectory, "EventsImage");
@@ -61,11 +64,11 @@ namespace Quasaren.Common
                     {
                         System.IO.Directory.CreateDirectory(Directory);
                         DateTime stamp = DateTime.Now;
-                        string name = stamp.ToString("yyyyMMddHHmmssfff");
+                        string name = stamp.ToString(NameFormat);
                         while (File.Exists(Path.Combine(Directory, name + ".jpg")))
                         {
                             stamp = stamp.AddMilliseconds(1);
-                            name = stamp.ToString("yyyyMMddHHmmssfff");
+                            name = stamp.ToString(NameFormat);
                         }
                         image.Save(Path.Combine(Directory, name + ".jpg"), ImageFormat.Jpeg);
                         return name;
@@ -113,7 +116,7 @@ namespace Quasaren.Common
             {
                 string name = Path.GetFileNameWithoutExtension(file);
                 DateTime stamp;
-                if (!DateTime.TryParseExact(name, "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture, DateTimeStyles.None, out stamp) || stamp >= removeBefore)
+                if (!DateTime.TryParseExact(name, NameFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out stamp) || stamp >= removeBefore)
                     continue;
                 try
                 {
