@@ -153,6 +153,8 @@ namespace Quasaren.Net.ApplicationServers.Controls
         /// </summary>
         public bool IsChanged()
         {
+            if (Root.HttpServer == null)
+                return false;
             if (Root.HttpServer.GetPort() != (int)numericUpDown_WWWPort.Value)
                 return true;
             if (Root.HttpServer.Autorun != checkBox_WWWAutorun.Checked)
@@ -211,7 +213,8 @@ namespace Quasaren.Net.ApplicationServers.Controls
             this.label_serverState = new System.Windows.Forms.Label();
             this.numericUpDown_WWWPort = new System.Windows.Forms.NumericUpDown();
             this.ctrlNPicture_WWWRestart = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
-            this.timer_WWWServer = new System.Windows.Forms.Timer();
+            this.components = new System.ComponentModel.Container();
+            this.timer_WWWServer = new System.Windows.Forms.Timer(this.components);
             this.nGroupBox_wwwServer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_WWWPort)).BeginInit();
             this.SuspendLayout();
