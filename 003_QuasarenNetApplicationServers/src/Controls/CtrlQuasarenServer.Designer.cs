@@ -17,6 +17,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.Drawing.StringFormat stringFormat1 = new System.Drawing.StringFormat();
             this.nGroupBox_quasarenServer = new Quasaren.Forms.NBase_GUI.Controls.NGroupBox();
             this.nContextMenu1 = new Quasaren.Forms.NBase_GUI.Controls.Menu.NContextMenu();
@@ -33,7 +34,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
             this.checkBoxDiscovery = new System.Windows.Forms.CheckBox();
             this.checkBox_QUASARENAutorun = new System.Windows.Forms.CheckBox();
             this.label_serverIs_ = new System.Windows.Forms.Label();
-            this.timer_quasarenServer = new System.Windows.Forms.Timer();
+            this.timer_quasarenServer = new System.Windows.Forms.Timer(this.components);
             this.nGroupBox_quasarenServer.SuspendLayout();
             this.nContextMenu1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_QUASARENPort)).BeginInit();
