@@ -458,9 +458,9 @@ namespace Quasaren.Net.ApplicationServers.Controls
                 }
                 if (e.ColumnIndex == CameraNode.IndexDescription)
                 {
-                    ActivateDeactivateContextMenuElement(nContextMenu1, "nToolStripSeparator3", false);
-                    ActivateDeactivateContextMenuElement(nContextMenu1, "nToolStripMenuItem_UseCameraName", false);
-                    ActivateDeactivateContextMenuElement(nContextMenu1, "nToolStripMenuItem_UseCameraPath", false);
+                    ActivateDeactivateContextMenuElement(nContextMenu1, "nToolStripSeparator3", true);
+                    ActivateDeactivateContextMenuElement(nContextMenu1, "nToolStripMenuItem_UseCameraName", true);
+                    ActivateDeactivateContextMenuElement(nContextMenu1, "nToolStripMenuItem_UseCameraPath", true);
                 }
                 else
                 {
