@@ -189,6 +189,10 @@ public class WebAppServer : UserControl
 
     protected override void Dispose(bool disposing)
     {
+        if (disposing)
+        {
+            ServiceLocator.GetService<IWebServer>().ServerStateChanged -= WebAppServer_ServerStateChanged;
+        }
         if (disposing && components != null)
         {
             components.Dispose();
