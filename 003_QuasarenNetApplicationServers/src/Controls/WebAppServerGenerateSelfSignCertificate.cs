@@ -18,6 +18,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
         private WebServerSettings _configuration;
         private ICertificateProvider _certificateProvider;
         private CertificateDetails _certDetails;
+        private bool _lastGenerationSucceeded;
 
         private IContainer components;
         private CtrlNPicture ButtonGenerateCert;
@@ -112,6 +113,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
             // A null result is the only failure signal handled here and is shown as a generic
             // error.
             var res = _certificateProvider.GenerateSelfSignedCertificate(c, null);
+            _lastGenerationSucceeded = res != null;
 
             if (res != null)
             {
@@ -164,9 +166,12 @@ namespace Quasaren.Net.ApplicationServers.Controls
         private void ctrlnPictureGenerateAndLoad_Click(object sender, EventArgs e)
         {
             GenerateCertificate();
-            // Runs even when generation failed or the provider returned null, so the settings can
-            // end up pointing at a PFX that was never written.
-            UseCurrentCertificate();
+            // Runs only when the provider returned a certificate, so the settings never point at a
+            // PFX that was not written.
+            if (_lastGenerationSucceeded)
+            {
+                UseCurrentCertificate();
+            }
         }
 
         private void UseCurrentCertificate()
