@@ -69,8 +69,8 @@ namespace Quasaren.Net.ApplicationServers.Nodes
 
         public CameraNode(ICamera _camera, TreeGridView owner) : base(_camera, owner)
         {
-            // Cameras that are not IRtpMediaSource leave this null; Save, IsChanged and LoadConfig
-            // then do nothing, but RefreshState and Equals dereference it.
+            // Cameras that are not IRtpMediaSource leave this null; Save, IsChanged, LoadConfig and
+            // RefreshState then do nothing, and Equals returns false.
             camera = _camera as IRtpMediaSource;
             ownerTreeGrid = owner;
             LoadConfig();
@@ -126,7 +126,8 @@ namespace Quasaren.Net.ApplicationServers.Nodes
         {
             base.RefreshState();
 
-            Cells[IndexDescription].Value = camera.RtspDescription;
+            if (camera != null)
+                Cells[IndexDescription].Value = camera.RtspDescription;
         }
             
         public void Reload()
@@ -209,7 +210,7 @@ namespace Quasaren.Net.ApplicationServers.Nodes
         {
             if (cam == null) return false;
 
-            if (cam.camera == null) return false;
+            if (cam.camera == null || this.camera == null) return false;
 
             if (cam.camera.AllowUnauthorized != this.camera.AllowUnauthorized) return false;
 
@@ -237,7 +238,7 @@ namespace Quasaren.Net.ApplicationServers.Nodes
                 return false;
             CameraNode cam = obj as CameraNode;
             if (cam == null) return false;
-            if (cam.camera == null) return false;
+            if (cam.camera == null || this.camera == null) return false;
 
             if (cam.camera.AllowUnauthorized != this.camera.AllowUnauthorized) return false;
 
