@@ -576,11 +576,10 @@ namespace Quasaren.Devices.QUASARENDevice
 
                     if (downloads.Count >= 0)
                     {
-                        // Records the items of the last task in Downloads, which is not
-                        // necessarily this one.
-                        foreach (var item in Downloads.Last().allItems)
+                        // Records the items of this task.
+                        foreach (var item in allItems)
                         {
-                            lastDownloadResults.FileList.Add(directory + @"\" + item.Name);
+                            lastDownloadResults.FileList.Add(directory + @"\" + FilePrefix + item.Name);
                             itemCount += 1;
                         }
                     }
