@@ -208,9 +208,12 @@ namespace Quasaren.Devices.QUASARENDevice
 			}
 			catch
 			{ }
-			// The status goes back to Stopped on every exit after the try, including an early
-			// return for a disabled device and any exception.
-			this.WatchDogStat = Common.Enums.WatchDog.WatchDogStatusElement.Stopped;
+			finally
+			{
+				// The status goes back to Stopped on every exit after the try, including an early
+				// return for a disabled device and any exception.
+				this.WatchDogStat = Common.Enums.WatchDog.WatchDogStatusElement.Stopped;
+			}
 		}
 
 		/// <summary>
