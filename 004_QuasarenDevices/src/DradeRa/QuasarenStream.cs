@@ -927,8 +927,8 @@ namespace Quasaren.Devices.QUASARENDevice
         }
 
         /// <summary>
-        /// Needs every timerList row to have four tab-separated fields in the form TimerTypeAndName
-        /// writes. A shorter row throws.
+        /// Needs every timerList row to have tab-separated fields in the form TimerTypeAndName
+        /// writes. A row without the fourth field gets an empty name.
         /// </summary>
         public void UpdateTimerRawLists()
         {
@@ -953,7 +953,7 @@ namespace Quasaren.Devices.QUASARENDevice
                     beginTime.Add(HourMinToSec(x[0]));
                     endTime.Add(HourMinToSec(x[1]));
                     typeTime.Add(TypeToInt(x[2]));
-                    valueTime.Add(NameToInt(TypeToInt(x[2]), x[3]));
+                    valueTime.Add(NameToInt(TypeToInt(x[2]), x.Length > 3 ? x[3] : ""));
                 }
             }
         }
@@ -979,7 +979,7 @@ namespace Quasaren.Devices.QUASARENDevice
             else if (type == "34")
             {
                 foreach (Tour t in Tours)
-                    if (t.Name == p) result = t.Id;
+                    if (t.Name == p) result = t.IdToSend;
                 return result;
             }
             else
@@ -1052,7 +1052,7 @@ namespace Quasaren.Devices.QUASARENDevice
                     return "Track" + "\t" + trackNameList[trackIdList.IndexOf(value)];
                 case "34":
                     foreach (Tour t in Tours)
-                        if (t.Id == value) result = t.Name;
+                        if (t.Id == ReallyValue.ToString()) result = t.Name;
                     return "Tour" + "\t" + result;
 
                 default: return " ";
