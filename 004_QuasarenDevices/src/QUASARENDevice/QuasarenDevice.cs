@@ -773,6 +773,10 @@ namespace Quasaren.Devices.QUASARENDevice
                     }
                 }
             }
+            if (returnCode != ReturnCode.OK)
+            {
+                return returnCode;
+            }
             return ReturnCode.AllCamerasAreRun;
         }
 
@@ -1446,6 +1450,10 @@ namespace Quasaren.Devices.QUASARENDevice
                     cameraPTZ.PtzLastTimeStamp = DateTime.Now;
                 }
                 ICameraPTZ cameraPTZ2 = (ICameraPTZ)((ICameraStream)camera).StreamDivision;
+                if (cameraPTZ2 == null)
+                {
+                    return;
+                }
                 cameraPTZ2.StatusPTZ = statusPTZ;
                 if (cameraPTZ2.PtzLastTimeStamp < DateTime.Now.AddSeconds(-QUASARENServerVersion.PtzIdleTime))
                 {
