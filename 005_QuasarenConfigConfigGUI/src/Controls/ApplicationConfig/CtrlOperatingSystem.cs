@@ -240,9 +240,9 @@ namespace Quasaren.Config.Config_GUI.Controls.ApplicationConfig
                 // Minutes from the field are stored as seconds, e.g. 15 minutes gives 900.
                 RegistryManager.Set_NtpServerSpecialPollInterval(nPollInterval.ValueAsInt * 60);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-               
+                Root.LogSystemObject.AddLogException("[NTP Set PollInterval]" + ex.Message);
             }
         }
 
