@@ -89,6 +89,9 @@ namespace Quasaren.Config.Config_GUI.Controls
                     if (!Quasaren.Root.SQuasarenRoot.USER_MANAGER.CheckUserLogin(config.LastUser, config.Password))
                         return true;
                 }
+
+                if (checkBox_keepDefaultPassword.Checked != config.IsRootKeepDefaultPassword)
+                    return true;
             }
             return false;
         }
