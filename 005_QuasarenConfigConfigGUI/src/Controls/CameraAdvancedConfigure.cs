@@ -355,6 +355,8 @@ namespace Quasaren.Config.Config_GUI.Controls
 
 
 
+			// A previous substream may have disabled the PTZ controls; cameras it does not handle get them back.
+			SetPTZControlsOn();
 			SetPTZForDivisionStream();
 			SetValues();
 			UpdateBufferInfo();
@@ -373,12 +375,13 @@ namespace Quasaren.Config.Config_GUI.Controls
 				labelLoadingSettings.Text = StaticTexts.text_MSGLoading_camera_settings;
 				HideCameraSettings();
 				// The camera is queried on a dedicated long-running thread so the UI is not
-				// blocked. IsReloadConfiguratorBusy is set only once that thread starts.
+				// blocked. IsReloadConfiguratorBusy is set before that thread starts and is
+				// cleared on the UI thread when the load ends.
+				IsReloadConfiguratorBusy = true;
 				Task.Factory.StartNew(() => FunctionCameraLoad(), TaskCreationOptions.LongRunning);
 			}
 			else
 			{
-				IsReloadConfiguratorBusy = false;
 				HideCameraSettings();
 				// Если устройство не потоковое, тогда скрываем сообщение о том, что настройки загружаются.
 				if (!(camera is ICameraSetup))
@@ -401,6 +404,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 		{
 			// While this flag is true, ReloadCameraSetup refuses to start another load.
 			IsReloadConfiguratorBusy = true;
+			ICamera loadCamera = camera;
 			try
 			{
 				((ICameraSetup)camera).UpdateCurrentProfile();
@@ -435,6 +439,12 @@ namespace Quasaren.Config.Config_GUI.Controls
 				// marshalled to the UI thread through BeginInvoke.
 				this.BeginInvoke(new Action(() =>
 				{
+					IsReloadConfiguratorBusy = false;
+					if (camera != loadCamera)
+					{
+						ReloadCameraSetup();
+						return;
+					}
 					try
 					{
 						//Скрытие панели для внесения изменений.
@@ -544,17 +554,19 @@ namespace Quasaren.Config.Config_GUI.Controls
 					this.BeginInvoke(new Action(() =>
 					{
 						IsReloadConfiguratorBusy = false;
+						if (camera != loadCamera)
+						{
+							ReloadCameraSetup();
+							return;
+						}
 						//Скрытие панели для внесения изменений.
 						this.HideCameraSettings();
 						//Скрываем сообщение о том, что идет загрузка настроек.
 						labelLoadingSettings.Text = StaticTexts.text_MSGLoadingProblem_camera_settings;
 					}));
 				}
-				catch { }
+				catch { IsReloadConfiguratorBusy = false; }
 			}
-			// The flag is cleared as soon as the UI callback has been queued, before that callback
-			// runs.
-			IsReloadConfiguratorBusy = false;
 		}
 
 		/// <summary>
@@ -632,7 +644,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 
 		private void SetPTZControlsOff()
 		{
-			SetPTZControls(true);
+			SetPTZControls(false);
 		}
 
 		private void SetPTZControls(bool visible)
@@ -659,14 +671,12 @@ namespace Quasaren.Config.Config_GUI.Controls
 				CameraChannel cameraAsCam = camera as CameraChannel;
 				if (cameraAsCam != null)
 				{
-					// A dynamic frame rate difference counts only when the checkbox differs from
-					// the stored flag, the flag was on, and one of the rates also differs.
+					// A dynamic frame rate difference counts when the checkbox differs from the
+					// stored flag or one of the rates differs.
 					if (this.cbChangeFrequencyOn.Checked != cameraAsCam.DynamicFPS.On)
-					{
-						if (cameraAsCam.DynamicFPS.On)
-							if (this.nFPSNormal.Value != cameraAsCam.DynamicFPS.NormalFPS || this.nFPSInAlarm.Value != cameraAsCam.DynamicFPS.AlarmFPS)
-								return true;
-					}
+						return true;
+					if (this.nFPSNormal.Value != cameraAsCam.DynamicFPS.NormalFPS || this.nFPSInAlarm.Value != cameraAsCam.DynamicFPS.AlarmFPS)
+						return true;
 				}
 
 				// If any stream combo box has no selection, ToString throws. The stream comparison
@@ -721,9 +731,8 @@ namespace Quasaren.Config.Config_GUI.Controls
 				{
 					return true;
 				}
-				// DataBuffer is dereferenced without a null check here and in Save, so a camera
-				// without a buffer throws at this point.
-				if (numBuffSize.Value != camera.DataBuffer.BufforSize)
+				// A camera without a buffer has no buffer size to compare.
+				if (camera.DataBuffer != null && numBuffSize.Value != camera.DataBuffer.BufforSize)
 					return true;
 
 				var nativeCamera = camera as CameraChannel;
@@ -989,7 +998,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                 camera.VideoAspectRatio = aspectRatio.GetItem(nComboBoxAspectRatio.SelectedItem);
 
                 // The buffer is resized only when its size actually changes.
-                if (numBuffSize.Value != camera.DataBuffer.BufforSize)
+                if (camera.DataBuffer != null && numBuffSize.Value != camera.DataBuffer.BufforSize)
                     this.camera.SetBufforSize((int)numBuffSize.Value);
                 var nativeCamera = camera as CameraChannel;
                 if (nativeCamera != null)
