@@ -103,9 +103,8 @@ namespace Quasaren.Config.Config_GUI.Controls
                         return false;
                 }
             }
-            // Nothing unsaved also returns false, so a caller that reads false as "stay open"
-            // keeps the panel open even when there is nothing to ask about.
-            return false;
+            // Nothing unsaved returns true, so the panel closes without asking.
+            return true;
         }
 
         public bool IsChanged()
