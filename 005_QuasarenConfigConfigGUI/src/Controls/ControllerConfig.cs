@@ -245,10 +245,16 @@ namespace Quasaren.Config.Config_GUI.Controls
                 // The live controller is disabled while the copy is written into it, so presses
                 // are not handled against a half-updated button map.
                 controller.Enabled = false;
-                if (Controller.Controller.SetSourceIntoDestination(controllerCopy, controller))
-                    SaveConfig();
-                // This is skipped if the copy throws, and the controller then stays disabled.
-                controller.Enabled = true;
+                try
+                {
+                    if (Controller.Controller.SetSourceIntoDestination(controllerCopy, controller))
+                        SaveConfig();
+                }
+                finally
+                {
+                    // This runs even if the copy throws, so the controller is always re-enabled.
+                    controller.Enabled = true;
+                }
                 return true;
             }
             catch
