@@ -65,6 +65,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         public bool Reset()
         {
             this.LoadCurrentConfig();
+            InitializeControls();
 
             return true;
         }
@@ -93,10 +94,11 @@ namespace Quasaren.Config.Config_GUI.Controls
         public bool Save()
         {
             Apply();
-            // The working copy becomes the global config itself rather than a copy, so later edits
-            // to current change CONFIG until LoadCurrentConfig replaces current.
+            // The working copy becomes the global config, and current is then reloaded as a new
+            // copy, so later edits to current do not change CONFIG.
             DefaultPaths.CONFIG = current;
             DefaultPaths.CONFIG.SaveToFile();
+            this.LoadCurrentConfig();
             return true;
         }
 
