@@ -142,8 +142,9 @@ namespace Quasaren.Config.Config_GUI.Controls
         }
 
         public bool Reset() {
-            // Reloads the controls from CurrentConfiguration, so a folder picked through the
-            // dialog is kept by Reset.
+            // Restores CurrentConfiguration from OrginalConfiguration and reloads the controls,
+            // so a folder picked through the dialog is discarded by Reset.
+            CurrentConfiguration = new NlogConfiguration(OrginalConfiguration);
             SetValues();
             return true;
         }
