@@ -968,6 +968,15 @@ namespace Quasaren.Config.Config_GUI.Controls
                 return false;
         }
 
+        private CheckState ToCheckState(object value)
+        {
+            if (value is CheckState)
+                return (CheckState)value;
+            if (value is bool)
+                return (bool)value ? CheckState.Checked : CheckState.Unchecked;
+            return CheckState.Unchecked;
+        }
+
         #endregion Private events
 
         #region IClose Members
@@ -1393,7 +1402,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                     {
                         if (!(nodeCamera.Camera.IsDivisionStream) && (nodeCamera.Camera.HasDivisionStream))
                         {
-                            // Empty cells are set to false first so that the CheckState casts
+                            // Empty cells are set to false first so that the CheckState reads
                             // below have a value to read.
                             if (nodeCamera.Cells[1].Value == null)
                                 nodeCamera.Cells[1].Value = false;    
@@ -1411,24 +1420,24 @@ namespace Quasaren.Config.Config_GUI.Controls
 
                             // Only Checked and Unchecked are copied. An Indeterminate parent
                             // leaves the stream's cell as it is.
-                            if ((CheckState)nodeCamera.Cells[1].Value == CheckState.Checked)
+                            if (ToCheckState(nodeCamera.Cells[1].Value) == CheckState.Checked)
                                 nodesCheckList.Add(streamDivID);
-                            else if ((CheckState)nodeCamera.Cells[1].Value == CheckState.Unchecked)
+                            else if (ToCheckState(nodeCamera.Cells[1].Value) == CheckState.Unchecked)
                                 nodesCheckListClear.Add(streamDivID);
 
-                            if ((CheckState)nodeCamera.Cells[3].Value == CheckState.Checked)
+                            if (ToCheckState(nodeCamera.Cells[3].Value) == CheckState.Checked)
                                 nodesZoomCheckList.Add(streamDivID);
-                            else if ((CheckState)nodeCamera.Cells[3].Value == CheckState.Unchecked)
+                            else if (ToCheckState(nodeCamera.Cells[3].Value) == CheckState.Unchecked)
                                 nodesZoomCheckListClear.Add(streamDivID);
 
-                            if ((CheckState)nodeCamera.Cells[4].Value == CheckState.Checked)
+                            if (ToCheckState(nodeCamera.Cells[4].Value) == CheckState.Checked)
                                 nodesPTZCheckList.Add(streamDivID);
-                            else if ((CheckState)nodeCamera.Cells[4].Value == CheckState.Unchecked)
+                            else if (ToCheckState(nodeCamera.Cells[4].Value) == CheckState.Unchecked)
                                 nodesPTZCheckListClear.Add(streamDivID);
 
-                            if ((CheckState)nodeCamera.Cells[5].Value == CheckState.Checked)
+                            if (ToCheckState(nodeCamera.Cells[5].Value) == CheckState.Checked)
                                 nodesPlayCheckList.Add(streamDivID);
-                            else if ((CheckState)nodeCamera.Cells[5].Value == CheckState.Unchecked)
+                            else if (ToCheckState(nodeCamera.Cells[5].Value) == CheckState.Unchecked)
                                 nodesPlayCheckListClear.Add(streamDivID);
                         }
                     }
