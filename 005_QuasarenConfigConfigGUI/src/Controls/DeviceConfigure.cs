@@ -454,6 +454,10 @@ namespace Quasaren.Config.Config_GUI.Controls
                             {
                                 comboBoxEventMethod.Visible = false;
                                 labelEventMethod.Visible = false;
+                                comboBoxEventMethod.Items.Clear();
+                                comboBoxEventMethod.Items.Add(onvif.EventsNotificationMethod);
+                                comboBoxEventMethod.SelectedItem = onvif.EventsNotificationMethod;
+                                numEventsPort.Value = onvif.EventsBaseNotificationPort;
                             }
                             else
                             {
