@@ -156,12 +156,11 @@ namespace Quasaren.Config.Config_GUI.Controls
                             IDevice device = Quasaren.Common.Root.BaseQuasarenRoot.Devices.Devices[i];
                             for (int j = 0; j < device.Channels.Count; j++)
                             {
-                                // Every channel is cast to ICamera, so a channel of another type
-                                // throws and stops the copy.
-                                ICamera cameraItem = (ICamera)Quasaren.Common.Root.BaseQuasarenRoot.Devices.Devices[i].Channels[j];
+                                // Channels that are not ICamera are skipped.
+                                ICamera cameraItem = Quasaren.Common.Root.BaseQuasarenRoot.Devices.Devices[i].Channels[j] as ICamera;
                                 if(cameraItem != null)
                                     cameraItem.RecordingMode = recordingMode;
-                                if (recordingMode == RecMode.Schedule)
+                                if (cameraItem != null && recordingMode == RecMode.Schedule)
                                     cameraItem.Schedule = scheduleConfiguration1.CurrentSchedule;
                             }
                         }
