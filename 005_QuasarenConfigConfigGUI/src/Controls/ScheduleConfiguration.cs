@@ -213,6 +213,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         }
         public void SelectObject(object sender, object obj) {
 
+            camera = obj as ICamera;
             if(obj is ICamera){
                 camera = obj as ICamera;
                 if (camera != null)
