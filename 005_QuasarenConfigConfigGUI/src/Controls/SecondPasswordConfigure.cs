@@ -7,6 +7,8 @@ namespace Quasaren.Config.Config_GUI.Controls
     using Root = global::Quasaren.Common.Root;
     public partial class SecondPasswordConfigure : System.Windows.Forms.UserControl, Common.Interfaces.IClose, Common.Interfaces.ISave
     {
+        private bool valuesLoaded;
+
         public SecondPasswordConfigure()
         {
             this.InitializeComponent();
@@ -61,17 +63,22 @@ namespace Quasaren.Config.Config_GUI.Controls
         }
 
         /// <summary>
-        /// Runs on every repaint, so the checkbox is reloaded from the setup and any unsaved tick
-        /// is lost on redraw. With fewer than two users in the current group, the setting is forced
+        /// Runs on every repaint; the checkbox is loaded from the setup on the first repaint only,
+        /// so unsaved ticks survive redraws. With fewer than two users in the current group, the setting is forced
         /// off straight into the setup, without Save, and the checkbox is locked.
         /// </summary>
         private void SecondPasswordConfigure_Paint(object sender, PaintEventArgs e)
         {
-            this.SetValues();
+            if (!this.valuesLoaded)
+            {
+                this.SetValues();
+                this.valuesLoaded = true;
+            }
             Common.Interfaces.Users.IUserManager um = Root.BaseQuasarenRoot.UserManager;
             if (um.CurrentGroup.Users.Count < 2)
             {
                 Root.Setup.SecondPassword = false;
+                this.nCheckBox1.Checked = false;
                 this.nCheckBox1.Enabled = false;
                 this.label1.Text = Common.Static.StaticTexts.text_tooFewAdmins;
             }
