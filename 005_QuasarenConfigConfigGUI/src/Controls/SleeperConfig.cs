@@ -87,10 +87,10 @@ namespace Quasaren.Config.Config_GUI.Controls
         public bool Save()
         {
             Sleeper.Instance.Enabled = enabledCheckBox.Checked;
-            // Convert.ToInt32 throws on text that is not a whole number, such as an edit saved
-            // within the 2 s before clamping.
-            Sleeper.Instance.TimerDownWindow = Convert.ToInt32(timeDownTextBox.Text);
-            Sleeper.Instance.TimerUpWindow = Convert.ToInt32(timeUpTextBox.Text);
+            // The window values are parsed and clamped to 3..120 here too, since an edit may be
+            // saved within the 2 s before the delayed clamp runs.
+            Sleeper.Instance.TimerDownWindow = ClampWindowValue(timeDownTextBox.Text);
+            Sleeper.Instance.TimerUpWindow = ClampWindowValue(timeUpTextBox.Text);
             // The timeout is taken from the text box, which the slider keeps in step.
             Sleeper.Instance.UserSleepingTimeout = Convert.ToInt32(sleepingTimeoutTextBox.Text);
             return Sleeper.Instance.SaveConfiguration();
@@ -285,6 +285,17 @@ namespace Quasaren.Config.Config_GUI.Controls
             if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9) && (e.KeyCode < Keys.NumPad0 || e.KeyCode > Keys.NumPad9) && e.KeyCode != Keys.Back)
                 return false;
             return true;
+        }
+
+        private static int ClampWindowValue(string text)
+        {
+            int x = 0;
+            int.TryParse(text, out x);
+            if (x <= 2)
+                return 3;
+            if (x > 120)
+                return 120;
+            return x;
         }
     }
 }
