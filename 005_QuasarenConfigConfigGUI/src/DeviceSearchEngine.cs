@@ -562,9 +562,8 @@ namespace Quasaren.Config.Config_GUI
         {
             lock (this)
             {
-                // A thread is started only when none is recorded; Cancel clears it, and Scan does
-                // not, so Start after a finished scan without Cancel does nothing.
-                if (thScanning == null)
+                // A thread is started only when none is recorded or the recorded one has finished.
+                if (thScanning == null || !thScanning.IsAlive)
                 {
                     stopScan = false;
 
