@@ -169,6 +169,9 @@ namespace Quasaren.Config.Config_GUI.Forms
 
         private IQuasarenDevice quasarenDevice;
 
+        private bool streamListShown;
+        private bool ioListShown;
+
         public IQuasarenDevice QuasarenDevice
         {
             get { return quasarenDevice; }
@@ -199,6 +202,8 @@ namespace Quasaren.Config.Config_GUI.Forms
                 // interval being 1000 ms.
                 if(quasarenDevice.SendAskChannellList())
                 {
+                    streamListShown = false;
+                    ioListShown = false;
                     timer1.Start();
                 }
                 else
@@ -290,12 +295,13 @@ namespace Quasaren.Config.Config_GUI.Forms
         {
             if(quasarenDevice != null)
             {
-                if (quasarenDevice.StreamListFromServer != null)
+                if (!streamListShown && quasarenDevice.StreamListFromServer != null)
                 {
                     // The timer is stopped before filling. The version warning is a modal box
                     // whose message loop would otherwise let further ticks run and refill the
                     // grids.
                     timer1.Stop();
+                    streamListShown = true;
                     FillGridServerList(quasarenDevice.StreamListFromServer);
                     FillGridRemoveList(quasarenDevice.StreamListFromServer);
                     int ver = quasarenDevice.StreamListFromServer.QuasarenVersion;
@@ -317,10 +323,11 @@ namespace Quasaren.Config.Config_GUI.Forms
 
                     panel2.Enabled = true;
                     panel3.Enabled = true;
+                    timer1.Start();
                 }
 
-                // This is checked on every tick, independently of the stream list. The I/O grids
-                // fill only if the I/O list has arrived while the timer is still running.
+                // This is checked on every tick, independently of the stream list. The timer keeps
+                // running until both the stream list and the I/O list have been shown.
                 if (quasarenDevice.RecivedServerIOList != null)
                 {
                     FillGrids(quasarenDevice.RecivedServerIOList.ListIOInfo);
@@ -329,7 +336,11 @@ namespace Quasaren.Config.Config_GUI.Forms
                     quasarenDevice.RecivedServerIOList = null;
                     panel6.Enabled = true;
                     panel8.Enabled = true;
+                    ioListShown = true;
                 }
+
+                if (streamListShown && ioListShown)
+                    timer1.Stop();
 
                 
             }   
@@ -618,7 +629,10 @@ namespace Quasaren.Config.Config_GUI.Forms
             {
 
                 if ((bool)dataGridViewDeletedIO.Rows[idx].Cells[selectedColIdxRemove].Value)
+                {
+                    ioToRemoweList.RemoveAt(idx);
                     dataGridViewDeletedIO.Rows.Remove(dataGridViewDeletedIO.Rows[idx]);
+                }
                 else
                     idx++;
             }
