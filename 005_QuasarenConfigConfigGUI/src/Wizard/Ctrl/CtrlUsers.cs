@@ -246,9 +246,9 @@ namespace Quasaren.Config.Config_GUI.Wizard.Ctrl
 				foreach (ADUsers adUser in form.result)
 				{
 					User user = new User((Group)null, adUser.Login);
-					// Unlike manual adds, pending users in this list are not checked, so choosing
-					// the same directory user twice adds a duplicate.
-					if (!Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CheckLoginExists(user.Login.UserName))
+					// As with manual adds, logins already pending in this list are also rejected.
+					if (!Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CheckLoginExists(user.Login.UserName)
+						&& !users.Any(u => u.Login.UserName == user.Login.UserName))
 					{
 						// The counter is bumped only for directory users that pass the existence
 						// check.
