@@ -1275,7 +1275,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
             // Starts at 25 because the intro already wrote frames 0..24, and stops 25 short of
             // MaxVideoFrame to leave room for the 25 ending frames. Each pass is one 40 ms video
             // frame, so 25 passes cover one second.
-            for (int x = 25; x < MaxVideoFrame-25; x++)
+            for (int x = 25; x < MaxVideoFrame-25 && runProcess == true; x++)
             {
                 // 1. Uaktualnij ramke jesli trzeba:
                 Thread.Sleep(20);
@@ -1748,7 +1748,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 // left.
                 leave_ticks = Convert.ToInt64(tt * MaxVideoFrame / vs.CountFrames);
                                 
-                DateTime df = new DateTime(leave_ticks-tt);
+                DateTime df = new DateTime(Math.Max(leave_ticks - tt, 0));
 
                 return df;
 
@@ -1803,11 +1803,18 @@ namespace Quasaren.AVIExport.AviExport_Engine
         /// </summary>
         public bool StopExport()
         {
-            // Clears runProcess, waits briefly, closes the AVI, then joins the thread.
+            // Clears runProcess, waits briefly, joins the thread, then closes the AVI.
             if (thr != null)
             {
                 runProcess = false;
                 System.Threading.Thread.Sleep(500);
+                try
+                {
+                    thr.Join();
+                    thr = null;
+                }
+                catch
+                { }
                 if (am != null)
                 {
                     try
@@ -1818,13 +1825,6 @@ namespace Quasaren.AVIExport.AviExport_Engine
                     catch
                     { }
                 }
-                try
-                {
-                    thr.Join();
-                    thr = null;
-                }
-                catch
-                { }
             }
             System.GC.Collect();
             return false;
