@@ -1210,9 +1210,9 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 frameCount++;
                 totalCurrentFrames++;
 
-                // AddMilliseconds receives reverseFPS, which is a fraction of a second, so strTime
-                // advances by about 1/60 ms per frame at 60 fps.
-                strTime = strTime.AddMilliseconds(reverseFPS);
+                // AddSeconds receives reverseFPS, which is a fraction of a second, so strTime
+                // advances by about 1/60 s per frame at 60 fps.
+                strTime = strTime.AddSeconds(reverseFPS);
 
                 TotalVideoFramesAdded++;
 
@@ -2031,14 +2031,15 @@ namespace Quasaren.AVIExport.AviExport_Engine
                                         // Flag 0x10 marks a key frame in the idx1 entry. Only full
                                         // frames get it, so players can seek to them.
                                         IdxEntry ie = new IdxEntry(idxFlag, (int)(fileOut.Position - 2048 - 8), df.data.Length);
-                                        listOfIdx.Add(ie);
 
-                                        // The index entry and the pad byte are added even when the
-                                        // payload is not written. The payload is written for both
-                                        // options that include video.
+                                        int filePos = df.data.Length;
+
+                                        // The index entry, the payload and the pad byte are written
+                                        // only for the options that include video.
                                         if (ExportAudioVideoOptions == ExportStreamType.VideoAndAudio
                                             || ExportAudioVideoOptions == ExportStreamType.Video)
                                         {
+                                            listOfIdx.Add(ie);
 
                                             fileOut.Write(OOdc, 0, OOdc.Length);
                                             fileOut.Write(dataSize, 0, dataSize.Length);
@@ -2046,13 +2047,10 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                                             Console.WriteLine("Buffor state: " + buffer.Count.ToString() + " current timestamp: " + time.ToString("HH: mm:ss.ffff") + " current frame time: " + df.DataTimeStamp.ToString("HH: mm:ss.ffff"));
 
-                                        }
-
-                                        int filePos = df.data.Length;
-
-                                        if ((filePos & 1) != 0)
-                                        {
-                                            fileOut.WriteByte(0);
+                                            if ((filePos & 1) != 0)
+                                            {
+                                                fileOut.WriteByte(0);
+                                            }
                                         }
 
                                         frameCount++;
@@ -2487,6 +2485,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 {
                     if (fileOut != null)
                         fileOut.Close();
+                    fileOut = null;
 
                     if (fileOutTxt != null)
                         fileOutTxt.Close();
