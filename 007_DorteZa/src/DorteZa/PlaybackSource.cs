@@ -275,9 +275,9 @@ namespace DorteZa
                                 FirstVideoFrame = true;
                                 UpdateStreamInfo(df);
                             }
-                            // Only video from the first full frame on counts against the frame
-                            // budget. Frames returned before that cost nothing.
-                            if (FirstVideoFrame)
+                            // Only video from the first full frame on, and placeholder frames, count
+                            // against the frame budget. Other frames returned before that cost nothing.
+                            if (FirstVideoFrame || InitFail)
                                 framesCount--;
                             TimeLastVideo = df.DataTimeStamp;
                             return df;
