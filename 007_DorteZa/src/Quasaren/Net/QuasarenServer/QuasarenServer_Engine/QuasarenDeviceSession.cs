@@ -701,10 +701,12 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
             {
                 if (playbackStreams.ContainsKey(path))
                 {
-                    // A path that is already open gets a "/count" suffix, where count is the
-                    // number of open paths that start with it; with "cam" already open, the new
-                    // key is "cam/1".
+                    // A path that is already open gets a "/count" suffix, where count starts at the
+                    // number of open paths that start with it and is raised until the key is free;
+                    // with "cam" already open, the new key is "cam/1".
                     int count = playbackStreams.Values.Where(x => x.PathId.StartsWith(path)).Count();
+                    while (playbackStreams.ContainsKey($"{path}/{count}"))
+                        count++;
                     path += $"/{count}";
                 }
                 PlaybackResponseCode isCreated = CreatePlaybackStream(path, IsExport);
