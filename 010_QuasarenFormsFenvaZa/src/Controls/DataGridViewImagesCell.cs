@@ -113,6 +113,9 @@ namespace Quasaren.Forms.FenvaZa.Controls
             DataGridViewImagesCell dataGridViewImageCell = base.Clone() as DataGridViewImagesCell;
             dataGridViewImageCell.images = new List<ImageGridButton>();
             dataGridViewImageCell.images.AddRange(images);
+            dataGridViewImageCell.cntInRow = cntInRow;
+            dataGridViewImageCell.focus = focus;
+            dataGridViewImageCell.textOverlay = textOverlay;
             return dataGridViewImageCell;
         }
 
