@@ -128,7 +128,7 @@ namespace Quasaren.Forms.FenvaZa.Controls
         /// </summary>
         private void btnPassView_MouseDown(object sender, MouseEventArgs e)
         {
-            this.HidePasswordChar = false;
+            this.txtPassword.UseSystemPasswordChar = false;
         }
 
         private void btnPassView_MouseUp(object sender, MouseEventArgs e)
