@@ -106,12 +106,13 @@ namespace Quasaren.Forms.FenvaZa.Controls.Nodes
         }
 
         /// <summary>
-        /// The copy shares the same Owner. Child nodes and the text are rebuilt from Owner, not
-        /// copied.
+        /// The copy shares the same Owner. Child nodes are not copied; the text is rebuilt from
+        /// Owner when there is one, otherwise copied.
         /// </summary>
         public override Object Clone()
         {
-            NodeQuasaren nodeCam = new NodeQuasaren(this.Owner);
+            NodeQuasaren nodeCam = this.Owner != null ? new NodeQuasaren(this.Owner) : new NodeQuasaren(this.Text);
+            nodeCam.Tag = this.Tag;
             nodeCam.nodeType = this.nodeType;
             return nodeCam;
 
@@ -174,7 +175,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.Nodes
 
         public virtual void UpdateText()
         {
-            this.Text = this.ToString();
+            if (this.Owner != null)
+                this.Text = this.Owner.ToString();
         }
 
         /// <summary>
