@@ -34,6 +34,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.Nodes
             var nodeGroup = nodeUser.NodeGroup;
             
             nodeUser.NodeGroup = this;
+            if (nodeUser.Parent != null)
+                nodeUser.Remove();
             Nodes.Add(nodeUser);
             UpdateText();
 			if (nodeGroup!= null)
