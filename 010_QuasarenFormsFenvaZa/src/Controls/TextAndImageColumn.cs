@@ -57,7 +57,7 @@ namespace Quasaren.Forms.FenvaZa.Controls
 
 					// The left padding is set to the image width so text starts after the image;
 					// top, right and bottom keep the inherited values.
-					if (InheritedStyle != null)
+					if (this.DataGridView == null || InheritedStyle != null)
 					{
 						Padding inheritedPadding;
 						// InheritedStyle can throw before the column is attached to a grid, so the
