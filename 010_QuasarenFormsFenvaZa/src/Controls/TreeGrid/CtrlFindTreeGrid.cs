@@ -155,13 +155,23 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
                     treeGrid.ClearSelection();
                     TreeGridNode node = foundItems[currentFound];
-                    // A collapsed parent is expanded first so the node has a visible row to select
-                    // and scroll to.
-                    if (node.Parent != null && !node.Parent.IsNodeExpanded)
+                    // Collapsed ancestors are expanded first, outermost first, so the node has a
+                    // visible row to select and scroll to.
+                    Stack<TreeGridNode> ancestors = new Stack<TreeGridNode>();
+                    for (TreeGridNode p = node.Parent; p != null; p = p.Parent)
+                        ancestors.Push(p);
+                    bool expanded = false;
+                    while (ancestors.Count > 0)
                     {
-                        node.Parent.Expand();
-                        treeGrid.Refresh();
+                        TreeGridNode p = ancestors.Pop();
+                        if (!p.IsNodeExpanded)
+                        {
+                            p.Expand();
+                            expanded = true;
+                        }
                     }
+                    if (expanded)
+                        treeGrid.Refresh();
                     node.Selected = true;
                     treeGrid.FirstDisplayedScrollingRowIndex = node.RowIndex;
                     treeGrid.Refresh();
