@@ -58,9 +58,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
    text_imagesBoxAlarmPartitionsReady = "Ready";
    text_imagesBoxAlarmPartitionsDisconnected = "Disconnected";
 
-   // Translation targets the base type's statics, so the English defaults set above are the values
-   // this class actually uses.
-   Globalizator.Globalizator.TranslateStaticStrings(typeof(ImagesBoxAlarmPartitions), "");
+   // Translation targets this class's statics, replacing the English defaults set above.
+   Globalizator.Globalizator.TranslateStaticStrings(typeof(ImagesBoxAlarmPartitionOne), "");
 
    imgPartitionAlarm = Resources.PartitionAlarm;
    imgPartitionArmed = Resources.PartitionArmed;
