@@ -53,9 +53,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
    text_imagesBoxAlarmZoneIdle = "Idle";
    text_imagesBoxAlarmZoneOff = "Off";
 
-   // Translation targets the base type, so this class keeps its English hint texts unless matching
-   // statics exist there.
-   Globalizator.Globalizator.TranslateStaticStrings(typeof(ImagesBoxAlarmZone), "");
+   // Translation targets this type, where the hint text statics are declared.
+   Globalizator.Globalizator.TranslateStaticStrings(typeof(ImagesBoxAlarmZoneStatus), "");
 
    imgZoneOpen = Resources.ZoneOpen;
    imgZoneAlarm = Resources.ZoneAlarm;
