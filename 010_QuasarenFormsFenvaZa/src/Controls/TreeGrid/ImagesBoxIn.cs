@@ -40,6 +40,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 		/// </summary>
 		protected static Image imgActive = null;
 		protected static Image imgOff = null;
+		private static Image imgOffSource = null;
 		public ToolTip toolTip = new ToolTip();
 
 
@@ -118,15 +119,23 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 		}
 		public void SetImageOff()
 		{
-			// A new off bitmap is built on every call, so each read of ImageOff allocates one.
-			imgOff = ImageGridButton.MakeOffBitmap(imgActive);
+			// A new off bitmap is built only when the active image has changed; the old one is released.
+			if (imgOff == null || imgOffSource != imgActive)
+			{
+				if (imgOff != null)
+					imgOff.Dispose();
+				imgOff = ImageGridButton.MakeOffBitmap(imgActive);
+				imgOffSource = imgActive;
+			}
 		}
 
 		protected override Image ImageOff
 		{
 			get
 			{
+				EImagesBoxState prevState = state;
 				SetImageActive();
+				state = prevState;
 				SetImageOff();
 				return imgOff;
 			}
