@@ -164,7 +164,10 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         public void SetImageOff()
         {
             // Derived from whatever imgActive holds, so SetImageActive must run first.
+            Image oldOff = imgOff;
             imgOff = ImageGridButton.MakeOffBitmap(imgActive);
+            if (oldOff != null && oldOff != imgOff)
+                oldOff.Dispose();
         }
 
         protected override Image ImageOff
@@ -172,7 +175,9 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             get
             {
                 // Order matters: SetImageOff derives its bitmap from the imgActive chosen here.
+                EImagesBoxState prevState = state;
                 SetImageActive();
+                state = prevState;
                 SetImageOff();
                 return imgOff;
             }
