@@ -45,13 +45,13 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 			#endregion
 
 			/// <summary>
-			/// The device is only stored here, and icons are built only when the Device setter gets
-			/// a non-null value; until then imgBoxTbl stays null and SetState would throw.
+			/// The device is stored through the Device setter, which builds the icons for a non-null
+			/// value; until a non-null device is set imgBoxTbl stays null and SetState would throw.
 			/// </summary>
 			public TreeGridCellAlarmCentral(DeviceCentral device):base()
 			{
 				MaxImagesInRow	= 8;
-				this.device = device;
+				Device = device;
 			}
 
 			protected virtual void RebuildItems()
