@@ -19,6 +19,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         public void RefreshItems()
         {
+            if (cellState == null)
+                return;
             // The cell's item set is swapped only when the device now exposes a different DIO
             // object, then the cell redraws its items.
             if (dIOControl.DIO != Items)
