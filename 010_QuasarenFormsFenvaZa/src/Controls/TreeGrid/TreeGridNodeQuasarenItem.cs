@@ -55,7 +55,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             else if (Cells[0] is TreeGridCell)
             {
                 cellName = Cells[0] as TreeGridCell;
-                cellName.Value = nodeObject.Name;
+                if (nodeObject != null)
+                    cellName.Value = nodeObject.Name;
             }
 
             idx = GetColumnIndex("colDescription");
