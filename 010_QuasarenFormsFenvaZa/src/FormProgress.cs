@@ -120,9 +120,9 @@ namespace Quasaren.Forms.FenvaZa
     public TaskDelegate Task
     {
       get { return task; }
-      // Any running worker is stopped first, and the new one starts even if the form has not
-      // loaded.
-      set { task = value; AbortTask(); RunTask(); }
+      // Any running worker is stopped first; the new one starts here only if the form has been
+      // created, otherwise OnLoad starts it.
+      set { task = value; AbortTask(); if (Created) RunTask(); }
     }
 
     private void InitializeComponent()
