@@ -41,12 +41,16 @@ namespace Quasaren.Forms.FenvaZa
           }
         }
       }
-      catch{}
+      catch
+      {
+        DialogResult = DialogResult.Abort;
+      }
 			finally
       {
-        // Runs in every case, so the form closes with OK even when central is null or the call
-        // throws.
-        DialogResult = DialogResult.OK;
+        // Runs in every case, so the form closes with OK even when central is null; if the call
+        // throws, it closes with Abort.
+        if (DialogResult != DialogResult.Abort)
+          DialogResult = DialogResult.OK;
         Close();
       }
     }
