@@ -224,11 +224,15 @@ namespace Quasaren.Video {
             set {
                 if (value != null) {
                     try {
+                        var old = Image;
                         Image = new Bitmap(value);
+                        if (old != null) old.Dispose();
                     } catch {
                     }
                 } else {
+                    var old = Image;
                     Image = null;
+                    if (old != null) old.Dispose();
                     fps = 0;
                     gop = 0;
                 }
