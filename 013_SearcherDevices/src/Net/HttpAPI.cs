@@ -30,7 +30,7 @@ namespace SearcherDevices.Net
         {
             HttpWebRequest hwreq = (HttpWebRequest)WebRequest.Create(url + "/cgi-bin/action.fcgi");
             hwreq.Method = "POST";
-            hwreq.Timeout = 2000;
+            hwreq.Timeout = timeout;
             hwreq.Credentials = user;
             // The first attempt carries no Authorization header. Credentials are used only after
             // the device answers with a challenge.
