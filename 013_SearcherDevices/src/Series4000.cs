@@ -102,15 +102,19 @@ namespace SearcherDevices
                 return false;
             };
 
-            // Deserialize fails with JsonException on malformed JSON. An empty key list makes
-            // FirstOrDefault return null, and reading .key then throws.
+            // Deserialize fails with JsonException on malformed JSON. A missing or empty key list
+            // returns false.
             var transKeyGetResponse = JsonSerializer.Deserialize<Series4000LoginTransKey>(transKeyGetRequest);
             if (transKeyGetResponse == null)
             {
                 return false;
             }
 
-            string publicKey = transKeyGetResponse.data.Key_lists.FirstOrDefault().key;
+            string publicKey = transKeyGetResponse.data?.Key_lists?.FirstOrDefault()?.key;
+            if (publicKey == null)
+            {
+                return false;
+            }
             // The native call writes null-terminated ASCII into these 100-byte buffers, so longer
             // output is cut off.
             var passwordBuf = new byte[100];
@@ -179,7 +183,11 @@ namespace SearcherDevices
                     return false;
                 }
 
-                publicKey = transKeyGetResponse.data.Key_lists.FirstOrDefault().key;
+                publicKey = transKeyGetResponse.data?.Key_lists?.FirstOrDefault()?.key;
+                if (publicKey == null)
+                {
+                    return false;
+                }
                 var answer1Buf = new byte[100];
                 var answer2Buf = new byte[100];
                 var answer3Buf = new byte[100];
