@@ -311,7 +311,7 @@ namespace Quasaren.Devices.BelleMex
             get
             {
                 // All three reader checks must pass; the first one that fails returns false.
-                if (!Reader.IsInitialize)
+                if (Reader == null || !Reader.IsInitialize)
                     return false;
                 if (!Reader.IsConnected)
                     return false;
@@ -321,7 +321,7 @@ namespace Quasaren.Devices.BelleMex
                 return true;
             }
         }
-        public override bool IsReady { get { return Reader.ReadyForPlaying; } }
+        public override bool IsReady { get { return Reader != null && Reader.ReadyForPlaying; } }
 
         /// <summary>
         /// Загружен ли локальный файл записей.
