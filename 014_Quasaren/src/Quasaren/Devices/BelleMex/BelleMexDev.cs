@@ -421,7 +421,9 @@ namespace Quasaren.Devices.BelleMex
                     // Enabled states are read before the list is balanced. When the list grows,
                     // the new entries are added enabled by ChannelAdd and are not corrected until
                     // the next poll.
-                    ChannelsEnabled = Nvr7kHttpAPI.GetIPChannels(channelCount, Nvr7kHttpAPI.MakeAddressUrl(Address.GetIP(), (uint)WWWPort), Login, Password, 3000);
+                    bool[] enabledOnStart = Nvr7kHttpAPI.GetIPChannels(channelCount, Nvr7kHttpAPI.MakeAddressUrl(Address.GetIP(), (uint)WWWPort), Login, Password, 3000);
+                    if (enabledOnStart != null)
+                        ChannelsEnabled = enabledOnStart;
                     BalanceChannelList(channelCount);
 
                     // Device names go only to the even entry of each enabled channel. The odd
@@ -430,7 +432,7 @@ namespace Quasaren.Devices.BelleMex
                     {
                         for (int i = 0; i < channelCount; i++)
                         {
-                            if (ChannelsEnabled[i])
+                            if (ChannelsEnabled != null && i < ChannelsEnabled.Length && ChannelsEnabled[i])
                                 Cameras[i * 2].Name = res.ChannelNames[i];
                         }
                     }
@@ -951,7 +953,7 @@ namespace Quasaren.Devices.BelleMex
         private void HeartbeatUpdatedCallback(bool[] alarmsTable, bool[] mdTable)
         {
             //Update motion flags.
-            if (mdTable.Length >= Channels.Count)
+            if (mdTable.Length >= (Channels.Count + 1) / 2)
             {
                 for (int i = 0; i < Channels.Count; i++)
                 {
