@@ -860,7 +860,7 @@ namespace Quasaren.Devices.BelleMex
                 }
                 else if (channel.Speed > 1 && channel.Speed <= 64)
                 {
-                    return RenriFen.Enums.PlaybackControl.backward;
+                    return channel.State == ECameraState.Backward ? RenriFen.Enums.PlaybackControl.backward : RenriFen.Enums.PlaybackControl.FastForward;
                 }
 
                 return RenriFen.Enums.PlaybackControl.normal;
