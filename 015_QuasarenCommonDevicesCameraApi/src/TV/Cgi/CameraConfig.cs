@@ -8,7 +8,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi {
     /// namespace so element names match the reply exactly.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true, Namespace="http://www.ipc.com/ver10")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://www.ipc.com/ver10", IsNullable=false)]
+    [System.Xml.Serialization.XmlRootAttribute("config", Namespace="http://www.ipc.com/ver10", IsNullable=false)]
     public class CameraConfig {
         
         private configTypes typesField;
