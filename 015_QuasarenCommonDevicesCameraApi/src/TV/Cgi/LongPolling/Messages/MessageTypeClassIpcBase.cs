@@ -214,9 +214,8 @@ public class PassLineCount : CountElement
 	{
 		if (old == null) return true;
 
-		// Last() throws on an empty list, so an earlier message whose info list exists but holds
-		// no items raises InvalidOperationException here.
-		int? id = old.Info?.ToArray()?.Last()?.EventId;
+		// An earlier message whose info list exists but holds no items gives a null id here.
+		int? id = old.Info?.ToArray()?.LastOrDefault()?.EventId;
 		// Null Info makes the comparison with null false, so a message without info never reports
 		// a change.
 		return Info?.Where(x => x.EventId != id).Count() > 0;
@@ -297,11 +296,11 @@ public class PeaMessage : PullMessageWithImage
 
 	/// <summary>
 	/// Perimeter ids take precedence; the tripwire list is consulted only when the perimeter yields
-	/// no id. An empty list makes Last() throw rather than fall through.
+	/// no id. An empty list yields no id and falls through.
 	/// </summary>
 	private static int? LastId(PeaMessage previous) =>
-		previous?.Perimeter?.PerInfo.ToArray()?.Last()?.EventId ??
-		previous?.Tripwire?.TripInfo.ToArray()?.Last()?.EventId;
+		previous?.Perimeter?.PerInfo.ToArray()?.LastOrDefault()?.EventId ??
+		previous?.Tripwire?.TripInfo.ToArray()?.LastOrDefault()?.EventId;
 }
 
 [XmlRoot(ElementName = "perimeter", Namespace = "http://www.ipc.com/ver10")]
@@ -437,7 +436,7 @@ public class SubscriptionTerminationMessage
 	/// <summary>
 	/// subscribe Message的有效截止时间
 	/// </summary>
-	[XmlElement(ElementName = "terminationTime ", Namespace = "http://www.ipc.com/ver10")]
+	[XmlElement(ElementName = "terminationTime", Namespace = "http://www.ipc.com/ver10")]
 	public long tTime { get; set; }
 
 	public DateTime CurrentTime => cTime.DateTimeFromUnixTime();
