@@ -632,6 +632,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
             tcpClient?.Close();
             tcpClient?.Dispose();
             tcpClient = null;
+            IsSubscribed = false;
 
             DebugLog("Closed");
             return res;
@@ -726,6 +727,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
 
             HttpMessage response = null;
 
+            lastRespose = null;
             if (Send(req) > 0)
             {
                 DateTime start = DateTime.Now;
@@ -740,9 +742,10 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
                     if (extime > 0)
                         syncRequest.WaitOne(extime);
 
-                    if (lastRespose?.IsHttpResponse ?? false)
+                    var current = lastRespose;
+                    if (current?.IsHttpResponse ?? false)
                     {
-                        response = lastRespose;
+                        response = current;
                         wait = false;
                         break;
                     }
@@ -754,9 +757,9 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
                     else if (!(tcpClient?.Client?.Connected ?? false))
                         wait = false;
 
-                    // lastRespose is cleared after each check so a message that is not a reply
-                    // cannot be checked again on a later wake-up.
-                    lastRespose = null;
+                    // lastRespose is cleared after each check, unless a newer message has replaced
+                    // it, so a message that is not a reply cannot be checked again on a later wake-up.
+                    Interlocked.CompareExchange(ref lastRespose, null, current);
                 }
                 while (wait);
             }
@@ -864,6 +867,12 @@ namespace Quasaren.Common.Devices.CameraApi.TV.Cgi.LongPolling
                         else
                             System.Threading.Thread.Sleep(10);
                     }
+                }
+
+                if (error)
+                {
+                    IsSubscribed = false;
+                    tcpClient?.Close();
                 }
             }
             catch (Exception ex)
