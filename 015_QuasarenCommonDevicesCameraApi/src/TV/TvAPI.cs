@@ -305,9 +305,9 @@ namespace Quasaren.Common.Devices.CameraApi.TV
             var xmlData = CreateCommand().Get("GetPortConfig").DataAsString;            // response is in xml format
             var xmlSerializer = new Serializer(SerializationMethod.Xml);
             var result = xmlSerializer.DeserializeFromString<PortConfig>(xmlData);
-            // A missing Port element is not checked before LongPollingPort is read; 0 is returned
+            // A missing Port element is checked before LongPollingPort is read; 0 is returned
             // when the port is absent.
-            var port = result?.Port.LongPollingPort;
+            var port = result?.Port?.LongPollingPort;
             if (port.HasValue) return port.Value;
             return 0;
         }
@@ -527,12 +527,13 @@ namespace Quasaren.Common.Devices.CameraApi.TV
                 }
 
 
-                SetConfig(TvXmlConfigSerialiser(streamConfiguration));
+                if (!SetConfig(TvXmlConfigSerialiser(streamConfiguration)))
+                    return false;
 
             }
-            // Returns true whether or not the read succeeded, and SetConfig swallows any POST
-            // failure, so true does not show that the device accepted the change.
-            return true;
+            // Returns false when the read or the POST fails; true does not show that the device
+            // accepted the change.
+            return streamConfiguration != null;
         }
 
         static string TvXmlConfigSerialiser(StreamTvConfigMessage configuratio)
@@ -557,16 +558,19 @@ namespace Quasaren.Common.Devices.CameraApi.TV
 
 
 
-        void SetConfig(string xmlData)
+        bool SetConfig(string xmlData)
         {
             try
             {
                 string httpAnswer;
                 var url = string.Format("{0}{1}", Uri, "SetVideoStreamConfig/");
                 httpAnswer = HttpAPI.SendPOST(url, xmlData, Credential, 5000, null);
+                // SendPOST returns null, not an exception, when the POST fails.
+                return httpAnswer != null;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 
