@@ -174,7 +174,10 @@ public class BackupEngine_VSS
                 if (setting.IncludeUsers)
                 {
                     files.Add(ConfigConst.FileUsers);
+                    // A partial backup holds the users directory as Config\ConfigUsers (see
+                    // SaveBackup), a full one as Config\Users.
                     directorys.Add(@"Config\Users", Paths.UsersConfigurationDirectory);
+                    directorys.Add(@"Config\ConfigUsers", Paths.UsersConfigurationDirectory);
                 }
                 if (setting.IncludesLicence)
                     files.Add(ConfigConst.FileLicense);
