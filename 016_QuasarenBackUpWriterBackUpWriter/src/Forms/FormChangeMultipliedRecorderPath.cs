@@ -126,6 +126,7 @@ namespace Quasaren.BackUpWriter.BackUpWriterCommon.Forms
             {
                 if (comboBox_disks.SelectedIndex >= 0)
                 {
+                    ChosenPaths.Clear();
                     if (treeGridView1.Nodes != null)
                     {
                         foreach (DirectoryInfoNode treeNode in treeGridView1.Nodes)
@@ -134,8 +135,8 @@ namespace Quasaren.BackUpWriter.BackUpWriterCommon.Forms
                             if (treeNode.Directory != null && comboBox_disks.SelectedItem != null)
                                 if (treeNode.Directory.FullName.Substring(0, 3) == ((string)comboBox_disks.SelectedItem))
                                 {
-                                    // ChosenPaths is not cleared here, so repeated calls without a
-                                    // disk change add the same paths again.
+                                    // ChosenPaths is cleared above, so it holds only the paths
+                                    // ticked on the selected disk.
                                     ChosenPaths.Add(treeNode.Directory.FullName);
                                     treeNode.Cells[0].Value = true;
                                 }
