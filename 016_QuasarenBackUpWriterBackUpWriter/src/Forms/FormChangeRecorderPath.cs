@@ -55,6 +55,7 @@ namespace Quasaren.BackUpWriter.BackUpWriterCommon.Forms
             btnChange.BackColor = BasePalette.DimGray;
             BackColor = BasePalette.Graphite;
             ForeColor = BasePalette.Gainsboro;
+            SetTexts();
         }
 
         #endregion
