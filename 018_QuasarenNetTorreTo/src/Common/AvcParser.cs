@@ -504,7 +504,7 @@ namespace Quasaren.Net.TorreTo.Common
 
                     if (frame_cropping_flag)
                     {
-                        height -= (frame_crop_top_offset * 2) + (frame_crop_bottom_offset * 2);
+                        height -= ((frame_crop_top_offset * 2) + (frame_crop_bottom_offset * 2)) * (2 - (frame_mbs_only_flag ? 1 : 0));
                     }
 
                     return height;
@@ -549,7 +549,10 @@ namespace Quasaren.Net.TorreTo.Common
                 if (!AvcParser.UE(bs, out s)) return null;
 
                 //  if( profile_idc == 100 || profile_idc == 110 || profile_idc == 122 || profile_idc == 144 ) {
-                if (sps.profile_idc == 100 || sps.profile_idc == 110 || sps.profile_idc == 122 || sps.profile_idc == 144)
+                if (sps.profile_idc == 100 || sps.profile_idc == 110 || sps.profile_idc == 122 || sps.profile_idc == 144 ||
+                    sps.profile_idc == 244 || sps.profile_idc == 44 || sps.profile_idc == 83 || sps.profile_idc == 86 ||
+                    sps.profile_idc == 118 || sps.profile_idc == 128 || sps.profile_idc == 138 || sps.profile_idc == 139 ||
+                    sps.profile_idc == 134 || sps.profile_idc == 135)
                 {
                     //    chroma_format_idc      ue(v)    sps.chroma_format_idc
                     if (!AvcParser.UE(bs, out sps.chroma_format_idc)) return null;
@@ -802,8 +805,6 @@ namespace Quasaren.Net.TorreTo.Common
                     //       if( sub_layer_profile_present_flag[ i ] ) { /* specified 
                     if (sub_layer_profile_present_flag[i])
                     {
-                        //        sub_layer_profile_present_flag[ i ]      u(1)    25  25  25 25  
-                        this.sub_layer_profile_present_flag[i] = bs.ReadBit();
                         //        sub_layer_profile_space[ i ]     u(2)    26  26  26 26   
                         this.sub_layer_profile_space[i] = Convert.ToByte(bs.ReadValue(2));
                         //        sub_layer_tier_flag[ i ]     u(1)    27  27  27 27   
