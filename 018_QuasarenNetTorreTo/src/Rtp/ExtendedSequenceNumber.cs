@@ -48,6 +48,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 				/* very large jump */
 				if (seq == bad_seq) {
 					/* two sequential packets after a large jump */
+					max_seq = seq;
 					state = SequenceState.SEQUENCE_EQUAL;
 					return (uint) seq + wrap_around_count * 65536;
 				} else {
