@@ -86,11 +86,11 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					break;
 			}
 			H264Packet packet = new H264Packet(p, dataHeadersSize);
-			packet.IsFirstPacket = bFragBegin;
-			packet.IsLastPacket = bFragEnd;
+			packet.IsFirstPacket = bIsFirstPacket;
+			packet.IsLastPacket = bIsLastPacket;
 			packet.NalType = type;
 			AddPacketToQueue(packet);
-			if (p.Marker && bFragEnd) {
+			if (p.Marker && bIsLastPacket) {
 				FrameComplete = true;
 			}
 		}
@@ -182,7 +182,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					}
 					pos += AvcParser.NAL_INDICATOR.Length;
 					int size = 0;
-					if (!BitStream.FindBytes(buffer, pos, 512, AvcParser.NAL_INDICATOR, out foundPos))
+					if (!BitStream.FindBytes(buffer, pos, buffer.Length - pos, AvcParser.NAL_INDICATOR, out foundPos))
 						size = buffer.Length - pos;
 					else
 						size = foundPos - pos;
@@ -209,8 +209,8 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					continue;
 				}
 				p = new H264Packet();
-				if ((buffer.Length - pos) <= payloadSize) {
-					pktSize = buffer.Length - pos;
+				if ((curPktLim - pos) <= payloadSize) {
+					pktSize = curPktLim - pos;
 					replacementHdr[1] &= 0x7F;
 					replacementHdr[1] |= 0x40;
 				}
