@@ -42,7 +42,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 			byte nalu_header = buffer[offset];
 			nal_size = (uint)buffer.Length - offset;
 			RtpFrame result = new RtpFrame();
-			if (buffer.Length < mtu) {
+			if (nal_size <= mtu + 1) {
 				p1 = new RtpPacket();
 				p1.SSRC = ssrc;
 				p1.Timestamp = timestamp;
@@ -65,7 +65,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 
 				while (offset < buffer.Length) {
 					p = new RtpPacket();
-					if (buffer.Length - offset < mtu) {
+					if (buffer.Length - offset <= mtu) {
 						frag_size = (uint)buffer.Length - offset;
 						fuaheader[1] = (byte)((nalu_header & 0x1F) | (byte)0x40); // End of FU-A: (nalu_header &0x1F) + 0b0100000b
 						p.Marker = true;
