@@ -302,7 +302,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					}
 					pos += AvcParser.NAL_INDICATOR.Length;
 					int size = 0;
-					if (!BitStream.FindBytes(buffer, pos, 512, AvcParser.NAL_INDICATOR, out foundPos))
+					if (!BitStream.FindBytes(buffer, pos, buffer.Length - pos, AvcParser.NAL_INDICATOR, out foundPos))
 						size = buffer.Length - pos;
 					else
 						size = foundPos - pos;
@@ -331,8 +331,8 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					continue;
 				}
 				p = new HevcPacket();
-				if ((buffer.Length - pos) <= payloadSize) {
-					pktSize = buffer.Length - pos;
+				if ((curPktLim - pos) <= payloadSize) {
+					pktSize = curPktLim - pos;
 					replacementHdr[2] &= 0x7F;
 					replacementHdr[2] |= 0x40;
 				}
