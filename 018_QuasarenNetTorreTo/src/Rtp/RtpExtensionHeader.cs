@@ -69,7 +69,7 @@ public class RtpExtensionHeader
 
     public byte[] ToBinary()
     {
-        var b = new byte[Length];
+        var b = new byte[Math.Max(Length, 4)];
         ToArray(ref b, 0);
         return b;
     }
