@@ -213,6 +213,8 @@ public class RtpFrame : IDisposable
         if (lowestSequence == 0 || lowestSequence > packet.SequenceNumber)
             //this packet has and lower seq -> set lowest
             lowestSequence = packet.SequenceNumber;
+        if (sl.TryGetValue(packet.SequenceNumber, out var stored))
+            pushedBytes -= stored.DataSize;
         pushedBytes += packet.DataSize;
         lastSeq = packet.SequenceNumber;
         sl[packet.SequenceNumber] = packet;
