@@ -140,13 +140,13 @@ public class RtpH263ModeB : RtpH263ModeBase
 
         offset = offset + 1;
 
-        // Only whether the top 5 bits are non-zero is kept, so GOBN is always 0 or 1.
-        GOBN = (buffer[offset] >> 3) == 0 ? 0 : 1;
-        // Bits 7..5 stay in place (0..224) and are added to bits 7..2 of the next byte. That next
-        // byte also holds the flags read below. E.g. bytes 32 and 8 give 32 + 2 = 34.
-        MBA = (buffer[offset] & 224) + ((buffer[offset + 1] >> 2) & 63);
+        // The top 5 bits hold GOBN.
+        GOBN = (buffer[offset] >> 3) & 31;
+        // Bits 2..0 are the high part of MBA, shifted by 6 and added to bits 7..2 of the next
+        // byte. E.g. bytes 1 and 8 give 64 + 2 = 66.
+        MBA = ((buffer[offset] & 7) << 6) + ((buffer[offset + 1] >> 2) & 63);
 
-        offset = offset + 1;
+        offset = offset + 2;
 
         // Flags occupy bits 7..4 of this byte.
         Intercoded = ((buffer[offset] >> 7) & 1) == 1;
@@ -154,23 +154,25 @@ public class RtpH263ModeB : RtpH263ModeBase
         SyntaxBasedArithmeticCoding = ((buffer[offset] >> 5) & 1) == 1;
         AdvancedPrediction = ((buffer[offset] >> 4) & 1) == 1;
 
-        // The low 3 bits become the high part of HMV1, e.g. 5 shifted by 3 plus 2 from the next
+        // The low 4 bits become the high part of HMV1, e.g. 5 shifted by 3 plus 2 from the next
         // byte gives 42.
-        HMV1 = buffer[offset] & 7;
+        HMV1 = buffer[offset] & 15;
         HMV1 <<= 3;
 
         offset = offset + 1;
 
         HMV1 += (buffer[offset] >> 5) & 7;
-        // VMV1 is the low 5 bits plus the next byte's top 2 bits, added without a shift, e.g. 10 +
-        // 3 = 13.
+        // VMV1 is the low 5 bits shifted by 2 plus the next byte's top 2 bits, e.g. 10 shifted by
+        // 2 plus 3 gives 43.
         VMV1 = buffer[offset] & 31;
+        VMV1 <<= 2;
 
         offset = offset + 1;
 
         VMV1 += (buffer[offset] >> 6) & 3;
-        // Same pattern: the low 6 bits, plus the top bit of the next byte.
+        // Same pattern: the low 6 bits shifted by 1, plus the top bit of the next byte.
         HMV2 = buffer[offset] & 63;
+        HMV2 <<= 1;
 
         offset = offset + 1;
 
@@ -178,8 +180,6 @@ public class RtpH263ModeB : RtpH263ModeBase
         VMV2 = buffer[offset] & 127;
 
         offset = offset + 1;
-        // In total offset advances 7 bytes past the base header; the seventh is skipped without
-        // being read.
-        offset = offset + 1;
+        // In total offset advances 7 bytes past the base header.
     }
 }
