@@ -109,13 +109,13 @@ namespace Quasaren.Net.TorreTo.Rtp
         }
 
         /// <summary>
-        /// Moves offset 11 bytes ahead without reading them and without calling the base parse. F,
+        /// Moves offset 12 bytes ahead without reading them and without calling the base parse. F,
         /// PB, SBit, EBit, Src and the properties above therefore keep their earlier values. Before
         /// calling this, the caller checks that 14 bytes remain from the start of the header.
         /// </summary>
         public override void ParseData(byte[] buffer, ref int offset)
         {
-            offset = offset + 11;
+            offset = offset + 12;
         }
     }
 }
