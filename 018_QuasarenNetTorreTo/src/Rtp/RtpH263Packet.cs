@@ -166,11 +166,35 @@ namespace Quasaren.Net.TorreTo.Rtp
             }
             else if (Mode == RtpH263Modes.MODE_B)
             {
-                ModeB.ToByteArray(buffer, ref offset);
+                uint movieOffset = HeaderSize;
+
+                base.ToByteArray(buffer, ref offset);
+
+                if (CompileInfo == true)
+                {
+                    byte[] payload = new byte[offset - HeaderSize];
+                    Array.Copy(buffer, (int)HeaderSize, payload, 0, payload.Length);
+                    ModeB.ToByteArray(buffer, ref movieOffset);
+                    Array.Copy(payload, 0, buffer, (int)movieOffset, payload.Length);
+
+                    offset = movieOffset + (uint)payload.Length;
+                }
             }
             else if (Mode == RtpH263Modes.MODE_C)
             {
-                ModeC.ToByteArray(buffer, ref offset);
+                uint movieOffset = HeaderSize;
+
+                base.ToByteArray(buffer, ref offset);
+
+                if (CompileInfo == true)
+                {
+                    byte[] payload = new byte[offset - HeaderSize];
+                    Array.Copy(buffer, (int)HeaderSize, payload, 0, payload.Length);
+                    ModeC.ToByteArray(buffer, ref movieOffset);
+                    Array.Copy(payload, 0, buffer, (int)movieOffset, payload.Length);
+
+                    offset = movieOffset + (uint)payload.Length;
+                }
             }
         }
     }
