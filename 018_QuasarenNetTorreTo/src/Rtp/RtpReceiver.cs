@@ -86,6 +86,22 @@ namespace Quasaren.Net.TorreTo.Rtp
 
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                lock (mutex)
+                {
+                    try
+                    {
+                        foreach (var participant in participants)
+                        {
+                            participant.StopReceive();
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
         }
 
         /// <summary>
