@@ -101,12 +101,12 @@ namespace Quasaren.Net.TorreTo.Rtp.Tracks
             if (!BitStream.FindBytes(buffer, 0, search_length, nal_type, out start))
                 return null;
             // Moves start to the last byte of the matched pattern, so the copied value starts
-            // there and runs up to the next NAL indicator.
+            // there and runs up to the next NAL indicator, or to the end of the buffer.
             start += nal_type.Length - 1;
 
             int end;
             if (!BitStream.FindBytes(buffer, start, search_length, AvcParser.NAL_INDICATOR, out end))
-                return null;
+                end = buffer.Length;
 
             byte[] nal_value = new byte[end - start];
             Array.Copy(buffer, start, nal_value, 0, nal_value.Length);
