@@ -25,7 +25,8 @@ namespace Quasaren.Net.TorreTo.Rtp.Tracks
             // only the low 32 bits, so the timestamp wraps. At 90000 Hz, one second adds 90000
             // ticks.
             TimeSpan ts = frame.TimestampNet - DateTime.MinValue;
-            uint ticks = (uint)(ts.TotalMilliseconds * clock / 1000.0);
+            long ms = (long)ts.TotalMilliseconds;
+            uint ticks = unchecked((uint)((ms / 1000) * clock + (ms % 1000) * clock / 1000));
             frame.SetTimestamp(ticks);
         }
     }
