@@ -274,14 +274,16 @@ namespace Quasaren.Net.TorreTo.Rtsp {
                     return false;
                 }
                 URI = ParserHelper.TrimBy(URI, "\"");
-                // Username and response are searched from where the uri search left pos. In the
-                // header they must therefore come after uri, with response after username.
+                // Username and response are also searched from the start of the line, so their
+                // position in the header does not matter.
+                pos = 0;
                 Username = ParserHelper.FindKeyValue(stripped, ref pos, "username", ",");
                 if (Username == null)
                 {
                     return false;
                 }
                 Username = ParserHelper.TrimBy(Username, "\"");
+                pos = 0;
                 Response = ParserHelper.FindKeyValue(stripped, ref pos, "response", ",");
                 if (Response == null)
                 {
