@@ -30,15 +30,15 @@ namespace Quasaren.Net.TorreTo.Rtsp {
             int pos = 0;
             String dateString = ParserHelper.NextStringByToken(line, ref pos, ParserHelper.CarriageReturn);
             url = new URL();
-            // Parse still returns true when the URL is unreadable. Url is then null, and ToString,
-            // which calls Url.ToString(), needs it non-null.
+            // Parse still returns true when the URL is unreadable. Url is then null, and ToString
+            // writes an empty value for it.
             if (!url.Parse(dateString))
                 Url = null;
             return true;
         }
 
         public override string ToString() {
-            return String.Format("Content-Base: {0}{1}", Url.ToString(), ParserHelper.CarriageReturnLineFeed);
+            return String.Format("Content-Base: {0}{1}", Url, ParserHelper.CarriageReturnLineFeed);
         }
     }
 }
