@@ -48,22 +48,22 @@ internal class LinesBuffer
             position++;
         }
 
-        // The loop stops one character early. It and the Substring below drop the string's final
-        // character when no separator follows it.
-        while (offset < str.Length - 1)
+        // The loop runs to the end of the string. Text with no separator after it is kept
+        // whole by the Substring below.
+        while (offset < str.Length)
         {
             int pos = str.IndexOf(LINE_SEPARATOR, offset);
             if (pos >= offset)
             {
-                // Text before each CRLF replaces the slot's content, so a partial line joined
-                // earlier with += is lost unless that slot is still the current one.
-                strBuff[position % BUFF_LEN] = str.Substring(offset, pos - offset);
+                // Text before each CRLF is appended to the slot's content, so it completes a
+                // partial line joined earlier with +=.
+                strBuff[position % BUFF_LEN] += str.Substring(offset, pos - offset);
                 position++;
                 offset = pos + LINE_SEPARATOR.Length;
             }
             else
             {
-                strBuff[position % BUFF_LEN] += str.Substring(offset, str.Length - 1 - offset);
+                strBuff[position % BUFF_LEN] += str.Substring(offset, str.Length - offset);
                 break;
             }
         }
