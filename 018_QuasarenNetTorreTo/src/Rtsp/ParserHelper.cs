@@ -229,9 +229,10 @@ public class ParserHelper
 
     public static string StripStringFromTerminationCharacters(string stringToStrip)
     {
-        // Max picks the later of CR and LF. In "a\r\n" that is the LF, which leaves "a\r" with the
-        // CR still attached.
-        int index = Math.Max(stringToStrip.IndexOf(CarriageReturn, StringComparison.Ordinal), stringToStrip.IndexOf(LineFeed, StringComparison.Ordinal));
+        // Cut at the earlier of CR and LF. In "a\r\n" that is the CR, which leaves "a".
+        int crIndex = stringToStrip.IndexOf(CarriageReturn, StringComparison.Ordinal);
+        int lfIndex = stringToStrip.IndexOf(LineFeed, StringComparison.Ordinal);
+        int index = (crIndex == -1 || (lfIndex != -1 && lfIndex < crIndex)) ? lfIndex : crIndex;
         if (index == -1)
         {
             return stringToStrip;
@@ -249,9 +250,8 @@ public class ParserHelper
             return stringToStrip;
         }
 
-        // Substring's second argument is a length, not an end index, so a non-zero offset cuts a
-        // different range than the first overload does.
-        ret = stringToStrip.Substring(offset, index);
+        // Substring's second argument is a length, so the length runs from offset to index.
+        ret = stringToStrip.Substring(offset, index - offset);
         offset = index;
         return ret;
     }
