@@ -244,7 +244,7 @@ namespace Quasaren.Net.TorreTo.Rtsp
                             return ReadResult.Error;
                         if (base64)
                         {
-                            str = asciiEnc.GetString(array, 0, length);
+                            str = asciiEnc.GetString(array, offset, length - offset);
                             str = ParserHelper.DecodeFrom64(str);
                         }
                         else
@@ -312,12 +312,12 @@ namespace Quasaren.Net.TorreTo.Rtsp
                             // past the text so the caller does not stay on it.
                             if (ret < 1)
                             {
-                                offset += str.Length;
+                                offset = base64 ? length : offset + str.Length;
                                 result = ReadResult.Error;
                             }
                             else
                             {
-                                offset += ret;
+                                offset = base64 ? length : offset + ret;
                                 result = ReadResult.Success;
                             }
 
@@ -329,6 +329,11 @@ namespace Quasaren.Net.TorreTo.Rtsp
                             // that follows in the same buffer is left for the next message. When
                             // one is found, the response is then treated as complete.
                             int interleavedIdx = Array.FindIndex(array, offset, length-offset, IsStartInterleaved);
+                            int cachedLength = cacheUncompleted.Length;
+                            // The joined text is parsed again from its start, so a fresh response
+                            // takes it; the old one still holds the lines of the cached text.
+                            if (cachedLength > 0)
+                                message = (BaseMessage)Activator.CreateInstance(message.GetType());
                             
                             if (interleavedIdx > -1)
                                 str = cacheUncompleted + asciiEnc.GetString(array, offset, interleavedIdx-offset);
@@ -359,7 +364,7 @@ namespace Quasaren.Net.TorreTo.Rtsp
                                 result = ReadResult.Error;
 
                             if (ret > 0)
-                                offset += ret;
+                                offset += ret - cachedLength;
                             else
                                 offset += str.Length;
                             break;
