@@ -80,7 +80,7 @@ namespace Quasaren.Net.TorreTo.Rtsp
             set
             {
                 base.DeleteHeader(HeaderFieldTypes.CSeq);
-                base.AddBaseHeader(value);
+                this.AddBaseHeader(value);
             }
         }
         /// <summary>
@@ -184,8 +184,8 @@ namespace Quasaren.Net.TorreTo.Rtsp
             // The body is written only when content is flagged and an SDP object is set.
             if (HasContent && this.Sdp != null)
             {
-                stringBuilder = sb.AppendFormat("{0}{1}",
-                    ParserHelper.CarriageReturnLineFeed, this.Sdp.ToString());
+                stringBuilder = sb.AppendFormat("{0}",
+                    this.Sdp.ToString());
             }
             return sb.ToString();
         }
