@@ -309,6 +309,8 @@ namespace Quasaren.Net.TorreTo.Rtsp
                             int ret = tcpSocket.Receive(receiveBytes, receiveCount);
                             if (ret < 1)
                             {
+                                if (receiveCount == 0)
+                                    receiveCount = -1;
                                 break;
                             }
                             receiveCount += ret;
@@ -360,10 +362,11 @@ namespace Quasaren.Net.TorreTo.Rtsp
                             try
                             {
                                 ProcessMessage(rtspMsg);
-                                rtspMsg = null;
-                            }catch(Exception)
+                            }catch(Exception ex)
                             {
+                                AddLog(ex.ToString());
                             }
+                            rtspMsg = null;
                         }
                         else if (result == ReadResult.Error)
                         {
