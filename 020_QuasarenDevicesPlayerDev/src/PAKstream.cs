@@ -59,7 +59,10 @@ namespace Quasaren.Devices.PlayerDev
             }
             else if(origin == SeekOrigin.End)
             {
-                to = base.Length - (startPosition + Length) + offset;
+                // Counted from the start of the PAK: Mono's FileStream finds SeekOrigin.End through
+                // the overridden Length, not the file's length.
+                to = startPosition + Length + offset;
+                origin = SeekOrigin.Begin;
             }
             return base.Seek(to, origin);
         }
@@ -380,7 +383,7 @@ namespace Quasaren.Devices.PlayerDev
         public bool OpenFile(string path)
         {
             if (PAKfullPath == null) throw new Exception("File not opened");
-            if (fileList == null) GetFileList();
+            if (fileList == null) GetPAKDetails();
             filefullPath = null;
 
             string fullPath = Path.GetFullPath(path);
