@@ -21,9 +21,10 @@ namespace Quasaren.Common.VssCommon.VideoEvents
         public static AnalysisType QuasarenToVss(AnalysisTypeQUASAREN1 atype)
         {
             var atypeInt = (int)atype;
-            // Codes below 104 are cast straight across, so both enums must keep the same numeric
-            // values in that range.
-            if (atypeInt < 104) return (Enums.AnalysisType)atypeInt;
+            // Codes below 104 are converted by name; a name missing from AnalysisType is cast
+            // straight across by its numeric value.
+            if (atypeInt < 104)
+                return Enum.TryParse(atype.ToString(), out AnalysisType byName) ? byName : (Enums.AnalysisType)atypeInt;
             // From 104 upward, codes are mapped by name because the numeric values of the two
             // enums differ there.
             switch (atype)
