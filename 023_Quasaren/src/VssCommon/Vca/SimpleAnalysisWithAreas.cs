@@ -32,6 +32,10 @@ namespace Quasaren.VssCommon.Vca
 
 			transitions.Add(new SimpleTransitionState(SimpleAnalysisState.On, SimpleDetectionEventType.Off),
 				new SimpleTransitionEvent(SimpleAnalysisState.Off, SimpleChangeEventType.Stop));
+
+			// An Off for an area that is already off reports IsInStop and leaves the area off.
+			transitions.Add(new SimpleTransitionState(SimpleAnalysisState.Off, SimpleDetectionEventType.Off),
+				new SimpleTransitionEvent(SimpleAnalysisState.Off, SimpleChangeEventType.IsInStop));
 		}
 
 		public Dictionary<int, SimpleAnalysisState> Areas
@@ -59,8 +63,7 @@ namespace Quasaren.VssCommon.Vca
 			{
 				// An area with no entry counts as Off.
 				var currentAnalysisState = IsAnalysisOnArea(thermalDetection.AreaId) ? Areas[thermalDetection.AreaId] : SimpleAnalysisState.Off;
-				// The area's own state, not CurrentState, is used for the lookup. There is no Off
-				// plus Off entry, so an Off for an area that is already off throws.
+				// The area's own state, not CurrentState, is used for the lookup.
 				TransitionEvent<SimpleAnalysisState, SimpleChangeEventType> transition = GetTransitionEvent(thermalDetection.DetectionType, currentAnalysisState);
 				if (transition == null)
 				{
