@@ -155,8 +155,8 @@ namespace Quasaren.Devices.DvrHDAnalog
             Enabled = true;
             State = ECameraState.Recording;
 
-            // The isMainStream argument is never stored. This line assigns the field to itself, so
-            // IsMainStream stays true unless it is set later.
+            // This line assigns the field to itself, so IsMainStream stays true unless it is set
+            // later, as the three-argument constructor does.
             this.IsMainStream = isMainStream;
             // Two channel indexes map to one hardware channel. For example, indexes 4 and 5 both
             // become "Channel 2". The same Index / 2 is sent to the recorder in every request.
@@ -172,6 +172,7 @@ namespace Quasaren.Devices.DvrHDAnalog
             :
             this(device, id)
         {
+            this.IsMainStream = isMainStream;
         }
         #endregion constructors
 
@@ -238,6 +239,11 @@ namespace Quasaren.Devices.DvrHDAnalog
             set
             {
                 base.Enabled = value;
+                if (this.Device == null)
+                {
+                    return;
+                }
+
                 if (value == false)
                 {
                     this.Device.RSStopChannel(Index);
