@@ -56,7 +56,8 @@ namespace Quasaren.Devices.DvrHDAnalog
                         df.head.Id = GetNewFrameIdEvent();
                         break;
                 }
-                Buffer.Add(df);
+                lock (Buffer)
+                    Buffer.Add(df);
                 if (df.IsVideoFrame)
                     LastVideFrameTimeStamp = df.DataTimeStamp;
             }
@@ -82,11 +83,14 @@ namespace Quasaren.Devices.DvrHDAnalog
                 Thread t = new Thread(this.StartPlayback);
                 t.Start();
             }
-            if (Buffer.Count > 0)
+            lock (Buffer)
             {
-                DataFrame df = Buffer[0];
-                Buffer.Remove(df);
-                return df;
+                if (Buffer.Count > 0)
+                {
+                    DataFrame df = Buffer[0];
+                    Buffer.Remove(df);
+                    return df;
+                }
             }
             return null;
         }
@@ -102,6 +106,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                 if (playbackStatus == PlaybackStatus.Stopped)
                 {
                     playbackStatus = PlaybackStatus.Processing;
+                    StopCallback = false;
                     m_iPlayID = rsPlay.NativeMethods.RSPlayCreatePlayInstance(1);
                     rsPlay.NativeMethods.RSPlaySetPlayWnd(m_iPlayID, 0);
 
@@ -158,7 +163,7 @@ namespace Quasaren.Devices.DvrHDAnalog
 
         /// <summary>
         /// When the device cannot open the stream or has no data, StopCallback makes the data
-        /// callback ignore further frames until StopPlayback clears it.
+        /// callback ignore further frames until the stream is stopped or started again.
         /// </summary>
         private void StatusCallback(uint nMsg, IntPtr userParam)
         {
@@ -166,8 +171,15 @@ namespace Quasaren.Devices.DvrHDAnalog
             if (Msg == ConnectionMessage.RSNetMsgRecordPlayOpenStreamFail || Msg == ConnectionMessage.RSNetMsgRecordPlayNoData)
             {
                 StopCallback = true;
-                Thread t = new Thread(this.StopPlayback);
+                Thread t = new Thread(this.StopPlaybackAfterStart);
                 t.Start();
+            }
+        }
+        private void StopPlaybackAfterStart()
+        {
+            lock (syncObjct)
+            {
+                StopPlayback();
             }
         }
         private void StopPlayback()
@@ -251,7 +263,11 @@ namespace Quasaren.Devices.DvrHDAnalog
             SharedDay.DayStamp = date;
             SharedDay.Clear();
             Thread.Sleep(300);
-            foreach (var item in records)
+            var current = records;
+            RecordDetailRsp[] snapshot;
+            lock (current)
+                snapshot = current.ToArray();
+            foreach (var item in snapshot)
             {
                 var rsp = item;
                 Quasaren.Common.Base.Time.MinSecDetail.SecDetail sec = new Quasaren.Common.Base.Time.MinSecDetail.SecDetail();
@@ -284,7 +300,10 @@ namespace Quasaren.Devices.DvrHDAnalog
             {
                 // The list and id counters are reset, so ids start again at 1 and only frames
                 // after the chosen time are accepted.
-                Buffer.Clear();
+                if (playbackStatus == PlaybackStatus.Played)
+                    StopCallback = true;
+                lock (Buffer)
+                    Buffer.Clear();
                 frameIdAudio = 0;
                 frameIdEvent = 0;
                 frameIdVideo = 0;
@@ -402,13 +421,17 @@ namespace Quasaren.Devices.DvrHDAnalog
 
         private void QueryRecordDetailCallback(ref RecordDetailRsp rsp, IntPtr userParam)
         {
-            records.Add(rsp);
+            var list = records;
+            lock (list)
+                list.Add(rsp);
         }
         List<DateTimeAndCount> AvailableDaysInMonth;
         private void QueryRecordDayOutlineCallback(ref RecordDayOutlineRsp rsp, IntPtr userParam)
         {
             // The device reports only a date, so the time of day is fixed at 05:05:05.
-            AvailableDaysInMonth.Add(new DateTimeAndCount(new DateTime((Int32)rsp.Year, (Int32)rsp.Month, (Int32)rsp.Day, 5, 5, 5)));
+            var days = AvailableDaysInMonth;
+            lock (days)
+                days.Add(new DateTimeAndCount(new DateTime((Int32)rsp.Year, (Int32)rsp.Month, (Int32)rsp.Day, 5, 5, 5)));
         }
 
 
@@ -574,7 +597,9 @@ namespace Quasaren.Devices.DvrHDAnalog
                 p.Req.End.Month = (byte)dt.Month;
                 p.Req.End.Day = (byte)DateTime.DaysInMonth(dt.Year, dt.Month);
             }
-            return AvailableDaysInMonth;
+            var days = AvailableDaysInMonth;
+            lock (days)
+                return new List<DateTimeAndCount>(days);
 
         }
     }
