@@ -64,7 +64,7 @@ namespace LANController.Tiny
 			// The inversion config is fetched again on every poll, so a change made on the device
 			// takes effect within one second. If the load fails, the raw states are returned
 			// without any inversion.
-			if (LoadConfigIO())
+			if (LoadConfigIO() && _outputsNegation != null)
 			{
 				for (var i = 0; i < deviceState.Inputs.Length; i++)
 				{
@@ -72,8 +72,7 @@ namespace LANController.Tiny
 						deviceState.Inputs[i] = !deviceState.Inputs[i];
 				}
 
-				// If the outputs config failed to deserialize while the inputs config loaded,
-				// _outputsNegation is null here and this line throws.
+				// The outputs config is known to have loaded here, so _outputsNegation is not null.
 				if (_outputsNegation.AreNegated)
 				{
 					for (var i = 0; i < deviceState.Outputs.Length; i++)
