@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Net.Sockets;
 
 namespace Quasaren.Net.Firewall.Configure;
 
@@ -74,6 +75,21 @@ public class IpRange
                (IPAddByte[3]);
     }
 
+    private static IPAddress ToComparable(IPAddress address) =>
+        address.IsIPv4MappedToIPv6 ? address.MapToIPv4() : address;
+
+    private static int CompareBytes(byte[] a, byte[] b)
+    {
+        for (int i = 0; i < a.Length; i++)
+        {
+            if (a[i] != b[i])
+            {
+                return a[i].CompareTo(b[i]);
+            }
+        }
+        return 0;
+    }
+
     /// <summary>
     /// Both ends are inclusive. A range whose begin or end cannot be parsed never matches. If begin
     /// is greater than end, nothing matches.
@@ -92,6 +108,23 @@ public class IpRange
         if (endIpAdd == IPAddress.None)
         {
             return false;
+        }
+
+        testAddres = ToComparable(testAddres);
+        beginIpAdd = ToComparable(beginIpAdd);
+        endIpAdd = ToComparable(endIpAdd);
+
+        if (testAddres.AddressFamily != beginIpAdd.AddressFamily ||
+            testAddres.AddressFamily != endIpAdd.AddressFamily)
+        {
+            return false;
+        }
+
+        if (testAddres.AddressFamily == AddressFamily.InterNetworkV6)
+        {
+            byte[] testBytes = testAddres.GetAddressBytes();
+            return CompareBytes(beginIpAdd.GetAddressBytes(), testBytes) <= 0 &&
+                   CompareBytes(testBytes, endIpAdd.GetAddressBytes()) <= 0;
         }
 
         UInt32 addres = IPAddressToLong(testAddres);
