@@ -136,7 +136,8 @@ namespace Quasaren.Devices.WELRINIX
 			GetTourList();
 
 			Tour tour = Tours.Where(a => a.Id == num.ToString()).FirstOrDefault();
-			RunTour(tour);
+			if (tour != null)
+				RunTour(tour);
 		}
 
 		protected override void PatternMove(int num)
@@ -149,7 +150,7 @@ namespace Quasaren.Devices.WELRINIX
 		{
 			int patternId = GetPatternId(number.ToString());
 			if (patternId < 0 && number <= trackNameList.Count)
-				patternId = number;
+				patternId = number - 1;
 
 			return patternId;
 		}
