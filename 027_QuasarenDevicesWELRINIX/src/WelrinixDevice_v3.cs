@@ -134,8 +134,8 @@ namespace Quasaren.Devices.WELRINIX
 
 
         /// <summary>
-        /// Sends the alarm to every channel. The packet always carries the id of the first camera,
-        /// so one update is sent per channel, each tagged with channel 0. Exceptions are swallowed,
+        /// Sends the alarm to every channel. Each packet carries the id of its own camera,
+        /// so one update is sent per channel, each tagged with its channel. Exceptions are swallowed,
         /// so a failure stops the remaining channels without warning.
         /// </summary>
         protected void ThermalCamera_EventTrigger(ThermalEventType type, string msg, int area, bool IsStartedFrame = true)
@@ -146,7 +146,7 @@ namespace Quasaren.Devices.WELRINIX
                 {
 
                     ThermalHelper.SetThermal(IsStartedFrame, Cameras[i], type, area, msg, this, true);
-                    ThermalPacket packet = new(type, msg, IsStartedFrame, Cameras[0].QuasarenId, area);
+                    ThermalPacket packet = new(type, msg, IsStartedFrame, Cameras[i].QuasarenId, area);
                     QuasarenServer.SendThermalUpdate(packet);
                 }
             }
