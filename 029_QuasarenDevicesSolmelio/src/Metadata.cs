@@ -30,7 +30,7 @@ namespace Quasaren.Devices.Solmelio
             metadata = null;
             MetadataType messageType = MetadataType.Unknown;
 
-            while (stream.CanRead)
+            while (stream.CanRead && pos < dataBuff.Length)
             {
                 if (stream.Read(dataBuff, pos, 1) <= 0)
                     return pos;
@@ -317,13 +317,13 @@ namespace Quasaren.Devices.Solmelio
                 string test = message.Substring(0, read);
                 if (test.Length == 14)
                 {
-                    byte inputEnabled = byte.Parse(test.Substring(0, 2));
-                    byte inputStatus = byte.Parse(test.Substring(2, 2));
-                    byte outputStatus = byte.Parse(test.Substring(4, 2));
-                    byte inputSetting = byte.Parse(test.Substring(6, 2));
-                    byte outputSetting = byte.Parse(test.Substring(8, 2));
-                    byte inputActive = byte.Parse(test.Substring(10, 2));
-                    byte outputActive = byte.Parse(test.Substring(12, 2));
+                    byte inputEnabled = byte.Parse(test.Substring(0, 2), NumberStyles.HexNumber);
+                    byte inputStatus = byte.Parse(test.Substring(2, 2), NumberStyles.HexNumber);
+                    byte outputStatus = byte.Parse(test.Substring(4, 2), NumberStyles.HexNumber);
+                    byte inputSetting = byte.Parse(test.Substring(6, 2), NumberStyles.HexNumber);
+                    byte outputSetting = byte.Parse(test.Substring(8, 2), NumberStyles.HexNumber);
+                    byte inputActive = byte.Parse(test.Substring(10, 2), NumberStyles.HexNumber);
+                    byte outputActive = byte.Parse(test.Substring(12, 2), NumberStyles.HexNumber);
 
                     for (int i = 0; i < 8; i++)
                     {
