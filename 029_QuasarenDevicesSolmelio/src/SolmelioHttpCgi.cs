@@ -271,11 +271,13 @@ namespace Quasaren.Devices.Solmelio
                     request.PreAuthenticate = true;
                 }
                 request.ServicePoint.ConnectionLimit = ServicePointManager.DefaultConnectionLimit;
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                if (response.StatusCode == HttpStatusCode.OK)
-                    return RemoteFileStatusCode.Exist;
-                else
-                    return RemoteFileStatusCode.NotExist;
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    if (response.StatusCode == HttpStatusCode.OK)
+                        return RemoteFileStatusCode.Exist;
+                    else
+                        return RemoteFileStatusCode.NotExist;
+                }
 
             }
             catch (WebException e)
