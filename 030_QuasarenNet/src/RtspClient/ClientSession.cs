@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -117,9 +118,12 @@ namespace Quasaren.Net.RtspClient
             requestList.Clear();
             authenticationHeader = null;
             timeKeepAlive = DateTime.Now;
-            // A host that is not an IP address leaves remoteEndpoint as it was before this call.
+            // URL.AddressIP resolves a host name; a URL without a host clears remoteEndpoint, so no
+            // endpoint of an earlier call is reused.
             if (sessionURL.AddressIP != null)
                 remoteEndpoint = new IPEndPoint(sessionURL.AddressIP, sessionURL.Port);
+            else
+                remoteEndpoint = null;
             try
             {
                 if (isTcpConnection)
@@ -181,9 +185,9 @@ namespace Quasaren.Net.RtspClient
             // A zero end time produces an open range such as "10-", asking the server to play to
             // the end.
             if (timeTo == 0.0)
-                hfRange.Npt = $"{timeFrom}-";
+                hfRange.Npt = string.Format(CultureInfo.InvariantCulture, "{0}-", timeFrom);
             else
-                hfRange.Npt = $"{timeFrom}-{timeTo}";
+                hfRange.Npt = string.Format(CultureInfo.InvariantCulture, "{0}-{1}", timeFrom, timeTo);
 
             CP.AddBaseHeader(hfRange);
             if (IsOnvif2WayAudio)
@@ -262,6 +266,7 @@ namespace Quasaren.Net.RtspClient
         {
             CmdSetParameter CSP = new CmdSetParameter(remoteURL);
             AddBaseHeaders(CSP);
+            AddAuthorization(CSP);
             return CSP;
         }
 
