@@ -24,8 +24,8 @@ namespace Quasaren.Devices.DataProviders
                     // does not exist are skipped.
                     if ((cam.Record != null) && (cam.Record.RootFolder != "") && Directory.Exists(cam.Record.RootFolder))
                     {
-                        FileInfo info = new FileInfo(cam.Record.RootFolder);
-                        DriveInfo drive = new DriveInfo(info.Directory.Root.FullName);
+                        DirectoryInfo info = new DirectoryInfo(cam.Record.RootFolder);
+                        DriveInfo drive = new DriveInfo(info.Root.FullName);
                         // The set keeps each drive once, even when many cameras record to it.
                         drives.Add(drive.Name);
                     }
