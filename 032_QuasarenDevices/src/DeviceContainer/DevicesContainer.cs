@@ -258,8 +258,8 @@ namespace Quasaren.Devices.DeviceContainer
         {
             get
             {
-                // This list is built once from Devices and then kept, so devices added or removed
-                // later through Add or Remove do not show in it.
+                // This list is built from Devices and kept until a device is added or removed
+                // through Add or Remove, which rebuilds it on the next read.
                 if (deviceList == null)
                 {
                     deviceList = new List<Device>();
@@ -325,6 +325,7 @@ namespace Quasaren.Devices.DeviceContainer
             {
                 // Any index other than -1 is passed to Insert, so it must lie between 0 and the
                 // current count.
+                deviceList = null;
                 if (insertIndex != -1)
                     devices.Insert(insertIndex, dev);
                 else
@@ -349,6 +350,7 @@ namespace Quasaren.Devices.DeviceContainer
             lock (this)
             {
                 devices.Remove(dev);
+                deviceList = null;
                 var disposeObj = dev as QuasarenObject;
                 if (disposeObj != null)
                     disposeObj.Dispose();
