@@ -42,6 +42,10 @@ namespace Quasaren.Devices.DvrHD.Communication
             {
                 LogSystemObject.AddLogException(exr.Message + " " + exr.StackTrace);
             }
+            finally
+            {
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrToReq);
+            }
 
             if (_rslt == null) _rslt = default(T);
             // The value is returned only on success; on failure or exception the default of T is
