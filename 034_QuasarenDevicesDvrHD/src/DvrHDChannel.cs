@@ -71,6 +71,8 @@ namespace Quasaren.Devices.DvrHD
         [NonSerialized]
         private DateTime ahdRecTo = new DateTime();
         [NonSerialized]
+        private bool ahdRecFromTimeSet = false;
+        [NonSerialized]
         private RSNetQueryRecordParamEx p = new RSNetQueryRecordParamEx();
         [NonSerialized]
         public List<DateTimeAndCount> AvailableDaysInMonth = new List<DateTimeAndCount>();
@@ -591,6 +593,7 @@ namespace Quasaren.Devices.DvrHD
         {
             pFrom = new RSNetQueryRecordParamEx();
             pTo = new RSNetQueryRecordParamEx();
+            ahdRecFromTimeSet = false;
             // With no recorded day, both detail objects are fresh and empty, and RecordFrom and
             // RecordTo stay DateTime.MinValue.
             if (firstRecordingsDay != DateTime.MinValue && lastRecordingsDay != DateTime.MinValue)
@@ -613,11 +616,12 @@ namespace Quasaren.Devices.DvrHD
                     var recordTime = new DateTime((int)s.Begin.Year, (int)s.Begin.Month, (int)s.Begin.Day,
                                                   (int)s.Begin.Hour, (int)s.Begin.Minute, (int)s.Begin.Second);
 
-                    // The begin time is set on the first callback when the stored time is
-                    // midnight, because UpdateRemoteRecordsInfo leaves ahdRecFrom at a whole day;
+                    // The begin time is set on the first callback, because
+                    // UpdateRemoteRecordsInfo leaves ahdRecFrom at a whole day;
                     // only the time of day is replaced and the date stays.
-                    if (recordTime < ahdRecFrom || (ahdRecFrom.Hour == 0 && ahdRecFrom.Minute == 0 && ahdRecFrom.Second == 0))
+                    if (recordTime < ahdRecFrom || !ahdRecFromTimeSet)
                     {
+                        ahdRecFromTimeSet = true;
                         ahdRecFrom = new DateTime(ahdRecFrom.Year, ahdRecFrom.Month, ahdRecFrom.Day, recordTime.Hour, recordTime.Minute, recordTime.Second); ;
                     }
 
