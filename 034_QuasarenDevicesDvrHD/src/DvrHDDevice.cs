@@ -220,6 +220,8 @@ namespace Quasaren.Devices.DvrHD
                             // This gives the native connection callback time to report the login
                             // result before Status is checked.
                             Thread.Sleep(3000);
+                            if (CurrentConnectionState == EnumOperation.Disconnect)
+                                break;
                             if (Status == ConnectionMessage.RSNetMsgLoginSuccess)
                                 CurrentConnectionState = EnumOperation.Connected;
                             else
@@ -295,8 +297,14 @@ namespace Quasaren.Devices.DvrHD
                             // lets the streams start again after a reconnect.
                             if (StreamIsWorking != null)
                             {
-                                for (int i = 0; i < Channels.Count; i++)
-                                    StreamIsWorking[i] = false;
+                                lock (SyncObject)
+                                {
+                                    for (int i = 0; i < Channels.Count; i++)
+                                    {
+                                        ManualStopOnChannel(i);
+                                        StreamIsWorking[i] = false;
+                                    }
+                                }
                             }
                             break;
                     }
@@ -318,7 +326,7 @@ namespace Quasaren.Devices.DvrHD
                             }
                             SetChannelsDetails();
                             Thread.Sleep(3000);
-                            if (Status == ConnectionMessage.RSNetMsgLoginSuccess)
+                            if (Status == ConnectionMessage.RSNetMsgLoginSuccess && CurrentConnectionState != EnumOperation.Disconnect)
                                 CurrentConnectionState = EnumOperation.Connected;
                         }
                     }
@@ -602,6 +610,14 @@ namespace Quasaren.Devices.DvrHD
                 PreviewID[i] = NativeMethods.RSNetStartPreview(ConnectionHandler, ref PreviewParam[i]);
                 if (res1 + res2 == 0)
                     StreamIsWorking[i] = true;
+                else
+                {
+                    NativeMethods.RSNetStopPreview(ConnectionHandler, ref PreviewID[i]);
+                    Quasaren.Devices.DvrHD.rsPlay.NativeMethods.RSPlayStopPlay(PreviewPlayID[i]);
+                    Quasaren.Devices.DvrHD.rsPlay.NativeMethods.RSPlayDestroyPlayInstance(PreviewPlayID[i]);
+                    PreviewID[i] = (IntPtr)0;
+                    PreviewPlayID[i] = new IntPtr(0);
+                }
             }
         }
 
