@@ -81,11 +81,14 @@ namespace Quasaren.Devices.DvrHD
                             df.head.Id = GetNewFrameIdEvent();
                             break;
                     }
-                    Buffer.Add(df);
-                    // Past 500 frames the whole buffer is thrown away rather than trimmed, so
-                    // playback skips ahead instead of growing memory.
-                    if (Buffer.Count > 500)
-                        Buffer.Clear();
+                    lock (Buffer)
+                    {
+                        Buffer.Add(df);
+                        // Past 500 frames the whole buffer is thrown away rather than trimmed, so
+                        // playback skips ahead instead of growing memory.
+                        if (Buffer.Count > 500)
+                            Buffer.Clear();
+                    }
 
                     if (df.IsVideoFrame)
                         LastVideFrameTimeStamp = df.DataTimeStamp;
@@ -108,20 +111,26 @@ namespace Quasaren.Devices.DvrHD
         {
             try
             {
-                if (Buffer.Count > 500)
-                    Buffer.Clear();
+                lock (Buffer)
+                {
+                    if (Buffer.Count > 500)
+                        Buffer.Clear();
+                }
 
                 // Low-water mark of 50 frames restarts the remote stream, giving a band of 50 to
                 // 100 buffered frames.
                 if (Buffer.Count <= 50 && playbackStatus == PlaybackStatus.Stopped && !bufforBypass)
                     StartPlayback();
 
-                if (Buffer.Count > 0)
+                lock (Buffer)
                 {
-                    var frame = Buffer[0];
+                    if (Buffer.Count > 0)
+                    {
+                        var frame = Buffer[0];
 
-                    Buffer.Remove(frame);
-                    return frame;
+                        Buffer.Remove(frame);
+                        return frame;
+                    }
                 }
                 return null;
             }
@@ -223,6 +232,7 @@ namespace Quasaren.Devices.DvrHD
             catch (Exception ex)
             {
                 LogSystemObject.AddLogException(ex.Message + " " + ex.StackTrace);
+                playbackStatus = PlaybackStatus.Stopped;
             }
 
         }
@@ -279,6 +289,7 @@ namespace Quasaren.Devices.DvrHD
             catch (Exception ex)
             {
                 LogSystemObject.AddLogException(ex.Message + " " + ex.StackTrace);
+                playbackStatus = PlaybackStatus.Stopped;
             }
         }
 
@@ -553,7 +564,8 @@ namespace Quasaren.Devices.DvrHD
                 // the old buffer stays.
                 if (playbackStatus != PlaybackStatus.Processing)
                 {
-                    Buffer.Clear();
+                    lock (Buffer)
+                        Buffer.Clear();
                     LastVideFrameTimeStamp = new DateTime(selectDay.Year, selectDay.Month, selectDay.Day, hour, min, sec);
                     frameIdAudio = 0;
                     frameIdEvent = 0;
