@@ -33,10 +33,12 @@ namespace Quasaren.FileSystem.DBManage
                 myQuerry.CommandText = quest;
                 myQuerry.CommandType = CommandType.StoredProcedure;
 
-                FirebirdSql.Data.FirebirdClient.FbDataReader reader = (FirebirdSql.Data.FirebirdClient.FbDataReader)myQuerry.ExecuteReader();
-                // If there is no result row, reading Id throws. That is caught and gives null.
-                reader.Read();
-                return reader["Id"].ToString();
+                using (FirebirdSql.Data.FirebirdClient.FbDataReader reader = (FirebirdSql.Data.FirebirdClient.FbDataReader)myQuerry.ExecuteReader())
+                {
+                    // If there is no result row, reading Id throws. That is caught and gives null.
+                    reader.Read();
+                    return reader["Id"].ToString();
+                }
             }
             catch (System.Exception e)
             {
