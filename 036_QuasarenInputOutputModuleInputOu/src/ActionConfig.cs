@@ -213,17 +213,18 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
         }
 
         /// <summary>
-        /// With no export yet the argument is ignored and a default AviExport is created, so
-        /// passing null is valid only then. Once one exists, values are copied field by field into
-        /// it and a null argument throws.
+        /// With no export yet a default AviExport is created, so passing null is valid only then.
+        /// A given argument's values are copied field by field into the export; once one exists a
+        /// null argument throws.
         /// </summary>
         public void SetAviExport(AviExport ae)
         {
             if (aviExportDet == null)
             {
                 aviExportDet = new AviExport { }; //  initialize on create not serialization
+                if (ae == null)
+                    return;
             }
-            else
             {
                 aviExportDet.CamId = ae.CamId;
                 aviExportDet.AddAudio = ae.AddAudio;
