@@ -75,7 +75,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine.Elements
                 if (other.enabled != this.enabled) return false;
                 if (other.lastReadStamp != this.lastReadStamp) return false;
                 if (other.level != this.level) return false;
-                if (!other.refElement.Equals(this.refElement)) return false;
+                if (!Equals(other.refElement, this.refElement)) return false;
 
                 return true;
             }
