@@ -82,7 +82,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine.Elements
                 if (other.enabled != this.enabled) return false;
                 if (other.lastReadStamp != this.lastReadStamp) return false;
                 if (other.level != this.level) return false;
-                if (!other.refElement.Equals(this.refElement)) return false;
+                if (!object.Equals(other.refElement, this.refElement)) return false;
 
                 return true;
             }
