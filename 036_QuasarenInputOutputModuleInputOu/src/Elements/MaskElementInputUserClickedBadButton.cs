@@ -93,7 +93,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine.Elements
             if (objIn.level != level)
                 return false;
 
-            if (!objIn.refElement.Equals(refElement))
+            if (!object.Equals(objIn.refElement, refElement))
                 return false;
 
             return true;
