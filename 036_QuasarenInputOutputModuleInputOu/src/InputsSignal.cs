@@ -337,8 +337,8 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
         /// Searches the live input tree for the input that matches the mask entry find. Most types
         /// also compare Id; some match on type alone. Matches followed by break return the first
         /// hit. Matches without break keep scanning, so a later match at the same level replaces an
-        /// earlier one. When a nested input list is reached, its recursive result is assigned to
-        /// retVal, and a non-null result ends the search. find is passed by ref only so the same
+        /// earlier one. When a nested input list is reached, a non-null recursive result is
+        /// assigned to retVal and ends the search. find is passed by ref only so the same
         /// reference flows into the recursion; it is never reassigned.
         /// </summary>
         private IInputElement FindRefElement2(IInputElementList element, ref IMaskInputElement find)
@@ -574,14 +574,15 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
 
 
                     // This runs for every entry, including leaves already handled above. A nested
-                    // list's result replaces retVal even if it is null, and the search stops only
-                    // when that result is non-null.
+                    // list's result replaces retVal only when it is non-null, and then the search
+                    // stops.
                     IInputElementList IInputElementList = val.Value as IInputElementList;
                     if (IInputElementList != null)
                     {
-                        retVal = FindRefElement2(IInputElementList, ref find);
-                        if (retVal != null)
+                        IInputElement nestedFound = FindRefElement2(IInputElementList, ref find);
+                        if (nestedFound != null)
                         {
+                            retVal = nestedFound;
                             break;
                         }
                     }
