@@ -117,10 +117,11 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
                     // stay empty.
                     if (config.CamId != -1)
                     {
-                        // GetCameraById is not checked for null here, unlike the PTZ branch below,
-                        // so a stale camera id will stop the description from being built.
+                        // A camera that no longer exists leaves the braces empty, as in the PTZ
+                        // branch below.
                         ICamera cs = BaseQuasarenRoot.Devices.GetCameraById(config.CamId);
-                        description += cs.Device.Name + DeviceIP.GetFormattedAddress(cs.Device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP) + ": " + cs.Name;
+                        if (cs != null)
+                            description += cs.Device.Name + DeviceIP.GetFormattedAddress(cs.Device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP) + ": " + cs.Name;
                     }
                     break;
                 case QUASARENEventOutput.Buzzer:
@@ -512,7 +513,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
                     break;
                 case ActionCounterOutputOperationType.UseOptionalParameterFromTriggerData:
 
-                    if (config.Parameter is ParamInfo prop && prop.PropertyDetail != null)
+                    if (config.Parameter is ParamInfo prop && prop.PropertyDetail != null && triggerData != null)
                     {
                         var counterValue = prop.PropertyDetail?.GetValue(triggerData);
                         // The trigger property is used only if it holds an int. Any other type, or
