@@ -192,9 +192,11 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
 
         public bool Add(IOutputAction action)
         {
-            // An action that is not an OutputAction is added as null, and the method still reports
-            // success.
-            OutputActions.Add(action as OutputAction);
+            // An action that is not an OutputAction is not added, and the method reports failure.
+            OutputAction outputAction = action as OutputAction;
+            if (outputAction == null)
+                return false;
+            OutputActions.Add(outputAction);
             return true;
         }
         public bool Remove(IOutputAction action)
