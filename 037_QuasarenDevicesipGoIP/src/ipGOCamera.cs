@@ -664,15 +664,16 @@ public Events()
       /// <summary>
       /// Scans every byte as a possible tag: 18 is alarm input, 255 is motion, 19 is alarm output.
       /// Each tag is followed by a length byte, and the flag byte sits that many bytes past the
-      /// length byte. For example, with 18 at index 4 and data[5] = 2, the flag byte is data[8]. A
-      /// tag near the end of the array makes j+1 or j+1+datalength run past the end and throws
-      /// IndexOutOfRangeException. Fields keep their earlier value when a tag is absent.
+      /// length byte. For example, with 18 at index 4 and data[5] = 2, the flag byte is data[8].
+      /// A tag whose length or flag byte would lie past the end of the array is skipped.
+      /// Fields keep their earlier value when a tag is absent.
       /// </summary>
       public void GetEvents(byte[] data)
       {
       int datalength=0;
       for (int j = 0; j<data.Length; j++)
       {
+      if(j+1>=data.Length || j+1+data[j+1]>=data.Length) continue;
       if(data[j]==18)
       {
       datalength=data[j+1];
