@@ -118,7 +118,8 @@ namespace Quasaren.Devices.ipGoIP
             string apicmd2 = HttpAPI.SendRequest(url.ToString(),
                 new NetworkCredential(this.Login, this.Password),
                 2000, this);
-
+            if (String.IsNullOrEmpty(apicmd2))
+                return false;
 
             string in_enable = "", in_type = "", in_text = "", out_oper = "", out_mode = "", out_dwell = "";
 
