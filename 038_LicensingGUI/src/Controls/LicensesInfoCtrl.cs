@@ -208,7 +208,7 @@ namespace Licensing.GUI.Controls
                 // The date is appended after the trial or "always" text. A trial with an
                 // expiration time therefore shows both, and a keyed license with a date shows only
                 // the date, with a leading space.
-                if (l.ExpirationTime.HasValue) validUntil.Append(" " + ExpirationTime(l));
+                if (l.ExpirationTime.HasValue && l.RegisteredDate.HasValue) validUntil.Append(" " + ExpirationTime(l));
 
                 table.Rows.Add(
                                 l.Guid,
@@ -274,6 +274,9 @@ namespace Licensing.GUI.Controls
         {
             // A license without an expiration time never expires.
             if (!l.ExpirationTime.HasValue) return true;
+            // A term without a registration date cannot be checked, so it does not count as
+            // active, as in LicensingManager, which grants such a license no points.
+            if (!l.RegisteredDate.HasValue) return false;
 
             return DateTime.Now <= ExpirationTime(l);
         }
