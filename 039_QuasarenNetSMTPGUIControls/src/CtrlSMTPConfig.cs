@@ -70,7 +70,7 @@ namespace Quasaren.Net.SMTP_GUI.Controls
         private bool CheckHostName(string _host)
         {
             return Regex.IsMatch(_host,
-                @"(\b^[a-z]+[\.a-z0-9]*\.[a-z]{1,4}(\b[^-]$|\B[^-]$)){1,63}|(\b^[a-z]-[\.a-z0-9]*\.[a-z]{1,4}(\b[^-]$|\B[^-]$)){1,63}", // http://en.wikipedia.org/wiki/Hostname
+                @"^([a-z0-9]([a-z0-9\-]{0,61}[a-z0-9])?\.)*[a-z0-9]([a-z0-9\-]{0,61}[a-z0-9])?$", // http://en.wikipedia.org/wiki/Hostname
                 RegexOptions.IgnoreCase);
         }
 
