@@ -99,13 +99,13 @@ namespace Quasaren.Root
         public override string OpenInit(ICmd cmd)
         {
             base.OpenInit(cmd);
+            bool noDevices = devices == null;
             InitVar();
             USER_MANAGER.OpenInit(cmd);
             bool convert = false;
-            // Loading from the older list happens only when no device container exists yet;
-            // InitVar just above creates one when it is null, so this branch runs only if that did
-            // not happen.
-            if (devicesIp != null && devices == null)
+            // Loading from the older list happens only when no device container existed before
+            // InitVar; the empty container InitVar created is then replaced by the converted one.
+            if (devicesIp != null && noDevices)
             {
                 devicesIp.OpenInit(cmd);
                 devices = new SDevicesContainer(this);
