@@ -118,6 +118,7 @@ namespace Quasaren.Controller.VideoTecDCZ
 			LeftUp = 0x0004,
 			RightDown = 0x0008,
 			RightUp = 0x0010,
+			VirtualDesk = 0x4000,
 			Absolute = 0x8000
 		}
 
@@ -657,9 +658,10 @@ namespace Quasaren.Controller.VideoTecDCZ
 		}
 		private void MouseMove(int x, int y)
 		{
-			// With the Absolute flag, x and y are normalized coordinates rather than pixel deltas.
-			MouseFlags mf = MouseFlags.Absolute | MouseFlags.Move;
-			mouse_event(mf, x, y, 0, System.UIntPtr.Zero);
+			// With the Absolute and VirtualDesk flags, x and y are normalized coordinates across the
+			// whole virtual desktop rather than pixel deltas, so x is scaled back to that range.
+			MouseFlags mf = MouseFlags.Absolute | MouseFlags.VirtualDesk | MouseFlags.Move;
+			mouse_event(mf, (int)((long)x * 65536 / mouseWidthMax), y, 0, System.UIntPtr.Zero);
 		}
 		private void MouseLeftClick(int x, int y)
 		{
