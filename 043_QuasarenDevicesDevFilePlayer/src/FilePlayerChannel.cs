@@ -715,6 +715,7 @@ namespace Quasaren.Devices.DevFilePlayer
         /**
 		 * Notifies when CurrentPosition has changed.
 		 */
+        [field: NonSerialized()]
         public event CameraEventHandler PositionChanged;
 
         /**
@@ -973,7 +974,7 @@ namespace Quasaren.Devices.DevFilePlayer
 
         public User CurrentUser { get; set; }
 
-        ICameraStream IPlaybackStream.BaseCamera { get; }
+        ICameraStream IPlaybackStream.BaseCamera => this;
 
         IPlaybackReader IPlaybackStream.Reader { get; }
 
@@ -981,7 +982,7 @@ namespace Quasaren.Devices.DevFilePlayer
 
         IVssDevice ICameraStream.Device => Device;
 
-        public bool IsPlaying { get; }
+        public bool IsPlaying => State == ECameraState.Playing;
 
         public bool IsReadyToPlay { get; }
 
