@@ -145,7 +145,7 @@ namespace Quasaren.NBuffer2
 				do
 				{
 					frame = GetFrame();
-				}while(frame == null || frame.IsFullFrame);
+				}while(frame != null && !frame.IsFullFrame);
 				return frame;
 			}
 			catch
