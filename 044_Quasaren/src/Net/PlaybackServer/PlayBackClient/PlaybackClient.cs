@@ -874,7 +874,7 @@ namespace Quasaren.Net.PlaybackServer.PlayBackClient
             if (Day != null)
                 if (Day.DayStamp == DateTime.MinValue)
                     Day.DayStamp = date;
-            if(SharedDay != null)
+            if(SharedDay != null && Day != null)
             {
                 SharedDay.DayStamp = Day.DayStamp;
                 SharedDay.Hours = Day.Hours;
