@@ -205,7 +205,7 @@ namespace DatBackup_GUI.Controls
                 {
                     // Start is enabled only when cameras are selected. When none are, the button
                     // keeps its previous state.
-                    if (SelectedCameraCount > 0)
+                    if (SelectedCameraCount > 0 && !isExporting)
                         EnableStartButton(true);
 
                     // Load calls this handler with null arguments, and isLoading is still true
@@ -439,8 +439,12 @@ namespace DatBackup_GUI.Controls
                 work = false;
                 StopExport();
                 // The join is skipped when StopNotQueuedExport runs on the export thread itself
-                // from the finally block, because a thread cannot join itself. From the UI thread
-                // it waits up to 2000 ms and then hands the interrupt to a pool task.
+                // from the finally block, because a thread cannot join itself. From the UI thread,
+                // while the export thread is alive, it only signals the stop and leaves the cleanup
+                // to that thread's finally block. Other threads wait up to 2000 ms and then hand the
+                // interrupt to a pool task.
+                if (!InvokeRequired && exportThread != null && exportThread.IsAlive)
+                    return;
                 if (exportThread != null && exportThread != Thread.CurrentThread && !exportThread.Join(2000))
                 {
                     Task.Run(() => AbortExportThread());
@@ -468,10 +472,10 @@ namespace DatBackup_GUI.Controls
             catch (Exception ex)
             {
             }
-            // Runs on whichever thread called this method. When the export thread calls it, the
-            // finished event and UpdateProgress run off the UI thread. InvokeOnExportFinished then
-            // raises the event a second time through BeginInvoke.
-            OnExportFinished(this, new EventArgs());
+            // Runs only when this method is called on the UI thread. When the export thread calls
+            // it, InvokeOnExportFinished raises the event once on the UI thread through BeginInvoke.
+            if (!InvokeRequired)
+                OnExportFinished(this, new EventArgs());
         }
 
         private void EnableStartButton(bool enable)
