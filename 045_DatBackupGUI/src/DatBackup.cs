@@ -16,8 +16,8 @@ namespace DatBackup_GUI
     {
         /// <summary>
         /// Hosted user control holding the camera tree and export options. It is null when the
-        /// constructor takes the no-access path, so members that forward to it assume the full
-        /// layout was built.
+        /// constructor takes the no-access path, so members that forward to it skip the call
+        /// when it is absent.
         /// </summary>
         DatBackup_GUI.Controls.DatBackup datBackup1;
 
@@ -106,12 +106,12 @@ namespace DatBackup_GUI
 
         public void SelectObject(object sender, object obj)
         {
-            datBackup1.SelectObject(sender, obj);
+            datBackup1?.SelectObject(sender, obj);
         }
 
         public void SetCamera(ICamera value, bool isRemote)
         {
-            datBackup1.SetCamera(value, isRemote);
+            datBackup1?.SetCamera(value, isRemote);
         }
 
         string text_DatBackup = "Dat backup";
