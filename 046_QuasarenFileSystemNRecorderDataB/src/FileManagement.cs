@@ -144,8 +144,9 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 				fs.Position = tmp + 10;
 				var b = Serialize.StructureToByteArray(log);
 				fs.Write(b, 0, b.Length);
+				fs.Position = tmp + lineLenght;
 				// Keeps an existing cache in step so cached reads include the new entry.
-				if (cacheLogs != null)
+				if (cacheLogs != null && path == cachePath)
 					cacheLogs.Add(log);
 			}
 			catch (Exception)
@@ -480,6 +481,11 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 				try
 				{
 					bool done = false;
+					if (dbFile != null && string.Equals(Path.GetFullPath(dbFile), file.FullName, StringComparison.OrdinalIgnoreCase))
+					{
+						Close();
+						fsDb = null;
+					}
 					using (FileStream fs = new FileStream(file.FullName, FileMode.OpenOrCreate,
 						FileAccess.ReadWrite, FileShare.ReadWrite))
 					{
