@@ -84,9 +84,8 @@ namespace Quasaren.Video
 
         public override int GetHashCode()
         {
-            // Based on the object's reference hash, so two Equals-equal instances usually hash
-            // differently.
-            return base.GetHashCode() ^ merit;
+            // Based on the same fields as Equals, so Equals-equal instances hash alike.
+            return clsid.GetHashCode() ^ (name == null ? 0 : name.GetHashCode());
         }
     }
 }
