@@ -38,13 +38,13 @@ namespace Quasaren.Video
 			// Setting SecondName also rewrites the file name to "display_main.xml", so a config
 			// loaded from the default file will later save as the main one.
 			config.SecondName = "main";
-			var result = new DisplayConfig();
-			result.CopyValuesFrom(config);
-
 			// This limit is static and is only ever raised here, so it applies to every instance
 			// created after the first load in test mode.
 			if (Common.Static.Version.TestMode)
 				MAX_REFRESH_FPS = 200;
+
+			var result = new DisplayConfig();
+			result.CopyValuesFrom(config);
 
 			return result;
 		}
@@ -812,11 +812,11 @@ namespace Quasaren.Video
 				return false;
 			if (videoScale != dc.videoScale)
 				return false;
-			if (!txtBoxCamera.Equals(dc.txtBoxCamera))
+			if (!TxtBoxCamera.Equals(dc.TxtBoxCamera))
 				return false;
-			if (!txtBoxDiag.Equals(dc.txtBoxDiag))
+			if (!TxtBoxDiag.Equals(dc.TxtBoxDiag))
 				return false;
-			if (!txtBoxStat.Equals(dc.txtBoxStat))
+			if (!TxtBoxStat.Equals(dc.TxtBoxStat))
 				return false;
 			if (!TxtBoxPOS.Equals(dc.TxtBoxPOS))
 				return false;
