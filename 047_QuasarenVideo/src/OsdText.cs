@@ -876,18 +876,22 @@ namespace Quasaren.Video
 		}
 
 		/// <summary>
-		/// The field is set before InitializeList runs, so at that point the getter sees null, adds
-		/// a fresh empty line and replaces the field with it; this assignment then overwrites the
-		/// field with a different object that is not in the list.
+		/// InitializeList runs before this body, so the getter sees null, adds a fresh empty line
+		/// and replaces the field with it; this body then puts its own line in the list in place
+		/// of that one, so the list and the property share the same object.
 		/// </summary>
 		public OsdTextOneLine()
 		{
 			line = new OsdText("", true, false);
+			Clear();
+			Add(line);
 		}
 
 		public OsdTextOneLine(string text)
 		{
 			line = new OsdText(text);
+			Clear();
+			Add(line);
 		}
 
 		private OsdText line;
@@ -940,6 +944,9 @@ namespace Quasaren.Video
 		{
 			PosOsdTextList o = new PosOsdTextList();
 			o.CopyFrom(this);
+			o.SetSize(Count);
+			for (int i = 0; i < Count; i++)
+				o[i].CopyFrom(this[i]);
 			o.SortById();
 			return o;
 		}
