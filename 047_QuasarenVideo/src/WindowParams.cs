@@ -156,6 +156,46 @@ namespace Quasaren.Video
                     return 5;
                 case Division.diviSp17:
                     return 9;
+                case Division.divi1x5a:
+                case Division.divi5x1v:
+                    return 5;
+                case Division.divi1x6a:
+                    return 6;
+                case Division.divi1x7a:
+                    return 7;
+                case Division.divi4x1x180:
+                case Division.divi4x1x90:
+                    return 4;
+                case Division.divi2x5v:
+                case Division.divi5x2v:
+                    return 10;
+                case Division.divi2x6v:
+                case Division.divi6x2v:
+                    return 12;
+                case Division.divi2x7v:
+                case Division.divi7x2v:
+                    return 14;
+                case Division.divi3x5v:
+                    return 15;
+                case Division.divi3x6v:
+                case Division.divi6x3v:
+                    return 18;
+                case Division.divi3x7v:
+                case Division.divi7x3v:
+                    return 21;
+                case Division.divi4x5v:
+                    return 20;
+                case Division.divi4x6v:
+                    return 24;
+                case Division.divi4x7v:
+                case Division.divi7x4v:
+                    return 28;
+                case Division.divi5x6v:
+                case Division.divi6x5v:
+                    return 30;
+                case Division.divi5x7v:
+                case Division.divi7x5v:
+                    return 35;
                 default:
                     return 0;
             }
@@ -856,12 +896,12 @@ namespace Quasaren.Video
                     }
                 case Division.divi7x4v:
                     {
-                        CalculateRectangles(7, 5);
+                        CalculateRectangles(7, 4);
                         break;
                     }
                 case Division.divi7x5v:
                     {
-                        CalculateRectangles(7, 6);
+                        CalculateRectangles(7, 5);
                         break;
                     }
                 #endregion
