@@ -156,11 +156,14 @@ namespace Quasaren.FileSystem.DataFile
             fileID++;
 
 
-            // At the last file no next file is read, so buffNext keeps the buffer that just became
-            // current.
+            // At the last file no next file is read, so buffNext is cleared.
             if (fileID < stream.Files.Count - 1)
             {
                 buffNext = FrameBuffer.ReadFromFile(System.IO.Path.GetFullPath(sourceFolder + stream.Files[fileID + 1].Filepath));
+            }
+            else
+            {
+                buffNext = null;
             }
         }
 
@@ -178,6 +181,10 @@ namespace Quasaren.FileSystem.DataFile
             if (fileID > 0)
             {
                 buffPrev = FrameBuffer.ReadFromFile(System.IO.Path.GetFullPath(sourceFolder + stream.Files[fileID - 1].Filepath));
+            }
+            else
+            {
+                buffPrev = null;
             }
 
         }
@@ -198,9 +205,17 @@ namespace Quasaren.FileSystem.DataFile
                 {
                     buffPrev = FrameBuffer.ReadFromFile(System.IO.Path.GetFullPath(sourceFolder + stream.Files[fileID - 1].Filepath));
                 }
+                else
+                {
+                    buffPrev = null;
+                }
                 if (i < stream.Files.Count - 1)
                 {
                     buffNext = FrameBuffer.ReadFromFile(System.IO.Path.GetFullPath(sourceFolder + stream.Files[fileID + 1].Filepath));
+                }
+                else
+                {
+                    buffNext = null;
                 }
 
                 return true;
@@ -221,14 +236,14 @@ namespace Quasaren.FileSystem.DataFile
 
             try
             {
-                // The index is raised before reading, so from the last frame the read goes one
-                // past the end and throws, giving null.
-                if (pos < buffCurrent.Count)
+                // The index is raised before reading; from the last frame the window moves to the
+                // next file when there is one.
+                if (pos < buffCurrent.Count - 1)
                 {
                     result = buffCurrent.DataBuffer[++pos];
                     return result;
                 }
-                if (buffCurrent.Count == pos)
+                if (pos >= buffCurrent.Count - 1 && buffNext != null)
                 {
                     MoveBuffF();
                     result = buffCurrent.DataBuffer[pos];
@@ -259,6 +274,8 @@ namespace Quasaren.FileSystem.DataFile
                     return result;
                 }
 
+                if (buffPrev == null)
+                    return result;
                 MoveBuffB();
                 result = buffCurrent.DataBuffer[pos];
             }
