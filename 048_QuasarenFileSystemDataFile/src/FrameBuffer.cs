@@ -65,10 +65,13 @@ namespace Quasaren.FileSystem.DataFile
             get
             {
                 int size = 0;
-                foreach (var item in buff)
+                lock (locker)
                 {
-                    size += item.data.Length;
-                    size += 32;
+                    foreach (var item in buff)
+                    {
+                        size += item.data.Length;
+                        size += 32;
+                    }
                 }
                 return size;
             }
@@ -154,8 +157,11 @@ namespace Quasaren.FileSystem.DataFile
 
         public void Clear()
         {
-            this.buff.Clear();
-            this.bEmpty = true;
+            lock (locker)
+            {
+                this.buff.Clear();
+                this.bEmpty = true;
+            }
         }
 
         public void RemoveFrame(int frame)
@@ -238,7 +244,7 @@ namespace Quasaren.FileSystem.DataFile
 
         public static bool WriteToFile(FrameBuffer buffToSave, string path, string filename)
         {
-            return WriteToFile(buffToSave, System.IO.Path.GetFullPath(path) + filename);
+            return WriteToFile(buffToSave, System.IO.Path.Combine(System.IO.Path.GetFullPath(path), filename));
         }
 
         public static bool WriteToFile(FrameBuffer buffToSave, string path)
@@ -317,6 +323,7 @@ namespace Quasaren.FileSystem.DataFile
                     dataFrameBuff = new byte[hFrame.DataLength];
                     stream.Read(dataFrameBuff, 0, dataFrameBuff.Length);
                     result.DataBuffer.Add(new DataFrame(hFrame, dataFrameBuff));
+                    result.bEmpty = false;
                 }
             }
             catch
