@@ -152,6 +152,11 @@ namespace Quasaren.Devices.WebDevice
 
       if (Var.thrRecv != null)
       {
+        HttpWebRequest req = Var.request;
+        if (req != null)
+        {
+          req.Abort();
+        }
         Var.thrRecv.Join();
         Var.thrRecv = null;
       }
@@ -218,6 +223,7 @@ namespace Quasaren.Devices.WebDevice
         {
           if (lastTime.AddMilliseconds(RefreshInterval) < DateTime.Now)
           {
+            lastTime = DateTime.Now;
             Var.request = (HttpWebRequest)WebRequest.Create(addrHttp);
             Var.request.Timeout = 3000;
 
@@ -253,7 +259,7 @@ namespace Quasaren.Devices.WebDevice
               {
                 FindBytes1 = new ASCIIEncoding().GetBytes(cnt.Substring(cnt.IndexOf("boundary=", 0) + 9));
                 FindBytesLen = FindBytes1.Length;
-                while (true)
+                while (work)
                 {
                   if (s1 > bufSize - readSize)
                   {
@@ -269,7 +275,7 @@ namespace Quasaren.Devices.WebDevice
 
                   if (FindBytes2 == null)
                   {
-                    if (!BitStream.FindBytes(Var.buffer, s0, s2, FindBytes1, out s0))
+                    if (BitStream.FindBytes(Var.buffer, s0, s2, FindBytes1, out s0))
                     {
                       s2 = s1 - s0;
                       if (s2 < 2 || s2 <= FindBytesLen) 
