@@ -80,9 +80,9 @@ namespace Quasaren.Devices.Alarm
         }
 
         /// <summary>
-        /// Every constructor argument is null here, so owner and the alarm source are unset.
+        /// Owner and the alarm source are null here, so they are unset; the data starts empty.
         /// </summary>
-        public DeviceCentral() : this(null, null, null) { }
+        public DeviceCentral() : this(null, null, new StructCentralAll()) { }
         Device owner = null;
         public bool isCheckChanged = false;
 
@@ -227,7 +227,7 @@ namespace Quasaren.Devices.Alarm
         {
             get
             {
-                return check.Equals(checkOld);
+                return !check.Equals(checkOld);
             }
         }
 
