@@ -259,8 +259,9 @@ namespace Quasaren.Devices.Alarm
             public InputOutputState IsOn
             {
                 get {
-                    // When the alarm clears, isInAlarm is not reset here, so it stays true and the
-                    // next alarm is not reported.
+                    // When the alarm clears, isInAlarm is reset here, so the next alarm is reported.
+                    if (!Partition.partitionData.IsInAlarm())
+                        Partition.isInAlarm = false;
                     if (Partition.PartitionData.IsInAlarm() && Partition.isInAlarm != Partition.partitionData.IsInAlarm())
                     {
                         Partition.isInAlarm=Partition.partitionData.IsInAlarm();
@@ -315,11 +316,13 @@ namespace Quasaren.Devices.Alarm
 
             /// <summary>
             /// Edge-triggered like Alarm: CLOSED once per rising tamper flag; the stored flag is
-            /// never set back to false here.
+            /// set back to false when the tamper flag clears.
             /// </summary>
             public InputOutputState IsOn
             {
                 get {
+                    if (!Partition.partitionData.tamper)
+                        Partition.isInTamper = false;
                     if (Partition.PartitionData.tamper && Partition.isInTamper != Partition.partitionData.tamper)
                     {
                         Partition.isInTamper = Partition.partitionData.tamper;
@@ -380,6 +383,8 @@ namespace Quasaren.Devices.Alarm
             public InputOutputState IsOn
             {
                 get {
+                    if (!Partition.partitionData.armed)
+                        Partition.isInArmedState = false;
                     if (Partition.PartitionData.armed && Partition.isInArmedState != Partition.partitionData.armed)
                     {
                         Partition.isInArmedState = Partition.partitionData.armed;
@@ -439,6 +444,8 @@ namespace Quasaren.Devices.Alarm
             public InputOutputState IsOn
             {
                 get {
+                    if (Partition.partitionData.armed)
+                        Partition.isDisarmed = false;
                     if (!Partition.PartitionData.armed && Partition.isDisarmed != !Partition.partitionData.armed)
                     {
                         Partition.isDisarmed = !Partition.partitionData.armed;
@@ -499,6 +506,8 @@ namespace Quasaren.Devices.Alarm
             public InputOutputState IsOn
             {
                 get {
+                    if (!Partition.partitionData.fault)
+                        Partition.isFault = false;
                     if (Partition.PartitionData.fault && Partition.isFault != Partition.partitionData.fault)
                     {
                         Partition.isFault = Partition.partitionData.fault;
