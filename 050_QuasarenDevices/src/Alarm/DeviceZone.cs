@@ -233,13 +233,13 @@ namespace Quasaren.Devices.Alarm
 			}
 			/// <summary>
 			/// Reports open only on the first read after alarm turns true; later reads return
-			/// closed. The latch is set to true but never reset here, so a second alarm is not
-			/// reported.
+			/// closed. The latch resets once alarm clears, so a later alarm is reported again.
 			/// </summary>
 			public InputOutputState IsOn
 			{
 				get
 				{
+					if (!Zone.zoneData.alarm) Zone.isInAlarm = false;
 					if (Zone.zoneData.alarm == true && Zone.isInAlarm != Zone.zoneData.alarm)
 					{
 						Zone.isInAlarm = Zone.zoneData.alarm;
@@ -270,6 +270,7 @@ namespace Quasaren.Devices.Alarm
 				{
 					// Fault and tamper are merged, so either one triggers this input once, like
 					// the alarm input.
+					if (!Zone.IsFaultOrTamper) Zone.isInTamper = false;
 					if (Zone.IsFaultOrTamper == true && Zone.isInTamper != Zone.IsFaultOrTamper)
 					{
 						Zone.isInTamper = Zone.IsFaultOrTamper;
@@ -302,6 +303,7 @@ namespace Quasaren.Devices.Alarm
 				{
 					// One-shot like the alarm input: open is returned once per latch, which is
 					// only ever set here.
+					if (!Zone.zoneData.open) Zone.isOpen = false;
 					if (Zone.zoneData.open == true && Zone.isOpen != Zone.zoneData.open)
 					{
 						Zone.isOpen = Zone.zoneData.open;
