@@ -32,7 +32,8 @@ namespace Quasaren.Devices.Camera.ImageCache
                 {
                     if (jpeg != null)
                     {
-                        using (MemoryStream ms = new MemoryStream(jpeg))
+                        // The stream stays open for the lifetime of the returned Image.
+                        MemoryStream ms = new MemoryStream(jpeg);
                         {
                             Image img = Image.FromStream(ms);
                             if (img != null)
@@ -187,12 +188,12 @@ namespace Quasaren.Devices.Camera.ImageCache
                     {
                         using (MemoryStream ms2 = new MemoryStream())
                         {
-                            Image img = Image.FromStream(ms1);
-
-                            img = Resize(img, imageSize);
-
-                            img.Save(ms2, ImageFormat.Jpeg);
-                            result.jpeg = ms2.ToArray();
+                            using (Image orig = Image.FromStream(ms1))
+                            using (Image img = Resize(orig, imageSize))
+                            {
+                                img.Save(ms2, ImageFormat.Jpeg);
+                                result.jpeg = ms2.ToArray();
+                            }
                         }
                     }
                 }
