@@ -2026,6 +2026,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                                 preBuffer.SecondsCapacity = RecorderSettings.PreAlarm;
                                             //Dodanie klatki do bufora, lub przelanie do pliku oraz dopisanie klatek z bufora wstępnego (jeśli bufor był wyczyszczony i nic się nie działo przez okres post-alarmu)
                                             var doFlush = !recFrame;
+                                            var forceRecordingWas = _forceRecordingWas;
 
                                             // Panic or a recent ForceRecording overrides the
                                             // schedule. With dynamic FPS on, the camera is asked
@@ -2075,7 +2076,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
 
                                             // When a forced or panic recording has just ended, the
                                             // camera is set back to the normal frame rate.
-                                            if (!recordOn && _forceRecordingWas)
+                                            if (!recordOn && forceRecordingWas)
                                             {
 
                                                 if (DynamicFPS.On)
@@ -2711,7 +2712,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                         continue;
                     else if (track.IsVideo && !RTSPVideoStreamEnable)
                         continue;
-                    else if(!track.IsVideo && track.IsAudio && !RTSPOtherStreamEnable) 
+                    else if(!track.IsVideo && !track.IsAudio && !RTSPOtherStreamEnable) 
                         continue;
 
                     if (track.MediaDescription != null)
