@@ -67,6 +67,10 @@ public class ChannelsCollection : List<ICameraStream>, IXmlSerializable
 			}
 			reader.ReadEndElement();
 		}
+		else
+		{
+			reader.Read();
+		}
 	}
 	/// <summary>
 	/// Writes the XML.
