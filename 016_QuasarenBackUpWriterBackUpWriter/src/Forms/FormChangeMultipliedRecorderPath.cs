@@ -76,6 +76,7 @@ namespace Quasaren.BackUpWriter.BackUpWriterCommon.Forms
             okCanceSave1.OkClick += okCanceSave1_OkClick;
             okCanceSave1.CancelClick += okCanceSave1_CancelClick;
             ChosenPaths = new List<string>();
+            SetTexts();
         }
 
         private void SetTexts() 
