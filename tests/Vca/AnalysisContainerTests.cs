@@ -1,3 +1,4 @@
+using Quasaren.Common.VssCommon.VideoEvents.Data;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Vss.VssCommon.Vca;
 using Quasaren.VssCommon.Vca.Enums;
@@ -30,6 +31,23 @@ namespace Quasaren.Tests.Vca
             string log = File.ReadAllText(logFile);
             Assert.Contains("Warning: The Analytics Container does not contain the received VideoAnalyticTypePerimeter", log);
             Directory.Delete(Path.GetDirectoryName(logFile), true);
+        }
+
+        [Fact]
+        public void AThermalAreaThatIsOffAgainStaysInStop()
+        {
+            var container = new AnalysisContainer(null);
+            container.Initialize(new[] { AnalysisType.TemperatureWarning });
+
+            Enum Set(SimpleDetectionEventType state)
+            {
+                container.Set(new VideoAnalyticDetectionEventWithData(AnalysisType.TemperatureWarning, new ThermalWithAreas(state, 2, "40")), out Enum status);
+                return status;
+            }
+
+            Assert.Equal(SimpleChangeEventType.Start, Set(SimpleDetectionEventType.On));
+            Assert.Equal(SimpleChangeEventType.Stop, Set(SimpleDetectionEventType.Off));
+            Assert.Equal(SimpleChangeEventType.IsInStop, Set(SimpleDetectionEventType.Off));
         }
     }
 }
