@@ -73,7 +73,8 @@ namespace Quasaren.Net.TorreTo.Rtp.Tracks
             base.OnRtpFrameCreated(frame);
 
             TimeSpan time = frame.TimestampNet - DateTime.MinValue;
-            uint rtpTimeStamp = (uint)(time.TotalMilliseconds * Frequency / 1000);
+            long ms = (long)time.TotalMilliseconds;
+            uint rtpTimeStamp = unchecked((uint)((ms / 1000) * Frequency + (ms % 1000) * Frequency / 1000));
             frame.SetTimestamp(rtpTimeStamp);
         }
     }
