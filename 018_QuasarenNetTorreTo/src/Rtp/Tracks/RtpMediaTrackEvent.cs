@@ -29,7 +29,7 @@ namespace Quasaren.Net.TorreTo.Rtp.Tracks
             // Example: 1 s = 10,000,000 ticks gives 90000.
             TimeSpan time = frame.TimestampNet - DateTime.MinValue;
             var ticks = time.Ticks;
-            uint rtpTimeStamp = (uint)(ticks * (double)clock / 10000000);
+            uint rtpTimeStamp = unchecked((uint)((ticks / 10000000) * clock + (ticks % 10000000) * clock / 10000000));
             frame.SetTimestamp(rtpTimeStamp);
         }
 
