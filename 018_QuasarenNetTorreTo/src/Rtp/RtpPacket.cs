@@ -90,7 +90,7 @@ namespace Quasaren.Net.TorreTo.Rtp
         /// <summary>
         /// 12 bytes, 4 for each CSRC, and the extension with its own 4-byte header.
         /// </summary>
-        public uint HeaderSize => (uint)(FIXED_HEADER_SIZE + 4 * csrc.Length + (extension != null ? extension.Length : 0));
+        public uint HeaderSize => (uint)(FIXED_HEADER_SIZE + 4 * csrc.Length + (extension != null ? Math.Max(extension.Length, 4) : 0));
 
         /// <summary>
         /// Reads the header fields of RFC 3550 5.1. Fails when the buffer is shorter than the
@@ -190,7 +190,7 @@ namespace Quasaren.Net.TorreTo.Rtp
             if (extension != null)
             {
                 extension.ToArray(ref buffer, pos);
-                pos += extension.Length;
+                pos += Math.Max(extension.Length, 4);
             }
             Array.Copy(data, 0, buffer, pos, data.Length);
             offset = (uint)(pos + data.Length);
