@@ -182,4 +182,21 @@ public class RtpH263ModeB : RtpH263ModeBase
         offset = offset + 1;
         // In total offset advances 7 bytes past the base header.
     }
+
+    /// <summary>
+    ///     Writes the 8-byte mode B header in the layout ParseData reads and moves offset past it.
+    /// </summary>
+    public override void ToByteArray(byte[] buffer, ref uint offset)
+    {
+        base.ToByteArray(buffer, ref offset);
+        buffer[offset++] |= (byte)(QUANT & 31);
+        buffer[offset++] = (byte)(((GOBN & 31) << 3) | ((MBA >> 6) & 7));
+        buffer[offset++] = (byte)((MBA & 63) << 2);
+        buffer[offset++] = (byte)((Convert.ToByte(Intercoded) << 7) | (Convert.ToByte(UnrestrictedMotionVector) << 6) |
+                                  (Convert.ToByte(SyntaxBasedArithmeticCoding) << 5) | (Convert.ToByte(AdvancedPrediction) << 4) |
+                                  ((HMV1 >> 3) & 15));
+        buffer[offset++] = (byte)(((HMV1 & 7) << 5) | ((VMV1 >> 2) & 31));
+        buffer[offset++] = (byte)(((VMV1 & 3) << 6) | ((HMV2 >> 1) & 63));
+        buffer[offset++] = (byte)(((HMV2 & 1) << 7) | (VMV2 & 127));
+    }
 }
