@@ -1,8 +1,8 @@
 namespace Quasaren.Net.TorreTo.Rtp
 {
     /// <summary>
-    /// ToByteArray is not overridden, so writing a ModeC uses the inherited two-byte layout. None
-    /// of the properties below are read or written during parsing or writing.
+    /// None of the properties below are read during parsing; ToByteArray writes them in the
+    /// 12-byte mode C layout.
     /// </summary>
     public class RtpH263ModeC : RtpH263ModeBase
     {
@@ -116,6 +116,27 @@ namespace Quasaren.Net.TorreTo.Rtp
         public override void ParseData(byte[] buffer, ref int offset)
         {
             offset = offset + 12;
+        }
+
+        /// <summary>
+        /// Writes the 12-byte mode C header (RFC 2190, 5.3) and moves offset past it.
+        /// </summary>
+        public override void ToByteArray(byte[] buffer, ref uint offset)
+        {
+            base.ToByteArray(buffer, ref offset);
+            buffer[offset++] |= (byte)(this.QUANT & 31);
+            buffer[offset++] = (byte)(((this.GOBN & 31) << 3) | ((this.MBA >> 6) & 7));
+            buffer[offset++] = (byte)((this.MBA & 63) << 2);
+            buffer[offset++] = (byte)((Convert.ToByte(this.Intercoded) << 7) | (Convert.ToByte(this.UnrestrictedMotionVector) << 6) |
+                                      (Convert.ToByte(this.SyntaxBasedArithmeticCoding) << 5) | (Convert.ToByte(this.AdvancedPrediction) << 4) |
+                                      ((this.HMV1 >> 3) & 15));
+            buffer[offset++] = (byte)(((this.HMV1 & 7) << 5) | ((this.VMV1 >> 2) & 31));
+            buffer[offset++] = (byte)(((this.VMV1 & 3) << 6) | ((this.HMV2 >> 1) & 63));
+            buffer[offset++] = (byte)(((this.HMV2 & 1) << 7) | (this.VMV2 & 127));
+            buffer[offset++] = 0;
+            buffer[offset++] = 0;
+            buffer[offset++] = (byte)(((this.DifferentialQuantizationParameter & 3) << 3) | (this.TemporalReferenceBFrame & 7));
+            buffer[offset++] = (byte)this.TemporalReferencePFrame;
         }
     }
 }
