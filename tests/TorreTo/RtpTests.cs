@@ -62,6 +62,32 @@ namespace Quasaren.Tests.TorreTo
         }
 
         [Fact]
+        public void H264FrameIsSentAsOnePacketOrOneFuASeriesPerNal()
+        {
+            // SPS, PPS, a 2000-byte IDR slice and a 100-byte slice, as an encoder hands them over.
+            var data = new System.Collections.Generic.List<byte> { 0, 0, 1, 0x67, 0x42, 0x00, 0x1F, 0xAA, 0, 0, 1, 0x68, 0xCE, 0x3C, 0x80, 0, 0, 1, 0x65 };
+            for (int i = 1; i < 2000; i++) data.Add(0x11);
+            data.AddRange(new byte[] { 0, 0, 1, 0x41 });
+            for (int i = 1; i < 100; i++) data.Add(0x22);
+
+            var frame = new H264Frame();
+            frame.CreatePackets(data.ToArray());
+
+            var packets = frame.Packets;
+            Assert.Equal(5, packets.Count);
+            Assert.Equal(new byte[] { 0x67, 0x42, 0x00, 0x1F, 0xAA }, packets[0].DataPointer);
+            Assert.Equal(new byte[] { 0x68, 0xCE, 0x3C, 0x80 }, packets[1].DataPointer);
+            // FU-A indicator 0x7C; FU header start + type 5, then end + type 5 (RFC 6184, 5.8).
+            Assert.Equal(new byte[] { 0x7C, 0x85 }, packets[2].DataPointer.AsSpan(0, 2).ToArray());
+            Assert.Equal(new byte[] { 0x7C, 0x45 }, packets[3].DataPointer.AsSpan(0, 2).ToArray());
+            Assert.Equal(1999, packets[2].DataPointer.Length - 2 + packets[3].DataPointer.Length - 2);
+            Assert.Equal(0x11, packets[3].DataPointer[packets[3].DataPointer.Length - 1]);
+            Assert.Equal(100, packets[4].DataPointer.Length);
+            Assert.Equal(0x41, packets[4].DataPointer[0]);
+            Assert.True(packets[4].Marker);
+        }
+
+        [Fact]
         public void ReaderFallenBehindJumpsToOldestHeldFrame()
         {
             var buffer = new PacketBuffer(3);
