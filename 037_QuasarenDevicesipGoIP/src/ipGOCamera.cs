@@ -468,6 +468,8 @@ namespace Quasaren.Devices.ipGoIP {
 				 // field. Fields for the stream not being edited are copied back from this
 				 // response so they stay unchanged.
 				 string result = HttpAPI.SendRequest("http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=get_setup.video.codec", new System.Net.NetworkCredential(this.Device.Login, this.Device.Password), 2000);
+                   if(String.IsNullOrEmpty(result))
+                   { IsLoadedSettings=true; return; }
                    string Uri="http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=set_setup.video.codec&";
                     string codec="";
                     // MJPEG is checked after H.264, so it wins if both appear. If neither appears,
