@@ -246,6 +246,26 @@ namespace Quasaren.Tests.InputOutput
             });
         }
 
+        /// <summary>
+        /// A counter action that takes its value from an analytics count (as the editor saves it
+        /// when the scenario has an analytics input) fired by a failed login, which has no
+        /// analytics data: the action's own value is added.
+        /// </summary>
+        [Fact]
+        public void ACounterActionOnAnAnalyticsCountAddsItsOwnValueForANonAnalyticsTrigger()
+        {
+            Started(root =>
+            {
+                OutputAction action = OnFailedLogin(root, 1).OutputBlock.OutputActions.Single();
+                action.Config.CounterConfig.OperationType = ActionCounterOutputOperationType.UseOptionalParameterFromTriggerData;
+                action.Config.CounterConfig.Parameter = new ParamInfo { PropertyDetail = typeof(Quasaren.VssCommon.VideoEvents.Data.RegionStatistics).GetProperty("EnterCount") };
+
+                Assert.False(Program.Accept(null));
+
+                Assert.True(WaitFor(() => Counter("Fired").CounterValue == 1));
+            });
+        }
+
         [Fact]
         public void ACameraPopupOpensItsVideoWindow()
         {
