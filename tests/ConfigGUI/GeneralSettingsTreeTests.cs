@@ -73,5 +73,47 @@ namespace Quasaren.Tests.ConfigGUI
                 Directory.Delete(folder, true);
             }
         }
+
+        // 005 SecondPasswordConfigure: a tick on "Login with confirmation" outlives the page's
+        // repaints and is what Save stores.
+        [Fact]
+        public void ALoginWithConfirmationTickSurvivesARepaintAndIsSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            bool secondPassword = Quasaren.Common.Root.Setup.SecondPassword;
+            try
+            {
+                Assert.True(Program.Accept(root.UserManager.GetUser(new Login("root", "pass", true))));
+                // The setting needs two users in the current group.
+                root.UserManager.CreateNewUser("admin2", "pass2", root.UserManager.CurrentGroup);
+                Quasaren.Common.Root.Setup.SecondPassword = false;
+
+                Configure page = new Configure();
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(page);
+                    form.Show();
+                    page.Tree.SelectedNode = page.Tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).OfType<SecondPassword>().Single();
+                    Control panel = page.Controls.Find("panel_control", true).Single().Controls.Cast<Control>().Single();
+                    panel.Refresh();
+                    ((CheckBox)panel.Controls.Find("nCheckBox1", true).Single()).Checked = true;
+                    panel.Refresh();
+
+                    Assert.True(page.IsChanged());
+                    Assert.True(page.Save());
+                }
+                Assert.True(Quasaren.Common.Root.Setup.SecondPassword);
+            }
+            finally
+            {
+                Quasaren.Common.Root.Setup.SecondPassword = secondPassword;
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
