@@ -28,6 +28,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
         /// </summary>
         private void InitializeComponent()
         {
+            components = new System.ComponentModel.Container();
             nGroupBox_rtspServer = new Quasaren.Forms.NBase_GUI.Controls.NGroupBox();
             label_RTSPPort = new System.Windows.Forms.Label();
             ctrlNPicture_RTSPDiagnostic = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
@@ -37,7 +38,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
             ctrlNPicture_RTSPReset = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
             ctrlNPicture_RTSPClose = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
             ctrlNPicture_RTSPOpen = new Quasaren.Forms.NBase_GUI.Controls.CtrlNPicture();
-            timer_RTSPServer = new System.Windows.Forms.Timer();
+            timer_RTSPServer = new System.Windows.Forms.Timer(components);
             nGroupBox_rtspServer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)numericUpDown_RTSPPort).BeginInit();
             SuspendLayout();
