@@ -584,7 +584,7 @@ namespace Quasaren.Devices.WELRINIX
 					beginTime.Add(HourMinToSec(oneBeginEndTime[0]));
 					endTime.Add(HourMinToSec(oneBeginEndTime[1]));
 					typeTime.Add(TypeToInt(oneBeginEndTime[2]));//figure int from name
-					valueTime.Add(NameToInt(TypeToInt(oneBeginEndTime[2]), oneBeginEndTime[3]));
+					valueTime.Add(NameToInt(TypeToInt(oneBeginEndTime[2]), oneBeginEndTime.Length > 3 ? oneBeginEndTime[3] : ""));
 				}
 			}
 		}
@@ -604,7 +604,7 @@ namespace Quasaren.Devices.WELRINIX
 				if (type == "34")
 				{
 					foreach (Tour item in Tours)
-						if (item.Name == p) returnVal = item.Id;
+						if (item.Name == p) returnVal = item.IdToSend;
 					return (returnVal);
 				}
 			}
@@ -662,7 +662,7 @@ namespace Quasaren.Devices.WELRINIX
 				case "28": return "Track\t" + trackNameList[trackIdList.IndexOf(value)];
 				case "34":
 					foreach (Tour item in Tours)
-						if (item.Id == value) returnVal = item.Name;
+						if (item.IdToSend == value) returnVal = item.Name;
 					return "Tour\t" + returnVal;
 				default: return " ";
 			}
