@@ -116,8 +116,9 @@ namespace Quasaren.Forms.FenvaZa
     public TaskComplexDelegate Task
     {
       get { return task; }
-      // The current task is cancelled and waited for before the new thread starts.
-      set { task = value; AbortTask(); RunTask(); }
+      // The current task is cancelled and waited for before the new thread starts; it starts
+      // here only if the form has been created, otherwise OnLoad starts it.
+      set { task = value; AbortTask(); if (Created) RunTask(); }
     }
 
     public IProgress Progress1       //report progress while performing a task.
