@@ -136,7 +136,7 @@ namespace Quasaren.Forms.FenvaZa.Controls
                     if (node.Owner != null)
                     {
                         UpdateAllChildNodes(node);
-                        node.Text = node.ToString();
+                        node.UpdateText();
                     }
                     else
                     {
