@@ -29,5 +29,17 @@ namespace Quasaren.Tests.FenvaZa
             }
             Assert.Equal("nodes", seen);
         }
+
+        [Fact]
+        public void ATaskSetBeforeShowingRunsOnce()
+        {
+            int runs = 0;
+            using (FormProgress form = new FormProgress())
+            {
+                form.Task = progress => { System.Threading.Interlocked.Increment(ref runs); return true; };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+            Assert.Equal(1, runs);
+        }
     }
 }
