@@ -76,5 +76,33 @@ namespace Quasaren.Tests.Recorder
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void ARunOfAnotherDayDoesNotShowInTheMinuteOfTheDayReadBefore()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rec" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var index = new NRecorderDataBase { RootFolder = folder };
+            index.Open();
+            try
+            {
+                // The player shows yesterday's 10:05 while the recorder logs today's 10:05.
+                DateTime minute = DateTime.Today.AddDays(-1).AddHours(10).AddMinutes(5);
+                var yesterday = new RecLog { BeginTime = minute.AddSeconds(10), EndTime = minute.AddSeconds(20), IsVideo = true, IsMotionDetected = 1, VideoCount = 100 };
+                index.AddLog(ref yesterday, "");
+                index.Flush();
+                Assert.True(index.GetMinute(minute).IsSecondExist(15));
+
+                var today = new RecLog { BeginTime = minute.AddDays(1).AddSeconds(30), EndTime = minute.AddDays(1).AddSeconds(40), IsVideo = true, IsMotionDetected = 1, VideoCount = 100 };
+                index.AddLog(ref today, "");
+
+                Assert.False(index.GetMinute(minute).IsSecondExist(35));
+            }
+            finally
+            {
+                index.Close();
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
