@@ -164,7 +164,7 @@ namespace Quasaren.Net.TorreTo.Rtp
                     offset = offset + (uint)increase;
                 }
             }
-            else if (Mode == RtpH263Modes.MODE_B)
+            else if (Mode == RtpH263Modes.MODE_B || Mode == RtpH263Modes.MODE_C)
             {
                 uint movieOffset = HeaderSize;
 
@@ -174,23 +174,8 @@ namespace Quasaren.Net.TorreTo.Rtp
                 {
                     byte[] payload = new byte[offset - HeaderSize];
                     Array.Copy(buffer, (int)HeaderSize, payload, 0, payload.Length);
-                    ModeB.ToByteArray(buffer, ref movieOffset);
-                    Array.Copy(payload, 0, buffer, (int)movieOffset, payload.Length);
-
-                    offset = movieOffset + (uint)payload.Length;
-                }
-            }
-            else if (Mode == RtpH263Modes.MODE_C)
-            {
-                uint movieOffset = HeaderSize;
-
-                base.ToByteArray(buffer, ref offset);
-
-                if (CompileInfo == true)
-                {
-                    byte[] payload = new byte[offset - HeaderSize];
-                    Array.Copy(buffer, (int)HeaderSize, payload, 0, payload.Length);
-                    ModeC.ToByteArray(buffer, ref movieOffset);
+                    RtpH263ModeBase mode = Mode == RtpH263Modes.MODE_B ? ModeB : ModeC;
+                    mode.ToByteArray(buffer, ref movieOffset);
                     Array.Copy(payload, 0, buffer, (int)movieOffset, payload.Length);
 
                     offset = movieOffset + (uint)payload.Length;
