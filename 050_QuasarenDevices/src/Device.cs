@@ -541,9 +541,10 @@ namespace Quasaren.Devices
 			{
 				if (((IDynamicStreams)this).MaxCount > Channels.Count)
 				{
-					// The limit is recomputed as streams are added, so this loop adds only about
-					// half of the gap. With MaxCount 4 and 0 channels, it stops after 2 additions.
-					for (int i = 0; i < ((IDynamicStreams)this).MaxCount - Channels.Count; i++)
+					// The gap is computed once before adding, so this loop adds every missing
+					// stream. With MaxCount 4 and 0 channels, it makes 4 additions.
+					int missing = ((IDynamicStreams)this).MaxCount - Channels.Count;
+					for (int i = 0; i < missing; i++)
 						((IDynamicStreams)this).AddStream(Common.Static.StaticTexts.text_stream);
 				}
 
