@@ -669,7 +669,10 @@ namespace Quasaren.Devices
 					}
 				}
 			} catch {}
-			WatchDogStat = WatchDogStatusElement.none;
+			finally
+			{
+				WatchDogStat = WatchDogStatusElement.none;
+			}
 		}
 
 		public override Dictionary<int, IInputBaseElement> GetInputsCollection()
@@ -712,7 +715,9 @@ namespace Quasaren.Devices
 			{
 				State = DeviceIPState.loginBlocked;
 				TextState = StaticTexts.text_hasBeenBlocked + " " + (Math.Round((_loginBlockedUntil - DateTime.Now).TotalSeconds)).ToString() + "s";
+				DateTime blockedUntil = _loginBlockedUntil;
 				DoDisconnect();
+				_loginBlockedUntil = blockedUntil;
 				return true;
 			}
 			return false;
@@ -789,6 +794,8 @@ namespace Quasaren.Devices
 						Monitor.Exit(this);
 					}
 				}
+				else
+					return ReturnCode.devError;
 			}
 			finally
 			{
