@@ -141,7 +141,7 @@ namespace Quasaren.Devices
 					}
 				}
 
-			return ReturnCode.Busy;
+			return connectResult;
 		}
 
 		/// <summary>
