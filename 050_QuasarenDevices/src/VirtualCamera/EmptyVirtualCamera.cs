@@ -167,11 +167,11 @@ namespace Quasaren.Devices.VirtualCamera
 
 		public List<MotionRegion> MotionRegions
 		{
-			get{return baseCamera.MotionRegions;}
+			get{return baseCamera?.MotionRegions;}
 		}
 		public int Number
 		{
-			get{return baseCamera.Number;}
+			get{return baseCamera?.Number ?? -1;}
 		}
 
 		public ReturnCode InitCamera()
@@ -232,19 +232,19 @@ namespace Quasaren.Devices.VirtualCamera
 
 		public IRecorder Record
 		{
-            get { return baseCamera.Record;}
+            get { return baseCamera?.Record;}
 			set{}
 		}
 
 		public bool IsWatching
 		{
-			get{ return baseCamera.IsWatching;}
+			get{ return baseCamera?.IsWatching ?? false;}
 			set { }
 		}
 
 		public Schedule Schedule
 		{
-            get { return baseCamera.Schedule; }
+            get { return baseCamera?.Schedule; }
 			set {}
 		}
 
@@ -256,7 +256,7 @@ namespace Quasaren.Devices.VirtualCamera
 
 		public IVssDevice Device
 		{
-            get { return baseCamera.Device; }
+            get { return baseCamera?.Device; }
 		}
 
 		public string Description
@@ -592,7 +592,7 @@ namespace Quasaren.Devices.VirtualCamera
 		{
 			get
 			{
-				return this.BaseCamera.IsDivisionStream;
+				return this.BaseCamera?.IsDivisionStream ?? false;
 			}
 		}
 
@@ -600,7 +600,7 @@ namespace Quasaren.Devices.VirtualCamera
 		{
 			get
 			{
-				return this.BaseCamera.HasDivisionStream;
+				return this.BaseCamera?.HasDivisionStream ?? false;
 			}
 		}
 		#endregion
