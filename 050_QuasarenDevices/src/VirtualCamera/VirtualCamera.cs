@@ -276,7 +276,7 @@ namespace Quasaren.Devices.VirtualCamera
                     DateTime now = System.DateTime.Now;
                     int sec = (int)(now - timeLastUpdate).TotalMilliseconds;
                     timeLastUpdate = now;
-                    BandwitdthLimit -= sec * READ_LIMIT / 1000;
+                    BandwitdthLimit = (int)Math.Max(0L, Math.Min(int.MaxValue, bandwitdthLimit - (long)sec * READ_LIMIT / 1000));
 
                     milisecondInSec = (int)(now - timeLastStat).TotalMilliseconds;
                     if (milisecondInSec >= 1000)
