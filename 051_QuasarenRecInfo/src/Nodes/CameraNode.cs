@@ -309,9 +309,10 @@ namespace Quasaren.RecInfo.Nodes
 
             // UsagePercent is treated as a fraction of the storage in use, so exactly 1 means the
             // storage is full and older footage is already being overwritten.
-            if (camera.Record.Setting.UsagePercent == 1)
+            bool hasSetting = camera.Record != null && camera.Record.Setting != null;
+            if (hasSetting && camera.Record.Setting.UsagePercent == 1)
                 return StaticTexts.text_overwriting;
-            else if (Camera.Record.Setting.UsagePercent > 0)
+            else if (hasSetting && Camera.Record.Setting.UsagePercent > 0)
             {
                 // This projects the total span the storage can hold from the span recorded so far.
                 // For example, 10 days at 0.25 gives 40 days, which leaves 30 days, shown as
