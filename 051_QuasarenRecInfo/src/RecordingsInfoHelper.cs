@@ -183,8 +183,8 @@ namespace Quasaren.RecInfo
 
             if (stateDevice.TryGetValue("DeviceName", out devName)) if (!devName.Equals(deviceToCompare.Element("DeviceName").Value.ToString())) warnings.Add(StaticTexts.text_changeName);
 
-            // A null current version is compared as "Not value".
-            if (stateDevice.TryGetValue("Version", out version)) if (!(version??"Not value").Equals(deviceToCompare.Element("Version").Value.ToString())) warnings.Add(StaticTexts.text_VersionFirmwareChange);
+            // A null current version is compared as an empty value.
+            if (stateDevice.TryGetValue("Version", out version)) if (!(version??"").Equals(deviceToCompare.Element("Version").Value.ToString())) warnings.Add(StaticTexts.text_VersionFirmwareChange);
 
             if (stateDevice.TryGetValue("ConnectionState", out connectionState)) if (!connectionState.Equals(deviceToCompare.Element("ConnectionState").Value.ToString())) warnings.Add(StaticTexts.text_ConnectOrDisonnectDevice);
 
