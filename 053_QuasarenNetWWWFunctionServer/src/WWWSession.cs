@@ -495,6 +495,7 @@ namespace Quasaren.Net.WWWFunctionServer
     public void CloseSession()
     {
       work = false;
+      client?.Close();
 
       if (thr?.Join(2000) == false)
       {
