@@ -58,6 +58,7 @@ namespace Quasaren.Devices.CynixIP
         public const UInt32 IPD_CMD_RESPONSE = 0x00001000;
 
         public List<string> DevFound = new List<string>();
+        private readonly object devFoundLock = new object();
 
         #region Структура IPD_COMMAND_TYPE
         /// <summary>
@@ -152,11 +153,17 @@ namespace Quasaren.Devices.CynixIP
             IPAddress ipaddr = new IPAddress(vb);
              PhysicalAddress ph = new PhysicalAddress(param.oMAC);
 
-            if (DevFound == null) DevFound = new List<string>();
-            // The same camera can answer more than once per search; only the first reply for an
-            // address is reported. The list is cleared in Start, so a new search reports every
-            // device again.
-            if (DevFound.Contains(ipaddr.ToString()))
+            bool known;
+            lock (devFoundLock)
+            {
+                if (DevFound == null) DevFound = new List<string>();
+                // The same camera can answer more than once per search; only the first reply for an
+                // address is reported. The list is cleared in Start, so a new search reports every
+                // device again.
+                known = DevFound.Contains(ipaddr.ToString());
+                if (!known) DevFound.Add(ipaddr.ToString());
+            }
+            if (known)
             {
                 return;
             }            
@@ -192,7 +199,6 @@ namespace Quasaren.Devices.CynixIP
                 df.DHCP = "Dynamic IP";
             }
             df.IP_address_string = ipaddr.ToString();
-            DevFound.Add(df.IP_address_string);
             Console.WriteLine(df.IP_address_string);
 
             // MAC-адрес
@@ -309,13 +315,16 @@ namespace Quasaren.Devices.CynixIP
 
         public override bool Start()
         {
-            if (DevFound == null)
+            lock (devFoundLock)
             {
-                DevFound = new List<string>();
-            }
-            else
-            {
-                DevFound.Clear();
+                if (DevFound == null)
+                {
+                    DevFound = new List<string>();
+                }
+                else
+                {
+                    DevFound.Clear();
+                }
             }
             // Clears the duplicate filter before every search so cameras already found earlier are
             // reported again.
