@@ -215,7 +215,7 @@ namespace Quasaren.TorteDor.Controls
 			}
 			DisplayHolidayList();
 			scheduleBarControl8.RefreshAll();
-			this.nFrameRecordingFreq.Value = schedule.KeyFarameFreq;
+			this.nFrameRecordingFreq.Value = scheduleCopy.KeyFarameFreq;
 		}
 
 		private void label_mon_MouseDown(object sender, MouseEventArgs e)
@@ -591,7 +591,9 @@ namespace Quasaren.TorteDor.Controls
 		{
 			if (NMessageBox.ShowF(StaticTexts.text_deleteHoliday, StaticTexts.text_CaptionWarning, NMessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
-				scheduleCopy.Holidays.RemoveAt(scheduleCopy.Holidays.FindIndex(HolidaySelectedExists));
+				int index = scheduleCopy.Holidays.FindIndex(HolidaySelectedExists);
+				if (index >= 0)
+					scheduleCopy.Holidays.RemoveAt(index);
 				DisplayHolidayList();
 				EnableDisableHolidayDeleteButtons();
 
@@ -787,10 +789,13 @@ namespace Quasaren.TorteDor.Controls
 									}
 								}
 							}
-							scheduleCopy = schedule;
-							Save();
-							RefreshSchedule();
-							this.Refresh();
+							if (schedule != null)
+							{
+								scheduleCopy = schedule;
+								Save();
+								RefreshSchedule();
+								this.Refresh();
+							}
 						}
 					}
 				}
