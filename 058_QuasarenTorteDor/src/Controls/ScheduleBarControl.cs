@@ -360,6 +360,16 @@ namespace Quasaren.TorteDor.Controls
 			}
         }
 
+        private void EnsureStates()
+        {
+            if (SD.States == null)
+            {
+                SD.States = new DefaultStates[scBar.Length];
+                for (int i = 0; i < scBar.Length; i++)
+                    SD.States[i] = scBar[i].DefaultState;
+            }
+        }
+
         private bool UpdateState(int pos)
         {
             DefaultStates prevState = scBar[pos].DefaultState;
@@ -370,6 +380,7 @@ namespace Quasaren.TorteDor.Controls
                 scBar[pos].DefaultState = clickedElementState;
 
                 if (SD != null) { 
+                    EnsureStates();
                     SD.States[pos] = scBar[pos].DefaultState;
                     // Raised once per cell inside a dragged range, not once per drag.
                     if (ScheduleStateChanged != null)
@@ -384,6 +395,7 @@ namespace Quasaren.TorteDor.Controls
 
                 if (SD != null)
                 {
+                    EnsureStates();
                     SD.States[pos] = DefaultStates.Absence;
                     if (ScheduleStateChanged != null)
                         ScheduleStateChanged(this, new EventArgs());
@@ -410,6 +422,7 @@ namespace Quasaren.TorteDor.Controls
                     scBar[pos].DefaultState = state;
 					
 					if (SD != null){ 
+						EnsureStates();
 						SD.States[pos] = scBar[pos].DefaultState;
 					}
 					
@@ -446,6 +459,7 @@ namespace Quasaren.TorteDor.Controls
 
                     if (SD != null)
                     {
+                        EnsureStates();
                         SD.States[resultPos] = scBar[resultPos].DefaultState;
                         SD.States[resultPos + 1] = scBar[resultPos + 1].DefaultState;
                         SD.States[resultPos + 2] = scBar[resultPos + 2].DefaultState;
