@@ -167,7 +167,7 @@ namespace Quasaren.TorteDor.Controls
 			int b = this.Height - 1;
 			int p = Convert.ToInt32(0 / slBar.Length);
 
-			for (int i = 0; i < elementCount; i++)
+			for (int i = 0; i < elementCount && i < slBar.Length; i++)
 			{
 				BarElement item = slBar[i];
 				item.PositionX = p;
