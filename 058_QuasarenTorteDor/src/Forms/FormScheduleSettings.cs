@@ -61,8 +61,9 @@ namespace Quasaren.TorteDor.Forms
                 ss.StateColor = cd.Color;
                 ss.StateBrush = new SolidBrush(ss.StateColor);
                 // Assigning the item back to its slot makes the combo box redraw its text. With no
-                // selection, the index is -1 and this assignment throws.
-                comboBox_edit.Items[comboBox_edit.SelectedIndex] = ss;
+                // selection, the index is -1 and no item is assigned.
+                if (comboBox_edit.SelectedIndex >= 0)
+                    comboBox_edit.Items[comboBox_edit.SelectedIndex] = ss;
             }
             // The apply button is enabled even when the colour dialog is cancelled.
             ctrlNPicture_apply_changes.Enabled = true;
@@ -100,11 +101,11 @@ namespace Quasaren.TorteDor.Forms
         /// </summary>
         public void FillComboBox()
         {
-            ComboBoxEdit.Items.Add(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Alarm);
-            ComboBoxEdit.Items.Add(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.AlarmAndMotionDetection);
-            ComboBoxEdit.Items.Add(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Empty);
-            ComboBoxEdit.Items.Add(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.MotionDetection);
-            ComboBoxEdit.Items.Add(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Record);
+            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Alarm.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Alarm.StateColor));
+            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.AlarmAndMotionDetection.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.AlarmAndMotionDetection.StateColor));
+            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Empty.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Empty.StateColor));
+            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.MotionDetection.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.MotionDetection.StateColor));
+            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Record.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Record.StateColor));
         }
 
         /// <summary>
