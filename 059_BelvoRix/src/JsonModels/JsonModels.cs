@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Newtonsoft.Json;
 using BelvoRix.PInvoke;
 
@@ -2156,10 +2157,10 @@ namespace BelvoRix.JsonModels
                 // throws NullReferenceException, and a malformed first part throws
                 // FormatException.
                 string[] splitted = this.time.Split(new string[] { " - " }, StringSplitOptions.None);
-                // A null provider makes ParseExact use the current culture. With this all-numeric
-                // pattern that affects only the separators, and the string supplies those itself.
+                // The invariant culture is used, so the separators in the pattern match the
+                // literal characters in the string whatever the current culture is.
                 // The result has DateTimeKind.Unspecified, and no time zone is applied.
-                return DateTime.ParseExact(splitted[0], "yyyy-MM-dd HH:mm:ss", null);
+                return DateTime.ParseExact(splitted[0], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
 
             /// <summary>
@@ -2172,7 +2173,7 @@ namespace BelvoRix.JsonModels
             {
                 string[] splitted = this.time.Split(new string[] { " - " }, StringSplitOptions.None);
                 // The same exact format and culture rules as From() apply to the second part.
-                return DateTime.ParseExact(splitted[1], "yyyy-MM-dd HH:mm:ss", null);
+                return DateTime.ParseExact(splitted[1], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
         }
 
