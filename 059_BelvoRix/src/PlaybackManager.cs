@@ -123,9 +123,15 @@ namespace BelvoRix
                     PlaybackSession newSession = new PlaybackSession(deviceHandler, playbackFrameTransformer, channel, parent, startTime, logger);
                     RemoveSessionsFromList();
                     // The session is added before the native start so that the list holds its data
-                    // callbacks; Started is set even if the returned pointer is zero.
+                    // callbacks; Started is set only when the returned pointer is non-zero.
                     PlaybackSessions.Add(newSession);
                     newSession.SessionPtr = rs_start_remote_playback(ref newSession.Params);
+                    if (newSession.SessionPtr == IntPtr.Zero)
+                    {
+                        newSession.ToRemove = true;
+                        newSession.RemovedTimeStamp = DateTime.Now;
+                        return false;
+                    }
                     newSession.Started = true;
                     newSession.ToRemove = false;
                     logger?.Log("New playback session created ch:" + newSession.Channel.ToString(), null, RsLogCategory.Playback);
