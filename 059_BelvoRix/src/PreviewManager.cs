@@ -161,7 +161,7 @@ namespace BelvoRix
                 if (previewHandler[ChNumber].Equals(IntPtr.Zero))
                     return false;
             }
-            catch (Exception) { }
+            catch (Exception) { return false; }
             return true;
         }
 
