@@ -147,9 +147,8 @@ namespace BelvoRix
                 updateRecordingsDaysForSpecificChannel(channelIndex, timeout);
                 lock (recordingsSync)
                 {
-                    // The live list is returned, not a copy, so a later refresh clears and refills
-                    // what the caller holds.
-                    return Recordings[channelIndex].RecordingDays;
+                    // A copy is returned, so a later refresh does not change what the caller holds.
+                    return Recordings[channelIndex].RecordingDays.ToList();
                 }
             }
             catch (Exception ex)
@@ -251,9 +250,12 @@ namespace BelvoRix
         {
             bool res = true;
             int channelIndex = channelNumber;
-            // The list is cleared outside the lock, so readers can briefly see it empty until the
+            // The list is cleared under the lock, so readers can briefly see it empty until the
             // months are added back.
-            Recordings[channelIndex].RecordingDays.Clear();
+            lock (recordingsSync)
+            {
+                Recordings[channelIndex].RecordingDays.Clear();
+            }
             for (int i = 0; i < MaxMonthRange; i++)
             {
                 // One search per month going back from the current one; with MaxMonthRange 4 in
@@ -349,12 +351,12 @@ namespace BelvoRix
             if (connectionState != RsConnectionState.connected) return;
             lock (recordingsSync)
             {
-                //removing outdated details for this day
-                Recordings[channelIndex].Details.RemoveAll(d => d.From().Day == date.Day && d.From().Month == date.Month && d.From().Year == date.Year);
                 try
                 {
                     if (connectionState == RsConnectionState.connected && searchingSession == IntPtr.Zero)
                     {
+                        //removing outdated details for this day
+                        Recordings[channelIndex].Details.RemoveAll(d => d.From().Day == date.Day && d.From().Month == date.Month && d.From().Year == date.Year);
                         logger?.Log("Update details for ch:" + channelIndex.ToString(), null, RsLogCategory.Records);
 
                         {
