@@ -143,6 +143,10 @@ namespace Quasaren.Net.FTPClient_Engine
                 Login();
             }
             Socket cSocket = CreateDataSocket();
+            if (cSocket == null)
+            {
+                return new string[0];
+            }
             SendCommand("NLST " + mask);
             if (!(retValue == 150 || retValue == 125))
             {
@@ -154,7 +158,7 @@ namespace Quasaren.Net.FTPClient_Engine
             {
                 bytes = cSocket.Receive(buffer, buffer.Length, 0);
                 msg += ASCII.GetString(buffer, 0, bytes);
-            } while (bytes >= buffer.Length);
+            } while (bytes > 0);
             result = msg.Split('\n');
 
             cSocket.Close();
@@ -269,9 +273,12 @@ namespace Quasaren.Net.FTPClient_Engine
 
             if (!string.IsNullOrWhiteSpace(RemotePath))
             {
+                string basePath = remotePath;
                 if (Chdir(RemotePath) == 550)
                 {
-                    if (!CreateAndChangeDir(RemotePath))
+                    bool created = CreateAndChangeDir(RemotePath);
+                    remotePath = basePath;
+                    if (!created)
                     {
                         OnMessage(new FTPClientEventArgs(StaticTexts.text_cantCreate + " " + RemotePath));
                         Root.LogSystemObject.AddLogException(StaticTexts.text_cantCreate + " " + RemotePath);
@@ -283,6 +290,7 @@ namespace Quasaren.Net.FTPClient_Engine
                 }
                 else
                 {
+                    remotePath = basePath;
                     Root.LogSystemObject.AddLogApplication(
                             StaticTexts.text_ftpError + ": " + StaticTexts.text_directoryNotExists,
                             Priority.High, LogType.FTP, Root.BaseQuasarenRoot.CurrentLogin, null);
@@ -353,8 +361,13 @@ namespace Quasaren.Net.FTPClient_Engine
                 File.Create(locFileName).Close();
             }
             FileStream output = new
-                FileStream(locFileName, FileMode.Open);
+                FileStream(locFileName, resume ? FileMode.Open : FileMode.Create);
             Socket cSocket = CreateDataSocket();
+            if (cSocket == null)
+            {
+                output.Close();
+                return;
+            }
             long offset = 0;
             if (resume)
             {
@@ -431,6 +444,10 @@ namespace Quasaren.Net.FTPClient_Engine
 
 
             Socket cSocket = CreateDataSocket();
+            if (cSocket == null)
+            {
+                return false;
+            }
             long offset = 0;
 
             if (resume)
@@ -676,6 +693,7 @@ namespace Quasaren.Net.FTPClient_Engine
             }
             catch (Exception)
             {
+                retValue = -1;
             }
         }
         /// <summary>
@@ -744,6 +762,7 @@ namespace Quasaren.Net.FTPClient_Engine
                 catch (Exception ex)
                 {
                     Root.LogSystemObject.AddLogException("FTPEngine: " + ex.ToString());
+                    retValue = -1;
                 }
 
             }
