@@ -220,11 +220,19 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Engine.Common
         private IReader CreateReader()
         {
             // Locked against Dispose so a reader is not created after the receiver has been
-            // released; an existing reader is reused instead of replaced.
+            // released; an existing reader is released and replaced for the selected camera.
             lock (this)
-                if (reader == null && !disposed)
-                    if (Recorder != null)
-                        return (Recorder as ICamera)?.CreatePlaybackChannel()?.Reader;
+            {
+                if (disposed)
+                    return reader;
+                if (reader != null)
+                {
+                    try { reader.Release(); } catch { }
+                    reader = null;
+                }
+                if (Recorder != null)
+                    return (Recorder as ICamera)?.CreatePlaybackChannel()?.Reader;
+            }
             return reader;
         }
 
