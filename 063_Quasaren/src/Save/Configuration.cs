@@ -89,11 +89,11 @@ namespace Quasaren.Save
         {
             try
             {
-                // An empty path falls back to the same "Devices" name used by SaveDevices. The
-                // data is written under a "Devices" root instead of DevicesConfiguration, so this
+                // An empty path is rejected, so the file used by SaveDevices is never written here.
+                // The data is written under a "Devices" root instead of DevicesConfiguration, so this
                 // file is read back with LoadDevicesFromXML, not LoadDevices.
                 if (string.IsNullOrEmpty(path))
-                    path = "Devices";
+                    return false;
 
                 var data = new DevicesList();
                 TimeDeviceSaveRequest = DateTime.MinValue;
