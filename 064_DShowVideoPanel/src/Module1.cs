@@ -864,7 +864,7 @@ internal partial class Module1
 
     internal unsafe static ulong* SelectLargerValue(ulong* _Left, ulong* _Right)
     {
-        ulong* result = ((ulong)(*(long*)_Right) >= (ulong)(*(long*)_Left) ? _Left : _Right);
+        ulong* result = ((ulong)(*(long*)_Left) < (ulong)(*(long*)_Right) ? _Right : _Left);
         return result;
     }
 
@@ -1268,7 +1268,7 @@ internal partial class Module1
             num = 1;
         }
 
-        return (byte)((byte)num == 0 ? 1 : 0) != 0;
+        return (byte)num != 0;
     }
 
     internal unsafe static int SetSceneLock(CPlaneScene* a, CCritSec* pLock)
