@@ -256,12 +256,12 @@ namespace Quasaren.Video.DShowVideoPanel
 		protected virtual void Dispose(bool disposeManaged)
 		{
 			// The managed path, reached from Dispose(), stops the threads and frees the decoder,
-			// the sleeper and the rectangle. Only the finalizer path releases the native graph. So
-			// an explicitly disposed panel never frees its graph in this method, because
-			// SuppressFinalize stops the finalizer from running.
+			// the sleeper and the rectangle, then releases the native graph. The finalizer path
+			// releases only the native graph.
 			if (disposeManaged)
 			{
 				this.ReleaseManaged();
+				this.ReleaseUnmanaged();
 			}
 			else
 			{
