@@ -114,9 +114,9 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
 
         public bool Save()
         {
-            // The shared instance now refers to the working copy object itself, not a clone.
-            // Further control edits before the next Reset change the live settings directly.
-            Settings = _settingsCopy;
+            // The shared instance now refers to a clone of the working copy, not the copy itself.
+            // Further control edits before the next Reset stay pending until the next Save.
+            Settings = Cloner.Clone(_settingsCopy);
             bool retVal;
 
             IConfigurationSave setup = Settings;
