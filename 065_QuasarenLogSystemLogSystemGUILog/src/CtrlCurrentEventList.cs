@@ -311,10 +311,19 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
             // With no saved file, null is returned and the default layout stays.
             if (File.Exists(path))
             {
-                System.IO.Stream stream = System.IO.File.Open(path, System.IO.FileMode.Open);
-                XmlSerializer xs = new XmlSerializer(typeof(List<CollInfo>));
-                settings = xs.Deserialize(stream) as List<CollInfo>;
-                stream.Close();                
+                try
+                {
+                    using (System.IO.Stream stream = System.IO.File.Open(path, System.IO.FileMode.Open))
+                    {
+                        XmlSerializer xs = new XmlSerializer(typeof(List<CollInfo>));
+                        settings = xs.Deserialize(stream) as List<CollInfo>;
+                        stream.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    settings = null;
+                }
             }
 
             return settings;
