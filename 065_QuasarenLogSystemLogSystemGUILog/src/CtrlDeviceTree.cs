@@ -117,9 +117,8 @@ public partial class CtrlDeviceTree : UserControl
                     if (innerNodeCamera != null)
                     {
                         nodeDevice.Nodes.Add(innerNodeCamera);
-                        // Indexes Rows by the camera's position kk among this device's cameras,
-                        // not by the row the camera node occupies.
-                        treeGridView_devices.Rows[kk].Cells["Column_checkbox"].Value = innerNodeCamera.Check;
+                        // Sets the value on the camera node's own checkbox cell.
+                        innerNodeCamera.Cells[treeGridView_devices.Columns["Column_checkbox"].Index].Value = innerNodeCamera.Check;
                     }
                 } 
             }
@@ -133,10 +132,12 @@ public partial class CtrlDeviceTree : UserControl
 
     private void treeGridView_devices_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-        // Unboxes the cell value as bool, so a row whose checkbox cell is still null or holds a
-        // non-bool value throws here. Clicking any cell of a row flips that row's checkbox, since
+        // A checkbox cell that is still null or holds a non-bool value counts as unchecked.
+        // Clicking any cell of a row flips that row's checkbox, since
         // the grid is set to EditProgrammatically.
-        bool value = (bool)treeGridView_devices.Rows[e.RowIndex].Cells["Column_checkbox"].Value;
+        if (e.RowIndex < 0)
+            return;
+        bool value = treeGridView_devices.Rows[e.RowIndex].Cells["Column_checkbox"].Value is bool b && b;
 
         treeGridView_devices.Rows[e.RowIndex].Cells["Column_checkbox"].Value = !value;
     }
