@@ -649,7 +649,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
         {
             // The numeric box is limited to the page count. The designer maximum of 999999999 only
             // applies until the first load.
-            numericUpDown_showLogsFrom.Maximum = ctrlLogList.NumberOfPages;
+            numericUpDown_showLogsFrom.Maximum = Math.Max(1, ctrlLogList.NumberOfPages);
 
             if (!ctrlLogList.FirstUse)
             {
