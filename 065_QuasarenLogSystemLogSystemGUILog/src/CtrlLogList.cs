@@ -604,9 +604,9 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                     DateTime year = DateTime.MinValue;
                                     // The loop indexes grid rows 0..rows-1, so rows must not
                                     // exceed nDataGridView.Rows.Count. If it does, the indexer
-                                    // throws and the outer catch swallows it, which leaves the
-                                    // rows already updated in the grid while the last batch is
-                                    // never sent.
+                                    // throws and the outer catch logs and reports it, but the
+                                    // rows already updated stay in the grid while the last batch
+                                    // is never sent.
                                     for (int i = 0; i < rows; i++)
                                     {
                                         // This is a direct (int) unbox of the cell value, unlike
@@ -685,7 +685,11 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                 default: break;
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            LogSystemObject.AddLogException(ex.ToString());
+                            NMessageBox.ShowF(ex.ToString());
+                        }
                     }
                 }
             }
@@ -778,7 +782,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                         if (nDataGridView.SelectedRows[0].Cells["CHANNEL"].Value is DBNull)
                             (playSelectedLogToolStripMenuItem).Enabled = false;
                         else
-                            (playSelectedLogToolStripMenuItem).Enabled = true;
+                            (playSelectedLogToolStripMenuItem).Enabled = BaseQuasarenRoot.UserManager.CurrentGroup.PlaybackActive;
                         break;
                     default: break;
                 }
