@@ -209,11 +209,10 @@ namespace Quasaren.Net.Server
                 if (sesionsList.Count - MaxClientsCount > 0)
                 {
                     List<IServerSession> sorted = GetSortedSessions();
-                    while (sesionsList.Count - MaxClientsCount > 0)
+                    while (sorted.Count - MaxClientsCount > 0)
                     {
-                        // sorted.Last() throws on an empty list. That can happen when the only
-                        // sessions over the limit are exports; the exception is then swallowed by
-                        // the cleaner's catch.
+                        // Only non-export sessions are counted against the limit here, so sorted
+                        // is never empty inside the loop.
                         var s = sorted.Last(); //bierzemy zawsze ostatniego
                         if (s != null)
                         {
@@ -413,9 +412,10 @@ namespace Quasaren.Net.Server
                 {
                     if (instantlyAccept)
                     {
-                        // On this early return the socket is neither closed nor removed from
+                        // On this early return the socket is closed and removed from
                         // clientsWaiting.
                         LogConnectionsLimitExceed(null);
+                        RemoveClient(client);
                         return; //sprawdzamy dostepnosc wielu sesji.
                     }
                 }
