@@ -45,6 +45,8 @@ namespace RenriFen.Clients
 
         private bool finished = false;
 
+        private bool downloadComplete = false;
+
         private string filePathAndName;
 
         private Interfaces.ISession sessionParent;
@@ -275,6 +277,9 @@ namespace RenriFen.Clients
         private bool InitDownload(DateTime from, DateTime to)
         {
             fileHeadList.Clear();
+            fileOffset = 0;
+            fileSizeTotal = 0;
+            downloadComplete = false;
 
             if (!CreateDatFile(from, to - from))
                 return false;
@@ -365,6 +370,7 @@ namespace RenriFen.Clients
 
                     if (download_ok)
                     {
+                        downloadComplete = true;
                         break;
                     }
                 }
@@ -427,7 +433,15 @@ namespace RenriFen.Clients
                 
                 // Drops the trailing ".tmp" (four characters) that CreateDatFile appended, leaving
                 // the name ending in ".dat".
-                File.Move(tmp, tmp.Remove(tmp.Length - 4, 4));
+                if (downloadComplete)
+                {
+                    string dat = tmp.Remove(tmp.Length - 4, 4);
+
+                    if (File.Exists(dat))
+                        File.Delete(dat);
+
+                    File.Move(tmp, dat);
+                }
             }
 
             filestream = null;
