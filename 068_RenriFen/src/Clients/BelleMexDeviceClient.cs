@@ -84,7 +84,7 @@ namespace RenriFen.Clients
 
                 }
             }
-            if (!DeviceSession.Valid) return null;
+            if (!ok || !DeviceSession.Valid) return null;
             // Filled by LoginResponseReceivedCallback while the login exchange runs. If that
             // response was not a LoginResponse, the value can be null even when the session is
             // valid.
@@ -275,7 +275,6 @@ namespace RenriFen.Clients
                     ok = CheckResponseAgainstRequest(response, CommunicateType.RemoteRecordingPlaybackStart, true);
                     if (!ok)
                     {
-                        State = States.None;
                         return response;
                     }
                     return null;
@@ -284,7 +283,6 @@ namespace RenriFen.Clients
             catch (Exception ex) {
                 string message = ex.Message;
             }
-            State = States.None;
             return null;
         }
 
