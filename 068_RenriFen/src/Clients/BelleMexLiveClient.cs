@@ -196,11 +196,11 @@ namespace RenriFen.Clients
                 OpenLiveVideoResponse openLiveVideoResponse = response as OpenLiveVideoResponse;
                 if (openLiveVideoResponse == null) return;
                 // When a handler is set, a false result stops track setup. The tracks are prepared
-                // for the channel saved by Play, not for the channel in the response.
+                // for the channel in the response.
                 if (OnLiveVideoOpened != null) ok = OnLiveVideoOpened(openLiveVideoResponse.ChannelID);
                 if (!ok) return;
 
-                this.TracksContainer.PrepareTracks(this, channelID);
+                this.TracksContainer.PrepareTracks(this, openLiveVideoResponse.ChannelID);
             }
         }
 
