@@ -74,7 +74,7 @@ namespace RenriFen.Clients
         #region Initializers
 
         public BelleMexPlaybackClient(string user, string pass, int timeout)
-            : base(user, pass, timeout)
+            : this(user, pass, timeout, 80)
         {}
 
         public BelleMexPlaybackClient(string user, string pass, int timeout, int wwwPort = 80)
