@@ -70,7 +70,7 @@ namespace RenriFen.Messages.Requests
         public int ChannelID
         {
             get {
-                if (((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType != AlarmType.RecordDayInsufficientAlarm)
+                if (alarmActiveUploadQuestion is AlarmActiveUploadQuestionCommandData && ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType != AlarmType.RecordDayInsufficientAlarm)
                 {
                     return ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).stat.byChannel;
                 }
@@ -80,21 +80,21 @@ namespace RenriFen.Messages.Requests
 
         public AlarmStatus AlarmStatus
         {
-            get { return ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).byAlarmStat; }
+            get { return alarmActiveUploadQuestion is AlarmActiveUploadRecDaysQuestionCommandData ? ((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).byAlarmStat : ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).byAlarmStat; }
         }
 
         public AlarmType AlarmType
         {
-            get { return ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType; }
+            get { return alarmActiveUploadQuestion is AlarmActiveUploadRecDaysQuestionCommandData ? ((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType : ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType; }
         }
 
         public DateTime AlarmTime
         {
             get
             {
-                AlarmActiveUploadQuestionCommandData alarmActiveUploadQuestionCommandData = (AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion;
+                MFS_Time alarmTime = alarmActiveUploadQuestion is AlarmActiveUploadRecDaysQuestionCommandData ? ((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).dwAlarmTime : ((AlarmActiveUploadQuestionCommandData)alarmActiveUploadQuestion).dwAlarmTime;
                 // Throws if the recorder sends an out-of-range field, such as a month of 0.
-                DateTime result = new DateTime(alarmActiveUploadQuestionCommandData.dwAlarmTime.fieldtime.Year, alarmActiveUploadQuestionCommandData.dwAlarmTime.fieldtime.Month, alarmActiveUploadQuestionCommandData.dwAlarmTime.fieldtime.Day, alarmActiveUploadQuestionCommandData.dwAlarmTime.fieldtime.Hour, alarmActiveUploadQuestionCommandData.dwAlarmTime.fieldtime.Minute, alarmActiveUploadQuestionCommandData.dwAlarmTime.fieldtime.Second);
+                DateTime result = new DateTime(alarmTime.fieldtime.Year, alarmTime.fieldtime.Month, alarmTime.fieldtime.Day, alarmTime.fieldtime.Hour, alarmTime.fieldtime.Minute, alarmTime.fieldtime.Second);
                 return result;
             }
         }
@@ -106,9 +106,8 @@ namespace RenriFen.Messages.Requests
         {
             get
             {
-                // This cast throws for ordinary alarms, whose Data is not the record-day type, so
-                // it returns -1 only after a successful cast.
-                if(((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType== AlarmType.RecordDayInsufficientAlarm)
+                // Ordinary alarms, whose Data is not the record-day type, return -1.
+                if(alarmActiveUploadQuestion is AlarmActiveUploadRecDaysQuestionCommandData && ((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType== AlarmType.RecordDayInsufficientAlarm)
                 {
                     return (int)((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).rec.dwAlarmDayNum;
                 }
@@ -123,7 +122,7 @@ namespace RenriFen.Messages.Requests
         {
             get
             {
-                if (((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType == AlarmType.RecordDayInsufficientAlarm)
+                if (alarmActiveUploadQuestion is AlarmActiveUploadRecDaysQuestionCommandData && ((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).dwAlarmType == AlarmType.RecordDayInsufficientAlarm)
                 {
                     return (int)((AlarmActiveUploadRecDaysQuestionCommandData)alarmActiveUploadQuestion).rec.dwCurDayNum;
                 }
