@@ -7,7 +7,7 @@ namespace RenriFen.Messages.Requests
     /// <summary>
     /// Opens a playback session for one channel over a time range.
     /// </summary>
-    public class VodStartRequest : BelleMexRequest<VOD_GETDATA>
+    public class VodStartRequest : BelleMexRequest<VOD_PARAM>
     {
         public VodStartRequest(uint userid,
                                int channel,
