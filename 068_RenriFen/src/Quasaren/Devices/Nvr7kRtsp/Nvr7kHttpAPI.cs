@@ -25,9 +25,8 @@ namespace Quasaren.Devices.Nvr7kRtsp
         }
 
         /// <summary>
-        /// Sends a PUT and returns the body on 200, or the error body when the server answered with
-        /// an error status. It returns "" on no response or a non-200 success status. WebExceptions
-        /// never escape; other exceptions do.
+        /// Sends a PUT and returns the body on 200. It returns "" on no response, an error status
+        /// or a non-200 success status. WebExceptions never escape; other exceptions do.
         /// </summary>
         private static string HttpPUT(string uri, string requestData, string login = "", string password = "", int timeout = 3000, bool customHeaders = true)
         {
@@ -99,13 +98,13 @@ namespace Quasaren.Devices.Nvr7kRtsp
             catch (WebException ex)
             {
                 var md = ex.Message;
-                // An HTTP error status still returns its body, so callers that only test for
-                // non-empty text treat it as success.
+                // An HTTP error status returns "", so callers that only test for non-empty text
+                // treat it as failure. The error body is read and discarded.
                 if (ex.Response != null)
                 {
                     using (StreamReader reader = new StreamReader(ex.Response.GetResponseStream()))
                     {
-                        responseString = reader.ReadToEnd();
+                        reader.ReadToEnd();
                     }
                 }
             }
@@ -198,7 +197,7 @@ namespace Quasaren.Devices.Nvr7kRtsp
                 {
                     using (StreamReader reader = new StreamReader(ex.Response.GetResponseStream()))
                     {
-                        responseString = reader.ReadToEnd();
+                        reader.ReadToEnd();
                     }
                 }
             }
@@ -486,8 +485,7 @@ namespace Quasaren.Devices.Nvr7kRtsp
         }
 
         /// <summary>
-        /// The playback calls below treat any non-empty reply as success, including an error body
-        /// returned by HttpPUT.
+        /// The playback calls below treat any non-empty reply as success.
         /// </summary>
         public static bool AssignUUIDToChannel(int nvrChannelId, string UUID, string addressIP, string login, string password, int timeout = 1000)
         {
