@@ -193,6 +193,11 @@ namespace RenriFen.Sessions
                         {
                             ParseHeartbeatReply(response);
                         }
+                        else if (request is RemoteRecordingPlaybackStartRequest)
+                        {
+                            if (IsMessageOk(response) && OnPlaybackStartReceived != null)
+                                OnPlaybackStartReceived(response);
+                        }
                         else if (request.CommunicateType == CommunicateType.RemoteRecordingPlaybackEnd)
                         {
                             ParsePlaybackEndReply(response);
