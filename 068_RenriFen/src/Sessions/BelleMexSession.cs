@@ -218,7 +218,9 @@ public abstract class BelleMexSession
 
 			if (createThread)
             {
-				threadReceive?.Join();
+				// Stop can run on the receive thread itself (ConnectionClosed handlers), which must not wait for itself.
+				if (threadReceive != Thread.CurrentThread)
+					threadReceive?.Join();
                 threadReceive = null;
 			}
         }
@@ -285,7 +287,7 @@ public abstract class BelleMexSession
 
         lastReceivedCount = 0;
 
-        if (tcpClient.AvailableData >= 16) //HB_HEADER_SIZE
+        if (tcpClient.AvailableData >= 16 || (receivedTotal > 0 && tcpClient.AvailableData > 0)) //HB_HEADER_SIZE
         {
             if ((lastReceivedCount = tcpClient.Receive(receivedBuffer)) == 0) // need wait
             {
@@ -295,6 +297,7 @@ public abstract class BelleMexSession
             {
                 IsRunning = false;
                 CloseConnection();
+                OnConnectionClosed();
                 return false;
             }
             else
@@ -325,7 +328,19 @@ public abstract class BelleMexSession
                         ProcessMessage(message);
                     }
 
-                    receivedTotal = 0;
+                    int consumed = GetConsumedLength(completeReceivedBuffer, receivedTotal);
+                    int leftover = receivedTotal - consumed;
+                    Array.Copy(completeReceivedBuffer, consumed, completeReceivedBuffer, 0, leftover);
+                    receivedTotal = leftover;
+
+                    if (leftover > 0)
+                    {
+                        // A leftover shorter than a header waits for the header before its length is read.
+                        fullPacketLength = leftover < 16 ? 16 : Messages.BelleMexMessageBuilder.GetFullPacketLength(completeReceivedBuffer, leftover);
+
+                        if (completeReceivedBuffer.Length < fullPacketLength + receivedBuffer.Length)
+                            Array.Resize(ref completeReceivedBuffer, fullPacketLength + receivedBuffer.Length);
+                    }
                 }
             }
         }
@@ -343,6 +358,25 @@ public abstract class BelleMexSession
     }
 
     private int fullPacketLength = 0;
+
+    private int GetConsumedLength(byte[] data, int total)
+    {
+        int consumed = 0;
+
+        while (consumed < total)
+        {
+            int remaining = total - consumed;
+            var rest = new byte[remaining];
+            Array.Copy(data, consumed, rest, 0, remaining);
+            int length = Messages.BelleMexMessageBuilder.GetFullPacketLength(rest, remaining);
+
+            if (length <= 0 || length > remaining) break;
+
+            consumed += length;
+        }
+
+        return consumed;
+    }
 
     public virtual void ProcessMessage(BelleMexMessage msg)
     {
