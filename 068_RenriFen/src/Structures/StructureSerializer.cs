@@ -75,6 +75,7 @@ namespace RenriFen.Structures
             
             size = Marshal.SizeOf(typeof(T));
             buffer = Marshal.AllocHGlobal(size);
+            Marshal.Copy(new byte[size], 0, buffer, size);
 
             // With dataLength 0 the padded array must hold at least Marshal.SizeOf(T) bytes, or
             // Marshal.Copy throws.
@@ -106,16 +107,19 @@ namespace RenriFen.Structures
                 return emptyStructureObject;
             }
 
+            int packedLength = data.Length;
             InsertFillingsAccordingToStructure(ref data, type);
 
             int size = Marshal.SizeOf(type);
             IntPtr buffer = Marshal.AllocHGlobal(size);
+            Marshal.Copy(new byte[size], 0, buffer, size);
 
             // dataLength is never 0 here, because the guard above already returned for that case.
             if (dataLength == 0)
                 Marshal.Copy(data, 0, buffer, size);
             else if (dataLength > 0)
-                Marshal.Copy(data, 0, buffer, Math.Min(dataLength, size));
+                // dataLength counts packed bytes; the fillings inserted above are copied with them.
+                Marshal.Copy(data, 0, buffer, Math.Min(dataLength + data.Length - packedLength, size));
             else if (dataLength < 0)
                 return null;
             
@@ -216,6 +220,11 @@ namespace RenriFen.Structures
                                 dataOffsetAnddataSizePairDictionary.Add(nestedFieldOffset + lastFieldEndOffset, fillingSize);
                             }
                         }
+                        else
+                        {
+                            lastFieldEndOffset = (Int32)Marshal.OffsetOf(type, fields[i].Name) + (fields[i].FieldType.IsEnum
+                                ? Marshal.SizeOf(Enum.GetUnderlyingType(fields[i].FieldType)) : Marshal.SizeOf(fields[i].FieldType));
+                        }
                     }
                     //Collect dictionary data offsets/filling sizes in structures
                     else if(fields[i].FieldType.IsValueType)
@@ -245,11 +254,13 @@ namespace RenriFen.Structures
 
                         foreach (KeyValuePair<Int32, Int32> element in nestedStructureOffsetAnddataSizePairDictionary)
                         {
-                            // The nested walk already returns absolute offsets, yet
-                            // nestedFieldOffset is added again; that only matches when this type
-                            // sits at offset 0.
-                            dataOffsetAnddataSizePairDictionary.Add(nestedFieldOffset + element.Key, element.Value);
+                            // The nested walk already returns absolute offsets, so they are added
+                            // as they are.
+                            dataOffsetAnddataSizePairDictionary.Add(element.Key, element.Value);
                         }
+
+                        // The nested walk bounds its own trailing padding.
+                        lastFieldEndOffset = 0;
                     }
                     //Collect dictionary data offsets/filling sizes in arrays
                     else if (fields[i].FieldType.IsArray)
@@ -282,13 +293,13 @@ namespace RenriFen.Structures
 
                                     if (nextFieldOffset != 0)
                                     {
-                                        arrayElementsOffsetAnddataSizePairDictionary = CollectDictionaryWithFillingOffsetsAndFillingSizes(fields[i].FieldType,
-                                            nestedFieldOffset + currentFieldOffset, nestedFieldOffset + nextFieldOffset);
+                                        arrayElementsOffsetAnddataSizePairDictionary = CollectDictionaryWithFillingOffsetsAndFillingSizes(elementType,
+                                            0, Marshal.SizeOf(elementType));
                                     }
                                     else
                                     {
-                                        arrayElementsOffsetAnddataSizePairDictionary = CollectDictionaryWithFillingOffsetsAndFillingSizes(fields[i].FieldType,
-                                            nestedFieldOffset + currentFieldOffset, offsetOfNextParentField);
+                                        arrayElementsOffsetAnddataSizePairDictionary = CollectDictionaryWithFillingOffsetsAndFillingSizes(elementType,
+                                            0, Marshal.SizeOf(elementType));
                                     }
 
                                     IntPtr arrayElementOffset = Marshal.OffsetOf(type, fields[i].Name);
@@ -308,7 +319,7 @@ namespace RenriFen.Structures
 
                                         foreach (var element in elementOffsetAndSizeList)
                                         {
-                                            dataOffsetAnddataSizePairDictionary.Add(((Int32)arrayElementOffset + element.Key), element.Value);
+                                            dataOffsetAnddataSizePairDictionary.Add((nestedFieldOffset + (Int32)arrayElementOffset + element.Key), element.Value);
                                         }
 
                                         arrayElementOffset += arrayElementSize;
@@ -339,7 +350,7 @@ namespace RenriFen.Structures
                 }
 
                 // Fillings for last filed in the type
-                if ((lastFieldEndOffset > 0) && (fillingSize > 0))
+                if (lastFieldEndOffset > 0)
                 {
                     Int32 currentStructureFillingOffset = nestedFieldOffset + lastFieldEndOffset;
                     Int32 currentStructureFillingSize = offsetOfNextParentField - currentStructureFillingOffset;
@@ -413,16 +424,19 @@ namespace RenriFen.Structures
   
             foreach (var field in fields)
             {
-                if (!field.IsStatic && field.GetType() != typeof(string))
+                if (!field.IsStatic && field.FieldType != typeof(string))
                 {
                     var fieldValue = field.GetValue(o);
+                    if (fieldValue == null)
+                        continue;
                     var childFieldList= fieldValue.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 
                     if (childFieldList.Length > 1)
                     {
-                        // The object is boxed, so a struct-valued child is changed only in its
-                        // boxed copy.
+                        // The object is boxed, so a struct-valued child is changed in its boxed
+                        // copy and then written back.
                         ChangeEndianessOfStructure(ref fieldValue);
+                        field.SetValue(o, fieldValue);
                     }
                     else
                     {
