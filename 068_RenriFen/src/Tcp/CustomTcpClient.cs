@@ -77,7 +77,7 @@ namespace RenriFen.Tcp
                 var result = Client!.BeginConnect(IPAddress.Parse(remoteAddress), port, EndConnect, state);
                 state.Success = result.AsyncWaitHandle.WaitOne(TimeSpan.FromMilliseconds(timeout));
             }
-            if (!state.Success) return false;
+            if (!state.Success || !Connected) return false;
             return true;
         }
 
