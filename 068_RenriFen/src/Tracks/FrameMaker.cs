@@ -118,7 +118,7 @@ namespace RenriFen.Tracks
         {
             FrameType quasaren_frameType = FrameType.Unknown;
 
-            if (frameType == FrameDLL.FrameDLL.FrameType.FRAME_VIDEO_I || frameType == FrameDLL.FrameDLL.FrameType.FRAME_VIDEO_P)
+            if (frameType == FrameDLL.FrameDLL.FrameType.FRAME_VIDEO_I || frameType == FrameDLL.FrameDLL.FrameType.FRAME_VIDEO_P || frameType == FrameDLL.FrameDLL.FrameType.FRAME_VIDEO_B)
             {
                 FrameDLL.FrameDLL.VideoCodingAlgorithm eAlgorithm = (FrameDLL.FrameDLL.VideoCodingAlgorithm)nAlgorithm;
                 switch (eAlgorithm)
@@ -373,7 +373,7 @@ namespace RenriFen.Tracks
                     }
                 }
             }
-            while (offset < data.Length - 1);
+            while (offset < data.Length - 1 || (tmpFrame != null && offset < data.Length));
             return frames;
         }
 
