@@ -142,11 +142,11 @@ namespace Quasaren.Pos
 
         /// <summary>
         /// Shows the first line's date with the line at Finder; Finder of -1 or less gives "empty",
-        /// and an empty list throws at rec[0].
+        /// and so does an empty or missing list.
         /// </summary>
         public override string ToString()
         {
-            if (rec[0] != null && finder > -1)
+            if (rec != null && rec.Count > 0 && rec[0] != null && finder > -1)
                 return rec[0].Date.ToString() + " -> " + rec[finder].Line;
             else
                 return "empty";
