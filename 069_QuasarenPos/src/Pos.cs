@@ -754,7 +754,9 @@ namespace Quasaren.Pos
                     }
                     catch (System.IO.IOException)
                     {
-                        if (!IsSocketCanRead(listener.Server) || !client.Client.Connected)
+                        TcpClient activeClient = isDefaultInClientMode ? clientForDefault : client;
+                        Socket readSocket = isDefaultInClientMode ? clientForDefault.Client : listener.Server;
+                        if (!IsSocketCanRead(readSocket) || !activeClient.Client.Connected)
                         {
                             if (Quasaren.Common.Root.Setup.PosLogger)
                                 Quasaren.Common.Root.LogSystemObject.AddLogException("Pos:" + Name + " port:" + Lan._Port + " operation: Socket can't read ");
@@ -818,7 +820,7 @@ namespace Quasaren.Pos
                                 uposTab = messageTemp.Split('\r');
                                 try
                                 {
-                                    foreach (var l in uposTab)
+                                    foreach (var l in uposTab.Take(uposTab.Length - 1))
                                         if (l.Length > 1)
                                         {
                                             if (l[0] == '\t')
@@ -828,7 +830,7 @@ namespace Quasaren.Pos
                                         }
                                 }
                                 catch { }
-                                messageTemp = "";
+                                messageTemp = uposTab[uposTab.Length - 1];
                             }
                         }
                         else
@@ -845,6 +847,8 @@ namespace Quasaren.Pos
 
                         if (Quasaren.Common.Root.Setup.PosLogger)
                             Quasaren.Common.Root.LogSystemObject.AddLogException("Pos:" + Name + " port:" + Lan._Port + " operation: Error in connection  exception:" + ex);
+                        if (!(isDefaultInClientMode ? clientForDefault : client).Client.Connected)
+                            return;
                     }
                 }
             }
@@ -1166,7 +1170,7 @@ namespace Quasaren.Pos
 
                     // ANPR-2
                     if (posType == "ANPR-2")
-                        NumberOkChannel = anpr2_Settings.CommunicationSettings.ChannelNumber;
+                        NumberOkChannel = ANPR2_Settings.CommunicationSettings.ChannelNumber;
 
                     List<string> splittedStrings = Pos_engine.ANPRParser_ForSerwer(i, this, NumberOkChannel).Split('\n').ToList();
 
@@ -1209,6 +1213,7 @@ namespace Quasaren.Pos
                 {
                     foreach (Int64 st in StreamId)
                     {
+                        posTextStream = PosTextStream.CreateLiveText(message, IsAnpr);
                         posTextStream.StreamId = (int)st;
                         if (Pos_engine.Instance.PTSQUEUE != null)
                         {
@@ -1474,7 +1479,7 @@ namespace Quasaren.Pos
                             ColorsChoiceParserMethod == 1)
                             return Color.Red;
                         else
-                        if (Quasaren.Pos.PosDevice.Posnet.Posnet.GetFrameType(message) == PosnetFrameType.Unknow && ColorsStornowanie == false &&
+                        if (Quasaren.Pos.PosDevice.Posnet.Posnet.GetFrameType(message) == PosnetFrameType.Unknow && ColorsStornowanie == false && str.Length > 6 &&
                             PosDevice.StaticTools.IsSourceMatchToAnyNumericCondition(str[1], ColorsPLU) &&
                             PosDevice.StaticTools.IsSourceMatchToAnyNumericCondition(PosDevice.StaticTools.ConvertToGrosz(str[5]), ColorsCena) &&
                             PosDevice.StaticTools.IsSourceMatchToAnyNumericCondition(PosDevice.StaticTools.ConvertToGrosz(str[6]), ColorsWartosc) &&
