@@ -320,6 +320,11 @@ namespace Quasaren.Pos.PosDevice
                         country = pom.Substring(pom.IndexOf("=") + 1);
                         mes += Convert.ToChar(5) + pom;
                     }
+                    else if (pom.Contains("Plate="))
+                    {
+                        plate = pom.Replace("Plate=", "");
+                        mes += Convert.ToChar(5) + pom;
+                    }
                     else if (pom.Contains("Text=") && pom[0] == 'T')
                     {
                         plate = pom.Replace("Text=", "");
@@ -456,8 +461,14 @@ namespace Quasaren.Pos.PosDevice
         public override string ToString()
         {
             // ZoneIndex and ChannelIndex are shown one-based, so zone "0" becomes '1'; either
-            // field left empty makes int.Parse throw.
-            return plate?.Replace("'", "''") + "','" + country?.Replace("'", "''") + "','" + TimeStampInMilisecId?.Replace("'", "''") + "'," + NumericLiteral(database) + "," + NumericLiteral(passMode) + ",'" + access?.Replace("'", "''") + "'," + PlateConfidenceInPercent.ToString().Replace(",", ".") + ",'" + (int.Parse(ZoneIndex) + 1).ToString() + "','" + EtalonDescription?.Replace("'", "''") + "','" + (int.Parse(ChannelIndex) + 1).ToString() + "','" + CarDirection?.Replace("'", "''");
+            // field left empty or not a number is written as ''.
+            return plate?.Replace("'", "''") + "','" + country?.Replace("'", "''") + "','" + TimeStampInMilisecId?.Replace("'", "''") + "'," + NumericLiteral(database) + "," + NumericLiteral(passMode) + ",'" + access?.Replace("'", "''") + "'," + PlateConfidenceInPercent.ToString().Replace(",", ".") + ",'" + OneBased(ZoneIndex) + "','" + EtalonDescription?.Replace("'", "''") + "','" + OneBased(ChannelIndex) + "','" + CarDirection?.Replace("'", "''");
+        }
+
+        private static string OneBased(string value)
+        {
+            int number;
+            return int.TryParse(value, out number) ? (number + 1).ToString() : "";
         }
 
         /// <summary>
