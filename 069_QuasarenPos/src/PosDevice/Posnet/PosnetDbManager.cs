@@ -19,6 +19,8 @@ namespace Quasaren.Pos.PosDevice.Posnet
                     string[] parts;
                     foreach (Receipt_line_and_date line in _receipt)
                     {
+                        try
+                        {
                         if (line.Line != "\n")
                         {
                             line.Line = line.Line.Replace(" ", "");
@@ -57,6 +59,10 @@ namespace Quasaren.Pos.PosDevice.Posnet
                                 Pos_engine.Instance.SQLBuffer.Add("INSERT INTO receipt (id,receipt_name,receipt_type, pos_id,pos_name, date_time) VALUES (" + receipt_index.ToString() + ",'" + StaticTexts.text_PosGridSaleDrawer + "',6," + pos.Id.ToString() + ",'" + pos.Name + "','" + line.Date.ToString(StaticTools.FullDateAndTimeFormat) + "')");
                                 PosDB.InsertDataIntoRawLineTable(receipt_index, line.Line, line.Date);
                             }
+                        }
+                        }
+                        catch
+                        {
                         }
                     }
                 }
@@ -118,7 +124,7 @@ namespace Quasaren.Pos.PosDevice.Posnet
                                 parts = line.Line.Replace("'", "''").Split('\t');
                                 if (Posnet.GetFrameType(line.Line) == Posnet.PosnetFrameType.ReceiptSale)
                                 {
-                                    if (_receipt.Count > i && ((Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating1) || (Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating2)))
+                                    if (_receipt.Count > i + 1 && ((Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating1) || (Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating2)))
                                     {
                                         payment_method = pos.receipt[i + 1].Line.Replace("'", "''").Split('\t');
                                         check_report_mark1 = "0";
@@ -146,7 +152,7 @@ namespace Quasaren.Pos.PosDevice.Posnet
                                 }
                                 if (Posnet.GetFrameType(line.Line) == Posnet.PosnetFrameType.ReceiptReversal)
                                 {
-                                    if ((_receipt.Count > i && (Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating1)) || (Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating2))
+                                    if (_receipt.Count > i + 1 && ((Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating1) || (Posnet.GetFrameType(_receipt[i + 1].Line) == Posnet.PosnetFrameType.DiscountOrCoating2)))
                                     {
                                         payment_method = pos.receipt[i + 1].Line.Replace("'", "''").Split('\t');
                                         check_report_mark1 = "0";
