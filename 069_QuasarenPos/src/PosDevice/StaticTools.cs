@@ -206,10 +206,12 @@ namespace Quasaren.Pos.PosDevice
         /// <param name="stream_id">Id kamery</param>
         public static Pos FindPosByStreamId(long stream_id)
         {
-            // Throws when a till has a null StreamId, unlike GetPosFromCamera, which checks for
-            // null. The first till that lists the stream wins.
+            // Tills with a null StreamId are skipped, as in GetPosFromCamera. The first till that
+            // lists the stream wins.
             foreach (var item in Pos_engine.Instance.PosList)
             {
+                if (item.StreamId == null)
+                    continue;
                 foreach (var stream in item.StreamId)
                     if (stream == stream_id)
                         return item;
@@ -408,9 +410,7 @@ namespace Quasaren.Pos.PosDevice
                     pos.Com._StopBits = i.Com._StopBits;
 
                     pos.StreamId = new List<long>();
-                    // Unlike CopyPosObject, this shares the source StreamId list by reference. It
-                    // also leaves the OCR, thermal, ICamera, ServerIp and separator fields of
-                    // existing tills unchanged.
+                    // Unlike CopyPosObject, this shares the source StreamId list by reference.
                     pos.StreamId = i.StreamId;
                     pos.IgnoredList = new List<string>();
                     pos.IgnoredList = i.IgnoredList;
@@ -461,6 +461,46 @@ namespace Quasaren.Pos.PosDevice
                     pos.EventsAnulowanieSprzedazy = i.EventsAnulowanieSprzedazy;
                     pos.EventsWithThisWord = i.EventsWithThisWord;
                     pos.EventsChoiceParserMethod = i.EventsChoiceParserMethod;
+                    if (i.ServerIp != null)
+                        pos.ServerIp = i.ServerIp;
+                    pos.SelectedSeparator = i.SelectedSeparator;
+                    pos.NumberOkChannel = i.NumberOkChannel;
+                    pos.Separator = i.Separator;
+                    pos.ICamera = i.ICamera;
+                    pos.ThermalColorsName = i.ThermalColorsName;
+                    pos.ThermalColorsPrice = i.ThermalColorsPrice;
+                    pos.ThermalColorsCount = i.ThermalColorsCount;
+                    pos.ThermalColorsValue = i.ThermalColorsValue;
+                    pos.ThermalColorsCashier = i.ThermalColorsCashier;
+                    pos.ThermalColorsCashMachine = i.ThermalColorsCashMachine;
+                    pos.ThermalColorsStorno = i.ThermalColorsStorno;
+                    pos.ThermalColorsOperationType = i.ThermalColorsOperationType;
+                    /// OCR
+                    pos.NumberOkColorsPlateValue = i.NumberOkColorsPlateValue;
+                    pos.NumberOkColorsCountryValue = i.NumberOkColorsCountryValue;
+                    pos.NumberOkColorsAllowedValue = i.NumberOkColorsAllowedValue;
+                    pos.NumberOkColorsAccessValue = i.NumberOkColorsAccessValue;
+                    pos.NumberOkColorsDirectionValue = i.NumberOkColorsDirectionValue;
+                    pos.NumberOkColorsEnabledValue = i.NumberOkColorsEnabledValue;
+                    pos.NumberOkPlateText = i.NumberOkPlateText;
+                    pos.NumberOkCountryText = i.NumberOkCountryText;
+                    pos.NumberOkAccessText = i.NumberOkAccessText;
+                    pos.NumberOkDirectionText = i.NumberOkDirectionText;
+                    pos.NumberOkZoneText = i.NumberOkZoneText;
+                    pos.NumberOkDescriptionText = i.NumberOkDescriptionText;
+                    pos.NumberOkStatusText = i.NumberOkStatusText;
+                    pos.NumberOkConfidenceText = i.NumberOkConfidenceText;
+                    pos.NumberOkDateAndTimeText = i.NumberOkDateAndTimeText;
+                    pos.IsDefaultInServerMode = i.IsDefaultInServerMode;
+                    pos.NumberOkPlateSelected = i.NumberOkPlateSelected;
+                    pos.NumberOkCountrySelected = i.NumberOkCountrySelected;
+                    pos.NumberOkAccessSelected = i.NumberOkAccessSelected;
+                    pos.NumberOkDirectionSelected = i.NumberOkDirectionSelected;
+                    pos.NumberOkZoneSelected = i.NumberOkZoneSelected;
+                    pos.NumberOkDescriptionSelected = i.NumberOkDescriptionSelected;
+                    pos.NumberOkStatusSelected = i.NumberOkStatusSelected;
+                    pos.NumberOkConfidenceSelected = i.NumberOkConfidenceSelected;
+                    pos.NumberOkDateAndTimeSelected = i.NumberOkDateAndTimeSelected;
 
                 }
                 else
