@@ -433,7 +433,10 @@ namespace Quasaren.Pos
                         PosAnswerPackage pas = (PosAnswerPackage)answer;
 
                         if (pas == null)
+                        {
                             ResposeFromServerPresent = false;
+                            return;
+                        }
                         else
                             ResposeFromServerPresent = true;
 
@@ -2515,7 +2518,9 @@ namespace Quasaren.Pos
                     }
                     catch (Exception ex)
                     {
-                        if (SQLBuffer.Count > 1000)
+                        if (Instance.pdb != null && Instance.pdb.IsConnected() && SQLBuffer.Count > 0)
+                            SQLBuffer.RemoveAt(0);
+                        else if (SQLBuffer.Count > 1000)
                             SQLBuffer.Clear();
                         if (Root.Setup.PosLogger) Root.LogSystemObject.AddLogException(" operation: SQl buffer limit reached  exception:" + ex?.ToString());
                     }
