@@ -51,7 +51,7 @@ namespace Quasaren.Common
             get { return unixEpoch.AddSeconds(timestamp); }
             set
             {
-                timestamp = (long)(DateTime.UtcNow.Subtract(unixEpoch)).TotalSeconds;
+                timestamp = (long)(value.ToUniversalTime().Subtract(unixEpoch)).TotalSeconds;
             }
         }
         public AnalyticsPacket(int objectID, string type, int channelNumber, string value, string photo, long timestamp)
@@ -152,6 +152,7 @@ namespace Quasaren.Common
             if (indexOfFirstBracket == -1) return "";
 
             int indexOfLastBracket = packetString.IndexOf("}");
+            if (indexOfLastBracket == -1) return "";
             string JsonString = packetString.Substring(indexOfFirstBracket, indexOfLastBracket - indexOfFirstBracket + 1);
 
             if(!withPhoto)
