@@ -12,6 +12,8 @@ namespace Quasaren.Forms.Controls
     public partial class CtrlCamera : UserControl
     {
         protected ICamera cam;
+        private bool settingCheckBoxRec;
+        public event EventHandler CheckBoxRecChanged;
         public CtrlCamera()
         {
             InitializeComponent();
@@ -40,7 +42,12 @@ namespace Quasaren.Forms.Controls
         public bool CheckBoxRec
         {
             get { return toolStripCheckBoxRec.Checked; }
-            set { toolStripCheckBoxRec.Checked = value; }
+            set
+            {
+                settingCheckBoxRec = true;
+                try { toolStripCheckBoxRec.Checked = value; }
+                finally { settingCheckBoxRec = false; }
+            }
         }
 
         public override void Refresh()
@@ -62,10 +69,14 @@ namespace Quasaren.Forms.Controls
 
         private void toolStripCheckBoxRec_CheckedChanged(object sender, EventArgs e)
         {
+            if (settingCheckBoxRec)
+                return;
             // With no camera assigned, a click changes only the box.
             if (cam == null)
                 return;
             cam.RecordingMode = RecMode.FullTime;
+            if (CheckBoxRecChanged != null)
+                CheckBoxRecChanged(this, e);
             OnModifiedByUser(e);
         }
 
