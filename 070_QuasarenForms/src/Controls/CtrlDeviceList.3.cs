@@ -54,9 +54,9 @@ namespace Quasaren.Forms.Controls
                                 return;
                             }
                         }
-                        // Stop is offered only for an enabled camera whose state is neither Empty
-                        // nor Playing; every other state offers Play instead.
-                        if (camera.Enabled && camera.State != ECameraState.Empty && camera.State != ECameraState.Playing) menuItemCameraStop.Visible = true;
+                        // Stop is offered only for an enabled camera whose state is not Empty;
+                        // every other state offers Play instead.
+                        if (camera.Enabled && camera.State != ECameraState.Empty) menuItemCameraStop.Visible = true;
                         else menuItemCameraPlay.Visible = true;
                     }
                 }
