@@ -569,6 +569,8 @@ namespace Quasaren.Forms.Controls
         private void nToolStripMenuItem_SDDownload_Click(object sender, EventArgs e)
         {
             Quasaren.Devices.Solmelio.NVIP_8DN7560HIRH2P dev = SelectedDevice as Quasaren.Devices.Solmelio.NVIP_8DN7560HIRH2P;
+            if (dev == null)
+                return;
 
             if (dev.IsConnected)
             {
