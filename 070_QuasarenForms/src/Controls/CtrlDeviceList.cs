@@ -410,7 +410,7 @@ namespace Quasaren.Forms.Controls
             // selected stream's device is connected. Any null along the login chain counts as not
             // allowed.
             if (SelectedQuasarenStreams?.Count > 0 &&
-                (Quasaren.Common.Root.BaseQuasarenRoot?.UserManager?.CurrentLogin?.User?.OwnerGroup.RemoteConnectionsManagement ?? false))
+                (Quasaren.Common.Root.BaseQuasarenRoot?.UserManager?.CurrentLogin?.User?.OwnerGroup?.RemoteConnectionsManagement ?? false))
             {
                 var conectedServerDevice = SelectedQuasarenStreams?
                             .Where(s => ((DeviceIP)s.Device).IsConnected)
