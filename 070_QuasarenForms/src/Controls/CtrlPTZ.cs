@@ -78,7 +78,8 @@ namespace Quasaren.Forms.Controls
                             IWelrinix cameraWelrinix = (IWelrinix)icamera;
                             // The advanced button is shown only for IWelrinix cameras whose IsWelrinix is
                             // true. Every other camera type hides it.
-                            ctrlConfig5000series.Visible = cameraWelrinix.IsWelrinix;
+                            ctrlConfig5000series.Visible = cameraWelrinix.IsWelrinix
+                                && BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.PtzConfiguration;
                         }
                         else
                         {
@@ -118,8 +119,17 @@ namespace Quasaren.Forms.Controls
         /// </summary>
         private async void UpdateAvailablePresets(ICameraPTZ camPtz)
         {
-            List<string> camPresets = 
-                await System.Threading.Tasks.Task.Run(() => camPtz.GetAvailablePresets());
+            List<string> camPresets;
+            try
+            {
+                camPresets = await System.Threading.Tasks.Task.Run(() => camPtz.GetAvailablePresets());
+            }
+            catch
+            {
+                return;
+            }
+            if (!ReferenceEquals(icamera, camPtz))
+                return;
             // Binding a new list can raise SelectedIndexChanged, and that handler overwrites
             // txtNumber with the first preset's number.
             cbPresets.DataSource = camPresets;
