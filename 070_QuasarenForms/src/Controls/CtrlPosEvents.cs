@@ -178,37 +178,37 @@ namespace Quasaren.Forms.Controls
 
         private void textBoxThermalName_TextChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void textBoxThermalCount_TextChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void textBoxThermalValue_TextChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void textBoxThermalPrice_TextChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void textBoxThermalCashier_TextChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void textBoxThermalCashRegister_TextChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void checkBoxThermalStorno_CheckedChanged(object sender, EventArgs e)
         {
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Quasaren.Forms.Controls
             }
             // Only a user selection notifies the owner; a selection made through SelectedOperation
             // does not. The visibility update above happens in both cases.
-            if (!noEvents) ContentChanged(this, e);
+            if (!noEvents && ContentChanged != null) ContentChanged(this, e);
         }
 
         private void labelThermalActionType_Click(object sender, EventArgs e)
