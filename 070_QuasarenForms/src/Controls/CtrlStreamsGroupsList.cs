@@ -306,7 +306,7 @@ namespace Quasaren.Forms.Controls
                     var group = selectedObject as StreamsGroup;
                     if (group != null)
                     {
-                        StreamViewItem.Visible = Root.AnyFormIsNotNull;
+                        GroupViewItem.Visible = Root.AnyFormIsNotNull;
                         // For a group, the name editor in the toolbar opens with the group's
                         // current name. For a camera, the editor is hidden.
                         AttachGroupSubMenu(); SetGroupNameEditorOn(true, group.Name);
@@ -675,7 +675,7 @@ namespace Quasaren.Forms.Controls
         protected void AttachAlarmSystemMenu()
         {
             cMenu.Items.Add(menuItemDeviceSeparator);
-            cMenu.Items.AddRange(nContextMenuAlarmSystem.Items.Cast<ToolStripItem>().ToArray());
+            cMenu.Items.AddRange(TakeMenuItems(nContextMenuAlarmSystem));
             menuItemDeviceSeparator.Visible = true;
         }
 
@@ -694,7 +694,7 @@ namespace Quasaren.Forms.Controls
             if (Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.AlarmCanReset)
             {
                 cMenu.Items.Add(menuItemDeviceSeparator);
-                cMenu.Items.AddRange(nContextMenuAlarmCentral.Items.Cast<ToolStripItem>().ToArray());
+                cMenu.Items.AddRange(TakeMenuItems(nContextMenuAlarmCentral));
                 menuItemDeviceSeparator.Visible = true;
                 activatePGMToolStripMenuItem.Visible = Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.AlarmOutputsCanChange;
             }
@@ -714,7 +714,7 @@ namespace Quasaren.Forms.Controls
         protected void AttachGroupSubMenu()
         {
             cMenu.Items.Add(menuItemCameraSeparator);
-            cMenu.Items.AddRange(GroupSubMenu.Items.Cast<ToolStripItem>().ToArray());
+            cMenu.Items.AddRange(TakeMenuItems(GroupSubMenu));
             menuItemCameraSeparator.Visible = false;
             menuItemCameraPlay.Visible = false;
             menuItemCameraStop.Visible = false;
@@ -733,7 +733,7 @@ namespace Quasaren.Forms.Controls
         protected void AttachCameraMenu()
         {
             cMenu.Items.Add(menuItemCameraSeparator);
-            cMenu.Items.AddRange(CameraSubMenu.Items.Cast<ToolStripItem>().ToArray());
+            cMenu.Items.AddRange(TakeMenuItems(CameraSubMenu));
             menuItemCameraSeparator.Visible = false;
             menuItemCameraPlay.Visible = false;
             menuItemCameraStop.Visible = false;
@@ -743,7 +743,7 @@ namespace Quasaren.Forms.Controls
             if (Common.Static.Version.TestMode)
             {
                 cMenu.Items.Add(new NToolStripSeparator());
-                cMenu.Items.AddRange(nContextMenuTestCam.Items.Cast<ToolStripItem>().ToArray());
+                cMenu.Items.AddRange(TakeMenuItems(nContextMenuTestCam));
             }
         }
 
@@ -754,14 +754,30 @@ namespace Quasaren.Forms.Controls
             if (Common.Static.Version.TestMode) DetachMenu(nContextMenuTestCam);
         }
 
+        private readonly Dictionary<NContextMenu, ToolStripItem[]> attachedMenuItems = new Dictionary<NContextMenu, ToolStripItem[]>();
+
+        private ToolStripItem[] TakeMenuItems(NContextMenu menu)
+        {
+            var items = menu.Items.Cast<ToolStripItem>().ToArray();
+            if (items.Length > 0) attachedMenuItems[menu] = items;
+            return items;
+        }
+
         /// <summary>
-        /// Takes the menu's items out of cMenu again. The separator added in front of them by the
-        /// Attach methods is removed only when it ends up last in cMenu.
+        /// Takes the menu's items out of cMenu again and returns them to the menu. The separator
+        /// added in front of them by the Attach methods is removed only when it ends up last in cMenu.
         /// </summary>
         protected void DetachMenu(NContextMenu menu)
         {
-            foreach (ToolStripItem item in menu.Items)
-                cMenu.Items.Remove(item);
+            ToolStripItem[] items;
+            if (!attachedMenuItems.TryGetValue(menu, out items))
+                items = menu.Items.Cast<ToolStripItem>().ToArray();
+            foreach (ToolStripItem item in items)
+                if (cMenu.Items.Contains(item))
+                {
+                    cMenu.Items.Remove(item);
+                    menu.Items.Add(item);
+                }
 
             var len = (cMenu).Items.Count;
 
