@@ -221,16 +221,21 @@ namespace Quasaren.Forms.Controls {
             // This indexes items by itemsCopy's positions, so both lists must hold the same number
             // of entries; a shorter items list throws here.
             for(int i = 0; i < itemsCopy.Count; i++) items[i].CopyValuesFrom(itemsCopy[i]);
+            posLineCountTemp = posLineCount1.LineCount;
             return true;
         }
 
         public bool Reset() {
             itemsCopy.Clear();
             if (items != null) {
-                // This adds the same objects from items rather than clones, so after Reset an edit
-                // made in the panel also changes items and IsChanged can no longer see it.
-                foreach (TextBoxConfig t in items) itemsCopy.Add(t);
+                // Each entry is cloned again so edits in the panel change only itemsCopy.
+                foreach (TextBoxConfig t in items) {
+                    TextBoxConfig t1 = new TextBoxConfig();
+                    t1.CopyValuesFrom(t);
+                    itemsCopy.Add(t1);
+                }
             }
+            OnItemsChanged();
             return true;
         }
 
