@@ -53,7 +53,9 @@ namespace Quasaren.Forms.Controls
             {
                 comboBoxScale.Items.Clear();
                 coll = new ElementCollection<TextBoxAnchor>(typeof(TextBoxAnchor));
+                comboBoxScale.SelectedIndexChanged -= comboBoxScale_SelectedIndexChanged;
                 comboBoxScale.DataSource = coll;
+                comboBoxScale.SelectedIndexChanged += comboBoxScale_SelectedIndexChanged;
                 try
                 {
                     if (textOsd != null)
@@ -66,6 +68,8 @@ namespace Quasaren.Forms.Controls
                 // GetTranslateItem maps a TextBoxAnchor value to its translated list entry;
                 // GetItem in comboBoxScale_SelectedIndexChanged maps it back.
                 comboBoxScale.SelectedItem = coll.GetTranslateItem(textOsd.Anchor);
+                numericUpDownPosX.Maximum = 1000;
+                numericUpDownPosY.Maximum = 1000;
                 numericUpDownPosX.Value = (decimal)textOsd.Position.X;
                 numericUpDownPosY.Value = (decimal)textOsd.Position.Y;
                 ctrlSelColorBg.SelectedColor = textOsd.ColorBackground;
