@@ -34,9 +34,8 @@ namespace Quasaren.Forms.Controls
                 textOverlay = value;
                 //Nieskomplikowane, ale konieczne, gdy obiekt archiwizuje
                 //nie ma DataGridView - objekt.. Strachu sie najadlem...^^
-                if ("" != value)
-                    if (DataGridView != null)
-                        DataGridView.InvalidateCell(this);
+                if (DataGridView != null)
+                    DataGridView.InvalidateCell(this);
             }
         }
 
