@@ -75,6 +75,7 @@ namespace Quasaren.Forms.Controls.Playing
 					// Replaces every segment, so states, clicks and hover marks are lost; Id
 					// equals the array index.
 					arrayParts = new BarElement[count];
+					lastPosition = -1;
 
 					for (int i = 0; i < count; i++)
 					{
@@ -489,6 +490,7 @@ namespace Quasaren.Forms.Controls.Playing
 		{
 			if (lastPartClickMouse != null)
 			{
+				lastPartClickMouse.ClickMouse = false;
 				Invalidate(lastPartClickMouse.Rec);
 			}
 		}
