@@ -259,7 +259,7 @@ namespace Quasaren.Forms.Controls.Screenshot
                                 ActiveShot = thumb;
                         }
 
-                        if (flowScreenshots.Controls.Count > 0 && ActiveShot == null)
+                        if (flowScreenshots.Controls.Count > 0 && (ActiveShot == null || !flowScreenshots.Controls.Contains(ActiveShot)))
                             ActiveShot = (CtrlPicThumb)flowScreenshots.Controls[0];
                     }
                 }
@@ -551,8 +551,8 @@ namespace Quasaren.Forms.Controls.Screenshot
         {
             var shots = GetSelectedShots();
             
-            if (shots.Count > 0)
-                SaveScreenshots(shots);
+            if (shots.Count > 0 && !SaveScreenshots(shots))
+                MessageBox.Show(this, "The screenshots could not be saved in: " + PathToSave, "Warning");
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
@@ -574,8 +574,8 @@ namespace Quasaren.Forms.Controls.Screenshot
                     shots.Add(firstShot);
             }
 
-            if (shots.Count > 0)
-                SaveScreenshots(shots);
+            if (shots.Count > 0 && !SaveScreenshots(shots))
+                MessageBox.Show(this, "The screenshots could not be saved in: " + PathToSave, "Warning");
         }
 
         private void textBoxPath_TextChanged(object sender, EventArgs e)
