@@ -908,6 +908,7 @@ namespace Quasaren.Forms.Controls
         public void DivisionSet(WindowParams divisionParams)
         {
             if (divisionParams == null) return;
+            bool wasPlayback = windowsState == VideoWindowState.ShowPlayback;
             // The grid is first put back to live, so the old division's virtual cameras are
             // dropped before the new parameters take over.
             SetAllCamerasAsLive(); 
@@ -943,9 +944,9 @@ namespace Quasaren.Forms.Controls
                     activateCamera(0);
 
 
-                    // Playback is rebuilt for the new cameras; the state was left at playback
-                    // because SetAllCamerasAsLive above runs before it is read here.
-                    if (windowsState == VideoWindowState.ShowPlayback)
+                    // Playback is rebuilt for the new cameras when the state was playback
+                    // before SetAllCamerasAsLive above switched it to live.
+                    if (wasPlayback)
                     {
                         SetAllCamerasAsGlobalPlayback();
                         return;                        
