@@ -302,7 +302,7 @@ namespace Quasaren.Forms
 		{
 			if (textBox_fileName.Text == "")
 			{
-				if (saveFileDialog1.ShowDialog())
+				if (!saveFileDialog1.ShowDialog())
 				{
 					return ;
 				}
