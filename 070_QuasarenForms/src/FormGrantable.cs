@@ -89,15 +89,14 @@ namespace Quasaren.Forms
             {
                 if (Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CurrentGroup != null)
                 {
-                    // Shows the current group in a message box before every grant check.
-                    System.Windows.Forms.MessageBox.Show(Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CurrentGroup.ToString());
+                    // Writes the current group to the debug output before every grant check.
+                    System.Diagnostics.Debug.WriteLine(Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CurrentGroup.ToString());
                 }
                 // If CurrentGroup is null, this throws; the catch then shows the error and denies
                 // the grant.
                 Quasaren.Common.Base.Accounts.Grants grants = Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CurrentGroup.GrantsCategories.GetGrants(GrantCategory);
-                // The lookup uses ReflectionName, not the argument, so every caller is checked
-                // against this form's own assembly-qualified name.
-                return grants.GetGrant(ReflectionName).HaveGrant;
+                // The lookup uses the name passed by the caller.
+                return grants.GetGrant(reflectionName).HaveGrant;
             }
             catch (Exception ex)
             {
