@@ -187,8 +187,9 @@ namespace Quasaren.Forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                NMessageBox.ShowF(ex.Message);
             }
 
             SaerchButtonSetText(StaticTexts.text_PosButtonSearch);
