@@ -80,6 +80,7 @@ namespace Quasaren.Forms
                     // Wyszukiwanie dla ANPR dodatowo spradssza zdanrzenie receipta
                     string ANPRzdanenie;
 
+                    string searchButtonText = ctrlNPictureSearch.Text;
                     ctrlNPictureSearch.Text = StaticTexts.text_posButtonSearchingProgress;
 
                     if (DevType == "NUMBER-OK" || DevType == "ANPR-2")
@@ -119,12 +120,19 @@ namespace Quasaren.Forms
                             ss += " and thermal_sale.towar_storno = '" + checkBoxThermalStorno.Checked.ToString() + "' ";
                             ss += " and thermal_sale.paragon_anulowany = '" + checkBoxThermalCancelation.Checked.ToString() + "' ";
 
-                            if (comboBoxThermalPaymentType.SelectedIndex > 0)
+                            bool payments = comboBoxThermalPaymentType.SelectedIndex > 0;
+                            if (payments)
                             {
                                 ss += "AND  (receipt.id = thermal_platnosci.receipt_id and thermal_platnosci.typ_formy_platnosci = '" + (comboBoxThermalPaymentType.SelectedIndex - 1).ToString() + "') ";
                             }
 
-                            ss += PosDBGueries.SkladniatorLiczbowy("thermal_platnosci.kwota_formy_platnosci", textBoxThermalPaymentValue.Text);
+                            string paymentValue = PosDBGueries.SkladniatorLiczbowy("thermal_platnosci.kwota_formy_platnosci", textBoxThermalPaymentValue.Text);
+                            if (!payments && !string.IsNullOrWhiteSpace(paymentValue))
+                            {
+                                ss += " AND receipt.id = thermal_platnosci.receipt_id ";
+                                payments = true;
+                            }
+                            ss += paymentValue;
 
                             if (comboBoxThermalDiscountType.SelectedIndex > 0)
                             {
@@ -134,7 +142,7 @@ namespace Quasaren.Forms
 
                             querry =
                           "select first " + MaxSearchResults.ToString() + " distinct receipt.id, receipt.receipt_name, receipt.receipt_type, receipt.pos_id, receipt.pos_name, receipt.date_time " +
-                          " from receipt, thermal_sale , thermal_platnosci, thermal_rabaty" +
+                          " from receipt, thermal_sale" + (payments ? ", thermal_platnosci" : "") + (comboBoxThermalDiscountType.SelectedIndex > 0 ? ", thermal_rabaty" : "") +
                           " where  (receipt.pos_id =" + id.ToString() + ") " +
                           "AND  receipt.id = thermal_sale.receipt_id " + ss +
                           " AND receipt.date_time>= '" + dateFrom.ToString("yyyy-MM-dd HH:mm:ss.fff") +
@@ -389,6 +397,7 @@ namespace Quasaren.Forms
                                     catch
                                     {
                                         NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongCashierNumber);
+                                        RestoreSearchControls(searchButtonText);
                                         return;
                                     }
                                 }
@@ -422,6 +431,7 @@ namespace Quasaren.Forms
                                     catch
                                     {
                                         NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongAmount);
+                                        RestoreSearchControls(searchButtonText);
                                         return;
                                     }
                                 }
@@ -471,6 +481,7 @@ namespace Quasaren.Forms
                                     catch
                                     {
                                         NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongAmount);
+                                        RestoreSearchControls(searchButtonText);
                                         return;
                                     }
                                 }
@@ -484,6 +495,7 @@ namespace Quasaren.Forms
                                     catch
                                     {
                                         NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongCashierNumber);
+                                        RestoreSearchControls(searchButtonText);
                                         return;
                                     }
 
@@ -585,6 +597,17 @@ namespace Quasaren.Forms
             Height += 1;
             Validate();
             Refresh();
+        }
+
+        private void RestoreSearchControls(string searchButtonText)
+        {
+            comboBoxPosList.Enabled = true;
+            dateTimePicker1.Enabled = true;
+            dateTimePicker2.Enabled = true;
+            comboBoxSearchRodzajOperacji.Enabled = true;
+            comboBoxThermalActionType.Enabled = true;
+            textBoxWithThisWord.Enabled = true;
+            ctrlNPictureSearch.Text = searchButtonText;
         }
 
         private void UpdateDataGridOnClientThread()
