@@ -111,14 +111,19 @@ namespace Quasaren.Forms
 
         public FormPopUp(System.Drawing.Bitmap image)
         {
-            if (image == null)
-            {
-                new FormPopUp(StaticTexts.text_popupImg);
-                this.Close();
-            }
-
             this.InitializeComponent();
             this.Initialize();
+
+            if (image == null)
+            {
+                System.Windows.Forms.Label secondLine = new System.Windows.Forms.Label();
+                secondLine.Dock = DockStyle.Fill;
+                secondLine.Text = StaticTexts.text_popupImg;
+                this.Controls.Add(secondLine);
+                popupType = FormPopupType.Message;
+                this.TopLevel = true;
+                return;
+            }
 
             System.Windows.Forms.PictureBox img = new System.Windows.Forms.PictureBox();
             img.Location = new System.Drawing.Point(0, 0);
@@ -137,12 +142,13 @@ namespace Quasaren.Forms
 
             if (camera != null)
             {
-                // A disconnected camera gets a message box and an immediate close, but setup still
-                // continues below.
+                // A disconnected camera gets a message box and an immediate close, and setup stops
+                // there.
                 if (camera.State == ECameraState.NotConnected)
                 {
                     NMessageBox.ShowF(text_cameraNotConnected, StaticTexts.text_CaptionInformation);
                     this.Close();
+                    return;
                 }
 
                 this.InitializeComponent();
