@@ -187,10 +187,10 @@ namespace Quasaren.Forms {
                 }
 
 
-                // This accesses VideoPtzControl10 without the null check used just above. The
+                // This reads VideoPtzControl10 only when the PTZ control exists. The
                 // Checked state is set before the Click and CheckedChanged handlers are attached,
                 // so the initial value does not fire CheckedChanged.
-                nToolStripMenuItem_ShowToolBar.Checked = this.VideoPtzControl10.FullscreenToolbar;
+                if (videoPtzControl10 != null) nToolStripMenuItem_ShowToolBar.Checked = this.VideoPtzControl10.FullscreenToolbar;
                 nToolStripMenuItem_ShowToolBar.Text = Quasaren.Common.Static.StaticTexts.text_ShowToolbar;
                 nToolStripMenuItem_ShowToolBar.Click += new EventHandler(nToolStripMenuItem_ShowToolBar_OnClick);
                 nToolStripMenuItem_ShowToolBar.CheckedChanged += new EventHandler(nToolStripMenuItem_ShowToolBar_CheckedChanged);
@@ -259,7 +259,26 @@ namespace Quasaren.Forms {
 
 
             } catch (Exception ex) {
+                try {
+                    if (Quasaren.Common.Root.IsUserLogin) ApplyGroupPermissions();
+                } catch (Exception) {
+                }
             }
+        }
+
+        /// <summary>
+        /// Applies the logged-in user's group permissions to the audio, mic, PTZ, playback and
+        /// screenshot controls.
+        /// </summary>
+        private void ApplyGroupPermissions() {
+            var group = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup;
+            nButtonAudio.Visible = group.AudioActive;
+            nButtonMic.Visible = group.MicActive;
+            ctrlNPictureExtended_PTZ.Visible = group.PtzActive;
+            IsPlaybackActive = group.PlaybackActive;
+            PictureBtn_PlayBack.Visible = IsPlaybackActive;
+            PictureBtn_Live.Visible = IsPlaybackActive;
+            this.btnScreenshot.Enabled = group.Screenshot;
         }
 
 
