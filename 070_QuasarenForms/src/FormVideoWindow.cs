@@ -83,9 +83,9 @@ namespace Quasaren.Forms
 
                     WindowParams window = new WindowParams(Common.Enums.Division.divi1x1);
                     window.Cameras[0].Icamera = cam;
-                    // Runs on a thread-pool thread; exceptions are swallowed, so a failed
-                    // assignment leaves the window without a camera.
-                    form.videoPtzControl1.DivisionSet(window);
+                    // The assignment is marshalled to the UI thread; exceptions are swallowed, so a
+                    // failed assignment leaves the window without a camera.
+                    form.Invoke(new MethodInvoker(() => form.videoPtzControl1.DivisionSet(window)));
                 }
                 catch
                 {
@@ -116,8 +116,8 @@ namespace Quasaren.Forms
                             if (fromFloat != null && !fromFloat.IsDisposed)
                             {
                                 // The window came from a float window shared with other panes, so
-                                // a new float window is created for its pane.
-                                this.DockPanel.FloatWindowFactory.CreateFloatWindow(DockPanel, Pane);
+                                // its pane is docked back there with the saved alignment.
+                                Pane.DockTo(fromFloat, fromFloat.NestedPanes[0], dockInFloatAlign, dockInFloatProportion);
                             }
                             else if (ParentForm is FloatWindow)
                             {
