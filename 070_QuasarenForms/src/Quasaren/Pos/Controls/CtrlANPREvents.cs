@@ -211,12 +211,14 @@ namespace Quasaren.Pos.Controls
         }
 
         /// <summary>
-        /// The getter reads SelectedItem, which is null until an item is chosen, so ToString throws
-        /// if no frame type has been selected.
+        /// The getter reads SelectedItem, which is null until an item is chosen, so the enum's
+        /// default value is returned if no frame type has been selected.
         /// </summary>
         public NumberOkFrameType FrameType
         {
-            get => NumberOkFrameType_ExtensionClass.GetEnum(cbFrameType.SelectedItem.ToString());
+            get => cbFrameType.SelectedItem == null
+                ? default(NumberOkFrameType)
+                : NumberOkFrameType_ExtensionClass.GetEnum(cbFrameType.SelectedItem.ToString());
             set
             {
                 LockEvents = true;
