@@ -14,9 +14,10 @@ namespace Quasaren.Pos.Forms
                     {
                         if (e.RowIndex < 0 || treeGridView1.Rows[e.RowIndex].Cells[0].Value == null) return;
                         bool check = (bool)treeGridView1.Rows[e.RowIndex].Cells[0].Value ? false : true;
-                        if (checkedCamera.Count <= checkedCameraLimit && !check)
+                        if (checkedCamera.Count <= checkedCameraLimit && check)
                             CheckUncheckNode(e.RowIndex, check);
-                        CheckUncheckNode(e.RowIndex, check);
+                        else if (!check)
+                            CheckUncheckNode(e.RowIndex, check);
                     }
                     if (((Pos)lbPosType.SelectedItem).StreamId != null) ((Pos)lbPosType.SelectedItem).StreamId.Clear();
                     else ((Pos)lbPosType.SelectedItem).StreamId = new List<long>();
@@ -224,12 +225,13 @@ namespace Quasaren.Pos.Forms
         }
         private void ctrlNPictureRemove_Click(object sender, EventArgs e)
         {
+            Pos removedPos = (Pos)(lbPosType.SelectedItem);
             if(lbPosType.SelectedItem != null && lbPosType.Items.Count > 0)
-            Pos_current.Remove((Pos)(lbPosType.SelectedItem));
+            Pos_current.Remove(removedPos);
             if (lbPosType.SelectedItem != null && lbPosType.Items.Count > 0)
                 lbPosType.SelectedIndex = 0 ;
-            if (lbPosType.SelectedItem != null && lbPosType.Items.Count > 0)
-                ((Pos)lbPosType.SelectedItem).ClearOSD();
+            if (removedPos != null)
+                removedPos.ClearOSD();
             Refresh_PosList();
         }
 
