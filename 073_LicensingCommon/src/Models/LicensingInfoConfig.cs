@@ -30,7 +30,7 @@ namespace Licensing.Common.Models
             }
             else
             {
-                _hardwareIdProvider.GetHardwareId();
+                _hardwareId = _hardwareIdProvider.GetHardwareId();
             }
         }
 
