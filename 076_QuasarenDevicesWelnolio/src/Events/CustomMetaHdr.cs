@@ -24,7 +24,7 @@ namespace Quasaren.Devices.Welnolio.Events
         int moduleidx;
         int datalen;
 
-        byte[] reserved;
+        byte[] reserved = new byte[16];
 
         public CustomMetaHdr() { }
 
