@@ -66,7 +66,7 @@ namespace Quasaren.Devices.Welnolio.Events
                 iPointArray[i] = p;
                 ++i;
             }
-            return off;
+            return offset + TotalSize;
         }
         /// <summary>
         /// Convert strcuture data to a byte array.
@@ -90,7 +90,7 @@ namespace Quasaren.Devices.Welnolio.Events
             pos += 4;
             SetBytes(iPointNum, ref data, pos);
             pos += 4;
-            for (int i = 0; i < iPointArray.Length; ++i)
+            for (int i = 0; iPointArray != null && i < iPointArray.Length; ++i)
             {
                 SetBytes(iPointArray[i].X, ref data, pos);
                 pos += 4;
