@@ -49,7 +49,7 @@ namespace Quasaren.Devices.Welnolio.IPN
                 foreach (string d in data)
                 {
                     string data_blank_skip = ReplaceNewlines(d, " ");
-                    data_blank_skip = Regex.Replace(data_blank_skip, "[^\\d]", "").TrimStart('0');
+                    data_blank_skip = Regex.Replace(data_blank_skip.Substring(data_blank_skip.IndexOf('=') + 1), "[^\\d]", "").TrimStart('0');
                     results[i] = data_blank_skip;
                     i++;
                 }
