@@ -93,7 +93,7 @@ namespace Quasaren.Devices.Welnolio
 
         protected bool EnableRtspServer(int id)
         {
-            string var = string.Format("Server.RTSP.S0.RTP{1}&enable=yes", id);
+            string var = string.Format("Server.RTSP.S0.RTP{0}&enable=yes", id);
             string req = MakeRequest(this.device, FCGI_PARAM, ACTION_UPDATE, var);
             string rsp = SendRequest(req, new NetworkCredential(this.device.Login, this.device.Password), 1000, null);
             if (!string.IsNullOrEmpty(rsp))
