@@ -106,8 +106,7 @@ namespace Quasaren.Devices.Welnolio
                 {
                     // The base connect runs only for matching units. Any other reply, or an
                     // exception, gives NotSupported.
-                    base.DoConnect();
-                    return ReturnCode.Ok;
+                    return base.DoConnect();
                 }
             }
             catch (Exception ex)
