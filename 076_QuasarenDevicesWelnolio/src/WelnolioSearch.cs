@@ -306,6 +306,7 @@ namespace Quasaren.Devices.Welnolio
 
                         String devName = devFound.Name.ToUpper();
 
+                        this.devices[event_Renamed.Info.Address.ToString()] = devFound;
                         ret = true;
                     }
                     catch (Exception ex) { }
