@@ -41,7 +41,7 @@ public class FileReader
 
     /// <summary>
     /// Follows NextFileIndex links from LastFileIndex and stops once the chain comes back to the
-    /// start index. A chain that never returns to the start keeps looping, and a missing file
+    /// start index or to any file already read. A missing file
     /// throws.
     /// </summary>
     public List<FileHeader> GetHeaderListNext()
@@ -66,7 +66,7 @@ public class FileReader
             header.CurrentIndex = index;
             headers.Add(header);
             index = header.NextFileIndex;
-            if (startIndex == index)
+            if (startIndex == index || headers.Exists(h => h.CurrentIndex == index))
                 break;
             counter++;
         } while (true);
