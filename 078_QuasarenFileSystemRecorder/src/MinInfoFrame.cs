@@ -3,6 +3,7 @@ using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Enums;
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 
@@ -280,6 +281,7 @@ namespace Quasaren.FileSystem.Recorder
 					{
 						ms.Position = 0;
 						BinaryFormatter formatter = new BinaryFormatter();
+						formatter.Binder = new FrameBinder();
 						MinInfoFrame res= formatter.Deserialize(ms) as MinInfoFrame;
 						if (res != null)
 							return res;
@@ -314,6 +316,26 @@ namespace Quasaren.FileSystem.Recorder
 				}
 			}
 			return null;
+		}
+
+		private sealed class FrameBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if (type == null || !IsAllowed(type))
+					throw new SerializationException("Type not allowed: " + typeName);
+				return type;
+			}
+
+			private static bool IsAllowed(Type type)
+			{
+				while (type.IsArray)
+					type = type.GetElementType();
+				return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime)
+					|| type == typeof(TimeSpan) || type == typeof(decimal) || type == typeof(Guid)
+					|| (!type.IsGenericType && type.Namespace != null && type.Namespace.StartsWith("Quasaren.", StringComparison.Ordinal));
+			}
 		}
 
 		public byte[] ToBinary()
