@@ -701,7 +701,10 @@ namespace Quasaren.FileSystem.Recorder
 					}
 					if (df.DataTimeStamp > time)
 						if (df.IsFullFrame)
+						{
+							Position = raw.PositionInFile;
 							break;
+						}
 				}
 				while (df != null);
 				return Position;
@@ -894,7 +897,7 @@ namespace Quasaren.FileSystem.Recorder
 									if (prevItem.DataTimeStamp > timeVideoMax)
 										timeVideoMax = prevItem.DataTimeStamp;
 									prevItem.data = null;
-									FrameInfo fi = new FrameInfo(FrameHeader, prevItem.head, prevItem.DataTimeStamp);
+									FrameInfo fi = new FrameInfo((Header)FrameHeader.Clone(), prevItem.head, prevItem.DataTimeStamp);
 									FrameHeaderList.Add(fi);
 								}
 							}
@@ -902,7 +905,7 @@ namespace Quasaren.FileSystem.Recorder
 							{
 								break;
 							}
-							GetNextFrame();
+							GetNextDataFrame();
 						}
 						while (prevItem != null);
 					}
