@@ -683,8 +683,8 @@ namespace Quasaren.FileSystem.Recorder
 							sortedList2[item2.BeginTime] = item2;
 						}
 						RecLog value2 = sortedList2.Values[0];
-						settings.LastFileIndex = value.BeginFileIndex;
-						RawReader rawReader = new RawReader(PathToDataFileIndex(value.BeginFileIndex));
+						settings.LastFileIndex = value.EndFileIndex;
+						RawReader rawReader = new RawReader(PathToDataFileIndex(value.EndFileIndex));
 						RawFrame rawFrame = rawReader.GetFrame(value.EndFilePosition);
 						// The write position is placed 8192 + 50 bytes past the last logged end,
 						// so the next write goes after that frame's area.
@@ -1530,6 +1530,10 @@ namespace Quasaren.FileSystem.Recorder
 					return flag;
 				}
 				flag = CreateDataFiles(progress, count);
+				if (!flag)
+				{
+					return flag;
+				}
 				CreateLockFile();
 				CreateMessageFile();
 				CreateDataBaseFile();
@@ -1616,8 +1620,12 @@ namespace Quasaren.FileSystem.Recorder
 			string text = RootFolder + "\\" + MessageFileName;
 			if (File.Exists(text))
 			{
-				using StreamReader streamReader = new StreamReader(text);
-				switch (streamReader.BaseStream.ReadByte())
+				int num;
+				using (StreamReader streamReader = new StreamReader(text))
+				{
+					num = streamReader.BaseStream.ReadByte();
+				}
+				switch (num)
 				{
 				case 97:
 					WriteMessageFile(98);
@@ -2439,7 +2447,7 @@ namespace Quasaren.FileSystem.Recorder
 				}
 				num2 = (num2 + 1) % Setting.Count;
 			}
-			while (num2 != Setting.LastFileIndex);
+			while (num2 != num % Setting.Count);
 			return -1;
 		}
 
@@ -4044,7 +4052,7 @@ namespace Quasaren.FileSystem.Recorder
 					dialogResult = NMessageBox.ShowF("IO system error. Do you have try again? ", "Error", NMessageBoxButtons.YesNo);
 				}
 			}
-			while (dialogResult == DialogResult.Yes);
+			while (!successfully && dialogResult == DialogResult.Yes);
 			if (successfully)
 			{
 				// Both neighbours are relinked only after the data file exists, so a failed create
@@ -4200,12 +4208,14 @@ namespace Quasaren.FileSystem.Recorder
 				Setting.Overwriting = false;
 				AllowWriter = true;
 				isChangingSpace = false;
+				return num >= 0;
 			}
 			catch (Exception ex)
 			{
 				Root.LogSystemObject.AddLogException("Fucntion " + ex.TargetSite?.ToString() + "\nRecorder from " + cameraChannel.Device.Name + " -> " + cameraChannel.Name + "\n" + ex.ToString());
+				isChangingSpace = false;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -4358,17 +4368,17 @@ namespace Quasaren.FileSystem.Recorder
 		}
 
 		/// <summary>
-		/// Opening with FileMode.Create truncates the file, so the read hits end of file. Only an
-		/// exception, such as the file being held by an open recorder, returns true.
+		/// The file is opened without truncating it. Only an exception, such as the file being
+		/// held by an open recorder, returns true.
 		/// </summary>
 		public static bool IsLockFolder(string folderName)
 		{
 			string path = folderName + "\\lock.mdat";
 			if (File.Exists(path))
 			{
-				using FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
 				try
 				{
+					using FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite);
 					switch (fileStream.ReadByte())
 					{
 					case 67:
