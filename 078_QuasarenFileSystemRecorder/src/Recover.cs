@@ -16,8 +16,7 @@ namespace Quasaren.FileSystem.Recorder
         System.Threading.Thread thrRecover;
 
         /// <summary>
-        /// This list is never filled by ScanFile, which builds a RecFileInfo and then drops it.
-        /// HeaderFiles therefore stays empty.
+        /// Filled by ScanFile, which adds one RecFileInfo for each file scanned successfully.
         /// </summary>
         System.Collections.Generic.List<Recover.RecFileInfo> headerFiles = new System.Collections.Generic.List<RecFileInfo>();
 
@@ -75,6 +74,7 @@ namespace Quasaren.FileSystem.Recorder
                     if(reader.ScanFile())
                     {
                         recFileInfo.FrameHeaderList.AddRange(reader.FrameHeaderList);
+                        headerFiles.Add(recFileInfo);
                         return true;
                     }
                 }
