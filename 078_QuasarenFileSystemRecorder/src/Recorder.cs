@@ -800,7 +800,8 @@ namespace Quasaren.FileSystem.Recorder
 						recoverFile.Start();
 						cmd.ProgressState = $"Scanning file: {sortedList[key]}";
 						double progressValue = cmd.ProgressValue;
-						while (recoverFile.Progress < 100.0)
+						// A scan that ends in Error stops running without reaching 100.
+						while (recoverFile.IsRunning && recoverFile.Progress < 100.0)
 						{
 							cmd.ProgressValue = progressValue + num3 * recoverFile.Progress / 100.0;
 							Thread.Sleep(100);

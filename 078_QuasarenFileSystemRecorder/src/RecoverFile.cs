@@ -199,7 +199,7 @@ namespace Quasaren.FileSystem.Recorder
         /// <summary>
         /// Init opens the file. Scanning reads one frame per pass until GetNextFrame returns null,
         /// then moves to Ready. Ready clears isRun, which ends the thread. An exception waits 300
-        /// ms and retries the same state, so a frame that always throws loops until Stop.
+        /// ms and moves to Error, which also clears isRun and ends the thread.
         /// </summary>
         void Scanning()
         {
@@ -239,8 +239,8 @@ namespace Quasaren.FileSystem.Recorder
                                 FrameHeaderList.Add(fi);
                                 OnNewFrameFound(new FrameEventArgs(fi));
                                 // The position is advanced only after the frame is recorded and
-                                // handlers have run. If anything earlier throws, the same frame is
-                                // read again.
+                                // handlers have run. If anything earlier throws, the scan moves
+                                // to Error.
                                 raw.UpdatePositionToNextFrame(rf);
                             }
                             else
@@ -255,6 +255,9 @@ namespace Quasaren.FileSystem.Recorder
                             // it may still be called.
                             isRun = false;
                             break;
+                        case ScanState.Error:
+                            isRun = false;
+                            break;
                         default:
                             System.Threading.Thread.Sleep(20);
                             break;
@@ -263,6 +266,7 @@ namespace Quasaren.FileSystem.Recorder
                 catch (System.Exception)
                 {
                     System.Threading.Thread.Sleep(300);
+                    State = ScanState.Error;
                 }
             }
         }
