@@ -198,7 +198,7 @@ namespace Quasaren.Common.Base
                 return true;
             else if (TypeUrl == "http" && Port == 80)
                 return true;
-            else if (TypeUrl == "https" && Port == 8080)
+            else if (TypeUrl == "https" && Port == 443)
                 return true;
             return false;
         }
@@ -343,8 +343,14 @@ namespace Quasaren.Common.Base
             
             if (hostEntry != null)
             {
-                SetAddress(hostEntry.AddressList[0].GetAddressBytes());
-                return true;
+                foreach (IPAddress ip in hostEntry.AddressList)
+                {
+                    if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                    {
+                        SetAddress(ip.GetAddressBytes());
+                        return true;
+                    }
+                }
             }
             
             this.SetAddress(new Byte[] { 0, 0, 0, 0 });
