@@ -115,13 +115,16 @@ namespace Quasaren.Common.Base.DIO
         /// <returns> True if it was cleared. False - timeout is not reached or timeout is disabled.</returns>
         public bool ValueUpdate_Timeout()
         {
-            // Only clears a value that is set; once the timeout has passed, Value = false raises
-            // OnValueChanged.
+            // Only clears a value that is set; once the timeout has passed, the stored flag is
+            // cleared and OnValueChanged is raised.
             if (Timeout > 0
                 && value && //если DIO включен
                 lastOnStamp.IsTimeout(Timeout))
             {//Если timeout сброса DI истек
-                Value = false;
+                this.value = false;
+                valueOnCount = 0;
+                OnValueChanged(new EventArgs());
+                lastValueSetStamp = DateTime.Now;
                 return true;
             }
             return false;
@@ -134,11 +137,11 @@ namespace Quasaren.Common.Base.DIO
         {
             get
             {
-                // With a timeout, the reported state comes only from when the point last switched
-                // on, not from the stored flag.
+                // With a timeout, the reported state comes from the stored flag and from when the
+                // point last switched on.
                 if (Timeout > 0)
                 {
-                    return !lastOnStamp.IsTimeout(Timeout);
+                    return value && !lastOnStamp.IsTimeout(Timeout);
                 }
                 else
                     return value;
