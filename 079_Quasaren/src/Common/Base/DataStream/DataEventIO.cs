@@ -114,6 +114,7 @@ namespace Quasaren.Common.Base.DataStream
 
         public override byte[] ToArray()
         {
+            dataLength = COUNT_SIZE + Count;
             byte[] dataBase = base.ToArray();
             byte[] data;
 
@@ -122,8 +123,7 @@ namespace Quasaren.Common.Base.DataStream
                 ioCount = ios.Count;
 
             // Five header bytes, one count byte and one byte per I/O; two I/Os give eight bytes.
-            // dataLength is set before writing, but base.ToArray above has already read the old
-            // value.
+            // dataLength is set before base.ToArray above reads it.
             data = new byte[DATA_IO_LENGHT + ioCount];
             dataLength = COUNT_SIZE + ioCount;
             Array.Copy(dataBase, data, dataBase.Length);
