@@ -28,8 +28,8 @@ namespace Quasaren.Common.Base.DataStream
         #region public methods
         public static DataFrame CreateEvent(FrameType type)
         {
-            // The type argument is not used; the event header keeps its own default frame type.
-            return new DataFrame(new HeadFrameEvent(), null);
+            // The event header carries the requested frame type.
+            return new DataFrame(new HeadFrameEvent() { FrameType = type }, null);
         }
 
         /// <summary>
