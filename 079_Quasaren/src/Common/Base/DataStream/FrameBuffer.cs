@@ -88,8 +88,9 @@ namespace Quasaren.Common.Base.DataStream
       {
         // _timeFirstFrame is MinValue until the first frame and after ResetFPS, so the elapsed
         // time is zero then.
-        if (_timeFirstFrame > DateTime.MinValue) {
-          return CurrentTime - _timeFirstFrame;
+        var current = CurrentTime;
+        if (_timeFirstFrame > DateTime.MinValue && current > DateTime.MinValue) {
+          return current - _timeFirstFrame;
         }
 
         return TimeSpan.Zero;
@@ -265,9 +266,8 @@ namespace Quasaren.Common.Base.DataStream
           }
         }
 
-        // The lock object changes here, so threads already waiting on the old queue are not
-        // excluded from the new one.
-        _buffer = cleanBuffer; //назначаем новый буфер
+        // The kept frames are moved back into the same queue, so the lock object stays the same.
+        foreach (var item in cleanBuffer) _buffer.Enqueue(item); //назначаем новый буфер
       }
     }
 
