@@ -606,15 +606,18 @@ namespace Quasaren.Common.Base.DataStream
         /// </summary>
         public void Clear()
         {
-            // The event queue is not emptied here, unlike video and audio.
-            IsReady = false;
-            _videoBuffer.Clear();
-            _audioBuffer.Clear();
-            _timestampSlowDown = DateTime.MinValue;
-            _timestampSpeedUp = DateTime.MinValue;
-            _streamTime = _startTime;
-            _timestampReset = DateTime.Now;
-            _loadAverage.Reset();
+            lock (_syncBuffer)
+            {
+                // The event queue is not emptied here, unlike video and audio.
+                IsReady = false;
+                _videoBuffer.Clear();
+                _audioBuffer.Clear();
+                _timestampSlowDown = DateTime.MinValue;
+                _timestampSpeedUp = DateTime.MinValue;
+                _streamTime = _startTime;
+                _timestampReset = DateTime.Now;
+                _loadAverage.Reset();
+            }
         }
     }
 }
