@@ -189,12 +189,14 @@ namespace Quasaren.Common.Base.Fisheye
         }
 
         /// <summary>
-        /// Projection and Mount are not passed to the struct here, so the bytes carry their default
-        /// values, while FromBinary does read both back.
+        /// Projection and Mount are set on the struct after construction, and FromBinary reads
+        /// both back.
         /// </summary>
         public byte[] ToBinary()
         {
             FisheyeParametersQUASAREN fPar = new FisheyeParametersQUASAREN(Width, Height, CenterX, CenterY, Diameter, FocalLength);
+            fPar.Projection = Projection;
+            fPar.Mount = Mount;
             return Serialize.StructureToByteArray(fPar);
         }
 
