@@ -130,10 +130,11 @@ namespace Quasaren.Common.Base.Motion
                     if(len > 0 && (regionoffset + len) <= data.Length)
                     {
                         name = Encoding.ASCII.GetString(data, regionoffset, len);
+                        regionoffset += len;
                     }
                 }
 
-                // The count covers the length byte but not the name characters.
+                // The count covers the length byte and the name characters.
                 return regionoffset - offset;
             }
 
