@@ -123,11 +123,12 @@ namespace Quasaren.Common.Base.Recorder
         public void SetAll(MinSecDetail.SecDetail secInfo)
         {
             byte val = secInfo.ToByte();
-            // Writes the bytes only; a Minute cache already built keeps its old values.
+            // Writes the bytes, then drops the Minute cache so it is rebuilt from them.
             for (int i = 0; i < Seconds.Length; i++)
             {
                 Seconds[i] = val;
             }
+            minutes = null;
             if (val != 0)
                 isLoaded = true;
         }
