@@ -25,8 +25,7 @@ namespace Quasaren.Common.Base.Recorder
                 lock (this)
                 {
                     hours = value;
-                    if (hours?.FirstOrDefault(h => h.CheckIsEmpty() == false) != null)
-                        HasData = true;
+                    HasData = hours?.FirstOrDefault(h => h.CheckIsEmpty() == false) != null;
                 }
             }
         }
