@@ -17,7 +17,7 @@ namespace Quasaren.Common.Base
             if (string.IsNullOrWhiteSpace(url))
                 throw new ArgumentException("URL cannot be null or empty.", nameof(url));
 
-            bool hasScheme = Uri.TryCreate(url, UriKind.Absolute, out Uri parsedUri);
+            bool hasScheme = Uri.TryCreate(url, UriKind.Absolute, out Uri parsedUri) && url.Contains("://");
             if (!hasScheme && !Uri.TryCreate("dummy://" + url, UriKind.Absolute, out parsedUri))
             {
                 throw new UriFormatException("Invalid URL.");
