@@ -160,7 +160,7 @@ namespace Quasaren.Common.Calculate
         public static bool ContainsFreeSpaceGB(string driveName, long freeSpace = 1)
         {
             var fs = GetTotalFreeSpace(driveName);
-            if (fs >= 0 && fs > freeSpace * 0x100000)
+            if (fs >= 0 && fs > freeSpace * OneGigaByte)
             {
                 return true;
             }
