@@ -358,6 +358,7 @@ namespace Quasaren.Common
             {
                 string configDir = Path.GetDirectoryName(filename);
                 string file = Path.GetFileNameWithoutExtension(filename) + ".json";
+                configDir = GetAbsoluteConfigDir(configDir);
 
                 if (string.IsNullOrEmpty(configDir))
                 {
@@ -591,21 +592,21 @@ namespace Quasaren.Common
                                     config = JsonSerializer.Deserialize<T>(stream, options);
                                 }
                             }
-                            // Backup handling runs before the null check, so a file holding JSON
-                            // "null" still refreshes or restores the backup and then falls through
-                            // to the ".tmp" attempt.
-                            if (isBackup == true)
-                            {
-                                Log.Error("Warning! Configuration restored: " + filename);
-                                RestoreBackupFile(filename);
-                            }
-                            else if(_createBackup)
-                            {
-                                MakeFileBackup(filename);
-                            }
-
+                            // Backup handling runs only after a non-null result, so a file holding
+                            // JSON "null" leaves the backup untouched and falls through to the
+                            // ".tmp" attempt.
                             if (config != null)
                             {
+                                if (isBackup == true)
+                                {
+                                    Log.Error("Warning! Configuration restored: " + filename);
+                                    RestoreBackupFile(filename);
+                                }
+                                else if(_createBackup)
+                                {
+                                    MakeFileBackup(filename);
+                                }
+
                                 return true;
                             }
                         }
