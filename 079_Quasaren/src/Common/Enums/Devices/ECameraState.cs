@@ -11,7 +11,7 @@ namespace Quasaren.Common.Enums.Devices
 
         public static bool IsStoppedOrLoast(this ECameraState state)
         {
-            return state == ECameraState.Live || state == ECameraState.LiveLost;
+            return state == ECameraState.Stopped || state == ECameraState.LiveLost;
         }
 
         public static bool IsPlaybackRun(this ECameraState state)
