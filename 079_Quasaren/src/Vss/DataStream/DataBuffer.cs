@@ -345,7 +345,7 @@ namespace Quasaren.Vss.DataStream
                 NextFrame = lastAdd;
                 return default(T);
             }
-            else if (Math.Abs(nrFrame - lastAdd) > bufforSize)
+            else if (Math.Abs(nrFrame - lastAdd) >= bufforSize)
             {
                 //buufor contains out of data range
                 NextFrame = lastAdd;
@@ -403,6 +403,8 @@ namespace Quasaren.Vss.DataStream
         /// <returns>Returns last stored frame, or default if no frames found</returns>
         public T GetLastFrame()
         {
+            if (lastAddFrame < 0)
+                return default(T);
             int index = lastAddFrame % bufforSize;
             lastGetFrame = lastAddFrame;
             return buffor[index];
