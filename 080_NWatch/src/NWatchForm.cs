@@ -384,14 +384,14 @@ namespace NWatch
                 }
 
                 CheckProcesses();
-                // The application is only started if no matching process is running. Otherwise,
-                // the watchdog attaches to the existing one and simply starts the timer.
+                // The application is only started if no matching process is running. If one is
+                // running, the watchdog attaches to it and simply starts the timer.
                 if (config.StartQUASAREN && quasaRenProcessId == 0)
                 {
                     QUASARENAppState = AppState.Starting;
                     StartApplicationAgain();
                 }
-                else
+                else if (quasaRenProcessId != 0)
                 {
                     timer.Enabled = true;
                 }
