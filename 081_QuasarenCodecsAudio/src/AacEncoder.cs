@@ -49,6 +49,9 @@ namespace Quasaren.Codecs.Audio {
 
                     IMFAttributesExtensions.SetUINT32(availableType, MFAttributesClsid.MF_MT_AUDIO_SAMPLES_PER_SECOND, (uint)OutputFormat.SampleRate);
                     IMFAttributesExtensions.SetUINT32(availableType, MFAttributesClsid.MF_MT_AUDIO_NUM_CHANNELS, (uint)OutputFormat.Channels);
+                    // The encoder takes only 12000, 16000, 20000 or 24000 bytes per second (96 to 192
+                    // kbps), so the nearest of these to the asked bitrate is set.
+                    IMFAttributesExtensions.SetUINT32(availableType, MFAttributesClsid.MF_MT_AUDIO_AVG_BYTES_PER_SECOND, (uint)new[] { 12000, 16000, 20000, 24000 }.OrderBy(b => Math.Abs(b - bitrate / 8)).First());
 
                     // The first AAC type that the encoder accepts is kept; any type that is
                     // rejected or is not AAC is released at once so no COM reference leaks while
@@ -294,15 +297,21 @@ namespace Quasaren.Codecs.Audio {
         {
             inputBuffer.AddRange(pcmChunk);
 
-            if (inputBuffer.Count >= sampleSize)
+            List<byte> output = null;
+            while (inputBuffer.Count >= sampleSize)
             {
-                // Only one frame is taken per call even if more is buffered; the rest stays queued
-                // for the next call, and null means no full frame was ready.
+                // Every full frame buffered is encoded; a partial remainder stays queued for the
+                // next call, and null means no encoded output was produced.
                 byte[] frame = inputBuffer.Take(sampleSize).ToArray();
                 inputBuffer.RemoveRange(0, sampleSize);
-                return EncodeFrame(frame);
+                byte[] encoded = EncodeFrame(frame);
+                if (encoded != null)
+                {
+                    if (output == null) output = new List<byte>();
+                    output.AddRange(encoded);
+                }
             }
-            return null;
+            return output?.ToArray();
         }
 
         private byte[] EncodeFrame(byte[] pcmSample)
@@ -437,13 +446,13 @@ namespace Quasaren.Codecs.Audio {
                     if (ch != (uint)channels) continue;
 
                     // An exact match on rate and bit depth wins at once; otherwise the first type
-                    // that meets or exceeds both is kept. The result always reports mono, whatever
-                    // the channel argument.
+                    // that meets or exceeds both is kept. The result reports the channel count of
+                    // the matched type.
                     if ((int)sr == desiredSampleRate && (int)bits == desiredBitsPerSample)
-                        return new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = (int)bits, Channels = 1 };
+                        return new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = (int)bits, Channels = (int)ch };
 
                     if ((int)sr >= desiredSampleRate && (int)bits >= desiredBitsPerSample && best == null)
-                        best = new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = (int)bits, Channels = 1 };
+                        best = new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = (int)bits, Channels = (int)ch };
                 }
                 finally { Marshal.ReleaseComObject(t); }
             }
@@ -466,7 +475,7 @@ namespace Quasaren.Codecs.Audio {
         /// if unavailable, it will choose the next highest supported rate.</param>
         /// <param name="desiredBitsPerSample">The preferred number of bits per sample for the audio output. If an exact match is not found, the method will
         /// select a format with a higher bit depth if available.</param>
-        /// <param name="channels">The number of audio channels for the output. Currently, only mono (1 channel) is supported.</param>
+        /// <param name="channels">The number of audio channels for the output. Only formats matching this channel count are considered.</param>
         /// <returns>An AudioFormatInfo structure containing the sample rate, bit depth, and channel count of the best matching
         /// AAC raw (payload=0) output format supported by the encoder.</returns>
         /// <exception cref="ArgumentNullException">Thrown if the encoder parameter is null.</exception>
@@ -506,14 +515,14 @@ namespace Quasaren.Codecs.Audio {
                     // Full match (usually it will be bits = 0)
                     if ((int)sr == desiredSampleRate && bitsOk)
                     {
-                        return new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = foundBits, Channels = 1 };
+                        return new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = foundBits, Channels = (int)ch };
                     }
 
                     // sr >= desired, and bits >= desired or bits not set
                     if ((int)sr >= desiredSampleRate && (!hasBits || foundBits >= desiredBitsPerSample))
                     {
                         if (best == null)
-                            best = new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = foundBits, Channels = 1 };
+                            best = new AudioFormatInfo { SampleRate = (int)sr, BitsPerSample = foundBits, Channels = (int)ch };
                     }
                 }
                 finally { Marshal.ReleaseComObject(t); }
@@ -531,9 +540,9 @@ namespace Quasaren.Codecs.Audio {
         public int SampleRate;
         public int BitsPerSample;
         /// <summary>
-        /// Both finders always store 1 here.
+        /// Both finders store the channel count of the matched type here.
         /// </summary>
-        public int Channels;  // <- always 1!
+        public int Channels;  // <- channel count of the matched type
         public override string ToString() => $"{SampleRate} Hz, {BitsPerSample} bit, {Channels} ch";
     }
 
