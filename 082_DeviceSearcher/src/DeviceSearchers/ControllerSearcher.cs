@@ -132,6 +132,10 @@ namespace DeviceSearcher.DeviceSearchers
                                     catch (Exception ex)
                                     {
                                         Debug.WriteLine(ex.Message);
+                                        if (_udpClient != null)
+                                        {
+                                            _udpClient.Close(); _udpClient = null;
+                                        }
                                         // The break leaves the remaining addresses of this
                                         // interface untried and moves on to the next interface.
                                         break;
@@ -143,7 +147,7 @@ namespace DeviceSearcher.DeviceSearchers
 
                     _isStop = true;
                     // FoundDevices is never cleared, so it accumulates results across calls.
-                    return FoundDevices;
+                    return IP == null ? FoundDevices : new List<IFoundedNetworkDevice>();
                 }
             }
             catch (Exception ex)
