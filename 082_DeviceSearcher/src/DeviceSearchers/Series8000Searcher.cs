@@ -50,8 +50,8 @@ namespace DeviceSearcher.DeviceSearchers
 
             InitDeviceTypeList();
 
-            // Discovery is set up once in the constructor; once Stop sets searchHandler to 0,
-            // Start passes a zero handle.
+            // Discovery is set up in the constructor; once Stop sets searchHandler to 0,
+            // Start sets it up again.
             CMS_DeviceDiscovery_Init(ref searchHandler, ref networkAddress, ref deviceTypeList, true, 10);
             CMS_DeviceDiscovery_SetDeviceCallback(searchHandler, DeviceCallback, ref userData);
         }
@@ -162,6 +162,11 @@ namespace DeviceSearcher.DeviceSearchers
             {
                 // The lock keeps Start and Stop from running at the same time on the shared
                 // handle.
+                if (searchHandler == 0)
+                {
+                    CMS_DeviceDiscovery_Init(ref searchHandler, ref networkAddress, ref deviceTypeList, true, 10);
+                    CMS_DeviceDiscovery_SetDeviceCallback(searchHandler, DeviceCallback, ref userData);
+                }
                 CMS_DeviceDiscovery_Start(searchHandler);
 
                 //Spuštěno
