@@ -127,7 +127,7 @@ namespace DatExport_Engine
             wndHandle = handle;
 
             // Only a false result is logged as Export_Failed; an exception inside ExportProcess is
-            // caught there and still yields true.
+            // caught there and yields false.
             if (!this.ExportProcess())
             {
                 LogSystemObject.AddLogDevice(
@@ -197,6 +197,7 @@ namespace DatExport_Engine
             catch (Exception ex)
             {
                 string errorMessage = ex.Message;
+                return false;
 
                
             }
