@@ -90,6 +90,7 @@ namespace NvrRs
                     if (df.DataTimeStamp >= LastVideFrameTimeStamp)
                     {
                         // Frames arriving while the buffer is full are discarded, not queued.
+                        lock (Buffer)
                         if (!BufferIsFull())
                         {
                             switch (df.head.StreamType)
@@ -130,6 +131,7 @@ namespace NvrRs
             try
             {
                 // reached critical Size
+                lock (Buffer)
                 if (BufferReachedCriticalSize())
                     Buffer.Clear();
                 // At 50 frames or fewer a new session is asked for, resuming at the last video
@@ -137,6 +139,7 @@ namespace NvrRs
                 if (BufferReachedMinimumSize())
                     deviceRs.Playback.CreatePlaybackSession(AddFrameToBuffer, channel.Index, LastVideFrameTimeStamp, this);
 
+                lock (Buffer)
                 if (Buffer.Count > 0)
                 {
                     var frame = Buffer[0];
@@ -312,6 +315,7 @@ namespace NvrRs
 
             // Release All session
             deviceRs.Playback.ReleasePlaybackSession(this);
+            lock (Buffer)
             Buffer.Clear();
             // The seek time is also the drop threshold: earlier frames are ignored from now on.
             LastVideFrameTimeStamp = new DateTime(selectDay.Year, selectDay.Month, selectDay.Day, hour, min, sec);
