@@ -182,13 +182,24 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Common
         /// </summary>
         public void Save()
         {
-            for (int i = 0; i < this.treeGridView1.Rows.Count; i++)
+            foreach (Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridNode node in this.treeGridView1.Nodes)
             {
-                if (this.treeGridView1.Rows[i] is Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes.CameraNode)
-                {
-                    Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes.CameraNode cn = (Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes.CameraNode)this.treeGridView1.Rows[i];
-                    cn.Save();
-                }
+                SaveNode(node);
+            }
+        }
+
+        /// <summary>
+        /// Snima cvor i sve njegove podcvorove
+        /// </summary>
+        /// <param name="node"></param>
+        private void SaveNode(Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridNode node)
+        {
+            Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes.CameraNode cn = node as Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes.CameraNode;
+            if (cn != null)
+                cn.Save();
+            foreach (Quasaren.Forms.FenvaZa.Controls.TreeGrid.TreeGridNode child in node.Nodes)
+            {
+                SaveNode(child);
             }
         }
 
@@ -208,7 +219,7 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Common
             lock (treeGridView1)
             {
                 // Rows holds only the rows shown in the grid, so camera nodes under a collapsed
-                // device are not refreshed or saved by these loops.
+                // device are not refreshed by this loop.
                 for (int i = 0; i < this.treeGridView1.Rows.Count; i++)
                 {
                     if (this.treeGridView1.Rows[i] is Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes.CameraNode)
