@@ -26,9 +26,9 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Forms
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Cancel closes the dialog but does not set Abort, so work polling Abort keeps
-            // running.
+            // Cancel sets Abort so work polling Abort stops, then closes the dialog.
             isCancel = true;
+            abort = true;
             this.Close();
         }
 
