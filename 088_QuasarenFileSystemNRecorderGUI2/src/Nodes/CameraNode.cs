@@ -1247,7 +1247,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
         /// </summary>
         public bool DeleteRecord()
         {
-            Cells[DeviceListRecorder2.COLUMN_SIZE].Value = 0;
+            Cells[DeviceListRecorder2.COLUMN_SIZE].Value = 0.0;
             leaveRecord = false;
             return true;
         }
