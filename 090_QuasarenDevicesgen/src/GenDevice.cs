@@ -229,6 +229,8 @@ namespace Quasaren.Devices.gen
                     else
                     {
                         s = sr.ReadLine();
+                        if (s == null)
+                            throw new IOException();
                         bool b = false;
                         if (!string.IsNullOrEmpty(s))
                         {
@@ -316,11 +318,11 @@ namespace Quasaren.Devices.gen
         public override bool SetOutputOnDevice(int ch, bool state)
         {
             string answer = string.Empty;
-            SendPacket(HttpAPI.MakeAddressUrl(Address.GetIP(), (uint)WWWPort) + "/httpapi/SetState?"
+            bool sent = SendPacket(HttpAPI.MakeAddressUrl(Address.GetIP(), (uint)WWWPort) + "/httpapi/SetState?"
                                             + "action=setoutput"
                                             + "&OUT_ALARM" + ch.ToString() + "=" + (Convert.ToInt16(state)).ToString()
             , ref answer);
-            return true;
+            return sent;
         }
 
         protected override void Dispose(bool disposing)
