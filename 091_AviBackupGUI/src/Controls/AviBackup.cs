@@ -723,7 +723,7 @@ namespace AviBackup_GUI.Controls
                                     QuasarenStream quasarenCam = nodeCam.Camera as QuasarenStream;
                                     bool exportVideo = ExportAudioVideoOptions == AviExport2.ExportStreamType.AudioAndVideo || ExportAudioVideoOptions == AviExport2.ExportStreamType.OnlyVideo;
                                     bool exportAudio = ExportAudioVideoOptions == AviExport2.ExportStreamType.AudioAndVideo || ExportAudioVideoOptions == AviExport2.ExportStreamType.OnlyAudio;
-                                    bool exportTransaction = Root.PosssEngine.ExportIsTransactionExport();
+                                    bool exportTransaction = Root.PosssEngine != null && Root.PosssEngine.ExportIsTransactionExport();
                                     int maxSize = MaxFileSize;
                                     // The range is sent as a start time plus a whole number of
                                     // seconds, so fractions are dropped. For example, from
@@ -759,7 +759,7 @@ namespace AviBackup_GUI.Controls
 
                                             if (tempExport != null)
                                             {                                            
-                                                remoteExport.State = tempExport.State;
+                                                localExport.State = tempExport.State;
 
                                                 if (tempExport.State == ExportDataState.InProgress)
                                                 {
@@ -767,12 +767,12 @@ namespace AviBackup_GUI.Controls
                                                     // successful progress poll, for as long as the
                                                     // server job is running.
                                                     quasarenCam.Device.SetDeviceInUseTimeStamp();
-                                                    remoteExport.Progress = tempExport.Progress;
+                                                    localExport.Progress = tempExport.Progress;
                                                 }
                                                 else if (tempExport.State == ExportDataState.Finished)
                                                 {
                                                     _success = true;
-                                                    remoteExport.Progress = 100;
+                                                    localExport.Progress = 100;
 
                                                     // add download task
                                                     ExportDataListResponse remFiles = quasarenCam.Device.GetAviList(new ExportDataListRequest(tempExport.IdentificationName));
@@ -792,7 +792,7 @@ namespace AviBackup_GUI.Controls
                                                 }
                                                 else if (tempExport.State != ExportDataState.Started)
                                                 {
-                                                    remoteExport.Message = tempExport.Message;
+                                                    localExport.Message = tempExport.Message;
                                                     break;
                                                 }
                                             }
@@ -866,6 +866,7 @@ namespace AviBackup_GUI.Controls
                 }
                 catch (Exception ex)
                 {
+                    _success = false;
                 }
             }
 
@@ -1106,8 +1107,8 @@ namespace AviBackup_GUI.Controls
             else
             {
                 // Clearing work makes the server polling loop cancel. A local export is stopped,
-                // then the thread gets 10 s to finish before being interrupted from a pool thread,
-                // so the UI is not blocked further.
+                // then a pool thread gives the worker 10 s to finish before interrupting it, so
+                // the UI is not blocked.
                 this.work = false;
                 try
                 {
@@ -1115,10 +1116,14 @@ namespace AviBackup_GUI.Controls
                     {
                         avi.StopExport();
 
-                        if (this.thr != null)
+                        var worker = this.thr;
+                        if (worker != null)
                         {
-                            if (!thr.Join(10000))
-                                Task.Run(new Action(() => AbortThread()));
+                            Task.Run(new Action(() =>
+                            {
+                                if (!worker.Join(10000))
+                                    AbortThread();
+                            }));
                         }
                     }
                 }
