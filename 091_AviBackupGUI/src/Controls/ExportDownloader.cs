@@ -89,9 +89,9 @@ namespace AviBackup_GUI.Controls
             // overlap the next tick; it is re-enabled at the end.
             timer.Enabled = false;
 
+            long remainSeconds = 0;
             try
             {
-                long remainSeconds = 0;
                 // Remaining time is truncated to whole seconds, so the final fraction of a second
                 // already counts as zero and triggers the resume branch.
                 if (DateTime.Now < timeToStartDownload)
@@ -143,7 +143,14 @@ namespace AviBackup_GUI.Controls
 
             // A start time of DateTime.MinValue leaves the timer disabled, which stops the
             // countdown without detaching the handler.
-            if(timeToStartDownload != DateTime.MinValue)
+            if (remainSeconds <= 0)
+            {
+                timer.Tick -= timerDownload_Tick;
+                timer.Dispose();
+                if (timerDownload == timer)
+                    timerDownload = null;
+            }
+            else if(timeToStartDownload != DateTime.MinValue)
                 timer.Enabled = true;
         }
 
@@ -175,6 +182,7 @@ namespace AviBackup_GUI.Controls
                                 if (export != null && export.Task != task)
                                 {
                                     flowLayoutPanel1.Controls.Remove(export);
+                                    export = null;
                                 }
                                 if (export == null)
                                 {
