@@ -210,7 +210,7 @@ namespace Quasaren.AVIExport
             return true;
         }
 
-        public string ToString()
+        public override string ToString()
         {
             string time;
             // The "c" format of the span, so 90 seconds gives "00:01:30". An end before the start
