@@ -37,10 +37,9 @@ namespace Quasaren.Devices.Nvr5k
         public byte byLocked;
         public byte byFileType;
         /// <summary>
-        /// Only two reserved bytes are read, so the struct is shorter than a layout with four
-        /// reserved bytes.
+        /// Four reserved bytes are read, matching the native layout.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public byte[] byRes;
 
 
