@@ -38,7 +38,8 @@ namespace Quasaren.Devices.Nvr5k.Messages
             if (hdr != null)
             {
                 var str_type = Message.GetAttributeValue(hdr, "CODE");
-                int.TryParse(str_type, out returnCode);
+                if (!int.TryParse(str_type, out returnCode))
+                    returnCode = -1;
             }
 
             var xmlContent = Message.GetElementByName(message, "PARAMETERS");
