@@ -86,7 +86,7 @@ namespace Quasaren.Devices.Nvr5k.Messages
             // low byte.
             param.Add(new XElement("ND", new XAttribute("CH", Channel),
                                          new XAttribute("TYPE", (byte)RecordingType ),
-                                         new XAttribute("LOCK", LockFile),
+                                         new XAttribute("LOCK", (int)LockFile),
                                          new XAttribute("NO", NO),
                                          new XAttribute("SN", CardNumber),
                                          new XAttribute("BTM", Utils.TimeToString(BeginTime)),
