@@ -131,7 +131,7 @@ namespace Quasaren.Devices.Nvr5k
             else
             {
                 // Single-axis moves send one command per nonzero axis, pan then tilt then zoom,
-                // reusing one request object.
+                // with zoom sent in its own request object.
                 if (x != 0)
                 {
                     ptzX = x;
@@ -150,6 +150,9 @@ namespace Quasaren.Devices.Nvr5k
                 }
                 if (z != 0)
                 {
+                    cmd = new RequestPtzControl();
+                    cmd.Channel = ChannelIndex;
+                    cmd.Action = RequestPtzControl.PtzAction.Start;
                     ptzZ = z;
                     cmd.Speed = CalculateSpeed(z);
                     if (ptzZ < 0) cmd.Command = PtzCommand.ZOOM_IN;
