@@ -117,7 +117,7 @@ namespace Quasaren.Devices.Nvr5k
             {
                 // Playing needs a larger read-ahead buffer than pausing, so the minimum is changed
                 // only when the state actually changes.
-                if (value != base.State)
+                if (value != base.State && Reader != null)
                 {
                     if (value == ECameraState.PlayForward || value == ECameraState.PlayBackward)
                         Reader.BufferMin = Nvr5kReader.BUFFER_MIN_PLAY;
