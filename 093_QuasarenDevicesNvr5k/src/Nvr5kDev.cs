@@ -978,16 +978,16 @@ namespace Quasaren.Devices.Nvr5k
             switch (info.dwAlarmType)
             {
                 case AlarmType.MotionDetection:
-                    // The index in byChannel is used directly as the camera index. Only entries
-                    // below Cameras.Count get a motion frame, and the first flagged channel past
-                    // the end stops the scan.
+                    // Recorder channel i in byChannel maps to its main-stream camera at index 2i.
+                    // Only entries whose camera index is below Cameras.Count get a motion frame,
+                    // and the first flagged channel past the end stops the scan.
                     for (int i = 0; i < info.byChannel.Length; i++)
                     {
                         if (info.byChannel[i] > 0)
                         {
-                            if (i < Cameras.Count)
+                            if (2 * i < Cameras.Count)
                             {
-                                ((Nvr5kChn)Cameras[i]).AddFrame(CreateMotionFrame());
+                                ((Nvr5kChn)Cameras[2 * i]).AddFrame(CreateMotionFrame());
                             }
                             else
                                 break;
