@@ -233,7 +233,8 @@ namespace Quasaren.Devices.Nvr5k
                             return true;
 
                         // Return code 8223 and any other non-zero code both fail the check; the
-                        // connection stays open and the next call does not log in again.
+                        // connection is closed so the next call logs in again.
+                        CloseDataStream();
                         if (resp.ReturnCode == 8223)
                             return false;
                     }
@@ -364,7 +365,7 @@ namespace Quasaren.Devices.Nvr5k
 
                     byte[] buffer = new byte[12];
 
-                    if (ReadDataMessage(buffer, 0, buffer.Length))
+                    if (ReadDataMessage(buffer, 0, buffer.Length, timeout))
                     {
                         MessageHeader h = Utils.ByteArrayToStruct<MessageHeader>(buffer, 0);
                         // Lengths below 4 cannot hold the terminator, and lengths of 1 MiB or more
@@ -374,7 +375,7 @@ namespace Quasaren.Devices.Nvr5k
                         {
                             buffer = new byte[h.DataLength];
 
-                            if (ReadDataMessage(buffer, 0, buffer.Length))
+                            if (ReadDataMessage(buffer, 0, buffer.Length, timeout))
                             {
                                 // The last four bytes of every data-channel body must equal the
                                 // same terminator word that SendRequest appends; a body without it
@@ -450,16 +451,19 @@ namespace Quasaren.Devices.Nvr5k
             IsForward = false;
             DataFrame res = null;
 
-            if (buffer.Count > 0)
+            lock (this)
             {
-                res = buffer.Dequeue();
+                if (buffer.Count > 0)
+                {
+                    res = buffer.Dequeue();
+                }
             }
             return res;
         }
         
         void ClearBuffer()
         {
-            lock (syncFrame)
+            lock (this)
             {
                 buffer.Clear();
             }
@@ -1028,12 +1032,14 @@ namespace Quasaren.Devices.Nvr5k
                     // The first handle in the reply identifies this playback for control and close
                     // requests.
                     handleStream = ((ResponsePlayback)resp).A[0];
-                    OpenAVStream();
-                    StartAVStream();
-                    IsInitialize = true;
+                    speed = 1.0;
+                    IsInitialize = OpenAVStream() && StartAVStream();
                 }
                 else
                     IsInitialize = false;
+
+                if (!IsInitialize)
+                    timeInit = default(DateTime);
             }
             else
                 IsInitialize = true;
