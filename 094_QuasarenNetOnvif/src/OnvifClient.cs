@@ -529,8 +529,9 @@ namespace Quasaren.Net.Onvif
         public void RemoveCredentials()
         {
             // Clearing authorization before SetURL makes the rebuilt clients use a binding without
-            // authorization. The stored credentials field is kept, though.
+            // authorization. The stored credentials field is cleared too.
             authorization = null;
+            credentials = null;
             SetURL(urlServices);
         }
 
