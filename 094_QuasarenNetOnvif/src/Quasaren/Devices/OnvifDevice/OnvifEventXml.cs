@@ -38,9 +38,9 @@ namespace Quasaren.Devices.OnvifDevice {
     public XElement sourceXML;
     public XElement keyXML;
     public XElement dataXML;
-    private List<SimpleElement> sourceElements;
-    private List<SimpleElement> keyElements;
-    private List<SimpleElement> dataElements;
+    private List<SimpleElement> sourceElements = new List<SimpleElement>();
+    private List<SimpleElement> keyElements = new List<SimpleElement>();
+    private List<SimpleElement> dataElements = new List<SimpleElement>();
 
     public string Topic { get { return topic; } }
     public string OperationProperty {
@@ -52,7 +52,7 @@ namespace Quasaren.Devices.OnvifDevice {
 
     /// <summary>
     /// Any exception here is swallowed, so a message without a Topic leaves topic empty and the
-    /// three item lists null; the query methods then throw on those null lists.
+    /// three item lists empty; the query methods then find no items.
     /// </summary>
     public OnvifEventXml(XElement element) {
       try {
