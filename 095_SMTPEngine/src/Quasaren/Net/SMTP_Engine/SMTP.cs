@@ -370,7 +370,8 @@ namespace Quasaren.Net.SMTP_Engine
                 // is discarded.
                 message = new MailMessage();
                 message.To.Add(email);
-                message.From = new MailAddress(from);
+                if (!string.IsNullOrWhiteSpace(from))
+                    message.From = new MailAddress(from);
                 message.Subject = "QUASAREN Test";
                 // Uses += on a fresh message whose body is empty, so the effect is a plain
                 // assignment.
