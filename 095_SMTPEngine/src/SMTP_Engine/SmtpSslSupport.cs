@@ -75,8 +75,8 @@ namespace SMTP_Engine
             }
             catch (Exception ex)
             {
-                // Throws NullReferenceException if no handler is subscribed.
-                CallBackEvent.Invoke(ex.ToString());
+                // Does nothing if no handler is subscribed.
+                CallBackEvent?.Invoke(ex.ToString());
 
                 return false;
             }
