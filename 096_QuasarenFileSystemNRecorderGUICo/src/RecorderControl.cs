@@ -400,9 +400,12 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
         {
             if (this.selectCameraChanel != null)
             {
-                // This disconnects without a null check on Record, then refreshes so Open and
+                // This disconnects the record when there is one, then refreshes so Open and
                 // Create become available again.
-                this.selectCameraChanel.Record.Disconnect();
+                if (this.selectCameraChanel.Record != null)
+                {
+                    this.selectCameraChanel.Record.Disconnect();
+                }
                 this.SetEnableds();
             }
             else
