@@ -88,7 +88,13 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
 		{
 			// Controls may only be changed on the UI thread. BeginInvoke queues the update without
 			// making the worker wait for it.
-			this.BeginInvoke(new SetCheckedElementDelegate(SetCheckedElementInvoke), new object[]{element, value});
+			// Once the dialog has been closed there is nothing left to update.
+			try
+			{
+				this.BeginInvoke(new SetCheckedElementDelegate(SetCheckedElementInvoke), new object[]{element, value});
+			}
+			catch (InvalidOperationException)
+			{}
 		}
 
 		/// <summary>
