@@ -62,26 +62,33 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
             {
                 if (0 < sbGeneric.Length)
                 {
-                    int pos = 0;
-                    string tmpStr = sbGeneric.ToString();
-                    // Only the first buffered header is examined; a CmdCount line placed after
-                    // another unknown header is not found.
-                    string headerName = ParserHelper.NextStringByToken(tmpStr, ref pos, ":");
-
-                    if (0 == headerName.Length)
-                        return 0;
-
-                    if ("CMDCOUNT" == headerName.ToUpper())
+                    string[] lines = sbGeneric.ToString().Split(new string[] { ParserHelper.LineFeed }, StringSplitOptions.RemoveEmptyEntries);
+                    // The buffered headers are examined up to the CmdCount line. Those before it are
+                    // handed back to the base parse as generic headers; the config lines after it
+                    // belong to the CmdCount header and are parsed with it.
+                    for (int i = 0; i < lines.Length; i++)
                     {
-                        HdrCmdCount newHeader = new HdrCmdCount();
-                        // pos + 1 skips a further character after the token; Trim then removes any
-                        // padding left over.
-                        string toParse = tmpStr.Substring(pos + 1);
-                        if (newHeader.Parse(toParse.Trim()))
-                        {                            
-                            this.AddGenericHeader(newHeader);
-                            headerCmdCount = newHeader;
+                        string tmpStr = lines[i];
+                        int pos = 0;
+                        string headerName = ParserHelper.NextStringByToken(tmpStr, ref pos, ":");
+
+                        if (0 == headerName.Length)
+                            return 0;
+
+                        if ("CMDCOUNT" == headerName.ToUpper())
+                        {
+                            HdrCmdCount newHeader = new HdrCmdCount();
+                            // pos + 1 skips a further character after the token; Trim then removes any
+                            // padding left over.
+                            string toParse = string.Join(ParserHelper.LineFeed, lines, i, lines.Length - i).Substring(pos + 1);
+                            if (newHeader.Parse(toParse.Trim()))
+                            {                            
+                                this.AddGenericHeader(newHeader);
+                                headerCmdCount = newHeader;
+                            }
+                            break;
                         }
+                        base.ParseGenericHeader(ref tmpStr);
                     }
                 }
                 return retVal;
