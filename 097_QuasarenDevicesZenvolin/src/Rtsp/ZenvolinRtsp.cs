@@ -222,7 +222,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
 
             if ((flags & AUDIO_OUT_CMD.owner) > 0)
             {
-                sb.Append(string.Format(strSetInt, "owner", owner));
+                sb.Append(string.Format(strSetString, "owner", owner));
             }
             if ((flags & AUDIO_OUT_CMD.enable) > 0)
             {
@@ -307,7 +307,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
             {
                 Flags |= AUDIO_OUT_CMD.gain;
             }
-            // Owner is parsed as a string; in MakeRequest it goes through the integer format
+            // Owner is parsed as a string; in MakeRequest it goes through the string format
             // string.
             if (CmdParser.GetStringValue("owner", text, ref this.owner))
             {
