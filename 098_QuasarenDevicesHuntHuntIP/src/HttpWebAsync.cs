@@ -67,6 +67,9 @@ namespace Quasaren.Devices.Hunt.HuntIP
       catch (WebException)
       {
       }
+      catch (IOException)
+      {
+      }
       requestState.allDone.Set();
     }
 
