@@ -337,19 +337,22 @@ namespace Quasaren.Devices.Hunt.HuntIP
           {
             read = stream.Read(Var.buffer, 0, Var.buffer.Length);
             if (read == 0)
-              Thread.Sleep(1);
+              break;
             else
               ProcessData(Var.buffer, read);
           }
         }
         catch (Exception) { }
         stream.Close();
-        if (Var.responseHttp != null)
+        if (Var.stream == stream)
         {
-          Var.responseHttp.Close();
-          Var.responseHttp = null;
+          if (Var.responseHttp != null)
+          {
+            Var.responseHttp.Close();
+            Var.responseHttp = null;
+          }
+          this.StopListen();
         }
-        this.StopListen();
       }
       catch (Exception) { }
     }
@@ -603,7 +606,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
         return ReturnCode.Error;
       if (Var.stream != null && Var.stream.CanRead)
         return ReturnCode.OK;
-      return result;
+      return ReturnCode.NotConnected;
     }
     protected ReturnCode PrepareStream()
     {
