@@ -243,15 +243,13 @@ namespace Quasaren.OutputManagement.AlvoLor
                  if (emailList != null && emailList.Count > 0)
                  {
                      SMTP smtp = new SMTP();
-                     // This subject is set on the object that FillMail replaces next, so it does
-                     // not reach the sent message.
-                     smtp.Message.Subject = subject;
                      // The message is passed with a trailing newline and space, so it is never
                      // blank and the default notification text is never used here.
                      if (!FillMail(ref smtp, message + "\n "))
                      {
                          return false;
                      }
+                     smtp.Message.Subject = subject;
                      foreach (string m in emailList)
                      {
                          smtp.Message.To.Add(m);
@@ -427,7 +425,10 @@ namespace Quasaren.OutputManagement.AlvoLor
                         if (snapshot.Snapshot != null && !string.IsNullOrWhiteSpace(snapshot.FilePath))
                         {
                             // Each snapshot is copied into a new Bitmap before saving as JPEG.
-                            new Bitmap(snapshot.Snapshot).Save(snapshot.FilePath, ImageFormat.Jpeg);
+                            using (Bitmap copy = new Bitmap(snapshot.Snapshot))
+                            {
+                                copy.Save(snapshot.FilePath, ImageFormat.Jpeg);
+                            }
                         }
                     }
                 }
@@ -682,7 +683,7 @@ namespace Quasaren.OutputManagement.AlvoLor
                     CreateImage(camQuasarenId, ref imageList, localPath, true, alternativeName, null);
                 }
                 List<string> pathList = new List<string>(imageList.Select(x => x.FilePath));
-                SendViaFtp(pathList.ToArray(), camQuasarenId, ftpPath);
+                SendViaFtp(pathList.ToArray(), imageList.Select(x => x.Camera.QuasarenId).ToList(), ftpPath);
             }
             if (email)
             {
