@@ -67,7 +67,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                     checkedListBox_emails.Items.Add(email);
                     // Items that are checked are the addresses from the user list that also appear
                     // in the config; config addresses missing from the user list are not shown.
-                    if (_config.EmailList.Contains(email))
+                    if (_config.EmailList != null && _config.EmailList.Contains(email))
                     {
                         checkedListBox_emails.SetItemChecked(checkedListBox_emails.Items.Count - 1, true);
                     }
