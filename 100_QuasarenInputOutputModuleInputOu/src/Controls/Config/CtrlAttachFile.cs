@@ -68,7 +68,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                     checkedListBox_emails.Items.Add(email);
                     // An address is checked only if the saved config lists it. Saved addresses the
                     // user manager no longer returns are left out and are lost on the next save.
-                    if (outputAction.Config.EmailList.Contains(email))
+                    if (outputAction.Config.EmailList != null && outputAction.Config.EmailList.Contains(email))
                     {
                         checkedListBox_emails.SetItemChecked(checkedListBox_emails.Items.Count - 1, true);
                     }
@@ -79,8 +79,9 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                 NMessageBox.ShowF(StaticTexts.text_addEmailAddressInUserSetting, StaticTexts.text_CaptionInformation);
             }
             richTextBox_message.Text = outputAction.Config.Message;
-            // Attachments are appended without clearing the list first, so each call to SetValues
-            // adds the saved files again.
+            // The attachment list is cleared first, so each call to SetValues shows only the
+            // saved files.
+            listBoxFiles.Items.Clear();
             if (outputAction.Config.Files != null) listBoxFiles.Items.AddRange(outputAction.Config.Files.ToArray());
         }
 
