@@ -251,7 +251,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
         
         private void treeGridView_devices_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 0)
+            if (e.ColumnIndex != 0 || e.RowIndex < 0)
                 return;
             // The click toggles the current value of the check cell, which must hold a bool. The
             // grid is read-only, so the checkbox is never toggled by the grid itself.
