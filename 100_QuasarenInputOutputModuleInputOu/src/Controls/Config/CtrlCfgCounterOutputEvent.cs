@@ -104,7 +104,10 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
             else
             {
                 this.acConfig = new ActionCounterConfig();
-                action.Config.CounterConfig = this.acConfig;
+                if (action?.Config != null)
+                {
+                    action.Config.CounterConfig = this.acConfig;
+                }
             }
 
             // Parameters are loaded before the operation combo gets its data source, because
@@ -195,7 +198,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 
                 if (selectedCounter is not null)
                 {
-                    this.acConfig.CounterId = selectedCounter.QuasarenId;
+                    this.acConfig.CounterId = selectedCounter.Id;
                 }
             }
         }
