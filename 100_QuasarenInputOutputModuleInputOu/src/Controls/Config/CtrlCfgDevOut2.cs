@@ -250,7 +250,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
         private void treeGridView_devices_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             //Gdy kliknie kolumny checkBox
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 //Róznica pomiędzy węzłem typu urządzenie a węzłem reprezentującym pojedyncze wybranie outputa
                 DeviceNode node = (this.treeGridView_devices.Rows[e.RowIndex] as DeviceNode);
