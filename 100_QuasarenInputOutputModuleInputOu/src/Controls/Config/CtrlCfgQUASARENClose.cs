@@ -39,11 +39,12 @@ public partial class CtrlCfgQUASARENClose:UserControl, IClose, ISave {
         }
 
         /// <summary>
-        /// Only the mode is compared, so a change to the delay alone is not reported.
+        /// The mode and the delay are both compared.
         /// </summary>
         public bool IsChanged() {
             if(outputAction == null) return false;
             if(outputAction.Config.ShutdownQUASAREN_IsInstantly!= radioButtonInstant.Checked) return true;
+            if(outputAction.Config.ShutdownQUASAREN_delay_time != (int)numericUpDownSecond.Value) return true;
             return false;
         }
 
