@@ -83,14 +83,15 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 
 		/// <summary>
 		/// The tree is rebuilt before the saved ids are applied, so checks are set only on nodes
-		/// created for the current device list. Ids that no longer match a camera stay in
-		/// checkedCamera anyway.
+		/// created for the current device list. Ids that no longer match a camera are left out of
+		/// checkedCamera.
 		/// </summary>
 		private void SetValues()
 		{
 			RebuildDevices(BaseQuasarenRoot.Devices.Devices);
 			checkedCamera.Clear();
 			checkedCamera.AddRange(outputAction.Config.CameraIdList);
+			checkedCamera.RemoveAll(id => !CameraExists(id));
 
 			foreach (TreeGridNode node in treeGridView_devices.Rows)
 			{
@@ -104,6 +105,20 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 			isChanged = false;
 
             checkBoxSound.Checked = OutputAction.Config.SoundOn;
+		}
+
+		private bool CameraExists(int id)
+		{
+			foreach (TreeGridNode devNode in treeGridView_devices.Nodes)
+			{
+				foreach (TreeGridNode row in devNode.Nodes)
+				{
+					INodeCheck cam = row as INodeCheck;
+					if (cam != null && cam.QuasarenId == id)
+						return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
