@@ -161,7 +161,7 @@ public partial class SelectableDeviceTree : UserControl
 
     private void treeGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-        if (e.ColumnIndex == 0) // CheckBox
+        if (e.ColumnIndex == 0 && e.RowIndex >= 0) // CheckBox
         {
             if (treeGridView1.Rows[e.RowIndex].Cells[0].Value == null) return;
             // Cells[0] of a row not set true/false is null and skipped above; a set value is
