@@ -68,8 +68,8 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                     }
                     AddToLogApplication(logNode.ToString());
 
-                    // The current block is cleared before re-selection; SetInputBlock then treats
-                    // it as unset and assigns the row's block through the InputBlock property.
+                    // The current block is cleared before re-selection; the last remaining
+                    // scenario is then assigned through the InputBlock property.
                     inputBlock = null;
 
                     if (ioEngine.Ior.InputEngine.ScenarioList.Count < 1)
@@ -81,7 +81,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                         // After a delete the last scenario becomes current, e.g. with 3 left the
                         // index is 2.
                         lastSelectedInputIndex = ioEngine.Ior.InputEngine.ScenarioList.Count - 1;
-                        SetInputBlock();
+                        InputBlock = ioEngine.Ior.InputEngine.ScenarioList[lastSelectedInputIndex] as InputBlock;
                         ClearAllSelectOneRow(treeGridView_inputBlocks, lastSelectedInputIndex);
                     }
                 }
@@ -270,7 +270,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
             foreach (Pos.Pos p in Pos.Pos_engine.Instance.PosList)
             {
-                p.LCondition.Clear();
+                if (p.LCondition != null) p.LCondition.Clear();
             }
             inputBlock = null;
             RebuildNodes();
@@ -658,6 +658,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         }
         private void treeGridView_signals_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 2) //Check Mark
             {
                 // The new state is the inverse of the stored cell value; the cell must hold a
@@ -686,6 +687,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         }
         private void treeGridView_signals_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             TreeGridNode tgn = treeGridView_signals.Rows[e.RowIndex] as TreeGridNode;
             if (tgn != null)
             {
@@ -701,7 +703,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         }
         private void treeGridView_signals_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Right)
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0)
             {
                 // Right-click selects the row first, so the context menu acts on it and its
                 // partition and zone items match the node.
