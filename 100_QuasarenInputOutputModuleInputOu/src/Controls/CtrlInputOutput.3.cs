@@ -252,8 +252,8 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         {
             // Selecting the row that is already selected is ignored. This stops a repeated click
             // from closing and rebuilding the open editor, which would also bring up the save
-            // prompt again. The index is stored before SetActionRow runs, so it changes even when
-            // the user cancels the close prompt.
+            // prompt again. The index is stored before SetActionRow runs; if the user cancels the
+            // close prompt, CleanAndAdd clears it so the row can be selected again.
             if (lastSelectedActionIndex == _index)
             {
                 return;
@@ -265,9 +265,8 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
         private void ChangeActionSelection(bool _up)
         {
-            // Arrow keys on an empty grid do nothing. The guard does not cover a grid that has
-            // rows but no selection, where SelectedRows[0] would throw.
-            if (treeGridView_actions.RowCount < 1)
+            // Arrow keys on an empty grid, or on a grid with no selected row, do nothing.
+            if (treeGridView_actions.RowCount < 1 || treeGridView_actions.SelectedRows.Count < 1)
             {
                 return;
             }
@@ -292,6 +291,10 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
         private void treeGridView_actions_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             ActionRowSelection(e.RowIndex);
         }
 
@@ -465,7 +468,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                 if (panel_controls.Controls[0] is IClose)
                 {
                     IClose controlClose = panel_controls.Controls[0] as IClose;
-                    if (!TryClose(controlClose)) { return false; }
+                    if (!TryClose(controlClose)) { lastSelectedActionIndex = -1; return false; }
                 }
                 // This branch is reached only when the same instance is passed in again, as
                 // happens with the reused ctrlBase. Returning true here leaves the panel
@@ -509,11 +512,14 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                 List<InputsSignal> devicesInputs = new List<InputsSignal>();
                 List<InputsSignal> camerasInputs = new List<InputsSignal>();
                 List<InputsSignal> deviceCentralInputs = new List<InputsSignal>();
+                List<InputsSignal> allInputs = new List<InputsSignal>();
+                List<InputsSignal> placedInputs = new List<InputsSignal>();
 
                 foreach (InputsSignal input in inputBlock.InputActionList)
                 {
+                    allInputs.Add(input);
                     // Signals with a null RefElement, and types not tested below, fall into no
-                    // bucket. They are therefore dropped when the list is cleared and refilled.
+                    // bucket. They are added back after the grouped signals.
                     if (input.RefElement != null)
                     {
                         if (input.RefElement is IDevice)
@@ -573,19 +579,20 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                     }
                 }
 
-                // Clearing the list is safe at this point because every signal that is kept
-                // already sits in one of the three lists.
+                // Clearing the list is safe at this point because every signal is also held
+                // in allInputs.
                 inputBlock.InputActionList.Clear();
 
                 foreach (InputsSignal input in devicesInputs)
                 {
                     inputBlock.InputActionList.Add(input);
+                    placedInputs.Add(input);
 
                     if (input.RefElement != null)
                     {
                         List<InputsSignal> devices = new List<InputsSignal>();
                         // Central signals are matched on their owner's QuasarenId. A central signal
-                        // whose owner matches no system signal is not written back to the list.
+                        // whose owner matches no system signal is added back at the end.
                         if (input.RefElement is IDeviceSystem)
                         {
                             for (int d = 0; d < deviceCentralInputs.Count; d++) 
@@ -603,6 +610,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                             devices.Sort(CompareSignals);
 
                             inputBlock.InputActionList.AddRange(devices);
+                            placedInputs.AddRange(devices);
                         }
                         else
                         {
@@ -625,7 +633,16 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                             devices.Sort(CompareSignals);
 
                             inputBlock.InputActionList.AddRange(devices);
+                            placedInputs.AddRange(devices);
                         }
+                    }
+                }
+
+                foreach (InputsSignal input in allInputs)
+                {
+                    if (!placedInputs.Contains(input))
+                    {
+                        inputBlock.InputActionList.Add(input);
                     }
                 }
             }
@@ -747,6 +764,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
             {
                 if (item is IClose iclose && iclose.IsChanged())
                 {
+                    _had_changes = true;
                     if (_ask)
                     {
                         if (NMessageBox.ShowF(StaticTexts.text_CloseText, StaticTexts.text_CaptionInformation, NMessageBoxButtons.YesNoCancel) == DialogResult.Yes)
@@ -759,9 +777,11 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                         iclose.Save();
                     }
                 }
-                // The result is overwritten on every loop pass, so it reflects only the last
-                // child's subtree. It does not combine the results of all the children.
-                _had_changes = CheckAndSave(item, _ask);
+                // The result combines the results of all the children's subtrees.
+                if (CheckAndSave(item, _ask))
+                {
+                    _had_changes = true;
+                }
             }
 
             return _had_changes;
