@@ -17,6 +17,13 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms
         public Quasaren.Pos.Pos PosTemp;
         public int CurrentScenario = -1;
 
+        private string savedTriggerEventRule, savedEventsCena, savedEventsWartosc, savedEventsRabat,
+            savedEventsKasjer, savedEventsNazwaTowaru, savedEventsPLU;
+        private int savedEventsChoiceParserMethod, savedEventsRabatTyp;
+        private bool savedEventsAnulowane, savedEventsAnulowanieSprzedazy, savedEventsLogowanie,
+            savedEventsWylogowanie, savedEventsWplata, savedEventsWyplata, savedEventsZakonczone,
+            savedEventsRozpoczecie, savedEventsStornowanie;
+
         public PosEventConfig(Quasaren.Pos.Pos posObject, int currentScenario)
         {
             InitializeComponent();
@@ -74,6 +81,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms
                 PosTemp = posObject;
                 if (PosTemp != null)
                 {
+                    this.SaveEventFields();
                     this.Text = PosTemp.Name;
                 }
                 if (PosTemp != null && PosTemp != null && PosTemp.PosType == "POSNET")
@@ -725,7 +733,52 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms
 
         private void Cancel_Click(object sender, EventArgs e)
         {
+            if (PosTemp != null) this.RestoreEventFields();
             this.Close();
+        }
+
+        private void SaveEventFields()
+        {
+            savedTriggerEventRule = PosTemp.triggerEventRule;
+            savedEventsChoiceParserMethod = PosTemp.EventsChoiceParserMethod;
+            savedEventsCena = PosTemp.EventsCena;
+            savedEventsWartosc = PosTemp.EventsWartosc;
+            savedEventsRabat = PosTemp.EventsRabat;
+            savedEventsRabatTyp = PosTemp.EventsRabatTyp;
+            savedEventsKasjer = PosTemp.EventsKasjer;
+            savedEventsNazwaTowaru = PosTemp.EventsNazwaTowaru;
+            savedEventsPLU = PosTemp.EventsPLU;
+            savedEventsAnulowane = PosTemp.EventsAnulowane;
+            savedEventsAnulowanieSprzedazy = PosTemp.EventsAnulowanieSprzedazy;
+            savedEventsLogowanie = PosTemp.EventsLogowanie;
+            savedEventsWylogowanie = PosTemp.EventsWylogowanie;
+            savedEventsWplata = PosTemp.EventsWplata;
+            savedEventsWyplata = PosTemp.EventsWyplata;
+            savedEventsZakonczone = PosTemp.EventsZakonczone;
+            savedEventsRozpoczecie = PosTemp.EventsRozpoczecie;
+            savedEventsStornowanie = PosTemp.EventsStornowanie;
+        }
+
+        private void RestoreEventFields()
+        {
+            PosTemp.triggerEventRule = savedTriggerEventRule;
+            PosTemp.EventsChoiceParserMethod = savedEventsChoiceParserMethod;
+            PosTemp.EventsCena = savedEventsCena;
+            PosTemp.EventsWartosc = savedEventsWartosc;
+            PosTemp.EventsRabat = savedEventsRabat;
+            PosTemp.EventsRabatTyp = savedEventsRabatTyp;
+            PosTemp.EventsKasjer = savedEventsKasjer;
+            PosTemp.EventsNazwaTowaru = savedEventsNazwaTowaru;
+            PosTemp.EventsPLU = savedEventsPLU;
+            PosTemp.EventsAnulowane = savedEventsAnulowane;
+            PosTemp.EventsAnulowanieSprzedazy = savedEventsAnulowanieSprzedazy;
+            PosTemp.EventsLogowanie = savedEventsLogowanie;
+            PosTemp.EventsWylogowanie = savedEventsWylogowanie;
+            PosTemp.EventsWplata = savedEventsWplata;
+            PosTemp.EventsWyplata = savedEventsWyplata;
+            PosTemp.EventsZakonczone = savedEventsZakonczone;
+            PosTemp.EventsRozpoczecie = savedEventsRozpoczecie;
+            PosTemp.EventsStornowanie = savedEventsStornowanie;
         }
 
         /// <summary>
