@@ -248,13 +248,13 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms {
                         try {
                             this.CurrentTimerList[listBoxTimers.SelectedIndex].TimerName = textBoxTimerName.Text;
                             tempScenarioTimer = this.CurrentTimerList[listBoxTimers.SelectedIndex];
+                            int cp = textBoxTimerName.SelectionStart;
                             // Rebinding refreshes the displayed name but moves focus and resets
                             // the caret. The caret position is saved first and restored below so
                             // typing continues where it was.
                             listBoxTimers.DataSource = null;
                             listBoxTimers.DataSource = this.CurrentTimerList;
                             listBoxTimers.SelectedItem = tempScenarioTimer;
-                            int cp = textBoxTimerName.SelectionStart;
                             textBoxTimerName.Select();
                             textBoxTimerName.SelectionLength = 0;
                             textBoxTimerName.SelectionStart = cp;
@@ -293,7 +293,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms {
             // The four spinners are combined into one interval. For example, 1 day, 2 hours, 3
             // minutes and 4 seconds gives 93784 seconds. The hours spinner allows 24, and TimeSpan
             // carries that into the days.
-            if (listBoxTimers.SelectedItem != null) {
+            if (listBoxTimers.SelectedItem != null && !((ScenarioTimer)listBoxTimers.SelectedItem).OnlyOnce) {
                 ((ScenarioTimer)listBoxTimers.SelectedItem).Interval = new TimeSpan((int)numericUpDownDays.Value, (int)numericUpDownHours.Value, (int)numericUpDownMinutes.Value, (int)numericUpDownSeconds.Value);
             }
         }
