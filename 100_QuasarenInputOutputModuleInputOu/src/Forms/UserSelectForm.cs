@@ -104,8 +104,12 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Forms
         /// <param name="e"></param>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // SelectedItem is null when the list is empty or nothing is selected, and ToString
-            // would then throw.
+            // SelectedItem is null when the list is empty or nothing is selected, so the dialog
+            // stays open until an entry is chosen.
+            if (cbName.SelectedItem == null)
+            {
+                return;
+            }
             userName = cbName.SelectedItem.ToString();   
 
             DialogResult = DialogResult.OK;
