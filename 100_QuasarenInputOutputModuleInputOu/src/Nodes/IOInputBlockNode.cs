@@ -60,19 +60,17 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
                 if(item.TimerName == InputBlock.SelectedTimer)
                 {
                     (Cells[4] as DataGridViewComboBoxCell).Value = item;
-                    // Returning on a matching timer skips the rest of the constructor, so check is
-                    // not loaded from the block in that case.
-                    return;
+                    // Leaving the loop on a matching timer keeps that timer selected.
+                    break;
                 }
                 (Cells[4] as DataGridViewComboBoxCell).Value = def.Ior.TimersListWithExtraFieldForEvents.TimerList[0];
             }
 
-            // A matched schedule also returns early, so Enabled is read into check only when
-            // neither schedule nor timer matched.
+            // Enabled is read into check before the early return on a matched schedule.
+            check = _inputBlock.Enabled;
+
             if (setclearschedule)
                 return;
-
-            check = _inputBlock.Enabled;
         }
 
         #region INodeCheck
