@@ -68,5 +68,45 @@ namespace Quasaren.Tests.LogViewer
                 Directory.Delete(folder, true);
             }
         }
+
+        // A layout file cut short (the program stopped while writing it) leaves the window its
+        // default layout instead of stopping it from opening.
+        [Fact]
+        public void ADamagedLayoutFileOpensTheWindowWithTheDefaultLayout()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            string layout = null;
+            try
+            {
+                Assert.True(Program.Accept(Root.BaseQuasarenRoot.UserManager.GetUser(new Login("root", "pass", true))));
+                layout = Path.Combine(Paths.ConfigurationDirectory, "Users", Root.BaseQuasarenRoot.UserManager.CurrentGroup.QuasarenId.ToString(),
+                    Root.BaseQuasarenRoot.UserManager.CurrentLogin.User.QuasarenId.ToString(), "CurrentEvent.xml");
+                Directory.CreateDirectory(Path.GetDirectoryName(layout));
+                File.WriteAllText(layout, "<?xml version=\"1.0\"?><ArrayOfCollInfo><CollInfo><Width>333</Width><Name>EventName");
+
+                FormCurrentLog form = FormCurrentLog.Instance;
+                try
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.NotEqual(333, EventNameColumn(form).Width);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+            finally
+            {
+                if (layout != null && File.Exists(layout))
+                    File.Delete(layout);
+                root.CurrentLogin = null;
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
