@@ -22,7 +22,7 @@ namespace Quasaren.Pos.PosDevice.ANPR
                 Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET plate = '" + Escape(aNPRData.plate) + "' where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
                 Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET country = '" + Escape(aNPRData.country) + "' where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
                 Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET confidence = " + aNPRData.PlateConfidenceInPercent.ToString().Replace(",", ".") + " where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
-                Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET zone = '" + (int.Parse(aNPRData.ZoneIndex) + 1).ToString() + "' where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
+                Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET zone = '" + (int.TryParse(aNPRData.ZoneIndex, out int zone) ? (zone + 1).ToString() : "") + "' where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
                 Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET direction = '" + Escape(aNPRData.CarDirection) + "' where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
                 Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET notes= '" + Escape(aNPRData.EtalonDescription) + "' where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
                 Pos_engine.Instance.SQLBuffer.Add("UPDATE NumberOk SET passMode = " + aNPRData.passMode + " where runtimeId = '" + Escape(aNPRData.TimeStampInMilisecId) + "'");
