@@ -70,6 +70,7 @@ namespace Quasaren.Forms
                             catch
                             {
                                 NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongCashierNumber);
+                                SaerchButtonSetText(StaticTexts.text_PosButtonSearch);
                                 return;
                             }
                         }
@@ -103,6 +104,7 @@ namespace Quasaren.Forms
                             catch
                             {
                                 NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongAmount);
+                                SaerchButtonSetText(StaticTexts.text_PosButtonSearch);
                                 return;
                             }
 
@@ -159,6 +161,7 @@ namespace Quasaren.Forms
                             catch
                             {
                                 NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongAmount);
+                                SaerchButtonSetText(StaticTexts.text_PosButtonSearch);
                                 return;
                             }
                         }
@@ -172,6 +175,7 @@ namespace Quasaren.Forms
                             catch
                             {
                                 NMessageBox.ShowF(StaticTexts.text_PosMessageBoxWrongCashierNumber);
+                                SaerchButtonSetText(StaticTexts.text_PosButtonSearch);
                                 return;
                             }
                         }
