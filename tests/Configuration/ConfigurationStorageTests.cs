@@ -66,6 +66,19 @@ namespace Quasaren.Tests.Configuration
             Assert.NotEmpty(log.Errors);
         }
 
+        // A JSON settings file that reads as null is taken from the backup that the last good load made.
+        [Fact]
+        public void JsonFileReadingAsNullIsTakenFromTheBackup()
+        {
+            var storage = Quasaren.Vss.Configuration.Storage;
+            Assert.True(storage.Save("ConnectionManagementSetup", Sample(), Seldelor.Utilities.Serializers.SerializationMethod.JSON));
+            storage.Load("ConnectionManagementSetup", out ConnectionManagementSetup _, Seldelor.Utilities.Serializers.SerializationMethod.JSON);
+            File.WriteAllText(Path.Combine(folder, "ConnectionManagementSetup.json"), "null");
+
+            Assert.True(storage.Load("ConnectionManagementSetup", out ConnectionManagementSetup loaded, Seldelor.Utilities.Serializers.SerializationMethod.JSON));
+            AssertSameAsSample(loaded);
+        }
+
         // Settings that save with the storage's default format must load back with its default.
         [Fact]
         public void SettingsSavedWithTheDefaultFormatLoadBack()
