@@ -1166,8 +1166,8 @@ namespace Quasaren.Devices.Nvr5k
                         return null;
                     // read header
                     byte[] headerBytes = new byte[12];
-                    // The timeout argument is not used; each read waits at most 1 s.
-                    if (ReadDataMessage(headerBytes, 0, headerBytes.Length, 1 * 1000))
+                    // Each read waits at most the given timeout.
+                    if (ReadDataMessage(headerBytes, 0, headerBytes.Length, timeout))
                     {
                         MessageHeader hd = headerBytes.ByteArrayToStruct<MessageHeader>();
                         // The length must cover at least the trailer and stay within 1 MiB. If
@@ -1175,7 +1175,7 @@ namespace Quasaren.Devices.Nvr5k
                         if (hd.IsValid && hd.DataLength >= sizeof(uint) && hd.DataLength <= MAXDATASIZE)
                         {
                             headerBytes = new byte[hd.DataLength];
-                            if (ReadDataMessage(headerBytes, 0, headerBytes.Length, 1 * 1000))
+                            if (ReadDataMessage(headerBytes, 0, headerBytes.Length, timeout))
                             {
                                 // A missing trailer drops the message silently; nothing is
                                 // returned.
