@@ -881,6 +881,7 @@ namespace RecordBackup_GUI.Controls
                 }
                 catch (Exception)
                 {
+                    success = false;
                 }
             }
         }
@@ -923,16 +924,16 @@ namespace RecordBackup_GUI.Controls
                     {
                         // The state is copied into remoteExport so that UpdateProgress and the
                         // error message in StartExport can see it.
-                        remoteExport.State = ed.State;
+                        edt.State = ed.State;
                         {
                             if (ed.State == ExportDataState.Loading)
                             {
-                                remoteExport.Progress = ed.Progress;
+                                edt.Progress = ed.Progress;
                             }
                             else if (ed.State == ExportDataState.Done)
                             {
                                 success = true;
-                                remoteExport.Progress = 100;
+                                edt.Progress = 100;
                                 // The exported files are queued for download into the chosen
                                 // folder with the prefix. The downloader window is opened on the
                                 // UI thread.
@@ -954,7 +955,7 @@ namespace RecordBackup_GUI.Controls
                             }
                             else if (ed.State != ExportDataState.Waiting)
                             {
-                                remoteExport.Message = ed.Message;
+                                edt.Message = ed.Message;
                                 break;
                             }
                         }
@@ -1102,13 +1103,15 @@ namespace RecordBackup_GUI.Controls
                 if (recordExporter != null)
                 {
                     recordExporter.StopExport();
-                    // The UI waits up to 10 s for the worker. After that the wait continues on a
-                    // pool task, so the UI thread is not held.
-                    if (thr != null && !thr.Join(10000))
+                    // A pool task waits up to 10 s for the worker, then keeps waiting in
+                    // AbortThread, so the UI thread is not held.
+                    var worker = thr;
+                    if (worker != null)
                     {
                         Task.Run(() =>
                         {
-                            AbortThread();
+                            if (!worker.Join(10000))
+                                AbortThread();
                         });
                     }
                 }
