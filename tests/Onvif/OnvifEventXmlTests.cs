@@ -61,5 +61,26 @@ namespace Quasaren.Tests.Onvif
             Assert.True(input.SourceContainsPartFit("InputToken", "DI_0"));
             Assert.Equal("true", input.DataValue("LogicalState"));
         }
+
+        /// <summary>
+        /// A Notify whose NotificationMessage carries no Topic (the topic is optional in WS-N): the
+        /// event reads as having no items instead of throwing when it is looked at.
+        /// </summary>
+        [Fact]
+        public void MessageWithoutTopicHasNoItems()
+        {
+            string body =
+                "<s:Envelope xmlns:s=\"http://www.w3.org/2003/05/soap-envelope\" xmlns:wsnt=\"http://docs.oasis-open.org/wsn/b-2\" xmlns:tt=\"http://www.onvif.org/ver10/schema\">" +
+                "<s:Body><wsnt:Notify><wsnt:NotificationMessage>" +
+                "<wsnt:Message><tt:Message UtcTime=\"2026-12-13T10:00:00Z\" PropertyOperation=\"Changed\">" +
+                "<tt:Data><tt:SimpleItem Name=\"State\" Value=\"true\"/></tt:Data>" +
+                "</tt:Message></wsnt:Message>" +
+                "</wsnt:NotificationMessage></wsnt:Notify></s:Body></s:Envelope>";
+
+            OnvifEventXml message = Assert.Single(OnvifEventXml.XmlParser(body));
+
+            Assert.Null(message.DataValue("State"));
+            Assert.Equal("[] (->)", message.ToString());
+        }
     }
 }
