@@ -353,18 +353,31 @@ namespace Quasaren.Net.ApplicationServers.Controls
 
         public void Save()
         {
-            for (int i = 0; i < treeGridView1.Rows.Count; i++)
+            foreach (TreeGridNode node in treeGridView1.Nodes)
             {
-                // Only camera rows carry saved state. Reload runs for every camera row, changed or
-                // not, so after a save the grid shows what was stored.
-                if(treeGridView1.Rows[i] is CameraNode camNode)
+                SaveNode(node);
+            }
+        }
+
+        /// <summary>
+        /// Walks the node and its subnodes, so camera nodes under a collapsed device, which are
+        /// not in Rows, are saved too.
+        /// </summary>
+        private void SaveNode(TreeGridNode node)
+        {
+            // Only camera rows carry saved state. Reload runs for every camera row, changed or
+            // not, so after a save the grid shows what was stored.
+            if(node is CameraNode camNode)
+            {
+                if (camNode.IsChanged())
                 {
-                    if (camNode.IsChanged())
-                    {
-                        camNode.Save();
-                    }
-                    camNode.Reload();
+                    camNode.Save();
                 }
+                camNode.Reload();
+            }
+            foreach (TreeGridNode child in node.Nodes)
+            {
+                SaveNode(child);
             }
         }
 
