@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Base.Recorder;
 using Quasaren.Common.Enums;
@@ -48,6 +49,50 @@ namespace Quasaren.Tests.Recorder
                 recorder.Disconnect();
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void AScanOfARecordedFileListsEachKeyFrameWithItsOwnHeader()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rec" + Guid.NewGuid().ToString("N"));
+            var recorder = new Quasaren.FileSystem.Recorder.Recorder();
+            try
+            {
+                Assert.True(recorder.CreateBoxSpace(folder, 50000000, null, false));
+                DateTime start = DateTime.Now;
+                for (int i = 0; i < 6; i++)
+                {
+                    IDataItem item = new DataFrame(new HeadFrameVideo { FrameType = i % 3 == 0 ? FrameType.vMPEG4_I : FrameType.vMPEG4_P }, new byte[140000]) { DataTimeStamp = start.AddMilliseconds(100 * i) };
+                    Assert.True(recorder.Rec(ref item));
+                }
+                using (var raw = new RawReader(folder + "\\Data" + recorder.Setting.LastFileIndex + ".ndat"))
+                {
+                    Assert.True(raw.ScanFile());
+                    Assert.Equal(2, raw.FrameHeaderList.Count);
+                    // Each key frame keeps the header it was read with, not the last one read.
+                    Assert.NotEqual(raw.FrameHeaderList[0].RawHeader.GetDateTime, raw.FrameHeaderList[1].RawHeader.GetDateTime);
+                }
+            }
+            finally
+            {
+                recorder.Disconnect();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ARecoveryScanOfAFileThatCannotBeOpenedEnds()
+        {
+            using (var scan = new RecoverFile())
+            {
+                scan.SetFile(Path.Combine(Path.GetTempPath(), "missing" + Guid.NewGuid().ToString("N") + ".ndat"));
+                Assert.True(scan.Start());
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (scan.IsRunning && DateTime.Now < until)
+                    Thread.Sleep(20);
+                Assert.False(scan.IsRunning);
             }
         }
 
