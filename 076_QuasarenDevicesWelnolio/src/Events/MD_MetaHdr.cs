@@ -14,7 +14,7 @@ namespace Quasaren.Devices.Welnolio.Events
                                     //related to bitmap of motion grids.
         private int nextdataoffset;	//Offset from beginning of data segment to meta data.
         private int metadatatype;		//Indicates what meta data is associated with the stream.
-        private byte[] reserved;
+        private byte[] reserved = new byte[12];
 
         /// <summary>
         /// Data size, should be 32.
