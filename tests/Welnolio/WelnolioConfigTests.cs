@@ -1,6 +1,7 @@
 using System.Net;
 using Quasaren.Common.Base;
 using Quasaren.Devices.Welnolio;
+using Quasaren.Devices.Welnolio.IPN;
 using Quasaren.Tests.Net;
 using Xunit;
 
@@ -42,6 +43,19 @@ namespace Quasaren.Tests.Welnolio
                 Assert.True(device.Config.Init());
                 Assert.Equal("live0", device.Config.rtspNameStream0);
                 Assert.Equal("live1", device.Config.rtspNameStream1);
+            }
+        }
+
+        [Fact]
+        public void TheSamplingOfEachCounterTableIsTheValueItsKeyIsSetTo()
+        {
+            // Each table answers with the usual key=value line, e.g. "...Db.Tb2.sampling=60".
+            using (var counter = new LoopbackDevice(context =>
+                LoopbackDevice.Write(context, context.Request.QueryString["group"] + "=60\r\n")))
+            {
+                string[] sampling = IPN_CGI_COMM.GetDatabaseSamling("127.0.0.1:" + counter.Port, "admin", "admin");
+
+                Assert.Equal(new[] { "60", "60", "60", "60" }, sampling);
             }
         }
     }
