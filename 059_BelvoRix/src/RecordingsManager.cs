@@ -5,6 +5,7 @@ using BelvoRix.PInvoke;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Security;
@@ -462,8 +463,8 @@ namespace BelvoRix
                         string[] times = day.time.Split(new[] { " - " }, StringSplitOptions.None);
                         // Both ends are parsed only to check the format "yyyy-MM-dd HH:mm:ss -
                         // yyyy-MM-dd HH:mm:ss"; a period that fails to parse is dropped.
-                        DateTime time1 = DateTime.ParseExact(times[0], "yyyy-MM-dd HH:mm:ss", null);
-                        DateTime time2 = DateTime.ParseExact(times[1], "yyyy-MM-dd HH:mm:ss", null);
+                        DateTime time1 = DateTime.ParseExact(times[0], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                        DateTime time2 = DateTime.ParseExact(times[1], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
                         temporaryDetails.Add(day);
                     }
