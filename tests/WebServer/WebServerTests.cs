@@ -157,5 +157,26 @@ namespace Quasaren.Tests.WebServer
                 Delete(folder);
             }
         }
+
+        /// <summary>
+        /// A session of the function server (053 WWWSession) whose browser is connected but has
+        /// sent nothing yet closes when the server closes it, as the server's Close does for each.
+        /// </summary>
+        [Fact]
+        public void AnIdleFunctionServerSessionCloses()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (var browser = new TcpClient())
+            {
+                browser.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                var session = new global::Quasaren.Net.WWWFunctionServer.WWWSession(listener.AcceptTcpClient());
+                Thread.Sleep(300);
+                var close = new Thread(session.CloseSession) { IsBackground = true };
+                close.Start();
+                Assert.True(close.Join(10000));
+            }
+            listener.Stop();
+        }
     }
 }
