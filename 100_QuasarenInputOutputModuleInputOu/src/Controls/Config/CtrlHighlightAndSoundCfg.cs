@@ -198,7 +198,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
         /// </summary>
         private void treeGridView_devices_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 0) //  Checked when clicked on 0 columns
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0) //  Checked when clicked on 0 columns
             {
                 bool value = !(bool)treeGridView_devices.Rows[e.RowIndex].Cells[0].Value;
 
