@@ -93,11 +93,11 @@ namespace Quasaren.InputOutputCommon.Counters
         }
 
         /// <summary>
-        /// Matches QuasarenId, not Id as the other lookups do.
+        /// Matches Id, as the other lookups do.
         /// </summary>
         public ActionCounter ReturnIfCounterExist(int CounterId)
         {
-            ActionCounter item = list.FirstOrDefault(i => i.QuasarenId == CounterId);
+            ActionCounter item = list.FirstOrDefault(i => i.Id == CounterId);
             return item;
         }
 
