@@ -601,13 +601,8 @@ namespace Quasaren.Forms
 
         private void RestoreSearchControls(string searchButtonText)
         {
-            comboBoxPosList.Enabled = true;
-            dateTimePicker1.Enabled = true;
-            dateTimePicker2.Enabled = true;
-            comboBoxSearchRodzajOperacji.Enabled = true;
-            comboBoxThermalActionType.Enabled = true;
-            textBoxWithThisWord.Enabled = true;
-            ctrlNPictureSearch.Text = searchButtonText;
+            UnlockSearchField(searchButtonText);
+            SaerchButtonSetText(searchButtonText);
         }
 
         private void UpdateDataGridOnClientThread()

@@ -206,31 +206,7 @@ namespace Quasaren.Forms {
                 // With no user logged in, none of the group checks run. The audio, mic, PTZ,
                 // playback and screenshot controls then keep their designer state, and
                 // IsPlaybackActive keeps its default of true.
-                if (Quasaren.Common.Root.IsUserLogin) {
-                    if (Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.AudioActive) nButtonAudio.Visible = true;
-                    else nButtonAudio.Visible = false;
-
-                    if (Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.MicActive) nButtonMic.Visible = true;
-                    else nButtonMic.Visible = false;
-
-                    if (Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.PtzActive) ctrlNPictureExtended_PTZ.Visible = true;
-                    else ctrlNPictureExtended_PTZ.Visible = false;
-
-                    // The flag is stored as well as applied, because other code reads it after
-                    // construction. PlayBack and Live are always shown or hidden together.
-                    IsPlaybackActive = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.PlaybackActive;
-                    if (IsPlaybackActive) {
-                        PictureBtn_PlayBack.Visible = true;
-                        PictureBtn_Live.Visible = true;
-                    }
-                    else {
-                        PictureBtn_PlayBack.Visible = false;
-                        PictureBtn_Live.Visible = false;
-                    }
-                    // Screenshot permission only enables or disables the button. Its visibility is
-                    // decided separately, by the test and buffer settings below.
-                    this.btnScreenshot.Enabled = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.Screenshot;
-                }
+                if (Quasaren.Common.Root.IsUserLogin) ApplyGroupPermissions();
 
                 // This hook runs after the permission checks but before the test and buffer block
                 // and SetTexts, so an override sees permission-adjusted controls. The test and
@@ -271,14 +247,29 @@ namespace Quasaren.Forms {
         /// screenshot controls.
         /// </summary>
         private void ApplyGroupPermissions() {
-            var group = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup;
-            nButtonAudio.Visible = group.AudioActive;
-            nButtonMic.Visible = group.MicActive;
-            ctrlNPictureExtended_PTZ.Visible = group.PtzActive;
-            IsPlaybackActive = group.PlaybackActive;
-            PictureBtn_PlayBack.Visible = IsPlaybackActive;
-            PictureBtn_Live.Visible = IsPlaybackActive;
-            this.btnScreenshot.Enabled = group.Screenshot;
+            if (Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.AudioActive) nButtonAudio.Visible = true;
+            else nButtonAudio.Visible = false;
+
+            if (Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.MicActive) nButtonMic.Visible = true;
+            else nButtonMic.Visible = false;
+
+            if (Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.PtzActive) ctrlNPictureExtended_PTZ.Visible = true;
+            else ctrlNPictureExtended_PTZ.Visible = false;
+
+            // The flag is stored as well as applied, because other code reads it after
+            // construction. PlayBack and Live are always shown or hidden together.
+            IsPlaybackActive = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.PlaybackActive;
+            if (IsPlaybackActive) {
+                PictureBtn_PlayBack.Visible = true;
+                PictureBtn_Live.Visible = true;
+            }
+            else {
+                PictureBtn_PlayBack.Visible = false;
+                PictureBtn_Live.Visible = false;
+            }
+            // Screenshot permission only enables or disables the button. Its visibility is
+            // decided separately, by the test and buffer settings below.
+            this.btnScreenshot.Enabled = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.Screenshot;
         }
 
 

@@ -101,11 +101,10 @@ namespace Quasaren.TorteDor.Forms
         /// </summary>
         public void FillComboBox()
         {
-            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Alarm.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Alarm.StateColor));
-            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.AlarmAndMotionDetection.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.AlarmAndMotionDetection.StateColor));
-            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Empty.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Empty.StateColor));
-            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.MotionDetection.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.MotionDetection.StateColor));
-            ComboBoxEdit.Items.Add(new ScheduleStates(Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Record.StateName, Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates.Record.StateColor));
+            // Copies are added, so an edit reaches the shared default states only through applyChanges.
+            var states = Quasaren.Common.Root.DefaultScheduleState.DefScheduleStates;
+            foreach (ScheduleStates state in new[] { states.Alarm, states.AlarmAndMotionDetection, states.Empty, states.MotionDetection, states.Record })
+                ComboBoxEdit.Items.Add(new ScheduleStates(state.StateName, state.StateColor));
         }
 
         /// <summary>

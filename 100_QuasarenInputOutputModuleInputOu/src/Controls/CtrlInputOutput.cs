@@ -245,19 +245,12 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
         }
 
         /// <summary>
-        /// Saves each settings control in the parameter panel, writes the engine configuration to
+        /// Saves the settings control in the parameter panel, writes the engine configuration to
         /// file, then closes the hosting form if there is one.
         /// </summary>
         private void okCanceSave1_OkClick(object sender, EventArgs e)
         {
-            foreach (Control c in panel_controls.Controls)
-            {
-                var control = c as IClose;
-                if (control != null)
-                {
-                    control.Save();
-                }
-            }
+            Save();
             Root.InputOutputEngine.SaveToFile();
             if (ParentForm != null)
             {

@@ -125,7 +125,6 @@ namespace Quasaren.Common.Base.DataStream
             // Five header bytes, one count byte and one byte per I/O; two I/Os give eight bytes.
             // dataLength is set before base.ToArray above reads it.
             data = new byte[DATA_IO_LENGHT + ioCount];
-            dataLength = COUNT_SIZE + ioCount;
             Array.Copy(dataBase, data, dataBase.Length);
             
             // The count is one byte, so more than 255 I/Os wrap around in the encoding.
