@@ -68,6 +68,7 @@ namespace Quasaren.Tests.QuasarenServer
                 probe.Stop();
                 server.Configure.DisableDiscovery = true;
                 server.Open();
+                Assert.True(WaitFor(server.IsServerRunning));
 
                 // The client's remote input, as its device window adds it from the server's list.
                 client = new QuasarenDevice { Address = new AddressIP("127.0.0.1"), QuasarenPort = server.Configure.Port, Login = "root", Password = "pass" };

@@ -158,6 +158,8 @@ namespace Quasaren.Tests.WatchDog
             root.CurrentLogin = null;
             standIn.Configure.Port = port;
             standIn.Open();
+            for (int i = 0; i < 500 && !standIn.IsServerRunning(); i++)
+                Thread.Sleep(10);
             SRtspDev device = Device();
             var camera = (RtspCamera)device.Cameras.Single();
             try
