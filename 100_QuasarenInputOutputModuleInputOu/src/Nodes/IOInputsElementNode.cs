@@ -75,11 +75,13 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
                 name = (baseRef.RefElement as IInputOutputBaseElement).NameElement;
 
             // A given input list overrides the name taken from the mask; the temporary mask is
-            // used only for the name.
+            // kept only when no mask was given.
             if (_inputsElement != null)
             {
                 var tmp = new MaskElementInputElementList(_inputsElement);
                 name = (tmp.RefElement as IInputOutputBaseElement).NameElement;
+                if (baseRef == null)
+                    baseRef = tmp;
             }
 
             owner = _owner;
