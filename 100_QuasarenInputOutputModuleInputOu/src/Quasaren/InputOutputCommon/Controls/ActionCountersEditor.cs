@@ -143,16 +143,13 @@ namespace Quasaren.InputOutputCommon.Controls
         }
 
         /// <summary>
-        /// The warning is only ever switched on here; it is hidden again on selection change, so
-        /// typing back to a unique name leaves it showing.
+        /// The warning follows the current text: it is shown for a duplicate and hidden again
+        /// once the name is unique.
         /// </summary>
         private void tbName_TextChanged(object sender, EventArgs e)
         {
             // An empty name is never flagged as a duplicate.
-            if (tbName.Text != "" && currentList.Exists(tbName.Text))
-            {
-                lbNameExist.Visible = true;
-            }
+            lbNameExist.Visible = tbName.Text != "" && currentList.Exists(tbName.Text);
         }
         void RenameItem()
         {
@@ -168,10 +165,9 @@ namespace Quasaren.InputOutputCommon.Controls
                     RefreshListView();
                     ListView.SelectedItem = item;
 
-                    // Rebinding moves focus and selection, so the caret position is saved and put
-                    // back to let the user keep typing where they were.
+                    // The caret position is saved and put back after the rebind, without taking
+                    // focus, since this runs while focus is leaving the box.
                     var start = tbName.SelectionStart;
-                    tbName.Select();
                     tbName.SelectionLength = 0;
                     tbName.SelectionStart = start;
                 }
