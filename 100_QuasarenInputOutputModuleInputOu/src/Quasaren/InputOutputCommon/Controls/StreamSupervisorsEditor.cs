@@ -146,10 +146,9 @@ namespace Quasaren.InputOutputCommon.Controls
         /// </summary>
         private void tbName_TextChanged(object sender, EventArgs e)
         {
-            // An empty name is never flagged; the warning is only set here and is hidden again on
-            // selection change.
-            if (tbName.Text != "" && currentList.Exists(tbName.Text))
-                lbNameExist.Visible = true;
+            // An empty name is never flagged; the warning follows the current text and is also
+            // hidden on selection change.
+            lbNameExist.Visible = tbName.Text != "" && currentList.Exists(tbName.Text);
         }
         /// <summary>
         /// Renames the selected item in the list.
