@@ -93,9 +93,13 @@ namespace Quasaren.VssCommon.Base.Configurations
         /// </summary>
         public bool SetCurrentSettings(StreamSettingsFromDevice tempSettings)
         {
-            // An encoding the options do not list leaves codecs null, and the lines below then
-            // throw.
+            // An encoding the options do not list leaves codecs null, and the method then
+            // returns false without changing CurrentSettings.
             var codecs = this.CodesOptionsAvalable.Where(a => a.EncodingName == tempSettings.Encoding).FirstOrDefault();
+            if (codecs == null)
+            {
+                return false;
+            }
             var resolution = codecs.ResolutionsAvailable.Where(a => a.Height == tempSettings.Resolution.Height && a.Width == tempSettings.Resolution.Width).FirstOrDefault();
             // An FPS value that is not offered becomes 0, the default for int.
             var fps = codecs.FPSAvailable.Where(a => a == tempSettings.FPS).FirstOrDefault();
