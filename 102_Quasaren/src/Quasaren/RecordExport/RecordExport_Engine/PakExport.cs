@@ -312,7 +312,11 @@ namespace Quasaren.RecordExport.RecordExport_Engine
 					Procent += (100.0 / cameras.Count);
 				}
 			}
-			catch (Exception) { }
+			catch (Exception)
+			{
+				// The package holds only the cameras finished before the failure.
+				done = false;
+			}
 
 			try
 			{
