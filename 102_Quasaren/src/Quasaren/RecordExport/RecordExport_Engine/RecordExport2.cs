@@ -203,6 +203,7 @@ namespace Quasaren.RecordExport.RecordExport_Engine
             if (stream == null) PAKuj = false;
             else PAKuj = true;
 
+            Message = null;
             exportInfo = "Start export process: " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + Environment.NewLine;
             LogSystemObject.AddLogDevice(
                           Quasaren.Common.Enums.LogSystem.LogType.ExportAviFileOK,
@@ -542,9 +543,11 @@ namespace Quasaren.RecordExport.RecordExport_Engine
                 if (PAKuj == true)
                 {
                     // This runs even after a caught error in PAK mode. If the tmp folder was never
-                    // created, Directory.Delete throws past this method, and only the finally
-                    // block still runs.
-                    System.IO.Directory.Delete(dirPath + @"\tmp", true);
+                    // created, there is nothing to delete.
+                    if (System.IO.Directory.Exists(dirPath + @"\tmp"))
+                    {
+                        System.IO.Directory.Delete(dirPath + @"\tmp", true);
+                    }
                 }
             }
             finally
@@ -978,7 +981,7 @@ namespace Quasaren.RecordExport.RecordExport_Engine
                             }
 
                             //zapisz index do pliku pak
-                            if (PAKuj == true)
+                            if (PAKuj == true && System.IO.Directory.Exists(sourceDirectory + @"\tmp\index"))
                             {
                                 string[] tmpFiles = System.IO.Directory.GetFiles(sourceDirectory + @"\tmp\index");
                                 foreach (string tmp in tmpFiles)
@@ -1011,9 +1014,6 @@ namespace Quasaren.RecordExport.RecordExport_Engine
             list.Add(from);
 
 
-            if (!list.Contains(to))
-                list.Add(to);
-
             if (Math.Abs(to - from) > 1)
             {
                 int index = from;
@@ -1028,6 +1028,9 @@ namespace Quasaren.RecordExport.RecordExport_Engine
 
                 } while (index > -1);
             }
+
+            if (!list.Contains(to))
+                list.Add(to);
         }
 
         /// <summary>
