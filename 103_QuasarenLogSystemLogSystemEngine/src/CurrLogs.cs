@@ -257,7 +257,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
         /// <param name="log">LogDevice do dodania</param>
         private void AddToListOnly(CurrentLog log)
         {
-            lock (_logList)
+            lock (this)
             {
                 SetIfArchiveExists(log);
 
@@ -455,7 +455,12 @@ namespace Quasaren.LogSystem.LogSystem_Engine
         /// <param name="log">LogDevice do dodania</param>
         private void AddToList(CurrentLog log)
         {
-            lock (_logList)
+            if (_dataGrid == null)
+            {
+                AddToListOnly(log);
+                return;
+            }
+            lock (this)
             {
                 // Logs that fail the filter are neither stored nor shown.
                 if (InFilterAndSetColor(log))
@@ -496,7 +501,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
         private void AddOutstandingLogs()
         {
             // Needs an attached grid, as it reads _dataGrid without a null check.
-            lock (_logList)
+            lock (this)
             {
                 DateTime last = DateTime.MinValue;
                 // An empty grid has no reference date, so nothing is added.
