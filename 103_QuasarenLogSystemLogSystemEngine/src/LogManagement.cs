@@ -511,7 +511,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                 query = query + "and lower(ApplicationLogs.Note) LIKE '%" + EscapeSql(SearchedWord) + "%'";
             if (_cacheFilter == null || !filter.Equals(_cacheFilter))
                 _cacheAppCount.Clear();
-            if (_cacheAppCount.ContainsKey(dayOfDB) && !dayOfDB.EqualsToDays(DateTime.Now))
+            if (_cacheAppCount.ContainsKey(dayOfDB) && !dayOfDB.EqualsToDays(DateTime.Now) && SearchedWord == "")
                 return _cacheAppCount[dayOfDB];
 
             if (filter.GetSQLApplication() != "")
@@ -534,9 +534,10 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                     }
                 }
             }
-            // The application count is stored in the cache after it is read. The device version
-            // above reads from its cache but never writes to it.
-            _cacheAppCount[dayOfDB] = countApp;
+            // The application count is stored in the cache after it is read, when no search word
+            // is given. The device version above reads from its cache but never writes to it.
+            if (SearchedWord == "")
+                _cacheAppCount[dayOfDB] = countApp;
             return countApp;
         }
 
@@ -546,9 +547,8 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             int countApp = 0;
             do
             {
-                // SearchedWord is not passed on here, so the per-day counts ignore the search
-                // text.
-                countApp += CountLogApplication(filter, time);
+                // SearchedWord is passed on, so the per-day counts apply the search text.
+                countApp += CountLogApplication(filter, time, SearchedWord);
                 System.Windows.Forms.Application.DoEvents();
                 time = time.AddDays(1);
             } while (time <= filter.DateTimeEnd);
@@ -722,16 +722,16 @@ namespace Quasaren.LogSystem.LogSystem_Engine
         /// <summary>
         /// Background loop. Live events are taken before queued SQL, and a live event is sent to
         /// clients even when it could not be written, in which case its Id is -1. The loop sleeps
-        /// 100 ms when idle and 1 ms after doing work. Any exception ends the thread after a
-        /// one-second pause.
+        /// 100 ms when idle and 1 ms after doing work. After any exception the loop pauses one
+        /// second and goes on.
         /// </summary>
         private void DoLogListThread()
         {
             LogQuery log;
             CurrentLog current;
-            try
+            while (_work)
             {
-                while (_work)
+                try
                 {
                     bool wastWork = true;
                     log = null;
@@ -778,10 +778,10 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                     else
                         Thread.Sleep(1);
                 }
-            }
-            catch (Exception)
-            {
-                Thread.Sleep(1000);
+                catch (Exception)
+                {
+                    Thread.Sleep(1000);
+                }
             }
         }
 
