@@ -96,8 +96,8 @@ namespace Quasaren.LogSystem.LogSystem_Engine.Nlog
         }
 
         /// <summary>
-        /// Reads only the last 150 bytes; if they hold one partial line, retries with 250 and fails
-        /// after that.
+        /// Reads only the last 150 bytes; if they hold one partial line, retries with a doubled tail
+        /// until the whole file is covered.
         /// </summary>
         private string ReadLastLine(Int64 numberOfBytesFromEnd = 150)
         {
@@ -120,10 +120,10 @@ namespace Quasaren.LogSystem.LogSystem_Engine.Nlog
                     // tail is read.
                     if (lines.Length == 1 && numberOfBytesFromEnd < fileSize)
                     {
-                        // Retries only once: 150 then 250 bytes; a longer last line raises the
-                        // error.
-                        if (numberOfBytesFromEnd < 250)
-                            lastLine = ReadLastLine(numberOfBytesFromEnd + 100);
+                        // Doubles the tail on each retry; the tail is capped at the file size, so
+                        // the retries end.
+                        if (numberOfBytesFromEnd < fileSize)
+                            lastLine = ReadLastLine(numberOfBytesFromEnd * 2);
                         else
                             throw new System.IO.IOException("[File DataError]");
                     }
