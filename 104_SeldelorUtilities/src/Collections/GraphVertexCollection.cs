@@ -26,7 +26,17 @@ namespace Seldelor.Utilities.Collections
 			vertex.Graph = Graph;
 		}
 
-		public void Clear() => Vertices.Clear();
+		public void Clear()
+		{
+			var removed = new List<Vertex<TVertex, TEdge>>( Vertices );
+			Vertices.Clear();
+			foreach( var vertex in removed )
+			{
+				vertex.OutgoingEdges.Clear();
+				vertex.IncomingEdges.Clear();
+				vertex.Graph = null;
+			}
+		}
 		public bool Contains( Vertex<TVertex, TEdge> vertex ) => Vertices.Contains( vertex );
 		public void CopyTo( Vertex<TVertex, TEdge>[] array, int arrayIndex ) => Vertices.CopyTo( array, arrayIndex );
 		public IEnumerator<Vertex<TVertex, TEdge>> GetEnumerator() => Vertices.GetEnumerator();
