@@ -111,8 +111,9 @@ namespace Seldelor.Utilities.Collections
                     maxCapacity = _overflowLimit;
 
                 // Waits until a dequeue frees space; a timeout of -1 waits indefinitely.
+                var deadline = unchecked( Environment.TickCount + timeout );
                 while( Count >= maxCapacity )
-                    if( !Monitor.Wait( _syncRoot, timeout ) )
+                    if( !Monitor.Wait( _syncRoot, timeout < 0 ? timeout : Math.Max( 0, unchecked( deadline - Environment.TickCount ) ) ) )
                         return false;
 
                 // The lock is re-entrant, so Enqueue nests safely inside it.
@@ -122,6 +123,20 @@ namespace Seldelor.Utilities.Collections
             return true;
         }
 
-        public void Clear() => _queue.Clear();
+        public void Clear()
+        {
+            lock( _syncRoot )
+            {
+                _queue.Clear();
+
+                if( _isOverflowed )
+                {
+                    _isOverflowed = false;
+                    OverflowHasEnded?.Invoke( this, EventArgs.Empty );
+                }
+
+                Monitor.PulseAll( _syncRoot );
+            }
+        }
     }
 }
