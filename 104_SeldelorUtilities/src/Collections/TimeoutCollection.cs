@@ -31,7 +31,15 @@ namespace Seldelor.Utilities.Collections
 				throw new InvalidOperationException($"{nameof(TimeoutCollection<T>)}<{typeof(T)}>.{nameof(Wait)}(): guid already exists");
 
 			// The action runs on the caller's thread before the wait starts.
-			action.Invoke();
+			try
+			{
+				action.Invoke();
+			}
+			catch
+			{
+				Dict.TryRemove(guid, out _);
+				throw;
+			}
 			o.Wait();
 
 			return o;
