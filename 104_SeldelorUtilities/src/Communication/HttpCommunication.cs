@@ -142,7 +142,7 @@ namespace Seldelor.Utilities.Communication
         
         public HttpResponse PostJson( string url, string jsonObject, IEnumerable<KeyValuePair<string, string>> httpHeaders = null )
         {
-            return PostJsonAsync( url, jsonObject, httpHeaders ).Result;
+            return Task.Run( async () => await PostJsonAsync( url, jsonObject, httpHeaders ) ).Result;
         }     
 
 		/// <summary>
