@@ -59,6 +59,6 @@ namespace Seldelor.Utilities.Communication
 			}
 		}
 
-        protected string AutorizationString => UserParameterName + "=" + User + "&" + PasswordParameterName + "=" + Password;
+        protected string AutorizationString => UserParameterName + "=" + Uri.EscapeDataString( User ?? string.Empty ) + "&" + PasswordParameterName + "=" + Uri.EscapeDataString( Password ?? string.Empty );
 	}
 }
