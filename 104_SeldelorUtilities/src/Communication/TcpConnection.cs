@@ -55,7 +55,18 @@ namespace Seldelor.Utilities.Communication
 
 			// Waits at most the connect timeout; a connect still pending afterward is abandoned
 			// and false is returned.
-			if (TcpClient.ConnectAsync( _ipAddress, _port).Wait(_connectTimeout))
+			var connectTask = TcpClient.ConnectAsync( _ipAddress, _port);
+			bool completed;
+			try
+			{
+				completed = connectTask.Wait(_connectTimeout);
+			}
+			catch (AggregateException)
+			{
+				completed = false;
+			}
+
+			if (completed)
 			{
 				TcpClient.ReceiveTimeout = _readTimeout;
 				TcpClient.SendTimeout = _writeTimeout;
@@ -66,6 +77,7 @@ namespace Seldelor.Utilities.Communication
 				return true;
 			}
 
+			TcpClient.Close();
 			return false;
 		}
 
