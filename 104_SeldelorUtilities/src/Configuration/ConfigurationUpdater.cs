@@ -30,6 +30,7 @@ namespace Seldelor.Utilities.Configuration
             // Each migration needs a public parameterless constructor.
             var migrations = migrationTypes
                 .Select(x => Activator.CreateInstance(x) as Migration<TConfig>)
+                .OrderBy(x => x.Number)
                 .ToList();
 
             if (migrations.Count == 0)
@@ -38,8 +39,7 @@ namespace Seldelor.Utilities.Configuration
             if (migrations.Any(x => x.Number == 0))
                 throw new Exception("Migration number must be postive integer value");
 
-            // Migrations must be numbered 1, 2, 3 and so on in the order GetTypes returns them; no
-            // sort is done.
+            // Migrations are sorted by Number and must be numbered 1, 2, 3 and so on.
             for (var i = 0; i < migrations.Count; i++)
             {
                 var migration = migrations[i];
