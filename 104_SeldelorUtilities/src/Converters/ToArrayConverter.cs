@@ -18,10 +18,10 @@ namespace Seldelor.Utilities.Converters
                 var ch = chArray[i];
                 var obj = default(T);
 
-                // A char passed to SetObject is not a number, so numeric T gets default for every
-                // character.
-                if (NumberConverter<T>.IsNumber())
-                    obj = NumberConverter<T>.SetObject(ch);
+                // Numeric T receives the numeric value of each digit; other characters, such as a
+                // sign or a decimal point, give default.
+                if (NumberConverter<T>.IsNumber() && char.IsDigit(ch))
+                    obj = NumberConverter<T>.SetObject(char.GetNumericValue(ch));
                 else if ((object)obj is char)
                     obj =(T) (object)ch;
 
