@@ -51,10 +51,10 @@ namespace Seldelor.Utilities.Date
             var resultInterval = collection.First();
             foreach (var interval in collection.Skip(1))
             {
-                // The merged span takes interval.End even when the current span already ends
-                // later.
+                // The merged span keeps the later of the two ends.
                 if (resultInterval.End.AddTicks(1) >= interval.Start)
-                    resultInterval = new DateTimeSpan(resultInterval.Start, interval.End);
+                    resultInterval = new DateTimeSpan(resultInterval.Start,
+                        interval.End > resultInterval.End ? interval.End : resultInterval.End);
                 else
                 {
                     yield return resultInterval;
