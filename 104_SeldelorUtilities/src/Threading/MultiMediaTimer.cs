@@ -88,7 +88,8 @@ namespace Seldelor.Utilities.Threading
 
         protected virtual void OnTimer(EventArgs e)
         {
-            if (Timer != null) Timer(this, e);
+            EventHandler handler = Timer;
+            if (handler != null) handler(this, e);
         }
 
         public void Dispose()
