@@ -39,8 +39,8 @@ namespace Seldelor.Utilities.Threading
             // recreates the native timer.
             if (mills != millsTimer)
             {
-                millsTimer = mills;
                 mmTimer.Start((uint) mills);
+                millsTimer = mills;
             }
         }
 
@@ -68,6 +68,7 @@ namespace Seldelor.Utilities.Threading
                 disposed = true;
                 mmTimer.Timer -= MmTimer_Timer;
                 mmTimer.Dispose();
+                Monitor.PulseAll(syncWait);
             }
         }
     }
