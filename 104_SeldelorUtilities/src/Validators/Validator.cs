@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 
 namespace Seldelor.Utilities.Validators
 {
@@ -14,12 +15,18 @@ namespace Seldelor.Utilities.Validators
         /// Rules are keyed by property name, and then by rule reference, each with its last
         /// RuleResult. Newly added rules count as valid until they are validated.
         /// </summary>
-        [NonSerialized] private readonly Dictionary<string, Dictionary<ValidationRule, RuleResult>> _rules;
+        [NonSerialized] private Dictionary<string, Dictionary<ValidationRule, RuleResult>> _rules;
         private readonly object _syncRoot;
 
         public Validator()
         {
             _syncRoot = new object();
+            _rules = new Dictionary<string, Dictionary<ValidationRule, RuleResult>>();
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
             _rules = new Dictionary<string, Dictionary<ValidationRule, RuleResult>>();
         }
 
