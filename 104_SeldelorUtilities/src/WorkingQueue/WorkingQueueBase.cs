@@ -16,6 +16,7 @@ namespace Seldelor.Utilities.WorkingQueue
         private readonly object _queuesLock = new object();
         private readonly object _workerLock = new object();
         private long _workerThreadId;
+        private bool _workerSignaled;
         private Task _workerTask;
         private CancellationTokenSource _cancellationSource;
         private CancellationToken _cancelToken;
@@ -155,13 +156,15 @@ namespace Seldelor.Utilities.WorkingQueue
                         continue; // do not wait, keet loop running
                 }
 
-                // If a pulse arrives between the check above and this wait, it is lost, and the
-                // item waits for the next enqueue.
+                // A pulse arriving between the check above and this wait leaves the signal flag
+                // set, so the worker does not sleep and loops again.
                 lock (_workerLock)
                 {
                     // free lock or start waiting until somebody
                     // adds new element to any queueue
-                    Monitor.Wait(_workerLock);
+                    if (!_workerSignaled)
+                        Monitor.Wait(_workerLock);
+                    _workerSignaled = false;
                 }
             }
         }
@@ -196,6 +199,7 @@ namespace Seldelor.Utilities.WorkingQueue
         {
             lock (_workerLock)
             {
+                _workerSignaled = true;
                 Monitor.Pulse(_workerLock);
             }
         }
