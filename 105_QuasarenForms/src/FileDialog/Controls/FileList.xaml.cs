@@ -272,9 +272,9 @@ namespace Quasaren.Forms.FileDialog.Controls
                         string[] array = Directory.GetFiles(folder, str);
 
                         // The text from the last '.' on, for example ".txt" from "*.txt". A
-                        // pattern with no dot makes LastIndexOf return -1 and Substring throw;
-                        // SetFolder swallows that exception.
-                        string extension = str.Substring(str.LastIndexOf('.')).ToLower();
+                        // pattern with no dot has no extension to check, so every match is kept.
+                        int dot = str.LastIndexOf('.');
+                        string extension = dot < 0 ? null : str.Substring(dot).ToLower();
 
                         if (array != null)
                         {
@@ -289,7 +289,7 @@ namespace Quasaren.Forms.FileDialog.Controls
                             {
                                 FileInfo file = new FileInfo(name);
 
-                                if (file.Extension.ToLower() == extension)
+                                if (extension == null || file.Extension.ToLower() == extension)
                                     list.Add(name);
                             }
                         }
