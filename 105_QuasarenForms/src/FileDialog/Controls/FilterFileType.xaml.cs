@@ -133,8 +133,9 @@ namespace Quasaren.Forms.FileDialog.Controls
                             Extensions = items[i + 1].Split(new char[] { ';' })});
                     }
 
-                    // The same list instance is passed again, so the ComboBox may not see
-                    // refreshed contents after the first time.
+                    // The same list instance is passed again, so the source is cleared first to
+                    // make the ComboBox pick up the refreshed contents.
+                    comboFilter.ItemsSource = null;
                     comboFilter.ItemsSource = filters;
                     // Resetting to -1 before 0 makes the index change even when it was already 0,
                     // so the first filter is selected again.
