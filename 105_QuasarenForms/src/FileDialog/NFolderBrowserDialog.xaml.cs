@@ -72,7 +72,7 @@ namespace Quasaren.Forms.FileDialog
 
         /// <summary>
         /// Hides Window.DialogResult and is set only by the buttons. Closing from the title bar
-        /// returns the value left from the previous showing, false on first use.
+        /// returns false.
         /// </summary>
         public new bool DialogResult { get; set; }
 
@@ -113,6 +113,7 @@ namespace Quasaren.Forms.FileDialog
             // The window is reused, so the tree is refreshed before every showing.
             folderTree.RefreshContent();
 
+            DialogResult = false;
             base.ShowDialog();
             return DialogResult;
         }
