@@ -74,7 +74,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls.DataGrid
                     SolidBrush backgroundBrush = null;
                     // A selected cell uses SelectionBackColor, so the selection highlight still
                     // shows on a disabled cell.
-                    if (Selected) backgroundBrush = new SolidBrush(cellStyle.SelectionBackColor); else backgroundBrush = new SolidBrush(cellStyle.BackColor);
+                    if ((elementState & DataGridViewElementStates.Selected) != 0) backgroundBrush = new SolidBrush(cellStyle.SelectionBackColor); else backgroundBrush = new SolidBrush(cellStyle.BackColor);
                     graphics.FillRectangle(backgroundBrush, cellBounds);
                     backgroundBrush.Dispose();
 
@@ -90,7 +90,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls.DataGrid
                     // Puts the glyph's top-left corner 7 px left of and above the cell centre. A
                     // 100x22 cell at (0,0) gives (43,4).
                     Point glyphLocation = new Point(cellBounds.X + (cellBounds.Width / 2) - 7, cellBounds.Y + (cellBounds.Height / 2) - 7);
-                    if (Value) System.Windows.Forms.CheckBoxRenderer.DrawCheckBox(graphics, glyphLocation, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
+                    if (value is bool paintChecked && paintChecked) System.Windows.Forms.CheckBoxRenderer.DrawCheckBox(graphics, glyphLocation, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
                     else System.Windows.Forms.CheckBoxRenderer.DrawCheckBox(graphics, glyphLocation, System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedDisabled);
                 }
             }
