@@ -178,6 +178,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls
                         l.samples.Dequeue();
                         l.samples.Enqueue(new Sample());
                     }
+                    l.UpdateArray();
                 }
 
                 if (EnableAverageLine)
@@ -189,6 +190,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls
                             l.samples.Dequeue();
                             l.samples.Enqueue(new Sample());
                         }
+                        l.UpdateArray();
                     }
                 }
             }
@@ -363,7 +365,11 @@ namespace Quasaren.Forms.NBase_GUI.Controls
             set
             {
                 enableAverageLine = value;
-                OnEnableAverageLineChanged();
+                lock (lockSmples)
+                {
+                    OnEnableAverageLineChanged();
+                    SynchronizeAvarageLines();
+                }
             }
         }
 
