@@ -220,6 +220,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls
                 if (value != items.Length && value > 0)
                 {
                     items = new object[value];
+                    Position = position;
                     OnScaleSizeChanged();
                 }
             }
