@@ -105,7 +105,8 @@ namespace Quasaren.Forms.NBase_GUI.Forms
             // The single instance is reused, so the previous outcome is reset here; closing with
             // the window's close button then returns false.
             result = false;
-            label_message.Text = string.Empty;
+            if (string.IsNullOrWhiteSpace(textBoxEmail.Text))
+                label_message.Text = string.Empty;
         }
 
         private void nButtonCancel_Click(object sender, EventArgs e)
