@@ -125,6 +125,7 @@ namespace Quasaren.Forms.NBase_GUI.Forms
 
             if (WindowState == System.Windows.Forms.FormWindowState.Normal)
             {
+                if (Opacity < maxOpacity) Opacity = maxOpacity;
                 timer1.Start();
             }
         }
@@ -350,6 +351,7 @@ namespace Quasaren.Forms.NBase_GUI.Forms
             }
             else
             {
+                nToolStripMenuItem_saveImage.Visible = true;
                 bEnable = true;
             }
             nContextMenu1.Enabled = bEnable;
@@ -590,6 +592,12 @@ namespace Quasaren.Forms.NBase_GUI.Forms
                 timer.Stop();
                 timer.Tick -= new System.EventHandler(timer_Tick);
                 timer.Dispose();
+            }
+            if (timer1 != null)
+            {
+                timer1.Stop();
+                timer1.Tick -= new System.EventHandler(this.timer1_Tick);
+                timer1.Dispose();
             }
             if (disposing && (components != null))
             {
