@@ -67,8 +67,8 @@ namespace Quasaren.Forms.NBase_GUI.Forms
         private void yesNoCancel1_YesClick(object sender, EventArgs e)
         {
             dialogResult = DialogResult.Yes;
-            // With OK buttons, the Yes button is labelled "Ok", so it reports OK instead of Yes.
-            if (Buttons == NMessageBoxButtons.OK)
+            // With OK or the default NoCancel buttons, the Yes button is labelled "Ok", so it reports OK instead of Yes.
+            if (Buttons == NMessageBoxButtons.OK || Buttons == NMessageBoxButtons.NoCancel)
                 dialogResult = DialogResult.OK;
 
             // Only the button handlers reset the cascade. Any other way of closing leaves the
