@@ -12,6 +12,7 @@ namespace Quasaren.Forms.QuasarenOne.Controls
         SlideImageControler controler;
         Image img;
         bool isActive;
+        bool ownsImage;
         #endregion
         #region CompileControles
         protected PictureBox Photo;
@@ -30,6 +31,7 @@ namespace Quasaren.Forms.QuasarenOne.Controls
             InitializeComponent();
             // Image.FromFile keeps the file open for as long as the image lives.
             img = Image.FromFile(path);
+            ownsImage = true;
             Photo.Image = img;
             lDescription.Text = $"{Photo.Image.Width}x{Photo.Image.Height}";
             lHeader.Text = Path.GetFileName(path);
@@ -110,6 +112,12 @@ namespace Quasaren.Forms.QuasarenOne.Controls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && ownsImage && img != null)
+            {
+                Photo.Image = null;
+                img.Dispose();
+                img = null;
             }
             base.Dispose(disposing);
         }
