@@ -97,7 +97,12 @@ namespace Quasaren.Forms.QuasarenOne.Manager
                 {
                     // New slides go to index 0, so the last control is the oldest. With Size 3 and
                     // three slides shown, adding a fourth first drops the one at index 2.
-                    if (sliderPanel.Controls.Count >= Size) sliderPanel.Controls.RemoveAt(sliderPanel.Controls.Count - 1);
+                    if (sliderPanel.Controls.Count >= Size)
+                    {
+                        Control oldest = sliderPanel.Controls[sliderPanel.Controls.Count - 1];
+                        sliderPanel.Controls.Remove(oldest);
+                        oldest.Dispose();
+                    }
                     sliderPanel.Controls.Add(slide);
                     sliderPanel.Controls.SetChildIndex(slide, 0);
                 }
