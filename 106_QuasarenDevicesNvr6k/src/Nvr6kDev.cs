@@ -157,6 +157,7 @@ namespace Quasaren.Devices.Nvr6k
         private string _nvrModel = "";
         [NonSerialized] private List<PopupForm> _popupList = new List<PopupForm>();
         [NonSerialized] private List<PopupForm> _popupListKeepOpen = new List<PopupForm>();
+        private static readonly object _popupListLock = new object();
 
         [NonSerialized] [System.Xml.Serialization.XmlIgnore]
         private static Dictionary<string, int> _pointsByNvrModel = new Dictionary<string, int>
@@ -1161,17 +1162,20 @@ namespace Quasaren.Devices.Nvr6k
                     // For live alarms, when the open count reaches the limit, the oldest popup not
                     // marked keep-open is closed first. No limit applies when the time window is
                     // 0.
-                    if (_popupList.Count >= AlvoLorElements.ActivePopupMessageWindowCount &&
-                        AlvoLorElements.ActivePopupMessageTimeWindowCount != 0)
+                    lock (_popupListLock)
                     {
-                        if (_popupList.Where(x => x.keepOpenValue == false).FirstOrDefault() != null)
+                        if (_popupList.Count >= AlvoLorElements.ActivePopupMessageWindowCount &&
+                            AlvoLorElements.ActivePopupMessageTimeWindowCount != 0)
                         {
-                            bool s = _popupList.Where(x => x.keepOpenValue == false).FirstOrDefault().CloseForm();
-                            _popupList.Remove(_popupList.Where(x => x.keepOpenValue == false).FirstOrDefault());
+                            if (_popupList.Where(x => x.keepOpenValue == false).FirstOrDefault() != null)
+                            {
+                                bool s = _popupList.Where(x => x.keepOpenValue == false).FirstOrDefault().CloseForm();
+                                _popupList.Remove(_popupList.Where(x => x.keepOpenValue == false).FirstOrDefault());
+                            }
                         }
-                    }
 
-                    _popupList.Add(popup);
+                        _popupList.Add(popup);
+                    }
                     Application.Run(popup.PopUp());
                 }
                 else
