@@ -284,6 +284,12 @@ namespace Quasaren.Devices.Nvr6k
 
 		public void Release()
 		{
+			lock (this)
+			{
+				if (_released)
+					return;
+				_released = true;
+			}
 			// The stream is released on a worker thread so the caller does not block. The reader
 			// is unregistered at once, before that release has finished.
 			Task.Run(() => { ApiPlayback?.Release(); });
