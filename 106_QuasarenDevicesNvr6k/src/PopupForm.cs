@@ -75,6 +75,8 @@ namespace Quasaren.Devices.Nvr6k
 			formPopup.PerformLayout();
 			tmr = new System.Windows.Forms.Timer();
 			tmr.Tick += (c, e) => {  if (!keepOpenValue) formPopup.Close(); };
+			var timer = tmr;
+			formPopup.FormClosed += (c, e) => { timer.Stop(); timer.Dispose(); };
 			// The interval is in seconds converted to milliseconds, so 5 gives 5000. A value of
 			// zero or less makes the Timer throw.
 			tmr.Interval = (int)TimeSpan.FromSeconds(openWindowTime).TotalMilliseconds;
@@ -90,7 +92,7 @@ namespace Quasaren.Devices.Nvr6k
 		public bool CloseForm()
 		{
 			// Invoke needs a created window handle; calling it with no handle throws.
-			if (!formPopup.IsDisposed || formPopup.IsHandleCreated)
+			if (!formPopup.IsDisposed && formPopup.IsHandleCreated)
 			{
 				formPopup.Invoke(new Action(() => { formPopup.Close(); formPopup.Dispose(); }));
 				return true;
