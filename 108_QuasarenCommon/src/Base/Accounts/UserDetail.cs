@@ -98,10 +98,9 @@ public class UserDetail
             // Text that is not valid Base64 throws FormatException here. Bytes that are not an
             // image make Image.FromStream throw ArgumentException.
             var photoBytes = Convert.FromBase64String(value);
-            using (var ms = new MemoryStream(photoBytes))
-            {
-                Photo = Image.FromStream(ms);
-            }
+            // The stream is left open because the image keeps reading from it for its lifetime.
+            var ms = new MemoryStream(photoBytes);
+            Photo = Image.FromStream(ms);
         }
     }
 
