@@ -241,6 +241,7 @@ namespace Quasaren.Common.Base.Accounts
    {
 		public virtual bool AddIfNotExist(T item)
 		{
+			if (Contains(item)) return false;
 			Add(item);
 			return true;
 		}
@@ -323,7 +324,7 @@ namespace Quasaren.Common.Base.Accounts
 	public class DragBoxUsers : DragBox
 	{
 		public DragBoxUsers(AccessAccountList obj) : base(obj){}
-		public DragBoxUsers(AccessAccount  obj) : base(new AccessAccount[]{obj}){}
+		public DragBoxUsers(AccessAccount  obj) : base(new AccessAccountList(new AccessAccount[]{obj})){}
 		public AccessAccountList Accounts		{get {return obj as AccessAccountList;}}
 		/// <summary>
 		/// Null when there is no list or it is empty.
@@ -526,7 +527,7 @@ namespace Quasaren.Common.Base.Accounts
       public GrantsAccount():this(null){}
       protected int id = -1;
       public GrantsAccount(QuasarenObject owner):base(owner){}
-      public event GrantsAccountEventHandler NameChanged;
+      [field: NonSerialized]public event GrantsAccountEventHandler NameChanged;
 
       [System.ComponentModel.ReadOnly(true),System.ComponentModel.Category("General")]
       public int ID {get {return id;} set {id = value;}}
