@@ -112,15 +112,13 @@ namespace Quasaren.Common.Base
 			// Position just before the 151-byte trailer, where checking stops adding blocks.
 			long lastIndex = fS.Length - 151;
 
-			do
+			while (fS.Position <= (lastIndex - 150))
 			{
 				readAmount = fS.Read(read, 0, read.Length);
-				// Every read is added whole, including bytes left in the buffer from an earlier
-				// read.
+				// The loop stops a whole block before the trailer, so every read fills the buffer.
 				AddToSum(sum, read);
 				Procent = (100 * fS.Position) / fS.Length;
 			}
-			while (fS.Position < (lastIndex - 150));
 
 			// Reads up to the trailer without adding those bytes to the sum.
 			long restOfFile = lastIndex - fS.Position;
