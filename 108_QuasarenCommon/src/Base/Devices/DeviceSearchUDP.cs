@@ -114,7 +114,10 @@ namespace Quasaren.Common.Base.Devices
                 base.Start();
 
                 // Ends any previous listener before a new one binds the same port.
+                if (sockListner != null)
+                    sockListner.Close();
                 StopTheard();
+                sockListner = null;
 
                 thread = new Thread(new ThreadStart(ListnerUdp));
                 try
