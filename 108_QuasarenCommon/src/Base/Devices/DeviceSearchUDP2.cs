@@ -87,19 +87,28 @@ namespace Quasaren.Common.Base.Devices
                     while (isRunning)
                     {
                         // Receive blocks; StopTheard closes the socket to unblock it, and the
-                        // resulting exception ends the loop through the empty catch below.
+                        // resulting exception ends the loop through the catch below.
                         byte[] data = sockListner.Receive(ref EndPoint);
 
                         if (data != null && data.Length != 0)
                         {
-                            OnDataReceived(data);
+                            try
+                            {
+                                OnDataReceived(data);
+                            }
+                            catch (Exception exc3)
+                            {
+                                Console.WriteLine(exc3.ToString());
+                            }
                         }
 
 
                     }
                 }
                 catch (Exception e)
-                {}
+                {
+                    if (isRunning) Console.WriteLine(e.ToString());
+                }
             }
             else/*MULTICAST MODE */
             {
@@ -155,12 +164,21 @@ namespace Quasaren.Common.Base.Devices
                         var data = sockListner.Receive(ref EndPoint);
                         if (data != null && data.Length != 0)
                         {
-                            OnDataReceived(data);
+                            try
+                            {
+                                OnDataReceived(data);
+                            }
+                            catch (Exception exc3)
+                            {
+                                Console.WriteLine(exc3.ToString());
+                            }
                         }
                     }
                 }
                 catch (Exception exc)
-                { }
+                {
+                    if (isRunning) Console.WriteLine(exc.ToString());
+                }
             }
             // Runs after either loop ends; closing a client that StopTheard already closed does no
             // further harm.
