@@ -75,13 +75,15 @@ namespace Quasaren.Common.Base
             this.obj = obj;
             // Guid.NewGuid makes duplicate keys practically impossible, so Add does not throw
             // here.
-            _dictOfDragDropLocalKeyToDragDropSource.Add(_guid, obj);
+            lock (_dictOfDragDropLocalKeyToDragDropSource)
+                _dictOfDragDropLocalKeyToDragDropSource.Add(_guid, obj);
         }
 
         public object GetObject()
         {
             object obj;
-            _dictOfDragDropLocalKeyToDragDropSource.TryGetValue(_guid, out obj);
+            lock (_dictOfDragDropLocalKeyToDragDropSource)
+                _dictOfDragDropLocalKeyToDragDropSource.TryGetValue(_guid, out obj);
             return obj;
         }
 
@@ -91,7 +93,8 @@ namespace Quasaren.Common.Base
         /// </summary>
         ~DragBox()
         {
-            _dictOfDragDropLocalKeyToDragDropSource.Remove(_guid);
+            lock (_dictOfDragDropLocalKeyToDragDropSource)
+                _dictOfDragDropLocalKeyToDragDropSource.Remove(_guid);
         }
     }
 
