@@ -555,6 +555,9 @@ namespace Quasaren.Common.Base.LogSystem
                 lf.userID.Add(userID[i]);
             }
             lf.ShowUnreadOnly = this.ShowUnreadOnly;
+            lf.dateTimeStart = this.dateTimeStart;
+            lf.dateTimeEnd = this.dateTimeEnd;
+            lf.Priorities = this.Priorities?.ToList();
         }
 
         /// <summary>
@@ -697,6 +700,8 @@ namespace Quasaren.Common.Base.LogSystem
             }
             cloneLf.textFilter = this.textFilter;
             cloneLf.userID.AddRange(userID);
+            cloneLf.ShowUnreadOnly = this.ShowUnreadOnly;
+            cloneLf.Priorities = this.Priorities?.ToList();
             return cloneLf;
         }
 
