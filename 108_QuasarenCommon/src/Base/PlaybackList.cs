@@ -137,13 +137,16 @@ namespace Quasaren.Common.Base
         }
 
         /// <summary>
-        /// Not locked and not checked for duplicates; adding the same camera twice makes two
+        /// Not checked for duplicates; adding the same camera twice makes two
         /// entries.
         /// </summary>
         public void AddVirtualCamera(IVirtualCamera vcam)
         {
             if (vcam != null)
-                list.Add(new VirtualCam(vcam));
+                lock (this)
+                {
+                    list.Add(new VirtualCam(vcam));
+                }
         }
 
         public int Count
