@@ -331,7 +331,8 @@ namespace Quasaren.Common.Base.Schedule
             }
             if (day.States[index] == DefaultStates.AlarmAndMotionDetectionSlow)
             {
-                if (sr.IsMotion || sr.IsRecordableAnalyticDetected) sr.ActualizeRecordTo();
+                if (sr.DigitalInputHighState) sr.ActualizeRecordTo();
+                else if (sr.IsMotion || sr.IsRecordableAnalyticDetected) sr.ActualizeRecordTo();
                 sr.Recorder_OnlyFullFrame = true;
             }
             if (day.States[index] == DefaultStates.MotionDetectionSlow)
