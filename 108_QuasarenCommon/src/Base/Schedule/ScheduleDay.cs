@@ -20,7 +20,7 @@ namespace Quasaren.Common.Base.Schedule
         public DefaultStates[] States
         {
             get { return DayElements; }
-            set { DayElements = value; }
+            set { DayElements = value; factorTimeOfDay = 0; }
         }
 
         public DayStates DayState
@@ -65,6 +65,7 @@ namespace Quasaren.Common.Base.Schedule
 
         public void ResetScheduleDay()
         {
+            factorTimeOfDay = 0;
             for (int i = 0; i < DayElements.Length; ++i)
             {
                 DayElements[i] = DefaultStates.AlwaysOFF;
