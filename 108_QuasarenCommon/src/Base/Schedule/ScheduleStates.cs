@@ -60,7 +60,7 @@ namespace Quasaren.Common.Base.Schedule
         private void generateHashCode()
         {
             string stateN = stateName;
-            byte[] b = new byte[stateN.Length];
+            byte[] b = System.Text.Encoding.UTF8.GetBytes(stateN);
             byte[] c = MD5.Create().ComputeHash(b);
             hashCode = Convert.ToBase64String(c);
         }
