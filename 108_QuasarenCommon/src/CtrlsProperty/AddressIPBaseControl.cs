@@ -146,7 +146,7 @@ namespace Quasaren.Common.CtrlsProperty
                         (new byte[]
                         {Convert.ToByte(textBox1.Text), Convert.ToByte(textBox2.Text), Convert.ToByte(textBox3.Text), Convert.ToByte(textBox4.Text)});
 
-                    addrIP.SetAddress(iadr, Convert.ToInt32(textBox5.Text));
+                    addrIP.SetAddress(iadr, string.IsNullOrEmpty(textBox5.Text) ? addrIP.Port : Convert.ToInt32(textBox5.Text));
                 }
             }
             catch (Exception)
