@@ -27,7 +27,7 @@ namespace Quasaren.Common.CtrlsProperty
             InitializeComponent();
             // The address is assigned to the field directly, skipping RefreshAdr, so the boxes
             // stay empty.
-            cbUrlType.DataSource = urlTypes;
+            cbUrlType.Items.AddRange(urlTypes);
             addrIP = new AddressIP();
             ShowUrlType = false;
         }
