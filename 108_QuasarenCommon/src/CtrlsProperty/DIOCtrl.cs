@@ -33,9 +33,11 @@ namespace Quasaren.Common.CtrlsProperty
             get { return io; }
             set
             {
+                if (io != null) io.ValueChanged -= new DIOEventHandler(io_ValueChanged);
                 io = value;
                 if (io != null)
                 {
+                    io.ValueChanged += new DIOEventHandler(io_ValueChanged);
                     if (io.IOType == DIOType.Output)
                         nCheckBox1.Enabled = false;
                     else

@@ -217,7 +217,14 @@ namespace Quasaren.Common.Base.DIO
         /// <param name="e">not used</param>
         protected virtual void OnValueChanged(EventArgs e)
         {
+            ValueChanged?.Invoke(this, new DIOEventsArgs(this));
         }
+
+        /// <summary>
+        /// Raised on every value change; the check box of DIOCtrl follows the line through it.
+        /// </summary>
+        [field: NonSerialized]
+        public event DIOEventHandler ValueChanged;
         #endregion
     }
 }
