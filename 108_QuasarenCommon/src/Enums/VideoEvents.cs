@@ -11,8 +11,8 @@ namespace Quasaren.Common.Enums
         ALAW = 0x0006,
         ULAW = 0x0007,
         IMA_ADPCM = 0x0011,
-        SPEEX = 0x0042,
-        MPEG1_MPEG2 = 0x0031,
+        SPEEX = unchecked((short)0xA109),
+        MPEG1_MPEG2 = 0x0055,
         G726_ADPCM = 0x0064,
         AAC = 0x00FF
     }
