@@ -486,9 +486,11 @@ namespace Quasaren.Common.Net
                             {
                                 //Clean state
                                 VideoAnalyticDetectionEventCleanerQuasarenOne f = new VideoAnalyticDetectionEventCleanerQuasarenOne(cam.Analytics[i].Type);
-                                SetAnalyticsState(cam, f);
-                                AnalysisPacket analysisPacket = new AnalysisPacket(f, cam.QuasarenId);
-                                Root.QuasarenServer.SendAnalyticsUpdate(analysisPacket);
+                                if (!SetAnalyticsState(cam, f) && !cam.IsDivisionStream)
+                                {
+                                    AnalysisPacket analysisPacket = new AnalysisPacket(f, cam.QuasarenId);
+                                    Root.QuasarenServer.SendAnalyticsUpdate(analysisPacket);
+                                }
                             }
                         }
                     }
