@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Quasaren.Common.Controller.Enums;
 
 namespace Quasaren.Controller
@@ -42,6 +43,19 @@ namespace Quasaren.Controller
 		/// </summary>
 		[NonSerialized]
 		private int mnoznik = 500;
+
+		/// <summary>
+		/// Przywraca domyślne ustawienia zakresu przy odczycie
+		/// </summary>
+		[OnDeserializing]
+		private void OnDeserializing(StreamingContext context)
+		{
+			min = 0;
+			max = 64000;
+			zeroValue = 32767;
+			zeroWidth = 1000;
+			mnoznik = 500;
+		}
 
 		#endregion
 
