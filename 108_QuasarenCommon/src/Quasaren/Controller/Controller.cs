@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Threading;
 using Quasaren.Common.Base.Events;
 using Quasaren.Common.Controller.Enums;
@@ -85,6 +86,16 @@ namespace Quasaren.Controller
 			// A background thread, so it does not keep the process alive. It is not started here,
 			// and ThreadWork loops only while run is true.
 			thread = new Thread(ThreadWork) {IsBackground = true};
+		}
+
+		/// <summary>
+		/// Odtworzenie bufora numerycznego po deserializacji
+		/// </summary>
+		/// <param name="context">Kontekst</param>
+		[OnDeserialized]
+		private void RestoreBufferNum(StreamingContext context)
+		{
+			bufferNum = new Queue<decimal>(new decimal[]{0, 0, 0});
 		}
 
 		/// <summary>
