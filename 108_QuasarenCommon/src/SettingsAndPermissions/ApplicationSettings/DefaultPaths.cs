@@ -203,7 +203,7 @@ namespace SettingsAndPermissions.ApplicationSettings
         public static string GetFullPath(string dir)
         {
             if (dir != null)
-                if (!Path.IsPathRooted(dir) || dir.StartsWith("\\"))
+                if (!Path.IsPathRooted(dir) || (dir.StartsWith("\\") && !dir.StartsWith("\\\\")))
                 {
                     // The separator is trimmed first, because Path.Combine would otherwise treat
                     // "\Temp" as rooted and drop the base.
