@@ -20,8 +20,8 @@ namespace Quasaren.Common.Static
 
         public static void ReadManuConfig()
         {
-            // A missing file leads to a write of the current menuConf, which is null before any
-            // successful read.
+            // A missing file leads to a write of the current menuConf, or of a default one when
+            // nothing has been read yet.
             if (File.Exists(file_path))
             {
                 try
@@ -49,6 +49,7 @@ namespace Quasaren.Common.Static
                 Stream myFileStream = File.Open(file_path, FileMode.Create);
                 StreamWriter myStreamWriter = new StreamWriter(myFileStream, System.Text.Encoding.UTF8);
                 XmlSerializer mySerializer = new XmlSerializer(typeof(MenuConfig));
+                if (menuConf == null) menuConf = new MenuConfig();
                 mySerializer.Serialize(myStreamWriter, menuConf);
                 myStreamWriter.Close();
                 myFileStream.Close();
