@@ -18,6 +18,8 @@ namespace Quasaren.Common.Static
                     return false;
                 }
 
+            if (!(device is IMigrable)) return false;
+
             // In silent mode no prompt is shown and migration goes ahead without asking.
             if (silentMode || NMessageBox.ShowF(StaticTexts.text_doYouWantToMigrateToNewerVersion, StaticTexts.text_CaptionWarning, NMessageBoxButtons.YesNo) == DialogResult.Yes)
             {
