@@ -115,7 +115,22 @@ namespace Quasaren.Map.Maps.Controls
         /// </summary>
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            building.BackGroundImage = System.Drawing.Image.FromFile(openFileDialog1.FileName);
+            System.Drawing.Image image;
+            try
+            {
+                image = System.Drawing.Image.FromFile(openFileDialog1.FileName);
+            }
+            catch (OutOfMemoryException)
+            {
+                e.Cancel = true;
+                return;
+            }
+            catch (System.IO.IOException)
+            {
+                e.Cancel = true;
+                return;
+            }
+            building.BackGroundImage = image;
             Width = building.BackGroundImage.Width;
             Height = building.BackGroundImage.Height;
         }
