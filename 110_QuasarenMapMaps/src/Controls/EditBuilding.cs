@@ -58,6 +58,8 @@ namespace Quasaren.Map.Maps.Controls
         {
             // The image is read straight from the chosen file and shown in the preview through the
             // building, so both hold the same Image.
+            if (building == null)
+                return;
             building.FrontImage = Image.FromFile(openFileDialog_frontView.FileName);
             pictureBox_frontView.BackgroundImage = building.FrontImage;
         }
