@@ -242,6 +242,7 @@ namespace Quasaren.Map.Maps.Controls
             this.numericUpDown_InputNr.Name = "numericUpDown_InputNr";
             this.numericUpDown_InputNr.Size = new System.Drawing.Size(82, 21);
             this.numericUpDown_InputNr.TabIndex = 7;
+            this.numericUpDown_InputNr.Minimum = 1;
             this.numericUpDown_InputNr.ValueChanged += new EventHandler(this.numericUpDown_InputNr_ValueChanged);
             //
             // label_Address
