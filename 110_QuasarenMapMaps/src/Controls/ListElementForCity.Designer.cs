@@ -61,7 +61,7 @@ namespace Quasaren.Map.Maps.Controls
             this.listView_city.DragEnter += new System.Windows.Forms.DragEventHandler(this.listView_city_DragEnter);
             this.listView_city.DragOver += new System.Windows.Forms.DragEventHandler(this.listView_city_DragOver);
 
-            this.listView_city.MouseMove += new System.Windows.Forms.MouseEventHandler(this.listView_city_MouseDown);
+            this.listView_city.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listView_city_MouseDown);
             // 
             // ListElementForCity
             // 
