@@ -109,7 +109,7 @@ namespace Quasaren.Map.Maps.Controls
             // 
             // openFileDialog_openFileBackGround
             // 
-            this.openFileDialog_openFileBackGround.Filter = "Image files|*.jpeg;*.bmp;*.png";
+            this.openFileDialog_openFileBackGround.Filter = "Image files|*.jpg;*.jpeg;*.bmp;*.png";
             this.openFileDialog_openFileBackGround.FileOk += new System.ComponentModel.CancelEventHandler(this.openFileDialog_openFileBackGround_FileOk);
             // 
             // panel_control
