@@ -547,6 +547,11 @@ namespace Quasaren.Map.Maps.Controls
         /// </summary>
         private void pictureBox_map_DragOver(object sender, DragEventArgs e)
         {
+            if (element == null)
+            {
+                e.Effect = DragDropEffects.None;
+                return;
+            }
             Point newPoint = this.pictureBox_map.PointToClient(new Point(e.X, e.Y));
             if (ICameraDragEnter != null)
             {
