@@ -414,6 +414,7 @@ namespace Quasaren.Map.Maps.Controls
                         // so hovering keeps working.
                         if (!ShowFormHint(lastOverMouseElement))
                         {
+                            HideFormHint();
                         }
                     }
                     catch (Exception ex)
