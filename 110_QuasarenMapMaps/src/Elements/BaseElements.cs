@@ -96,6 +96,7 @@ namespace Quasaren.Map.Maps.Elements
 
         public BaseElements(BaseElements old)
         {
+            Visible = true;
             calsavexElements = new List<CalsavexElement>();
             buildElements = new List<BaseElements>();
             SetBaseElementValues(old);
@@ -603,19 +604,18 @@ namespace Quasaren.Map.Maps.Elements
                     graph.DrawString(GetDrawString(), dextFont, brush,
                               (float)(-IconWidth / 2 * scaleX), (float)(IconHeight / 2 * scaleY));
                 }
-                // The children draw in map coordinates, so the translation must be cleared first.
+                // The children apply their own scaled translation, so the current one must be cleared first.
                 graph.ResetTransform();
                 if (deply != 0)
                 {
                     foreach (CalsavexElement elen in calsavexElements)
                     {
-                        elen.Draw(graph, deply - 1, font);
+                        elen.DrawView(graph, deply - 1, font, scaleX, scaleY);
                     }
-                    // The children draw unscaled with Draw, and scaleX and scaleY are not passed
-                    // on.
+                    // The children draw with DrawView, and scaleX and scaleY are passed on.
                     foreach (BaseElements element in buildElements)
                     {
-                        element.Draw(graph, deply - 1, font);
+                        element.DrawView(graph, deply - 1, font, scaleX, scaleY);
                     }
                 }
             }
