@@ -25,8 +25,8 @@ namespace Quasaren.Map.Maps.Elements
 
         public override object Clone()
         {
-            // A new default Camera is returned, and none of this camera's values are copied.
-            Camera camera = new Camera();
+            // A new Camera is returned, with this camera's values copied.
+            Camera camera = new Camera(this);
             return camera;
         }
     }
