@@ -132,8 +132,8 @@ namespace Quasaren.Map.Maps.Elements
         }
 
         /// <summary>
-        /// Scans every serial system device. Each match overwrites central, so if several systems
-        /// exist the last one scanned decides both central and Visible, even when it finds nothing.
+        /// Scans every serial system device. The scan stops at the first system holding a matching
+        /// central; if none matches, the last system scanned decides both central and Visible.
         /// </summary>
         public bool SetCentralDevice()
         {
@@ -147,6 +147,8 @@ namespace Quasaren.Map.Maps.Elements
                     Visible = BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.GroupType == global::Quasaren.Common.Enums.GroupType.Admin
                         || (central != null
                         && BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.DevicesSaver.isCheckedElement(dev.QuasarenId, central.QuasarenId));
+                    if (central != null)
+                        break;
                 }
             }
 
