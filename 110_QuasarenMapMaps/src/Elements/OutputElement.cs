@@ -97,7 +97,7 @@ namespace Quasaren.Map.Maps.Elements
         {
             // Sends the inverse of the last known value to the device. The icon updates only when
             // the device reports the new state back.
-            if (output != null)
+            if (output != null && deviceIp != null)
                 deviceIp.SetOutput(outPutNr, !output.Value);
         }
 
