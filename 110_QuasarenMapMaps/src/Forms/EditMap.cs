@@ -204,25 +204,24 @@ namespace Quasaren.Map.Maps.Forms
 
             try
             {
-                using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite))
+                using (System.IO.FileStream fs = new System.IO.FileStream(path + ".tmp", System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite))
                 {
                     Serializer s = new Serializer(Quasaren.Common.Static.Constants.SerializationMethod);
                     s.Serialize(fs, cfg);
                 }
+                System.IO.File.Copy(path + ".tmp", path, true);
+                System.IO.File.Delete(path + ".tmp");
                 BaseElements.IsChanged = false;
             }
-            catch (Exception )
+            catch (Exception ex)
             {
-             
+                NMessageBox.ShowF(ex.Message, text_Saving);
             }
 
         }
 
         private void Load(string path)
         {
-            currentPath = path;
-            this.TabText = this.Text + "  " + currentPath;
-
             try
             {
                 using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
@@ -231,6 +230,8 @@ namespace Quasaren.Map.Maps.Forms
                     MapConfig cfg = s.Deserialize<MapConfig>(fs, false);
 
                     currentRoot = cfg.Levels;
+                    currentPath = path;
+                    this.TabText = this.Text + "  " + currentPath;
                     return;
                 }
             }
@@ -244,10 +245,13 @@ namespace Quasaren.Map.Maps.Forms
                 {
                     BinaryFormatter bfs = new BinaryFormatter();
                     currentRoot = (BaseElements)bfs.Deserialize(fs);
+                    currentPath = path;
+                    this.TabText = this.Text + "  " + currentPath;
                 }
             }
-            catch (Exception )
+            catch (Exception ex)
             {
+                NMessageBox.ShowF(ex.Message, text_Open);
             }
         }
 
@@ -270,7 +274,7 @@ namespace Quasaren.Map.Maps.Forms
         private void openFileDialog_map_FileOk(object sender, CancelEventArgs e)
         {
             Load(openFileDialog_map.FileName);
-            RebuildTreeGrid();
+            CurrentRoot = currentRoot;
         }
 
         private void nToolStripMenuItem_config_Click(object sender, EventArgs e)
@@ -317,7 +321,7 @@ namespace Quasaren.Map.Maps.Forms
             if (editCity != null) editCity.TryRefresh();
 
             noAfterSelect = true;
-            treeView_buildings.SelectedNode = this.bn;
+            treeView_buildings.SelectedNode = selectedNode;
             noAfterSelect = false;
         }
         private void ctrlNPicture_addLavel_Click(object sender, EventArgs e)
