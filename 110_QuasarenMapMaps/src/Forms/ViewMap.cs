@@ -146,6 +146,7 @@ namespace Quasaren.Map.Maps.Forms
 
 
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bFormatter.Binder = new MapTypesBinder();
                     viewMapControl.CurrentRoot = (Quasaren.Map.Maps.Elements.BaseElements)bFormatter.Deserialize(fileStream);
 
                     fileStream.Close();
@@ -210,6 +211,34 @@ namespace Quasaren.Map.Maps.Forms
         }
 
         public bool IsDisposedObject => base.IsDisposed;
+
+        private sealed class MapTypesBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type? type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                    throw new System.Runtime.Serialization.SerializationException("Type not allowed: " + typeName);
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                    return IsAllowed(type.GetElementType()!);
+                if (type.IsGenericType)
+                {
+                    foreach (Type arg in type.GetGenericArguments())
+                        if (!IsAllowed(arg))
+                            return false;
+                    type = type.GetGenericTypeDefinition();
+                }
+                string ns = type.Namespace ?? "";
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+                    || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(Nullable<>)
+                    || ns == "System.Collections.Generic" || ns == "System.Drawing" || ns.StartsWith("Quasaren.");
+            }
+        }
 
     }
 }
