@@ -498,10 +498,10 @@ internal class N6kPlaybackStream : INvr6kPlaybackStreamCore, INvr6kPlaybackStrea
                 // Any earlier playback task must be stopped first. StartPlayback does nothing
                 // while _playTaskGuid is still set.
                 if (!StopPlayback(false)) return false;
-                var p = StartPlayback(selectDay);
-                // Reset after StartPlayback so that only frames arriving from here on count toward
+                // Reset before StartPlayback so that only frames of the new task count toward
                 // success.
                 _frameId = -1;
+                var p = StartPlayback(selectDay);
 
                 _lastNumberFrames = -1;
                 _firstFrame = false;
@@ -1045,6 +1045,7 @@ internal class N6kPlaybackStream : INvr6kPlaybackStreamCore, INvr6kPlaybackStrea
         var b = KeyFrameMode;
         var time = _lastGetFrame != null ? _lastGetFrame.Timestamp : _timeInit;
 
+        lock (_syncFrame)
         lock (_syncPlay)
         {
             if (clearBuffer)
