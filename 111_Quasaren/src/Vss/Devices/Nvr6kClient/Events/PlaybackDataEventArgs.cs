@@ -67,9 +67,12 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Events
 
                     case Native.FRAME_TYPE.AUDIO:
                         audio = new AudioData();
-                        // Audio always reads the current extension layout here, whatever the
-                        // extension length is.
-                        core.AudioInfo = msg.FrameExtensionInfo.audio_frame_ext_info;
+                        // Audio reads the extension layout that the extension length names; without
+                        // one the cached values are reused.
+                        if (msg.FrameHeaderInfo.byExtInfoLen == Marshal.SizeOf(typeof(Native.FRAME_EXTENSION_INFO)))
+                            core.AudioInfo = msg.FrameExtensionInfo.audio_frame_ext_info;
+                        else if (msg.FrameHeaderInfo.byExtInfoLen == Marshal.SizeOf(typeof(Native.FRAME_EXTENSION_INFO_OLD)))
+                            core.AudioInfo = msg.OLDFrameExtensionInfo.audio_frame_ext_info;
                         audio.Format = TranslateAudioType(core.AudioInfo.AudioCodec);
                         audio.BitsPerSample = (byte)core.AudioInfo.wBitsPerSample;
                         audio.Channels = core.AudioInfo.byChannels;
