@@ -27,7 +27,13 @@ public class MessageLiveStreamStart : MessageResponse
         byte[] dataBuffer;
 
         dataBuffer = new byte[header.dwDataLen];
-        iRecvLen += stream.Read(dataBuffer, 0, dataBuffer.Length);
+        while (iRecvLen < dataBuffer.Length)
+        {
+            int iRead = stream.Read(dataBuffer, iRecvLen, dataBuffer.Length - iRecvLen);
+            if (iRead <= 0)
+                return false;
+            iRecvLen += iRead;
+        }
 
         // Odczytaj informację o strumieniu
         int iPackCmdSize = Marshal.SizeOf(typeof(ECMS_PACKCMD));
@@ -51,13 +57,14 @@ public class MessageLiveStreamStart : MessageResponse
 
         int iResultSize = Marshal.SizeOf(typeof(ECMS_NET_REPLY_RESULT));
         byte[] packResultInfoArray = new byte[iResultSize];
-        Array.Copy(dataBuffer, 0, packResultInfoArray, 0, iResultSize);
+        Array.Copy(dataBuffer, iPackCmdSize + iStreamExtInfoSize, packResultInfoArray, 0, iResultSize);
         ECMS_NET_REPLY_RESULT resultInfo = new ECMS_NET_REPLY_RESULT();
         object tTmpPackResultInfo = resultInfo;
         Utils.ByteArrayToStructure(packResultInfoArray, ref tTmpPackResultInfo, false);
         resultInfo = (ECMS_NET_REPLY_RESULT)tTmpPackResultInfo;
+        Result = resultInfo;
 
-        return true;
+        return !Result.IsError;
     }
 
     override protected bool ProcessData(byte[] data)
