@@ -20,7 +20,13 @@ public class MessageRecCloseDataStream : MessageResponse
         byte[] dataBuffer;
 
         dataBuffer = new byte[header.dwDataLen];
-        iRecvLen += stream.Read(dataBuffer, 0, dataBuffer.Length);
+        while (iRecvLen < dataBuffer.Length)
+        {
+            int iRead = stream.Read(dataBuffer, iRecvLen, dataBuffer.Length - iRecvLen);
+            if (iRead <= 0)
+                return false;
+            iRecvLen += iRead;
+        }
 
         StringBuilder printbuffer = new StringBuilder();
         printbuffer.AppendFormat("{0}", Utils.QuasarenEncoding.GetString(dataBuffer, 0, dataBuffer.Length));
