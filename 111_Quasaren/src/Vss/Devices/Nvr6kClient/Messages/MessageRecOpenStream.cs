@@ -177,7 +177,7 @@ public class MessageRecOpenStream : MessageResponse
         }
         else
         {
-            int iFrameOffset = iStreamInfoSize + iFrameHeaderInfoSize;
+            int iFrameOffset = iStreamInfoSize + iFrameHeaderInfoSize + frameHeaderInfo.byExtInfoLen;
             if (frameHeaderInfo.dwRealFrameLen > (uint)(msgData.Length - iFrameOffset))
                 return false;
             int total_len = (int)frameHeaderInfo.dwRealFrameLen;
