@@ -22,7 +22,13 @@ public class MessageRecPlayStreamFF : MessageResponse
         // 接收扩展命令控制回复数据
         byte[] dataBuffer = new byte[header.dwDataLen];
 
-        iRecvLen += stream.Read(dataBuffer, 0, dataBuffer.Length);
+        while (iRecvLen < dataBuffer.Length)
+        {
+            int iRead = stream.Read(dataBuffer, iRecvLen, dataBuffer.Length - iRecvLen);
+            if (iRead <= 0)
+                return false;
+            iRecvLen += iRead;
+        }
         // decode dataBuffer
         int iStreamInfoSize = Marshal.SizeOf(typeof(STREAM_HEADER_INFO));
         int iFrameInfoSize = Marshal.SizeOf(typeof(FRAME_EXTENSION_INFO));
