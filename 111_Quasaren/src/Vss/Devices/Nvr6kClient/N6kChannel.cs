@@ -223,9 +223,10 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 				Nvr6kTo = recordListfromDev.Last().zbEndTime.ToLocalTime();
 				// An end time equal to the 1970 epoch date is treated as an unfinished recording,
 				// so the end is set to now below.
-				if (recordListfromDev.Last().zbEndTime != new DateTime(1970,1,1).Date)
+				if (recordListfromDev.Last().zbEndTime != new DateTime(1970,1,1).Date
+				    && recordListfromDevStop.Any(y => y.type != 0))
 				{
-					// Takes the latest end among typed entries of the last-day query; Max throws
+					// Takes the latest end among typed entries of the last-day query; skipped
 					// if none have a non-zero type.
 					DateTime tempTo = recordListfromDevStop
 						.Where(y => y.type != 0)
@@ -255,7 +256,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 				    new DateTime(1970, 1, 1).Date)
 				{
 					// camera is recording right now
-					tempList.Add(pEventData[0].zaStartTime);
+					tempList.Add(DateTime.Now);
 				}
 				else
 				{
