@@ -648,7 +648,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                 {
                     string ch_id = inventory.Attribute("id").Value;
                     N6kChannel ch;
-                    channelsDict.TryGetValue(Guid.Parse(ch_id), out ch);
+                    if (!channelsDict.TryGetValue(Guid.Parse(ch_id), out ch)) continue;
                     try
                     {
                         deviceSmartStatus.TryGetValue(idStorageDevice, out status);
@@ -891,7 +891,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 
                                             var b1 = ActiveChanell.ToByteArray();
                                             var i1 = BitConverter.ToInt32(b1, 0);
-                                            if (messageEventSearch.ListDatesO?.Count > 0)
+                                            if (messageEventSearch.ListDatesO?.Count > 1)
                                             {
                                                 var scroll = channelsDict;
                                                 N6kChannel itemScroll;
@@ -1473,6 +1473,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
             request.IsOn = val;
 
             MessageResponse response = SendQuestion(request);
+            if (response == null) return false;
             string strDes = "";
             byte[] getData = response.data;
 
@@ -1482,7 +1483,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                 strDes = Utils.GetDataXML_FromString(encStr);
             }
 
-            return SendRequest(request);
+            return true;
         }
 
         public NetPortConfigResponse GetNetPortConfig()
@@ -1895,14 +1896,14 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
             switch (msg.Alarm.AlarmType)
             {
                 case AlarmTypes.Sensor:
-                    sensorsDict.TryGetValue(msg.Alarm.nodeID, out id);
+                    if (!sensorsDict.TryGetValue(msg.Alarm.nodeID, out id)) id = -1;
                     break;
                 case AlarmTypes.FRONT_OFFLINE:
                     e = new ChannelStatusEventArgs(msg.Alarm);
                     break;
                 case AlarmTypes.AlarmOut:
                 case AlarmTypes.AlarmOutFront:
-                    alarmDict.TryGetValue(msg.Alarm.nodeID, out id);
+                    if (!alarmDict.TryGetValue(msg.Alarm.nodeID, out id)) id = -1;
                     break;
             }
 
@@ -2268,11 +2269,11 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
             AlarmOutAfterInitializeDictionary?.Clear();
             SensorAfterInitializeDictionary?.Clear();
             MotionAlarmAfterInitializeDictionary?.Clear();
-            channelsDict?.Clear();
 
             CloseDataStream();
             StopWorkerThread();
             ReleaseChannels();
+            channelsDict?.Clear();
         }
         private void SetConnectionLost()
         {
