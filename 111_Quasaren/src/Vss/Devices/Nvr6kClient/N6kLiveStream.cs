@@ -95,6 +95,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
         {
             TaskGuid_Live = Guid.Empty;
             liveAudioGuid = Guid.Empty;
+            _talkBackGuid = Guid.Empty;
             routeGuid = Guid.NewGuid();
         }
 
