@@ -171,10 +171,10 @@ public class DataEncrypt {
                     Array.Resize<byte>(ref ret, ret.Length + 128);
                     Array.Copy(pOut, 0, ret, 0, pOut.Length);
 
-                    // Result length equals dataLen, so payloads under 128 bytes make the copy
-                    // below throw.
-                    Array.Resize<byte>(ref ret, ret.Length + dataLen - 128);
-                    Array.Copy(decryptedPayload, 128, ret, pOut.Length, decryptedPayload.Length - 128);
+                    // Result length equals dataLen, so payloads under 128 bytes keep only that
+                    // many decrypted bytes.
+                    Array.Resize<byte>(ref ret, dataLen);
+                    if (dataLen > 128) Array.Copy(decryptedPayload, 128, ret, pOut.Length, decryptedPayload.Length - 128);
                 } else {
                     // On a failed decrypt the payload is returned unchanged, past the same 44-byte
                     // offset.
