@@ -162,6 +162,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Native
         public string deviceSN;       // devicd sn 设备序列号
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string productModel;       // 产品型号
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)Const.TVT_MAX_CAMERA_NUM)]
         public ChannelList[] channel;
     }
 
