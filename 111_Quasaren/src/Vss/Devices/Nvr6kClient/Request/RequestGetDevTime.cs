@@ -33,7 +33,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Request
              new XAttribute("version", "1.0"),
              new XAttribute("systemType", "NVMS-9000"),
              new XAttribute("clientType", "WEB"),
-             new XAttribute("url", "queryDatesExistRec")));
+             new XAttribute("url", "queryTimeCfg")));
 
             MemoryStream stm = new MemoryStream();
             XDoc.Save(stm);
