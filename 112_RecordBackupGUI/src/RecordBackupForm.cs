@@ -92,7 +92,7 @@ namespace RecordBackup_GUI
 
         public void SetCamera(ICamera value, bool isRemote)
         {
-            this.recordBackup_Control.SetCamera(value,isRemote);   
+            this.recordBackup_Control?.SetCamera(value,isRemote);   
         }
 
         #endregion
@@ -128,7 +128,7 @@ namespace RecordBackup_GUI
 
         public void SelectObject(object sender, object obj)
         {
-            this.recordBackup_Control.SelectObject(sender, obj);
+            this.recordBackup_Control?.SelectObject(sender, obj);
         }
 
         public bool IsDisposedObject
