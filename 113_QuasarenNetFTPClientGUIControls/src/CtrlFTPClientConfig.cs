@@ -74,9 +74,9 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
 
         private void textBox_login_TextChanged(object sender, EventArgs e)
         {
+            ftpSettingsCopy.RemoteUser = textBox_login.Text;
             if (CheckIfEnableTestButton())
             {
-                ftpSettingsCopy.RemoteUser = textBox_login.Text;
                 EnableDisableElement(ctrlNPicture_Test, true);
             }
             else
@@ -85,9 +85,9 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
 
         private void textBox_passwd_TextChanged(object sender, EventArgs e)
         {
+            ftpSettingsCopy.RemotePass = textBox_passwd.Text;
             if (CheckIfEnableTestButton())
             {
-                ftpSettingsCopy.RemotePass = textBox_passwd.Text;
                 EnableDisableElement(ctrlNPicture_Test, true);
             }
             else
@@ -96,10 +96,10 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
 
         private void textBox_host_TextChanged(object sender, EventArgs e)
         {
+            ftpSettingsCopy.RemoteHost = textBox_host.Text;
             if (CheckIfEnableTestButton())
             {
                 EnableDisableElement(ctrlNPicture_Test, true);
-                ftpSettingsCopy.RemoteHost = textBox_host.Text;
             }
             else
             { EnableDisableElement(ctrlNPicture_Test, false); }
@@ -108,10 +108,7 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
 
         private void numericUpDown_port_ValueChanged(object sender, EventArgs e)
         {
-            if (CheckIfEnableTestButton())
-            {
-                ftpSettingsCopy.RemotePort = (int)numericUpDown_port.Value;
-            }
+            ftpSettingsCopy.RemotePort = (int)numericUpDown_port.Value;
         }
 
         private delegate void delShowInfo(string text);
@@ -136,10 +133,10 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
 
         private void textBox_path_TextChanged(object sender, EventArgs e)
         {
+            ftpSettingsCopy.RootFolder = textBox_path.Text;
             if (CheckIfEnableTestButton())
             {
                 EnableDisableElement(ctrlNPicture_Test, true);
-                ftpSettingsCopy.RootFolder = textBox_path.Text;
             }
             else
             { EnableDisableElement(ctrlNPicture_Test, false); }
@@ -147,8 +144,7 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
 
         private async void ctrlNPicture_Test_Click(object sender, EventArgs e)
         {
-            // Path and host are copied again here because their TextChanged handlers only copy
-            // while the test button is enabled, so the test would otherwise see stale values.
+            // Path and host are copied once more, so the test uses exactly what the boxes show.
             ftpSettingsCopy.RootFolder = textBox_path.Text;
             ftpSettingsCopy.RemoteHost = textBox_host.Text;
 
@@ -156,9 +152,9 @@ namespace Quasaren.Net.FTPClient_GUI.Controls
             ctrlNPicture_Test.Enabled = false;
 
             // Test runs on a pool thread, and so does ContinueWith, so GotFTPAns must marshal back
-            // to the UI thread. s.Result rethrows any exception Test raised, inside the
+            // to the UI thread. Any exception Test raised is shown as its message inside the
             // continuation.
-            await System.Threading.Tasks.Task.Run(() => ftpSettingsCopy.Test()).ContinueWith((s) => { GotFTPAns(s.Result); });
+            await System.Threading.Tasks.Task.Run(() => ftpSettingsCopy.Test()).ContinueWith((s) => { GotFTPAns(s.IsFaulted ? s.Exception.GetBaseException().Message : s.Result); });
 
         }
 
