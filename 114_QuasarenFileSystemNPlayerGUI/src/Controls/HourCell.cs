@@ -30,6 +30,17 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
       minuteFormat = new StringFormat();
     }
 
+    public override object Clone()
+    {
+      HourCell cell = new HourCell(timeSharing);
+      cell.startHour = startHour;
+      cell.brush = brush;
+      if (HasStyle) cell.Style = new DataGridViewCellStyle(Style);
+      cell.Tag = Tag;
+      cell.ValueType = ValueType;
+      return cell;
+    }
+
     public override Type FormattedValueType
     {
       get
