@@ -88,9 +88,9 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 			}
 			set
 			{
-				// Only a change in day of the year refills the data. Setting the same day again
+				// Only a change in calendar date refills the data. Setting the same day again
 				// does nothing.
-				if (!(selectedDay.DayOfYear == value.DayOfYear ))
+				if (!(selectedDay.Date == value.Date ))
 				{
 					selectedDay = value;
 					RefreshFillDay();
@@ -833,7 +833,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 			if (startExportStamp == DateTime.MinValue && stopExportStamp == DateTime.MinValue)
 				return;
 
-			if (startExportStamp.DayOfYear == SelectedDay.DayOfYear)
+			if (startExportStamp.Date == SelectedDay.Date)
 				if (startExportStamp != DateTime.MinValue)
 				{
 					positionXStartAvi = (float)GetPositionX(startExportStamp, cellBounds);
@@ -844,7 +844,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 			if (positionXStartAvi < cellBounds.X)
 				positionXStartAvi = cellBounds.X;
 
-			if (stopExportStamp.DayOfYear == SelectedDay.DayOfYear)
+			if (stopExportStamp.Date == SelectedDay.Date)
 				if (stopExportStamp != DateTime.MinValue)
 				{
 					positionXStopAvi = (float)GetPositionX(stopExportStamp, cellBounds);
@@ -853,14 +853,14 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 				}
 
 
-			if (stopExportStamp.DayOfYear > SelectedDay.DayOfYear)
+			if (stopExportStamp.Date > SelectedDay.Date)
 				positionXStopAvi = cellBounds.Width + cellBounds.X;
-			else if (stopExportStamp.DayOfYear < SelectedDay.DayOfYear)
+			else if (stopExportStamp.Date < SelectedDay.Date)
 				positionXStopAvi = cellBounds.X;
 
-			if (startExportStamp.DayOfYear > SelectedDay.DayOfYear)
+			if (startExportStamp.Date > SelectedDay.Date)
 				positionXStartAvi = cellBounds.Width + cellBounds.X;
-			else if (startExportStamp.DayOfYear < SelectedDay.DayOfYear)
+			else if (startExportStamp.Date < SelectedDay.Date)
 				positionXStartAvi = cellBounds.X;
 
 			float aviWidth = (positionXStopAvi - positionXStartAvi);
