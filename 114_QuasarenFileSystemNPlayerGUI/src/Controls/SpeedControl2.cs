@@ -34,31 +34,36 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
         }
 
         /// <summary>
-        /// CheckedChanged fires when a button is cleared as well as set, so one change of choice
-        /// raises NewSpeed twice.
+        /// CheckedChanged fires when a button is cleared as well as set, so only the button
+        /// being set raises NewSpeed.
         /// </summary>
         private void radioButton_80_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((RadioButton)sender).Checked) return;
             SetNewSpeed(8);
         }
 
         private void radioButton_x40_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((RadioButton)sender).Checked) return;
             SetNewSpeed(4);
         }
 
         private void radioButton_x20_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((RadioButton)sender).Checked) return;
             SetNewSpeed(2);
         }
 
         private void radioButton_x10_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((RadioButton)sender).Checked) return;
             SetNewSpeed(1);
         }
 
         private void radioButton_05_CheckedChanged(object sender, EventArgs e)
         {
+            if (!((RadioButton)sender).Checked) return;
             SetNewSpeed(0.5);
         }
 
