@@ -1314,8 +1314,8 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 
     private void AddCameraToExport(CameraNode _cameraNode)
     {
-      if ((_cameraNode != null) && (!PlaybackVariables.Cameras.Contains((ICamera)_cameraNode.Camera)))
-        PlaybackVariables.Cameras.Add((ICamera)_cameraNode.Camera);
+      if ((_cameraNode != null) && (!PlaybackVariables.Cameras.Contains(_cameraNode.Camera.BaseCamera)))
+        PlaybackVariables.Cameras.Add(_cameraNode.Camera.BaseCamera);
     }
 
     private void ShowAviExportWindow()
