@@ -121,6 +121,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
                     visible = true;
 
                     vs = VirtualCamera.GetVirtualCamera(node.Camera.BaseCamera);
+                    StartExportStamp = checkTerminationTime;
                     vs.PlayableFillDay(StartExportStamp, false);
 
                     checkTerminationTime = StartExportStamp;
@@ -213,9 +214,11 @@ namespace Quasaren.FileSystem.NPlayer_GUI
                     color = Color.OrangeRed;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                ;
+                message = ex.Message;
+                color = Color.OrangeRed;
+                visible = true;
             }
 
             work = false;
