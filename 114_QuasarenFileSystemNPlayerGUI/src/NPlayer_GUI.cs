@@ -206,7 +206,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
         {
             base.OnKeyUp(e);
 
-            nPlayer_Control1.WhenKeyUp(e);
+            nPlayer_Control1?.WhenKeyUp(e);
         }
 
         private void focusCamera(int numCamera)
@@ -503,13 +503,12 @@ namespace Quasaren.FileSystem.NPlayer_GUI
         {
             if (InvokeRequired)
             {
-                Invoke(new DelegateIsPtzOn(IsPtzOn));
+                return (bool)Invoke(new DelegateIsPtzOn(IsPtzOn));
             }
             else
             {
-                NPlayer_Control1.TreePlayerDevices1.IsPtzOn();
+                return NPlayer_Control1.TreePlayerDevices1.IsPtzOn();
             }
-            return true;
         }
 
         private delegate bool DelegateIsPtzOn();
