@@ -226,6 +226,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
     {
       IEnumerator<TreeGridNode> e = Nodes.GetEnumerator();
       CameraNode result = null;
+      DateTime resultStamp = DateTime.MinValue;
       while (e.MoveNext())
       {
         CameraNode c = e.Current as CameraNode;
@@ -241,22 +242,21 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
 
           if (result != null)
           {
-            // The candidate is compared with the current winner's shared frame, not with the stamp
-            // that won it, so a winner found through GetNextRecord is measured against its raw
-            // shared frame.
-            if (cameraStamp < result.GetCameraSharedFrame())
+            // The candidate is compared with the stamp that won the current winner, whether that
+            // was its shared frame or a recording found through GetNextRecord.
+            if (cameraStamp < resultStamp)
             {
               // A MinValue result means no recording was found and never wins.
               if (cameraStamp != DateTime.MinValue)
                 if (cameraStamp >= minStamp)
-                  result = c;
+                  { result = c; resultStamp = cameraStamp; }
             }
           }
           else
           {
             if (cameraStamp != DateTime.MinValue)
               if (cameraStamp >= minStamp)
-                result = c;
+                { result = c; resultStamp = cameraStamp; }
           }
         }
       }
@@ -272,6 +272,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
       IEnumerator<TreeGridNode> e = Nodes.GetEnumerator();
 
       CameraNode result = null;
+      DateTime resultStamp = DateTime.MinValue;
       while (e.MoveNext())
       {
         CameraNode c = e.Current as CameraNode;
@@ -286,18 +287,18 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
           }
           if (result != null)
           {
-            if (cameraStamp > ((IPlaybackStream)result.Camera).GetSharedItemStamp())
+            if (cameraStamp > resultStamp)
             {
               if (cameraStamp != DateTime.MinValue)
                 if (cameraStamp <= maxStamp)
-                  result = c;
+                  { result = c; resultStamp = cameraStamp; }
             }
           }
           else
           {
             if (cameraStamp != DateTime.MinValue)
               if (cameraStamp <= maxStamp)
-                result = c;
+                { result = c; resultStamp = cameraStamp; }
           }
         }
       }
