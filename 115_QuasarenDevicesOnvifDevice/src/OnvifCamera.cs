@@ -945,13 +945,13 @@ namespace Quasaren.Devices.OnvifDevice
                         dataFrame = new DataFrame(generalHeaderFrame, dataEvent.ToArray());
 
                         // The frame is dropped when the known input state already equals the new
-                        // value, so repeats produce no event. Index i is one more than ChannelId,
-                        // yet the state is set through ChannelId.
+                        // value, so repeats produce no event. The input is looked up at ChannelId,
+                        // the same index its state is set through.
                         if (this.Device.DIO != null && ((ArrayList)this.Device.DIO.Inputs).Count > 0)
                         {
-                            if (i < ((ArrayList)this.Device.DIO.Inputs).Count)
+                            if (i > 0 && i <= ((ArrayList)this.Device.DIO.Inputs).Count)
                             {
-                                if (((Common.Base.DIO.DIO)this.Device.DIO.Inputs[i]).Value != digitalInputChanged)
+                                if (((Common.Base.DIO.DIO)this.Device.DIO.Inputs[i - 1]).Value != digitalInputChanged)
                                 {
                                     this.SetInputState(generalHeaderFrame.ChannelId, digitalInputChanged);
                                 }
@@ -1103,7 +1103,7 @@ namespace Quasaren.Devices.OnvifDevice
         }
         /// <summary>
         /// Tours are matched the same way as presets, by name, then token, then 1-based index. The
-        /// tour is started by its Name, not its token.
+        /// tour is started by its token.
         /// </summary>
         protected virtual void TourMove(int num) //ok
         {
@@ -1127,7 +1127,7 @@ namespace Quasaren.Devices.OnvifDevice
                         if (num > 0 && num <= tours.Length) tour = tours[num - 1];
                     if (tour != null)
                     {
-                        ptz.OperatePresetTour(profile.token, tour.Name, PTZPresetTourOperation.Start);
+                        ptz.OperatePresetTour(profile.token, tour.token, PTZPresetTourOperation.Start);
                     }
                 }
             }
