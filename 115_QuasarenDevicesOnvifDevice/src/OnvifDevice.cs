@@ -1127,7 +1127,7 @@ namespace Quasaren.Devices.OnvifDevice
                 for (int i = 0; i < profiles.Count(); i++)
                 {
                     var profile = profiles[i];
-                    if (channels.TryGetValue(profile.VideoSourceConfiguration?.SourceToken, out VideoChannel channel))
+                    if (profile.VideoSourceConfiguration?.SourceToken != null && channels.TryGetValue(profile.VideoSourceConfiguration.SourceToken, out VideoChannel channel))
                     {
                         var mediaUri = Services.Media.GetStreamUri(streamSetup, profile.token);
                         var pathIP = AddressIP.Create(mediaUri.Uri);
@@ -1187,6 +1187,8 @@ namespace Quasaren.Devices.OnvifDevice
         private void ConfigureChannels(List<VideoChannel> channels)
         {
             int index = 0;
+            // A video source that no profile uses has no stream and gets no cameras.
+            channels = channels.Where(x => x.Streams.Count > 0).ToList();
 
             while (Cameras.Count < channels.Count * 2)
             {
