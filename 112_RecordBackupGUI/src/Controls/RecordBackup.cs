@@ -731,14 +731,15 @@ namespace RecordBackup_GUI.Controls
             List<ICamera> cameras = new List<ICamera>();
             lock (this) //Лочим методы на выполнение
             {
+                PAKstream pak = null;
                 try
                 {
                     wereRemoteRecords = false;
                     fileList.Clear();
-                    PAKstream pak = null;
                     int selectCount = GetSelectedElementCount();
                     DateTimeInterval ExportRange = new DateTimeInterval(dateTimePicker_from.Value, dateTimePicker_to.Value);
                     int count = 0;
+                    bool localFailed = false;
                     for (int i = 0; i < treeGridView1.Rows.Count; i++)
                     {
                         // isExporting is cleared by the Stop button and by AbortThread. It is
@@ -844,10 +845,13 @@ namespace RecordBackup_GUI.Controls
                                         pak.WritePAKheader(new StructPAKheader(DateTime.Now));
                                     }
                                     recordExporter.PAKreaderwriter = pak;
-                                    success = recordExporter.StartExport(IntPtr.Zero);
+                                    bool cameraSuccess = recordExporter.StartExport(IntPtr.Zero);
+                                    if (!cameraSuccess)
+                                        localFailed = true;
+                                    success = cameraSuccess;
                                     cameras.Add(cn.Camera);
                                     // Files are listed only for cameras whose export succeeded.
-                                    if (success)
+                                    if (cameraSuccess)
                                         fileList.AddRange(recordExporter.FileList);
                                 }
                             }
@@ -860,8 +864,12 @@ namespace RecordBackup_GUI.Controls
                         wereRemoteRecords = true;
                         success = RemoteExport(streams, ExportRange, pathDest);
                     }
+                    // A local camera that failed fails the run, whichever camera came last.
+                    if (localFailed)
+                        success = false;
                     // The camera list is added as the last entry before the archive is closed. It
-                    // is only written when the run was not stopped.
+                    // is only written when the run was not stopped; a stopped run closes the
+                    // archive and fails, so StartExport's finally block deletes it.
                     if (isExporting && PAKUJ && pak != null)
                     {
                         CameraPAKList cpl = new CameraPAKList();
@@ -878,10 +886,27 @@ namespace RecordBackup_GUI.Controls
                             pak.ClosePAK();
                         }
                     }
+                    else if (pak != null)
+                    {
+                        success = false;
+                        pakFileName = pak.PAKfullPath;
+                        pak.ClosePAK();
+                    }
                 }
                 catch (Exception)
                 {
                     success = false;
+                    if (pak != null)
+                    {
+                        pakFileName = pak.PAKfullPath;
+                        try
+                        {
+                            pak.ClosePAK();
+                        }
+                        catch
+                        {
+                        }
+                    }
                 }
             }
         }
