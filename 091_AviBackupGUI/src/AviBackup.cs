@@ -75,7 +75,7 @@ namespace AviBackup_GUI
             {
                 InitializeNoActive();
                 // InitializeComponent is skipped, so aviBackup1 stays null and the closing handler
-                // is never attached. SetCamera and SelectObject must not be called on this form.
+                // is never attached; SetCamera and SelectObject then do nothing.
                 return;
             }
 
@@ -108,7 +108,7 @@ namespace AviBackup_GUI
 
         public void SetCamera(ICamera value, bool isRemote)
         {
-            aviBackup1.SetCamera(value, isRemote);
+            aviBackup1?.SetCamera(value, isRemote);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace AviBackup_GUI
 
         public void SelectObject(object sender, object obj)
         {
-            aviBackup1.SelectObject(sender, obj);
+            aviBackup1?.SelectObject(sender, obj);
         }
 
         public bool IsDisposedObject
