@@ -165,10 +165,9 @@ namespace Quasaren.InputOutputCommon.Controls
                     var item = currentList.List[ListView.SelectedIndex];
                     RefreshListView();
                     ListView.SelectedItem = item;
-                    // Caret position is saved before focusing the text box so typing continues
-                    // where it was after the list rebinds.
+                    // Caret position is saved and put back after the list rebinds, without
+                    // taking focus, since this runs while focus is leaving the text box.
                     var start = tbName.SelectionStart;
-                    tbName.Select();
                     tbName.SelectionLength = 0;
                     tbName.SelectionStart = start;
                 }
