@@ -39,8 +39,8 @@ internal class TcpConnection
 			if (IsConnected)
 				return true;
 			TcpClient = new TcpClient();
-			// Waits at most connectTimeout milliseconds; on timeout the pending connect is left
-			// running and false is returned with the new TcpClient kept.
+			// Waits at most connectTimeout milliseconds; on timeout the new TcpClient is closed,
+			// so a late connect cannot report connected, and false is returned.
 			if (TcpClient.ConnectAsync(_ipAddress, _port).Wait(_connectTimeout))
 			{
 				TcpClient.ReceiveTimeout = _readTimeout;
@@ -50,6 +50,7 @@ internal class TcpConnection
 				NetworkStream.WriteTimeout = _writeTimeout;
 				return true;
 			}
+			TcpClient.Close();
 			return false;
 		}
 	}
