@@ -165,8 +165,7 @@ namespace Quasaren.Forms.FileDialog
         #region Realization of OpenFileDialog concepts
 
         /// <summary>
-        /// Hides Window.DialogResult. A title-bar close returns the value from the previous
-        /// showing, false on first use.
+        /// Hides Window.DialogResult. A title-bar close returns false.
         /// </summary>
         public new bool DialogResult { get; set; }
 
@@ -202,6 +201,7 @@ namespace Quasaren.Forms.FileDialog
             // A missing or unset initial directory falls back to NFileDialog.LastFolder, and this
             // runs after the refresh.
             if (!Directory.Exists(InitialDirectory)) InitialDirectory = Quasaren.Forms.FileDialog.Controls.NFileDialog.LastFolder;
+            DialogResult = false;
             base.ShowDialog();
             return DialogResult;
         }
