@@ -49,5 +49,28 @@ namespace Quasaren.Tests.NBaseGUI
             Assert.True(confirmed);
             Assert.Equal("operator@example.com", address);
         }
+
+        [Fact]
+        public void EnterKeepsTheDialogOpenForAPrefilledBadAddress()
+        {
+            FormEmailAddressInput form = FormEmailAddressInput.Instance;
+
+            var timer = new System.Windows.Forms.Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                var box = Field<NTextBox>(form, "textBoxEmail");
+                MethodInfo onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                onKeyDown.Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                if (!Field<bool>(form, "result"))
+                    Click(Field<CtrlNPicture>(form, "nButtonCancel"));
+            };
+            timer.Start();
+
+            string address = "operator@example";
+            bool confirmed = form.GetEmailAddress(ref address);
+
+            Assert.False(confirmed);
+        }
     }
 }
