@@ -83,7 +83,14 @@ namespace Quasaren.Common.Base.Devices
                     {
                         // This runs on the listener thread, so any Windows Forms work in overrides
                         // needs marshalling to the UI thread.
-                        OnDataReceived(data);
+                        try
+                        {
+                            OnDataReceived(data);
+                        }
+                        catch (Exception exc)
+                        {
+                            Console.WriteLine(exc.ToString());
+                        }
                     }
                     else
                         Thread.Sleep(10);
