@@ -127,7 +127,18 @@ namespace Quasaren.Map.Maps.Controls
         /// <param name="e">The <see cref="CancelEventArgs" /> instance containing the event data.</param>
         private void openFileDialog_bitmap_FileOk(object sender, CancelEventArgs e)
         {
-            this.currentCity.BackGroundImage = Image.FromFile(this.openFileDialog_bitmap.FileName);
+            try
+            {
+                this.currentCity.BackGroundImage = Image.FromFile(this.openFileDialog_bitmap.FileName);
+            }
+            catch (OutOfMemoryException)
+            {
+                e.Cancel = true;
+            }
+            catch (System.IO.IOException)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -267,7 +278,18 @@ namespace Quasaren.Map.Maps.Controls
                 return;
             }
 
-            this.selectedBuilding.BackGroundImage = Image.FromFile(this.openFileDialog1.FileName);
+            try
+            {
+                this.selectedBuilding.BackGroundImage = Image.FromFile(this.openFileDialog1.FileName);
+            }
+            catch (OutOfMemoryException)
+            {
+                e.Cancel = true;
+            }
+            catch (System.IO.IOException)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
