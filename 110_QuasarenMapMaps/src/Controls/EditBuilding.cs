@@ -60,7 +60,20 @@ namespace Quasaren.Map.Maps.Controls
             // building, so both hold the same Image.
             if (building == null)
                 return;
-            building.FrontImage = Image.FromFile(openFileDialog_frontView.FileName);
+            try
+            {
+                building.FrontImage = Image.FromFile(openFileDialog_frontView.FileName);
+            }
+            catch (OutOfMemoryException)
+            {
+                e.Cancel = true;
+                return;
+            }
+            catch (System.IO.IOException)
+            {
+                e.Cancel = true;
+                return;
+            }
             pictureBox_frontView.BackgroundImage = building.FrontImage;
         }
 
