@@ -150,6 +150,7 @@ partial class OutputProperties
 		this.numericUpDown_OutputNr.Name = "numericUpDown_OutputNr";
 		this.numericUpDown_OutputNr.Size = new global::System.Drawing.Size(82, 21);
 		this.numericUpDown_OutputNr.TabIndex = 7;
+		this.numericUpDown_OutputNr.Minimum = 1;
 		this.numericUpDown_OutputNr.ValueChanged += new global::System.EventHandler(this.numericUpDown_InputNr_ValueChanged);
 		// 
 		// label_Address

@@ -37,8 +37,8 @@ public partial class OutputProperties : SelectedElementProperties
 	{
 		textBox_address.Text = Output.Address;
 		// The model keeps a zero-based OutPutNr while the control shows it one-based, so 0
-		// displays as 1. The designer leaves the control's range at 0 to 100, so OutPutNr must
-		// stay between -1 and 99.
+		// displays as 1. The designer sets the control's range to 1 to 100, so OutPutNr must
+		// stay between 0 and 99.
 		numericUpDown_OutputNr.Value = Output.OutPutNr + 1;
 		checkBox_addAddress.Checked = Output.AddAddressToDescription;
 	}
