@@ -244,6 +244,7 @@ namespace Quasaren.Map.Maps.Forms
                 using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite))
                 {
                     BinaryFormatter bfs = new BinaryFormatter();
+                    bfs.Binder = new ViewMap.MapTypesBinder();
                     currentRoot = (BaseElements)bfs.Deserialize(fs);
                     currentPath = path;
                     this.TabText = this.Text + "  " + currentPath;

@@ -212,7 +212,7 @@ namespace Quasaren.Map.Maps.Forms
 
         public bool IsDisposedObject => base.IsDisposed;
 
-        private sealed class MapTypesBinder : System.Runtime.Serialization.SerializationBinder
+        internal sealed class MapTypesBinder : System.Runtime.Serialization.SerializationBinder
         {
             public override Type BindToType(string assemblyName, string typeName)
             {
