@@ -83,7 +83,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
             }
             else
             {
-                indexOffeofFrameHeaderInfo = indexOfStruct + indexOfPact;
+                indexOffeofFrameHeaderInfo = indexOfStruct + indexOfPact + this.FrameHeaderInfo.byExtInfoLen;
             }
 
             int frameDataLen = data.Length - indexOffeofFrameHeaderInfo;
