@@ -107,7 +107,7 @@ namespace Quasaren.Tests.OnvifDevice
                 return Value("Username") == user && Value("Password") == Convert.ToBase64String(sha1.ComputeHash(digested));
         }
 
-        private static LoopbackDevice Camera(string pulled) => new LoopbackDevice(context =>
+        private static LoopbackDevice Camera(string pulled, IDictionary<string, string> answers = null) => new LoopbackDevice(context =>
         {
             string request = new StreamReader(context.Request.InputStream).ReadToEnd();
             XDocument envelope = XDocument.Parse(request);
@@ -115,6 +115,8 @@ namespace Quasaren.Tests.OnvifDevice
             // Like a camera, it tells its clock to anyone and answers the rest only to its user.
             string answer = body.Name.LocalName == "GetSystemDateAndTime" || LoggedIn(envelope, "root", "pass")
                 ? Answer(body.Name.LocalName, request, "http://" + context.Request.Url.Authority, pulled) : null;
+            if (answer != null && answers != null && answers.ContainsKey(body.Name.LocalName))
+                answer = answers[body.Name.LocalName];
             context.Response.ContentType = "application/soap+xml; charset=utf-8";
             if (answer == null)
             {
@@ -132,9 +134,9 @@ namespace Quasaren.Tests.OnvifDevice
         /// is listed: under the program root given, by default none (another test's root, with its
         /// login, would look the new device up in its list); set readies it before it connects.
         /// </summary>
-        private static void Connected<T>(string pulled, Action<T> check, SQuasarenRoot root = null, Action<T> set = null) where T : global::Quasaren.Devices.OnvifDevice.OnvifDevice, new()
+        private static void Connected<T>(string pulled, Action<T> check, SQuasarenRoot root = null, Action<T> set = null, IDictionary<string, string> answers = null) where T : global::Quasaren.Devices.OnvifDevice.OnvifDevice, new()
         {
-            using (LoopbackDevice camera = Camera(pulled))
+            using (LoopbackDevice camera = Camera(pulled, answers))
             {
                 var oldRoot = Root.BaseQuasarenRoot;
                 Root.BaseQuasarenRoot = root;
@@ -172,6 +174,37 @@ namespace Quasaren.Tests.OnvifDevice
                 Assert.Equal("sub", sub.Path);
                 Assert.Equal(8554, device.RtspPort);
             });
+        }
+
+        // An audio-only profile has no video source configuration; the video profiles still give
+        // the camera's streams.
+        [Fact]
+        public void AnAudioOnlyProfileLeavesTheVideoStreamsConfigured()
+        {
+            string audio = "<trt:Profiles token=\"audio\" fixed=\"true\"><tt:Name>audio</tt:Name></trt:Profiles>";
+            Connected<GenericOnvifDevice>(MotionAlarm, device =>
+            {
+                Assert.Equal(2, device.Cameras.Count);
+                Assert.Equal("main", ((OnvifCamera)device.Cameras[0]).Path);
+                Assert.Equal("sub", ((OnvifCamera)device.Cameras[1]).Path);
+            }, answers: new Dictionary<string, string> { ["GetProfiles"] = "<trt:GetProfilesResponse>" + audio + Profile("main") + Profile("sub") + "</trt:GetProfilesResponse>" });
+        }
+
+        // A video source that no profile uses has no stream; the source that has them still gives
+        // the camera's streams.
+        [Fact]
+        public void AVideoSourceWithoutProfilesLeavesTheOtherSourceConfigured()
+        {
+            string sources = "<trt:GetVideoSourcesResponse>" +
+                "<trt:VideoSources token=\"spare\"><tt:Framerate>25</tt:Framerate><tt:Resolution><tt:Width>1920</tt:Width><tt:Height>1080</tt:Height></tt:Resolution></trt:VideoSources>" +
+                "<trt:VideoSources token=\"source\"><tt:Framerate>25</tt:Framerate><tt:Resolution><tt:Width>1920</tt:Width><tt:Height>1080</tt:Height></tt:Resolution></trt:VideoSources>" +
+                "</trt:GetVideoSourcesResponse>";
+            Connected<GenericOnvifDevice>(MotionAlarm, device =>
+            {
+                Assert.Equal(2, device.Cameras.Count);
+                Assert.Equal("main", ((OnvifCamera)device.Cameras[0]).Path);
+                Assert.Equal("sub", ((OnvifCamera)device.Cameras[1]).Path);
+            }, answers: new Dictionary<string, string> { ["GetVideoSources"] = sources });
         }
 
         [Fact]
