@@ -115,17 +115,7 @@ namespace Quasaren.Map.Maps.Controls
         /// </summary>
         private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            System.Drawing.Image image;
-            try
-            {
-                image = System.Drawing.Image.FromFile(openFileDialog1.FileName);
-            }
-            catch (OutOfMemoryException)
-            {
-                e.Cancel = true;
-                return;
-            }
-            catch (System.IO.IOException)
+            if (!ImageConverterUtils.TryFromFile(openFileDialog1.FileName, out System.Drawing.Image image))
             {
                 e.Cancel = true;
                 return;

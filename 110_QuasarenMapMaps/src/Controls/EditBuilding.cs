@@ -60,20 +60,12 @@ namespace Quasaren.Map.Maps.Controls
             // building, so both hold the same Image.
             if (building == null)
                 return;
-            try
-            {
-                building.FrontImage = Image.FromFile(openFileDialog_frontView.FileName);
-            }
-            catch (OutOfMemoryException)
+            if (!ImageConverterUtils.TryFromFile(openFileDialog_frontView.FileName, out Image image))
             {
                 e.Cancel = true;
                 return;
             }
-            catch (System.IO.IOException)
-            {
-                e.Cancel = true;
-                return;
-            }
+            building.FrontImage = image;
             pictureBox_frontView.BackgroundImage = building.FrontImage;
         }
 

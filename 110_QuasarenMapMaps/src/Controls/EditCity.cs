@@ -127,18 +127,10 @@ namespace Quasaren.Map.Maps.Controls
         /// <param name="e">The <see cref="CancelEventArgs" /> instance containing the event data.</param>
         private void openFileDialog_bitmap_FileOk(object sender, CancelEventArgs e)
         {
-            try
-            {
-                this.currentCity.BackGroundImage = Image.FromFile(this.openFileDialog_bitmap.FileName);
-            }
-            catch (OutOfMemoryException)
-            {
+            if (Common.ImageConverterUtils.TryFromFile(this.openFileDialog_bitmap.FileName, out Image image))
+                this.currentCity.BackGroundImage = image;
+            else
                 e.Cancel = true;
-            }
-            catch (System.IO.IOException)
-            {
-                e.Cancel = true;
-            }
         }
 
         /// <summary>
@@ -278,18 +270,10 @@ namespace Quasaren.Map.Maps.Controls
                 return;
             }
 
-            try
-            {
-                this.selectedBuilding.BackGroundImage = Image.FromFile(this.openFileDialog1.FileName);
-            }
-            catch (OutOfMemoryException)
-            {
+            if (Common.ImageConverterUtils.TryFromFile(this.openFileDialog1.FileName, out Image image))
+                this.selectedBuilding.BackGroundImage = image;
+            else
                 e.Cancel = true;
-            }
-            catch (System.IO.IOException)
-            {
-                e.Cancel = true;
-            }
         }
 
         /// <summary>
