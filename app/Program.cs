@@ -36,7 +36,7 @@ using Quasaren.WatchDog.WatchDog_Engine;
 
 namespace Quasaren.App
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
@@ -50,7 +50,7 @@ namespace Quasaren.App
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Strażnik programu (080 NWatch): FormInterprocessCom (108) wysyła mu „uruchomiony”
+            // Strażnik programu (NWatch): FormInterprocessCom wysyła mu „uruchomiony”
             // i co 5 s „żyje”; komunikaty okien to user32, którego Mono nie ma: tam program działa
             // bez strażnika.
             FormInterprocessCom watch = Watch();
@@ -66,12 +66,12 @@ namespace Quasaren.App
                     Root.WindowMain = main;
                     // Plik > Wyloguj okna głównego: wylogowanie, potem okno logowania jak przy starcie.
                     main.LogOut = LogOut;
-                    // Kreator pierwszego uruchomienia (005), gdy okno główne już jest: jego strona
+                    // Kreator pierwszego uruchomienia, gdy okno główne już jest: jego strona
                     // urządzeń otwiera w nim ścianę wideo. Po jego zmianach użytkownik wylogowuje się
                     // i loguje od nowa.
                     if (FirstRunWizard() && !LogOut())
                         return;
-                    // Sterownik klawiatury (042): skonfigurowany tylko wtedy, gdy znalazł swoją klawiaturę.
+                    // Sterownik klawiatury: skonfigurowany tylko wtedy, gdy znalazł swoją klawiaturę.
                     var controller = new global::Quasaren.Controller.VideoTecDCZ.VideoTecDCZ_controller(main.Handle);
                     if (controller.Enabled)
                         Root.Controller = controller;
@@ -91,7 +91,7 @@ namespace Quasaren.App
 
         /// <summary>
         /// Kreator, dopóki konfiguracja go nie przeszła. Jego strony trzymają okna dialogowe WPF
-        /// (105), których Mono nie ładuje: tam program startuje bez kreatora.
+        ///, których Mono nie ładuje: tam program startuje bez kreatora.
         /// </summary>
         static bool FirstRunWizard()
         {
@@ -127,7 +127,7 @@ namespace Quasaren.App
             new WebServerConfigurator().Configure(services);
             services.AddSingleton<global::Quasaren.Common.WebServer.Abstractions.IWebServer, global::WebServer.Common.Infrastructure.WebApplicationServer>();
             services.AddSingleton<global::Quasaren.Common.Interfaces.IntegrityManager.IIntegrityJobManager, global::IntegrityChecker.IntegrityJobManager>();
-            // Certyfikat HTTPS serwera web, generowany w jego ustawieniach (003).
+            // Certyfikat HTTPS serwera web, generowany w jego ustawieniach.
             services.AddSingleton<global::Quasaren.Common.WebServer.Abstractions.ICertificateProvider>(new global::Quasaren.Common.WebServer.Abstractions.SSLCertificateProvider(
                 new global::Quasaren.Common.WebServer.TemporaryCertificateServerSettings(), global::Quasaren.Common.QuasarenLogger.QuasarenLogger.Instance.System));
             Root.ServiceLocator = new ServiceLocator(services.BuildServiceProvider());
@@ -150,7 +150,7 @@ namespace Quasaren.App
             Directory.CreateDirectory(Paths.LogDirectory);
             Root.LogSystemObject = new LogSystemMain();
             ((IInit)Root.LogSystemObject).OpenInit(cmd);
-            // Zdjęcia zdarzeń starsze niż ich czas przechowywania (005) usuwane przy starcie i potem
+            // Zdjęcia zdarzeń starsze niż ich czas przechowywania usuwane przy starcie i potem
             // raz na dobę; silnik logów oznacza ich wpisy w bazie dnia zdjęcia.
             Root.EventsImagesModule.ImageDeleted += Root.LogSystemObject.UpdateLogDeviceFromEventImages;
             Root.EventsImagesModule.StartCleaning();
@@ -179,7 +179,7 @@ namespace Quasaren.App
             Root.CountersEngine.ConnectToDisplayEngine(ActionCounterDisplayEngine.Instance);
             Root.CountersEngine.StartActionCountersList();
 
-            // Limity okien zdarzeń zapisane przez ich stronę konfiguracji (005), które czyta AlvoLor (099).
+            // Limity okien zdarzeń zapisane przez ich stronę konfiguracji, które czyta AlvoLor.
             global::Quasaren.Base.AlvoLorElements.Deserialize(Paths.FileConfiguration_path("IOWindowManagement.nconfig"));
             // Silnik scenariuszy wejść/wyjść: wczytuje scenariusze z konfiguracji i sprawdza je w
             // swoim wątku (jego przebieg czyta Root.PosssEngine, ustawiony wyżej).
@@ -215,7 +215,7 @@ namespace Quasaren.App
         }
 
         /// <summary>
-        /// Logowanie automatyczne (005 AutoLoginConfig): użytkownik i skrót jego hasła zapisane w
+        /// Logowanie automatyczne (AutoLoginConfig): użytkownik i skrót jego hasła zapisane w
         /// LoginFormSettings; bez nich, albo gdy już nie pasują, okno logowania.
         /// </summary>
         internal static bool AutoLogIn()
@@ -240,7 +240,7 @@ namespace Quasaren.App
 
         /// <summary>
         /// Okno logowania, aż do poprawnego logowania albo rezygnacji. Root z domyślnym hasłem, gdy
-        /// „Keep default password” (005 AutoLoginConfig) jest wyłączone, dostaje po zalogowaniu ostrzeżenie.
+        /// „Keep default password” (AutoLoginConfig) jest wyłączone, dostaje po zalogowaniu ostrzeżenie.
         /// </summary>
         internal static bool LogIn()
         {
@@ -260,8 +260,8 @@ namespace Quasaren.App
         }
 
         /// <summary>
-        /// Logowanie z potwierdzeniem: użytkownik grupy, która go wymaga (005 CurrentGroupConfigure),
-        /// albo administrator przy Root.Setup.SecondPassword (005 SecondPasswordConfigure) jest
+        /// Logowanie z potwierdzeniem: użytkownik grupy, która go wymaga (CurrentGroupConfigure),
+        /// albo administrator przy Root.Setup.SecondPassword (SecondPasswordConfigure) jest
         /// przyjęty dopiero, gdy okno logowania przyjmie innego użytkownika z jednej z grup
         /// potwierdzających (dla administratora: z grupy administratorów); inaczej null, jak przy złym haśle.
         /// </summary>

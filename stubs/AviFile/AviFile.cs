@@ -1,5 +1,5 @@
 // Stands in for the AviFile library (AviFile.AviManager, VideoStream, AudioStream), the wrapper of Windows'
-// Video for Windows API (avifil32) that 006's legacy AviExport writes its films with; the library isn't
+// Video for Windows API (avifil32) that the legacy AviExport writes its films with; the library isn't
 // in the tree. Only the members the export calls are declared. It writes a real AVI file: the video
 // stream as Motion JPEG (the codec that Video for Windows' compression dialog would let the user pick is
 // not there), the audio stream taken from a PCM wave file, and the idx1 index.

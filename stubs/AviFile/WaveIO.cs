@@ -1,4 +1,4 @@
-// Stands in for WaveIO, the PCM wave file writer that 006's legacy AviExport keeps the film's sound in
+// Stands in for WaveIO, the PCM wave file writer that the legacy AviExport keeps the film's sound in
 // before it goes into the AVI (AviFile's AddAudioStream); it isn't in the tree. Only the members the
 // export calls are declared. It writes a real wave file (RIFF WAVE, PCM).
 using System;

@@ -1,7 +1,7 @@
 // Stands in for Quasaren.Codecs.AvDecoder, the wrapper around the vendor's native audio/video
 // decoder DLL, which is not in the tree. Without that native decoder no frame can be decoded here:
-// DecodeVideo gives null, which GroupOfDecodedFrames (050) takes as "no picture for this frame".
-// The frame (and the frame type, for 006's legacy AVI export) is taken as object because the frame
+// DecodeVideo gives null, which GroupOfDecodedFrames takes as "no picture for this frame".
+// The frame (and the frame type, for the legacy AVI export) is taken as object because the frame
 // classes live in the library that references this project.
 using System;
 using System.Drawing;

@@ -1,7 +1,7 @@
-// Stands in for Quasaren.Video.DShowVideoPanel.NVideoPanel of 064_DShowVideoPanel, the native
+// Stands in for Quasaren.Video.DShowVideoPanel.NVideoPanel (src/Quasaren/Video/DShowVideoPanel/NVideoPanel.cs), the native
 // DirectShow / VMR9 / Direct3D 9 video panel (decompiled C++/CLI that calls the native renderer and
-// can't be built as C#). It renders nothing: it keeps what its callers (070 VideoPtzControl1,
-// FormVideoDShow, CtrlVideoBuffer, 005 CtrlVideoPanelCfg) set and read back (configuration, window
+// can't be built as C#). It renders nothing: it keeps what its callers (VideoPtzControl1,
+// FormVideoDShow, CtrlVideoBuffer, CtrlVideoPanelCfg) set and read back (configuration, window
 // layout, buffer position, audio, OSD flags), reports DirectX as not initialised, so VideoPtzControl1
 // paints its own camera tiles, and raises Initialized when started, as the native control thread does
 // once the panel is up. It is compiled into the library (it uses the library's Quasaren.Video types).

@@ -1,5 +1,5 @@
 // Stands in for the access-control vendor's native HID library wrapper (DeviceSDKLibrary.Hid), whose
-// DLL and declarations are not in the tree. Only the network change that 013 SearcherDevices.Hid
+// DLL and declarations are not in the tree. Only the network change that SearcherDevices.Hid
 // calls is declared. The library's protocol is not known here, so ChangeNetworkSettings answers
 // false and the controller keeps its address.
 namespace DeviceSDKLibrary.Hid

@@ -1,5 +1,5 @@
 // Stands in for the camera vendor's native SDK library (DeviceSDKLibrary.Series4000), whose DLL and
-// declarations are not in the tree. Only what 013 SearcherDevices.Series4000 calls to activate a
+// declarations are not in the tree. Only what SearcherDevices.Series4000 calls to activate a
 // camera is declared: the encryption of the first password and of the recovery answers with the
 // camera's public key. The vendor's encryption is not known here, so both answer a nonzero code
 // (failure) and leave the buffers empty; activation then reports false, as it does when the SDK

@@ -1,9 +1,9 @@
 // Stands in for the camera vendor's native IP tool SDK as DeviceSDKLibrary.Series6000 (the library of
-// stubs/TvSdk under the name 013 uses), whose DLL and declarations are not in the tree. Only what 013
+// stubs/TvSdk under the name SearcherDevices uses), whose DLL and declarations are not in the tree. Only what SearcherDevices
 // SearcherDevices.Series6000 calls is declared: the network settings and the activation of a camera,
 // each sent as the XML of its request class. The SDK's protocol is not known here, so
 // IPTOOL_SET_Config answers false and IPTOOL_SET_Activated answers -1, not the SDK's success code 4;
-// the camera keeps its settings. The multicast search that 082 Series6000Searcher starts finds no
+// the camera keeps its settings. The multicast search that Series6000Searcher starts finds no
 // device: the callback is never called. MulticastSearchResult is the XML a camera answers the search
 // with, with only the elements the searcher reads.
 using System;

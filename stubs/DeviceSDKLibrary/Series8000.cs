@@ -1,7 +1,7 @@
 // Stands in for the camera vendor's native device SDK as DeviceSDKLibrary.Series8000 (multicast
 // discovery "CMS_DeviceDiscovery_*", the device controller "SDK_DeviceController_*" and the newer
-// JSON connection API "SDK_Device*"), whose DLLs and declarations are not in the tree. Only what 082
-// Series8000Searcher/Series8000SearcherV2 and 013 SearcherDevices.Series8000/Series8000V2 call is
+// JSON connection API "SDK_Device*"), whose DLLs and declarations are not in the tree. Only what DeviceSearcher's
+// Series8000Searcher/Series8000SearcherV2 and SearcherDevices.Series8000/Series8000V2 call is
 // declared. The SDK's protocol is not known here, so no device answers: discovery never calls the
 // callback, connections and logins fail (handle 0, nonzero result codes) and the settings stay.
 using System;

@@ -1,5 +1,5 @@
 // Stands in for the managed Media Foundation wrapper (namespaces MediaFoundation, MediaFoundation.Transform,
-// MediaFoundation.Misc) that 081's AAC encoder is written against; the wrapper is not served here. Only the
+// MediaFoundation.Misc) that the AAC encoder is written against; the wrapper is not served here. Only the
 // COM interfaces, structures and Mfplat.dll calls that the encoder uses are declared, as Windows has them
 // (interface slots the encoder doesn't call are skipped with _VtblGap). Media Foundation is Windows-only:
 // under Mono there is no Mfplat.dll, so MFStartup throws DllNotFoundException and no encoder is created.

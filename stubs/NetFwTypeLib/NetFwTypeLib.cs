@@ -1,5 +1,5 @@
 // Stands in for the COM interop assembly NetFwTypeLib (tlbimp of Windows' FirewallAPI.dll), which
-// 063 NTPAutomation uses to add firewall rules for the W32Time NTP server. Only the members that
+// NTPAutomation uses to add firewall rules for the W32Time NTP server. Only the members that
 // code calls are declared; they are late-bound through IDispatch, by name, on the real Windows
 // firewall objects (ProgIDs HNetCfg.FwPolicy2 / HNetCfg.FWRule). Where there is no COM (Mono),
 // creating those objects fails and NTPAutomation logs the error, as it does on Windows without

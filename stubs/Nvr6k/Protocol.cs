@@ -1,4 +1,4 @@
-// Stand-in for the 6000-series recorder vendor's wire protocol (command codes, task and record enums, the binary frame and record structures) that 111's client reads and writes; the vendor's own values and layouts are not in the tree.
+// Stand-in for the 6000-series recorder vendor's wire protocol (command codes, task and record enums, the binary frame and record structures) that the client reads and writes; the vendor's own values and layouts are not in the tree.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Stand-in for a 6000-series network recorder on 127.0.0.1, written from what 111's client sends and reads: the greeting, the login, the XML queries of the login and channel list, a live stream of frames per channel and the record search of a day. It is no rebuild of the device.
+// Stand-in for a 6000-series network recorder on 127.0.0.1, written from what the client sends and reads: the greeting, the login, the XML queries of the login and channel list, a live stream of frames per channel and the record search of a day. It is no rebuild of the device.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 // Stands in for Pabo.Calendar, the third-party month-calendar control (MonthCalendar with its
 // DateItem highlights), which is not in the tree and no package serves. The player's calendar
-// (114 PCalendarForm) shows it: days that hold recordings are highlighted, the picked day is read
+// (PCalendarForm) shows it: days that hold recordings are highlighted, the picked day is read
 // back, a double click applies it. Here a WinForms MonthCalendar does the work: highlighted days are
 // its bolded dates and the selection is its selection. The look-only settings (header, footer,
 // colours, fonts) are kept as plain values, with only the members the code sets.

@@ -5,7 +5,7 @@
 // The callers read a frame as tab-separated fields and never read field 0, so field 0 is taken as
 // the frame's type: here it is the name of a PosnetFrameType value ("SaleBegin\t..."). Anything
 // else is Unknow. No other part of the printer's format is modelled.
-// It is compiled into the library (it uses 069's Receipt_line_and_date).
+// It is compiled into the library (it uses the Receipt_line_and_date).
 using System;
 using System.Collections.Generic;
 

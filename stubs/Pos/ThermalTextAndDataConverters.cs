@@ -1,9 +1,9 @@
 // Stands in for Quasaren.Pos.PosDevice.ThermalTextAndDataConverters, the code tables of the THERMAL
 // fiscal printer's protocol (payment-form and discount codes, its Mazovia character set), which are
-// the printer maker's and not in the tree. Only what Pos, Pos_engine and 070's FormPOS call is here:
+// the printer maker's and not in the tree. Only what Pos, Pos_engine and the FormPOS call is here:
 // payment codes 0-3 carry the names Pos_engine itself prints for them (cash, card, check, voucher),
 // other codes and the discount codes are shown as their code; characters pass through unchanged.
-// It is compiled into the library (it uses 108's StaticTexts).
+// It is compiled into the library (it uses the StaticTexts).
 using Quasaren.Common.Static;
 
 namespace Quasaren.Pos.PosDevice

@@ -1,7 +1,7 @@
 // Stands in for the recorder vendor's wire structures of the "7K" NVR protocol (the C structs of its
-// SDK header: the header union u, Sdvr_Alarm*, the *CommandData payloads missing from 068
+// SDK header: the header union u, Sdvr_Alarm*, the *CommandData payloads missing from RenriFen
 // RenriFen/Structures, and the VOD_* playback-download structs). The vendor's header is not in the
-// tree and the device is not rebuilt, so each struct holds only the fields that 068's messages read
+// tree and the device is not rebuilt, so each struct holds only the fields that the messages read
 // or write, in the order they set them; the array sizes below are placeholders, not the vendor's.
 using System.Runtime.InteropServices;
 using RenriFen.Enums;

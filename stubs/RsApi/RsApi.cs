@@ -1,7 +1,7 @@
 // Stands in for the RsApi library (RsApi.Core, RsApiClient): the NVR vendor's HTTP event API client
-// that 085 NvrRs uses for analytics and storage events. Its assembly and its protocol are not in the
+// that NvrRs uses for analytics and storage events. Its assembly and its protocol are not in the
 // tree, so the client never reaches a device: Start subscribes to nothing and the event callback is
-// never called, as when the device does not answer the API. Only the members 085 uses are declared.
+// never called, as when the device does not answer the API. Only the members NvrRs uses are declared.
 using System;
 using RsApi.Core.Abstractions;
 using RsApi.Core.Enums;
@@ -15,7 +15,7 @@ namespace RsApi.Core.Enums
         Error
     }
 
-    /// <summary>The API's event kinds that 085 maps to analysis types.</summary>
+    /// <summary>The API's event kinds that NvrRs maps to analysis types.</summary>
     public enum ApiEventType
     {
         VideoMotionDetect,

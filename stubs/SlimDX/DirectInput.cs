@@ -1,5 +1,5 @@
 // Stands in for SlimDX's DirectInput wrapper (SlimDX.DirectInput), the native DirectX joystick API that
-// 042's VideoTec DCZ controller reads its keyboard-joystick through; SlimDX is not served here. Only the
+// the VideoTec DCZ controller reads its keyboard-joystick through; SlimDX is not served here. Only the
 // members the controller calls are declared. The joystick is a device: this stand-in finds none (no game
 // controller is attached), so the controller stays disabled as it does on a machine without one.
 using System;

@@ -1,6 +1,6 @@
 // Stands in for the NuGet package TimeZoneConverter.Posix, which the package copy here does not serve:
 // PosixTimeZone.FromTimeZoneInfo, the POSIX TZ string of a time zone ("CET-1CEST,M3.5.0,M10.5.0/3"),
-// which OnvifDevice (115) sends to a camera with SetSystemDateAndTime.
+// which OnvifDevice sends to a camera with SetSystemDateAndTime.
 using System.Globalization;
 using System.Linq;
 

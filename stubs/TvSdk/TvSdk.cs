@@ -1,5 +1,5 @@
 // Stands in for the camera vendor's native IP tool SDK (64-bit TvSdk and 32-bit TvSdkx86 wrappers),
-// whose DLLs and declarations are not in the tree. Only the password change that 066 TvDevice calls is
+// whose DLLs and declarations are not in the tree. Only the password change that TvDevice calls is
 // declared. The SDK's protocol (port 9008) is not known here, so IPTOOL_Modify_Password answers -1,
 // not the SDK's success code 4, and the password stays as it is.
 namespace Quasaren.TvSdk

@@ -1,6 +1,6 @@
 // Stands in for the stream generator interfaces of the maker's web application server library
 // (WebServer.Common.Infrastructure), which is not in the tree; the program's own generators
-// (108 WebServer/Video) implement them and the web server stand-in calls them.
+// (WebServer/Video) implement them and the web server stand-in calls them.
 using System;
 using System.IO;
 using System.Threading;

@@ -1,6 +1,6 @@
 // Stands in for the camera vendor's native SDK wrapper (WelrinixSDK / WelrinixSDKStructures: device
 // discovery over multicast, login and the device controller), whose DLL and declarations are not in
-// the tree. 082 and 013 call the same SDK as DeviceSDKLibrary.Series8000. Only what 027
+// the tree. DeviceSearcher and SearcherDevices call the same SDK as DeviceSDKLibrary.Series8000. Only what the Welrinix driver
 // _WelrinixSearch calls is declared. The SDK's discovery protocol is not known here, so discovery
 // cannot start: CMS_DeviceDiscovery_Start answers an error code and no device is reported; login and
 // the device controller answer errors too.

@@ -1,6 +1,6 @@
 // Stands in for the NuGet package Zeroconf (ZeroconfResolver.ResolveAsync and the hosts it gives back),
-// which isn't served here; 082's HidSearcher resolves its mDNS services through it. The query is made
-// for real by the program's own mDNS code (076 Quasaren.Net.mDNS.JmDNS): a PTR question for each service
+// which isn't served here; the HidSearcher resolves its mDNS services through it. The query is made
+// for real by the program's own mDNS code (Quasaren.Net.mDNS.JmDNS): a PTR question for each service
 // on every local IPv4 interface, and each host that answers during the scan is given back with the
 // key=value pairs of the TXT records of its answer. Compiled into the library, whose JmDNS it uses.
 using System;

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the recorder vendor's native SDK wrapper RSSDKWrapper, which can't be had here.
- * 059's RsPInvoke calls it for the series-4000 LAN search (082 Series4000Searcher, 085
- * NvrRsSearch, 013 Series4000) and for the recorder driver (085 NvrRsDevice through 059's
+ * RsPInvoke calls it for the series-4000 LAN search (Series4000Searcher,
+ * NvrRsSearch, Series4000) and for the recorder driver (NvrRsDevice through
  * NvrRsWrapper). Its protocol is not in the tree, so no device is found or reached: the searches
  * call no callback and give no session, a device handle can be made but its login fails, and
  * every query, stream, record search and PTZ call answers the SDK's failure, as the SDK does when
@@ -11,7 +11,7 @@
 
 #include <stddef.h>
 
-/* rs_error_code of 059's RsPInvoke */
+/* rs_error_code of the RsPInvoke */
 enum
 {
     rs_need_login_first = -13,

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the vendor's native video decoder libraries DsNvDecoder and AVCore, which can't be
- * had here. 047's VideoSetup sets and reads their multithreading limits through P/Invoke; this
+ * had here. VideoSetup sets and reads their multithreading limits through P/Invoke; this
  * keeps the values it is given and decodes nothing. Built as libDsNvDecoder.so and libAVCore.so
  * by stubs/Stubs.csproj.
  */

@@ -1,7 +1,7 @@
 // Stands in for rsNet, the wrapper around the recorder/camera vendor's native network SDK (RSNet),
 // whose DLL and declarations are not in the tree. Only the members that its callers use are declared:
-// the LAN search of 109 GleamSearch and 034/024 DvrHDSearch, and the connection, preview, PTZ, alarm,
-// parameter and record query/playback calls of the 034 DvrHD and 024 DvrHDAnalog recorder drivers.
+// the LAN search of GleamSearch and DvrHDSearch, and the connection, preview, PTZ, alarm,
+// parameter and record query/playback calls of the DvrHD and DvrHDAnalog recorder drivers.
 // The SDK's protocol is not known here, so no device is found or reached: the search calls no
 // callback and answers false, a connection or stream start answers a null handle, and every query
 // or command answers false, as the SDK does when the recorder does not answer. No callback is ever
@@ -75,14 +75,14 @@ namespace Quasaren.Devices.DvrHD.rsNet
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]
     public delegate void RSNetRecordPlayStatusCallback(uint code, IntPtr userParam);
 
-    /// <summary>The record queries of the Ex call (034) hand each answer over as a pointer.</summary>
+    /// <summary>The record queries of the Ex call hand each answer over as a pointer.</summary>
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]
     public delegate void RSNetQueryRecordDetailCallback(IntPtr ptr, IntPtr userParam);
 
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]
     public delegate void RSNetQueryRecordDayOutlineCallback(IntPtr ptr, IntPtr userParam);
 
-    /// <summary>The record queries of the older call (024) hand each answer over as a structure.</summary>
+    /// <summary>The record queries of the older call hand each answer over as a structure.</summary>
     [UnmanagedFunctionPointer(CallingConvention.StdCall)]
     public delegate void RecordDetailCallback(ref RecordDetailRsp rsp, IntPtr userParam);
 
@@ -177,7 +177,7 @@ namespace Quasaren.Devices.DvrHD.rsNet
         public uint Speed_No;
     }
 
-    /// <summary>The PTZ commands of the older driver (024).</summary>
+    /// <summary>The PTZ commands of the older driver.</summary>
     public enum PTZFun : uint
     {
         PTZ_UP = 0,
@@ -201,7 +201,7 @@ namespace Quasaren.Devices.DvrHD.rsNet
         PTZ_WIPER_STOP,
     }
 
-    /// <summary>The pan, tilt and zoom commands of the newer driver (034).</summary>
+    /// <summary>The pan, tilt and zoom commands of the newer driver.</summary>
     public enum PtzAxisCommands : uint
     {
         Up = 0,
@@ -216,7 +216,7 @@ namespace Quasaren.Devices.DvrHD.rsNet
         ZoomOut,
     }
 
-    /// <summary>The other PTZ commands of the newer driver (034).</summary>
+    /// <summary>The other PTZ commands of the newer driver.</summary>
     public enum PtzOtherCommands : uint
     {
         Focal_Near = 16,
@@ -232,7 +232,7 @@ namespace Quasaren.Devices.DvrHD.rsNet
 
     /// <summary>
     /// The type of an alarm report (the alarm callback's type); motion and the full disk carry the
-    /// codes of 034's handlers (Messages/Alarms.cs).
+    /// codes of the handlers (Messages/Alarms.cs).
     /// </summary>
     public enum AlarmType : ushort
     {

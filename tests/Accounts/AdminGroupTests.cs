@@ -21,7 +21,7 @@ namespace Quasaren.Tests.Accounts
 
     /// <summary>
     /// Who is an administrator: the administrators' group (the one the user manager makes for root,
-    /// and the one 005's group editor and wizard make) passes every administrator check, whatever it
+    /// and the one the group editor and wizard make) passes every administrator check, whatever it
     /// lists device by device; any other group sees only the devices and cameras it lists.
     /// </summary>
     [Collection("Root")]
@@ -102,7 +102,7 @@ namespace Quasaren.Tests.Accounts
 
         /// <summary>
         /// The cameras the device list shows for the logged-in user, after the root has set what the
-        /// user's group sees (041 UpdateDeviceList), opened as View > Device list opens it.
+        /// user's group sees (UpdateDeviceList), opened as View > Device list opens it.
         /// </summary>
         static IEnumerable<string> ListedCameras(SQuasarenRoot root)
         {

@@ -40,7 +40,7 @@ namespace Quasaren.Tests.Accounts
             });
         }
 
-        // 005 AutoLoginConfig saves the user and its password's hash in LoginFormSettings (kept as XML
+        // AutoLoginConfig saves the user and its password's hash in LoginFormSettings (kept as XML
         // by the storage, with its backup copy).
         [Fact]
         public void WithAutologinSetTheStartLogsItsUserIn()
@@ -97,7 +97,7 @@ namespace Quasaren.Tests.Accounts
             });
         }
 
-        // 005 CurrentGroupConfigure: the operators' logins are confirmed by an administrator; 005
+        // CurrentGroupConfigure: the operators' logins are confirmed by an administrator;
         // SecondPasswordConfigure: an administrator's by another administrator. A refusal is logged as
         // a wrong password, and the login window comes again.
         [Fact]
@@ -137,7 +137,7 @@ namespace Quasaren.Tests.Accounts
             });
         }
 
-        // 005 AutoLoginConfig's "Keep default password", saved in LoginFormSettings.
+        // AutoLoginConfig's "Keep default password", saved in LoginFormSettings.
         [Fact]
         public void RootOnTheDefaultPasswordIsWarnedOnlyWhileKeepDefaultPasswordIsOff()
         {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Quasaren.Tests.ConfigGUI
 {
     /// <summary>
-    /// The FTP page of the general settings (113 CtrlFTPClientConfig): what is typed in its boxes,
+    /// The FTP page of the general settings (CtrlFTPClientConfig): what is typed in its boxes,
     /// in any order, is what Save stores as the program's FTP settings.
     /// </summary>
     [Collection("Root")]

@@ -33,9 +33,9 @@ namespace Quasaren.Tests.ConfigGUI
     using Timer = System.Windows.Forms.Timer;
 
     /// <summary>
-    /// The devices page of the configuration (005 DevicesConfigure2), made as ControlConfigure makes
+    /// The devices page of the configuration (DevicesConfigure2), made as ControlConfigure makes
     /// it (configuration mode, no devices given): it lists the root's devices; its menu adds a device
-    /// by address (070 CtrlAddDeviceIP) or from a search (CtrlSearchDevices) through 005's factory
+    /// by address (CtrlAddDeviceIP) or from a search (CtrlSearchDevices) through the factory
     /// into the root, which refuses an IP device without a licence; the device selected opens in
     /// the editor below the list (DevConfigControl), whose name the page saves; Remove takes the
     /// device out of the root and the saved configuration. The general page edits the function

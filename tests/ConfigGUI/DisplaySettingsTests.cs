@@ -13,8 +13,8 @@ using Xunit;
 namespace Quasaren.Tests.ConfigGUI
 {
     /// <summary>
-    /// The general settings tree's display node opens the display settings page (005
-    /// CtrlVideoPanelCfg); the video buffer moved on its slider (070 CtrlVideoBuffer) and saved
+    /// The general settings tree's display node opens the display settings page
+    /// (CtrlVideoPanelCfg); the video buffer moved on its slider (CtrlVideoBuffer) and saved
     /// from the page is the buffer time of the display configuration the video windows load.
     /// </summary>
     [Collection("Root")]

@@ -13,8 +13,8 @@ using Xunit;
 namespace Quasaren.Tests.ConfigGUI
 {
     /// <summary>
-    /// The general settings page (005 Configure): its tree holds the SMTP, FTP and watchdog nodes,
-    /// each opening its page (039 CtrlSMTPConfig, 113 CtrlFTPClientConfig, WatchDogConfigure on the
+    /// The general settings page (Configure): its tree holds the SMTP, FTP and watchdog nodes,
+    /// each opening its page (CtrlSMTPConfig, CtrlFTPClientConfig, WatchDogConfigure on the
     /// root's watchdog); a mail server typed on the SMTP page and saved from the page is the
     /// program's SMTP server and is read back from the configuration. The web node's page answers
     /// whether it was changed.
@@ -74,7 +74,7 @@ namespace Quasaren.Tests.ConfigGUI
             }
         }
 
-        // 005 SecondPasswordConfigure: a tick on "Login with confirmation" outlives the page's
+        // SecondPasswordConfigure: a tick on "Login with confirmation" outlives the page's
         // repaints and is what Save stores.
         [Fact]
         public void ALoginWithConfirmationTickSurvivesARepaintAndIsSaved()

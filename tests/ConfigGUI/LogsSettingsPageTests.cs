@@ -9,7 +9,7 @@ using Xunit;
 namespace Quasaren.Tests.ConfigGUI
 {
     /// <summary>
-    /// The general settings page's log node (005 CtrlDbSettings on the log engine's view settings):
+    /// The general settings page's log node (CtrlDbSettings on the log engine's view settings):
     /// a priority switched off and saved there stays off when the page is opened again, and the
     /// page shows it so (opening the page reset the log engine's settings to the defaults).
     /// </summary>

@@ -18,7 +18,7 @@ namespace Quasaren.Tests.DeviceFactory
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// 005's device factory builds, for the type of a device being added, the driver of its family:
+    /// the device factory builds, for the type of a device being added, the driver of its family:
     /// by type for the ONVIF cameras and the recorders, by model through the families' creators.
     /// </summary>
     [Collection("Root")]
@@ -52,7 +52,7 @@ namespace Quasaren.Tests.DeviceFactory
         }
 
         /// <summary>
-        /// The searchers' replies as 005's converter turns them into found devices: an ONVIF camera
+        /// The searchers' replies as the converter turns them into found devices: an ONVIF camera
         /// and a recorder of the DvrHD family that the series-4000 search reports (NVR-4...). The
         /// series-6000 recorder is in FoundNvr6kTests.cs.pending.
         /// </summary>

@@ -1,5 +1,5 @@
-// PENDING (not compiled: .pending): a found series-6000 recorder gets NVR6, which is 106's Nvr6kDevice, but
-// DeviceFactory.CreateDeviceIP reaches Nvr6kDev.Create only after 027's WelrinixDevice.CreateDevice, whose
+// PENDING (not compiled: .pending): a found series-6000 recorder gets NVR6, which is the Nvr6kDevice, but
+// DeviceFactory.CreateDeviceIP reaches Nvr6kDev.Create only after the WelrinixDevice.CreateDevice, whose
 // typeof(WelrinixDevice).Assembly.GetTypes() throws ReflectionTypeLoadException under Mono (the library's
 // WPF types need PresentationFramework). It passes once WelrinixDevice.CreateDevice takes the loadable
 // types (ReflectionTypeLoadException.Types, skipping nulls). Rename it to FoundNvr6kTests.cs then.
@@ -23,7 +23,7 @@ namespace Quasaren.Tests.DeviceFactory
     public class FoundNvr6kTests
     {
         /// <summary>
-        /// A series-6000 recorder's search reply (model NVR-6...) is built as 106's recorder driver.
+        /// A series-6000 recorder's search reply (model NVR-6...) is built as the recorder driver.
         /// </summary>
         [Fact]
         public void AFoundSeries6000RecorderIsBuiltAsTheNvr6kDriver()

@@ -1,4 +1,4 @@
-// PENDING (not compiled: .pending): nothing calls 041's QuasarenRoot.UpdateDeviceList after a login, so a
+// PENDING (not compiled: .pending): nothing calls the QuasarenRoot.UpdateDeviceList after a login, so a
 // device loaded from the configuration stays hidden (Visible false) and the device list shows nothing.
 // It passes once app/Program.cs Accept calls it after setting CurrentLogin:
 //     ((QuasarenRoot)Root.BaseQuasarenRoot).UpdateDeviceList();

@@ -24,7 +24,7 @@ using Xunit;
 namespace Quasaren.Tests.DeviceFactory
 {
     /// <summary>
-    /// A user's device search (005 DeviceSearchEngine) finds an ONVIF camera that answers the
+    /// A user's device search (DeviceSearchEngine) finds an ONVIF camera that answers the
     /// WS-Discovery probe on 127.0.0.1; adding it by its address builds the generic ONVIF driver,
     /// and the root takes it only within the licence's points: without a licence it is refused.
     /// </summary>

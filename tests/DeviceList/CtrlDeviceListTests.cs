@@ -140,7 +140,7 @@ namespace Quasaren.Tests.DeviceList
             (list, grid) => Assert.False(grid.Nodes.Single().IsNodeExpanded));
         }
 
-        // A server double-clicked on a map (110 ServerElement) is shown expanded in the device list,
+        // A server double-clicked on a map (ServerElement) is shown expanded in the device list,
         // the other devices collapsed.
         [Fact]
         public void AServerDoubleClickedOnAMapIsTheOnlyDeviceExpandedInTheList()
@@ -159,7 +159,7 @@ namespace Quasaren.Tests.DeviceList
             });
         }
 
-        // A device disconnected from the list (050 leaves it disabled) offers Connect in its menu,
+        // A device disconnected from the list (the device stays disabled) offers Connect in its menu,
         // not Disconnect again.
         [Fact]
         public void ADisconnectedDeviceOffersConnectInItsMenu()

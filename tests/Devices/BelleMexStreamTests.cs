@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Quasaren.Tests.Devices
 {
-    // A BelleMex (7K) recorder pushes its alarms and live frames in its own packed layout (068).
+    // A BelleMex (7K) recorder pushes its alarms and live frames in its own packed layout.
     public class BelleMexStreamTests
     {
         [Fact]

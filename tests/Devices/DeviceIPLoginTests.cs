@@ -8,7 +8,7 @@ namespace Quasaren.Tests.Devices
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// A device whose login the recorder has blocked for a while (050 DeviceIP.BlockLogin, as the
+    /// A device whose login the recorder has blocked for a while (DeviceIP.BlockLogin, as the
     /// recorder drivers call it): every connect within the block is refused, not only the first.
     /// </summary>
     [Collection("Root")]

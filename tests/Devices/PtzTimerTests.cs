@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Quasaren.Tests.Devices
 {
-    // The PTZ timer of a camera on a remote Quasaren server (004): the rows read from the camera
+    // The PTZ timer of a camera on a remote Quasaren server: the rows read from the camera
     // are turned back into the values SetTime sends.
     public class PtzTimerTests
     {

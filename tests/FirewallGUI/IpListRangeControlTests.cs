@@ -7,7 +7,7 @@ using Xunit;
 namespace Quasaren.Tests.FirewallGUI
 {
     /// <summary>
-    /// The firewall's allow/deny list editor (031): rows edited or removed in the grid are written
+    /// The firewall's allow/deny list editor: rows edited or removed in the grid are written
     /// back into the very list the firewall configuration holds when the list is accepted.
     /// </summary>
     public class IpListRangeControlTests

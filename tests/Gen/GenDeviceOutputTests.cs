@@ -8,7 +8,7 @@ using Xunit;
 namespace Quasaren.Tests.Gen
 {
     /// <summary>
-    /// 090's output switch (HTTP /httpapi/SetState on the camera's web port), as DIO's SetOutput
+    /// the output switch (HTTP /httpapi/SetState on the camera's web port), as DIO's SetOutput
     /// calls it before it shows the new output state.
     /// </summary>
     [Collection("Root")]

@@ -5,7 +5,7 @@ using Xunit;
 namespace Quasaren.Tests.Gen
 {
     /// <summary>
-    /// The discovery answer of the NVIP-3DN cameras (090 GenSearch, UDP 2999): NUL-terminated texts
+    /// The discovery answer of the NVIP-3DN cameras (GenSearch, UDP 2999): NUL-terminated texts
     /// at fixed offsets and the DHCP and HTTP port bytes, as GenSearch reads each answer.
     /// </summary>
     public class GenSearchTests

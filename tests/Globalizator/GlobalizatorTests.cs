@@ -8,7 +8,7 @@ using G = Quasaren.Globalizator.Globalizator;
 
 namespace Quasaren.Tests.Translation
 {
-    // Inside Quasaren.* the name Save binds to the namespace Quasaren.Save (063).
+    // Inside Quasaren.* the name Save binds to the namespace Quasaren.Save.
     using Save = Quasaren.Globalizator.Save;
 
     public class GlobalizatorTests : IDisposable

@@ -5,7 +5,7 @@ using Xunit;
 namespace Quasaren.Tests.Grpc
 {
     /// <summary>
-    /// The licensing-info response of the licensing gRPC service (061 TestLicensingInfoGenericResponseGrpc):
+    /// The licensing-info response of the licensing gRPC service (TestLicensingInfoGenericResponseGrpc):
     /// written to the wire and parsed back, and shown through its descriptor.
     /// </summary>
     public class LicensingResponseTests

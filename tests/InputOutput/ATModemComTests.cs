@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Quasaren.Tests.InputOutput
 {
-    // The scenario's SMS action (099 AlvoLor.SendSMSAsync) and the modem page's test button send
+    // The scenario's SMS action (AlvoLor.SendSMSAsync) and the modem page's test button send
     // through ATModemCom, on the COM port of the ModemSettings saved in the configuration folder.
     public class ATModemComTests : IDisposable
     {

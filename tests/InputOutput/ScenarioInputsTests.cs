@@ -30,7 +30,7 @@ namespace Quasaren.Tests.InputOutput
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// Scenarios of the started program (036) on the sources the editor (100) offers beside the
+    /// Scenarios of the started program on the sources the editor offers beside the
     /// devices and the root: the action counters, the stream supervisors, the sleeper, a camera's
     /// thermal analytics; and their counter and video window actions. Each scenario made here
     /// adds to the counter "Fired".
@@ -286,7 +286,7 @@ namespace Quasaren.Tests.InputOutput
 
                     Assert.False(Program.Accept(null));
 
-                    // Placing the camera in its tile takes the vendor's decoder library (047 VideoSetup),
+                    // Placing the camera in its tile takes the vendor's decoder library (VideoSetup),
                     // which the test runner's shadow copy doesn't find beside the library.
                     Assert.True(WaitFor(() => Root.Windows.Video3Form is FormVideoPtz_3 window && window.Visible));
                 }

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Quasaren.Tests.InputOutput
 {
-    // The shutdown action's settings page (100 CtrlCfgQUASARENClose): the editor saves a page
+    // The shutdown action's settings page (CtrlCfgQUASARENClose): the editor saves a page
     // only when it reports a change (CheckAndSave), so a new delay must count as one.
     public class ShutdownActionSettingsTests
     {

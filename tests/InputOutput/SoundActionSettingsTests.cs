@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Quasaren.Tests.InputOutput
 {
-    // The sound action's settings page (100 CtrlSetAudio on 010's ControlPickAudio) shows the
+    // The sound action's settings page (CtrlSetAudio on the ControlPickAudio) shows the
     // action's buzzer or audio file and saves the choice back into the action's config, which the
     // engine plays (AlvoLor.PlayAudio(config.Buzzer, config.AudioPath)).
     public class SoundActionSettingsTests

@@ -14,8 +14,8 @@ using Xunit;
 
 namespace Quasaren.Tests.LogSystem
 {
-    // The event snapshots (108 Root.EventsImagesModule, <LogDirectory>/EventsImage/<name>.jpg) are kept
-    // for the days of the Event Snapshots page (005, ModulesSetup); the start removes older ones and
+    // The event snapshots (Root.EventsImagesModule, <LogDirectory>/EventsImage/<name>.jpg) are kept
+    // for the days of the Event Snapshots page (ModulesSetup); the start removes older ones and
     // the log engine marks their rows in the day's database.
     [Collection("Root")]
     public class EventImagesTests

@@ -16,7 +16,7 @@ namespace Quasaren.Tests.LogSystem
 {
     using Root = global::Quasaren.Common.Root;
 
-    // The log engine in Root.LogSystemObject, as the start opens it: 103's LogSystemMain, which
+    // The log engine in Root.LogSystemObject, as the start opens it: the LogSystemMain, which
     // writes to the Firebird database of the day (embedded, <LogDirectory>/yyyy-MM-dd.dat, made from
     // the template Source/logsdb.fdb next to the program) on its own writer thread.
     [Collection("Root")]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Quasaren.Tests.LogSystem
 {
-    // The additional log (103 QuasarenLog, Root.AdditionalLog): numbered lines of analytics and
+    // The additional log (QuasarenLog, Root.AdditionalLog): numbered lines of analytics and
     // thermal events, archived once the numbering passes its MaxLines.
     public class QuasarenLogTests
     {

@@ -12,7 +12,7 @@ namespace Quasaren.Tests.LogViewer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The current-events window (065) keeps the user's column layout: a column widened before
+    /// The current-events window keeps the user's column layout: a column widened before
     /// the window is closed has that width when the window opens again.
     /// </summary>
     [Collection("Root")]

@@ -17,7 +17,7 @@ namespace Quasaren.Tests.LogViewer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The current-events window (065) on the log engine (103): a device event logged through the
+    /// The current-events window on the log engine: a device event logged through the
     /// root while the window is open is listed in it, one row with its text in the name column.
     /// </summary>
     [Collection("Root")]

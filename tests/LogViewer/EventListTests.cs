@@ -17,8 +17,8 @@ namespace Quasaren.Tests.LogViewer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The event list (065 CtrlEventList) on the log engine (103). Mono can't build the list (its
-    /// filter window holds 105's WPF open dialog), so the tests make the calls the list makes.
+    /// The event list (CtrlEventList) on the log engine. Mono can't build the list (its
+    /// filter window holds the WPF open dialog), so the tests make the calls the list makes.
     /// </summary>
     [Collection("Root")]
     public class EventListTests : IDisposable

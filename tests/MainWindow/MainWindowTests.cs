@@ -19,7 +19,7 @@ namespace Quasaren.Tests.MainWindow
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The main window's windows of one camera: with the camera diagnostic (070 FormDiag) open from
+    /// The main window's windows of one camera: with the camera diagnostic (FormDiag) open from
     /// Diagnostics, the camera chosen in the device list is the one the diagnostic samples. The
     /// disks window's panel shows its object in the program's property grid, which is there
     /// whether the properties window is open or not.
@@ -112,7 +112,7 @@ namespace Quasaren.Tests.MainWindow
             });
         }
 
-        // The group editor's rights (108 Group) guard the menu's entries: a group without Video 3 or
+        // The group editor's rights (Group) guard the menu's entries: a group without Video 3 or
         // the logs can't open them.
         [Fact]
         public void AGroupWithoutVideo3OrTheLogsCantOpenThemFromTheMenu()
@@ -138,7 +138,7 @@ namespace Quasaren.Tests.MainWindow
             });
         }
 
-        // The video log (052 VideoForm.SetPlaybackIcamera) asks for the player from a pool task: the
+        // The video log (VideoForm.SetPlaybackIcamera) asks for the player from a pool task: the
         // main window makes it on its own thread, so the call waits until that thread runs it.
         [Fact]
         public void ThePlayerAskedForFromAPoolThreadIsMadeOnTheMainWindowsThread()

@@ -22,9 +22,9 @@ namespace Quasaren.Tests.Maps
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// A map as the editor (110 EditMap) saves it, opened for viewing over the program's root. The
-    /// map windows and the viewer's control hold 105's WPF file dialogs (ViewBaseElement through
-    /// 105 FormHint), which don't load on Mono, so the file is written and read the way EditMap.Save
+    /// A map as the editor (EditMap) saves it, opened for viewing over the program's root. The
+    /// map windows and the viewer's control hold the WPF file dialogs (ViewBaseElement through
+    /// FormHint), which don't load on Mono, so the file is written and read the way EditMap.Save
     /// and ViewMap.LoadPath do, and the map is taken in the way ViewMapControl.CurrentRoot does.
     /// </summary>
     [Collection("Root")]

@@ -9,10 +9,10 @@ using Xunit;
 namespace Quasaren.Tests.NWatch
 {
     /// <summary>
-    /// The watchdog's alive check: the main program's messages (108 FormInterprocessCom: started, then
+    /// The watchdog's alive check: the main program's messages (FormInterprocessCom: started, then
     /// a keep-alive every 5 s) keep it "Running OK", and silence past WarningPeriodSeconds shows it
     /// pending (past NoResponsePeriodSeconds it would be restarted).
-    /// Under Mono NWatchForm's constructor stops at 108's MessagesChannel (user32's
+    /// Under Mono NWatchForm's constructor stops at the MessagesChannel (user32's
     /// RegisterWindowMessage), after InitializeComponent: the form is built that far, its settings are
     /// given as FormMain_Load loads them, and each message is handed to Decoder as WndProc hands it on.
     /// The form is never shown: its WndProc needs the window messages Mono lacks.

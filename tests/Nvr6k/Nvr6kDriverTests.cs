@@ -14,7 +14,7 @@ namespace Quasaren.Tests.Nvr6k
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The 6000-series recorder driver (106) over 111's client, against the stand-in recorder on
+    /// The 6000-series recorder driver over the client, against the stand-in recorder on
     /// 127.0.0.1: made from its device type as the device factory's creators make it, opened as the
     /// root opens an added device, connected with the user's login. It is driven as a unit, outside
     /// the program's root: the root's watchdog cuts off the root's IP devices within 5 s when the

@@ -5,7 +5,7 @@ using Xunit;
 namespace Quasaren.Tests.Nvr6k
 {
     /// <summary>
-    /// The face alarm popup of the 6000-series recorder (106 PopupForm), as the driver builds one
+    /// The face alarm popup of the 6000-series recorder (PopupForm), as the driver builds one
     /// for each alarm and closes the oldest when too many are open.
     /// </summary>
     public class PopupFormTests

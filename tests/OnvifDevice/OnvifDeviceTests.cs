@@ -235,7 +235,7 @@ namespace Quasaren.Tests.OnvifDevice
         }
 
         // Under the program's root, with no login, for its log engine. The thresholds are set as the
-        // device page (005 DeviceConfigure_Advanced) saves them: a measuring range of 34 to 39 (the
+        // device page (DeviceConfigure_Advanced) saves them: a measuring range of 34 to 39 (the
         // default goes to 40) around a normal range of 36 to 37.5.
         [Theory]
         [InlineData(39.5, FaceTemperatureRanges.OverHighestLimit)]

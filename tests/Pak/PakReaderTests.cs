@@ -21,8 +21,8 @@ namespace Quasaren.Tests.Pak
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// A camera's recording packed into a PAK by the program's own writer (102 PakExport over
-    /// RecordExport2) and read back out of the PAK by the player's PAK reader (020 PlayerPAKreader).
+    /// A camera's recording packed into a PAK by the program's own writer (PakExport over
+    /// RecordExport2) and read back out of the PAK by the player's PAK reader (PlayerPAKreader).
     /// </summary>
     [Collection("Root")]
     public class PakReaderTests

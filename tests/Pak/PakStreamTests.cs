@@ -6,7 +6,7 @@ using Xunit;
 namespace Quasaren.Tests.Pak
 {
     /// <summary>
-    /// A PAK opened again for reading, as the player's raw PAK reader (020 PlayerPAKrawReader)
+    /// A PAK opened again for reading, as the player's raw PAK reader (PlayerPAKrawReader)
     /// does, then one of its files opened and read from its end.
     /// </summary>
     public class PakStreamTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Quasaren.Tests.Playback
 {
     /// <summary>
-    /// The empty playback camera (050 EmptyVirtualCamera) that a video window gets for a stream
+    /// The empty playback camera (EmptyVirtualCamera) that a video window gets for a stream
     /// it has not got, e.g. a missing sub stream: it has no base camera and reads as such.
     /// </summary>
     public class EmptyVirtualCameraTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace Quasaren.Tests.Playback
 {
     /// <summary>
-    /// The playback client's frame buffer (044 NBuffer3), from which GetNextFullFrame takes the
+    /// The playback client's frame buffer (NBuffer3), from which GetNextFullFrame takes the
     /// next key frame.
     /// </summary>
     public class PlaybackBufferTests

@@ -24,9 +24,9 @@ namespace Quasaren.Tests.Playback
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The playback server (062) the start opens on 557 serves a recorded camera of this server to
-    /// a remote QUASAREN's player: the player's playback camera of the server's camera (044
-    /// PlaybackChannel over PlaybackClient) logs in, picks the camera and gets its recorded frames
+    /// The playback server the start opens on 557 serves a recorded camera of this server to
+    /// a remote QUASAREN's player: the player's playback camera of the server's camera
+    /// (PlaybackChannel over PlaybackClient) logs in, picks the camera and gets its recorded frames
     /// as it plays; the exports' channel of that camera gets them as the exports read.
     /// </summary>
     [Collection("Root")]
@@ -134,8 +134,8 @@ namespace Quasaren.Tests.Playback
             try
             {
                 DateTime start = DateTime.Today.AddDays(-1).AddHours(12);
-                // The channel through which the AVI export (006 AviExport2, UseRemoteRecord) and the
-                // record export (102) read a remote QUASAREN's camera, read as the AVI export reads
+                // The channel through which the AVI export (AviExport2, UseRemoteRecord) and the
+                // record export read a remote QUASAREN's camera, read as the AVI export reads
                 // it: the day, its first recording, the reader there, its first full frame, then
                 // frame after frame. (The AVI export itself stops under Mono at its disk check, WMI.)
                 export = new PlaybackChannel(RecordedStreamOnRemote(folder, start, out remote), 100, true);

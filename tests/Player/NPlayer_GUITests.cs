@@ -13,7 +13,7 @@ using Xunit;
 namespace Quasaren.Tests.Player
 {
     /// <summary>
-    /// The player window (114 NPlayer_GUI) as a user of a group without playback rights opens it.
+    /// The player window (NPlayer_GUI) as a user of a group without playback rights opens it.
     /// </summary>
     [Collection("Root")]
     public class NPlayer_GUITests

@@ -24,8 +24,8 @@ namespace Quasaren.Tests.Player
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The player's day picker (114 PCalendar and its PCalendarForm) over the playback camera of a
-    /// camera whose recording the recorder (078) made, as the player fills it (the cameras' recorded
+    /// The player's day picker (PCalendar and its PCalendarForm) over the playback camera of a
+    /// camera whose recording the recorder made, as the player fills it (the cameras' recorded
     /// days).
     /// </summary>
     [Collection("Root")]

@@ -22,8 +22,8 @@ namespace Quasaren.Tests.Player
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The timeline cell of a camera's row in the player (114 PlayerCell), over the playback camera
-    /// of a camera whose recording the recorder (078) made.
+    /// The timeline cell of a camera's row in the player (PlayerCell), over the playback camera
+    /// of a camera whose recording the recorder made.
     /// </summary>
     [Collection("Root")]
     public class PlayerCellTests

@@ -24,9 +24,9 @@ namespace Quasaren.Tests.Player
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The player's Play and reverse as its device tree (114 TreePlayerDevices) hands them to its rows:
+    /// The player's Play and reverse as its device tree (TreePlayerDevices) hands them to its rows:
     /// the state it sends goes through the device row to each camera row, which plays its camera's
-    /// recordings (078) on the playback camera (050 VirtualCamera).
+    /// recordings on the playback camera (VirtualCamera).
     /// </summary>
     [Collection("Root")]
     public class PlayerPlaybackTests

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Quasaren.Tests.Pos
 {
-    // A plate camera (NUMBER-OK / ANPR-2) event becomes the value list of its NumberOk row (069).
+    // A plate camera (NUMBER-OK / ANPR-2) event becomes the value list of its NumberOk row.
     public class AnprMessageTests
     {
         [Fact]

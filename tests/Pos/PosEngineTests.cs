@@ -22,8 +22,8 @@ namespace Quasaren.Tests.Pos
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// A cash register ("Default" POS) sending its receipt over UDP to the POS engine (069), which
-    /// the start sets in the root and whose registers it starts: each line shows in the POS text buffer of the camera it is linked to (050),
+    /// A cash register ("Default" POS) sending its receipt over UDP to the POS engine, which
+    /// the start sets in the root and whose registers it starts: each line shows in the POS text buffer of the camera it is linked to,
     /// and the receipt, closed by its end line, is stored in the POS database, where a search by
     /// date finds its lines.
     /// </summary>

@@ -26,8 +26,8 @@ namespace Quasaren.Tests.QuasarenServer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The remote-client server (028) the start opens: another copy of the program adds this one as
-    /// a QUASAREN device (004) and logs in over the session protocol (007).
+    /// The remote-client server the start opens: another copy of the program adds this one as
+    /// a QUASAREN device and logs in over the session protocol.
     /// </summary>
     [Collection("Root")]
     public class QuasarenServerTests

@@ -21,8 +21,8 @@ namespace Quasaren.Tests.QuasarenServer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The remote-client server (028) the start opens shares a device's digital input (its
-    /// servers page makes it remote, with a path): a client (004) that has the input among its
+    /// The remote-client server the start opens shares a device's digital input (its
+    /// servers page makes it remote, with a path): a client that has the input among its
     /// remote inputs gets its state when it connects, and each change of it.
     /// </summary>
     [Collection("Root")]

@@ -10,7 +10,7 @@ using Xunit;
 namespace Quasaren.Tests.QuasarenServer
 {
     /// <summary>
-    /// The servers' base (067 Server) keeps the sessions within the connections limit; exports are
+    /// The servers' base (Server) keeps the sessions within the connections limit; exports are
     /// left out of the count.
     /// </summary>
     public class ServerLimitTests

@@ -16,7 +16,7 @@ using Xunit;
 namespace Quasaren.Tests.RecInfo
 {
     /// <summary>
-    /// The recordings info's refresh (051 RecordingsInfoHelper.RefreshPeriodically, as the
+    /// The recordings info's refresh (RecordingsInfoHelper.RefreshPeriodically, as the
     /// recordings window starts it): a recorder that is not connected is connected, its recordings
     /// info is awaited (the client's day search of the first and the last day with recordings, on
     /// the stand-in recorder) and it is disconnected again; its channel then holds the span of its

@@ -10,7 +10,7 @@ namespace Quasaren.Tests.RecordExport
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The record export window (112 RecordBackupForm) opened by a user without export rights shows
+    /// The record export window (RecordBackupForm) opened by a user without export rights shows
     /// only its notice; a selection made elsewhere in the program still reaches it as an open window.
     /// </summary>
     [Collection("Root")]

@@ -22,8 +22,8 @@ namespace Quasaren.Tests.RecordExport
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The record export (102 RecordExport2) of a camera's recording, as the record export window
-    /// (112 RecordBackup) runs it: to a folder, over a range.
+    /// The record export (RecordExport2) of a camera's recording, as the record export window
+    /// (RecordBackup) runs it: to a folder, over a range.
     /// </summary>
     [Collection("Root")]
     public class RecordExport2Tests

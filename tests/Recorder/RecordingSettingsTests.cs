@@ -29,8 +29,8 @@ namespace Quasaren.Tests.Recorder
 
     /// <summary>
     /// Recording settings as the screens set them, in the started program: the schedule window
-    /// (View > Schedule, 058), the camera's recording page of the configuration (005) and the
-    /// recorder list (View > Recorder, 088). The root's schedules are cleared around each test, as
+    /// (View > Schedule), the camera's recording page of the configuration and the
+    /// recorder list (View > Recorder). The root's schedules are cleared around each test, as
     /// a new process starts with none.
     /// </summary>
     [Collection("Root")]
@@ -65,7 +65,7 @@ namespace Quasaren.Tests.Recorder
         static SQuasarenRoot root;
 
         /// <summary>
-        /// The program started on a configuration of one RTSP device (021) with one camera, saved
+        /// The program started on a configuration of one RTSP device with one camera, saved
         /// disabled as the program saves a device cut off for want of a licence (the watchdog
         /// leaves it so), and no schedules.
         /// </summary>

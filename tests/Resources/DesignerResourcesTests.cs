@@ -14,7 +14,7 @@ namespace Quasaren.Tests.Resources
 {
     /// <summary>
     /// The designer resources that windows and controls read through ComponentResourceManager (icons,
-    /// button images, 045's saved camera selection) are embedded under each class's name, so building
+    /// button images, the saved camera selection) are embedded under each class's name, so building
     /// them throws no MissingManifestResourceException. They are built as the program builds them, with
     /// root logged in.
     /// </summary>
@@ -68,9 +68,9 @@ namespace Quasaren.Tests.Resources
         static void Read()
         {
             // These can't be built under Mono, so the keys their designer code reads are read alone,
-            // through ComponentResourceManager for the window's type: a WPF file dialog of 105 in a field
+            // through ComponentResourceManager for the window's type: a WPF file dialog in a field
             // (the player, the AVI/DAT/record exports, the IPN report, the map view), user32's window
-            // messages (NWatch), 089's integrity job manager, which is not in the build (IntegrityFrm2
+            // messages (NWatch), the integrity job manager, which is not in the build (IntegrityFrm2
             // asks for it after InitializeComponent). Mono can't load the types of IPNReportForm and
             // ViewMap at all (their own field is the dialog), so theirs are read under the class's name.
             string[] playerButtons = { "ctrlNPicture_StepBackOnlyOneFrame", "ctrlNPicture1", "ctrlNPicture_stepNextOnlyOneFrame", "ctrlNPicture_pause", "ctrlNPicture_play" };

@@ -30,8 +30,8 @@ namespace Quasaren.Tests.RtspClient
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// 021's RtspCamera and 030's RTSP client play live sources from the program's own RTSP
-    /// server (107 on 075) on 127.0.0.1 and get their frames back whole.
+    /// the RtspCamera and the RTSP client play live sources from the program's own RTSP
+    /// server (QuasarenRtspServer on RtspServer) on 127.0.0.1 and get their frames back whole.
     /// </summary>
     public class RtspClientTests : IDisposable
     {
@@ -111,7 +111,7 @@ namespace Quasaren.Tests.RtspClient
         }
 
         /// <summary>
-        /// The generic RTSP camera (021) of an RTSP device, connected over TCP, plays the stream
+        /// The generic RTSP camera of an RTSP device, connected over TCP, plays the stream
         /// and puts its key frame, rebuilt from FU-A fragments, into the camera's buffer.
         /// </summary>
         [Fact]

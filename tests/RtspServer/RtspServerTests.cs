@@ -24,7 +24,7 @@ namespace Quasaren.Tests.RtspServer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The program's RTSP server (107 QuasarenRtspServer on 075 RtspServer) on 127.0.0.1, with a
+    /// The program's RTSP server (QuasarenRtspServer on RtspServer) on 127.0.0.1, with a
     /// root that publishes one live source under "cam1", spoken to as a player would.
     /// </summary>
     public class RtspServerTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 namespace Quasaren.Tests.ServersConfig
 {
     /// <summary>
-    /// The servers' settings window (003): its streams page, the tree of the cameras the servers share.
+    /// The servers' settings window: its streams page, the tree of the cameras the servers share.
     /// </summary>
     [Collection("Root")]
     public class ServersConfigTests

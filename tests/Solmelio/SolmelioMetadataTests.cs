@@ -6,7 +6,7 @@ using Xunit;
 namespace Quasaren.Tests.Solmelio
 {
     /// <summary>
-    /// The alarm line of a Solmelio camera's metadata stream (029 Metadata.Deserialize), as
+    /// The alarm line of a Solmelio camera's metadata stream (Metadata.Deserialize), as
     /// DynaDevice reads it: seven two-digit hex bit masks ended by '#'.
     /// </summary>
     public class SolmelioMetadataTests

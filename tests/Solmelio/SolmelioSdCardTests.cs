@@ -9,7 +9,7 @@ namespace Quasaren.Tests.Solmelio
 {
     /// <summary>
     /// The SD-card recording period of a Solmelio camera (NVIP_8DN7560HIRH2P.SD_Info), read from the
-    /// camera's storagemanagement.cgi list. The camera class waits on its ONVIF base (115/094), so the
+    /// camera's storagemanagement.cgi list. The camera class waits on its ONVIF base (OnvifDevice), so the
     /// test calls the driver's internal SolmelioHttpCgi.GetDataPeriod that SD_Info calls.
     /// </summary>
     public class SolmelioSdCardTests

@@ -67,8 +67,8 @@ namespace Quasaren.Tests.Start
             }
         }
 
-        // The event window page (005 CtrlEventsWindowManagementConfig) saves the pop-up limits that
-        // AlvoLor (099) reads; the start loads them back.
+        // The event window page (CtrlEventsWindowManagementConfig) saves the pop-up limits that
+        // AlvoLor reads; the start loads them back.
         [Fact]
         public void TheStartLoadsThePopupLimitsTheEventWindowPageSaved()
         {
@@ -100,7 +100,7 @@ namespace Quasaren.Tests.Start
             }
         }
 
-        // The default folders (108 DefaultPaths) are stored relative to the data folder and read back
+        // The default folders (DefaultPaths) are stored relative to the data folder and read back
         // under it: under Mono "/PDB" was the filesystem's root.
         [Fact]
         public void TheDefaultFoldersLieUnderTheDataFolder()

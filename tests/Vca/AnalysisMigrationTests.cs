@@ -5,7 +5,7 @@ using Xunit;
 namespace Quasaren.Tests.Vca
 {
     /// <summary>
-    /// Analytic type codes a recorder sends in the legacy numbering (023 AnalysisMigration).
+    /// Analytic type codes a recorder sends in the legacy numbering (AnalysisMigration).
     /// </summary>
     public class AnalysisMigrationTests
     {

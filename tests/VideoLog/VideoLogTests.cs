@@ -14,7 +14,7 @@ namespace Quasaren.Tests.VideoLog
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The video log (052 VideoForm, window 2) as the program's windows ask for it through
+    /// The video log (VideoForm, window 2) as the program's windows ask for it through
     /// Root.Windows.ShowVideo2 (the event lists, the maps, the POS window): it opens docked in the
     /// main window and is the window they then read as Root.Windows.Video2Log; one window, which
     /// closes from its tab.

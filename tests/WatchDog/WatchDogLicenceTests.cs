@@ -11,7 +11,7 @@ using Xunit;
 namespace Quasaren.Tests.WatchDog
 {
     /// <summary>
-    /// The watchdog (083) without a licence: it cuts off the IP devices that are still on and asks
+    /// The watchdog without a licence: it cuts off the IP devices that are still on and asks
     /// for the devices to be saved; a device already off (disabled, the state a disconnect leaves,
     /// as a device saved disabled opens) is left alone, so no save is asked every 5 s.
     /// </summary>
@@ -31,7 +31,7 @@ namespace Quasaren.Tests.WatchDog
             Directory.Delete(folder, true);
         }
 
-        /// <summary>The device save asked and not yet done (063 Configuration), MinValue when none.</summary>
+        /// <summary>The device save asked and not yet done (Configuration), MinValue when none.</summary>
         static DateTime SaveRequest()
         {
             return (DateTime)typeof(Quasaren.Save.Configuration)
@@ -44,7 +44,7 @@ namespace Quasaren.Tests.WatchDog
             SQuasarenRoot root = Program.Open(cmd, folder);
             root.CurrentLogin = null;
             Program.Close(root, cmd);
-            // an RTSP device (021) saved disabled, as the program saves a device cut off
+            // an RTSP device saved disabled, as the program saves a device cut off
             var device = new SRtspDev();
             device.Address = AddressIP.Create("rtsp://127.0.0.1:1/cam1");
             device.Enabled = false;

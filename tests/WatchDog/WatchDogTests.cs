@@ -20,17 +20,17 @@ using Xunit;
 namespace Quasaren.Tests.WatchDog
 {
     /// <summary>
-    /// The watchdog (083) as the start opens it: it connects the configured devices and plays their
+    /// The watchdog as the start opens it: it connects the configured devices and plays their
     /// cameras with no click, and cuts the IP devices off when the licence does not cover their
     /// points. There is no licence here (the licensing server's stand-in refuses), so a configured
-    /// IP device is connected and then cut off; the watchdog starts no other kind of device (050
-    /// Device.WatchDogStart does nothing, only DeviceIP's connects and plays). The camera is a
-    /// generic RTSP device (021) on an RTSP camera stand-in on 127.0.0.1.
+    /// IP device is connected and then cut off; the watchdog starts no other kind of device
+    /// (Device.WatchDogStart does nothing, only DeviceIP's connects and plays). The camera is a
+    /// generic RTSP device on an RTSP camera stand-in on 127.0.0.1.
     /// </summary>
     [Collection("Root")]
     public class WatchDogTests : IDisposable
     {
-        /// <summary>A camera on 127.0.0.1: an RTSP server (075) with one H.264 source, cam1.</summary>
+        /// <summary>A camera on 127.0.0.1: an RTSP server with one H.264 source, cam1.</summary>
         class CameraStandIn : Quasaren.Net.RtspServer.RtspServer
         {
             public readonly RtpMediaSource Source = new RtpMediaSource("cam1");
@@ -91,7 +91,7 @@ namespace Quasaren.Tests.WatchDog
         }
 
         /// <summary>
-        /// The configuration as the program saves its devices (063 Configuration.SaveDevices): the
+        /// The configuration as the program saves its devices (Configuration.SaveDevices): the
         /// RTSP device, enabled. The program's storage writes it after the program has closed: a
         /// device in the running program's root is cut off for want of a licence, and saved so.
         /// </summary>

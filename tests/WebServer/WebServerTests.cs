@@ -19,7 +19,7 @@ namespace Quasaren.Tests.WebServer
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The web application server (108 WebServerModule, IWebServer from the ServiceLocator) and the
+    /// The web application server (WebServerModule, IWebServer from the ServiceLocator) and the
     /// HTTP server (Root.HttpServer) as the start opens them.
     /// </summary>
     [Collection("Root")]
@@ -159,7 +159,7 @@ namespace Quasaren.Tests.WebServer
         }
 
         /// <summary>
-        /// A session of the function server (053 WWWSession) whose browser is connected but has
+        /// A session of the function server (WWWSession) whose browser is connected but has
         /// sent nothing yet closes when the server closes it, as the server's Close does for each.
         /// </summary>
         [Fact]

@@ -10,7 +10,7 @@ namespace Quasaren.Tests.Welnolio
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
-    /// The RTSP stream names of an encoder (076 WelnolioConfig.Init), read from the encoder's
+    /// The RTSP stream names of an encoder (WelnolioConfig.Init), read from the encoder's
     /// param.fcgi on 127.0.0.1, which WelnolioCamera builds its stream paths from.
     /// </summary>
     [Collection("Root")]

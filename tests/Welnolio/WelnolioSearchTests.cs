@@ -11,7 +11,7 @@ using Xunit;
 namespace Quasaren.Tests.Welnolio
 {
     /// <summary>
-    /// The encoder search (076 WelnolioSearch over the mDNS of Quasaren.Net.mDNS): an encoder on
+    /// The encoder search (WelnolioSearch over the mDNS of Quasaren.Net.mDNS): an encoder on
     /// 127.0.0.1 answers the service with its PTR record and the TXT record of its settings, and the
     /// search reports the encoder with the name, firmware and RTSP port the TXT record carries.
     /// </summary>
