@@ -22,7 +22,7 @@ namespace Quasaren.Forms.Controls
     /// halves call: the PTZ wheel thread, the command timeout, the panel's initialization events,
     /// the key-up that the holding form passes on, the state line of the OSD, the context menu's
     /// items and the hotspot (video window 2); and the handlers of the context menu that
-    /// InitializeComponent (VideoPtzControl1.5.cs) wires.
+    /// InitializeComponent (VideoPtzControl1.Designer.cs) wires.
     /// </summary>
     public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
     {
