@@ -2,7 +2,7 @@ using Quasaren.Common.Enums;
 using Quasaren.Pos.Controls;
 using Xunit;
 
-namespace Quasaren.Tests.Forms070
+namespace Quasaren.Tests.QuasarenForms
 {
     /// <summary>
     /// The ANPR event settings can be read back (as the settings window saves them) before a frame

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Quasaren.Forms.Controls.Playing;
 using Xunit;
 
-namespace Quasaren.Tests.Forms070
+namespace Quasaren.Tests.QuasarenForms
 {
     /// <summary>
     /// The playback navigation bar follows the pointer over its parts, also after it is given

@@ -4,7 +4,7 @@ using Quasaren.Forms.Controls;
 using Quasaren.Video;
 using Xunit;
 
-namespace Quasaren.Tests.Forms070
+namespace Quasaren.Tests.QuasarenForms
 {
     /// <summary>
     /// The OSD text box editor shows the box it is given and changes nothing in it by itself.

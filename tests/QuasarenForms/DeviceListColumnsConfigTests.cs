@@ -2,7 +2,7 @@ using System.IO;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Xunit;
 
-namespace Quasaren.Tests.Forms070
+namespace Quasaren.Tests.QuasarenForms
 {
     /// <summary>
     /// The device list's "show device names from the server" choice lives in the grid's column

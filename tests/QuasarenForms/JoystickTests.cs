@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Quasaren.Forms.Controls;
 using Xunit;
 
-namespace Quasaren.Tests.Forms070
+namespace Quasaren.Tests.QuasarenForms
 {
     /// <summary>
     /// The video window's PTZ follows the joystick state: a zoom change is sent once, with the

@@ -2,7 +2,7 @@ using System.Drawing.Imaging;
 using Quasaren.Forms.Controls.Screenshot;
 using Xunit;
 
-namespace Quasaren.Tests.Forms070
+namespace Quasaren.Tests.QuasarenForms
 {
     /// <summary>
     /// Screenshots are written in the format chosen in the screenshot settings.
