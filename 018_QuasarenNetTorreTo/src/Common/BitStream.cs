@@ -188,16 +188,16 @@ namespace Quasaren.Net.TorreTo.Common
             
             // Reverses the four bytes read. For example, 0x11223344 becomes 0x44332211. A failed
             // read gives 0.
-            int result = (int)((val) & 0xFF);
+            int result = (val) & 0xFF;
             val = (val >> 8);
-            result = (int)(result << 8);
-            result = (int)(result | ((val) & 0xFF));
+            result = result << 8;
+            result = result | ((val) & 0xFF);
             val = (val >> 8);
-            result = (int)(result << 8);
-            result = (int)(result | ((val) & 0xFF));
+            result = result << 8;
+            result = result | ((val) & 0xFF);
             val = (val >> 8);
-            result = (int)(result << 8);
-            result = (int)(result | ((val) & 0xFF));
+            result = result << 8;
+            result = result | ((val) & 0xFF);
             val = (val >> 8);
             return result;
         }
