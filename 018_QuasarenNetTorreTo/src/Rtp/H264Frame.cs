@@ -39,7 +39,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 
 			if (p.DataPointer.Length < 1)
 				return;
-			byte type = (byte)(p.DataPointer[0] & (byte)0x1F); //Set 3 high bits to 0
+			byte type = (byte)(p.DataPointer[0] & 0x1F); //Set 3 high bits to 0
 			bool beginsFrame = false;
 			uint dataHeadersSize = 0;
 			bool bIsLastPacket = false;
@@ -144,7 +144,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					pos += (uint)NAL_INDICATOR.Length;
 				}
 				Array.Copy(packet.DataPointer, headerSize, result, pos, packet.DataSize - headerSize);
-				pos += (uint)(packet.DataSize - headerSize);
+				pos += packet.DataSize - headerSize;
 				if (packet != null) {
 					packet.Dispose();
 				}
@@ -165,7 +165,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 			int pos = 0;
 			uint sequence = 1;
       sl.Clear();
-			int payloadSize = (int)(RtpPacket.MAX_PACKET_SIZE - 12) - 2;
+			int payloadSize = (RtpPacket.MAX_PACKET_SIZE - 12) - 2;
 			byte nalVal = 0, fragVal = 0, hdr0 = 0;
 			bool createCustomHdr = true;
 			byte[] replacementHdr = new byte[2];
