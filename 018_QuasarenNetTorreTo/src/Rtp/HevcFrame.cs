@@ -264,7 +264,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 					pos += (uint)AvcParser.NAL_INDICATOR.Length;
 				}
 				Array.Copy(packet.DataPointer, headerSize, result, pos, packet.DataSize - headerSize);
-				pos += (uint)(packet.DataSize - headerSize);
+				pos += packet.DataSize - headerSize;
 				if (packet != null) {
 					packet.Dispose();
 				}
@@ -285,7 +285,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 			int pos = 0;
 			uint sequence = 1;
 			sl.Clear();
-			int payloadSize = (int)(RtpPacket.MAX_PACKET_SIZE - 12) - 2;
+			int payloadSize = (RtpPacket.MAX_PACKET_SIZE - 12) - 2;
 			byte nalVal = 0, nalVal1 = 0, nalVal2 = 0, hdr0 = 0;
 			bool createCustomHdr = true;
 			byte[] replacementHdr = new byte[3];
