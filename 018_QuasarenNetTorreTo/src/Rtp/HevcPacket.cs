@@ -94,7 +94,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 						byte fuType = (byte)(DataPointer[2] & 0x3F);
 						byte hdr0 = (byte)((DataPointer[0] & 0x81) | (fuType << 1));
 						byte hdr1 = DataPointer[1];
-						int at = (int)(bExpectDON ? 3 : 1);
+						int at = bExpectDON ? 3 : 1;
 						DataPointer[at] = hdr0;
 						DataPointer[at + 1] = hdr1;
 						dataHeadersSize = (uint)at;
