@@ -142,7 +142,7 @@ namespace Quasaren.Net.TorreTo.Rtsp {
         /// <param name="index"></param>
         /// <returns></returns>
         public BaseHeader GetHeaders(int index) {
-            return ((BaseHeader)headerList[index]);
+            return headerList[index];
         }
 
         /// <summary>
