@@ -421,8 +421,7 @@ public class HFTransport : BaseHeader
         {
             // This is the first number of a "low-high" pair. For example: "5000-5001" gives 5000.
             // When there is no '-', the result is -1.
-            int sp = GetRangeValue(0, server_port);
-            return sp;
+            return GetRangeValue(0, server_port);
         }
     }
 
@@ -430,8 +429,7 @@ public class HFTransport : BaseHeader
     {
         get
         {
-            int sp = GetRangeValue(1, server_port);
-            return sp;
+            return GetRangeValue(1, server_port);
         }
     }
 
