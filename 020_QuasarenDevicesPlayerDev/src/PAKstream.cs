@@ -292,7 +292,7 @@ namespace Quasaren.Devices.PlayerDev
                 base.Seek(base.Length, SeekOrigin.Begin);
                 byte[] arr = Encoding.UTF8.GetBytes(tagFileLengthStart);
                 base.Write(arr, 0, arr.Length);
-                Int64 l = (Int64)fs.Length;
+                Int64 l = fs.Length;
                 arr = BitConverter.GetBytes(l);
                 base.Write(arr, 0, arr.Length);
                 arr = Encoding.UTF8.GetBytes(tagFileLengthEnd);
@@ -328,7 +328,7 @@ namespace Quasaren.Devices.PlayerDev
                 base.Seek(base.Length, SeekOrigin.Begin);
                 byte[] arr = Encoding.UTF8.GetBytes(tagFileLengthStart);
                 base.Write(arr, 0, arr.Length);
-                Int64 l = (Int64)memoryStream.Length;
+                Int64 l = memoryStream.Length;
                 arr = BitConverter.GetBytes(l);
                 base.Write(arr, 0, arr.Length);
                 arr = Encoding.UTF8.GetBytes(tagFileLengthEnd);
