@@ -132,16 +132,14 @@ namespace Quasaren.Devices.PlayerDev
         {
             get
             {
-                long l = stopPosition - startPosition;
-                return l;
+                return stopPosition - startPosition;
             }
         }
         public override int Read(byte[] array, int offset, int count)
         {
             try
             {
-                int bytes = base.Read(array, offset, count);
-                return bytes;
+                return base.Read(array, offset, count);
             }
             catch (Exception ex)
             {
