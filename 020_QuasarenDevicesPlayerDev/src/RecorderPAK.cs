@@ -82,8 +82,7 @@ public class RecorderPAK : Recorder
 
     public override bool Open()
     {
-        bool ret = base.Open();
-        return ret;
+        return base.Open();
     }
 
     /// <summary>
