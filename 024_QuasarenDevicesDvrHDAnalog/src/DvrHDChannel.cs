@@ -216,7 +216,7 @@ namespace Quasaren.Devices.DvrHDAnalog
         {
             get
             {
-                return (DvrHDDevice)Device;
+                return Device;
             }
         }
 
