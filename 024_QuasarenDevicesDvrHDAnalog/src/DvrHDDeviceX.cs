@@ -757,8 +757,7 @@ namespace Quasaren.Devices.DvrHDAnalog
 
             var evts = new DataEventMotion();
 
-            DataFrame df = new DataFrame(fiv, evts.ToArray());
-            return df;
+            return new DataFrame(fiv, evts.ToArray());
         }
 
         internal DataFrame CreateFrame(rsNet.RSFrameHead fi, byte[] data, bool isPlayback = false)
