@@ -97,16 +97,16 @@ namespace LANController.Tiny
 		
 		private string GetDeviceStatePrivate()
 		{
-			return ((StringResponse)(new HttpCommunication(_device)).Get("xml/ix.xml")).DataAsString;
+			return (new HttpCommunication(_device)).Get("xml/ix.xml").DataAsString;
 		}
 
-		string GetInputsConfig() => ((StringResponse)(new HttpCommunication(_device)).Get("json/inputs.json")).DataAsString;
+		string GetInputsConfig() => (new HttpCommunication(_device)).Get("json/inputs.json").DataAsString;
 
-		string GetInputsState() => ((StringResponse)(new HttpCommunication(_device)).Get("json/inputs_per.json")).DataAsString;
+		string GetInputsState() => (new HttpCommunication(_device)).Get("json/inputs_per.json").DataAsString;
 
-		string GetOutputsConfig() => ((StringResponse)(new HttpCommunication(_device)).Get("json/outputs.json")).DataAsString;
+		string GetOutputsConfig() => (new HttpCommunication(_device)).Get("json/outputs.json").DataAsString;
 
 
-		string GetOutputsState() => ((StringResponse)(new HttpCommunication(_device)).Get("json/outputs_per.json")).DataAsString;
+		string GetOutputsState() => (new HttpCommunication(_device)).Get("json/outputs_per.json").DataAsString;
 	}
 }
