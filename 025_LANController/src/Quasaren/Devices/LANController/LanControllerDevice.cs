@@ -133,7 +133,7 @@ namespace Quasaren.Devices.LANController
 			// Nothing is sent when the stored value already matches the request. In that case
 			// responce stays empty and the method returns false, so SetOutput leaves the base
 			// state unchanged.
-			if (((DIO)DIO.Outputs[ch]).Value != state)
+			if (DIO.Outputs[ch].Value != state)
 			{
 				StringBuilder sb = new StringBuilder();
 				sb.Append(string.Format("http://{0}:{1}@", Login, Password));
@@ -241,11 +241,11 @@ namespace Quasaren.Devices.LANController
 				// change, so unchanged channels raise no update.
 				if (outputs[i] == "1")
 				{
-					if (((DIO)DIO.Outputs[i]).Value) base.SetOutput(i, false);
+					if (DIO.Outputs[i].Value) base.SetOutput(i, false);
 				}
 				else
 				{
-					if (!((DIO)DIO.Outputs[i]).Value) base.SetOutput(i, true);
+					if (!DIO.Outputs[i].Value) base.SetOutput(i, true);
 				}
 			}
 			// 7 - 10 inputs are current input state
@@ -254,14 +254,14 @@ namespace Quasaren.Devices.LANController
 				if (outputs[i] == "up") // up is state of 'off', 'dn' - 'on'
 				{
 					// Input index i - 7 maps elements 7..10 to inputs 0..3.
-					if (((DIO)DIO.Inputs[i - 7]).Value)
+					if (DIO.Inputs[i - 7].Value)
 					{
 						UpdateInputState(i - 7, false);
 					}
 				}
 				else
 				{
-					if (!((DIO)DIO.Inputs[i - 7]).Value)
+					if (!DIO.Inputs[i - 7].Value)
 					{
 						UpdateInputState(i - 7, true);
 					}

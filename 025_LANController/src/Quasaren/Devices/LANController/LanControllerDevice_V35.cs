@@ -149,7 +149,7 @@ namespace Quasaren.Devices.LANController
 			// request is sent and the method returns false.
 			StringResponse resp = new StringResponse { ErrorMessage = "ErrorMessage" };
 
-			if (((DIO)DIO.Outputs[ch]).Value != state)
+			if (DIO.Outputs[ch].Value != state)
 			{
 				resp = api.SetOutput(ch, state);
 			}
