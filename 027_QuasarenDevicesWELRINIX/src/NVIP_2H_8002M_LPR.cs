@@ -19,7 +19,7 @@ namespace Quasaren.Devices.WELRINIX {
     public class NVIP_2H_8002M_LPR : WelrinixLprDevice
     {
         public 
-            NVIP_2H_8002M_LPR() : base((Quasaren.Common.Base.QuasarenObject)null, 2)
+            NVIP_2H_8002M_LPR() : base(null, 2)
         {
             // Type must be set before Name, which is looked up from it; an unregistered type
             // throws KeyNotFoundException.

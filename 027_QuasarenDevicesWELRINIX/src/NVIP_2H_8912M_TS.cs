@@ -30,7 +30,7 @@ namespace Quasaren.Devices.WELRINIX {
         /// catalogue.
         /// </summary>
         public
-            NVIP_2H_8912M_TS() : base((QuasarenObject)null, 4)
+            NVIP_2H_8912M_TS() : base(null, 4)
         {
             Type = DeviceType.NVIP_2H_8912M_TS;
             Name = DeviceTypeSupported.Dictionary[Type];

@@ -25,7 +25,7 @@ namespace Quasaren.Devices.WELRINIX {
     [Serializable]
     public class NVIP_H_8001_T : WelrinixThermalDevice_v3
     {
-        public NVIP_H_8001_T() : base((Quasaren.Common.Base.QuasarenObject)null, 2)
+        public NVIP_H_8001_T() : base(null, 2)
         {
             Type = DeviceType.NVIP_H_8001_T;
             Name = DeviceTypeSupported.Dictionary[Type];
@@ -78,7 +78,7 @@ namespace Quasaren.Devices.WELRINIX {
     [Serializable]
     public class NVIP_H_8011_T : WelrinixThermalDevice_v3
     {
-        public NVIP_H_8011_T() : base((Quasaren.Common.Base.QuasarenObject)null, 2)
+        public NVIP_H_8011_T() : base(null, 2)
         {
             Type = DeviceType.NVIP_H_8011_T;
             Name = DeviceTypeSupported.Dictionary[Type];

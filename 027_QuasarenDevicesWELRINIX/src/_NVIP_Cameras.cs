@@ -355,7 +355,7 @@ namespace Quasaren.Devices.WELRINIX
         /// The null is cast to QuasarenObject, which points the call at one base constructor overload;
         /// removing the cast could make the call ambiguous.
         /// </summary>
-        public NVIP_T500XH_1P() : base((QuasarenObject)null, 2) { Type = DeviceType._NVIP_T500XH_1P; Name = DeviceTypeSupported.Dictionary[Type]; Device.ConfigureStreamMode(this, DeviceStreamMode.EventBased); }
+        public NVIP_T500XH_1P() : base(null, 2) { Type = DeviceType._NVIP_T500XH_1P; Name = DeviceTypeSupported.Dictionary[Type]; Device.ConfigureStreamMode(this, DeviceStreamMode.EventBased); }
         public override bool IsCameraCanSpeak { get => true; }
         protected override int InputsMax => 2;
         protected override int OutputsMax => 2;
@@ -364,7 +364,7 @@ namespace Quasaren.Devices.WELRINIX
     [System.Serializable]
     public class NVIP_T51_DPT_2 : WelrinixThermalDevice
     {
-        public NVIP_T51_DPT_2() : base((QuasarenObject)null, 2)
+        public NVIP_T51_DPT_2() : base(null, 2)
         {
             Type = DeviceType._NVIP_T51_DPT_2;
             Name = DeviceTypeSupported.Dictionary[Type];
@@ -406,7 +406,7 @@ namespace Quasaren.Devices.WELRINIX
         /// <summary>
         /// The cast to QuasarenObject picks the LPR base constructor overload for the null argument.
         /// </summary>
-        public NVIP_2DN5021H_IRH_1P_LPR() : base((QuasarenObject)null, 2)
+        public NVIP_2DN5021H_IRH_1P_LPR() : base(null, 2)
         {
             Type = DeviceType._NVIP_2DN5021H_IRH_1P_LPR;
             Name = DeviceTypeSupported.Dictionary[Type];
