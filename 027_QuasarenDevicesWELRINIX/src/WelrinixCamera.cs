@@ -958,8 +958,7 @@ namespace Quasaren.Devices.WELRINIX
 		{
 			if (IsAnalyticsInicializationNecessary)
 				InitializeAnalytics(Device.AvailableAnalyticsType);
-			string result = base.OpenInit(cmd);
-			return result;
+			return base.OpenInit(cmd);
 		}
 
 		bool IsAnalyticsInicializationNecessary => Device is IAnalyticsExtras && (Analytics == null || Analytics.Length < 2 || Device.AvailableAnalyticsType.Length != Analytics.Length);
