@@ -27,12 +27,12 @@ namespace Quasaren.Devices.WELRINIX
         {
             try
             {
-                if (((CameraStats)Stats).VideoInfo == null)
+                if (Stats.VideoInfo == null)
                     return;
                 // A substream takes its geometry from the main stream's resolution, so every
                 // stream of the lens uses the same circle.
-                Size size = (StreamMain == this) ? ((CameraStats)Stats).VideoInfo.Resolution 
-                    : ((CameraStats)((WelrinixFisheyeCamera_v3)StreamMain).Stats).VideoInfo.Resolution;
+                Size size = (StreamMain == this) ? Stats.VideoInfo.Resolution 
+                    : ((WelrinixFisheyeCamera_v3)StreamMain).Stats.VideoInfo.Resolution;
                 // lastMainHeight holds the width, despite its name. Parameters are recomputed only
                 // when the width changes.
                 if (lastMainHeight != size.Width)
