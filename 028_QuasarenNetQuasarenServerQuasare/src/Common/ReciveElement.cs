@@ -163,13 +163,13 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                 this.user = Quasaren.Common.Root.BaseQuasarenRoot.UserManager.GetUser(login_my);
                 this.login = new CurrentLogin(user);
                 if (Quasaren.Common.Root.LogSystemObject != null)
-                    Quasaren.Common.Root.LogSystemObject.AddLogApplication(StaticTexts.text_logNewUser2QUASAREN + " (" + this.user.Name + ")", Vss.Enums.Priority.INFORMATION, Quasaren.Common.Enums.LogSystem.LogType.APP_LOGOFF, (ICurrentLogin)this.login);
+                    Quasaren.Common.Root.LogSystemObject.AddLogApplication(StaticTexts.text_logNewUser2QUASAREN + " (" + this.user.Name + ")", Vss.Enums.Priority.INFORMATION, Quasaren.Common.Enums.LogSystem.LogType.APP_LOGOFF, this.login);
 
                 SendAcceptLogin();
             }
             else
             {
-                Quasaren.Common.Root.LogSystemObject.AddLogApplication(StaticTexts.text_clienDisconected + " " + StaticTexts.text_badRemoteClientUsernamePassword + " (" + userName + ")", Vss.Enums.Priority.INFORMATION, Quasaren.Common.Enums.LogSystem.LogType.APP_LOGOFF, (ICurrentLogin)this.login);
+                Quasaren.Common.Root.LogSystemObject.AddLogApplication(StaticTexts.text_clienDisconected + " " + StaticTexts.text_badRemoteClientUsernamePassword + " (" + userName + ")", Vss.Enums.Priority.INFORMATION, Quasaren.Common.Enums.LogSystem.LogType.APP_LOGOFF, this.login);
             }
         }
 
@@ -323,11 +323,11 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                                         IRtpMediaSource tmpIRMS = (IRtpMediaSource)cam.StreamMain;
                                         if (tmpIRMS != null)
                                             tmpSin.PathMain = tmpIRMS.Path;
-                                        tmpIRMS = (IRtpMediaSource)((ICamera)cam).StreamDivision;
+                                        tmpIRMS = (IRtpMediaSource)cam.StreamDivision;
                                         if (tmpIRMS != null)
                                             tmpSin.PathDivision = tmpIRMS.Path;
 
-                                        tmpSin.DeviceName = ((ICameraStream)cam).Device?.Name;
+                                        tmpSin.DeviceName = cam.Device?.Name;
                                         tmpSin.Description = stream.RtspDescription;
                                         tmpSin.VideoEnable = stream.RTSPVideoStreamEnable;
                                         tmpSin.AudioEnable = stream.RTSPAudioStreamEnable;
@@ -336,18 +336,18 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                                         tmpSin.OwnerQUASARENId = device.QuasarenId;
                                         tmpSin.State = ((ICamera)stream).State;
                                         tmpSin.IsDisabled = !((ICamera)stream).Enabled;
-                                        tmpSin.IsRecording = ((ICameraStream)((ICamera)stream)).IsRecording;
-                                        tmpSin.IsMotion = ((ICameraStream)((ICamera)stream)).IsMotion;
+                                        tmpSin.IsRecording = ((ICamera)stream).IsRecording;
+                                        tmpSin.IsMotion = ((ICamera)stream).IsMotion;
                                         if (stream is IFisheye)
                                             tmpSin.FisheyeParams = ((IFisheye)stream).FisheyeParams;
                                         // PTZ
-                                        if (((ICameraStream)cam).Device is Devices.WELRINIX.WelrinixDevice && this.login.User.OwnerGroup.PTZ_FullAccessPermision(cam.QuasarenId))
+                                        if (cam.Device is Devices.WELRINIX.WelrinixDevice && this.login.User.OwnerGroup.PTZ_FullAccessPermision(cam.QuasarenId))
                                             tmpSin.IsWelrinixPTZ = true;
                                         else
                                             tmpSin.IsWelrinixPTZ = false;
                                         if (stream is ICameraPTZ)
                                         {
-                                            ICamera camTmp = (ICamera)(stream as ICamera);
+                                            ICamera camTmp = stream as ICamera;
                                             if (camTmp != null)
                                             {
                                                 if (gruop.PTZ_FullAccessPermision(camTmp.QuasarenId))
@@ -533,10 +533,10 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                 if (dev.DIO != null)
                 {
                     foreach (DIO tmp in dev.DIO.Inputs)
-                        if (tmp.RemoteEnable && this.user.OwnerGroup.IsAuthorizedDevice(tmp.Dev)) ret.Add((DIO)tmp);
+                        if (tmp.RemoteEnable && this.user.OwnerGroup.IsAuthorizedDevice(tmp.Dev)) ret.Add(tmp);
 
                     foreach (DIO tmp in dev.DIO.Outputs)
-                        if (tmp.RemoteEnable && this.user.OwnerGroup.IsAuthorizedDevice(tmp.Dev)) ret.Add((DIO)tmp);
+                        if (tmp.RemoteEnable && this.user.OwnerGroup.IsAuthorizedDevice(tmp.Dev)) ret.Add(tmp);
                 }
 
             Command tmpCommand = new Command();
@@ -604,7 +604,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                         StreamType = StreamType.Video,
                         FrameType = FrameType.KeyFrame,
                         TimeStamp = DateTime.Now,
-                        InMotion = ((ICameraStream)cam).IsMotion,
+                        InMotion = cam.IsMotion,
                         InPanic = Quasaren.Common.Root.IsPanic,
                         Data = bytes
                     };
@@ -1637,7 +1637,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                     break;
 
                 case CommandParameters.ReceiveCountersRequest:
-                    ((IServerClientCommunication)Quasaren.Common.Root.CountersEngine).AnswerForListReqest();
+                    Quasaren.Common.Root.CountersEngine.AnswerForListReqest();
                     break;
 
                 case CommandParameters.ReciveBackAudioPacket:
@@ -1764,7 +1764,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         {
             _session.ClientType = cmd.ParameterValue as string;
 
-            return Command.CreateAnswer(CommandParameters.Hello, ((IServer)Quasaren.Common.Root.QuasarenServer).Configure.ToString());
+            return Command.CreateAnswer(CommandParameters.Hello, Quasaren.Common.Root.QuasarenServer.Configure.ToString());
         }
 
         private static List<T> ConvertToValueToList<T>(object val)
@@ -1840,7 +1840,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
             if (_session == null) return null;
 
             ServerInfo serverInfo = new ServerInfo();
-            serverInfo.Name = ((IServer)Quasaren.Common.Root.QuasarenServer).Configure.ToString();
+            serverInfo.Name = Quasaren.Common.Root.QuasarenServer.Configure.ToString();
             serverInfo.Version = Quasaren.Common.Static.Version.QuasarenVersion.ToString();
             serverInfo.StartupTime = Quasaren.Common.Root.QuasarenServer.Info.StartupTime;
             if (cmd.ParameterValue is QuasarenInfo quasarenInfo)
@@ -1860,7 +1860,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
         private Command ReceiveServerNameRequest(Command cmd)
         {
             if (_session == null) return null;
-            return Command.CreateAnswer(CommandParameters.ServerNameRequest, ((IServer)Quasaren.Common.Root.QuasarenServer).Configure.ToString());
+            return Command.CreateAnswer(CommandParameters.ServerNameRequest, Quasaren.Common.Root.QuasarenServer.Configure.ToString());
         }
 
         protected Command ReceiveServerVersion()
