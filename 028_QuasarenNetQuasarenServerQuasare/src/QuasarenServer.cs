@@ -408,7 +408,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
             // fail.
             ICamera cam = null;
             IUserManager UserManager = Quasaren.Common.Root.BaseQuasarenRoot?.UserManager;
-            User operatorUser = (User)UserManager?.GetUser((int)operatorId);
+            User operatorUser = UserManager?.GetUser((int)operatorId);
 
             cam = Quasaren.Common.Root.BaseQuasarenRoot?.Devices.GetCameraById((int)channelId);
             // Preview is used only when a division stream exists; otherwise the main stream is
