@@ -282,7 +282,7 @@ base(owner, channels)
             ICamera newCamera = this.CreateDefaultCamera();
             if (newCamera is DynaCamera)
             {
-                this.ChannelAdd((ICameraStream)newCamera);
+                this.ChannelAdd(newCamera);
                 return true;
             }
 
