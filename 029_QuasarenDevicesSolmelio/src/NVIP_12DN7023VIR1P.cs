@@ -15,7 +15,6 @@ namespace Quasaren.Devices.Solmelio
         {
             Type = DeviceType.NVIP_12DN7023VIR1P;
             Name = DeviceTypeSupported.Dictionary[Type];
-            //Bug #2755
             Device.ConfigureStreamMode(this, DeviceStreamMode.Reservation);
         }
 
