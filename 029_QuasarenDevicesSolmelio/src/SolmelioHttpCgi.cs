@@ -145,7 +145,7 @@ namespace Quasaren.Devices.Solmelio
         {
             try
             {
-                return  HttpAPI.SendRequest(url + "/cgi-bin/admin/storagemanagement.cgi?action=list", user, timeout, (IVssDevice)device, enc)
+                return  HttpAPI.SendRequest(url + "/cgi-bin/admin/storagemanagement.cgi?action=list", user, timeout, device, enc)
                     .Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
                     .Select(a =>ParseFileInfoTiny( a)).ToArray();
             }
@@ -183,7 +183,7 @@ namespace Quasaren.Devices.Solmelio
         /// <returns></returns>
         private static string[] GetFileList (string url, NetworkCredential user, int timeout = 5000, IDevice device = null, Encoding enc = null)
         {
-            return HttpAPI.SendRequest(url + "/cgi-bin/admin/storagemanagement.cgi?action=list", user, timeout, (IVssDevice)device, enc)
+            return HttpAPI.SendRequest(url + "/cgi-bin/admin/storagemanagement.cgi?action=list", user, timeout, device, enc)
                 .Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(a => a.Split('\t').First()).ToArray();
         }
