@@ -22,7 +22,7 @@ namespace Quasaren.Devices.Solmelio
 			// Type must be set before the name lookup, which reads it back. A type missing from
 			// the dictionary throws KeyNotFoundException.
 			base.Type = DeviceType.NVIP_12DN7560VIRH2P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[base.Type];
+			Name = DeviceTypeSupported.Dictionary[base.Type];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 			// Base.Cameras is filled by the base constructor. The cast throws InvalidCastException
 			// for any camera that is not ICameraPTZ.

@@ -18,7 +18,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name.
 			base.Type = DeviceType.NVIP_2C2011D;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2C2011D];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2C2011D];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

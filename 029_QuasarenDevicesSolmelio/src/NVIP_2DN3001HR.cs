@@ -19,7 +19,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name.
 			base.Type = DeviceType.NVIP_2DN3001HR;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN3001HR];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN3001HR];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

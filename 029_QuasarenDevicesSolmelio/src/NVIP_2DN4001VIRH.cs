@@ -20,7 +20,7 @@ namespace Quasaren.Devices.Solmelio
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name
 			// registered.
 			base.Type = DeviceType.NVIP_2DN4001VIRH;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN4001VIRH];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN4001VIRH];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

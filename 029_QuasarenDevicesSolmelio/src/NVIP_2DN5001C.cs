@@ -19,7 +19,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name.
 			base.Type = DeviceType.NVIP_2DN5001C;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN5001C];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN5001C];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

@@ -20,7 +20,7 @@ namespace Quasaren.Devices.Solmelio
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name
 			// registered.
 			base.Type = DeviceType.NVIP_2DN5001C_RS;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN5001C_RS];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN5001C_RS];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

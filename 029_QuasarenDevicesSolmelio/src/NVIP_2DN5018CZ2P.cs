@@ -21,7 +21,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name.
 			base.Type = DeviceType.NVIP_2DN5018CZ2P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN5018CZ2P];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN5018CZ2P];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
             // Cameras come from the base constructor. The cast throws InvalidCastException for any
             // camera that is not ICameraPTZ.

@@ -22,7 +22,7 @@ namespace Quasaren.Devices.Solmelio
 			// Type must be set first, because the name lookup keys on it. A missing entry throws
 			// KeyNotFoundException.
 			base.Type = DeviceType.NVIP_2DN7400C1P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN7400C1P];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_2DN7400C1P];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
             // Cameras come from the base constructor. The cast throws InvalidCastException for any

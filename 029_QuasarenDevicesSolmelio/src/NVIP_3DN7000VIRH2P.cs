@@ -20,7 +20,7 @@ namespace Quasaren.Devices.Solmelio
 			// The dictionary lookup throws KeyNotFoundException if this type has no display name
 			// registered.
 			base.Type = DeviceType.NVIP_3DN7000VIRH2P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_3DN7000VIRH2P];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_3DN7000VIRH2P];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

@@ -21,7 +21,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// Type must be set first, because the next line looks the name up by base.Type.
 			base.Type = DeviceType.NVIP_3DN7030SD2P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[base.Type];
+			Name = DeviceTypeSupported.Dictionary[base.Type];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
             // Cameras come from the base constructor. The cast throws for any camera that is not
             // ICameraPTZ.

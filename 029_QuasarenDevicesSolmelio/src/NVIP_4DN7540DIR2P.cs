@@ -23,7 +23,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// Type must be set first, because the name lookup keys on base.Type.
 			base.Type = DeviceType.NVIP_4DN7540DIR2P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[base.Type];
+			Name = DeviceTypeSupported.Dictionary[base.Type];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 			// Cameras come from the base constructor. The cast throws for any camera that is not
 			// ICameraPTZ.

@@ -20,7 +20,7 @@ namespace Quasaren.Devices.Solmelio
 			// The name is looked up under the same key assigned to Type, so the two stay
 			// consistent.
 			base.Type = DeviceType.NVIP_5DN2021DIR;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN2021DIR];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN2021DIR];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
 		}
 

@@ -22,7 +22,7 @@ namespace Quasaren.Devices.Solmelio
 			// The name is looked up under the same key assigned to Type, so the two stay
 			// consistent.
 			base.Type = DeviceType.NVIP_5DNHIRH2P;
-			((QuasarenObject)this).Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DNHIRH2P];
+			Name = DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DNHIRH2P];
 			Device.ConfigureStreamMode(this, DeviceStreamMode.RtpMulticast);
             // Cameras come from the base constructor. The cast throws InvalidCastException for any
             // camera that is not ICameraPTZ.

@@ -27,7 +27,7 @@ namespace Quasaren.Devices.Solmelio
                 : base(null, 2)
         {
             Type = DeviceType.NVIP_5DN4001VIRH2P;
-            ((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN4001VIRH2P];
+            Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN4001VIRH2P];
             this.ConfigureStreamMode(DeviceStreamMode.Multicast);
             // Runs after the base constructor has created the cameras. Each one is cast to
             // ICameraPTZ, so a camera that lacks it throws here.

@@ -22,7 +22,7 @@ namespace Quasaren.Devices.Solmelio
 		{
 			// The key is DeviceType._5DN5001C1P, and Name is looked up with that same key.
 			Type = DeviceType._5DN5001C1P;
-			((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType._5DN5001C1P];
+			Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType._5DN5001C1P];
 			this.ConfigureStreamMode(DeviceStreamMode.Multicast);
 		}
 		#endregion

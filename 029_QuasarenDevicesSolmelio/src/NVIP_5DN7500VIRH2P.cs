@@ -25,7 +25,7 @@ namespace Quasaren.Devices.Solmelio
             : base(null, 2)
         {
             Type = DeviceType.NVIP_5DN7500VIRH2P;
-            ((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN7500VIRH2P];
+            Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN7500VIRH2P];
             // The stream mode is set before the PTZ loop, so the camera list already exists from
             // the base constructor.
             this.ConfigureStreamMode(DeviceStreamMode.Multicast);

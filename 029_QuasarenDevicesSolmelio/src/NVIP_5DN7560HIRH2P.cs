@@ -22,7 +22,7 @@ namespace Quasaren.Devices.Solmelio
             : base(null, 2)
         {
             Type = DeviceType.NVIP_5DN7560HIRH2P;
-            ((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN7560HIRH2P];
+            Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_5DN7560HIRH2P];
             this.ConfigureStreamMode(DeviceStreamMode.Multicast);
             // Each camera is cast to ICameraPTZ, so a non-PTZ camera would throw here.
             foreach (var camera in base.Cameras)

@@ -23,7 +23,7 @@ namespace Quasaren.Devices.Solmelio
             : base(null, 2)
         {
             Type = DeviceType.NVIP_6DN7000C1P;
-            ((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_6DN7000C1P];
+            Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[DeviceType.NVIP_6DN7000C1P];
             this.ConfigureStreamMode(DeviceStreamMode.Multicast);
             // Each camera is cast to ICameraPTZ, so a non-PTZ camera would throw here.
             foreach (var camera in base.Cameras)

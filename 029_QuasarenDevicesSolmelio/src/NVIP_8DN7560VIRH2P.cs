@@ -26,7 +26,7 @@ namespace Quasaren.Devices.Solmelio
             : base(null, 2)
         {
             Type = DeviceType.NVIP_8DN7560VIRH2P;
-            ((QuasarenObject)this).Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
+            Name = Quasaren.Common.Base.Devices.DeviceTypeSupported.Dictionary[Type];
             this.ConfigureStreamMode(DeviceStreamMode.Multicast);
             foreach (var camera in base.Cameras)
                 ((ICameraPTZ)camera).EnabledPtz = true;
