@@ -201,7 +201,7 @@ namespace Quasaren.Net.RtspClient
 
         public CmdSetup CreateSetup(TrackInfo ti, uint mediaport, bool isBackchannel = false)
         {
-            URL trackURL = (URL)ti.AggreateURL;
+            URL trackURL = ti.AggreateURL;
             var setupDefaultPrefix = $"{ti.AggreateURL}";
             // A track control that is already an absolute URL, or already contains the aggregate
             // URL, is used as is; otherwise it is appended as a path element.
@@ -256,7 +256,7 @@ namespace Quasaren.Net.RtspClient
         {
             URL trackURL = sessionURL;
             if(ti != null)
-                trackURL = (URL)ti.AggreateURL;
+                trackURL = ti.AggreateURL;
             CmdPause CP = new CmdPause(trackURL);
             AddBaseHeaders(CP);
             AddAuthorization(CP);
@@ -295,7 +295,7 @@ namespace Quasaren.Net.RtspClient
                         if (OptionsAsKeepAlive)
                             return Send(CreateOptions());
                         else
-                            return Send((BaseMessage)CreateGetParameter());
+                            return Send(CreateGetParameter());
                     }
                     finally
                     {
