@@ -1001,8 +1001,7 @@ namespace Quasaren.Net.RtspClient
             // skips them without sending a SETUP.
             if (!ti.IsSupported)
                 return null;
-            var cmd = CreateSetupTrack(ti);
-            return cmd;
+            return CreateSetupTrack(ti);
         }
 
         protected virtual CmdSetup CreateSetupTrack(TrackInfo ti)
