@@ -370,7 +370,7 @@ namespace Quasaren.Net.RtspClient
             if (sr != null)
             {
                 OnReplyOptions(new EventArgs());
-                if ((int)sr.ResponseLine.ResponseCode == 403)
+                if (sr.ResponseLine.ResponseCode == StatusCode.Forbidden)
                 {
                     // Zugriff verweigert
                     state = States.FORBIDDEN;
@@ -396,13 +396,13 @@ namespace Quasaren.Net.RtspClient
             {
                 // A 401 reaching this point means SendAndGetResponse has used up its
                 // authentication attempts.
-                if ((int)sr.ResponseLine.ResponseCode == 401)
+                if (sr.ResponseLine.ResponseCode == StatusCode.Unauthorized)
                     return false;
 
                 // OnReplyDescribe rebuilds the tracks keys from the session's track list through
                 // CreateSendSetup. This has to happen before the loop below reads them.
                 OnReplyDescribe(new EventArgs());
-                if ((int)sr.ResponseLine.ResponseCode == 403)
+                if (sr.ResponseLine.ResponseCode == StatusCode.Forbidden)
                 {
                     // Zugriff verweigert
                     state = States.FORBIDDEN;
@@ -456,7 +456,7 @@ namespace Quasaren.Net.RtspClient
                         sr = SendAndGetResponse(cmdSetup, timeoutRequest);
                         if (sr != null)
                         {
-                            if ((int)sr.ResponseLine.ResponseCode == 403)
+                            if (sr.ResponseLine.ResponseCode == StatusCode.Forbidden)
                             {
                                 // Zugriff verweigert
                                 state = States.FORBIDDEN;
@@ -544,7 +544,7 @@ namespace Quasaren.Net.RtspClient
             RtspResponse response = SendAndGetResponse(cmdPlay, timeoutRequest);
             if (response != null)
             {
-                if ((int)response.ResponseLine.ResponseCode == 403)
+                if (response.ResponseLine.ResponseCode == StatusCode.Forbidden)
                 {
                     // Zugriff verweigert
                     state = States.FORBIDDEN;
@@ -573,7 +573,7 @@ namespace Quasaren.Net.RtspClient
             RtspResponse response = SendAndGetResponse(cmdPlay, timeoutRequest);
             if (response != null)
             {
-                if ((int)response.ResponseLine.ResponseCode == 403)
+                if (response.ResponseLine.ResponseCode == StatusCode.Forbidden)
                 {
                     // Zugriff verweigert
                     state = States.FORBIDDEN;
@@ -596,7 +596,7 @@ namespace Quasaren.Net.RtspClient
             RtspResponse response = SendAndGetResponse(cmd, timeoutRequest);
             if (response != null)
             {
-                if ((int)response.ResponseLine.ResponseCode == 403)
+                if (response.ResponseLine.ResponseCode == StatusCode.Forbidden)
                 {
                     // Zugriff verweigert
                     state = States.FORBIDDEN;
@@ -635,7 +635,7 @@ namespace Quasaren.Net.RtspClient
                     RtspResponse response = SendAndGetResponse(cmd, timeoutRequest);
                     if (response != null)
                     {
-                        if ((int)response.ResponseLine.ResponseCode == 403)
+                        if (response.ResponseLine.ResponseCode == StatusCode.Forbidden)
                         {
                             // Zugriff verweigert
                             state = States.FORBIDDEN;
@@ -1089,7 +1089,7 @@ namespace Quasaren.Net.RtspClient
                                 // does not pick it up.
                                 if (response.RelatedRequest == request)
                                 {
-                                    if ((int)response.ResponseLine.ResponseCode == 401)
+                                    if (response.ResponseLine.ResponseCode == StatusCode.Unauthorized)
                                     {
                                         if (--c > 0)
                                         {
@@ -1143,8 +1143,8 @@ namespace Quasaren.Net.RtspClient
         protected bool CheckResponseAgainstRequest(RtspResponse response, MethodTypes expectedRequestMethod)
         {
             StatusCode sc = response.ResponseLine.ResponseCode;
-            if ((int)sc != 200 &&
-                (int)sc != 401)
+            if (sc != StatusCode.OK &&
+                sc != StatusCode.Unauthorized)
                 return false;
             RtspRequest request = response.RelatedRequest;
             if (request == null ||
