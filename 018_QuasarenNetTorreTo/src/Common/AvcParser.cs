@@ -237,11 +237,11 @@ namespace Quasaren.Net.TorreTo.Common
             {
                 if (val2 != 0)
                 {
-                    int cal3;
-                    if (!SE(bs, out cal3)) return false;
+                    int delta;
+                    if (!SE(bs, out delta)) return false;
                     // Adding 256 before the modulo keeps the result in 0..255 when the delta is
                     // negative. For example, (8 - 10 + 256) % 256 = 254.
-                    val2 = (val1 + cal3 + 256) % 256;
+                    val2 = (val1 + delta + 256) % 256;
                     // A zero on the first entry signals that the default matrix should be used.
                     // Later zeros only stop the delta reads.
                     useDefaultScalingMatrixFlag = ((j == 0) && (val2 == 0));
