@@ -143,10 +143,10 @@ namespace Quasaren.Vss.VssCommon.Vca
                 {
                     // Abnormality events are passed on as an On simple detection, keyed by the
                     // specific type set in their constructor.
-                    var awa = analysisEvent as VideoAbnormalityDetectionEvent;
-                    if (awa != null)
+                    var abnormalityEvent = analysisEvent as VideoAbnormalityDetectionEvent;
+                    if (abnormalityEvent != null)
                         // If a sbnormal, convert the outgoing event into Chang event
-                        detectionstatus = _analytics[analysisEvent.AnalysisType].Set(awa.GetSimpleDetection());
+                        detectionstatus = _analytics[analysisEvent.AnalysisType].Set(abnormalityEvent.GetSimpleDetection());
                     else
                         detectionstatus = _analytics[analysisEvent.AnalysisType].Set(analysisEvent);
 
