@@ -121,7 +121,7 @@ public class Firewall : IFirewall, IInit
     /// </summary>
     public bool AddAddressToAllowList(IPAddress addr)
     {
-        var a = new IpRange
+        var range = new IpRange
         {
             BeginAddress = addr.ToString(),
             EndAddress = addr.ToString(),
@@ -129,7 +129,7 @@ public class Firewall : IFirewall, IInit
             Description = "No description"
         };
 
-        config.AllowIpList.Add(a);
+        config.AllowIpList.Add(range);
         SaveToFile();
         UpdateFirewallRulesOnServers();
         return true;
@@ -137,14 +137,14 @@ public class Firewall : IFirewall, IInit
 
     public bool AddAddressToDenyList(IPAddress addr)
     {
-        var a = new IpRange
+        var range = new IpRange
         {
             BeginAddress = addr.ToString(),
             EndAddress = addr.ToString(),
             Enabled = true,
             Description = "No description"
         };
-        config.DenyIpList.Add(a);
+        config.DenyIpList.Add(range);
 
         SaveToFile();
         UpdateFirewallRulesOnServers();
