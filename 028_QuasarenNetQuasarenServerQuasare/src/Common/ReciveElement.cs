@@ -644,8 +644,8 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                             if (pos.ICamera != null && pos.ICamera.StreamMain != null)
                             {
                                 ICamera cam = pos.ICamera.StreamMain as ICamera;
-                                DateTime rTo = ((PosQuestionPackage)cmd.ParameterValue).From;
-                                if (cam.Record.RecordFrom <= rTo && cam.Record.RecordTo >= rTo)
+                                DateTime requestedTime = ((PosQuestionPackage)cmd.ParameterValue).From;
+                                if (cam.Record.RecordFrom <= requestedTime && cam.Record.RecordTo >= requestedTime)
                                     pap.RecordingExists = cam.Record.IsRecordExist(((PosQuestionPackage)cmd.ParameterValue).From);
                                 else
                                     pap.RecordingExists = false;
