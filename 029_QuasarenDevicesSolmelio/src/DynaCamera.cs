@@ -821,12 +821,12 @@ namespace Quasaren.Devices.Solmelio
                 .Select(pos => Convert.ToByte(bitString.Substring(pos * 8, 8), 2))
                 .ToArray();
 
-            var ii = new List<byte>();
+            var reversed = new List<byte>();
             for(var i = byteArray.Length-1; i >= 0; i--)
             {
-                ii.Add(byteArray[i]);
+                reversed.Add(byteArray[i]);
             }
-            return ii.ToArray();
+            return reversed.ToArray();
         }
 
         bool SendAudioFrame(Stream CamHandle, byte[] Data)
