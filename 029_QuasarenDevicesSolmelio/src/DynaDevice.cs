@@ -618,12 +618,12 @@ base(owner, channels)
             }
 
             String t =System.Convert.ToBase64String(bytes);
-            byte[] asd = new byte[t.Length];
+            byte[] base64Bytes = new byte[t.Length];
             for (int i = 0; i < t.Length; i++)
             {
-                asd[i] = System.Convert.ToByte(t[i]);
+                base64Bytes[i] = System.Convert.ToByte(t[i]);
             }
-            SendToNetwork("255.255.255.255", 6666, asd);
+            SendToNetwork("255.255.255.255", 6666, base64Bytes);
         }
      
         private struct tComUnitInfo
