@@ -156,10 +156,10 @@ namespace Quasaren.Devices.Solmelio
             return null;
         }
 
-        private static FileInfoTiny ParseFileInfoTiny(string a)
+        private static FileInfoTiny ParseFileInfoTiny(string line)
         {
             FileInfoTiny info = null;
-            string[] set = a.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] set = line.Split(new char[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
             if (set.Length == 3)
             {
                 info = new FileInfoTiny();
