@@ -64,17 +64,17 @@ namespace Quasaren.Devices.Solmelio
             {
                 string xml = Encoding.ASCII.GetString(data);
 
-                byte[] mess4 = Convert.FromBase64String(xml.Substring(0, xml.Length - 1));
-                char[] mess2 = new char[mess4.Length];
+                byte[] replyBytes = Convert.FromBase64String(xml.Substring(0, xml.Length - 1));
+                char[] replyChars = new char[replyBytes.Length];
 
-                for (int i = 0; i < mess4.Length; i++)
+                for (int i = 0; i < replyBytes.Length; i++)
                 {
-                    mess2[i] = (char)mess4[i];
+                    replyChars[i] = (char)replyBytes[i];
                 }
-                COM_XorBuffer(mess2, mess2.Length);
+                COM_XorBuffer(replyChars, replyChars.Length);
 
-                string mess3 = new string(mess2);
-                string[] set = mess3.Split(',');
+                string reply = new string(replyChars);
+                string[] set = reply.Split(',');
                 IPAddress ip = IPAddress.Parse(set[5]);
                 if (CalsavexMACs.IsCalsavexMAC(set[10]))
                 {
