@@ -22,12 +22,12 @@ namespace Quasaren.Devices.PlayerDev
             fileNamePAK = PAKfileName;
             this.readOnly = readOnly;
             BaseCamera = bCamera;
-            IRecorder rec = ((bCamera as ICameraStream).StreamMain as ICamera).Record;
+            IRecorder rec = (bCamera.StreamMain as ICamera).Record;
 
             if (rec != null && !rec.IsOpen) rec.Open();
             CreateReader();
             dataBuffer = new NPlayableBuffer(50);
-            Device = (bCamera as ICameraStream).StreamMain.Device;
+            Device = bCamera.StreamMain.Device;
             Name = ThreadName();
             State = ECameraState.Stopped;
             cs = new CameraStats();
