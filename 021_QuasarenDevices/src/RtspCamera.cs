@@ -219,7 +219,7 @@ namespace Quasaren.Devices
         {
             Codec format = encode;
             if (encode == Codec.Unknown)
-                format = (RtspClient.GetActiveTalkbacTrack() as RtspTrack).Codec;
+                format = RtspClient.GetActiveTalkbacTrack().Codec;
 
             byte[] pcmaudio = null;
             switch (format)
@@ -239,7 +239,7 @@ namespace Quasaren.Devices
         protected virtual bool IsTalkbackSupported()
         {
             if (RtspClient != null)
-                if ((RtspClient.BackAudioTrack as RtspTrack).mediaStream != null)
+                if (RtspClient.BackAudioTrack.mediaStream != null)
                     return true;
 
             return false;
@@ -262,7 +262,7 @@ namespace Quasaren.Devices
                 bool isClearPath = varRtsp.Path != value;
                 varRtsp.Path = value;
                 if (isClearPath && Device != null)
-                    if ((Device as IDeviceIP).IsConnected)
+                    if (Device.IsConnected)
                     {
                         if (Enabled)
                             DeviceIP.AsyncCameraPlay(this, true);
@@ -891,7 +891,7 @@ namespace Quasaren.Devices
                             // is not emitted as a frame.
                             if (data.Length < 100)
                             {
-                                (RtspClient.VideoTrack as RtspTrack).CustomHeader = data;
+                                RtspClient.VideoTrack.CustomHeader = data;
                                 return null;
                             }
                         }
