@@ -165,7 +165,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 			int pos = 0;
 			uint sequence = 1;
       sl.Clear();
-			int payloadSize = (RtpPacket.MAX_PACKET_SIZE - 12) - 2;
+			int payloadSize = (RtpPacket.MAX_PACKET_SIZE - RtpPacket.FIXED_HEADER_SIZE) - 2;
 			byte nalVal = 0, fragVal = 0, hdr0 = 0;
 			bool createCustomHdr = true;
 			byte[] replacementHdr = new byte[2];
