@@ -206,7 +206,7 @@ namespace Quasaren.Net.TorreTo.Rtsp
         /// </summary>
         public static bool IsStartInterleaved(byte b)
         {
-            if (b == 0x24)
+            if (b == Constants.dollar)
                 return true;
             else
                 return false;
@@ -230,7 +230,7 @@ namespace Quasaren.Net.TorreTo.Rtsp
                 {
                     int index = 0;
 
-                    if (array[offset] == 0x24)
+                    if (array[offset] == Constants.dollar)
                     {
                         type = typeof(RtspInterleaved);
                         MessageType = MessageTypes.INTERLEAVED;
