@@ -506,7 +506,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                     Console.WriteLine(" START INDEX " + i);
                     PreviewStreamIsWatching[i] = true;
                     
-                    PreviewPlayID[i] = rsPlay.NativeMethods.RSPlayCreatePlayInstance(2);
+                    PreviewPlayID[i] = rsPlay.NativeMethods.RSPlayCreatePlayInstance(rsPlay.NativeConstants.PLAY_NETSTREAM_TYPE);
                     rsPlay.NativeMethods.RSPlaySetPlayWnd(PreviewPlayID[i], 0);
                     rsPlay.NativeMethods.RSPlayStartPlay(PreviewPlayID[i]);
                      

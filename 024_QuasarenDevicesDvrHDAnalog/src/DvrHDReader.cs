@@ -107,7 +107,7 @@ namespace Quasaren.Devices.DvrHDAnalog
                 {
                     playbackStatus = PlaybackStatus.Processing;
                     StopCallback = false;
-                    m_iPlayID = rsPlay.NativeMethods.RSPlayCreatePlayInstance(1);
+                    m_iPlayID = rsPlay.NativeMethods.RSPlayCreatePlayInstance(rsPlay.NativeConstants.PLAY_NETFILE_TYPE);
                     rsPlay.NativeMethods.RSPlaySetPlayWnd(m_iPlayID, 0);
 
                     // DateTime.MinValue becomes MinValue plus 3 seconds, so the 2-second step back
