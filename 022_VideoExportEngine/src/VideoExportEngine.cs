@@ -259,9 +259,9 @@ namespace VideoExportEngine
 
         private void ConfigureFFMpegProcess()
         {
-            var pathTest = AppDomain.CurrentDomain.BaseDirectory + "\\" + FFMPEGPATH;
+            var ffMpegFullPath = AppDomain.CurrentDomain.BaseDirectory + "\\" + FFMPEGPATH;
 
-            var ffMpegConfig = new ProcessStartInfo(pathTest);
+            var ffMpegConfig = new ProcessStartInfo(ffMpegFullPath);
             ffMpegConfig.RedirectStandardInput = true;
             ffMpegConfig.RedirectStandardOutput = true;
             ffMpegConfig.RedirectStandardError = true;
