@@ -543,22 +543,22 @@ namespace Quasaren.Devices.DeviceContainer
             // cmd is used without a null check here, while OnDeviceAdded passes null to a device's
             // OpenInit, so this method needs a real ICmd.
             cmd.AddText(text_deviceBegin, WarningsCode.Ok, this);
-            var tor = Devices.GetEnumerator();
+            var enumerator = Devices.GetEnumerator();
             cmd.AddText(text_deviceIs + Devices.Count.ToString(), WarningsCode.Ok, this);
-            while (tor.MoveNext())
+            while (enumerator.MoveNext())
             {
                 try
                 {
                     cnt++;
                     cmd.AddText(@"-------------------------------------", WarningsCode.Nok, this);
-                    cmd.AddText(text_deviceStarted + " " + tor.Current.Name + " " + tor.Current.Description, WarningsCode.Ok, this);
+                    cmd.AddText(text_deviceStarted + " " + enumerator.Current.Name + " " + enumerator.Current.Description, WarningsCode.Ok, this);
                     // One device that fails to initialize is logged and skipped, so the remaining
                     // devices still start and progress still advances.
-                    tor.Current.OpenInit(cmd);
+                    enumerator.Current.OpenInit(cmd);
                 }
                 catch (Exception ex)
                 {
-                    cmd.AddText(string.Format("{0}: {1}\n\r{2}", StaticTexts.text_InitializationFailed, tor.Current.Name, ex.ToString()), WarningsCode.Error, this);
+                    cmd.AddText(string.Format("{0}: {1}\n\r{2}", StaticTexts.text_InitializationFailed, enumerator.Current.Name, ex.ToString()), WarningsCode.Error, this);
                     Root.LogException(ex);
                 }
                 cmd.Progress += progress;
