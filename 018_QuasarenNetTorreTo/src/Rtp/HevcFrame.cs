@@ -311,7 +311,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 						break;
 					}
 					if (size > 0) {
-						nalVal = (byte)((buffer[pos] & 0x7e) >> 1);
+						nalVal = (byte)((buffer[pos] & NAL_MASK) >> 1);
 						if (size <= (payloadSize + 2)) {
 							p = new HevcPacket();
 							p.SequenceNumber = sequence++;
@@ -324,7 +324,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 							hdr0 = buffer[pos++];
 							nalVal1 = buffer[pos++];
 							nalVal2 = buffer[pos];
-							nalVal = (byte)((hdr0 & 0x7e) >> 1);
+							nalVal = (byte)((hdr0 & NAL_MASK) >> 1);
 							createCustomHdr = true;
 						}
 					}

@@ -55,7 +55,7 @@ namespace Quasaren.Net.TorreTo.Rtp {
 		public bool Reconstruct() {
 			if (bReconstructed || DataPointer.Length < 2)
 				return bReconstructed;
-			byte type = (byte)((DataPointer[0] & 0x7E) >> 1);
+			byte type = (byte)((DataPointer[0] & HevcFrame.NAL_MASK) >> 1);
 			switch (type) {
 				case 48: {  // AP: PayloadHdr, [DONL], then (size, NAL unit) pairs with [DOND] between
 					int pos = 2 + (bExpectDON ? 2 : 0);
