@@ -1537,20 +1537,20 @@ namespace Quasaren.Net.RtspClient
                                     // The HEVC NAL type sits in bits 1–6 of the first header byte
                                     // (mask 126). For example, 0x40 gives 32 (VPS), 0x42 gives 33
                                     // (SPS) and 0x44 gives 34 (PPS).
-                                    nalu_type = (byte)((bSSp[indexSps] & (128 - 2)) >> 1);
-                                    if (nalu_type == 32)
+                                    nalu_type = (byte)((bSSp[indexSps] & HevcFrame.NAL_MASK) >> 1);
+                                    if (nalu_type == HevcFrame.NAL_VPS)
                                     {// VPS?
                                         bVps = new byte[bSSp.Length - indexSps];
                                         System.Array.Copy(bSSp, indexSps, bVps, 0, bVps.Length);
                                     }
                                     else
-                                    if (nalu_type == 33)
+                                    if (nalu_type == HevcFrame.NAL_SPS)
                                     {// SPS?
                                         bSps = new byte[bSSp.Length - indexSps];
                                         System.Array.Copy(bSSp, indexSps, bSps, 0, bSps.Length);
                                     }
                                     else
-                                    if (nalu_type == 34)
+                                    if (nalu_type == HevcFrame.NAL_PPS)
                                     { // PPS?
                                         bPps = new byte[bSSp.Length - indexSps];
                                         System.Array.Copy(bSSp, indexSps, bPps, 0, bPps.Length);
