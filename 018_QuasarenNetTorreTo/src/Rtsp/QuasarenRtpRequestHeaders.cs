@@ -101,10 +101,10 @@ public class HFRequire : BaseHeader
 {
     private string mess ;
 
-    public HFRequire(string seq)
+    public HFRequire(string message)
     {
         HeaderType = HeaderFieldTypes.Require;
-        Message = seq;
+        Message = message;
     }
 
     public HFRequire()
