@@ -417,9 +417,9 @@ namespace Quasaren.Devices.ipGoIP
                     // to 1 below.
                     Int32 varSpeed = (int)Math.Ceiling(0.140624 * Speed);
 
-                    if (varSpeed < (int)1)
+                    if (varSpeed < 1)
                     {
-                        varSpeed = (int)1;
+                        varSpeed = 1;
                     }
 
                     // The fixed ±30 only sets direction. The iris branch ignores the magnitude.
@@ -433,9 +433,9 @@ namespace Quasaren.Devices.ipGoIP
                     int Speed = num;
                     Int32 varSpeed = (int)Math.Ceiling(0.140624 * Speed);
 
-                    if (varSpeed < (int)1)
+                    if (varSpeed < 1)
                     {
-                        varSpeed = (int)1;
+                        varSpeed = 1;
                     }
 
                     SetCameraParameter(OperationType.Iris, -30, varSpeed);
@@ -448,9 +448,9 @@ namespace Quasaren.Devices.ipGoIP
                     int Speed = num;
                     Int32 varSpeed = (int)Math.Ceiling(0.140624 * Speed);
 
-                    if (varSpeed < (int)1)
+                    if (varSpeed < 1)
                     {
-                        varSpeed = (int)1;
+                        varSpeed = 1;
                     }
 
 
@@ -475,9 +475,9 @@ namespace Quasaren.Devices.ipGoIP
                     int Speed = num;
                     Int32 varSpeed = (int)Math.Ceiling(0.140624 * Speed);
 
-                    if (varSpeed < (int)1)
+                    if (varSpeed < 1)
                     {
-                        varSpeed = (int)1;
+                        varSpeed = 1;
                     }
 
                     SetCameraParameter(OperationType.Focus, -num, varSpeed);
@@ -512,9 +512,9 @@ namespace Quasaren.Devices.ipGoIP
                     // gives 4 + 5 = 9, and 128 gives 4 + 10 = 14. The result is therefore never
                     // below 4.
                     Int32 varSpeed = 4 + (int)Math.Ceiling((float)0.078125 * Speed);
-                    if (varSpeed < (int)1)
+                    if (varSpeed < 1)
                     {
-                        varSpeed = (int)1;
+                        varSpeed = 1;
                     }
 
                     if (((ipGODevice)Device).Type == DeviceType.NVIP_2DN3001HIRH_2PGO ||
@@ -535,9 +535,9 @@ namespace Quasaren.Devices.ipGoIP
                     int Speed = num;
                     Speed = Math.Abs(Speed);
                     Int32 varSpeed = 4 + (int)Math.Ceiling((float)0.078125 * Speed);
-                    if (varSpeed < (int)1)
+                    if (varSpeed < 1)
                     {
-                        varSpeed = (int)1;
+                        varSpeed = 1;
                     }
 
                     Console.WriteLine(varSpeed.ToString());
@@ -557,8 +557,8 @@ namespace Quasaren.Devices.ipGoIP
                     PtzCommand = "";
                     // One Stop ends both continuous motions, because either zoom or focus may be
                     // running.
-                    SetCameraParameter(OperationType.ZoomStop, (int)5, (int)10);
-                    SetCameraParameter(OperationType.FocusStop, (int)5, (int)10);
+                    SetCameraParameter(OperationType.ZoomStop, 5, 10);
+                    SetCameraParameter(OperationType.FocusStop, 5, 10);
                     Console.WriteLine("STOOOOOOOOOOOOOP ");
 
                 }
