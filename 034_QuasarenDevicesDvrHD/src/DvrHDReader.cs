@@ -209,9 +209,9 @@ namespace Quasaren.Devices.DvrHD
                 param.End.Year = (ushort)_endDate.Year;
                 param.End.Month = (byte)_endDate.Month;;
                 param.End.Day = (byte)_endDate.Day;
-                param.End.Hour = (byte)23;
-                param.End.Minute = (byte)59;
-                param.End.Second = (byte)59;
+                param.End.Hour = 23;
+                param.End.Minute = 59;
+                param.End.Second = 59;
                 
                 param.StreamType = (byte)(channel.IsDivisionStream ? 1 : 0);
 
@@ -374,15 +374,15 @@ namespace Quasaren.Devices.DvrHD
                 _p.Req.Begin.Year = (ushort)dt.Year;
                 _p.Req.Begin.Month = (byte)dt.Month;
                 _p.Req.Begin.Day = (byte)dt.Day;
-                _p.Req.Begin.Hour = (byte)0;
-                _p.Req.Begin.Minute = (byte)0;
-                _p.Req.Begin.Second = (byte)0;
+                _p.Req.Begin.Hour = 0;
+                _p.Req.Begin.Minute = 0;
+                _p.Req.Begin.Second = 0;
                 _p.Req.End.Year = (ushort)dt.Year;
                 _p.Req.End.Month = (byte)dt.Month;
                 _p.Req.End.Day = (byte)dt.Day;
-                _p.Req.End.Hour = (byte)23;
-                _p.Req.End.Minute = (byte)59;
-                _p.Req.End.Second = (byte)59;
+                _p.Req.End.Hour = 23;
+                _p.Req.End.Minute = 59;
+                _p.Req.End.Second = 59;
 
                 _p.StreamType = (byte)(IsDivisionStream ? 1 : 0);
 
@@ -722,17 +722,17 @@ namespace Quasaren.Devices.DvrHD
                
                 _struct.Req.Begin.Year = (ushort)d.Year;
                 _struct.Req.Begin.Month = (byte)d.Month;
-                _struct.Req.Begin.Day = (byte)1;
-                _struct.Req.Begin.Hour = (byte)0;
-                _struct.Req.Begin.Minute = (byte)0;
-                _struct.Req.Begin.Second = (byte)0;
+                _struct.Req.Begin.Day = 1;
+                _struct.Req.Begin.Hour = 0;
+                _struct.Req.Begin.Minute = 0;
+                _struct.Req.Begin.Second = 0;
 
                 _struct.Req.End.Year = (ushort)d.Year;
                 _struct.Req.End.Month = (byte)d.Month;
                 _struct.Req.End.Day = (byte)DateTime.DaysInMonth(_struct.Req.End.Year, d.Month);
-                _struct.Req.End.Hour = (byte)23;
-                _struct.Req.End.Minute = (byte)59;
-                _struct.Req.End.Second = (byte)59;
+                _struct.Req.End.Hour = 23;
+                _struct.Req.End.Minute = 59;
+                _struct.Req.End.Second = 59;
 
                 _struct.StreamType = (byte)(IsDivisionStream ? 1 : 0);
 
@@ -748,16 +748,16 @@ namespace Quasaren.Devices.DvrHD
                     d = d.AddMonths(-1);
                     _struct.Req.Begin.Year = (ushort)d.Year;
                     _struct.Req.Begin.Month = (byte)d.Month;
-                    _struct.Req.Begin.Day = (byte)1;
-                    _struct.Req.Begin.Hour = (byte)0;
-                    _struct.Req.Begin.Minute = (byte)0;
-                    _struct.Req.Begin.Second = (byte)0;
+                    _struct.Req.Begin.Day = 1;
+                    _struct.Req.Begin.Hour = 0;
+                    _struct.Req.Begin.Minute = 0;
+                    _struct.Req.Begin.Second = 0;
                     _struct.Req.End.Year = (ushort)d.Year;
                     _struct.Req.End.Month = (byte)d.Month;
                     _struct.Req.End.Day = (byte)DateTime.DaysInMonth(d.Year, d.Month);
-                    _struct.Req.End.Hour = (byte)23;
-                    _struct.Req.End.Minute = (byte)59;
-                    _struct.Req.End.Second = (byte)59;
+                    _struct.Req.End.Hour = 23;
+                    _struct.Req.End.Minute = 59;
+                    _struct.Req.End.Second = 59;
                     rsNet.NativeMethods.RSNetQueryRecordEx(_connectionHandler, ref _struct);
                 }
 
