@@ -22,7 +22,7 @@ namespace Quasaren.Devices.DvrHD.Messages
         /// </summary>
         public ushort AlarmType
         {
-            get { return (ushort)191; }
+            get { return 191; }
         }
 
         public void ExecuteAlarm(DvrHDDevice self, ushort type, IntPtr data, uint size, IntPtr userParam, bool useDefalut = true, int channel_ = 0, int status_ = 0)
@@ -79,7 +79,7 @@ namespace Quasaren.Devices.DvrHD.Messages
     {
         public ushort AlarmType
         {
-            get { return (ushort)192; }
+            get { return 192; }
         }
 
         public void ExecuteAlarm(DvrHDDevice self, ushort type, IntPtr data, uint size, IntPtr userParam, bool useDefalut = true, int channel_ = 0, int status_ = 0)
@@ -117,7 +117,7 @@ namespace Quasaren.Devices.DvrHD.Messages
     {
         public ushort AlarmType
         {
-            get { return (ushort)189; }
+            get { return 189; }
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace Quasaren.Devices.DvrHD.Messages
         {
             // Channel status report; data holds one record per recorder channel laid one after
             // another.
-            get { return (ushort)611; }
+            get { return 611; }
         }
         public void ExecuteAlarm(DvrHDDevice self, ushort type, IntPtr data, uint size, IntPtr userParam, bool useDefalut = true, int channel_ = 0, int status_ = 0)
         {
@@ -270,7 +270,7 @@ namespace Quasaren.Devices.DvrHD.Messages
     {
         public ushort AlarmType
         {
-            get { return (ushort)187; }
+            get { return 187; }
         }
         public void ExecuteAlarm(DvrHDDevice self, ushort type, IntPtr data, uint size, IntPtr userParam, bool useDefalut = true, int channel_ = 0, int status_ = 0)
         {
@@ -294,7 +294,7 @@ namespace Quasaren.Devices.DvrHD.Messages
     {
         public ushort AlarmType
         {
-            get { return (ushort)251; }
+            get { return 251; }
         }
         public void ExecuteAlarm(DvrHDDevice self, ushort type, IntPtr data, uint size, IntPtr userParam, bool useDefalut = true, int channel_ = 0, int status_ = 0)
         {
@@ -360,7 +360,7 @@ namespace Quasaren.Devices.DvrHD.Messages
     {
         public ushort AlarmType
         {
-            get { return (ushort)213; }
+            get { return 213; }
         }
         public void ExecuteAlarm(DvrHDDevice self, ushort type, IntPtr data, uint size, IntPtr userParam, bool useDefalut = true, int channel_ = 0, int status_ = 0)
         {
