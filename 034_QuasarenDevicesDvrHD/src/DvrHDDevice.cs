@@ -534,8 +534,7 @@ namespace Quasaren.Devices.DvrHD
             PlaybackControl.ReleaseAll();
             CurrentConnectionState = EnumOperation.Disconnect;
             Thread.Sleep(500);
-            ReturnCode res = base.DoDisconnect();
-            return res;
+            return base.DoDisconnect();
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
