@@ -1589,8 +1589,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
         {
             get
             {
-                DateTime retVal = CheckLastOnStamp(keyList);
-                return retVal;
+                return CheckLastOnStamp(keyList);
             }
         }
 
