@@ -114,8 +114,7 @@ namespace Quasaren.Video
 
 		public static VideoSetup LoadFromFile()
 		{
-			VideoSetup ptzSetup = Vss.Configuration.Storage.Load<VideoSetup>(fileconfig);
-			return ptzSetup;
+			return Vss.Configuration.Storage.Load<VideoSetup>(fileconfig);
 		}
 	}
 }
