@@ -139,12 +139,12 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 				FileStream fs = fsDb;
 				// The marker goes first, then the entry at slot offset 10, so a slot is only seen
 				// as used once its marker byte is set.
-				long tmp = fs.Position;
+				long slotStart = fs.Position;
 				fs.WriteByte(1);
-				fs.Position = tmp + 10;
+				fs.Position = slotStart + 10;
 				var b = Serialize.StructureToByteArray(log);
 				fs.Write(b, 0, b.Length);
-				fs.Position = tmp + lineLenght;
+				fs.Position = slotStart + lineLenght;
 				// Keeps an existing cache in step so cached reads include the new entry.
 				if (cacheLogs != null && path == cachePath)
 					cacheLogs.Add(log);
@@ -203,29 +203,29 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 			if (log == null)
 				return false;
 			RecLog log1 = log;
-			var tmp = log1.BeginTime;
-			var tmp1 = log1.EndTime;
+			var beginTime = log1.BeginTime;
+			var endTime = log1.EndTime;
 			// The minute's file index and position come from the first entry that creates it, so
 			// later entries of the same minute do not move them.
-			if (dayTab.Hours[tmp.Hour] == null)
-				dayTab.Hours[tmp.Hour] = new Hour();
+			if (dayTab.Hours[beginTime.Hour] == null)
+				dayTab.Hours[beginTime.Hour] = new Hour();
 			Min min = null;
-			if (dayTab.Hours[tmp.Hour].minuts[tmp.Minute] == null)
+			if (dayTab.Hours[beginTime.Hour].minuts[beginTime.Minute] == null)
 			{
-				dayTab.Hours[tmp.Hour].minuts[tmp.Minute] = new Min();
-				min = dayTab.Hours[tmp.Hour].minuts[tmp.Minute];
+				dayTab.Hours[beginTime.Hour].minuts[beginTime.Minute] = new Min();
+				min = dayTab.Hours[beginTime.Hour].minuts[beginTime.Minute];
 				min.FileIndex = log1.BeginFileIndex;
 				min.NextMinFileIndex = log1.BeginFileIndex;
 				min.NextMinPosition = log1.BeginFilePosition;
 				min.Position = log1.BeginFilePosition;
 			}
-			min = dayTab.Hours[tmp.Hour].minuts[tmp.Minute];
-			int delta = (int)(tmp1 - tmp).TotalSeconds;
+			min = dayTab.Hours[beginTime.Hour].minuts[beginTime.Minute];
+			int delta = (int)(endTime - beginTime).TotalSeconds;
 			if (delta >= 0)
 			{
 				if (min.Seconds == null)
 					min.Seconds = new MinSecDetail();
-				for (int i = tmp.Second; i <= tmp.Second + delta; i++)
+				for (int i = beginTime.Second; i <= beginTime.Second + delta; i++)
 				{
 					if (i > 59)
 						break;
@@ -237,19 +237,19 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 					// seconds of the earlier recording.
 					if (log.IsOverwrite)
 					{
-						if (dayTab.Hours[tmp.Hour].MinutesOverwrite == null)
-							dayTab.Hours[tmp.Hour].MinutesOverwrite = new Min[60];
-						if (dayTab.Hours[tmp.Hour].MinutesOverwrite[tmp.Minute] == null)
+						if (dayTab.Hours[beginTime.Hour].MinutesOverwrite == null)
+							dayTab.Hours[beginTime.Hour].MinutesOverwrite = new Min[60];
+						if (dayTab.Hours[beginTime.Hour].MinutesOverwrite[beginTime.Minute] == null)
 						{
-							dayTab.Hours[tmp.Hour].MinutesOverwrite[tmp.Minute] = new Min();
-							min = dayTab.Hours[tmp.Hour].MinutesOverwrite[tmp.Minute];
+							dayTab.Hours[beginTime.Hour].MinutesOverwrite[beginTime.Minute] = new Min();
+							min = dayTab.Hours[beginTime.Hour].MinutesOverwrite[beginTime.Minute];
 							min.Seconds = new MinSecDetail();
 							min.FileIndex = log1.BeginFileIndex;
 							min.NextMinFileIndex = log1.BeginFileIndex;
 							min.NextMinPosition = log1.BeginFilePosition;
 							min.Position = log1.BeginFilePosition;
 						}
-						min = dayTab.Hours[tmp.Hour].MinutesOverwrite[tmp.Minute];
+						min = dayTab.Hours[beginTime.Hour].MinutesOverwrite[beginTime.Minute];
 					}
 					min.Seconds[i] = secondDetail;
 				}
