@@ -115,20 +115,20 @@ namespace Quasaren.Devices.ipGoIP
             // The set request takes the whole alarm-port configuration. The current values are
             // read first so that only out_oper changes and the others are written back as they
             // were.
-            string apicmd2 = HttpAPI.SendRequest(url.ToString(),
+            string alarmPortReply = HttpAPI.SendRequest(url.ToString(),
                 new NetworkCredential(this.Login, this.Password),
                 2000, this);
-            if (String.IsNullOrEmpty(apicmd2))
+            if (String.IsNullOrEmpty(alarmPortReply))
                 return false;
 
             string in_enable = "", in_type = "", in_text = "", out_oper = "", out_mode = "", out_dwell = "";
 
-            in_enable = HttpAPI.ParseValue("in_enable", apicmd2);
-            in_type = HttpAPI.ParseValue("in_type", apicmd2);
-            in_text = HttpAPI.ParseValue("in_text", apicmd2);
-            out_oper = HttpAPI.ParseValue("out_oper", apicmd2);
-            out_mode = HttpAPI.ParseValue("out_mode", apicmd2);
-            out_dwell = HttpAPI.ParseValue("out_dwell", apicmd2);
+            in_enable = HttpAPI.ParseValue("in_enable", alarmPortReply);
+            in_type = HttpAPI.ParseValue("in_type", alarmPortReply);
+            in_text = HttpAPI.ParseValue("in_text", alarmPortReply);
+            out_oper = HttpAPI.ParseValue("out_oper", alarmPortReply);
+            out_mode = HttpAPI.ParseValue("out_mode", alarmPortReply);
+            out_dwell = HttpAPI.ParseValue("out_dwell", alarmPortReply);
 
             string new_out_oper = "";
             if (state)
@@ -142,15 +142,15 @@ namespace Quasaren.Devices.ipGoIP
                 "&in_text=" + in_text + "&out_oper=" + new_out_oper + "&out_mode=" + out_mode + "&out_dwell=" + out_dwell);
             // Removes carriage returns that the parsed values may carry and that would otherwise
             // end up inside the URL.
-            string apicmd = HttpAPI.SendRequest(url2.ToString().Replace("\r", ""),
+            string setReply = HttpAPI.SendRequest(url2.ToString().Replace("\r", ""),
                 new NetworkCredential(this.Login, this.Password),
                 2000, this);
 
-            if (!String.IsNullOrEmpty(apicmd))
+            if (!String.IsNullOrEmpty(setReply))
             {
                 // Recorded on any non-empty reply, even when it lacks "OK".
                 timeLastDOSet = DateTime.Now;
-                return (apicmd.Contains("OK"));
+                return (setReply.Contains("OK"));
             }
             else
                 return false;
