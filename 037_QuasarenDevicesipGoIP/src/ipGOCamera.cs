@@ -133,8 +133,8 @@ namespace Quasaren.Devices.ipGoIP {
                     if(lastMotionInfo > timestamp) lastMotionInfo = DateTime.MinValue;
                     DataFrame videoFrame = null;                  
                     HeadFrameEvent eventHead = new HeadFrameEvent();
-                    // The frame type is the value one past General in the FrameType enum.
-                    eventHead.FrameType = Quasaren.Common.Enums.FrameType.General + 1;
+                    // eDigitalInput is the value one past General in the FrameType enum.
+                    eventHead.FrameType = Quasaren.Common.Enums.FrameType.eDigitalInput;
                     eventHead.TimeStamp = DateTime.Now;
                     eventHead.ChannelId=0;
                     DataEventIO eventIO = new DataEventIO();
