@@ -279,30 +279,30 @@ namespace Quasaren.Devices.ipGoIP {
 					// line ending.
 					string result = HttpAPI.SendRequest("http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=get_setup.video.codec", new System.Net.NetworkCredential(this.Device.Login, this.Device.Password), 5000);
                       
-                    string codecempty="";
+                    string resolutionAndCodec="";
                
                     if(this.Path=="/live/second" )
                         { 
-					    codecempty=HttpAPI.ParseValue("resolution1", result).Replace("\r\n", "");   
+					    resolutionAndCodec=HttpAPI.ParseValue("resolution1", result).Replace("\r\n", "");   
 					    // A codec other than mjpeg or h264 leaves only the resolution, with no
 					    // codec suffix.
 					    if(HttpAPI.ParseValue("codec1", result).Replace("\r\n", "").Replace("\r","")=="mjpeg")
-					      codecempty=codecempty+" MJPEG";
+					      resolutionAndCodec=resolutionAndCodec+" MJPEG";
 					      if(HttpAPI.ParseValue("codec1", result).Replace("\r\n", "").Replace("\r","")=="h264")
-					      codecempty=codecempty+" H.264";
+					      resolutionAndCodec=resolutionAndCodec+" H.264";
 					      
 					    }
 					    else
 					       {
-					     codecempty=HttpAPI.ParseValue("resolution0", result).Replace("\r\n", "");   
+					     resolutionAndCodec=HttpAPI.ParseValue("resolution0", result).Replace("\r\n", "");   
 					    if(HttpAPI.ParseValue("codec0", result).Replace("\r\n", "").Replace("\r","")=="mjpeg")
-					      codecempty=codecempty+" MJPEG";
+					      resolutionAndCodec=resolutionAndCodec+" MJPEG";
 					      if(HttpAPI.ParseValue("codec0", result).Replace("\r\n", "").Replace("\r","")=="h264")
-					      codecempty=codecempty+" H.264";
+					      resolutionAndCodec=resolutionAndCodec+" H.264";
 					      }
-					codecempty = codecempty.Replace("\r","");     
+					resolutionAndCodec = resolutionAndCodec.Replace("\r","");     
                       
-				return codecempty;
+				return resolutionAndCodec;
 			}
 			
 	    }
@@ -318,21 +318,21 @@ namespace Quasaren.Devices.ipGoIP {
 					
 				string result = HttpAPI.SendRequest("http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=get_setup.video.codec", new System.Net.NetworkCredential(this.Device.Login, this.Device.Password), 5000);
                       
-                   string fpsempty="";
+                   string fps="";
                    
                   
                     if(this.Path=="/live/second" )
                         { 
-					fpsempty=HttpAPI.ParseValue("fps1", result).Replace("\r\n", "");     
+					fps=HttpAPI.ParseValue("fps1", result).Replace("\r\n", "");     
 					    
 					    }
 					    else
 					      {
-					    fpsempty=HttpAPI.ParseValue("fps0", result).Replace("\r\n", "");     
+					    fps=HttpAPI.ParseValue("fps0", result).Replace("\r\n", "");     
 					      }
-					fpsempty = fpsempty.Replace("\r","");     
+					fps = fps.Replace("\r","");     
                      
-				return fpsempty;
+				return fps;
 			}
 			
 	    }
@@ -348,21 +348,21 @@ namespace Quasaren.Devices.ipGoIP {
 					
 				string result = HttpAPI.SendRequest("http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=get_setup.video.codec", new System.Net.NetworkCredential(this.Device.Login, this.Device.Password), 5000);
                       
-                   string compressTempstringempty="";
+                   string compressionType="";
                     if(this.Path=="/live/second" )
                         {
-					compressTempstringempty=HttpAPI.ParseValue("bitctrl1", result).Replace("\r\n", "");      
+					compressionType=HttpAPI.ParseValue("bitctrl1", result).Replace("\r\n", "");      
 					}
 					else
 					 {
-					compressTempstringempty=HttpAPI.ParseValue("bitctrl0", result).Replace("\r\n", "");      
+					compressionType=HttpAPI.ParseValue("bitctrl0", result).Replace("\r\n", "");      
 					 }
-					compressTempstringempty = compressTempstringempty.Replace("\r","");     
+					compressionType = compressionType.Replace("\r","");     
                     
 					
             // Upper-cased so the value matches the "CBR"/"VBR" entries in the compression type
             // list.
-            return compressTempstringempty.ToUpper();
+            return compressionType.ToUpper();
 			}
 			
 	    }
@@ -378,18 +378,18 @@ namespace Quasaren.Devices.ipGoIP {
 					
 				string result = HttpAPI.SendRequest("http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=get_setup.video.codec", new System.Net.NetworkCredential(this.Device.Login, this.Device.Password), 5000);
                       
-                  string compressTempvalueempty="";
+                  string compressionValue="";
                     if(this.Path=="/live/second" )
                         {
-					    compressTempvalueempty=HttpAPI.ParseValue("bitavr1", result).Replace("\r\n", "");      
+					    compressionValue=HttpAPI.ParseValue("bitavr1", result).Replace("\r\n", "");      
 					    }
 					    else
 					     {
-					      compressTempvalueempty=HttpAPI.ParseValue("bitavr0", result).Replace("\r\n", "");      
+					      compressionValue=HttpAPI.ParseValue("bitavr0", result).Replace("\r\n", "");      
 					     }
-					 compressTempvalueempty = compressTempvalueempty.Replace("\r","");     
+					 compressionValue = compressionValue.Replace("\r","");     
                      
-				return compressTempvalueempty;
+				return compressionValue;
 			}
 			
 	    }
@@ -405,18 +405,18 @@ namespace Quasaren.Devices.ipGoIP {
 					
 				string result = HttpAPI.SendRequest("http://" + Device.Address.GetIP()+ "/cgi-bin/action.fcgi?api=get_setup.video.codec", new System.Net.NetworkCredential(this.Device.Login, this.Device.Password), 5000);
                       
-                  string compressTempvalueempty="";
+                  string bitrate="";
                     if(this.Path=="/live/second" )
                         {
-					    compressTempvalueempty=HttpAPI.ParseValue("bitavr1", result).Replace("\r\n", "");      
+					    bitrate=HttpAPI.ParseValue("bitavr1", result).Replace("\r\n", "");      
 					    }
 					    else
 					     {
-					      compressTempvalueempty=HttpAPI.ParseValue("bitavr0", result).Replace("\r\n", "");      
+					      bitrate=HttpAPI.ParseValue("bitavr0", result).Replace("\r\n", "");      
 					     }
-					 compressTempvalueempty = compressTempvalueempty.Replace("\r","");     
+					 bitrate = bitrate.Replace("\r","");     
                      
-				return compressTempvalueempty;
+				return bitrate;
 			}
 			
 	    }
