@@ -226,7 +226,7 @@ namespace Quasaren.Devices.DevFilePlayer
             DateTime beginPosition = DateTime.MaxValue;
             DateTime prevTime = DateTime.MinValue;
             int sleepTime = 0;
-            int countFrame = 0;
+            int loadedMilliseconds = 0;
 
             // Clearing the target makes the first NextFrame pass seek, unless TimePosition is also
             // MinValue.
@@ -276,9 +276,9 @@ namespace Quasaren.Devices.DevFilePlayer
                                                 sleepTime = 0;
                                             }
 
-                                            countFrame = LoadBuffer(1000 - sleepTime);
+                                            loadedMilliseconds = LoadBuffer(1000 - sleepTime);
 
-                                            sleepTime += countFrame;
+                                            sleepTime += loadedMilliseconds;
                                         }
                                     }
                                     else
