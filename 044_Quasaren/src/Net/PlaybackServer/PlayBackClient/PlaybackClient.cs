@@ -570,8 +570,7 @@ namespace Quasaren.Net.PlaybackServer.PlayBackClient
             }
             if (tempDataFrame != null)
             {
-                var tempDateTime = DateTime.FromBinary(stamp);
-                tempDataFrame.DataTimeStamp = tempDateTime;
+                tempDataFrame.DataTimeStamp = DateTime.FromBinary(stamp);
                 buffer.AddFrame(tempDataFrame);
             }
 
@@ -1130,9 +1129,8 @@ namespace Quasaren.Net.PlaybackServer.PlayBackClient
                     return;
             }
 
-            DateTime timeTest = selectDay;
             bTimeSetOk = false;
-            if (this.SendCommandSynchro(CommandParameters.TimeSet, CommandType.Notify, timeTest, ref this.startTimeSet, 5000))
+            if (this.SendCommandSynchro(CommandParameters.TimeSet, CommandType.Notify, selectDay, ref this.startTimeSet, 5000))
                 isInitialize = this.bTimeSetOk;
             return ;
         }
