@@ -71,7 +71,7 @@ namespace Quasaren.Devices.DvrHD.Communication
 
         private static int ExtractMainChannelValue(int channelNumber)
         {
-            return (int)(channelNumber / 2);
+            return channelNumber / 2;
         }
 
         private void paramCallback(IntPtr listParam, IntPtr userParam)
