@@ -77,8 +77,7 @@ namespace Quasaren.Devices.DvrHD.Communication
         private void paramCallback(IntPtr listParam, IntPtr userParam)
         {
             // When called more than once, the last record wins.
-            T instance = (T)System.Runtime.InteropServices.Marshal.PtrToStructure(listParam, typeof(T));
-            _rslt = instance;
+            _rslt = (T)System.Runtime.InteropServices.Marshal.PtrToStructure(listParam, typeof(T));
         }
     }
     /// <summary>
