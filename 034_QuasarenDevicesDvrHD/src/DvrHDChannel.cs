@@ -95,7 +95,7 @@ namespace Quasaren.Devices.DvrHD
 
             // Index counts two entries per physical channel, so the name and the PTZ channel use
             // Index / 2; Index 5 gives "Channel 2".
-            Name = "Channel " + (int)(Index / 2);
+            Name = "Channel " + (Index / 2);
 
             IsFisheyeConfigurationEnabled = true;
         }
