@@ -175,8 +175,8 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 				var min = hours.minuts.Last(m => m != null);
 				var indexm = Array.LastIndexOf(hours.minuts, min);
 				var laststamp = last.Stamp;
-				var bestmaxstamp = laststamp.AddHours((int)indexh)
-					.AddMinutes((int)indexm);
+				var bestmaxstamp = laststamp.AddHours(indexh)
+					.AddMinutes(indexm);
 				// Fills the seconds of that minute from the minute's entries.
 				FillMin(bestmaxstamp, ref d, false);
 				p = new Settings();
@@ -202,8 +202,8 @@ namespace Quasaren.FileSystem.NRecorderDataBase
 				var min = hours.minuts.First(m => m != null);
 				var indexm = Array.IndexOf(hours.minuts, min);
 				var firststamp = begin.Stamp;
-				var bestmaxstamp = firststamp.AddHours((int)indexh)
-					.AddMinutes((int)indexm);
+				var bestmaxstamp = firststamp.AddHours(indexh)
+					.AddMinutes(indexm);
 				FillMin(bestmaxstamp, ref d, false);
 				p = new Settings();
 				p.LastPosition = d.Hours[indexh].minuts[indexm].Position;
