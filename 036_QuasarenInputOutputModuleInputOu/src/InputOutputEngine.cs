@@ -48,10 +48,9 @@ namespace Quasaren.InputOutputModule.InputOutputEngine
         public void SaveToFile()
         {
             // Saved by name, as OpenInit loads it: the storage puts it in its configuration directory.
-            string filePath = saveFileName;
             if (ior != null)
             {
-                Storage.Save(filePath, Ior, Seldelor.Utilities.Serializers.SerializationMethod.Xml);
+                Storage.Save(saveFileName, Ior, Seldelor.Utilities.Serializers.SerializationMethod.Xml);
             }
         }
 
