@@ -50,14 +50,14 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes
             // DateTime.MinValue marks a camera that has never connected.
             if (camera.LastConnectionStamp != DateTime.MinValue)
             {
-                Cells[3].Value = (object)camera.LastConnectionStamp;
+                Cells[3].Value = camera.LastConnectionStamp;
             }
             else
             {
                 Cells[3].Value = StaticTexts.text_neverConnected;
             }
-            Cells[4].Value = (object)camera.ActiveConnectionCount;
-            Cells[5].Value = (object)camera.TotalConnectionCount;
+            Cells[4].Value = camera.ActiveConnectionCount;
+            Cells[5].Value = camera.TotalConnectionCount;
             Cells[7].Value = camera.RTSPVideoStreamEnable;
             Cells[8].Value = camera.RTSPAudioStreamEnable;
             Cells[9].Value = camera.RTSPOtherStreamEnable;
@@ -106,9 +106,9 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes
 
         public void OnAllStream()
         {
-            Cells[7].Value = (bool)true;
-            Cells[8].Value = (bool)true;
-            Cells[9].Value = (bool)true;
+            Cells[7].Value = true;
+            Cells[8].Value = true;
+            Cells[9].Value = true;
         }
 
         /// <summary>
@@ -132,14 +132,14 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes
         {
             if(camera.LastConnectionStamp != DateTime.MinValue)
             {
-                Cells[3].Value = (object)camera.LastConnectionStamp;
+                Cells[3].Value = camera.LastConnectionStamp;
             }
             else
             {
-                Cells[3].Value = (object)StaticTexts.text_neverConnected;
+                Cells[3].Value = StaticTexts.text_neverConnected;
             }
-            Cells[4].Value = (object)camera.ActiveConnectionCount;
-            Cells[5].Value = (object)camera.TotalConnectionCount;
+            Cells[4].Value = camera.ActiveConnectionCount;
+            Cells[5].Value = camera.TotalConnectionCount;
         }
 
         public ICamera GetCameraObject()
