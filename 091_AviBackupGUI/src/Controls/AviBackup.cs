@@ -569,7 +569,7 @@ namespace AviBackup_GUI.Controls
         {
             // Converts megabytes to bytes. The spin box allows 50 to 2000 MB, so the top value is
             // 2000 * 1048576 = 2,097,152,000, which still fits in an int.
-            get { return Convert.ToInt32((double)(double)nUD_MaxSize.Value * 1024.0 * 1024.0); }
+            get { return Convert.ToInt32((double)nUD_MaxSize.Value * 1024.0 * 1024.0); }
         }
 
         void CleanBurnTemp()
