@@ -884,7 +884,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
                         return false;
                     };
                     // The cell shows GB: a measured 5368709120 bytes shows as 5.0.
-                    Cells[DeviceListRecorder2.COLUMN_SIZE].Value = (double)(size / (1024.00 * 1024.00 * 1024.00));
+                    Cells[DeviceListRecorder2.COLUMN_SIZE].Value = size / (1024.00 * 1024.00 * 1024.00);
                     SetFolder(pathO);
 
                     Camera.Record.RootFolder = pathO;
