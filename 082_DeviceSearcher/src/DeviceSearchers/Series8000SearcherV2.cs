@@ -160,25 +160,25 @@ namespace DeviceSearcher.DeviceSearchers
                 devHandle = SDK_DeviceConnect(dev.Addr, dev.Port, Login, "", disconn_cb_func, IntPtr.Zero);
                 if (devHandle != 0)
                 {
-                    byte[] str1 = new byte[0x10000];
+                    byte[] replyBuffer = new byte[0x10000];
                     // The result code is not checked; devNet may be null, or its Data may be
                     // empty, which throws below.
-                    result = SDK_GetDeviceNetworkParameters(devHandle, ref str1[0]);
-                    string str2 = System.Text.Encoding.Default.GetString(str1, 0, str1.Length);
-                    DeviceNetworkRequest devNet = JsonConvert.DeserializeObject<DeviceNetworkRequest>(str2, new JsonSerializerSettings()
+                    result = SDK_GetDeviceNetworkParameters(devHandle, ref replyBuffer[0]);
+                    string networkJson = System.Text.Encoding.Default.GetString(replyBuffer, 0, replyBuffer.Length);
+                    DeviceNetworkRequest devNet = JsonConvert.DeserializeObject<DeviceNetworkRequest>(networkJson, new JsonSerializerSettings()
                     {
                         ContractResolver = new CamelCasePropertyNamesContractResolver()
                     });
 
-                    result = SDK_GetDeviceGeneralInfo(devHandle, ref str1[0]);
+                    result = SDK_GetDeviceGeneralInfo(devHandle, ref replyBuffer[0]);
                     // Skipping here leaves the connection open and reports nothing for this
                     // device.
                     if (result != 0)
                     {
                         continue;
                     }
-                    string str3 = System.Text.Encoding.Default.GetString(str1, 0, str1.Length);
-                    DeviceGeneralInfo devInfo = JsonConvert.DeserializeObject<DeviceGeneralInfo>(str3);
+                    string generalInfoJson = System.Text.Encoding.Default.GetString(replyBuffer, 0, replyBuffer.Length);
+                    DeviceGeneralInfo devInfo = JsonConvert.DeserializeObject<DeviceGeneralInfo>(generalInfoJson);
 
                     //Získej data k protokolu
                     var mac = (devInfo.MACAddr.Split(':').Select(x => Convert.ToByte(x, 16))).ToArray();
