@@ -1347,7 +1347,7 @@ namespace Quasaren.Devices.Nvr5k
             offset += delta;
 
 
-            Array.Copy(BitConverter.GetBytes((uint)3338731520), 0, buffer, offset, 4);
+            Array.Copy(BitConverter.GetBytes(3338731520), 0, buffer, offset, 4);
             offset += 4;
 
             Array.Copy(BitConverter.GetBytes(39), 0, buffer, offset, 4);
