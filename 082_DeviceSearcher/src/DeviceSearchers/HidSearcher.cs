@@ -75,8 +75,7 @@ namespace DeviceSearcher.DeviceSearchers
                         result[2] = firmwareBuild;
                 }
             }
-            var resultString = string.Join(".", result);
-            return resultString;
+            return string.Join(".", result);
         }
 
         private byte[] ExtractMac(IReadOnlyDictionary<string, string> propertiesList)
@@ -90,8 +89,7 @@ namespace DeviceSearcher.DeviceSearchers
                 {
                     list.Add(macRaw.Substring(i, 2));
                 }
-                var macResult = list.Select(x => Convert.ToByte(x, 16)).ToArray();
-                return macResult;
+                return list.Select(x => Convert.ToByte(x, 16)).ToArray();
             }
             else
                 return new byte[0];
