@@ -249,8 +249,7 @@ namespace DeviceSearcher.DeviceSearchers
                     end = config.Length;
                 // Skips the key and its one separator character, e.g. "QUASAREN=8080" gives "8080".
                 start += filed.Length + 1;
-                var result = config.Substring(start, end - start)?.Replace('_', ' ');
-                return result;
+                return config.Substring(start, end - start)?.Replace('_', ' ');
             }
             return "";
         }
