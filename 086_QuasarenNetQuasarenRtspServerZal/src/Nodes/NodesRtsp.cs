@@ -144,8 +144,7 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Nodes
 
         public ICamera GetCameraObject()
         {
-            ICamera ret = camera as ICamera;
-            return ret;
+            return camera as ICamera;
         }
 
         ICamera INodeCamera.Camera
