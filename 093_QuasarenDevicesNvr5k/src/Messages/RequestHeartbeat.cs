@@ -12,8 +12,7 @@ namespace Quasaren.Devices.Nvr5k.Messages
 
         protected override List<XElement> GetContent()
         {
-            var xml = base.GetContent();
-            return xml;
+            return base.GetContent();
         }
 
     }
