@@ -15,8 +15,7 @@ namespace Quasaren.Devices.Nvr5k.Messages
 
         protected override List<XElement> GetContent()
         {
-            var xml = base.GetContent();
-            return xml;
+            return base.GetContent();
         }
     }
 }
