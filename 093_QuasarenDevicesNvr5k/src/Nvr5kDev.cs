@@ -229,8 +229,7 @@ namespace Quasaren.Devices.Nvr5k
 
         static byte[] buildPacket(string XmlMessage)
         {
-            byte[] XmlMessageBytes = XmlMessage.GetBytes();
-            return XmlMessageBytes;
+            return XmlMessage.GetBytes();
         }
 
         static byte[] buildPacketFooter(byte[] endMessage)
