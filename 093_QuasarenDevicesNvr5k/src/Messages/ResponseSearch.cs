@@ -25,8 +25,7 @@ namespace Quasaren.Devices.Nvr5k.Messages
         {
             try
             {
-                var dt = new DateTime(date >> 16, (date >> 8) & 0xFF, date & 0xFF, 0, 0, 0, 0);
-                return dt;
+                return new DateTime(date >> 16, (date >> 8) & 0xFF, date & 0xFF, 0, 0, 0, 0);
             }
             catch (Exception)
             {
