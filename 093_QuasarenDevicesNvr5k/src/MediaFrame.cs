@@ -63,8 +63,7 @@ namespace Quasaren.Devices.Nvr5k
 				// One tick is 100 ns, so a second is 10,000,000 ticks. Here TimeMicro is scaled by
 				// 10, so 5 gives 50 ticks.
 				TimeSpan ts = TimeSpan.FromTicks(((long)Timestamp * 10000000) + (((long)TimeMicro * 10000) / 1000));
-				DateTime t = (new DateTime(1970, 1, 1)).Add(ts);
-				return t;
+				return (new DateTime(1970, 1, 1)).Add(ts);
 			}
 		}
 
