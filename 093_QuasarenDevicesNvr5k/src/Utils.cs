@@ -122,8 +122,7 @@ namespace Quasaren.Devices.Nvr5k
         public static byte[] GetBytes(this string str)
         {
             var encoding = System.Text.Encoding.ASCII;
-            var bytes= encoding.GetBytes(str);
-            return bytes;
+            return encoding.GetBytes(str);
         }
 
         /// <summary>
@@ -154,8 +153,7 @@ namespace Quasaren.Devices.Nvr5k
                 // Dividing by 1000 turns microseconds into ticks; 500000 µs times 10000 over 1000
                 // is 5,000,000 ticks, which is 0.5 s.
                 TimeSpan ts = TimeSpan.FromTicks(timeSeconds*TimeSpan.TicksPerSecond + timeMicro*TimeSpan.TicksPerMillisecond/1000);
-                DateTime t = new DateTime(1970, 1, 1, 0, 0, 0, 0).Add(ts);
-                return t;
+                return new DateTime(1970, 1, 1, 0, 0, 0, 0).Add(ts);
             }
             catch (Exception)
             {
