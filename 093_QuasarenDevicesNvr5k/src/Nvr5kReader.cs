@@ -309,8 +309,7 @@ namespace Quasaren.Devices.Nvr5k
         static byte[] GetBytes(string str)
         {
             Encoding encoding = System.Text.Encoding.ASCII;
-            byte[] buffernode = encoding.GetBytes(str);
-            return buffernode;
+            return encoding.GetBytes(str);
         }
 
         internal bool SendRequest(MessageRequest request)
