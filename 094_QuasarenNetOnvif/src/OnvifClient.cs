@@ -717,8 +717,7 @@ namespace Quasaren.Net.Onvif
                 var a = ChannelParameters.Of(channel);
                 var item = a.OfType<UsernameToken>().First();
 
-                var x = new SecurityHeader(item);
-                return x;
+                return new SecurityHeader(item);
             }
             public class ReferenceParametersHeader : MessageHeader
             {
