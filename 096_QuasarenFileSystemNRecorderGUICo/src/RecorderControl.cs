@@ -311,14 +311,14 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
                     this.label_to_value.Text = this.selectCameraChanel.Record.RecordTo.ToString();
                 }
                 // The writer checkbox is resynced from Record.AllowWriter only on every eleventh
-                // call (when tmp exceeds 10). Between resyncs, a user click keeps its state on
+                // call (when writerResyncCount exceeds 10). Between resyncs, a user click keeps its state on
                 // screen rather than being overwritten on each refresh.
-                if (tmp > 10 && this.selectCameraChanel.Record != null)
+                if (writerResyncCount > 10 && this.selectCameraChanel.Record != null)
                 {
                     this.checkBox_writer.Checked = this.selectCameraChanel.Record.AllowWriter;
-                    tmp = 0;
+                    writerResyncCount = 0;
                 }
-                tmp++;
+                writerResyncCount++;
             }
         }
 
@@ -359,7 +359,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
         /// This counter is shared between SetValues calls to throttle the writer-checkbox resync.
         /// It is reset to 0 after each resync.
         /// </summary>
-        private int tmp;
+        private int writerResyncCount;
         private void checkBox_writer_Click(object sender, EventArgs e)
         {
             if (this.selectCameraChanel != null && this.selectCameraChanel.Record!=null)
