@@ -522,10 +522,10 @@ namespace AviBackup_GUI.Controls
                 return;
             }
         }
-        void SetTextInvoke(string text, string tex2)
+        void SetTextInvoke(string text, string countText)
         {
             label_Des.Text = text;
-            label_actualToCount.Text = tex2;
+            label_actualToCount.Text = countText;
         }
 
         delegate void UpdateTextElementDelegate(Control _ctrl, string _text);
@@ -541,11 +541,11 @@ namespace AviBackup_GUI.Controls
             }
         }
 
-        delegate void SetTextDelegate(string txt, string tex2);
-        private void SetText(string txt, string tex2)
+        delegate void SetTextDelegate(string txt, string countText);
+        private void SetText(string txt, string countText)
         {
             this.baseText = txt;
-            BeginInvoke(new SetTextDelegate(this.SetTextInvoke), new object[] { txt, tex2 });
+            BeginInvoke(new SetTextDelegate(this.SetTextInvoke), new object[] { txt, countText });
         }
               
         private void OnStartButton()
@@ -815,9 +815,9 @@ namespace AviBackup_GUI.Controls
                                     k++;
                                     // For example, with three selected ticks this shows "Camera: 1
                                     // / 3" for the first local camera.
-                                    string tex2 = StaticTexts.text_camera + ": " + k.ToString() + " / " + count.ToString();
+                                    string countText = StaticTexts.text_camera + ": " + k.ToString() + " / " + count.ToString();
 
-                                    SetText(nodeCam.Camera.Device.ToString() + " -> " + nodeCam.Camera.Name, tex2);
+                                    SetText(nodeCam.Camera.Device.ToString() + " -> " + nodeCam.Camera.Name, countText);
 
                                     // A new AviExport2 is created per camera. Only the last one
                                     // remains in avi for progress and for the message shown after
