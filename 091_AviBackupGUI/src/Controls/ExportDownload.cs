@@ -115,9 +115,9 @@ namespace AviBackup_GUI.Controls
                     else
                         stateText.Append(StaticTexts.text_disconnected + "... " + Task.Device.TextState);
                     label_Title.Text = stateText.ToString();
-                    string s1 = DiskSize.GetValueWithUnits(Task.DownloadedBytes, true, "B");
-                    string s2 = DiskSize.GetValueWithUnits(Task.TotalBytes, true, "B");
-                    labelProgress.Text = string.Format("{0:F1}% ({1}/{2})", Task.Progress, s1, s2);
+                    string downloadedText = DiskSize.GetValueWithUnits(Task.DownloadedBytes, true, "B");
+                    string totalText = DiskSize.GetValueWithUnits(Task.TotalBytes, true, "B");
+                    labelProgress.Text = string.Format("{0:F1}% ({1}/{2})", Task.Progress, downloadedText, totalText);
                     // The cast truncates, so 99.9 shows a bar at 99 while the label reads "99.9%".
                     progressBar.Value = (int)Task.Progress;
                 }
