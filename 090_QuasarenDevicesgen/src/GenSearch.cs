@@ -40,7 +40,7 @@ namespace Quasaren.Devices.gen
             while (mc != 0)
             {
                 m += N.Substring(offset + j, 1);
-                mc = (Char)N.Substring(offset + j, 1)[0];
+                mc = N.Substring(offset + j, 1)[0];
                 j += 1;
             }
             m = m.Substring(0, m.Length - 1);
