@@ -714,8 +714,8 @@ namespace Quasaren.Net.Onvif
 
             private SecurityHeader CreateSecurityHeader(IClientChannel channel)
             {
-                var a = ChannelParameters.Of(channel);
-                var item = a.OfType<UsernameToken>().First();
+                var parameters = ChannelParameters.Of(channel);
+                var item = parameters.OfType<UsernameToken>().First();
 
                 return new SecurityHeader(item);
             }
