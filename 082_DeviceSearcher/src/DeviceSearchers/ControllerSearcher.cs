@@ -192,8 +192,7 @@ namespace DeviceSearcher.DeviceSearchers
         }
         private byte[] GetSearchControllerPacket()
         {
-            byte[] startBytes = new byte[8] { 0x53, 0x0d, 0x01, 0x02, 0xdf, 0xdf, 0x45, 0x0d };
-            return startBytes;
+            return new byte[8] { 0x53, 0x0d, 0x01, 0x02, 0xdf, 0xdf, 0x45, 0x0d };
         }
         /// <summary>
         /// Returns null when the ARP table has no entry for the IP.
