@@ -364,8 +364,7 @@ namespace NvrRs
         /// </summary>
         private bool canUpdateRecordings()
         {
-            bool result = Root.RecOpenWindow || AllowToUpdateRecordingsInfoOnce;
-            return result;
+            return Root.RecOpenWindow || AllowToUpdateRecordingsInfoOnce;
         }
 
         public override string CloseInit(ICmd cmd)
