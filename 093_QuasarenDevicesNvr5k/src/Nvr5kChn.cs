@@ -189,8 +189,7 @@ namespace Quasaren.Devices.Nvr5k
         {
             // Maps the magnitude to a speed starting at 1: |v| 0 gives 1, 64 gives 16 and 127
             // gives 30.
-            int speed = Math.Abs(v)*15 / 64 + 1;
-            return speed;
+            return Math.Abs(v)*15 / 64 + 1;
         }
 
         protected override bool OnPtzStop()
