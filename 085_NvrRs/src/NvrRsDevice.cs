@@ -628,9 +628,7 @@ namespace NvrRs
             HeadFrameEvent hFrameEvent = new HeadFrameEvent();
             hFrameEvent.FrameType = FrameType.Motion;
             DataEventMotion dataEventMotion = new DataEventMotion();
-            DataFrame frame = new DataFrame(hFrameEvent, dataEventMotion.ToArray());
-
-            return frame;
+            return new DataFrame(hFrameEvent, dataEventMotion.ToArray());
         }
 
         /// <summary>
