@@ -45,9 +45,7 @@ namespace Quasaren.Devices.Nvr5k.Messages
             if (xml == null)
                 return null;
             
-            var ret= xml.Descendants(name).FirstOrDefault();
-
-            return ret;
+            return xml.Descendants(name).FirstOrDefault();
         }
 
      public static List<XElement> GetListOfElementByName(XElement xml, string name)
