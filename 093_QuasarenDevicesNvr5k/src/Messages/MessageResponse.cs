@@ -99,9 +99,7 @@ namespace Quasaren.Devices.Nvr5k.Messages
 
         protected override List<XElement> GetContent()
         {
-            var elems = base.GetContent();
-
-            return elems;
+            return base.GetContent();
         }
 
         public override string ToString()
