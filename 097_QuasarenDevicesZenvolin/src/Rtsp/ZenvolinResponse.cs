@@ -27,9 +27,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
 
         protected override Type GetHeaderByType(string name)
         {
-            Type headerType = base.GetHeaderByType(name);
-
-            return headerType;
+            return base.GetHeaderByType(name);
         }
 
         /// <summary>
