@@ -68,9 +68,7 @@ namespace SMTP_Engine
                 attachmentsPaths.AddRange(AttachmentPath?.Where(x => IsImageByExtension(x)).ToList().ConvertAll(x => (ImageToBase64(x), true)));
                 attachmentsPaths.AddRange(AttachmentPath?.Where(x => !IsImageByExtension(x)).ToList().ConvertAll(x => (x, false)));
 
-                bool result = await sender.SendAsync(new List<string>() { To }, Subject, Body, attachmentsPaths, false, isHtmlBody: true);
-
-                return result;
+                return await sender.SendAsync(new List<string>() { To }, Subject, Body, attachmentsPaths, false, isHtmlBody: true);
 
             }
             catch (Exception ex)
