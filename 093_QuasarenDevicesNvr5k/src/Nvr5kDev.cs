@@ -874,15 +874,15 @@ namespace Quasaren.Devices.Nvr5k
                                                 // The info version is chosen by matching the length
                                                 // to each struct size. A length that matches none
                                                 // leaves alarmInfo null, so nothing is raised.
-                                                if ((long)len == Marshal.SizeOf(typeof(I8_NET_DVR_ALARMINFO)))
+                                                if (len == Marshal.SizeOf(typeof(I8_NET_DVR_ALARMINFO)))
                                                 {
                                                     alarmInfo = Utils.ByteArrayToStruct<I8_NET_DVR_ALARMINFO>(bytes_payload, idx);
                                                 }
-                                                else if ((long)len == Marshal.SizeOf(typeof(I8_NET_DVR_ALARMINFO_V2)))
+                                                else if (len == Marshal.SizeOf(typeof(I8_NET_DVR_ALARMINFO_V2)))
                                                 {
                                                     alarmInfo = Utils.ByteArrayToStruct<I8_NET_DVR_ALARMINFO_V2>(bytes_payload, idx);
                                                 }
-                                                else if ((long)len == Marshal.SizeOf(typeof(I8_NET_DVR_ALARMINFO_V3)))
+                                                else if (len == Marshal.SizeOf(typeof(I8_NET_DVR_ALARMINFO_V3)))
                                                 {
                                                     alarmInfo = Utils.ByteArrayToStruct<I8_NET_DVR_ALARMINFO_V3>(bytes_payload, idx);
                                                 }
