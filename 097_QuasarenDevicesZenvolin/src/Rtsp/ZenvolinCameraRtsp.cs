@@ -376,7 +376,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
 
             // Any type code not listed here leaves eventType as None, and the switch below then
             // returns null, so the frame is dropped.
-            int zenvolinType = (int)data[1];
+            int zenvolinType = data[1];
             FrameType eventType = FrameType.None;
 
             switch (zenvolinType)
@@ -405,7 +405,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
                 case FrameType.MotionStart:
                     {
                         dataEvent = new DataEventMotion();
-                        ch = (int)data[0];
+                        ch = data[0];
                     }
                     break;
                 case FrameType.AlarmInput:
