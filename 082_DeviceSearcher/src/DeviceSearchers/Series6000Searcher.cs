@@ -83,7 +83,7 @@ namespace DeviceSearcher.DeviceSearchers
             IntPtr cookie = IntPtr.Zero;
             // The cookie is a null pointer; the flag value 1 << 5 = 32 is passed to the SDK
             // unchanged.
-            Methods.SearchInit(Callback, cookie, (UInt32)(1 << 5));
+            Methods.SearchInit(Callback, cookie, 1 << 5);
             Methods.IPTOOL_SEARCH_Manual();
             return true;
         }
