@@ -74,7 +74,7 @@ namespace NvrRs
 		[XmlIgnore]
 		public NvrRsDevice NvrRsDevice
 		{
-			get { return (Device as NvrRsDevice); }
+			get { return Device; }
 		}
 
 	    public override string OpenInit(ICmd cmd)
