@@ -666,8 +666,8 @@ namespace NvrRs
                 else
                     hF.FrameType = FrameType.aG711_ALaw;
                 hF.SamplingFrequency = (ushort)sampleRate;
-                hF.BitsPerSample = (byte)bitsPerSample;
-                hF.Channel = (byte)channels;
+                hF.BitsPerSample = bitsPerSample;
+                hF.Channel = channels;
                 hF.DataLength = packetLen - 4; //no audio head for DataFrame
 
                 byte[] audioPayload = new byte[hF.DataLength];
