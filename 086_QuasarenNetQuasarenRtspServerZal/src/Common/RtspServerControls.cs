@@ -134,7 +134,7 @@ namespace Quasaren.Net.QuasarenRtspServer.ZalriRen.Common
             if (server != null)
             {
                 this.checkBox_autorun.Checked = server.Configure.AutoRun;
-                this.numericUpDown_Port.Value = (decimal)server.Configure.Port;
+                this.numericUpDown_Port.Value = server.Configure.Port;
             }
         }
         private void ctrlNPicture_AllowList_Click(object sender, EventArgs e)
