@@ -59,7 +59,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
         public CameraNode(ICamera _camera, TreeGridView owner)
             : base(_camera, owner)
         {
-            camera = _camera as ICamera;
+            camera = _camera;
 
             if (camera != null && camera.Record != null)
             {
@@ -1365,7 +1365,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI_2.Nodes
                 var tmpCamera = Camera as ICameraSetup;
                 int.TryParse(tmpCamera?.GetCurrentBitrateValue, out band);
                 if (band == 0)
-                    band = (int)Camera.CameraStats.BandwidthAverage * 8 / 1000;
+                    band = Camera.CameraStats.BandwidthAverage * 8 / 1000;
                 ownerTreeGrid.BeginInvoke(new Action(() =>
                 {
                     Cells[DeviceListRecorder2.COLUMN_BANDWIDTH].Value = band;
