@@ -298,7 +298,7 @@ namespace Quasaren.Devices.gen
 
         private void SetInputStat(int inputNb, bool state)
         {
-            if (((DIO)DIO.Inputs[inputNb]).Value != state)
+            if (DIO.Inputs[inputNb].Value != state)
             {
                 UpdateInputState(inputNb, state);
                 foreach (ICamera cam in Cameras)
@@ -307,7 +307,7 @@ namespace Quasaren.Devices.gen
         }
         private void SetOutputStat(int outputNb, bool state)
         {
-            if (((DIO)DIO.Outputs[outputNb]).Value != state)
+            if (DIO.Outputs[outputNb].Value != state)
             {
                 UpdateOutputState(outputNb, state);
                 foreach (ICamera cam in Cameras)
