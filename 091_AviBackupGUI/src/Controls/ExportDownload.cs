@@ -102,14 +102,14 @@ namespace AviBackup_GUI.Controls
                     {
                         stateText.Append(Task.StateToString());
                     }
-                    else if (((DeviceIP)Task.Device).IsConnected)
+                    else if (Task.Device.IsConnected)
                     {
                         stateText.Append(Task.StateToString());
                         if (Task.State == DownloadState.DownLoading)
                         {
                             // Bandwidth is truncated to int before formatting.
                             stateText.Append(", " + DiskSize.GetValueWithUnits((int)Task.Bandwidth.Result, true, "bps"));
-                            ((Device)Task.Device).SetDeviceInUseTimeStamp();
+                            Task.Device.SetDeviceInUseTimeStamp();
                         }
                     }
                     else
