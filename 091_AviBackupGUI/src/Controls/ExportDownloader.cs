@@ -118,8 +118,8 @@ namespace AviBackup_GUI.Controls
                                     d.Resume();
                                     // Resuming a download whose device is offline also starts a
                                     // reconnect, so paused downloads can continue after the wait.
-                                    if (!((DeviceIP)d.Device).IsConnected)
-                                        DeviceIP.ConnectAndPlay((IDeviceIP)d.Device, false);
+                                    if (!d.Device.IsConnected)
+                                        DeviceIP.ConnectAndPlay(d.Device, false);
                                 }
                             }
                         }
