@@ -451,7 +451,7 @@ namespace Quasaren.Devices.Nvr5k
             }
             lock (this)
             {
-                DataBuffer.AddFrame((Quasaren.Common.Interfaces.NBuffer.IDataItem)df);
+                DataBuffer.AddFrame(df);
                 newData = true;
             }
             return true;
@@ -724,7 +724,7 @@ namespace Quasaren.Devices.Nvr5k
                             var hv2 = new Quasaren.Common.Base.DataStream.HeadFrameVideo();
                             hf = hv2;
                             hv2.FrameType = Common.Enums.FrameType.H264IFrame;
-                            hv2.Resolution = new System.Drawing.Size((int)mf.VideoWidth, (int)mf.VideoHeight);
+                            hv2.Resolution = new System.Drawing.Size(mf.VideoWidth, mf.VideoHeight);
                             break;
                         }
                     case MediaFrameType.AntsPktPFrames:
@@ -733,7 +733,7 @@ namespace Quasaren.Devices.Nvr5k
                             var hv2 = new Quasaren.Common.Base.DataStream.HeadFrameVideo();
                             hf = hv2;
                             hv2.FrameType = Common.Enums.FrameType.H264PFrame;
-                            hv2.Resolution = new System.Drawing.Size((int)mf.VideoWidth, (int)mf.VideoHeight);
+                            hv2.Resolution = new System.Drawing.Size(mf.VideoWidth, mf.VideoHeight);
                             break;
                         }
                     case MediaFrameType.AntsPktBBPFrames:
@@ -742,7 +742,7 @@ namespace Quasaren.Devices.Nvr5k
                             hf = new Common.Base.DataStream.HeadFrameVideo()
                             {
                                 FrameType = Common.Enums.FrameType.H264BFrame,
-                                Resolution = new Size((int)mf.VideoWidth, (int)mf.VideoHeight)
+                                Resolution = new Size(mf.VideoWidth, mf.VideoHeight)
                             };
                             break;
                         }
