@@ -258,7 +258,7 @@ namespace Quasaren.Devices.Nvr5k
                 // every access. Every camera must implement ICameraStream, or the cast throws.
                 List<ICameraStream> channels = new();
                 foreach (var cam in Cameras)
-                    channels.Add((ICameraStream)cam);
+                    channels.Add(cam);
                 return channels;
             }
         }
