@@ -316,7 +316,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
         {
             get
             {
-                IDeviceIP device = Device as IDeviceIP;
+                IDeviceIP device = Device;
                 if (device == null)
                     return "";
                 AddressIP address = device.Address.Clone();
@@ -677,7 +677,7 @@ namespace Quasaren.Devices.Zenvolin.Rtsp
             GetMotionSettings();
             GetVideoFormat();
 
-            ((CameraStats)Stats).TimeStampSettingsChanged = DateTime.Now;
+            Stats.TimeStampSettingsChanged = DateTime.Now;
         }
 
         internal bool GetVideoFormat()
