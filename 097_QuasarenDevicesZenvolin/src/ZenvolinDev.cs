@@ -296,7 +296,7 @@ namespace Quasaren.Devices.Zenvolin
                         || this.DIO.Inputs.Count != HardwareInfo.max_di
                         || this.DIO.Outputs.Count != HardwareInfo.max_do)
                     {
-                        CreateDIO((int)HardwareInfo.max_di, (int)HardwareInfo.max_do);
+                        CreateDIO(HardwareInfo.max_di, HardwareInfo.max_do);
                     }
                 }
                 else
@@ -453,11 +453,11 @@ namespace Quasaren.Devices.Zenvolin
                 {
                     for (int i = 0; i < DIO.Inputs.Count; i++)
                     {
-                        ((Quasaren.Common.Base.DIO.DIO)DIO.Inputs[i]).Value = GetDI(i);
+                        DIO.Inputs[i].Value = GetDI(i);
                     }
                     for (int i = 0; i < DIO.Outputs.Count; i++)
                     {
-                        ((Quasaren.Common.Base.DIO.DIO)DIO.Outputs[i]).Value = GetDO(i);
+                        DIO.Outputs[i].Value = GetDO(i);
                     }
                 }
                 catch { }
