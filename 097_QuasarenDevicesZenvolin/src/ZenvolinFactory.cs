@@ -22,7 +22,7 @@ namespace Quasaren.Devices.Zenvolin
             : base()
         {
             base.Type = Common.Enums.DeviceType.IPC5000;
-            ((Quasaren.Common.Base.QuasarenObject)this).Name = Common.Base.Devices.DeviceTypeSupported.Dictionary[Common.Enums.DeviceType.IPC5000];
+            Name = Common.Base.Devices.DeviceTypeSupported.Dictionary[Common.Enums.DeviceType.IPC5000];
             CreateDIO(1, 1);
         }
         protected override ICamera CreateDefaultCamera()
@@ -360,7 +360,7 @@ namespace Quasaren.Devices.Zenvolin
             {
                 // Raised outside the lock so that handlers can reach the search object without
                 // deadlocking against the poll thread.
-                OnDeviceFound(new DeviceSearchEventArgs((DeviceFound)tmp));
+                OnDeviceFound(new DeviceSearchEventArgs(tmp));
             }
         }
 
@@ -424,7 +424,7 @@ namespace Quasaren.Devices.Zenvolin
             : base(null, 1)
         {
             base.Type = Common.Enums.DeviceType.VS1CH;
-            ((Quasaren.Common.Base.QuasarenObject)this).Name = "ZENVOLIN 1chn";
+            Name = "ZENVOLIN 1chn";
             CreateDIO(2, 2);
 
             this.StreamMode = Common.Enums.Devices.DeviceStreamMode.MainStreamOnly;
@@ -471,7 +471,7 @@ namespace Quasaren.Devices.Zenvolin
             : base(null, 1)
         {
             base.Type = Common.Enums.DeviceType.VS1CHLite;
-            ((Quasaren.Common.Base.QuasarenObject)this).Name = "ZENVOLIN 1chn Lite";
+            Name = "ZENVOLIN 1chn Lite";
 
             this.StreamMode = Common.Enums.Devices.DeviceStreamMode.MainStreamOnly;
 
@@ -567,7 +567,7 @@ namespace Quasaren.Devices.Zenvolin
             : base(null, 4)
         {
             base.Type = Common.Enums.DeviceType.VS4CH;
-            ((Quasaren.Common.Base.QuasarenObject)this).Name = "ZENVOLIN 4chn";
+            Name = "ZENVOLIN 4chn";
             CreateDIO(4, 4);
 
             this.StreamMode = Common.Enums.Devices.DeviceStreamMode.SeparateAudio;
