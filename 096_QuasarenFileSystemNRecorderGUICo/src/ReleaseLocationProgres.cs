@@ -19,7 +19,7 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
 		private Quasaren.Common.Interfaces.IRecorder record = null;
 		
 		private delegate void SetCheckedElementDelegate(CheckBox element, bool value);
-		private Thread tt = null;
+		private Thread removeThread = null;
 
 		/// <summary>
 		/// Required designer variable.
@@ -77,8 +77,8 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
 			// Disabling Start first keeps the dialog to one worker.
 			ctrlNPicture_clear.Enabled = false;
 			ctrlNPicture_abort.Enabled = true;
-			tt=new Thread(new ThreadStart(StartRemoveProcess));
-			tt.Start();
+			removeThread=new Thread(new ThreadStart(StartRemoveProcess));
+			removeThread.Start();
 		}
 
 		private void SetCheckedElementInvoke(CheckBox element, bool value)
@@ -152,8 +152,8 @@ namespace Quasaren.FileSystem.NRecorder_GUI.Controls
 		{
 			try
 			{
-				// The empty catch also covers Break before any run, when tt is still null.
-				tt.Interrupt();
+				// The empty catch also covers Break before any run, when removeThread is still null.
+				removeThread.Interrupt();
 			}
 			catch
 			{}
