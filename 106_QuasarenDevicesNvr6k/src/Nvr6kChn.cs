@@ -46,11 +46,11 @@ namespace Quasaren.Devices.Nvr6k
     /// beyond the fisheye flag.
     /// </summary>
     public Nvr6kChn()
-      : this((Nvr6kDev) null, 0)
+      : this(null, 0)
     {
     }
 
-    public Nvr6kChn(Nvr6kDev device, int id) : base((IDevice) device, id)
+    public Nvr6kChn(Nvr6kDev device, int id) : base(device, id)
     {
       // Analytics slots are created only when the device is already known and reports its
       // available analysis types.
@@ -81,7 +81,7 @@ namespace Quasaren.Devices.Nvr6k
           return "";
         AddressIP address = Device.Address;
         address.Path = Path;
-        return string.Format("{0}", (object) address.ToStringNoTypeUrl());
+        return string.Format("{0}", address.ToStringNoTypeUrl());
       }
     }
 
@@ -164,7 +164,7 @@ namespace Quasaren.Devices.Nvr6k
       }
       set
       {
-        base.StreamDivision = (ICameraStream) value;
+        base.StreamDivision = value;
       }
     }
 
@@ -177,7 +177,7 @@ namespace Quasaren.Devices.Nvr6k
       }
       set
       {
-        base.StreamMain = (ICameraStream) value;
+        base.StreamMain = value;
       }
     }
 
@@ -242,7 +242,7 @@ namespace Quasaren.Devices.Nvr6k
 
     public override IVirtualCamera CreatePlaybackChannelRemote()
     {
-      return (IVirtualCamera) new Nvr6kChnPlayback(this);
+      return new Nvr6kChnPlayback(this);
     }
 
     /// <summary>
@@ -295,7 +295,7 @@ namespace Quasaren.Devices.Nvr6k
 
     protected override bool OnPtzMove(int x, int y, int z)
     {
-      return ApiStream.Channel.MovePtz(x, y, z, (int) PtzKeyboardSpeed);
+      return ApiStream.Channel.MovePtz(x, y, z, PtzKeyboardSpeed);
     }
 
     protected override bool OnPtzStop() => ApiStream.Channel.StopPtz();
@@ -323,23 +323,23 @@ namespace Quasaren.Devices.Nvr6k
     /// </summary>
     internal static DataFrame MakeDataFrame(MediaData data)
     {
-      DataFrame dataFrame = (DataFrame) null;
-      HeadFrame source = (HeadFrame) null;
+      DataFrame dataFrame = null;
+      HeadFrame source = null;
       if (data is VideoData videoData)
       {
         HeadFrameVideo headFrameVideo = new HeadFrameVideo();
         headFrameVideo.Resolution = videoData.Resolution;
-        ((HeadFrame) headFrameVideo).FrameType = Nvr6kChn.TranslateVideoType(videoData.Format, videoData.IsKeyFrame);
-        source = (HeadFrame) headFrameVideo;
+        headFrameVideo.FrameType = Nvr6kChn.TranslateVideoType(videoData.Format, videoData.IsKeyFrame);
+        source = headFrameVideo;
       }
       else if (data is AudioData audioData)
       {
         HeadFrameAudio headFrameAudio = new HeadFrameAudio();
-        ((HeadFrame) headFrameAudio).FrameType = Nvr6kChn.TranslateAudioType(audioData.Format);
+        headFrameAudio.FrameType = Nvr6kChn.TranslateAudioType(audioData.Format);
         headFrameAudio.BitsPerSample = (byte) audioData.BitsPerSample;
         headFrameAudio.Channel = (byte) audioData.Channels;
         headFrameAudio.SamplingFrequency = (ushort) audioData.SamplingRate;
-        source = (HeadFrame) headFrameAudio;
+        source = headFrameAudio;
       }
       if (source != null)
       {
@@ -383,7 +383,7 @@ namespace Quasaren.Devices.Nvr6k
             dataFrame.head.Id = this._eventId++;
             break;
         }
-        ((DataBuffer<IDataItem>) DataBuffer).AddFrame((IDataItem) dataFrame);
+        DataBuffer.AddFrame(dataFrame);
         return true;
       }
       return false;
@@ -454,10 +454,10 @@ namespace Quasaren.Devices.Nvr6k
         Stats.TimeStampLastVideoFrameReceived = DateTime.Now;
       // Alarms are re-sent every second while the flag stays set, not only on the transition.
       if (IsMotionAlarm)
-        ((DataBuffer<IDataItem>) DataBuffer).AddFrame((IDataItem) CreateMotionFrame());
+        DataBuffer.AddFrame(CreateMotionFrame());
       if (!IsSensorAlarm)
         return;
-      ((DataBuffer<IDataItem>) DataBuffer).AddFrame((IDataItem) CreateDigitalInputFrame());
+      DataBuffer.AddFrame(CreateDigitalInputFrame());
     }
 
     protected override void OnLiveLost()
@@ -542,17 +542,17 @@ namespace Quasaren.Devices.Nvr6k
 
     private DataFrame CreateDigitalInputFrame()
     {
-      HeadFrame source = (HeadFrame) new HeadFrameEvent();
+      HeadFrame source = new HeadFrameEvent();
       source.FrameType = FrameType.DigitalInput;
-      DataFrame dataFrame = new DataFrame(source, ((DataEvent) new DataEventIO()).ToArray());
+      DataFrame dataFrame = new DataFrame(source, new DataEventIO().ToArray());
       return dataFrame;
     }
 
     private DataFrame CreateMotionFrame()
     {
-      HeadFrame source = (HeadFrame) new HeadFrameEvent();
+      HeadFrame source = new HeadFrameEvent();
       source.FrameType = FrameType.Motion;
-      DataFrame dataFrame = new DataFrame(source, ((DataEvent) new DataEventMotion()).ToArray());
+      DataFrame dataFrame = new DataFrame(source, new DataEventMotion().ToArray());
       return dataFrame;
     }
 
