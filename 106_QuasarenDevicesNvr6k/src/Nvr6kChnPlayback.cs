@@ -14,7 +14,7 @@ namespace Quasaren.Devices.Nvr6k
   public class Nvr6kChnPlayback : VirtualCamera.VirtualCamera
   {
     public Nvr6kChnPlayback(Nvr6kChn channel)
-      : base((ICamera) channel)
+      : base(channel)
     {
       // The key-frame speed threshold is static, so every new playback channel resets it for all
       // readers.
@@ -105,7 +105,7 @@ namespace Quasaren.Devices.Nvr6k
       }
     }
 
-    public override int GetBufferFill() => (int) ((double) Reader.BufferLoad * 1.0);
+    public override int GetBufferFill() => Reader.BufferLoad;
 
     public override List<DateTimeAndCount> GetRecordedDate()
     {
@@ -123,7 +123,7 @@ namespace Quasaren.Devices.Nvr6k
         
           return _recordedDates;
       }
-      return (List<DateTimeAndCount>) null;
+      return null;
     }
 
     public override DateTime GetTimeBeginRecord() => Reader.RecordFrom;
