@@ -531,7 +531,7 @@ namespace Quasaren.Devices.OnvifDevice
             OnPtzCommandArrive();
 
             // When zooming, we need to send a broadcast of the movement to paired
-            // PTZ cameras in the device if any. Jira CSTA-435
+            // PTZ cameras in the device if any.
             if (z != 0 && this.SecondPtzCam is OnvifCamera secondCamera)
                 secondCamera.PairedCameraZoomPTZ(z);
 
@@ -1534,7 +1534,7 @@ namespace Quasaren.Devices.OnvifDevice
         /// </summary>
         protected float TranslateValue(int val)
         {
-            // CSTA-2665, we must use float, the cast was removed here.
+            // The division must be done in float.
             float result = 1f * val / 64;
             return result;
         }
