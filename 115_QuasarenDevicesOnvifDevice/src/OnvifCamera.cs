@@ -1543,7 +1543,7 @@ namespace Quasaren.Devices.OnvifDevice
         /// </summary>
         protected float TranslateValue(int val, float max)
         {
-            float result = (float)max * val / (float)64; //max for e.g. _videoSourceInfo.imagingOptions.Brightness.Max
+            float result = max * val / 64; //max for e.g. _videoSourceInfo.imagingOptions.Brightness.Max
             return result;
         }
 
