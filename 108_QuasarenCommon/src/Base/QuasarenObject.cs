@@ -380,7 +380,7 @@ namespace Quasaren.Common.Base
             // including IDs registered earlier, are returned as duplicates.
             List<IQuasarenObject> badIds = new List<IQuasarenObject>();
 
-            //Issue 514.2: Repair all QUASAREN Objects with bad ID
+            //Repair all QUASAREN Objects with bad ID
             int CntIds = 0;
             foreach (object o in items)
             {
