@@ -223,7 +223,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
             if (this.Header != "IPCam")
                 return false;
 
-            if (this.address[0] == (byte)0)
+            if (this.address[0] == 0)
                 return false;
 
             return true;
