@@ -138,7 +138,7 @@ namespace Quasaren.Common.Base.Devices
                                         {
                                             Console.WriteLine(nif.Name + " " + nif.Description + nif.OperationalStatus.ToString());
 
-                                            sockListner.Ttl = (short)5;
+                                            sockListner.Ttl = 5;
                                             sockListner.JoinMulticastGroup(ip, ip2.Address);
 
                                             // Only the first IPv4 address of each interface joins;
@@ -156,7 +156,7 @@ namespace Quasaren.Common.Base.Devices
                     }
                     else
                     {
-                        sockListner.Ttl = (short)5;
+                        sockListner.Ttl = 5;
                         sockListner.JoinMulticastGroup(ip, IPAddress.Parse(DeviceSearch.Ip_adapter));
                     }
                     while (isRunning)
