@@ -154,7 +154,7 @@ public class MessageRecOpenStream : MessageResponse
 
             dane_rec.Add(data);
             dane_rec.Add(FrameData);
-            KeyFrame = (byte)1;
+            KeyFrame = 1;
             
             if (FrameHeaderInfo.byExtInfoLen == Marshal.SizeOf(typeof(FRAME_EXTENSION_INFO)))
             {
