@@ -40,7 +40,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Request
             pPackCmd.cmdProtocolVer = ECMS_NET_PROTOCOL_VER;
             // Bit 1 (value 2) marks that the task extension block follows the command, which
             // matches the ECMS_PACKCMD_EXTEND_TASK written below.
-            pPackCmd.byExtendInfo = (byte)1 << 1;
+            pPackCmd.byExtendInfo = 1 << 1;
             pPackCmd.byHasReply = 1;
             pPackCmd.dwCmdType = 1794u;
             pPackCmd.dwCmdID = this.CmdID;
