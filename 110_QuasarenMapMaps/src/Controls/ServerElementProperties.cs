@@ -96,12 +96,12 @@ namespace Quasaren.Map.Maps.Controls
             CameraDragBox dbi = (CameraDragBox)dataFromClipboard;
             if (dbi?.FirstItems != null)
             {
-                var ss = dbi.FirstItems;
+                var firstItem = dbi.FirstItems;
                 // Only items implementing IMediaPath give a path; setting txtPath.Text then goes
                 // through textBox_Path_TextChanged, which stores it on the element.
-                var sdsd = ss as IMediaPath;
-                if (sdsd != null)
-                    txtPath.Text = sdsd.FullPath;
+                var mediaPath = firstItem as IMediaPath;
+                if (mediaPath != null)
+                    txtPath.Text = mediaPath.FullPath;
             }
         }
 
