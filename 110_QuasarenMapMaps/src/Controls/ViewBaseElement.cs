@@ -334,8 +334,8 @@ namespace Quasaren.Map.Maps.Controls
                             IPictureSource cameraIpicture = cam as IPictureSource;
                             if (cameraIpicture != null)
                             {
-                                Image ssss = cameraIpicture.GetImage(ImageSize.Mid, BaseQuasarenRoot.UserManager.CurrentGroup);
-                                if (ssss != null)
+                                Image cameraImage = cameraIpicture.GetImage(ImageSize.Mid, BaseQuasarenRoot.UserManager.CurrentGroup);
+                                if (cameraImage != null)
                                 {
                                     // The hint form is rebuilt if it was closed, for example by
                                     // KillFormHint.
@@ -350,7 +350,7 @@ namespace Quasaren.Map.Maps.Controls
                                     // Placed 25 pixels right and below the cursor in screen
                                     // coordinates, so it does not cover the hovered element.
                                     formHintIco.Location = new Point(MousePosition.X + 25, MousePosition.Y + 25);
-                                    formHintIco.DrawMyImage = ssss;
+                                    formHintIco.DrawMyImage = cameraImage;
                                     formHintIco.Show();
                                     formHintIco.Opacity = 0.9;
 
