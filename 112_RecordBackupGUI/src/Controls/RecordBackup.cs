@@ -584,14 +584,14 @@ namespace RecordBackup_GUI.Controls
             _ctrl.Text = _text;
         }
 
-        private delegate void SetTextDelegate(string txt, string tex2);
+        private delegate void SetTextDelegate(string txt, string countText);
         string baseText = "";
-        private void SetDescriptionText(string txt, string tex2)
+        private void SetDescriptionText(string txt, string countText)
         {//вывод данных на экран лэйбла, но меняя их в потоке(для правильного отображения)
             // baseText is kept so UpdateProgress can prefix the exporter's operation text with the
             // current camera.
             baseText = txt;
-            this.BeginInvoke(new SetTextDelegate(SetTextInvoke), new object[] { txt, tex2 });
+            this.BeginInvoke(new SetTextDelegate(SetTextInvoke), new object[] { txt, countText });
         }
         bool isdifferentError = true;
 
