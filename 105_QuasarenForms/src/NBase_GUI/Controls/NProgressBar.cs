@@ -98,9 +98,9 @@ namespace Quasaren.Forms.NBase_GUI.Controls {
 
             e.Graphics.DrawString(value.ToString("N0") + " %", Font, System.Drawing.Brushes.White, 3f, (float)(base.Width / 2));
             //Desenho da borda da barra
-            using (System.Drawing.Pen pigr = new System.Drawing.Pen(borderColor)) {
+            using (System.Drawing.Pen borderPen = new System.Drawing.Pen(borderColor)) {
                 // Width-1 and Height-1 keep the right and bottom edges inside the client area.
-                e.Graphics.DrawRectangle(pigr, 0, 0, base.Width - 1, base.Height - 1);
+                e.Graphics.DrawRectangle(borderPen, 0, 0, base.Width - 1, base.Height - 1);
             }
         }
 
