@@ -355,8 +355,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
         {
             get
             {
-                System.Windows.Forms.TreeNode tree = new System.Windows.Forms.TreeNode();
-                return tree;
+                return new System.Windows.Forms.TreeNode();
             }
             set { }
         }
