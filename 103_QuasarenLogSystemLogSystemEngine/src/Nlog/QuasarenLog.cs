@@ -91,8 +91,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine.Nlog
             {
                 value = 0;
             }
-            int NextLineNumber = value + 1;
-            return NextLineNumber;
+            return value + 1;
         }
 
         /// <summary>
