@@ -23,8 +23,7 @@ namespace Seldelor.Utilities.CultureInfo
             var currentPutThred = GetForegroundWindow();
             // Passing IntPtr.Zero skips the process id output; only the thread id is used.
             var result = GetKeyboardLayout(GetWindowThreadProcessId(currentPutThred, IntPtr.Zero));
-            var culture = result.ToInt64();
-            return culture;
+            return result.ToInt64();
         }
     }
 }
