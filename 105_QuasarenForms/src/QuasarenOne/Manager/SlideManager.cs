@@ -129,8 +129,7 @@ namespace Quasaren.Forms.QuasarenOne.Manager
                 MemoryStream ms = new MemoryStream(imageBytes, 0, imageBytes.Length);
 
                 // Convert byte[] to Image
-                Image image = Image.FromStream(ms, true);
-                return image;
+                return Image.FromStream(ms, true);
             }
             catch (Exception) { return null; }
         }
