@@ -40,8 +40,7 @@ namespace Quasaren.Common
         public static AppConfig LoadFromFile()
         {
             // May return null when the file is missing or unreadable.
-            AppConfig loadConfig = Storage.Load<AppConfig>(fileconfig);
-            return loadConfig;
+            return Storage.Load<AppConfig>(fileconfig);
         }
 
         /// <summary>
