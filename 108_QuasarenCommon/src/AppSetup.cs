@@ -212,8 +212,7 @@ namespace Quasaren.Common
         public static AppSetup LoadFromFile()
         {
             // May return null when the file is missing or unreadable.
-            AppSetup loadConfig = Storage.Load<AppSetup>(fileconfig);
-            return loadConfig;
+            return Storage.Load<AppSetup>(fileconfig);
         }
     }
 }
