@@ -677,8 +677,7 @@ namespace Quasaren.Common.Base.Accounts
             // per-device PTZ access.
             if (PtzActive)
             {
-                bool perm = PTZ.Access(quasarenId);
-                return perm;
+                return PTZ.Access(quasarenId);
             }
             return false;
         }
