@@ -362,8 +362,7 @@ namespace Quasaren.Common.Base.Accounts
             if (denyList.Count == 0) return true;
             else
             {
-               var res2 = !denyList.Contains(quasarenId);
-               return res2;
+               return !denyList.Contains(quasarenId);
             }
          }
          else return false;
