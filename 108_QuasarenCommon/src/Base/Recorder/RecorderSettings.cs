@@ -25,8 +25,7 @@ namespace Quasaren.Common.Base.Recorder
 
         private static string GetRecSettingsFileName(string filename)
         {
-            string filenameSettings = Path.Combine(Paths.ConfigurationDirectory, filename);
-            return filenameSettings;
+            return Path.Combine(Paths.ConfigurationDirectory, filename);
         }
 
         public bool Save()
