@@ -89,8 +89,7 @@ namespace Quasaren.Common.CtrlsProperty
         public string GetIpString()
         {
             IfEmptySetDefault();
-            var s = string.Format("{0}.{1}.{2}.{3}", textBox1.Text, textBox2.Text, textBox3.Text, textBox4.Text);
-            return s;
+            return string.Format("{0}.{1}.{2}.{3}", textBox1.Text, textBox2.Text, textBox3.Text, textBox4.Text);
         }
 
         /// <summary>
