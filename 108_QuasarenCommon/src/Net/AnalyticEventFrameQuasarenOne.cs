@@ -25,16 +25,14 @@ namespace Quasaren.Common.Net
         /// </summary>
         public static AnalyticEventFrame CreateStartFrame(AnalysisType type, string description, VssCommon.VideoEvents.IDetectionData data)
         {
-            AnalyticEventFrame frame = new AnalyticEventFrame { IsStartedFrame = true, type = type, Message = description, Data = data };
-            return frame;
+            return new AnalyticEventFrame { IsStartedFrame = true, type = type, Message = description, Data = data };
         }
         /// <summary>
         /// Data stays null on a stop record.
         /// </summary>
         public static AnalyticEventFrame CreateStopFrame(AnalysisType type, string description)
         {
-            AnalyticEventFrame frame = new AnalyticEventFrame { IsStartedFrame = false, type = type, Message = description };
-            return frame;
+            return new AnalyticEventFrame { IsStartedFrame = false, type = type, Message = description };
         }
     }
 
@@ -46,8 +44,7 @@ namespace Quasaren.Common.Net
     {
         public static AnalyticEventCleanerFrame CreateFrame(AnalysisType type, string description)
         {
-            AnalyticEventCleanerFrame analysis = new AnalyticEventCleanerFrame { IsStartedFrame = false, type = type, Message = description };
-            return analysis;
+            return new AnalyticEventCleanerFrame { IsStartedFrame = false, type = type, Message = description };
         }
     }
 }
