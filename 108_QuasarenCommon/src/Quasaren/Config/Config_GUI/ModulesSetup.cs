@@ -86,8 +86,7 @@ namespace Quasaren.Config.Config_GUI
         public static ModulesSetup LoadFromFile()
         {
             // May return null when the file is missing or unreadable. The caller must handle that.
-            ModulesSetup loadConfig = Storage.Load<ModulesSetup>(fileconfig);
-            return loadConfig;
+            return Storage.Load<ModulesSetup>(fileconfig);
         }
 
 
