@@ -146,8 +146,7 @@ namespace SettingsAndPermissions.ApplicationSettings
         /// <returns></returns>
         public static DefaultPaths LoadFromFile()
         {
-            DefaultPaths loadConfig = Storage.Load<DefaultPaths>(fileconfig);
-            return loadConfig;
+            return Storage.Load<DefaultPaths>(fileconfig);
         }
 
 
