@@ -8,8 +8,7 @@ namespace Quasaren.Common.Static
         {
             // The year is folded into 2000–2099 by keeping its last two digits, e.g. 1998 becomes
             // 2098. A 29 February whose folded year is not a leap year throws.
-            System.DateTime timeact = new System.DateTime(2000 + time.Year % 100, time.Month, time.Day, time.Hour, time.Minute, time.Second, time.Millisecond);
-            return timeact;
+            return new System.DateTime(2000 + time.Year % 100, time.Month, time.Day, time.Hour, time.Minute, time.Second, time.Millisecond);
         }
 
         public static bool CompareToDay(System.DateTime first, System.DateTime second)
