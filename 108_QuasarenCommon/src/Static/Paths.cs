@@ -130,8 +130,7 @@ namespace Quasaren.Common.Static
             // The folder name is passed through the directory-name sanitizer before being joined,
             // since it comes from camera data rather than from a fixed string.
             folderName = IOConverter.GetSafeDirectoryPathOrName(folderName);
-            var result = Path.Combine(SD_Directory, folderName);
-            return result;
+            return Path.Combine(SD_Directory, folderName);
         }
 
         /// <summary>
