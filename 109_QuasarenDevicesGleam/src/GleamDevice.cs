@@ -507,8 +507,7 @@ namespace Quasaren.Devices.Gleam
 
         protected override ReturnCode DoDisconnect()
         {
-            ReturnCode rc = base.DoDisconnect();
-            return rc;
+            return base.DoDisconnect();
         }
 
         #region SUBSCRIPTION_Gleam_Notification
