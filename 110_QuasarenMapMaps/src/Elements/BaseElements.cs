@@ -857,8 +857,7 @@ namespace Quasaren.Map.Maps.Elements
 
         public virtual object Clone()
         {
-            BaseElements newElement = new BaseElements(this);
-            return newElement;
+            return new BaseElements(this);
         }
 
         public virtual void AddLavel(BaseElements _Element)
