@@ -26,8 +26,7 @@ namespace Quasaren.Map.Maps.Elements
         public override object Clone()
         {
             // A new Camera is returned, with this camera's values copied.
-            Camera camera = new Camera(this);
-            return camera;
+            return new Camera(this);
         }
     }
 }
