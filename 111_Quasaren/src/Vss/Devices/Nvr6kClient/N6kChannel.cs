@@ -451,8 +451,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 		{
 			// Maps magnitude to a 1-based step of 64ths times 7, for example 64 gives 8 and 0
 			// gives 1; a value near int.MinValue makes Math.Abs throw OverflowException.
-			int speed = Math.Abs(v) * 7/64+1;
-			return speed;
+			return Math.Abs(v) * 7/64+1;
 		}
 
 		// Create Ptz command
