@@ -478,8 +478,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                         string base64ImageRepresentation = (from inventory in snapDoc.Descendants("content") select (string)inventory).FirstOrDefault();
                         if (base64ImageRepresentation != null)
                         {
-                            FaceData face = new FaceData { Image = Convert.FromBase64String(base64ImageRepresentation), Id = Convert.ToInt32(linkedPerson) };
-                            return face;
+                            return new FaceData { Image = Convert.FromBase64String(base64ImageRepresentation), Id = Convert.ToInt32(linkedPerson) };
                         }
                     }
                 }
@@ -1192,8 +1191,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                         XmlSerializer serializer = new XmlSerializer(typeof(NetworkConfigResponse));
                         using (StringReader reader = new StringReader(XML))
                         {
-                            NetworkConfigResponse response = (NetworkConfigResponse)serializer.Deserialize(reader);
-                            return response;
+                            return (NetworkConfigResponse)serializer.Deserialize(reader);
                         }
                     }
                 }
@@ -1222,8 +1220,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                         XmlSerializer serializer = new XmlSerializer(typeof(NetPortConfigResponse));
                         using (StringReader reader = new StringReader(XML))
                         {
-                            NetPortConfigResponse response = (NetPortConfigResponse)serializer.Deserialize(reader);
-                            return response;
+                            return (NetPortConfigResponse)serializer.Deserialize(reader);
                         }
                     }
                 }
