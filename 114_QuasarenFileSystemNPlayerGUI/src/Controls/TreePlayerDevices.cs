@@ -384,8 +384,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
       get
       {
         // True only when skip mode is on and playback is not paused.
-        bool result = ((PlayerCell.SkipMode == false) || (this.CameraState == Quasaren.Common.Enums.Devices.ECameraState.Pause)) == false;
-        return result;
+        return ((PlayerCell.SkipMode == false) || (this.CameraState == Quasaren.Common.Enums.Devices.ECameraState.Pause)) == false;
       }
     }
 
@@ -724,8 +723,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
       double percentX = mouseX / width;
       int timeSharing = TabTimeSharing[tabTimeSharingIndex];
       double hoursVal = percentX * timeSharing;
-      double result = startHour + hoursVal;
-      return result;
+      return startHour + hoursVal;
     }
 
     public static bool IsKeyPressed(Keys key)
@@ -751,8 +749,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
       Day day = new Day();
       day.DayStamp = date;
 
-      bool result = Quasaren.Common.Base.Accounts.Permission.UserPermisions.IsDayAllowedInPlayback(day, null);
-      return result;
+      return Quasaren.Common.Base.Accounts.Permission.UserPermisions.IsDayAllowedInPlayback(day, null);
     }
     #endregion
 
@@ -761,8 +758,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
     {
       get
       {
-        int result = ColumnDevices.Width + 2;
-        return result;
+        return ColumnDevices.Width + 2;
       }
     }
 
