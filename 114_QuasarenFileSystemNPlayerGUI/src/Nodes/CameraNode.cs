@@ -171,14 +171,12 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
 
     public DateTime NextRecordTime(DateTime time)
     {
-      DateTime d = GetNextRecord(time);
-      return d;
+      return GetNextRecord(time);
     }
 
     public DateTime PrevRecordTime(DateTime time)
     {
-      DateTime d = GetPrevRecord(time);
-      return d;
+      return GetPrevRecord(time);
     }
 
 
