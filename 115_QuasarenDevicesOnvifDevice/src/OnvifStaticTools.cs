@@ -17,8 +17,7 @@ namespace Quasaren.Devices.OnvifDevice
         static readonly Regex re = new Regex(@"(//.*?/)", RegexOptions.Compiled);
         public static string ReplaceToQUASARENAddr(this string text, string replaceWith)
         {
-            var result = re.Replace(text, "//" + replaceWith + "/");
-            return result;
+            return re.Replace(text, "//" + replaceWith + "/");
         }
     }
 }
