@@ -424,7 +424,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
               long ticks = t_jump.Ticks;
               bool jumped = false;
 
-              int msPassed = (int)(t_jump - dt).TotalMilliseconds * (int)1.0;
+              int msPassed = (int)(t_jump - dt).TotalMilliseconds;
 
               bool allCamerasStopped = true;
 
