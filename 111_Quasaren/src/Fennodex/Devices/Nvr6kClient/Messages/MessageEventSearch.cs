@@ -52,15 +52,15 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
                 System.Text.StringBuilder strInfo = new System.Text.StringBuilder();
 
                 Int32 indexOfStruct = Marshal.SizeOf(typeof(TVT_NET_DATA_HEAD));
-                byte[] c = new byte[indexOfStruct];
+                byte[] headBytes = new byte[indexOfStruct];
 
                 byte[] DataWythByte = data;
 
-                Array.Copy(DataWythByte, 0, c, 0, indexOfStruct);
+                Array.Copy(DataWythByte, 0, headBytes, 0, indexOfStruct);
 
 
                 object objectdata = (TVT_NET_DATA_HEAD)new TVT_NET_DATA_HEAD();
-                Utils.ByteArrayToStructure(c, ref objectdata, true);
+                Utils.ByteArrayToStructure(headBytes, ref objectdata, true);
 
                 TVT_NET_DATA_HEAD Head = (TVT_NET_DATA_HEAD)objectdata;
 
