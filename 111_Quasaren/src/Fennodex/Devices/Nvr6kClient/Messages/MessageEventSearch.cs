@@ -59,7 +59,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
                 Array.Copy(DataWythByte, 0, headBytes, 0, indexOfStruct);
 
 
-                object objectdata = (TVT_NET_DATA_HEAD)new TVT_NET_DATA_HEAD();
+                object objectdata = new TVT_NET_DATA_HEAD();
                 Utils.ByteArrayToStructure(headBytes, ref objectdata, true);
 
                 TVT_NET_DATA_HEAD Head = (TVT_NET_DATA_HEAD)objectdata;
@@ -94,7 +94,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
 
                     Array.Copy(DataWythByte, i * indexOfRECORD_EVENT_LOG, tg, 0, indexOfRECORD_EVENT_LOG);
 
-                    object objectdata3 = (RECORD_EVENT_LOG)new RECORD_EVENT_LOG();
+                    object objectdata3 = new RECORD_EVENT_LOG();
                     Utils.ByteArrayToStructure(tg, ref objectdata3, true);
 
                     RECORD_EVENT_LOG m_RecordFilePath1 = (RECORD_EVENT_LOG)objectdata3;
