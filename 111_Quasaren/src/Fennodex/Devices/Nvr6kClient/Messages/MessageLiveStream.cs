@@ -25,11 +25,11 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
             AllData = byData;
 
             int indexOfStruct = Marshal.SizeOf(typeof(STREAM_HEADER_INFO));
-            byte[] c = new byte[indexOfStruct];
+            byte[] headerBytes = new byte[indexOfStruct];
             STREAM_HEADER_INFO cmdAbilityResponseCore = new STREAM_HEADER_INFO();
-            Array.Copy(byData, 0, c, 0, indexOfStruct);
+            Array.Copy(byData, 0, headerBytes, 0, indexOfStruct);
             object objectdata = cmdAbilityResponseCore;
-            Utils.ByteArrayToStructure(c, ref objectdata, false);
+            Utils.ByteArrayToStructure(headerBytes, ref objectdata, false);
             STREAM_HEADER_INFO StreamHeaderInfo = (STREAM_HEADER_INFO)objectdata;
             this.StreamHeaderInfo = StreamHeaderInfo;
 
