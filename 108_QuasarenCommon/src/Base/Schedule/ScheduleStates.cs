@@ -60,9 +60,9 @@ namespace Quasaren.Common.Base.Schedule
         private void generateHashCode()
         {
             string stateN = stateName;
-            byte[] b = System.Text.Encoding.UTF8.GetBytes(stateN);
-            byte[] c = MD5.Create().ComputeHash(b);
-            hashCode = Convert.ToBase64String(c);
+            byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(stateN);
+            byte[] hash = MD5.Create().ComputeHash(nameBytes);
+            hashCode = Convert.ToBase64String(hash);
         }
 
         public override string ToString()
