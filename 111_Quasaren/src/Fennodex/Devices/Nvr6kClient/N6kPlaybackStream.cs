@@ -249,41 +249,41 @@ internal class N6kPlaybackStream : INvr6kPlaybackStreamCore, INvr6kPlaybackStrea
         // the query fails, so later calls retry.
         if (_listDates != null) return _listDates;
 
-        var g = GUID.FromByteArray(LiveStream.ChannelDetails.guid.ToByteArray());
-        var p = new MessageApiConfig();
-        p = SendQuery(new RequestDatesExistRec(Client.IsEncrypted ? Client.Encryption : null, g)
+        var channelGuid = GUID.FromByteArray(LiveStream.ChannelDetails.guid.ToByteArray());
+        var response = new MessageApiConfig();
+        response = SendQuery(new RequestDatesExistRec(Client.IsEncrypted ? Client.Encryption : null, channelGuid)
         {
             User = Client.User
         }) as MessageApiConfig;
 
-        if (p != null)
+        if (response != null)
         {
-            string? z;
+            string? xml;
             if(Client.IsEncrypted)
             {
-                var data = p.GetData();
+                var data = response.GetData();
                 var hexdata = Utils.QuasarenEncoding.GetString(data, 0, data.Length);
                 // Encrypted replies have their payload decrypted before the XML is pulled out.
                 // Plain replies carry the XML directly.
-                var xmldata = Client.Encryption!.DataEncryptParseRecvData(data, p.MessageSize);
-                z = Utils.GetDataXML_FromString(xmldata);
+                var xmldata = Client.Encryption!.DataEncryptParseRecvData(data, response.MessageSize);
+                xml = Utils.GetDataXML_FromString(xmldata);
             }
             else
             {
-                z = p.XML_data;
+                xml = response.XML_data;
             }
-            if (z != null)
+            if (xml != null)
             {
-                var x = XDocument.Parse(z);
-                List<string> r = new();
+                var doc = XDocument.Parse(xml);
+                List<string> dateTexts = new();
 
                 // Each element named "item", in any namespace, holds one date string.
                 // DateTime.Parse uses the current culture and throws on an unparseable value.
-                var elements = x.Descendants().Where(el => el.Name.LocalName == "item").ToArray();
-                foreach (var el in elements) r.Add(el.Value);
+                var elements = doc.Descendants().Where(el => el.Name.LocalName == "item").ToArray();
+                foreach (var el in elements) dateTexts.Add(el.Value);
 
                 var dates = new List<DateTime>();
-                r.ForEach(x => dates.Add(DateTime.Parse(x)));
+                dateTexts.ForEach(x => dates.Add(DateTime.Parse(x)));
 
                 _listDates = new List<DateTime>();
                 dates.ForEach(x =>
@@ -811,13 +811,13 @@ internal class N6kPlaybackStream : INvr6kPlaybackStreamCore, INvr6kPlaybackStrea
         lock (_syncPlay)
         {
             if (!StopPlayback()) return null;
-            var b = IsForward;
+            var forward = IsForward;
             var time = _lastGetFrame?.Timestamp ?? _timeInit;
-            var ret = StartPlayback(time, b);
+            var ret = StartPlayback(time, forward);
             // The forward key-frame request is sent only when KeyFrameMode is still on.
             // StopPlayback has just cleared it, so in practice this runs only if it was set again
             // in between.
-            if (b)
+            if (forward)
                 if (KeyFrameMode)
                     StartPlaybackForwardFast(time);
             return ret;
@@ -1042,7 +1042,7 @@ internal class N6kPlaybackStream : INvr6kPlaybackStreamCore, INvr6kPlaybackStrea
 
     private void UpdatePlaybackKeyFrameMode(bool clearBuffer = true)
     {
-        var b = KeyFrameMode;
+        var keyFrameMode = KeyFrameMode;
         var time = _lastGetFrame != null ? _lastGetFrame.Timestamp : _timeInit;
 
         lock (_syncFrame)
@@ -1056,7 +1056,7 @@ internal class N6kPlaybackStream : INvr6kPlaybackStreamCore, INvr6kPlaybackStrea
                 ClearBuffer();
             }
 
-            if (b)
+            if (keyFrameMode)
                 ReadingOnlyKeyFramesMode(time);
             else
                 ReadingAllFramesMode(time);
