@@ -125,9 +125,9 @@ namespace Quasaren.OutputManagement.AlvoLor
                     ICamera camera = BaseQuasarenRoot.Devices.GetCameraById(camQuasarenId[i]);
                     // Non-alphanumeric characters become underscores so device and camera names
                     // are usable as folder names; "Cam 1/A" becomes "Cam_1_A".
-                    string tmpIPd = Regex.Replace(camera.Device.Name, "[^a-zA-Z0-9]", "_");
+                    string safeDeviceName = Regex.Replace(camera.Device.Name, "[^a-zA-Z0-9]", "_");
                     ftpCameraId = Regex.Replace(camera.Name, "[^a-zA-Z0-9]", "_");
-                    ftpDeviceId = tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP);
+                    ftpDeviceId = safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP);
                     ftpFactory.Mkdir(ftpDeviceId);
                     ftpFactory.Chdir(ftpDeviceId);
                     ftpFactory.Mkdir(ftpCameraId);
@@ -345,19 +345,19 @@ namespace Quasaren.OutputManagement.AlvoLor
                     {
                         Image image = (camera as Quasaren.Common.Interfaces.IPictureSource).GetImage(Quasaren.Common.Enums.ImageSize.Original, group);
                         if (image == null) continue;
-                        string tmpIPd = Regex.Replace(camera.Device.Name, "[^a-zA-Z0-9]", "_");
+                        string safeDeviceName = Regex.Replace(camera.Device.Name, "[^a-zA-Z0-9]", "_");
                         string ftpCameraId = Regex.Replace(camera.Name, "[^a-zA-Z0-9]", "_");
 
                         string filePath = "";
                         // The folder layout is path\<device name + address>\<camera name>\, the
                         // same layout SendViaFtp builds on the server.
-                        string wholePathName = path + "\\" + tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\";
-                        string wholePath = path + "\\" + tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\" + alternative_name + ".jpg";
+                        string wholePathName = path + "\\" + safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\";
+                        string wholePath = path + "\\" + safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\" + alternative_name + ".jpg";
 
-                        string wholePathNameDefault = path + "\\" + tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\";
+                        string wholePathNameDefault = path + "\\" + safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\";
                         // Without an alternative name, the file name is the camera name plus a
                         // time stamp, so repeated snapshots do not overwrite each other.
-                        string wholePathDefault = path + "\\" + tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\" + ftpCameraId + StaticTime.AddFormattedTimeStamp("") + ".jpg";
+                        string wholePathDefault = path + "\\" + safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + "\\" + ftpCameraId + "\\" + ftpCameraId + StaticTime.AddFormattedTimeStamp("") + ".jpg";
 
 
                         if (alternative_name != null && alternative_name != "")
@@ -376,7 +376,7 @@ namespace Quasaren.OutputManagement.AlvoLor
                             }
                             else
                             {
-                                filePath = tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + '_' + ftpCameraId + '_' + StaticTime.AddFormattedTimeStamp("yyyyMMdd_HHmmss.ff");
+                                filePath = safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + '_' + ftpCameraId + '_' + StaticTime.AddFormattedTimeStamp("yyyyMMdd_HHmmss.ff");
                             }
                         }
                         else
@@ -395,7 +395,7 @@ namespace Quasaren.OutputManagement.AlvoLor
                             }
                             else
                             {
-                                filePath = tmpIPd + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + '_' + ftpCameraId + '_' + StaticTime.AddFormattedTimeStamp("yyyyMMdd_HHmmss.ff");
+                                filePath = safeDeviceName + DeviceIP.GetFormattedAddress(camera.Device as IDeviceIP) + '_' + ftpCameraId + '_' + StaticTime.AddFormattedTimeStamp("yyyyMMdd_HHmmss.ff");
                             }
                         }
 
