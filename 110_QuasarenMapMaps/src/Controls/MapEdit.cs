@@ -664,7 +664,7 @@ namespace Quasaren.Map.Maps.Controls
                 // A DeviceDragBox can take both the server path here and the input/output path
                 // further down when the device implements both interfaces.
                 IDevice dev = (d1 as Quasaren.Common.Base.DeviceDragBox).FirstItems;
-                if (dev != null && dev is Quasaren.Common.Interfaces.Devices.IQuasarenDevice) SetServerInDragAndDrop(newPoint, (object)dev as Quasaren.Common.Interfaces.Devices.IQuasarenDevice);
+                if (dev != null && dev is Quasaren.Common.Interfaces.Devices.IQuasarenDevice) SetServerInDragAndDrop(newPoint, dev as Quasaren.Common.Interfaces.Devices.IQuasarenDevice);
             }
             object link = e.Data.GetData(typeof(LinkElement));
             if (link is LinkElement)
