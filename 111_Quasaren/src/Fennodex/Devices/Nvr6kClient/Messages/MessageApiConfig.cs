@@ -31,7 +31,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
                 Int32 dataLen = 0;
                 byte[] byData = data;
 
-                string fgdgdgfd = Utils.QuasarenEncoding.GetString(byData, 0, byData.Length);
+                string dataText = Utils.QuasarenEncoding.GetString(byData, 0, byData.Length);
 
                 StringBuilder strInfo = new StringBuilder();
 
