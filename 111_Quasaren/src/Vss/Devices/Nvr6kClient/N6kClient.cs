@@ -1283,8 +1283,8 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                 XmlSerializer serializer = new XmlSerializer(typeof(EditTimeResponse));
                 using (StringReader reader = new StringReader(strDes))
                 {
-                    EditTimeResponse test = (EditTimeResponse)serializer.Deserialize(reader);
-                    if (test.Status == "success")
+                    EditTimeResponse timeResponse = (EditTimeResponse)serializer.Deserialize(reader);
+                    if (timeResponse.Status == "success")
                         return true;
                     else
                         return false;
@@ -1319,8 +1319,8 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                     XmlSerializer serializer = new XmlSerializer(typeof(EditTimeResponse));
                     using (StringReader reader = new StringReader(strDes))
                     {
-                        EditTimeResponse test = (EditTimeResponse)serializer.Deserialize(reader);
-                        if (test.Status == "success")
+                        EditTimeResponse timeResponse = (EditTimeResponse)serializer.Deserialize(reader);
+                        if (timeResponse.Status == "success")
                             return true;
                     }
                 }
@@ -1448,10 +1448,10 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                 {
                     Guid guid;
                     Guid.TryParse(av.Attribute("id").Value, out guid);
-                    string A0 = guid.ToString();
-                    string[] textSplits = A0.Split('-');
-                    int test = Convert.ToInt32(textSplits[0], 16) - 1;
-                    ch = (ushort)test;
+                    string guidText = guid.ToString();
+                    string[] textSplits = guidText.Split('-');
+                    int channelIndex = Convert.ToInt32(textSplits[0], 16) - 1;
+                    ch = (ushort)channelIndex;
 
 
                     ListStreamsNames.Add((string)av.Descendants("name").FirstOrDefault());
@@ -1617,10 +1617,10 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
                     {
                         Guid guid;
                         Guid.TryParse(av.Attribute("id").Value, out guid);
-                        string A0 = guid.ToString();
-                        string[] textSplits = A0.Split('-');
-                        int test = Convert.ToInt32(textSplits[0], 16) - 1;
-                        ch = (ushort)test;
+                        string guidText = guid.ToString();
+                        string[] textSplits = guidText.Split('-');
+                        int channelIndex = Convert.ToInt32(textSplits[0], 16) - 1;
+                        ch = (ushort)channelIndex;
 
                         m_DeviceDetailInfo.channel[ch].guid = guid;
                         m_DeviceDetailInfo.channel[ch].guidN1K = Guid.NewGuid();
