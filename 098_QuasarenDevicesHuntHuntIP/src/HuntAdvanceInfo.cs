@@ -29,7 +29,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
     /// </summary>
     public override AddressIP Address
     {
-      get { return ((DeviceIP)device).Address; }
+      get { return device.Address; }
       set { base.Address = value; }
     }
 
@@ -42,9 +42,9 @@ namespace Quasaren.Devices.Hunt.HuntIP
     {
       if (base.CheckDevice())
       {
-        string url = HuntDevice.MakeAddressUrl((AddressIP)Address);
+        string url = HuntDevice.MakeAddressUrl(Address);
 
-        string Descrip = HuntDevice.SendRequest(string.Format("{0}/GetMAC.cgi", url), new NetworkCredential(((DeviceIP)device).Login, ((DeviceIP)device).Password), 2000, null);
+        string Descrip = HuntDevice.SendRequest(string.Format("{0}/GetMAC.cgi", url), new NetworkCredential(device.Login, device.Password), 2000, null);
 
         if (!string.IsNullOrEmpty(Descrip))
         {
