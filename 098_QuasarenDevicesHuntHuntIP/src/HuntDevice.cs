@@ -317,9 +317,9 @@ namespace Quasaren.Devices.Hunt.HuntIP
         /// </summary>
         private void SetOutputState(int i, bool state)
         {
-            if ((DIO.Outputs.Count > i) && ((DIO)DIO.Outputs[i]).Value != state)
+            if ((DIO.Outputs.Count > i) && DIO.Outputs[i].Value != state)
             {
-                ((DIO)DIO.Outputs[i]).Value = state;
+                DIO.Outputs[i].Value = state;
                 string txt = "";
                 if (state)
                     txt = StaticTexts.text_OutputOn;
@@ -375,7 +375,7 @@ namespace Quasaren.Devices.Hunt.HuntIP
             ICamera tmp = CreateDefaultCamera();
             if (tmp is HuntCamera)
             {
-                ChannelAdd((ICameraStream)tmp);
+                ChannelAdd(tmp);
                 return true;
             }
             return false;
