@@ -325,7 +325,7 @@ namespace Quasaren.OutputManagement.AlvoLor
 
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
-            return (Image)b;
+            return b;
         }
         /// <summary>
         /// Grabs one image per camera and appends it with a target path to imageList; cameras that
