@@ -344,7 +344,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                 DeviceNode deviceNode = new DeviceNode(dev, treeGridView_devices);
                 // Devices with no DIO or with zero outputs get no row at all, so every DeviceNode
                 // in the tree has at least one OutNode child.
-                if (deviceNode!=null && dev.DIO != null && ((ArrayList)dev.DIO.Outputs).Count > 0)
+                if (deviceNode!=null && dev.DIO != null && dev.DIO.Outputs.Count > 0)
                 {
 
                     foreach (DO output in (ArrayList)dev.DIO.Outputs)
