@@ -270,7 +270,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                     // Children are matched by position. This relies on AddDeviceNode adding one
                     // OutNode per output in the same order as DIO.Outputs, so child index i
                     // belongs to Outputs[i].
-                    foreach (DO output in ((IDIOControl)node.Device).DIO.Outputs)
+                    foreach (DO output in node.Device.DIO.Outputs)
                     {
                         OutNode outNode = (node.Nodes[index] as OutNode);
 
@@ -363,12 +363,12 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                 {
                     // Devices whose DIO is null or have no outputs are never added to the tree.
                     // They cannot be ticked and never appear in saved output lists.
-                    if (((IDIOControl)dev).DIO != null)
+                    if (dev.DIO != null)
                     {
                         //Jeżeli posiada wyjścia
-                        if (((IDIOControl)dev).DIO.Outputs.Count > 0)
+                        if (dev.DIO.Outputs.Count > 0)
                         {
-                            foreach (Quasaren.Common.Base.DIO.DO output in ((IDIOControl)dev).DIO.Outputs)
+                            foreach (Quasaren.Common.Base.DIO.DO output in dev.DIO.Outputs)
                             {
                                 OutNode outNode = new OutNode(output, this.treeGridView_devices);
 
@@ -650,7 +650,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                 // The device is passed to it as IDeviceIP.
                 this.device = device_in;
 
-                ((TreeGridNodeQuasaren)this).CellName.Value += Quasaren.Devices.DeviceIP.GetFormattedAddress(device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP); ;
+                this.CellName.Value += Quasaren.Devices.DeviceIP.GetFormattedAddress(device as Quasaren.Common.Interfaces.Devices.IP.IDeviceIP); ;
             }
 
             /// <summary>
