@@ -243,7 +243,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
 				CameraNode cameraNode = treeGridView_devices.Rows[rowIndex] as CameraNode;
 				if (cameraNode != null)
 				{
-					INodeCheck camNode = cameraNode as INodeCheck;
+					INodeCheck camNode = cameraNode;
 					if (camNode != null)
 					{
 						AddRemoveCameraFromList(camNode.QuasarenId, value, camNode);
