@@ -184,7 +184,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
 
                     if (dev != null)
                     {
-                        TreeGridNodeIOList ions = new TreeGridNodeIOList((IDIOControl)dev, this.treeGridView1);
+                        TreeGridNodeIOList ions = new TreeGridNodeIOList(dev, this.treeGridView1);
                         ions.CellName.Value = "I/O";
                         ions.UpdateNodeImage();
                         ions.UpdateStateImages();
