@@ -300,7 +300,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                             // A central's owner is added before the central, so the parent signal
                             // always precedes its child in the block.
                             var central = (IDeviceCentral)quasarenObject;
-                            CreateInputSignal(inputBlock, (IQuasarenObject)central.Owner);
+                            CreateInputSignal(inputBlock, central.Owner);
                             CreateInputSignal(inputBlock, (IQuasarenObject)central);
                         }
                         else
@@ -379,7 +379,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                         if (quasarenObject is IDeviceCentral)
                         {
                             var central = (IDeviceCentral)quasarenObject;
-                            CreateInputSignal(inputBlock, (IQuasarenObject)central.Owner);
+                            CreateInputSignal(inputBlock, central.Owner);
                             // The owner is cast to IDeviceSystem here. The first branch uses it
                             // only as an IQuasarenObject.
                             foreach (IDeviceCentral o in ((IDeviceSystem)central.Owner).CentralList)
@@ -743,7 +743,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                 {
                     treeGridView_signals.Nodes.Add(n);
                 }
-                AddSubNodes(_signal.KeyList, (TreeGridNode)n);
+                AddSubNodes(_signal.KeyList, n);
             }
             return n;
         }
