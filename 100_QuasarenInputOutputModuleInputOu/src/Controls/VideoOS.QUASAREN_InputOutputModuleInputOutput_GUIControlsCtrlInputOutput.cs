@@ -219,54 +219,54 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls
                     {
                         if (inputBlock.InputActionList[i].RefElement is IPosEngineList)
                         {
-                            newSystemSourceNode = AddPosNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddPosNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IPosEngine)
                         {
-                            newSystemSourceNode = AddPosEngineNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddPosEngineNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IRecorderInfo && inputBlock.InputActionList[i].RefElement is InputOutputEngine.ActionRecordInfo)
                         {
-                            newSystemSourceNode = AddRecordInfoStatusNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddRecordInfoStatusNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IActionCounterNodeEngine)
                         {
-                            newSystemSourceNode = AddCounterEventNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddCounterEventNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IStreamSupervisorsNodeEngine)
                         {
-                            newSystemSourceNode = AddStreamSupervisorEventNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddStreamSupervisorEventNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is ISleeper)
                         {
-                            newSystemSourceNode = AddSleeperEventNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddSleeperEventNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IRecordingsEvents)
                         {
-                            newSystemSourceNode = AddRecordingsEventsNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddRecordingsEventsNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IQuasarenRoot)
                         {
-                            newSystemSourceNode = AddSystemEventNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddSystemEventNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IDeviceSystem)
                         {
-                            newSystemSourceNode = AddDeviceNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddDeviceNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IDeviceCentral)
                         {
                             // Device centrals and cameras (line 260) are attached under the
                             // current parent without replacing it, so consecutive children of one
                             // system share that parent.
-                            AddDeviceNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], newSystemSourceNode);
+                            AddDeviceNode(inputBlock.InputActionList[i], newSystemSourceNode);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is IDevice)
                         {
-                            newSystemSourceNode = AddDeviceNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], null);
+                            newSystemSourceNode = AddDeviceNode(inputBlock.InputActionList[i], null);
                         }
                         else if (inputBlock.InputActionList[i].RefElement is ICamera)
                         {
-                            AddCameraNode((InputOutputEngine.InputsSignal)inputBlock.InputActionList[i], newSystemSourceNode);
+                            AddCameraNode(inputBlock.InputActionList[i], newSystemSourceNode);
                         }
                     }
                     // Restores the previous selection only when the stored index still points
