@@ -123,7 +123,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
             get
             {
                 // Returns null if the camera does not implement IQuasarenObject.
-                return camera as IQuasarenObject;
+                return camera;
             }
         }
     }
