@@ -33,7 +33,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
                 {
                     if (baseRef.RefElement != null)
                     {
-                        name = (baseRef.RefElement as IInputOutputBaseElement).NameElement;
+                        name = baseRef.RefElement.NameElement;
                         Cells[1].Value = name;
                     }
                     Cells[2].Value = baseRef.Enabled;
@@ -45,7 +45,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
             : base(_owner)
         {
             baseRef = new MaskElementInputElementList(_inputsElement);
-            name = (baseRef.RefElement as IInputOutputBaseElement).NameElement;
+            name = baseRef.RefElement.NameElement;
             owner = _owner;
             Cells[1].Value = name;
             // Check reads the freshly created mask, so the cell shows its initial enabled state.
@@ -58,7 +58,7 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
             baseRef = _baseRef;
 
             if (baseRef != null && baseRef.RefElement != null)
-                name = (baseRef.RefElement as IInputOutputBaseElement).NameElement;
+                name = baseRef.RefElement.NameElement;
 
             owner = _owner;
             Cells[1].Value = name;
@@ -72,14 +72,14 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Nodes
             baseRef = _baseRef;
 
             if (baseRef != null && baseRef.RefElement != null)
-                name = (baseRef.RefElement as IInputOutputBaseElement).NameElement;
+                name = baseRef.RefElement.NameElement;
 
             // A given input list overrides the name taken from the mask; the temporary mask is
             // kept only when no mask was given.
             if (_inputsElement != null)
             {
                 var tmp = new MaskElementInputElementList(_inputsElement);
-                name = (tmp.RefElement as IInputOutputBaseElement).NameElement;
+                name = tmp.RefElement.NameElement;
                 if (baseRef == null)
                     baseRef = tmp;
             }
