@@ -225,7 +225,7 @@ namespace Quasaren.InputOutputCommon.Controls
             var counters = ((ActionCountersEngine)Root.CountersEngine).Counters;
             // Compares the engine's stored list with the working copy to decide whether there are
             // unsaved changes.
-            return ObjectComparer.CurrentListIsDifferentThenOrginal((IList)counters.List, (IList)currentList.List);
+            return ObjectComparer.CurrentListIsDifferentThenOrginal(counters.List, (IList)currentList.List);
         }
         protected override void SaveChanges()
         {
