@@ -795,7 +795,7 @@ namespace Quasaren.RecordExport.RecordExport_Engine
             if (virtualCamera != null)
             {
                 virtualCamera.CurrentUser = CurrentUser;
-                ((IPlayable)virtualCamera).PlayableFillDay(this.ExportFrom, false);
+                virtualCamera.PlayableFillDay(this.ExportFrom, false);
                 DateTime nextRecord = virtualCamera.GetNextRecord(this.ExportFrom);
                 if (nextRecord != DateTime.MinValue && nextRecord != DateTime.MaxValue)
                 {
@@ -1354,7 +1354,7 @@ namespace Quasaren.RecordExport.RecordExport_Engine
         {
             get
             {
-                if (virtualCamera != null) return ((IPlayable)virtualCamera).ErrorMessage;
+                if (virtualCamera != null) return virtualCamera.ErrorMessage;
                 return "";
             }
         }
@@ -1564,7 +1564,7 @@ namespace Quasaren.RecordExport.RecordExport_Engine
             get 
             {
                 if (string.IsNullOrEmpty(fileName))
-                    return ((Quasaren.Vss.Interfaces.IIdentity)((ICameraStream)VirtualCamera.BaseCamera).Device).Name + "_" + VirtualCamera?.ToString();
+                    return VirtualCamera.BaseCamera.Device.Name + "_" + VirtualCamera?.ToString();
                 return fileName;
             } 
             set { fileName = value; }
