@@ -475,7 +475,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                     try
                     {
                         count.CommandText = query;
-                        FbDataReader reader = (FbDataReader)count.ExecuteReader();
+                        FbDataReader reader = count.ExecuteReader();
                         if (reader.Read())
                             countDev = countDev + reader.GetInt32(0);
                     }
@@ -524,7 +524,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
                     try
                     {
                         count.CommandText = query;
-                        FbDataReader reader = (FbDataReader)count.ExecuteReader();
+                        FbDataReader reader = count.ExecuteReader();
                         if (reader.Read())
                             countApp = countApp + reader.GetInt32(0);
                     }
@@ -638,7 +638,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             using (var command = Dbcon.CreateCommand())
             {
                 command.CommandText = quest;
-                FbDataReader reader = (FbDataReader)command.ExecuteReader();
+                FbDataReader reader = command.ExecuteReader();
                 if (reader.Read())
                     tmp.ID = Convert.ToInt32(reader[0]) + 1;
             }
@@ -1150,7 +1150,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             using (var command = Dbcon.CreateCommand())
             {
                 command.CommandText = quest;
-                FbDataReader reader = (FbDataReader)command.ExecuteReader();
+                FbDataReader reader = command.ExecuteReader();
                 if (reader.Read())
                 {
                     try
@@ -1237,7 +1237,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             using (var command = Dbcon.CreateCommand())
             {
                 command.CommandText = quest;
-                FbDataReader reader = (FbDataReader)command.ExecuteReader();
+                FbDataReader reader = command.ExecuteReader();
                 if (reader.Read())
                     flag = true;
             }
@@ -1331,7 +1331,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             using (var command = Dbcon.CreateCommand())
             {
                 command.CommandText = quest;
-                FbDataReader reader = (FbDataReader)command.ExecuteReader();
+                FbDataReader reader = command.ExecuteReader();
                 if (reader.Read())
                     Flag = Convert.ToInt32(reader[0]);
             }
@@ -1365,7 +1365,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             using (var command = Dbcon.CreateCommand())
             {
                 command.CommandText = quest;
-                FbDataReader reader = (FbDataReader)command.ExecuteReader();
+                FbDataReader reader = command.ExecuteReader();
                 if (reader.Read())
                     flag = true;
             }
@@ -1413,7 +1413,7 @@ namespace Quasaren.LogSystem.LogSystem_Engine
             using (var command = Dbcon.CreateCommand())
             {
                 command.CommandText = quest;
-                FbDataReader reader = (FbDataReader)command.ExecuteReader();
+                FbDataReader reader = command.ExecuteReader();
                 if (reader.Read())
                     flag = true;
             }
