@@ -154,7 +154,7 @@ namespace Quasaren.Forms.FileDialog.Controls
         public static readonly DependencyProperty FilterIndexProperty =
             DependencyProperty.Register("FilterIndex", 
                 typeof(int), typeof(FilterFileType),
-                    new FrameworkPropertyMetadata((int)-1,
+                    new FrameworkPropertyMetadata(-1,
                         new PropertyChangedCallback(OnFilterIndexChanged)));
 
         public int FilterIndex
