@@ -914,7 +914,7 @@ namespace Quasaren.Forms.FileDialog.Controls
                 TreeItem item = treeView.SelectedItem as TreeItem;
                 // The menu is suppressed unless the mouse is over the selected item. A right-click
                 // does not change the selection.
-                if (item == null || !((TreeViewItem)item).IsMouseOver)
+                if (item == null || !item.IsMouseOver)
                 {
                     e.Handled = true;
                     return;
