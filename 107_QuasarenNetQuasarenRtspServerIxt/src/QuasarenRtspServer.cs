@@ -37,7 +37,7 @@ namespace Quasaren.Net.QuasarenRtspServer.IxtaRo {
 			}
 			LoadConfig();
 			// Reads the config only after LoadConfig, so AutoRun reflects the saved settings.
-			if (((ServerConfigure)Configure).AutoRun) {
+			if (Configure.AutoRun) {
 				Open();
 			} else {
 				if (cmd is not null) {
