@@ -339,8 +339,8 @@ namespace Quasaren.Common.Base.DIO
             this.dev = dev;
             if (cloneRef)
             {
-                inputs = ((IDIOControl)dev).DIO.Inputs;
-                outputs = ((IDIOControl)dev).DIO.Outputs;
+                inputs = dev.DIO.Inputs;
+                outputs = dev.DIO.Outputs;
             }
             else
             {
@@ -413,7 +413,7 @@ namespace Quasaren.Common.Base.DIO
         public void UpdateOutputs()
         {
             for (int i = 0; i < Outputs.Count; i++)
-                ((DIO)Outputs[i]).ValueUpdate_Timeout();
+                Outputs[i].ValueUpdate_Timeout();
         }
 
     }//class DInOut
@@ -512,9 +512,9 @@ namespace Quasaren.Common.Base.DIO
             var devs = Root.BaseQuasarenRoot?.Devices?.Devices;
             List<string> list = new();
             if (IOType == DIOType.Input)
-                list = devs.SelectMany(d => ((IDIOControl)d).DIO?.Inputs?.Cast<DIO>()?.Where(i => i != this)?.Select(ii => ii.Path)).ToList();
+                list = devs.SelectMany(d => d.DIO?.Inputs?.Cast<DIO>()?.Where(i => i != this)?.Select(ii => ii.Path)).ToList();
             else
-                list = devs.SelectMany(d => ((IDIOControl)d).DIO?.Outputs?.Cast<DIO>()?.Where(i => i != this)?.Select(ii => ii.Path)).ToList();
+                list = devs.SelectMany(d => d.DIO?.Outputs?.Cast<DIO>()?.Where(i => i != this)?.Select(ii => ii.Path)).ToList();
             return list?.Contains(path) ?? false;
         }
     }
@@ -529,7 +529,7 @@ namespace Quasaren.Common.Base.DIO
         /// <summary>
         /// quasarenDevice is cast to IDevice, which throws if it does not implement it.
         /// </summary>
-        public RemoteDI(IQuasarenDevice quasarenDevice, int p) : base((IDevice)quasarenDevice, p)
+        public RemoteDI(IQuasarenDevice quasarenDevice, int p) : base(quasarenDevice, p)
         {
         }
 
@@ -545,7 +545,7 @@ namespace Quasaren.Common.Base.DIO
         {
         }
 
-        public RemoteDO(IQuasarenDevice quasarenDevice, int p) : base((IDevice)quasarenDevice, p)
+        public RemoteDO(IQuasarenDevice quasarenDevice, int p) : base(quasarenDevice, p)
         {
         }
 
