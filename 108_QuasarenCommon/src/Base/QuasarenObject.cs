@@ -79,7 +79,7 @@ namespace Quasaren.Common.Base
         /// <summary>
         /// Assigns an ID here only when Init has not already done so.
         /// </summary>
-        public QuasarenObject() : this((QuasarenObject)null)
+        public QuasarenObject() : this(null)
         {
             if (this._id < 1000)
                 this._id = QuasarenObject.GetNextQuasarenId();
