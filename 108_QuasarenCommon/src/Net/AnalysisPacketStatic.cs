@@ -582,7 +582,7 @@ namespace Quasaren.Common.Net
                 // The entry always gets the start text appended, because it is written only when a
                 // detection begins.
                 if (Root.AdditionalLog != null)
-                    Root.AdditionalLog.AddLog(Date.ToShortDateString(), Date.ToLongTimeString(), msg + " " + StaticTexts.text_LogStart, cam.Name, (cam.Device as IIdentity).Name, adrr);
+                    Root.AdditionalLog.AddLog(Date.ToShortDateString(), Date.ToLongTimeString(), msg + " " + StaticTexts.text_LogStart, cam.Name, cam.Device.Name, adrr);
             }
         }
         #endregion
