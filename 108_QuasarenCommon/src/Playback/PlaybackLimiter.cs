@@ -41,7 +41,7 @@ namespace Quasaren.Common.Playback
                 if (_readers.IndexOf(reader) > -1) return true;
 
                 int factor = 1;
-                if (!((ICameraStream)reader.ChannelLive).IsDivisionStream)
+                if (!reader.ChannelLive.IsDivisionStream)
                     factor = _mainStreamFactor;
                 {
                     // Full-quality streams cost _mainStreamFactor units, reduced ones cost 1; with
@@ -63,7 +63,7 @@ namespace Quasaren.Common.Playback
             lock (this)
             {
                 int factor = 1;
-                if (!((ICameraStream)reader.ChannelLive).IsDivisionStream)
+                if (!reader.ChannelLive.IsDivisionStream)
                     factor = _mainStreamFactor;
                     
                 // The weight is subtracted only if the reader was actually listed, so releasing
