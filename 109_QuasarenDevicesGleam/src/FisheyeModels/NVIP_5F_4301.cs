@@ -16,7 +16,7 @@ namespace Quasaren.Devices.Gleam.FisheyeModels
         /// <summary>
         /// The cast on null picks the base constructor overload that takes an QuasarenObject owner.
         /// </summary>
-        public NVIP_5F_4301() : base((QuasarenObject)null, 2)
+        public NVIP_5F_4301() : base(null, 2)
         {
             Type = DeviceType.NVIP_5F_4301;
             Name = DeviceTypeSupported.Dictionary[Type];
