@@ -489,7 +489,7 @@ namespace Quasaren.Devices.Gleam
 			ICamera cam = CreateDefaultCamera();
             if (cam is GleamCamera)
             {
-                this.ChannelAdd((ICameraStream)cam); return true;
+                this.ChannelAdd(cam); return true;
             }
             return false;
         }
