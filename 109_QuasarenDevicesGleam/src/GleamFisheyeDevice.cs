@@ -50,7 +50,7 @@ namespace Quasaren.Devices.Gleam
         /// </summary>
         protected override ICamera CreateDefaultCamera()
         {
-            return new GleamFisheyeCamera((IDeviceVideo)this, Count);
+            return new GleamFisheyeCamera(this, Count);
         }
 
         #endregion
