@@ -328,7 +328,7 @@ namespace Quasaren.Map.Maps.Controls
                     {
                         // The hard cast throws if the camera is not an ICameraStream; the caller
                         // swallows that exception.
-                        if (BaseQuasarenRoot.UserManager.CurrentGroup.IsAuthorizedCamera((ICameraStream)cameraEle.Camera))
+                        if (BaseQuasarenRoot.UserManager.CurrentGroup.IsAuthorizedCamera(cameraEle.Camera))
                         {
                             ICamera cam = cameraEle.Camera;
                             IPictureSource cameraIpicture = cam as IPictureSource;
@@ -443,7 +443,7 @@ namespace Quasaren.Map.Maps.Controls
                 foreach (var item in element.CalsavexElements)
                     if (item is CameraElement)
                     {
-                        CameraElement element = (CameraElement)item as CameraElement;
+                        CameraElement element = (CameraElement)item;
                         // When several elements show the same camera, the last one in the list
                         // wins.
                         if (element.Camera != null && element.Camera == cam)
