@@ -49,8 +49,8 @@ namespace Quasaren.Map.Maps.Elements
                 quasarenDevice = value;
                 if (quasarenDevice != null)
                 {
-                    Visible = BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.IsAuthorizedDevice((IVssDevice)quasarenDevice);
-                    path = ((IDeviceIP)quasarenDevice).Address.GetAddress();
+                    Visible = BaseQuasarenRoot.CurrentLogin.User.OwnerGroup.IsAuthorizedDevice(quasarenDevice);
+                    path = quasarenDevice.Address.GetAddress();
                 }
 
             }
@@ -147,7 +147,7 @@ namespace Quasaren.Map.Maps.Elements
         {
             if (QuasarenDevice != null)
             {
-                if (!((IDeviceIP)QuasarenDevice).IsConnected)
+                if (!QuasarenDevice.IsConnected)
                 {
                     if (imgCamNotConnected != null)
                         IconBackGround = imgCamNotConnected;
