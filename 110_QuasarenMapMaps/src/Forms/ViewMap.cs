@@ -132,7 +132,7 @@ namespace Quasaren.Map.Maps.Forms
                 using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     Serializer xs = new Serializer(Seldelor.Utilities.Serializers.SerializationMethod.Xml);
-                    MapConfig mapC = (MapConfig)xs.Deserialize<MapConfig>(fs, false);
+                    MapConfig mapC = xs.Deserialize<MapConfig>(fs, false);
                     viewMapControl.CurrentRoot = mapC.Levels;
                 }
 
