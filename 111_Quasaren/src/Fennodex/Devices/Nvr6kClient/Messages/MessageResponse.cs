@@ -204,14 +204,14 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Messages
         }
         public bool ReadFromBuffer(byte[] buffer)
         {
-            header = (ECMS_PACKCMD)Utils.ByteArrayToStruct<ECMS_PACKCMD>(buffer, 0);
+            header = Utils.ByteArrayToStruct<ECMS_PACKCMD>(buffer, 0);
             if (header.byExtendInfo == 1)
             {
-                extend = (ECMS_PACKCMD_EXTEND)Utils.ByteArrayToStruct<ECMS_PACKCMD_EXTEND>(buffer, Marshal.SizeOf(header));
+                extend = Utils.ByteArrayToStruct<ECMS_PACKCMD_EXTEND>(buffer, Marshal.SizeOf(header));
             }
             else if (header.byExtendInfo == 2)
             {
-                extendTask = (ECMS_PACKCMD_EXTEND_TASK)Utils.ByteArrayToStruct<ECMS_PACKCMD_EXTEND_TASK>(buffer, Marshal.SizeOf(header));
+                extendTask = Utils.ByteArrayToStruct<ECMS_PACKCMD_EXTEND_TASK>(buffer, Marshal.SizeOf(header));
             }
             int available = Math.Max(0, buffer.Length - HeadersSize);
             long declaredLength = header.dwDataLen;
