@@ -415,7 +415,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 			// Priority is X, then Y, then Z, so only one single-axis move is chosen per call.
 			if (x != 0) // camera is just moving left or right
 			{
-				this.ptzX = (int) x;
+				this.ptzX = x;
 				speed = CalculateSpeed(x);
 				if (ptzX < 0)
 					return ECMS_PTZ_MOVE.ECMS_PTZ_MOVE_LEFT;
@@ -425,7 +425,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 			else if (y != 0)
 			{
 				// camera is just moving up or down
-				this.ptzY = (int) y;
+				this.ptzY = y;
 				speed = CalculateSpeed(y);
 				if (ptzY < 0)
 					return ECMS_PTZ_MOVE.ECMS_PTZ_MOVE_BOTTOM;
@@ -435,7 +435,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 			else if (z != 0)
 			{
 				// camera is just moving forward or backwards
-				this.ptzZ = (int) z;
+				this.ptzZ = z;
 				speed = CalculateSpeed(z);
 				if (ptzZ < 0)
 					return ECMS_PTZ_MOVE.ECMS_PTZ_MOVE_ZOOMOUT;
