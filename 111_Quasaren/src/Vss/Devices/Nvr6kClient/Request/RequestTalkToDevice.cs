@@ -77,7 +77,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Request
             pHead.dataLen = 468u;
             pPackCmd.cmdProtocolVer = ECMS_NET_PROTOCOL_VER;
             // Bit 0 (value 1) marks that a plain ECMS_PACKCMD_EXTEND follows, with no task block.
-            pPackCmd.byExtendInfo = (byte)(1);
+            pPackCmd.byExtendInfo = 1;
             // Audio frames ask for no reply and carry command ID 0.
             pPackCmd.byHasReply = 0;
             pPackCmd.dwCmdType = 196609u;
