@@ -713,7 +713,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Controls
 						break;
 				}
 
-				int imgY = cellBounds.Y + (int)(Size.Height - img.Height);
+				int imgY = cellBounds.Y + (Size.Height - img.Height);
 				graphics.DrawImageUnscaled(img, (int)currentTimeHorizontalBarPosition, imgY);
 			}
 		}
