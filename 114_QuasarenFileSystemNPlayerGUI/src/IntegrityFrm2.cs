@@ -52,7 +52,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI
 
             // Each dialog gets a fresh id, so the Stop call on close ends only this dialog's job.
             _jobId = Guid.NewGuid();
-            _integrityJobManager.NewJob(_jobId, Nodes.Select(n => (ICamera)n.Camera.BaseCamera).ToList(), startExportStamp, stopExportStamp, UpdateProgress, true);
+            _integrityJobManager.NewJob(_jobId, Nodes.Select(n => n.Camera.BaseCamera).ToList(), startExportStamp, stopExportStamp, UpdateProgress, true);
         }
 
         /// <summary>
