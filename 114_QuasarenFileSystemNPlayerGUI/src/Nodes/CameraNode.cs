@@ -43,7 +43,7 @@ namespace Quasaren.FileSystem.NPlayer_GUI.Nodes
       this.player = player;
       camera = _camera;
       ownerTreeGrid = owner;
-      Cells[0].Value = ((IIdentity)camera.BaseCamera).Name;
+      Cells[0].Value = camera.BaseCamera.Name;
       playerCell = new PlayerCell(this, camera, _timeSharing, _selectedStamp);
       playerCell.FormParent = _formParent;
       formParent = _formParent;      
