@@ -893,7 +893,7 @@ namespace Quasaren.Devices.OnvifDevice
         /// </summary>
         protected DataFrame OnvifCreateEventFrame(EventStream es)
         {
-            foreach (var node in (object[])es.Items)
+            foreach (var node in es.Items)
             {
                 var msg = node as NotificationMessageHolderType;
                 if (msg != null)
@@ -947,11 +947,11 @@ namespace Quasaren.Devices.OnvifDevice
                         // The frame is dropped when the known input state already equals the new
                         // value, so repeats produce no event. The input is looked up at ChannelId,
                         // the same index its state is set through.
-                        if (this.Device.DIO != null && ((ArrayList)this.Device.DIO.Inputs).Count > 0)
+                        if (this.Device.DIO != null && this.Device.DIO.Inputs.Count > 0)
                         {
-                            if (i > 0 && i <= ((ArrayList)this.Device.DIO.Inputs).Count)
+                            if (i > 0 && i <= this.Device.DIO.Inputs.Count)
                             {
-                                if (((Common.Base.DIO.DIO)this.Device.DIO.Inputs[i - 1]).Value != digitalInputChanged)
+                                if (this.Device.DIO.Inputs[i - 1].Value != digitalInputChanged)
                                 {
                                     this.SetInputState(generalHeaderFrame.ChannelId, digitalInputChanged);
                                 }
