@@ -43,7 +43,7 @@ namespace Quasaren.Devices.OnvifDevice
         {
             // Cameras.Count is the index of the new camera, so channels are numbered from zero in
             // creation order.
-            return new OnvifCameraFisheye(this as IDeviceIP, Cameras.Count);
+            return new OnvifCameraFisheye(this, Cameras.Count);
         }
     }
 }
