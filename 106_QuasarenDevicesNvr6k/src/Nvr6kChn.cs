@@ -544,16 +544,14 @@ namespace Quasaren.Devices.Nvr6k
     {
       HeadFrame source = new HeadFrameEvent();
       source.FrameType = FrameType.DigitalInput;
-      DataFrame dataFrame = new DataFrame(source, new DataEventIO().ToArray());
-      return dataFrame;
+      return new DataFrame(source, new DataEventIO().ToArray());
     }
 
     private DataFrame CreateMotionFrame()
     {
       HeadFrame source = new HeadFrameEvent();
       source.FrameType = FrameType.Motion;
-      DataFrame dataFrame = new DataFrame(source, new DataEventMotion().ToArray());
-      return dataFrame;
+      return new DataFrame(source, new DataEventMotion().ToArray());
     }
 
     private void InitializeAnalytics(AnalysisType[] AvailableType)
