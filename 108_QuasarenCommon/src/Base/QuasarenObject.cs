@@ -258,8 +258,7 @@ namespace Quasaren.Common.Base
 
         static string GetQuasarenObjectFilePath()
         {
-            string path = Path.Combine(Static.Paths.ConfigurationDirectory, ConfFileName);
-            return path;
+            return Path.Combine(Static.Paths.ConfigurationDirectory, ConfFileName);
         }
 
         /// <summary>
