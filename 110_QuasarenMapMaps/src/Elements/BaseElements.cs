@@ -781,9 +781,9 @@ namespace Quasaren.Map.Maps.Elements
             return new Point(Convert.ToInt32(x + IconWidth / 2), Convert.ToInt32(y + IconHeight / 2));
         }
 
-        private double AngleToRadius(double angl)
+        private double DegreesToRadians(double degrees)
         {
-            return angl * Math.PI / 180.0;
+            return degrees * Math.PI / 180.0;
         }
 
         public bool IsPositionInRotate(int tmp_x, int tmp_y)
@@ -795,8 +795,8 @@ namespace Quasaren.Map.Maps.Elements
             // half-size. A negative value means the point is inside that side, so all four must be
             // negative, e.g. at angle 0 a 64-wide icon takes offsets from -32 to 32 exclusive.
             double ang2 = 90 - Angle;
-            double sinAng2 = Math.Sin(AngleToRadius(ang2));
-            double cosAng2 = Math.Cos(AngleToRadius(ang2));
+            double sinAng2 = Math.Sin(DegreesToRadians(ang2));
+            double cosAng2 = Math.Cos(DegreesToRadians(ang2));
             // Integer division, so an odd size loses half a pixel.
             double offsetY = IconHeight / 2;
             double res2 = my.X * cosAng2 + my.Y * sinAng2 - offsetY;
@@ -804,24 +804,24 @@ namespace Quasaren.Map.Maps.Elements
             if (res2 < 0)
             {
                 double ang1 = 90 - Angle + 180;
-                double sinAng1 = Math.Sin(AngleToRadius(ang1));
-                double cosAng1 = Math.Cos(AngleToRadius(ang1));
+                double sinAng1 = Math.Sin(DegreesToRadians(ang1));
+                double cosAng1 = Math.Cos(DegreesToRadians(ang1));
                 double res1 = my.X * cosAng1 + my.Y * sinAng1 - offsetY;
 
                 if (res1 < 0)
                 {
 
                     double ang3 = 90 - Angle + 90;
-                    double sinAng3 = Math.Sin(AngleToRadius(ang3));
-                    double cosAng3 = Math.Cos(AngleToRadius(ang3));
+                    double sinAng3 = Math.Sin(DegreesToRadians(ang3));
+                    double cosAng3 = Math.Cos(DegreesToRadians(ang3));
                     double offsetX = IconWidth / 2;
                     double res3 = my.X * cosAng3 + my.Y * sinAng3 - offsetX;
 
                     if (res3 < 0)
                     {
                         double ang4 = 90 - Angle + 90 + 180;
-                        double sinAng4 = Math.Sin(AngleToRadius(ang4));
-                        double cosAng4 = Math.Cos(AngleToRadius(ang4));
+                        double sinAng4 = Math.Sin(DegreesToRadians(ang4));
+                        double cosAng4 = Math.Cos(DegreesToRadians(ang4));
                         double res4 = my.X * cosAng4 + my.Y * sinAng4 - offsetX;
 
                         if (res4 < 0)
