@@ -172,13 +172,13 @@ namespace Quasaren.Controller
 				}
 				else if (ValueFromDevice < zeroValue)
 				{
-					return (int) ((-1*factor)*Math.Abs(zeroValue - ValueFromDevice)/mnoznik);
+					return ((-1*factor)*Math.Abs(zeroValue - ValueFromDevice)/mnoznik);
 				}
 				// jeszcze tylko jedna opcja 
 				// wiec else
 				else
 				{
-					return (int) (((factor)*Math.Abs(zeroValue - ValueFromDevice))/mnoznik);
+					return (((factor)*Math.Abs(zeroValue - ValueFromDevice))/mnoznik);
 				}
 			}
 		}
