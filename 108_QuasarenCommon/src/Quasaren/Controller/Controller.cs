@@ -456,11 +456,11 @@ namespace Quasaren.Controller
 			int num = 0;
 			// Each digit is refilled with 0 as it is read, so the buffer stays three long and
 			// resets after the read. Example: digits 1, 2, 3 give 123.
-			num += 100*(int) (decimal) bufferNum.Dequeue();
+			num += 100*(int) bufferNum.Dequeue();
 			bufferNum.Enqueue(0);
-			num += 10*(int) (decimal) bufferNum.Dequeue();
+			num += 10*(int) bufferNum.Dequeue();
 			bufferNum.Enqueue(0);
-			num += (int) (decimal) bufferNum.Dequeue();
+			num += (int) bufferNum.Dequeue();
 			bufferNum.Enqueue(0);
 			return num;
 		}
