@@ -261,17 +261,17 @@ namespace Quasaren.InputOutputModule.InputOutput_GUI.Controls.Config
                         // Ticking a device sets Check on the device node first, then syncs each of
                         // its cameras with the list. The continue skips the single-camera path for
                         // the device row itself.
-                        DeviceNode _iNodeCheck = node as DeviceNode;
-                        if (_iNodeCheck != null)
+                        DeviceNode deviceNode = node as DeviceNode;
+                        if (deviceNode != null)
                         {
-                            _iNodeCheck.Clicked = true;
-                            _iNodeCheck.Check = !(bool)treeGridView_devices.Rows[e.RowIndex].Cells[0].Value;
-                            foreach (TreeGridNode cam in _iNodeCheck.Nodes)
+                            deviceNode.Clicked = true;
+                            deviceNode.Check = !(bool)treeGridView_devices.Rows[e.RowIndex].Cells[0].Value;
+                            foreach (TreeGridNode cam in deviceNode.Nodes)
                             {
-                                INodeCheck ssr = cam as CameraNode;
-                                if (ssr != null)
+                                INodeCheck cameraNode = cam as CameraNode;
+                                if (cameraNode != null)
                                 {
-                                    AddRemoveFromCameraPTZList(ssr);
+                                    AddRemoveFromCameraPTZList(cameraNode);
                                 }
                             }
                             continue;
