@@ -131,8 +131,7 @@ namespace Quasaren.Devices
                     Stats.TimestampLastTamper = DateTime.MinValue;
                 // Sabotage counts as active for 2 seconds after the last tamper. A tamper at
                 // 10:00:00 reads true up to 10:00:02 and false after that.
-                bool ret = ( Stats.TimestampLastTamper.AddSeconds(2) < now ) ? false : true ;
-                return ret;
+                return ( Stats.TimestampLastTamper.AddSeconds(2) < now ) ? false : true ;
             }
         }
 
@@ -166,8 +165,7 @@ namespace Quasaren.Devices
         public new DeviceStats Stats
 		{
             get {
-                DeviceStats st = base.Stats as DeviceStats;
-                return st;
+                return base.Stats as DeviceStats;
             }
         }
 
