@@ -171,8 +171,7 @@ namespace Quasaren.Devices.VirtualCamera
         {
             get
             {
-                Group group = CurrentUser != null ? CurrentUser.OwnerGroup : Root.BaseQuasarenRoot?.UserManager?.CurrentGroup;
-                return group;
+                return CurrentUser != null ? CurrentUser.OwnerGroup : Root.BaseQuasarenRoot?.UserManager?.CurrentGroup;
             }
         }
 
