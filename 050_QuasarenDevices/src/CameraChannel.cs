@@ -971,8 +971,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
         // Counts as watched for 2 s after the last set to true, so viewers must keep setting it.
         get
         {
-            var isTimeout = !Time.IsTimeout(2, Stats.TimestampWatching);
-            return isTimeout;
+            return !Time.IsTimeout(2, Stats.TimestampWatching);
         }
         set
         {
@@ -3972,8 +3971,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
     {
         get
         {
-            IInput_DirectoryNotExist inp = record as IInput_DirectoryNotExist;
-            return inp;
+            return record as IInput_DirectoryNotExist;
         }
     }
 
@@ -3981,8 +3979,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
     {
         get
         {
-            IInput_DirectoryChangeSize inp = record as IInput_DirectoryChangeSize;
-            return inp;
+            return record as IInput_DirectoryChangeSize;
         }
     }
 
