@@ -74,8 +74,7 @@ namespace Quasaren.Net.WWWFunctionServer
 
       protected override ServerConfigure GetDefaultConfig()
       {
-        WWWFunctionServerConfigure config = new WWWFunctionServerConfigure();
-        return config;
+        return new WWWFunctionServerConfigure();
       }
 
       #region IHttpServer
