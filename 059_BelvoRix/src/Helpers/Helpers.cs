@@ -142,8 +142,7 @@ namespace BelvoRix.Helpers
         /// </summary>
         public static System.Collections.Generic.List<int> UlongToChannels(long x)
         {
-            System.Collections.Generic.List<int> ret = new System.Collections.Generic.List<int>();
-            return ret;
+            return new System.Collections.Generic.List<int>();
         }
 
         public static bool UlongIsTrue(ulong x) => x != 0;
