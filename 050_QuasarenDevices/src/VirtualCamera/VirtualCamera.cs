@@ -2497,9 +2497,6 @@ namespace Quasaren.Devices.VirtualCamera
         /// </summary>
         public DateTime GetNextRecord(DateTime time)
         {
-            int t1 = time.Hour;
-            int t2 = time.Minute;
-            int t3 = time.Second;
             Day day = CurrentDay;
             if (day != null && time.ClipToDay() == day.DayStamp)
             {
@@ -2557,10 +2554,6 @@ namespace Quasaren.Devices.VirtualCamera
         /// </summary>
         public DateTime GetPrevRecord(DateTime time)
         {
-            int t1 = time.Hour;
-            int t2 = time.Minute;
-            int t3 = time.Second;
-
             Day day = CurrentDay;
             if (day != null && time.ClipToDay() == day.DayStamp)
             {
