@@ -404,16 +404,16 @@ namespace Quasaren.Net.WWWFunctionServer
 
     private void ParseGetString(string par,StreamWriter sw)
     {
-      string[] a=par.Split(' ');
+      string[] requestParts=par.Split(' ');
 
-      if (a.Length <= 1)
+      if (requestParts.Length <= 1)
         return;
 
-      if (a[0] == "GET")
+      if (requestParts[0] == "GET")
       {
-        ParseAsk(a[1], sw);
+        ParseAsk(requestParts[1], sw);
       }
-      Console.WriteLine(a);
+      Console.WriteLine(requestParts);
     }
 
     private void Work()
@@ -428,25 +428,25 @@ namespace Quasaren.Net.WWWFunctionServer
 
         StreamWriter sw = new StreamWriter(ns);
 
-        string a = "";
+        string line = "";
         do
         {
           if (!work)
             break;
-          a = sr.ReadLine();
+          line = sr.ReadLine();
 
-          if (a == null)
+          if (line == null)
             break;
 
-          if (a.Contains("GET"))
+          if (line.Contains("GET"))
           {
-            ParseGetString(a, sw);
+            ParseGetString(line, sw);
           }
 
 
-        } while (a != "");
+        } while (line != "");
 
-        Console.WriteLine(a);
+        Console.WriteLine(line);
 
         sr.Close();
         sr.Dispose();
