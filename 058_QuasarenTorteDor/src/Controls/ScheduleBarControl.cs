@@ -151,19 +151,19 @@ namespace Quasaren.TorteDor.Controls
         public void DrawScheduleBar(int elementCount)
         {
             // The span is Width - 1 so that the last cell ends on the right border line.
-            int a = this.Width - 1;
-            int b = this.Height - 1;
+            int span = this.Width - 1;
+            int cellHeight = this.Height - 1;
             int p = Convert.ToInt32(0 / scBar.Length);
 
             for (int i = 0; i < elementCount; i++)
             {
                 scBar[i].PositionX = p;
                 scBar[i].PositionY = 0;
-                scBar[i].Height = b;
+                scBar[i].Height = cellHeight;
                 // The integer division is done last to spread the rounding across the strip: with
-                // a = 563 and 96 cells, cell 0 ends at 5 and cell 1 at 11, so widths come out as 5
+                // span = 563 and 96 cells, cell 0 ends at 5 and cell 1 at 11, so widths come out as 5
                 // or 6 and the cells never drift past the edge.
-                int nextx = Convert.ToInt32(a * (i + 1)/ scBar.Length);
+                int nextx = Convert.ToInt32(span * (i + 1)/ scBar.Length);
                 scBar[i].Width = nextx - p;
 
                 // Each cell starts exactly where the previous one ended, so there are neither gaps
@@ -179,7 +179,7 @@ namespace Quasaren.TorteDor.Controls
         /// <param name="e"></param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            int b = this.Height - 1;
+            int bottom = this.Height - 1;
 
             Graphics graphics = e.Graphics;
             for (int i = 0; i < scBar.Length; i++)
@@ -201,7 +201,7 @@ namespace Quasaren.TorteDor.Controls
                 scBar[i].Draw(graphics);
             }
 
-            e.Graphics.DrawRectangle(oldPen, 0, 0, this.Width, b);
+            e.Graphics.DrawRectangle(oldPen, 0, 0, this.Width, bottom);
         }
 
         /// <summary>
@@ -309,9 +309,9 @@ namespace Quasaren.TorteDor.Controls
         /// </summary>
         private int GetBarIndex(Point pt)
         {
-		    float b = this.Width - 1;
-		    float c = b / scBar.Length;
-		    int posX = (int)(pt.X/c);
+		    float span = this.Width - 1;
+		    float cellWidth = span / scBar.Length;
+		    int posX = (int)(pt.X/cellWidth);
 
             return posX;
         }
@@ -331,10 +331,10 @@ namespace Quasaren.TorteDor.Controls
         /// </summary>
         public void paintCell()
         {
-            float a = this.Width- 1;
-            float c = a / scBar.Length;
+            float span = this.Width- 1;
+            float cellWidth = span / scBar.Length;
             // Uses the point saved by the last OnMouseMove, not the current event.
-            int posX = (int)(point.X / c);
+            int posX = (int)(point.X / cellWidth);
 		
 			if (posX >= 0 && posX < elementCount) {
 
