@@ -163,8 +163,8 @@ namespace Quasaren.TorteDor.Controls
         /// </param>
         protected void DrawScheduleBar(int elementCount)
         {
-			int a = this.Width - 1;
-			int b = this.Height - 1;
+			int span = this.Width - 1;
+			int cellHeight = this.Height - 1;
 			int p = Convert.ToInt32(0 / slBar.Length);
 
 			for (int i = 0; i < elementCount && i < slBar.Length; i++)
@@ -172,8 +172,8 @@ namespace Quasaren.TorteDor.Controls
 				BarElement item = slBar[i];
 				item.PositionX = p;
 				item.PositionY = 0;
-				item.Height = b;
-				int nextx = Convert.ToInt32(a * (i + 1) / slBar.Length);
+				item.Height = cellHeight;
+				int nextx = Convert.ToInt32(span * (i + 1) / slBar.Length);
 				item.Width = nextx - p;
 
 				p = item.PositionX + item.Width;
@@ -270,10 +270,10 @@ namespace Quasaren.TorteDor.Controls
 
         private int GetPos(Point pt)
         {
-            float b = this.Width - 1;
-            float c = b / slBar.Length;
+            float span = this.Width - 1;
+            float cellWidth = span / slBar.Length;
 
-            int resultPos = (int)(pt.X / c);
+            int resultPos = (int)(pt.X / cellWidth);
 
             return resultPos;
 
