@@ -201,9 +201,9 @@ namespace Quasaren.Devices.WebDevice
       int FindPos1 = 0;
       int FindPos = 0;
 
-      int s0 = 0;
-      int s1 = 0;
-      int s2 = 0;
+      int searchStart = 0;
+      int dataEnd = 0;
+      int searchLength = 0;
       int state = 1;
       int cntFrames=0;
       int infoCnt3 = 0;
@@ -261,27 +261,27 @@ namespace Quasaren.Devices.WebDevice
                 FindBytesLen = FindBytes1.Length;
                 while (work)
                 {
-                  if (s1 > bufSize - readSize)
+                  if (dataEnd > bufSize - readSize)
                   {
-                    s2 = s1 = s0 = 0;
+                    searchLength = dataEnd = searchStart = 0;
                   }
-                  if ((allren = Var.stream.Read(Var.buffer, s1, readSize)) == 0)
+                  if ((allren = Var.stream.Read(Var.buffer, dataEnd, readSize)) == 0)
                     break;
 
-                  s1 += allren;
-                  s2 += allren;
+                  dataEnd += allren;
+                  searchLength += allren;
 
                   infoCnt3 += allren;
 
                   if (FindBytes2 == null)
                   {
-                    if (BitStream.FindBytes(Var.buffer, s0, s2, FindBytes1, out s0))
+                    if (BitStream.FindBytes(Var.buffer, searchStart, searchLength, FindBytes1, out searchStart))
                     {
-                      s2 = s1 - s0;
-                      if (s2 < 2 || s2 <= FindBytesLen) 
+                      searchLength = dataEnd - searchStart;
+                      if (searchLength < 2 || searchLength <= FindBytesLen) 
                         continue;
 
-                      if (Var.buffer[s0 + FindBytesLen] == 0x0A)
+                      if (Var.buffer[searchStart + FindBytesLen] == 0x0A)
                       {
                         shift2 = 2;
                         FindBytes2 = new byte[] { 0x0A, 0x0A };
@@ -295,14 +295,14 @@ namespace Quasaren.Devices.WebDevice
                         shift1 = 2;
                         byte[] FindBytes3 = new byte[] { 0x0D, 0x0A };
                       }
-                      s0 = s0 + FindBytesLen + shift1;
-                      s2 = s1 - s0;
+                      searchStart = searchStart + FindBytesLen + shift1;
+                      searchLength = dataEnd - searchStart;
                     }
                     else
                     {
-                      s2 = FindBytesLen - 1;
-                      s0 = Math.Max(0, s1 - s2);
-                      s2 = s1 - s0;
+                      searchLength = FindBytesLen - 1;
+                      searchStart = Math.Max(0, dataEnd - searchLength);
+                      searchLength = dataEnd - searchStart;
 
                       continue;
                     }
@@ -311,45 +311,45 @@ namespace Quasaren.Devices.WebDevice
                   if (state == 1)
                   {
 
-                    if (BitStream.FindBytes(Var.buffer, s0, s2, FindBytes2, out FindPos1))
+                    if (BitStream.FindBytes(Var.buffer, searchStart, searchLength, FindBytes2, out FindPos1))
                     {
                       FindPos1 = FindPos1 + shift2;
-                      s0 = FindPos1;
-                      s2 = s1 - s0;
+                      searchStart = FindPos1;
+                      searchLength = dataEnd - searchStart;
                       state = 2;
                     }
                     else
                     {
-                      s2 = shift2 - 1;
-                      s0 = Math.Max(0, s1 - s2);
-                      s2 = s1 - s0;
+                      searchLength = shift2 - 1;
+                      searchStart = Math.Max(0, dataEnd - searchLength);
+                      searchLength = dataEnd - searchStart;
                       continue;
                     }
                   }
-                  while (state == 2 && s2 >= FindBytesLen)
+                  while (state == 2 && searchLength >= FindBytesLen)
                   {
-                    if (BitStream.FindBytes(Var.buffer, s0, s2, FindBytes1, out FindPos))
+                    if (BitStream.FindBytes(Var.buffer, searchStart, searchLength, FindBytes1, out FindPos))
                     {
-                      s0 = FindPos;
-                      s2 = s1 - s0;
+                      searchStart = FindPos;
+                      searchLength = dataEnd - searchStart;
                       cntFrames++;
                       ProcessData(Var.buffer, FindPos1, FindPos - FindPos1);
 
-                      s0 = FindPos + FindBytesLen;
-                      s2 = s1 - s0;
+                      searchStart = FindPos + FindBytesLen;
+                      searchLength = dataEnd - searchStart;
 
-                      Array.Copy(Var.buffer, s0, Var.buffer, 0, s2);
+                      Array.Copy(Var.buffer, searchStart, Var.buffer, 0, searchLength);
 
-                      s1 = s2;
-                      s0 = 0;
-                      s2 = s1;
+                      dataEnd = searchLength;
+                      searchStart = 0;
+                      searchLength = dataEnd;
                       state = 1;
                     }
                     else
                     {
-                      s2 = FindBytesLen - 1;
-                      s0 = Math.Max(0, s1 - s2);
-                      s2 = s1 - s0;
+                      searchLength = FindBytesLen - 1;
+                      searchStart = Math.Max(0, dataEnd - searchLength);
+                      searchLength = dataEnd - searchStart;
                     }
 
                   }
