@@ -171,7 +171,7 @@ namespace Quasaren.Devices.CynixIP
 
             DeviceFound df = new DeviceFound(ipaddr);
             df.DevType = default(DeviceType); // Временно назначаем по умолчанию.
-            df.Port = (int)param.base_port;
+            df.Port = param.base_port;
             df.FirmwareVersion = param.aoVersion;
             df.Channels = 1;
             df.WHATCAM = 'C';
