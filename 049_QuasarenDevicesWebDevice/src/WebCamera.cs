@@ -449,7 +449,7 @@ namespace Quasaren.Devices.WebDevice
         if (Var.jpgHeader == null)
           return false;
         
-        headFrameVideo.Resolution = new Size((int)Var.jpgHeader.Width, (int)Var.jpgHeader.Height);
+        headFrameVideo.Resolution = new Size(Var.jpgHeader.Width, Var.jpgHeader.Height);
         headFrameVideo.TimeStamp  = DateTime.Now;
         headFrameVideo.Id = Var.videoFrameId++;
         
