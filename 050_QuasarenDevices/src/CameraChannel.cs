@@ -1958,8 +1958,8 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                                         if (a != null)
                                         {
                                             Stats.AudioInfo = a;
-                                            StreamInfo.AudioSampling = (int)a.SamplingFrequency;
-                                            StreamInfo.AudioBits = (int)a.BitsPerSample;
+                                            StreamInfo.AudioSampling = a.SamplingFrequency;
+                                            StreamInfo.AudioBits = a.BitsPerSample;
                                             StreamInfo.AudioCodec = a.Codec;
                                         }
 
@@ -3722,8 +3722,8 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
         if (track is RtpMediaTrackAudio a)
         {
             var header = (HeadFrameAudio)df.head;
-            a.Bits = (int)header.BitsPerSample;
-            a.Frequency = (int)header.SamplingFrequency;
+            a.Bits = header.BitsPerSample;
+            a.Frequency = header.SamplingFrequency;
         }
         else
             return ReturnCode.CamNotInitialize;
