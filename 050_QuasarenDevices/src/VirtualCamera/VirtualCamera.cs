@@ -1852,10 +1852,10 @@ namespace Quasaren.Devices.VirtualCamera
                 }
                 else if (df.head.StreamType == StreamType.Audio)
                 {
-                    sd.AudioBits = (int)df.AudioHeader.BitsPerSample;
+                    sd.AudioBits = df.AudioHeader.BitsPerSample;
                     sd.AudioCodec = df.AudioHeader.Codec;
-                    sd.AudioChannels = (int)df.AudioHeader.Channel;
-                    sd.AudioSampling = (int)df.AudioHeader.SamplingFrequency;
+                    sd.AudioChannels = df.AudioHeader.Channel;
+                    sd.AudioSampling = df.AudioHeader.SamplingFrequency;
                 }
                 StreamInfo = sd;
             }
