@@ -221,7 +221,7 @@ namespace BelvoRix
         int playbackCallbackSub(IntPtr data, uint size, IntPtr user_param) { return ProcessVideoData(data, true); }
         [HandleProcessCorruptedStateExceptions]
         [SecurityCritical]
-        int ProcessVideoData(IntPtr data, bool isDivision = false)
+        int ProcessVideoData(IntPtr data, bool isSubStream = false)
         {
             try
             {
@@ -240,7 +240,7 @@ namespace BelvoRix
                 // The low seven bits hold the device channel; doubling it and adding one for sub
                 // streams maps it back to the caller's numbering.
                 int channel = (curFrame.channel7encrypted1 & 0x7f) * 2;
-                if (isDivision) channel++;
+                if (isSubStream) channel++;
                 PlaybackFrameTransformer?.Invoke(channel, curFrame, payloadData);
             }
             catch (Exception ex) { }
