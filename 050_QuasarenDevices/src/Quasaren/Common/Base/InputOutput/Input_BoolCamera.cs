@@ -141,9 +141,7 @@ public abstract class Input_BoolCamera : IInputBoolElement
         {
             get
             {
-                DateTime ret = stamp;
-
-                return ret;
+                return stamp;
             }
 
         }
