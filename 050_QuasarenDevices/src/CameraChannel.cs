@@ -4530,9 +4530,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
 
             protected override bool CheckCondition()
             {
-                var r = camera.Thermal[elementNumber].IsEventContinues;
-
-                return r;
+                return camera.Thermal[elementNumber].IsEventContinues;
             }
 
             protected override bool externalConditionMode => false;
@@ -4648,9 +4646,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
 
                 protected override bool CheckCondition()
                 {
-                    var r = camera.Thermal[thermalAnalyticIndex].IsEventContinuesWithArea(areasIndex);
-
-                    return r;
+                    return camera.Thermal[thermalAnalyticIndex].IsEventContinuesWithArea(areasIndex);
                 }
 
                 protected override bool externalConditionMode => false;
