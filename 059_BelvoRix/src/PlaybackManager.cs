@@ -194,7 +194,7 @@ namespace BelvoRix
             // The end time is 23:59:59 on the day after the start, so playback covers at most the
             // rest of two days.
             DateTime endDate = startTime.AddDays(1);
-            JsonModels.JsonModels.start_playback_json start_Playback = new JsonModels.JsonModels.start_playback_json
+            return new JsonModels.JsonModels.start_playback_json
             {
                 channel = channel/2,
                 stream_type = isMain ? "main stream" : "sub stream",
@@ -203,7 +203,6 @@ namespace BelvoRix
                 sync_play = false,
                 record_type = 0xffffffff
             };
-            return start_Playback;
         }
 
         void playbackStatusCallbackFun(string param, IntPtr user_param)
