@@ -44,11 +44,11 @@ namespace BelvoRix.Helpers
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         [SecurityCritical]
-        public static bool TimeOut(ILoggerRs logger, Func<bool> function, int timeOutSec, Action timeoutAction = null, int responsiveness = 100)
+        public static bool TimeOut(ILoggerRs logger, Func<bool> function, int timeOutMs, Action timeoutAction = null, int responsiveness = 100)
         {
-            // timeOutSec is added as milliseconds, so passing 5 gives a 5 ms deadline, not 5
+            // timeOutMs is added as milliseconds, so passing 5 gives a 5 ms deadline, not 5
             // seconds.
-            DateTime timeout = DateTime.Now.AddMilliseconds(timeOutSec);
+            DateTime timeout = DateTime.Now.AddMilliseconds(timeOutMs);
             try
             {
                 while (timeout > DateTime.Now)
