@@ -212,7 +212,7 @@ namespace Quasaren.Devices.WebDevice
 
       Var.buffer = new byte[bufSize];
 
-      AddressIP addressIP = ((DeviceIP)Device).Address.Clone();
+      AddressIP addressIP = Device.Address.Clone();
       addressIP.Path = Path;
       addressIP.TypeUrl = "http";
       string addrHttp = addressIP.ToString();
