@@ -326,7 +326,7 @@ namespace Quasaren.Devices.Alarm
             foreach (DevicePartition part in devicePartitionCollection.DevicePartitionList)
             {
                 if (part.QuasarenId == _quasarenId)
-                    return part as IQuasarenObject;
+                    return part;
             }
             return null;
         }
