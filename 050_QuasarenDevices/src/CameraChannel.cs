@@ -378,7 +378,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
     {
         get
         {
-            if (StreamDivision != this) return ((IQuasarenObject)(StreamDivision as ICamera)).QuasarenId;
+            if (StreamDivision != this) return (StreamDivision as ICamera).QuasarenId;
             return _streamDivisionQuasarenId;
         }
         set => _streamDivisionQuasarenId = value;
@@ -1240,7 +1240,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
     {
         get
         {
-            foreach (DI dI in ((IDIOControl)Device).DIO.Inputs)
+            foreach (DI dI in Device.DIO.Inputs)
                 if (dI.Value)
                     return true;
             return IsAlarmActivated;
@@ -1302,7 +1302,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
         {
             IRtpMediaSource _this = this;
 
-            if (Root.QuasarenRtspServer != null && ((IServer)Root.QuasarenRtspServer).IsServerRunning())
+            if (Root.QuasarenRtspServer != null && Root.QuasarenRtspServer.IsServerRunning())
                 return _this.Enable;
 
             return false;
@@ -1376,11 +1376,11 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
 
             // Ownership is written to StreamMain and StreamDivision, which return the camera
             // itself when no pair exists, so an unpaired camera is updated twice harmlessly.
-            ICameraPTZ camera = (ICameraPTZ)((ICameraStream)cam).StreamMain;
+            ICameraPTZ camera = (ICameraPTZ)cam.StreamMain;
             camera.PtzLastPriority = user.OwnerGroup.Priority;
             camera.PtzLastTimeStamp = DateTime.Now;
             camera.PtzLastId = user.ID;
-            ICameraPTZ cameraStream = (ICameraPTZ)((ICameraStream)cam).StreamDivision;
+            ICameraPTZ cameraStream = (ICameraPTZ)cam.StreamDivision;
             cameraStream.PtzLastPriority = user.OwnerGroup.Priority;
             cameraStream.PtzLastTimeStamp = DateTime.Now;
             cameraStream.PtzLastId = user.ID;
@@ -2576,7 +2576,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                 // Writing stays off until something else turns it on; the worker only records when
                 // AllowWriter is set.
                 Record.AllowWriter = false;
-                ((IInit)Record).OpenInit(cmd);
+                Record.OpenInit(cmd);
             }
             catch (Exception e)
             {
@@ -2602,7 +2602,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
             if (cam != null)
             {
                 StreamDivision = cam;
-                ((ICameraStream)cam).StreamMain = this;
+                cam.StreamMain = this;
             }
         }
 
@@ -2643,7 +2643,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
         cmd?.AddText(string.Format("{0}: {1} {2}", text_cameraChannelClosing, Name, Description),
             WarningsCode.CameraNotClosed, this);
         if (Record != null)
-            ((IInit)Record).CloseInit(cmd);
+            Record.CloseInit(cmd);
         return "";
     }
 
