@@ -351,9 +351,9 @@ namespace Quasaren.Devices
                 {
                     IDevicesContainer groups = Root.BaseQuasarenRoot.Devices;
                     if(mainCam != null)
-                        mainCam.Visible = groups.GetDeviceById(((IQuasarenObject)device).QuasarenId)?.GetCameraById(mainCam.QuasarenId)?.Visible ?? mainCam.Visible;
+                        mainCam.Visible = groups.GetDeviceById(device.QuasarenId)?.GetCameraById(mainCam.QuasarenId)?.Visible ?? mainCam.Visible;
                     if(divCam != null)
-                        divCam.Visible = groups.GetDeviceById(((IQuasarenObject)device).QuasarenId)?.GetCameraById(divCam.QuasarenId)?.Visible ?? divCam.Visible;
+                        divCam.Visible = groups.GetDeviceById(device.QuasarenId)?.GetCameraById(divCam.QuasarenId)?.Visible ?? divCam.Visible;
                 }
 
                 ((DeviceIP)device).StreamMode = streamMode;
