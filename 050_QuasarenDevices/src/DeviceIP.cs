@@ -963,10 +963,10 @@ namespace Quasaren.Devices
 					if(DIO.Inputs != null && head.ChannelId < DIO.Inputs.Count)
 					{
 						if(dio[0].type == DIOType.di)
-							if(((DIO)DIO.Inputs[(int)head.ChannelId]).Value != dio[0].value)
+							if(DIO.Inputs[head.ChannelId].Value != dio[0].value)
 							{
 								UpdateInputState(head.ChannelId, dio[0].value);
-								((DIO)DIO.Inputs[(int)head.ChannelId]).Value = dio[0].value;
+								DIO.Inputs[head.ChannelId].Value = dio[0].value;
 							}
 					}
 			}
