@@ -1381,8 +1381,8 @@ namespace Quasaren.Devices.VirtualCamera
 
         public bool IsWatching
         {
-            get { return ((Quasaren.Common.Interfaces.Devices.ICameraStream)this.baseCamera).IsWatching; }
-            set { ((Quasaren.Common.Interfaces.Devices.ICameraStream)this.baseCamera).IsWatching = value; }
+            get { return this.baseCamera.IsWatching; }
+            set { this.baseCamera.IsWatching = value; }
         }
 
         public ISetupAudio SetupAudio
