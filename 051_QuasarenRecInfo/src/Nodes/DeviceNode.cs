@@ -41,7 +41,7 @@ namespace Quasaren.RecInfo.Nodes
 
         IDevice INodeDevice.Device
         {
-            get { return this.Device as IDevice; }
+            get { return this.Device; }
         }
 
         private IDeviceIP DeviceIP
