@@ -880,7 +880,7 @@ namespace Quasaren.TorteDor.Controls
 				if (IsChanged())
 				{
 					HolidayRollback();
-					scheduleCopy =(Schedule)Schedule.Clone();
+					scheduleCopy =Schedule.Clone();
 					RefreshSchedule();
 					this.Refresh();
 				}
@@ -900,7 +900,7 @@ namespace Quasaren.TorteDor.Controls
 							{
 								ICamera cam = (ICamera)Root.BaseQuasarenRoot.Devices.Devices[i].Channels[j];
 								if (cam != null)
-									cam.Schedule = (Schedule)scheduleCopy.Clone();
+									cam.Schedule = scheduleCopy.Clone();
 							}
 						}
 			}
