@@ -808,7 +808,6 @@ namespace Quasaren.Devices
 
 		public ReturnCode Disconnect()
 		{
-			DeviceIPState stateOriginal = State;
 			if (State == DeviceIPState.disconnecting || State == DeviceIPState.disabled)
 				return ReturnCode.Error;
 			State = DeviceIPState.disconnecting;
