@@ -2085,7 +2085,6 @@ namespace Quasaren.Devices.VirtualCamera
         /// </summary>
         protected virtual void RunPlayPause()
         {
-            DateTime timeLastWait = DateTime.Now;
             bool mustWait = false;
             while (State == ECameraState.Pause)
             {
