@@ -69,22 +69,22 @@ namespace Quasaren.BackUpWriter.BackUpWriter_GUI
 
         private void btnSourcePath_Click(object sender, EventArgs e)
         {
-            using (var o = new NOpenFileDialog())
+            using (var dialog = new NOpenFileDialog())
             {
-                o.Filter = "QUASAREN VSS backup files (*" + ConfigConst.BackupExtention + ")|*" + ConfigConst.BackupExtention;
-                if (o.ShowDialog())
+                dialog.Filter = "QUASAREN VSS backup files (*" + ConfigConst.BackupExtention + ")|*" + ConfigConst.BackupExtention;
+                if (dialog.ShowDialog())
                 {
-                    var f = new System.IO.FileInfo(o.FileName);
-                    if (f.Exists)
+                    var file = new System.IO.FileInfo(dialog.FileName);
+                    if (file.Exists)
                     {
                         // The string comparison is ordinal and case-sensitive, so a file whose
                         // extension differs only in letter case is ignored without any message.
-                        if (f.Extension == ConfigConst.BackupExtention)
+                        if (file.Extension == ConfigConst.BackupExtention)
                         {
-                            txtSourcePath.Text = o.FileName;
+                            txtSourcePath.Text = dialog.FileName;
                             // The text box is updated before the event is raised, so handlers that
                             // read SourcePath already see the chosen file.
-                            OnFileSelect(new MessageArgument<string>(o.FileName));
+                            OnFileSelect(new MessageArgument<string>(dialog.FileName));
                         }
                     }
                 }
@@ -93,13 +93,13 @@ namespace Quasaren.BackUpWriter.BackUpWriter_GUI
 
         private void btnDestinationPath_Click(object sender, EventArgs e)
         {
-            using (var o = new NFolderBrowserDialog())
+            using (var dialog = new NFolderBrowserDialog())
             {
-                if (o.ShowDialog())
+                if (dialog.ShowDialog())
                 {
-                    txtDestinationPath.Text = o.SelectedPath;
+                    txtDestinationPath.Text = dialog.SelectedPath;
                     // DestinationPath holds the new folder before handlers run.
-                    OnFileSelect(new MessageArgument<string>(o.SelectedPath));
+                    OnFileSelect(new MessageArgument<string>(dialog.SelectedPath));
                 }
             }
         }
