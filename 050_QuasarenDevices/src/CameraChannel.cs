@@ -4837,9 +4837,7 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
                 {
                     if (value)
                     {
-                        var b = lastConditionState;
-                        var l = false;
-                        if ((b.GetValueOrDefault() == l) & b.HasValue)
+                        if (lastConditionState == false)
                             ChangesStateFlag = true;
                     }
 
