@@ -1445,16 +1445,16 @@ public abstract class CameraChannel : QuasarenObject, ICamera, ICameraStream, IL
     public static IDataItem FindKeyFrame(DataItemBuffer buffer, ref int startIndex, int maxCount, bool backDir)
     {
         IDataItem frame = null;
-        int s = 0;
+        int nextIndex = 0;
         while (maxCount > 0)
         {
             maxCount--;
-            frame = buffer.GetFrame(startIndex, ref s, false);
+            frame = buffer.GetFrame(startIndex, ref nextIndex, false);
             if (frame != null)
             {
                 if (frame.IsFullFrame)
                     return frame;
-                if (backDir) startIndex--; else startIndex = s;
+                if (backDir) startIndex--; else startIndex = nextIndex;
             }
             else return null;
         }
