@@ -262,18 +262,18 @@ namespace Quasaren.Devices.CynixIP
             string devurl = HttpAPI.MakeAddressUrl(new AddressIP(df.Address));
             
             // Проверить CynixADP
-            string s = HttpAPI.SendRequest(string.Format("{0}/httpapi/ReadParam?action=readparam&SYS_BOARDID=0&SYS_VERSION=0&SYS_NUMOFVIDEO=0", devurl));
+            string response = HttpAPI.SendRequest(string.Format("{0}/httpapi/ReadParam?action=readparam&SYS_BOARDID=0&SYS_VERSION=0&SYS_NUMOFVIDEO=0", devurl));
 
 
-            if (!string.IsNullOrEmpty(s))
+            if (!string.IsNullOrEmpty(response))
             {
                 int board_id = 0;
                 int videocnt = 0;
 
                 // Распарсить значения
-                HttpAPI.ParseIntValue("SYS_BOARDID", s, ref board_id);
-                df.FirmwareVersion = HttpAPI.ParseValue("SYS_VERSION", s);
-                HttpAPI.ParseIntValue("SYS_NUMOFVIDEO", s, ref videocnt);
+                HttpAPI.ParseIntValue("SYS_BOARDID", response, ref board_id);
+                df.FirmwareVersion = HttpAPI.ParseValue("SYS_VERSION", response);
+                HttpAPI.ParseIntValue("SYS_NUMOFVIDEO", response, ref videocnt);
 
                 // An unknown board ID falls back to the SD1018DN type, so any camera that answers
                 // the HTTP query is reported as a known model.
