@@ -25,9 +25,9 @@ namespace Quasaren.Devices.Camera
         public StreamType Next()
         {
             this.df = null;
-            int posInBuff2 = 0;
+            int nextPosInBuff = 0;
 
-            this.currentItem = this.buffer.GetFrame(this.posInBuff, ref posInBuff2, false);
+            this.currentItem = this.buffer.GetFrame(this.posInBuff, ref nextPosInBuff, false);
 
             if (this.currentItem != null)
             {
@@ -42,7 +42,7 @@ namespace Quasaren.Devices.Camera
                     return this.df.head.StreamType;
                 }
             }
-            else if (this.posInBuff >= 0 && posInBuff2 >= this.posInBuff && posInBuff2 - this.posInBuff > this.buffer.BufforSize)
+            else if (this.posInBuff >= 0 && nextPosInBuff >= this.posInBuff && nextPosInBuff - this.posInBuff > this.buffer.BufforSize)
             {
                 this.SetSource(this.buffer);
             }
