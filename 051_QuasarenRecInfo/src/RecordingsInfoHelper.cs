@@ -306,19 +306,19 @@ namespace Quasaren.RecInfo
                         // Reference entries are matched by the id attribute against QuasarenId as text,
                         // not by name, so a renamed device still matches and is flagged as
                         // renamed.
-                        var selectedList =
+                        var referenceDevices =
                             from xe in xdoc.Descendants("Device")
                             where xe.Attribute("id").Value == device.QuasarenId.ToString()
                             select xe;
 
                         string description = "";
-                        if (selectedList.FirstOrDefault() != null)
+                        if (referenceDevices.FirstOrDefault() != null)
                         {
                             stateDevice.Add("DeviceName", device.Name.ToString());
                             stateDevice.Add("Version", version);
                             stateDevice.Add("ConnectionState", connectionState);
                             stateDevice.Add("LastState", lastState);
-                            description = compareDevicesWithRef(selectedList.FirstOrDefault(), stateDevice);
+                            description = compareDevicesWithRef(referenceDevices.FirstOrDefault(), stateDevice);
                             // Both device and channel ids go into the same list. checkAllDevices
                             // subtracts this list from every id in the reference file, so any id
                             // not seen here is reported as removed.
@@ -389,18 +389,18 @@ namespace Quasaren.RecInfo
                                 // Searches only within the matching device's entry, so a channel
                                 // moved to another device is reported as not in the reference
                                 // file.
-                                var selectedList2 =
-                                from xe in selectedList.Descendants("Channel")
+                                var referenceChannels =
+                                from xe in referenceDevices.Descendants("Channel")
                                 where xe.Attribute("id").Value == channel.QuasarenId.ToString()
                                 select xe;
 
-                                if (selectedList2.FirstOrDefault() != null)
+                                if (referenceChannels.FirstOrDefault() != null)
                                 {
                                     stateChannel.Add("ChannelName", channel.Name);
                                     stateChannel.Add("Overwrite", overwriteTime);
                                     stateChannel.Add("hddStatus", hddStatus);
                                     stateChannel.Add("statusrecord", statusRec);
-                                    description = compareChannelWithRef(selectedList2.FirstOrDefault(), stateChannel);
+                                    description = compareChannelWithRef(referenceChannels.FirstOrDefault(), stateChannel);
                                     devListExist.Add(channel.QuasarenId);
                                 }
                                 else
