@@ -558,8 +558,8 @@ namespace Quasaren.TorteDor.Controls
 		{
 			if (dataGridView_addedHolidays.SelectedCells.Count > 0)
 			{
-				int columnId = dataGridView_addedHolidays.SelectedCells[0].RowIndex;
-				if (sd.DayDate == scheduleCopy.Holidays[columnId].DayDate)
+				int rowIndex = dataGridView_addedHolidays.SelectedCells[0].RowIndex;
+				if (sd.DayDate == scheduleCopy.Holidays[rowIndex].DayDate)
 					return true;
 				else
 					return false;
