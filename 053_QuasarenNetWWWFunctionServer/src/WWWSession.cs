@@ -50,9 +50,9 @@ namespace Quasaren.Net.WWWFunctionServer
       Dictionary<string, string> result = new Dictionary<string, string>();
 
       string[] par = param.Split('&');
-      foreach (string px in par)
+      foreach (string pair in par)
       {
-        string[] pp = px.Split('=');
+        string[] pp = pair.Split('=');
         if (pp.Length == 2)
         {
           result.Add(pp[0],pp[1]);
@@ -88,11 +88,11 @@ namespace Quasaren.Net.WWWFunctionServer
     {
       Group gr = BaseQuasarenRoot.UserManager.GetGroup(new Login(login, md5Pass, false));
 
-      foreach (IDevice px in BaseQuasarenRoot.Devices.Devices)
+      foreach (IDevice device in BaseQuasarenRoot.Devices.Devices)
       {
-        List<ICameraStream> stremy = px.Channels;
+        List<ICameraStream> stremy = device.Channels;
 
-        foreach (ICameraStream cs in px.Channels)
+        foreach (ICameraStream cs in device.Channels)
         {
           ICamera cam = null;
 
@@ -235,10 +235,10 @@ namespace Quasaren.Net.WWWFunctionServer
       {
         List<int> elements = ds.ElementIDList;
 
-        foreach (int px in elements)
+        foreach (int cameraId in elements)
         {
           IRtpMediaSource rtp = null;
-          object obj = BaseQuasarenRoot.Devices.GetCameraById(px);
+          object obj = BaseQuasarenRoot.Devices.GetCameraById(cameraId);
 
           if (obj!=null)
           {
