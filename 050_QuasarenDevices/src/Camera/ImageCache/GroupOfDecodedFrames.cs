@@ -133,15 +133,15 @@ namespace Quasaren.Devices.Camera.ImageCache
         /// </summary>
         private Image Resize(Image img, ImageSize size)
         {
-            Size s = ConvertImageSizeToSize(size);
+            Size targetSize = ConvertImageSizeToSize(size);
 
             float resFirstImg = (float)img.Height / (float)img.Width;
-            float resSecondImg = (float)s.Height / (float)s.Width;
+            float resSecondImg = (float)targetSize.Height / (float)targetSize.Width;
 
             if (resSecondImg != resFirstImg)
-                s = new Size(s.Width, (int)(s.Width * resFirstImg));
+                targetSize = new Size(targetSize.Width, (int)(targetSize.Width * resFirstImg));
 
-            return Resize(img, s);
+            return Resize(img, targetSize);
         }
 
         private ImageInfo GetImageInfo(DataFrame frame, ImageSize imageSize)
