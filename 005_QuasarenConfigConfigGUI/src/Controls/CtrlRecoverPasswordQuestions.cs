@@ -124,7 +124,7 @@ public class CtrlRecoverPasswordQuestions : UserControl
       // Each read builds a new dictionary from the full list minus the keys picked in the other
       // two boxes, so no two boxes can offer the same question. With picks 1, 2 and 3 this yields
       // key 1 plus keys 4 to 15, 13 entries in all.
-      return this._questions1.Where<KeyValuePair<int, string>>((Func<KeyValuePair<int, string>, bool>) (x => x.Key != this.SecondQuestion && x.Key != this.ThirdQuestion)).ToDictionary<KeyValuePair<int, string>, int, string>((Func<KeyValuePair<int, string>, int>) (x => x.Key), (Func<KeyValuePair<int, string>, string>) (x => x.Value));
+      return this._questions1.Where<KeyValuePair<int, string>>(x => x.Key != this.SecondQuestion && x.Key != this.ThirdQuestion).ToDictionary<KeyValuePair<int, string>, int, string>(x => x.Key, x => x.Value);
     }
     set => this._questions1 = value;
   }
@@ -134,7 +134,7 @@ public class CtrlRecoverPasswordQuestions : UserControl
     get
     {
       // Same rule as Questions1, with the first and third picks left out.
-      return this._questions2.Where<KeyValuePair<int, string>>((Func<KeyValuePair<int, string>, bool>) (x => x.Key != this.FirstQuestion && x.Key != this.ThirdQuestion)).ToDictionary<KeyValuePair<int, string>, int, string>((Func<KeyValuePair<int, string>, int>) (x => x.Key), (Func<KeyValuePair<int, string>, string>) (x => x.Value));
+      return this._questions2.Where<KeyValuePair<int, string>>(x => x.Key != this.FirstQuestion && x.Key != this.ThirdQuestion).ToDictionary<KeyValuePair<int, string>, int, string>(x => x.Key, x => x.Value);
     }
     set => this._questions2 = value;
   }
@@ -144,7 +144,7 @@ public class CtrlRecoverPasswordQuestions : UserControl
     get
     {
       // Same rule as Questions1, with the first and second picks left out.
-      return this._questions3.Where<KeyValuePair<int, string>>((Func<KeyValuePair<int, string>, bool>) (x => x.Key != this.FirstQuestion && x.Key != this.SecondQuestion)).ToDictionary<KeyValuePair<int, string>, int, string>((Func<KeyValuePair<int, string>, int>) (x => x.Key), (Func<KeyValuePair<int, string>, string>) (x => x.Value));
+      return this._questions3.Where<KeyValuePair<int, string>>(x => x.Key != this.FirstQuestion && x.Key != this.SecondQuestion).ToDictionary<KeyValuePair<int, string>, int, string>(x => x.Key, x => x.Value);
     }
     set => this._questions3 = value;
   }
@@ -222,8 +222,8 @@ public class CtrlRecoverPasswordQuestions : UserControl
     // This must run before the picks below are set. All three picks are still 0 here, and no key
     // is 0, so all 15 entries are copied. Setting the picks first would drop keys 2 and 3 from
     // these copies.
-    this.Questions2 = this.Questions1.ToDictionary<KeyValuePair<int, string>, int, string>((Func<KeyValuePair<int, string>, int>) (e => e.Key), (Func<KeyValuePair<int, string>, string>) (e => e.Value));
-    this.Questions3 = this.Questions1.ToDictionary<KeyValuePair<int, string>, int, string>((Func<KeyValuePair<int, string>, int>) (e => e.Key), (Func<KeyValuePair<int, string>, string>) (e => e.Value));
+    this.Questions2 = this.Questions1.ToDictionary<KeyValuePair<int, string>, int, string>(e => e.Key, e => e.Value);
+    this.Questions3 = this.Questions1.ToDictionary<KeyValuePair<int, string>, int, string>(e => e.Key, e => e.Value);
     // Three different keys from the start, so each filtered list still holds its own box's pick.
     this.FirstQuestion = 1;
     this.SecondQuestion = 2;
@@ -265,13 +265,13 @@ public class CtrlRecoverPasswordQuestions : UserControl
   {
     // Binding happens at load, after the constructor has set the picks, so each box already leaves
     // out the other two defaults. "Key" and "Value" are the KeyValuePair property names.
-    this.questionComboBox1.DataSource = (object) new BindingSource((object) this.Questions1, (string) null);
+    this.questionComboBox1.DataSource = new BindingSource(this.Questions1, null);
     this.questionComboBox1.DisplayMember = "Value";
     this.questionComboBox1.ValueMember = "Key";
-    this.questionComboBox2.DataSource = (object) new BindingSource((object) this.Questions2, (string) null);
+    this.questionComboBox2.DataSource = new BindingSource(this.Questions2, null);
     this.questionComboBox2.DisplayMember = "Value";
     this.questionComboBox2.ValueMember = "Key";
-    this.questionComboBox3.DataSource = (object) new BindingSource((object) this.Questions3, (string) null);
+    this.questionComboBox3.DataSource = new BindingSource(this.Questions3, null);
     this.questionComboBox3.DisplayMember = "Value";
     this.questionComboBox3.ValueMember = "Key";
   }
@@ -290,10 +290,10 @@ public class CtrlRecoverPasswordQuestions : UserControl
     this.FirstQuestion = Convert.ToInt32(comboBox.SelectedValue);
     // Rebinding the other boxes changes their lists and resets what they show. The next two lines
     // put their own picks back.
-    this.questionComboBox2.DataSource = (object) new BindingSource((object) this.Questions2, (string) null);
-    this.questionComboBox3.DataSource = (object) new BindingSource((object) this.Questions3, (string) null);
-    this.questionComboBox2.SelectedValue = (object) this.SecondQuestion;
-    this.questionComboBox3.SelectedValue = (object) this.ThirdQuestion;
+    this.questionComboBox2.DataSource = new BindingSource(this.Questions2, null);
+    this.questionComboBox3.DataSource = new BindingSource(this.Questions3, null);
+    this.questionComboBox2.SelectedValue = this.SecondQuestion;
+    this.questionComboBox3.SelectedValue = this.ThirdQuestion;
   }
 
   private void questionComboBox2_SelectionChangeCommitted(object sender, EventArgs e)
@@ -302,10 +302,10 @@ public class CtrlRecoverPasswordQuestions : UserControl
       return;
     this.SecondQuestion = Convert.ToInt32(comboBox.SelectedValue);
     // Same as for the first box: rebind the other two boxes, then restore their picks.
-    this.questionComboBox1.DataSource = (object) new BindingSource((object) this.Questions1, (string) null);
-    this.questionComboBox3.DataSource = (object) new BindingSource((object) this.Questions3, (string) null);
-    this.questionComboBox1.SelectedValue = (object) this.FirstQuestion;
-    this.questionComboBox3.SelectedValue = (object) this.ThirdQuestion;
+    this.questionComboBox1.DataSource = new BindingSource(this.Questions1, null);
+    this.questionComboBox3.DataSource = new BindingSource(this.Questions3, null);
+    this.questionComboBox1.SelectedValue = this.FirstQuestion;
+    this.questionComboBox3.SelectedValue = this.ThirdQuestion;
   }
 
   private void questionComboBox3_SelectionChangeCommitted(object sender, EventArgs e)
@@ -314,10 +314,10 @@ public class CtrlRecoverPasswordQuestions : UserControl
       return;
     this.ThirdQuestion = Convert.ToInt32(comboBox.SelectedValue);
     // Same as for the first box: rebind the other two boxes, then restore their picks.
-    this.questionComboBox1.DataSource = (object) new BindingSource((object) this.Questions1, (string) null);
-    this.questionComboBox2.DataSource = (object) new BindingSource((object) this.Questions2, (string) null);
-    this.questionComboBox1.SelectedValue = (object) this.FirstQuestion;
-    this.questionComboBox2.SelectedValue = (object) this.SecondQuestion;
+    this.questionComboBox1.DataSource = new BindingSource(this.Questions1, null);
+    this.questionComboBox2.DataSource = new BindingSource(this.Questions2, null);
+    this.questionComboBox1.SelectedValue = this.FirstQuestion;
+    this.questionComboBox2.SelectedValue = this.SecondQuestion;
   }
 
   private void answerTextBox1_TextChanged(object sender, EventArgs e)
