@@ -94,7 +94,7 @@ namespace Quasaren.Net.ApplicationServers.Nodes
             camera.RTSPOtherStreamEnable = (bool)Cells[IndexEnable].Value;
             // The column shows "login required", the model stores the opposite, hence the
             // negation.
-            camera.AllowUnauthorized = (bool)!(bool)Cells[IndexAuthorization].Value;
+            camera.AllowUnauthorized = !(bool)Cells[IndexAuthorization].Value;
             (((ICamera)camera).Device as IDevice).ConfigStamp = System.DateTime.Now;
             // Stamping the owning device's ConfigStamp before requesting a device save marks that
             // device's configuration as newer.
