@@ -121,7 +121,7 @@ namespace Quasaren.Net.ApplicationServers.Nodes
                 io.RtspDescription = (string)this.Cells[descColIdx].Value;
                 io.RemoteEnable = (bool)this.Cells[enabColIdx].Value;
                 // Cell shows "login required", the model stores its opposite.
-                io.AllowUnauthorized = (bool)!((bool)this.Cells[authColIdx].Value);
+                io.AllowUnauthorized = !((bool)this.Cells[authColIdx].Value);
             }
         }
 
