@@ -17,8 +17,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.IO
             List<IDevice> iDeviceIPlist = BaseQuasarenRoot.Devices.Devices;
 
 
-			ICamera camQuasaren = FindRemoteCamera(StreamId, iDeviceIPlist);
-			return camQuasaren;
+			return FindRemoteCamera(StreamId, iDeviceIPlist);
 		}
 
         static ICamera FindRemoteCamera(int remoteChnQuasarenId, List<IDevice> iDeviceIPlist)
@@ -45,14 +44,13 @@ namespace Quasaren.Forms.FenvaZa.Controls.IO
 					}
 				}
 			}
-			return (ICamera)null;
+			return null;
 
 		}
 
         public static ICamera FindLocalCamera(int StreamId)
         {
-            var camera = BaseQuasarenRoot.Devices.GetCameraById(StreamId);
-            return camera;
+            return BaseQuasarenRoot.Devices.GetCameraById(StreamId);
         }
 
         static List<int> QUASARENCameraIdList = new List<int>();
