@@ -1011,8 +1011,7 @@ namespace Quasaren.Devices.QUASARENDevice
             {
                 int second = int.Parse(sec);
                 TimeSpan time = new TimeSpan(0, 0, second);
-                string hourMin = time.Hours.ToString() + ":" + time.Minutes.ToString().PadLeft(2, '0');
-                return hourMin;
+                return time.Hours.ToString() + ":" + time.Minutes.ToString().PadLeft(2, '0');
             }
             catch
             {
