@@ -235,8 +235,7 @@ namespace Quasaren.Config.Config_GUI.Controls.ApplicationConfig
         {
             string jsonString = JsonConvert.SerializeObject(obj);
             // The result can be null if the serialized value is null.
-            T cop = JsonConvert.DeserializeObject<T>(jsonString);
-            return cop;
+            return JsonConvert.DeserializeObject<T>(jsonString);
         }
 
         public bool Reset()
