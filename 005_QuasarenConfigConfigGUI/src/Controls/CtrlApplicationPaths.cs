@@ -58,8 +58,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         public bool IsChanged()
         {
             Apply();
-            bool diff = DefaultPaths.CONFIG.IsDifferent(current);
-            return diff;
+            return DefaultPaths.CONFIG.IsDifferent(current);
         }
 
         public bool Reset()
