@@ -207,8 +207,7 @@ namespace Quasaren.Config.Config_GUI.Controls
         {
             get
             {
-                Schedule temp = (cbSchedule.SelectedItem as Schedule);                       
-                return temp;                
+                return cbSchedule.SelectedItem as Schedule;                
             }
         }
         public void SelectObject(object sender, object obj) {
