@@ -52,8 +52,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 
         public string GetInfoChange()
         {
-            string s = this.nCheckBox1.Checked ? Common.Static.StaticTexts.text_on : Common.Static.StaticTexts.text_off;
-            return s;
+            return this.nCheckBox1.Checked ? Common.Static.StaticTexts.text_on : Common.Static.StaticTexts.text_off;
         }
 
         public bool Save()
