@@ -54,8 +54,7 @@ namespace Quasaren.Config.Config_GUI.Forms
                 {
                     // Runs under _sync, the lock shared with DatabaseSamlingValues, so a report
                     // request waits for a sampling query still in progress on the other thread.
-                    var reportCsv = IPN_CGI_COMM.GetCsvReport(MyCamIpAddress, FromDate, ToDate, CounterId, TableMins, SortingOrder, ValueType, Username, Password);
-                    return reportCsv;
+                    return IPN_CGI_COMM.GetCsvReport(MyCamIpAddress, FromDate, ToDate, CounterId, TableMins, SortingOrder, ValueType, Username, Password);
                 }
             }
         }
@@ -66,8 +65,7 @@ namespace Quasaren.Config.Config_GUI.Forms
             {
                 lock (_sync)
                 {
-                    var values = IPN_CGI_COMM.GetDatabaseSamling(MyCamIpAddress, Username, Password);
-                    return values;
+                    return IPN_CGI_COMM.GetDatabaseSamling(MyCamIpAddress, Username, Password);
                 }
             }
         }
