@@ -201,8 +201,7 @@ namespace Quasaren.Config.Config_GUI.Row
 
 					if (cell is bool)
 					{
-						var value = (bool)cell;
-						return value;
+						return (bool)cell;
 					}
 					else
 						return isChecked;
