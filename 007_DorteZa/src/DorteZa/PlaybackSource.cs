@@ -511,8 +511,7 @@ namespace DorteZa
         {
             get
             {
-                var res = base.StreamInfo;
-                return res;
+                return base.StreamInfo;
             }
             protected set => base.StreamInfo = value;
         }
