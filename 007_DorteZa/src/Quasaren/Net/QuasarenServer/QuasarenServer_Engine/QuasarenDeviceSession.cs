@@ -803,8 +803,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
                     recs.Path = req.Path;
                     recs.RecordsRange = new RecRange();
                     foreach (RecHour hour in range) recs.RecordsRange.AddHour(hour);
-                    Command cmd = Command.CreateAnswer(CommandParameters.PlaybackRecordsList, recs);
-                    return cmd;
+                    return Command.CreateAnswer(CommandParameters.PlaybackRecordsList, recs);
                 }
             }
             return null;
