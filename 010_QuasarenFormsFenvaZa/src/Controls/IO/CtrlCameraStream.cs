@@ -24,8 +24,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.IO
         {
             get
             {
-                List<int> tempCameras = AllCamera();
-                return tempCameras;
+                return AllCamera();
             }
         }
 
