@@ -27,8 +27,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.Nodes
         /// </summary>
         public override Object Clone()
         {
-            NodeQuasarenUser nodeUser = new NodeQuasarenUser(this.user ,this.nodeGroup);
-            return nodeUser;
+            return new NodeQuasarenUser(this.user ,this.nodeGroup);
 
         }
 
