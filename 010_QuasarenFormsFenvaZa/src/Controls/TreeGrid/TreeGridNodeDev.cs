@@ -100,8 +100,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         /// <returns></returns>
         public virtual TreeGridNode CreateCameraNode(ICamera camera)
         {
-            TreeGridNodeCamera node = new TreeGridNodeCamera(camera, TreeGridView);
-            return node;
+            return new TreeGridNodeCamera(camera, TreeGridView);
         }
 
         public void RebuildNodesVoid()
