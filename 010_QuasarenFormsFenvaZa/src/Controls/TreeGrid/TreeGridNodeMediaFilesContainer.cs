@@ -27,8 +27,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             // Every channel of this device is cast to a file channel, so any other camera type
             // throws here.
-            TreeGridNode node = new TreeGridNodeMediaFile((IFilePlayerChannel)camera, TreeGridView);
-            return node;
+            return new TreeGridNodeMediaFile((IFilePlayerChannel)camera, TreeGridView);
         }
     }
 
