@@ -68,8 +68,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         }
         public virtual TreeGridNode CreateCameraNode(ICamera camera)
         {
-            var node = new TreeGridNodeCamera(camera, TreeGridView);
-            return node;
+            return new TreeGridNodeCamera(camera, TreeGridView);
         }
         public override void OnAddedToTreeGridView()
         {
