@@ -859,18 +859,15 @@ namespace Quasaren.Devices.BelleMex
         }
         public bool StopPlayback(uint videoPlaybackId)
         {
-            bool result = deviceClient.StopPlayback(videoPlaybackId);
-            return result;
+            return deviceClient.StopPlayback(videoPlaybackId);
         }
         public bool PausePlayback(uint videoPlaybackId)
         {
-            bool result = deviceClient.PausePlayback(videoPlaybackId);
-            return result;
+            return deviceClient.PausePlayback(videoPlaybackId);
         }
         public bool ResumePlayback(uint videoPlaybackId, PlaybackControl playbackControl = PlaybackControl.Initialize, PlaybackSpeed playbackSpeed = PlaybackSpeed.Play)
         {
-            bool result = deviceClient.ResumePlayback(videoPlaybackId, playbackControl, playbackSpeed);
-            return result;
+            return deviceClient.ResumePlayback(videoPlaybackId, playbackControl, playbackSpeed);
         }
 
         private void AlarmUpdatedCallback(int inputId, bool state, AlarmType alarmType, DateTime dateTime)
