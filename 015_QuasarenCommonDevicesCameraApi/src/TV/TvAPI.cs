@@ -130,8 +130,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV
         public AnalysisType[] GetAnalyticsTypesOldFirmware()
         {
             string xmlData = CreateCommand().Get("GetAlarmStatus").DataAsString;
-            var analysistype = GetAnalysisType(xmlData);
-            return analysistype;
+            return GetAnalysisType(xmlData);
         }
 
         public Detail GetDeviceDetails()
@@ -285,8 +284,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV
 
                         if (Title != null)
                         {
-                            var AudioAlarm = new AudioAlarm() { Id = AudioAlarmId, Title = Title };
-                            return AudioAlarm;
+                            return new AudioAlarm() { Id = AudioAlarmId, Title = Title };
                         }
 
                     }
@@ -499,8 +497,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV
         {
             var httpResponse = CreateCommand().Get("/GetVideoStreamConfig/");     // response is in xml format
             string xmlResponseData = httpResponse.DataAsString;
-            StreamTvConfigMessage responseXml = ResponseXmlDeserialiser<StreamTvConfigMessage>(xmlResponseData);
-            return responseXml;
+            return ResponseXmlDeserialiser<StreamTvConfigMessage>(xmlResponseData);
         }
 
         /// <summary>
@@ -597,8 +594,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV
 
             using (StringReader reader = new StringReader(xmlData))
             {
-                T response = (T)x.Deserialize(reader);
-                return response;
+                return (T)x.Deserialize(reader);
             }
         }
 
