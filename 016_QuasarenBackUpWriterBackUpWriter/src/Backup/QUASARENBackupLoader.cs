@@ -145,8 +145,7 @@ namespace Quasaren.BackUpWriter.BackUpWriterCommon.Backup
         private bool ParentDirectoryExist(string Parent = "Config")
         {
             // Checks that the unpacked backup has a top-level folder named Parent.
-            bool existe =  Directory.Exists(Path.Combine(tempBackupDirectory, Parent));
-            return existe;
+            return Directory.Exists(Path.Combine(tempBackupDirectory, Parent));
         }
     }
 }
