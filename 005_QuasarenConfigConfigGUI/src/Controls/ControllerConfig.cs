@@ -121,13 +121,13 @@ namespace Quasaren.Config.Config_GUI.Controls
         {
             dataGridView1.Rows.Clear();
             string[] str = Enum.GetNames(typeof(ControllerButtonFunction));
-            foreach (string foo in str)
+            foreach (string functionName in str)
             {
                 // One row per enum value: the hidden FunctionID column keeps the numeric value and
                 // the second column the name. For example, a member with value 3 gives the row {
                 // 3, name, -1, "" }, where -1 means no button.
-                int ind=(int)Enum.Parse(typeof(ControllerButtonFunction), foo);
-                dataGridView1.Rows.Add(new object[] { ind, foo, -1, "" });
+                int ind=(int)Enum.Parse(typeof(ControllerButtonFunction), functionName);
+                dataGridView1.Rows.Add(new object[] { ind, functionName, -1, "" });
             }
         }
 
