@@ -186,10 +186,10 @@ namespace Quasaren.Config.Config_GUI.Engine
             if (dev == null) dev = Devices.Nvr6k.NvrFakeDevice.Create(address, dt);
 
             // Time sync is turned on only for DeviceIP instances that report they can set time.
-            var ddd = dev as DeviceIP;
-            if (ddd != null)
-                if (ddd.IsSetTimeSupported)
-                    ddd.SyncTime = true;
+            var deviceIP = dev as DeviceIP;
+            if (deviceIP != null)
+                if (deviceIP.IsSetTimeSupported)
+                    deviceIP.SyncTime = true;
 
             if (dev != null)
                 res = AddingResult.ok;
