@@ -164,7 +164,7 @@ namespace Quasaren.Config.Config_GUI.Controls
             ApplyChanges();
             dbViewSettings.SaveDataBaseConfigFile();
             Quasaren.Common.Root.LogSystemObject.AddLogApplication(StaticTexts.text_DBLogSettingsChanged, Vss.Enums.Priority.Medium, LogType.ConfigurationChanged,
-                BaseQuasarenRoot.CurrentLogin, (IDevice)null);
+                BaseQuasarenRoot.CurrentLogin, null);
             return true;
         }
 
