@@ -161,7 +161,7 @@ public class CtrlEventsWindowManagementConfig : NBaseControl, IClose, ISave, ISe
         // Event handler settings go to their own file, separate from Root.Setup.
         AlvoLorElements.Serialize(Paths.FileConfiguration_path("IOWindowManagement.nconfig"));
         Root.LogSystemObject.AddLogApplication(StaticTexts.text_WindowsCountChanged, Priority.Information,
-        LogType.QuasarenConfigUsers, Root.BaseQuasarenRoot.CurrentLogin, (IDevice)null);
+        LogType.QuasarenConfigUsers, Root.BaseQuasarenRoot.CurrentLogin, null);
         Root.Setup.FloatPlbWin = checkBox_floatpbckwindows.Checked;
         Root.Setup.SaveToFile();
         return true;
