@@ -392,7 +392,7 @@ namespace Quasaren.Config.Config_GUI.Controls
       }
       //
       Quasaren.Common.Root.LogSystemObject.AddLogApplication(StaticTexts.text_VideoSettingsChanged,
-        Priority.Normal, LogType.Change, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin, (IDevice)null);
+        Priority.Normal, LogType.Change, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin, null);
       //
       return true;
     }
