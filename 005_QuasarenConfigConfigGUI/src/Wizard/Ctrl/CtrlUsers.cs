@@ -85,7 +85,7 @@ namespace Quasaren.Config.Config_GUI.Wizard.Ctrl
 					&& !users.Any(u => u.Login.UserName == textBoxLogin.Text))
 				{
 					// Users are created with no group; Commit adds them to the group it builds.
-					User user = new User((Group)null, textBoxLogin.Text);
+					User user = new User(null, textBoxLogin.Text);
 					user.Password.SetPassword(enterPassword.Password, true);
 					// The password and login fields are cleared only after a successful add, so a
 					// rejected entry stays on screen for correction.
@@ -245,7 +245,7 @@ namespace Quasaren.Config.Config_GUI.Wizard.Ctrl
 			{
 				foreach (ADUsers adUser in form.result)
 				{
-					User user = new User((Group)null, adUser.Login);
+					User user = new User(null, adUser.Login);
 					// As with manual adds, logins already pending in this list are also rejected.
 					if (!Quasaren.Common.Root.BaseQuasarenRoot.UserManager.CheckLoginExists(user.Login.UserName)
 						&& !users.Any(u => u.Login.UserName == user.Login.UserName))
