@@ -193,7 +193,7 @@ namespace Quasaren.Net.ApplicationServers.Controls
 
                     IClose closetab = ctrl as IClose;
                     if (closetab != null)
-                        ((ISave)closetab).Save();
+                        closetab.Save();
                 }
         }
 
