@@ -94,9 +94,9 @@ namespace Quasaren.Net.ApplicationServers.Nodes
             if (devices == null) return false;
             List<string> allInOuts = new List<string>();
             if (io.IOType == DIOType.DigitalInput)
-                allInOuts = devices.SelectMany(d => ((IDIOControl)d).DIO?.Inputs?.Cast<DIO>()?.Where(i => i != io)?.Select(ii => ii.Path) ?? Enumerable.Empty<string>()).ToList();
+                allInOuts = devices.SelectMany(d => d.DIO?.Inputs?.Cast<DIO>()?.Where(i => i != io)?.Select(ii => ii.Path) ?? Enumerable.Empty<string>()).ToList();
             else
-                allInOuts = devices.SelectMany(d => ((IDIOControl)d).DIO?.Outputs?.Cast<DIO>()?.Where(i => i != io)?.Select(ii => ii.Path) ?? Enumerable.Empty<string>()).ToList();
+                allInOuts = devices.SelectMany(d => d.DIO?.Outputs?.Cast<DIO>()?.Where(i => i != io)?.Select(ii => ii.Path) ?? Enumerable.Empty<string>()).ToList();
             return allInOuts?.Contains(path) ?? false;
         }
 
