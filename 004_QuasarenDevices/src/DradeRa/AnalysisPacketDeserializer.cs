@@ -24,12 +24,12 @@ namespace Quasaren.Devices.QUASARENDevice
                 try
                 {
                     AnalysisDetection detection = null;
-                    var properties = ((JToken)cont).Children().Where(a => a is JProperty);
+                    var properties = cont.Children().Where(a => a is JProperty);
                     // Missing "StreamId" or "Frame" makes FirstOrDefault return null and the
                     // .Value access throws; the catch below turns that into a null packet.
-                    JToken val = ((JToken)cont).Children().OfType<JProperty>().Where(a => a.Name == "StreamId").FirstOrDefault().Value;
+                    JToken val = cont.Children().OfType<JProperty>().Where(a => a.Name == "StreamId").FirstOrDefault().Value;
                     int streamId = Convert.ToInt32(val);
-                    JToken j_val = ((JToken)cont).Children().OfType<JProperty>().Where(a => a.Name == "Frame").FirstOrDefault().Value;
+                    JToken j_val = cont.Children().OfType<JProperty>().Where(a => a.Name == "Frame").FirstOrDefault().Value;
                     string JSONtext = ((JContainer)j_val).ToString();
                     // The event type is picked by substring search over the whole frame text, so
                     // the first key name that appears anywhere wins; keep the order of these
