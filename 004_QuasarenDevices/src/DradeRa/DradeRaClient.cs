@@ -124,7 +124,7 @@ namespace Quasaren.Devices.QUASARENDevice
 						else if (sInfo.State == ECameraState.Stop)
 							DeviceIP.AsyncCameraStop(cam);
 						else if (sInfo.State == ECameraState.VODPause)
-							((CameraChannel)cam).State = sInfo.State;
+							cam.State = sInfo.State;
 					}
 				}
 			}
