@@ -61,7 +61,7 @@ namespace Quasaren.Devices.QUASARENDevice
 					};
 					DataEventMotion dt = new DataEventMotion();
 					DataFrame frame = new DataFrame(head, data.ToArray());
-					((CameraChannel)stream).DataBuffer.AddFrame(frame);
+					stream.DataBuffer.AddFrame(frame);
 				}
 			}
 			else if (tl.Log.Type == LogType.Communicate)
@@ -75,7 +75,7 @@ namespace Quasaren.Devices.QUASARENDevice
 					};
 					// The lost-connection event carries only its header, with an empty payload.
 					DataFrame frame = new DataFrame(head, new byte[0]);
-					((CameraChannel)stream).DataBuffer.AddFrame(frame);
+					stream.DataBuffer.AddFrame(frame);
 				}
 			}
 		}
