@@ -1443,13 +1443,13 @@ namespace Quasaren.Devices.QUASARENDevice
             {
                 string statusPTZ = ((List<string>)cmd.ParameterValue)[0];
                 ICamera camera = rtspCamera;
-                ICameraPTZ cameraPTZ = (ICameraPTZ)((ICameraStream)camera).StreamMain;
+                ICameraPTZ cameraPTZ = (ICameraPTZ)camera.StreamMain;
                 cameraPTZ.StatusPTZ = statusPTZ;
                 if (cameraPTZ.PtzLastTimeStamp < DateTime.Now.AddSeconds(-QUASARENServerVersion.PtzIdleTime))
                 {
                     cameraPTZ.PtzLastTimeStamp = DateTime.Now;
                 }
-                ICameraPTZ cameraPTZ2 = (ICameraPTZ)((ICameraStream)camera).StreamDivision;
+                ICameraPTZ cameraPTZ2 = (ICameraPTZ)camera.StreamDivision;
                 if (cameraPTZ2 == null)
                 {
                     return;
@@ -1518,7 +1518,7 @@ namespace Quasaren.Devices.QUASARENDevice
                 if (cmd.Parameter != CommandParameters.ActionCountersListUpdateRequest)
                     return;
                 if (Root.CountersEngine != null)
-                    ((IServerClientCommunication)Root.CountersEngine).ResiveListFromServer(cmd.ParameterValue, Address.GetAddress());
+                    Root.CountersEngine.ResiveListFromServer(cmd.ParameterValue, Address.GetAddress());
             }
             catch (Exception)
             {
@@ -1760,7 +1760,7 @@ namespace Quasaren.Devices.QUASARENDevice
                 recivedServerActionCounterValue = value;
                 if (Root.CountersEngine != null)
                 {
-                    ((IServerClientCommunication)Root.CountersEngine).ResiveValueFromServer(recivedServerActionCounterValue, Address.GetAddress());
+                    Root.CountersEngine.ResiveValueFromServer(recivedServerActionCounterValue, Address.GetAddress());
                 }
             }
         }
