@@ -578,7 +578,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 			var NeedShowPtzControls = camera is ZenvolinCamera;
 			// The device type name is matched in upper case, so any type whose name contains DVR
 			// or NVR shows the ID and protocol fields, as ZENVOLIN cameras do.
-			var deviceType = ((IDevice)((ICamera)camera).Device).Type.ToString().ToUpper();
+			var deviceType = ((IDevice)camera.Device).Type.ToString().ToUpper();
 			if (deviceType.Contains("DVR") || deviceType.Contains("NVR")) NeedShowPtzControls = true;
 			label_ptz_id.Visible = NeedShowPtzControls;
 			numericUpDown_ptz_id.Visible = NeedShowPtzControls;
@@ -593,7 +593,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 		/// </summary>
 		private void SetPTZForDivisionStream()
 		{
-			if (((ICamera)camera).Device is DeviceIP device)
+			if (camera.Device is DeviceIP device)
 			{
 				if (device.StreamMode == DeviceStreamMode.GroupStreams)
 				{
@@ -604,7 +604,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 						{
 							ICameraPTZ cameraPTZ = camera as ICameraPTZ;
 							bool _ptzEnable = false;
-							foreach (ICamera ch in ((ICamera)camera).Device.Streams)
+							foreach (ICamera ch in camera.Device.Streams)
 							{
 								if (ch.CameraStreamMode == CameraStreamMode.Mainstream)
 								{
@@ -779,7 +779,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 							this.labelLoadingSettings.Visible = true;
 							this.labelLoadingSettings.Text = StaticTexts.text_MSGChanging_camera_settings;
 							var comment = "";
-							var thisType = ((IDevice)((ICamera)this.camera).Device).Type;
+							var thisType = ((IDevice)this.camera.Device).Type;
 							var thisStreamMode = this.camera.CameraStreamMode;
 							// Devices are matched by device type only, so channels on other
 							// devices must accept the same resolution and codec strings.
@@ -801,32 +801,32 @@ namespace Quasaren.Config.Config_GUI.Controls
 							if (CamCompVal != numericUpDownCompressionValue.Value.ToString())
 							{
 								comment = StaticTexts.text_CompressionChange + numericUpDownCompressionValue.Value;
-								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)camera).Device, camera, comment);
+								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, camera.Device, camera, comment);
 							}
 							if (CamResolution != cbResolution.SelectedItem.ToString())
 							{
 								comment = StaticTexts.text_ResolutionChange + cbResolution.SelectedItem;
-								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)camera).Device, camera, comment);
+								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, camera.Device, camera, comment);
 							}
 							if (CamFps != comboBoxFPS.SelectedItem.ToString())
 							{
 								comment = StaticTexts.text_FpsChange + comboBoxFPS.SelectedItem;
-								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)camera).Device, camera, comment);
+								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, camera.Device, camera, comment);
 							}
 							if (CamCompType != comboBoxCompressionType.SelectedItem.ToString())
 							{
 								comment = StaticTexts.text_CompressionTypeChange + comboBoxCompressionType.SelectedItem;
-								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)camera).Device, camera, comment);
+								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, camera.Device, camera, comment);
 							}
 							if (CamBitrateVal != numericUpDownBitrate.Value.ToString())
 							{
 								comment = StaticTexts.text_BitrateChange + numericUpDownBitrate.Value;
-								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)camera).Device, camera, comment);
+								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, camera.Device, camera, comment);
 							}
 							if (CamJPEGQuality != numericUpDownJPGQuality.Value.ToString())
 							{
 								comment = StaticTexts.text_JPEGQualityChange + numericUpDownJPGQuality.Value;
-								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)camera).Device, camera, comment);
+								LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, camera.Device, camera, comment);
 							}
 
 							this.labelLoadingSettings.Text = StaticTexts.text_CameraSettingsSendSucces1 + "\n" + StaticTexts.text_CameraSettingsSendSucces2;
@@ -905,32 +905,32 @@ namespace Quasaren.Config.Config_GUI.Controls
                                         if (CamCompVal != this.numericUpDownCompressionValue.Value.ToString())
                                         {
                                             comment = StaticTexts.text_CompressionChange + numericUpDownCompressionValue.Value.ToString();
-                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)this.camera).Device, this.camera, comment);
+                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, this.camera.Device, this.camera, comment);
                                         }
                                         if (CamResolution != this.cbResolution.SelectedItem.ToString())
                                         {
                                             comment = StaticTexts.text_ResolutionChange + cbResolution.SelectedItem.ToString();
-                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)this.camera).Device, this.camera, comment);
+                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, this.camera.Device, this.camera, comment);
                                         }
                                         if (CamFps != this.comboBoxFPS.SelectedItem.ToString())
                                         {
                                             comment = StaticTexts.text_FpsChange + comboBoxFPS.SelectedItem.ToString();
-                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)this.camera).Device, this.camera, comment);
+                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, this.camera.Device, this.camera, comment);
                                         }
                                         if (CamCompType != this.comboBoxCompressionType.SelectedItem.ToString())
                                         {
                                             comment = StaticTexts.text_CompressionTypeChange + comboBoxCompressionType.SelectedItem.ToString();
-                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)this.camera).Device, this.camera, comment);
+                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, this.camera.Device, this.camera, comment);
                                         }
                                         if (CamBitrateVal != this.numericUpDownBitrate.Value.ToString())
                                         {
                                             comment = StaticTexts.text_BitrateChange + numericUpDownBitrate.Value.ToString();
-                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)this.camera).Device, this.camera, comment);
+                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, this.camera.Device, this.camera, comment);
                                         }
                                         if (CamJPEGQuality != this.numericUpDownJPGQuality.Value.ToString())
                                         {
                                             comment = StaticTexts.text_JPEGQualityChange + numericUpDownJPGQuality.Value.ToString();
-                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, ((ICamera)this.camera).Device, this.camera, comment);
+                                            LogSystemObject.AddLogDevice(LogType.AdministratorEvents, Priority.LowestPriority, DevTypes.CAMERA, Confirm.ADMINISTRATOR, BaseQuasarenRoot.CurrentLogin, this.camera.Device, this.camera, comment);
                                         }
 
                                         this.labelLoadingSettings.Text = StaticTexts.text_CameraSettingsSendSucces1 + "\n" + StaticTexts.text_CameraSettingsSendSucces2;
@@ -1025,7 +1025,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                 }
                 var cam = (camera as OnvifCamera);
                 if (cam != null)
-                    cam.SecondPtzCam = (ICamera)(this.cbPairedCamera.SelectedItem as OnvifCamera);
+                    cam.SecondPtzCam = this.cbPairedCamera.SelectedItem as OnvifCamera;
 
                 // Persistence runs asynchronously. Save returns true before the write completes
                 // and before the queued stream send finishes.
@@ -1127,7 +1127,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                     // Cast assumes that every camera on the encoder is an OnvifCamera. The
                     // candidates exclude division streams, this camera, hidden cameras and cameras
                     // with PTZ disabled.
-                    var ptzCamerascList = ((VideoEncoderIP)oCam.Device).Cameras.Cast<OnvifCamera>().Where(c => !c.IsDivisionStream && c != oCam && c.Visible && c.EnabledPtz).ToList();
+                    var ptzCamerascList = oCam.Device.Cameras.Cast<OnvifCamera>().Where(c => !c.IsDivisionStream && c != oCam && c.Visible && c.EnabledPtz).ToList();
                     var list = new List<object>() { StaticTexts.text_none };
                     list.AddRange(ptzCamerascList);
                     this.cbPairedCamera.DataSource = list;
@@ -1206,7 +1206,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 				comboBoxFPS.DataSource = ((ICameraSetup)camera).GetFpsListByResolution(cbResolution.SelectedItem.ToString());
 			// On Gleam devices the codec is part of the resolution string. An MJPEG stream uses
 			// the compression value, and other codecs use the bitrate.
-			if (((IDevice)((ICamera)camera).Device).Type == DeviceType.GLEAM)
+			if (((IDevice)camera.Device).Type == DeviceType.GLEAM)
 			{
 				if (cbResolution.SelectedItem != null)
 					if (cbResolution.SelectedItem.ToString().Contains("MJPEG"))
@@ -1228,7 +1228,7 @@ namespace Quasaren.Config.Config_GUI.Controls
 		/// </summary>
 		private void comboBoxCompressionType_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (!(((IDevice)((ICamera)camera).Device).Type == DeviceType.GLEAM))
+			if (!(((IDevice)camera.Device).Type == DeviceType.GLEAM))
 			{
 				if (comboBoxCompressionType.SelectedItem != null)
 					if (comboBoxCompressionType.SelectedItem.ToString().Contains("cbr") || comboBoxCompressionType.SelectedItem.ToString().Contains("CBR"))
