@@ -137,7 +137,7 @@ namespace Quasaren.Config.Config_GUI.Controls
                     {
                         var item0 = control as IClose;
                         if (item0 != null)
-                            ((ISave)item0).Save();
+                            item0.Save();
                     }
                 }
             }
