@@ -309,7 +309,7 @@ namespace Quasaren.Config.Config_GUI.Controls
       if ((comboBoxVideoScale.SelectedItem != null) && (settingsCopy != null))
       {
         ScreenScale screenScale = dataSource.GetItem(comboBoxVideoScale.SelectedItem);
-        settingsCopy.VideoScale = (ScreenScale)screenScale;
+        settingsCopy.VideoScale = screenScale;
       }
     }
 
@@ -352,7 +352,7 @@ namespace Quasaren.Config.Config_GUI.Controls
       if ((cbColorSpaces.SelectedItem != null) && (settings != null))
       {
         ColorSpaces color = dataSource.GetItem(cbColorSpaces.SelectedItem);
-        settingsCopy.ForceColorSpace = (ColorSpaces)color;
+        settingsCopy.ForceColorSpace = color;
       }
     }
     #endregion
