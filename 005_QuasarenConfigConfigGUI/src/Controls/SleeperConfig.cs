@@ -142,12 +142,12 @@ namespace Quasaren.Config.Config_GUI.Controls
                                 // Writing Text fires TextChanged again, but the flag is still set,
                                 // so that new thread exits without checking.
                                 timeDownTextBox.Text = "3";
-                                tip.Show(StaticTexts.text_sleeperValueAbove2, (IWin32Window)timeDownTextBox, 3000);
+                                tip.Show(StaticTexts.text_sleeperValueAbove2, timeDownTextBox, 3000);
                             }
                             else if (x > 120)
                             {
                                 timeDownTextBox.Text = "120";
-                                tip.Show(StaticTexts.text_sleeperValueBelow120, (IWin32Window)timeDownTextBox, 3000);
+                                tip.Show(StaticTexts.text_sleeperValueBelow120, timeDownTextBox, 3000);
                             }
                         }));
                     }
