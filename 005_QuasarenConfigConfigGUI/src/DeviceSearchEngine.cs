@@ -337,7 +337,7 @@ namespace Quasaren.Config.Config_GUI
                         IDeviceIP devIP = (IDeviceIP)BaseQuasarenRoot.Devices.Devices[i];
                         // A configured device counts as added only if both its address and its
                         // type match.
-                        if ((devIP.Address.ToLong() == dev.Address.Address) && (((IDevice)(devIP)).Type == dev.DevType))
+                        if ((devIP.Address.ToLong() == dev.Address.Address) && (devIP.Type == dev.DevType))
                             return true;
                     }
                 return false;
