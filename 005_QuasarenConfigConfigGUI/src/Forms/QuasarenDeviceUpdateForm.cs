@@ -187,7 +187,7 @@ namespace Quasaren.Config.Config_GUI.Forms
 
             if (quasarenDevice != null)
             {
-                IDeviceIP device = quasarenDevice as IDeviceIP;
+                IDeviceIP device = quasarenDevice;
                 if (device != null)
                 {
                     // Enabled is set before Connect on a disconnected IP device. The request is
