@@ -35,7 +35,7 @@ namespace Quasaren.Config.Config_GUI
                                 // is shown to the user, and any other error is only traced.
                                 try
                                 {
-                                    ((ISave)ICloseControl).Save();
+                                    ICloseControl.Save();
                                 }
                                 catch (Exception exc)
                                 {
