@@ -580,14 +580,14 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 if (!virtualCamera.Reader.IsInitialize)
                     return false;
 
-                data = virtualCamera.Reader.GetNextFullVideo(from) as IDataItem;
+                data = virtualCamera.Reader.GetNextFullVideo(from);
 
                 // For local recordings, when the first full frame falls after `from`, the reader
                 // steps back to the previous full frame if it lies within 5 s. Older frames are
                 // ignored and `from` is kept.
                 if (!VirtualCamera.IsRemotePlayer && data != null && Date.ClipToSecond(data.DataTimeStamp) > Date.ClipToSecond(from))
                 {
-                    DataFrame df = virtualCamera.Reader.GetPrevFullFrame(from) as DataFrame;
+                    DataFrame df = virtualCamera.Reader.GetPrevFullFrame(from);
 
                     DateTime date_pos = from;
 
@@ -1057,7 +1057,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 idx1 = new Byte[size];
                 for (int i = 0; i < listOfIdx.Count; i++)
                 {
-                    IdxEntry ie = (IdxEntry)listOfIdx[i];
+                    IdxEntry ie = listOfIdx[i];
                     Byte[] temp = ie.GetBytes();
                     ArrayCopy(temp, idx1, i * 16);
                 }
@@ -1399,7 +1399,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 // The default name is the prefix, the device name and the camera name, each made
                 // safe for file names.
                 if (string.IsNullOrEmpty(fileName))
-                    return IOConverter.GetSafeFileName(FileNamePrefix) + IOConverter.GetSafeFileName(((ICameraStream)VirtualCamera.BaseCamera).Device.Name) + "_" + IOConverter.GetSafeFileName(VirtualCamera.CameraName);
+                    return IOConverter.GetSafeFileName(FileNamePrefix) + IOConverter.GetSafeFileName(VirtualCamera.BaseCamera.Device.Name) + "_" + IOConverter.GetSafeFileName(VirtualCamera.CameraName);
                 else
                     return fileName;
             }
@@ -1457,7 +1457,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                     DateTime lastExportedFrameTime = DateTime.MinValue;
 
-                    IDevice dev_Cyclic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetDeviceById((((ICameraStream)selectCameraChanel).Device as IDevice).QuasarenId);
+                    IDevice dev_Cyclic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetDeviceById((selectCameraChanel.Device as IDevice).QuasarenId);
 
                     while (exportTo >= lastExportedFrameTime)
                     {
@@ -1544,7 +1544,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 LogSystemObject.AddLogDevice
                 (
                     LogType.EXPORT, Priority.High,
-                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, ((ICameraStream)SelectCameraChanel).Device,
+                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, SelectCameraChanel.Device,
                     SelectCameraChanel, StaticTexts.text_aviExportStarted
                     + VideoExportHelper.Details(ExportFrom, ExportTo, FolderPath, true)
                 );
@@ -1699,7 +1699,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                 while (!isBrake)
                 {
-                    IDevice dev = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetDeviceById((((ICameraStream)selectCameraChanel).Device as IDevice).QuasarenId);
+                    IDevice dev = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetDeviceById((selectCameraChanel.Device as IDevice).QuasarenId);
                     dev.SetDeviceInUseTimeStamp();
 
                     if (dev != null && dev is IDeviceIP && ((IDeviceIP)dev).IsConnected)
@@ -1800,7 +1800,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                         if (PosssEngine != null && ExportAudioVideoOptions != ExportStreamType.Audio)
                             if (!PosssEngine.ExportIsTransactionExport())
                             {
-                                string camMac = "00:00:00: " + StaticTexts.text_camera + "=" + selectCameraChanel.ToString() + " " + StaticTexts.text_device + "=" + ((ICameraStream)selectCameraChanel).Device.ToString();
+                                string camMac = "00:00:00: " + StaticTexts.text_camera + "=" + selectCameraChanel.ToString() + " " + StaticTexts.text_device + "=" + selectCameraChanel.Device.ToString();
                                 fileOutTxt.WriteLine(camMac);
                             }
 
@@ -2467,7 +2467,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                     LogSystemObject.AddLogDevice
                     (
                         LogType.EXPORT_ERROR, Priority.High,
-                        DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, ((ICameraStream)SelectCameraChanel).Device,
+                        DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, SelectCameraChanel.Device,
                         SelectCameraChanel, StaticTexts.text_aviExportBroken
                         + VideoExportHelper.Details(ExportFrom, ExportTo, FolderPath, false)
                     );
@@ -2516,7 +2516,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 LogSystemObject.AddLogDevice
                 (
                     LogType.EXPORT, Priority.High,
-                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, ((ICameraStream)SelectCameraChanel).Device,
+                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, SelectCameraChanel.Device,
                     SelectCameraChanel, StaticTexts.text_aviExportFinished + VideoExportHelper.Details(ExportFrom, ExportTo, FolderPath, false) + " " + StaticTexts.text_path + " " + filePath
                 );
             }
@@ -2542,7 +2542,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 LogSystemObject.AddLogDevice
                 (
                     LogType.EXPORT, Priority.High,
-                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, ((ICameraStream)this.selectCameraChanel).Device,
+                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, this.selectCameraChanel.Device,
                     this.selectCameraChanel, StaticTexts.text_toLowDiskSpace
                     + VideoExportHelper.Details(ExportFrom, ExportTo, FolderPath, false)
                 );
@@ -2555,17 +2555,17 @@ namespace Quasaren.AVIExport.AviExport_Engine
         /// </summary>
         public static bool ConnectIfDisconnected(ICamera cam)
         {
-            if (((ICameraStream)cam).Device is IDeviceIP)
-                if (!(((ICameraStream)cam).Device as IDeviceIP).IsConnected)
+            if (cam.Device is IDeviceIP)
+                if (!(cam.Device as IDeviceIP).IsConnected)
                     if (DeviceHasRemoteRecords(cam))
                     {
-                        ReturnCode rc = DeviceIP.ConnectAndPlay((((ICameraStream)cam).Device as IDeviceIP), false);
+                        ReturnCode rc = DeviceIP.ConnectAndPlay((cam.Device as IDeviceIP), false);
                         if (!(rc == ReturnCode.Ok))
                         {
                             LogSystemObject.AddLogDevice
                             (
                                 LogType.EXPORT, Priority.High,
-                                DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, ((ICameraStream)cam).Device,
+                                DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, cam.Device,
                                 cam, StaticTexts.text_aviExportErrorCannotConnectWithDevice
                             );
                             return false;
@@ -3156,7 +3156,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 LogSystemObject.AddLogDevice
                 (
                     LogType.EXPORT_ERROR, Priority.High,
-                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, ((ICameraStream)SelectCameraChanel).Device,
+                    DevTypes.RECORD, Confirm.HIGH, BaseQuasarenRoot.CurrentLogin, SelectCameraChanel.Device,
                     SelectCameraChanel,
                         StaticTexts.text_aviExportBroken
                         + VideoExportHelper.Details(ExportFrom, ExportTo, FolderPath, false)
