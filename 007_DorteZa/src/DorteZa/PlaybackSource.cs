@@ -457,7 +457,7 @@ namespace DorteZa
         {
             thReader?.Stop();
             if (reader != null)
-                (reader as IPlaybackReader).Release();
+                reader.Release();
             reader = null;
             base.Close();
         }
