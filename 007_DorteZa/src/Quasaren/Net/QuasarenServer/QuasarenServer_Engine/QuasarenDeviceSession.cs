@@ -409,22 +409,22 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
             {
                 foreach (var stream in sessions.Values)
                 {
-                    if (((StreamSource)stream).IsReady)
+                    if (stream.IsReady)
                     {
-                        var frame = ((StreamSource)stream).NextFrame();
+                        var frame = stream.NextFrame();
 
                         // A changed stream gets StreamDescribe sent before its next frame, so the
                         // client can set up its decoder before data arrives.
-                        if (((StreamSource)stream).StreamChanged)
+                        if (stream.StreamChanged)
                         {
-                            ((StreamSource)stream).StreamChanged = false;
-                            Command scmd = Command.CreateAnswer(CommandParameters.StreamDescribe, ((StreamSource)stream).StreamInfo);
+                            stream.StreamChanged = false;
+                            Command scmd = Command.CreateAnswer(CommandParameters.StreamDescribe, stream.StreamInfo);
                             SendCommand(scmd);
                         }
 
                         if (frame != null)
                         {
-                            Command cmd = ((StreamSource)stream).CreateDataMessage(((StreamSource)stream).PathId, frame);
+                            Command cmd = stream.CreateDataMessage(stream.PathId, frame);
                             if (SendCommand(cmd))
                                 sended = true;
                         }
