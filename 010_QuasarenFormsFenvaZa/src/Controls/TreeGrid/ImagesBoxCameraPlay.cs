@@ -114,7 +114,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 					if (imgTmp == null)
 					if (camera.State == ECameraState.Streaming)
 					{
-						((ICameraStream)camera).IsWatching = true;
+						camera.IsWatching = true;
 						var ts = DateTime.Now;
 						IDataItem frame = null;
 						// A frame counts as fresh only if its timestamp is under 5 seconds old;
@@ -128,7 +128,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 							// This sleep runs on the calling thread, so the grid stops responding
 							// for up to about 2 seconds during the wait.
 							Thread.Sleep(100);
-							frame = ((ICameraStream)camera).GetLastVideoKeyFrame();
+							frame = camera.GetLastVideoKeyFrame();
 						}
 						imgTmp = await Task.Run(() => picture.GetImage(ImageSize.Small, BaseQuasarenRoot.UserManager.CurrentGroup, out itemRef));
 					}
@@ -147,7 +147,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 						// multi-division view, and for division streams.
 						if ((BaseQuasarenRoot.UserManager.CurrentGroup.DigitalZoomCamList != null && BaseQuasarenRoot.UserManager.CurrentGroup.DigitalZoomCamList.Contains(camera.QuasarenId)) && BaseQuasarenRoot.UserManager.CurrentGroup.GroupType == GroupType.MultiDivisionView)
 							tgv.SafeFormHint.IsZoomEnabled = false;
-						if (((ICameraStream)camera).IsDivisionStream)
+						if (camera.IsDivisionStream)
 							tgv.SafeFormHint.IsZoomEnabled = false;
 
 						tgv.SafeFormHint.TextHint = info;
