@@ -99,8 +99,8 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 			{
 				// The output is set to the opposite of its current value; the box state then
 				// follows the value read back.
-				ios.SetOutput(Index, !((DIO)ios.DIO.Outputs[Index]).Value);
-				if (((DIO)ios.DIO.Outputs[Index]).Value)
+				ios.SetOutput(Index, !ios.DIO.Outputs[Index].Value);
+				if (ios.DIO.Outputs[Index].Value)
 					State = EImagesBoxState.Active;
 				else
 					State = EImagesBoxState.Idle;
