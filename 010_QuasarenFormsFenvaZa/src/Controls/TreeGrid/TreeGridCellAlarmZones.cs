@@ -66,7 +66,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 			
 			// images is refilled from scratch with visible zones only, in collection order.
 			foreach(ImagesBoxAlarmZoneStatus iz in imgBoxTbl)
-				if((iz!=null)&&(iz is ImagesBoxAlarmZoneStatus)&&(!((ImagesBoxAlarmZoneStatus)iz).zone.Hidden))
+				if((iz!=null)&&(iz is ImagesBoxAlarmZoneStatus)&&(!iz.zone.Hidden))
 				{
 					images.Add(iz);
 				}
