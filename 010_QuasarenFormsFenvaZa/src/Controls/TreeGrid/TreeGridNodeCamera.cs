@@ -138,7 +138,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             get
             {
-                return TreeGridNodeDev.IsDualStream(Device) && ((ICameraStream)cam).HasDivisionStream &&
+                return TreeGridNodeDev.IsDualStream(Device) && cam.HasDivisionStream &&
                        (DeviceNode == null || DeviceNode.ShowPreviewStreams == false);
             }
         }
@@ -191,7 +191,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         protected virtual void UpdateStateImageRec()
         {
-            var recMode = ((ICameraStream)cam).IsRecording;
+            var recMode = cam.IsRecording;
 
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Rec, recMode);
         }
@@ -200,16 +200,16 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             bool schedule = false;
             if (cam.Record != null)
-                schedule = cam.Record.IsOpen && ((ICameraStream)cam).RecordingMode == RecMode.Scheduled;
+                schedule = cam.Record.IsOpen && cam.RecordingMode == RecMode.Scheduled;
 
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Schedule, schedule);
         }
 
         protected virtual void UpdateStateImageLive()
         {
-            bool live = ((ICameraStream)cam).IsWatching;
+            bool live = cam.IsWatching;
             if (HasPreviewStreamHidden)
-                live |= ((ICameraStream)cam).StreamDivision.IsWatching;
+                live |= cam.StreamDivision.IsWatching;
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.PlayLive, live);
         }
 
@@ -217,7 +217,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             bool playback = cam.IsPlayback;
             if (HasPreviewStreamHidden)
-                playback |= (((ICameraStream)cam).StreamDivision as ICamera).IsPlayback;
+                playback |= (cam.StreamDivision as ICamera).IsPlayback;
 
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Playback, playback);
         }
@@ -229,7 +229,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             {
                 var ptz = cameraPtz.EnabledPtz;
                 if (HasPreviewStreamHidden)
-                    ptz |= ((ICameraStream)cam).StreamDivision as ICameraPTZ != null && ((ICameraPTZ)((ICameraStream)cam).StreamDivision).EnabledPtz;
+                    ptz |= cam.StreamDivision as ICameraPTZ != null && ((ICameraPTZ)cam.StreamDivision).EnabledPtz;
 
                 UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Ptz, ptz);
             }
@@ -245,9 +245,9 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         private void UpdateStateImageAnalytics()
         {
-            var analytics = ((ICameraStream)cam).IsAnalyticDetected || ((ICameraStream)cam).IsThermalDetected;
+            var analytics = cam.IsAnalyticDetected || cam.IsThermalDetected;
             if (HasPreviewStreamHidden)
-                analytics |= ((ICameraStream)cam).StreamDivision.IsAnalyticDetected || ((ICameraStream)cam).StreamDivision.IsThermalDetected;
+                analytics |= cam.StreamDivision.IsAnalyticDetected || cam.StreamDivision.IsThermalDetected;
 
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Analytic, analytics);
         }
@@ -263,14 +263,14 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 
         protected virtual void UpdateStateImageMic()
         {
-            bool mic = ((ICameraStream)cam).IsAudioIn;
+            bool mic = cam.IsAudioIn;
 
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Mic, mic);
         }
 
         protected virtual void UpdateStateImageSpeaker()
         {
-            bool speaker = ((ICameraStream)cam).IsAudioOut;
+            bool speaker = cam.IsAudioOut;
 
             UpdateState(cam.State, TreeGridCameraImagesCell.EItems.Speaker, speaker);
         }
@@ -279,7 +279,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             // With a hidden preview stream the description holds both streams, for example
             // "[1:H264 (1920x1080) fps(25)] [2:H264 (640x360) fps(25)]".
-            if (TreeGridNodeDev.IsDualStream(((ICameraStream)cam).Device as IDevice) && HasPreviewStreamHidden)
+            if (TreeGridNodeDev.IsDualStream(cam.Device as IDevice) && HasPreviewStreamHidden)
             {
                 // A user description always takes precedence over generated stream info.
                 if (!string.IsNullOrEmpty(Camera.Description))
@@ -291,7 +291,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                         StringBuilder desc = new StringBuilder();
 
                         desc.Append("[1:" + GetCameraInfo(Camera) + "] ");
-                        desc.Append("[2:" + GetCameraInfo(((ICameraStream)Camera).StreamDivision as ICamera) + "]");
+                        desc.Append("[2:" + GetCameraInfo(Camera.StreamDivision as ICamera) + "]");
                         CellDescription.Text = desc.ToString();
                     }
                     else CellDescription.Text = "";
@@ -365,9 +365,9 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         {
             if (CellState != null && CellState.Displayed)
             {
-                if ((((ICameraStream)Camera).Device as IDeviceIP) != null)
+                if ((Camera.Device as IDeviceIP) != null)
                 {
-                    IDeviceIP device = (IDeviceIP)((ICameraStream)Camera).Device;
+                    IDeviceIP device = (IDeviceIP)Camera.Device;
 
                     if (device.State != DeviceIPState.Initialized && device.State != DeviceIPState.Hibernated)
                     {
@@ -442,7 +442,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             base.RefreshState();
 
             // Disabled cameras and division streams are greyed out in the tree.
-            if (cam.IsDisabled || ((ICameraStream)cam).IsDivisionStream)
+            if (cam.IsDisabled || cam.IsDivisionStream)
                 Enabled = false;
             else Enabled = true;
 
