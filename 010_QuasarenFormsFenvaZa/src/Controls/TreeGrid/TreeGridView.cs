@@ -40,7 +40,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
         public TreeGridView()
         {
             EditMode = DataGridViewEditMode.EditProgrammatically;
-            RowTemplate = new TreeGridNode() as DataGridViewRow;
+            RowTemplate = new TreeGridNode();
             AllowUserToAddRows = false;
             AllowUserToDeleteRows = false;
             _root = new TreeGridNode(this);
