@@ -106,7 +106,7 @@ namespace Quasaren.Devices.BelleMex
         // concrete type BelleMexDev.
         public BelleMexDev BelleMexDevice
         {
-            get { return (BelleMexDev)Device; }
+            get { return Device; }
         }
 
         public BelleMexLiveClient BelleMexLiveClient
@@ -204,7 +204,7 @@ namespace Quasaren.Devices.BelleMex
         /// Creates a Channel.
         /// </summary>
         public BelleMexChn(BelleMexDev device, int id, bool isMainStream)
-            : base((IDevice)device, id)
+            : base(device, id)
         {
             Enabled = true;
             this.isMainStream = isMainStream;
@@ -267,25 +267,25 @@ namespace Quasaren.Devices.BelleMex
             // disabled channel reports OK without streaming.
             if (!BelleMexDevice.ChannelsEnabled[CamId - 1])
             {
-                return (Common.Enums.ReturnCode)ReturnCode.OK;
+                return ReturnCode.OK;
             }
 
             // A main stream with no viewer, connection or recording is not started, but the call
             // still reports OK.
             if (IsMainStream)
                 if (!IsWatching && ActiveConnectionCount <= 0 && string.IsNullOrEmpty(Record.RootFolder))
-                    return (Common.Enums.ReturnCode)ReturnCode.OK;
+                    return ReturnCode.OK;
 
 
             bool start = false;
             var result = base.DoPlayLive();
 
-            if (result == (Common.Enums.ReturnCode)ReturnCode.OK)
+            if (result == ReturnCode.OK)
             {
                 // An open, unpaused stream is left as it is, so repeated play calls do not reopen
                 // the session.
                 if (started && State == ECameraState.OPENED && !Paused)
-                    return (Common.Enums.ReturnCode)ReturnCode.OK;
+                    return ReturnCode.OK;
 
                 start = Start();
                 if (start == false)
