@@ -322,7 +322,7 @@ namespace Quasaren.Common.Devices.CameraApi.TV
         public bool SubscribeEvents(AnalysisDetectionEventHandler handler, int port = 8080)
         {
             // The cast picks the list overload; without it the call with null would be ambiguous.
-            return SubscribeEvents(handler, (List<SmartType>)null, port);
+            return SubscribeEvents(handler, null, port);
         }
 
         public bool SubscribeEvents(AnalysisDetectionEventHandler handler, List<SmartType> types = null, int port = 8080)
