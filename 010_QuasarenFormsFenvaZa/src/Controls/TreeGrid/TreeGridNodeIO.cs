@@ -42,7 +42,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                 if (ios is IDeviceIP)
             {
                 if (CellName != null)
-                    CellName.Value = string.Format("{0} ({1})", ((ios as IDeviceIP) as IDevice).Name, ((ios as IDeviceIP) as IDeviceIP).Address.GetAddress());
+                    CellName.Value = string.Format("{0} ({1})", (ios as IDeviceIP).Name, (ios as IDeviceIP).Address.GetAddress());
             }
         }
         #endregion
