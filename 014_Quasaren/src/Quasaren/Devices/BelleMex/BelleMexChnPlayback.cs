@@ -36,15 +36,15 @@ namespace Quasaren.Devices.BelleMex
             {
                 // Both branches take the same two streams from the channel; only the stream mode
                 // differs, main when the channel is a main stream and division otherwise.
-                StreamMain = (ICameraStream)(channel.StreamMain as ICamera);
-                StreamDivision = (ICameraStream)(channel.StreamDivision as ICamera);
+                StreamMain = channel.StreamMain as ICamera;
+                StreamDivision = channel.StreamDivision as ICamera;
                 CameraStreamMode = CameraStreamMode.MainStream;
                 Visible = true;
             }
             else
             {
-                StreamMain = (ICameraStream)(channel.StreamMain as ICamera);
-                StreamDivision = (ICameraStream)(channel.StreamDivision as ICamera);
+                StreamMain = channel.StreamMain as ICamera;
+                StreamDivision = channel.StreamDivision as ICamera;
                 CameraStreamMode = CameraStreamMode.DivisionStream;
                 Visible = true;
             }
