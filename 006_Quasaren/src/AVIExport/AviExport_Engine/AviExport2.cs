@@ -1194,7 +1194,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
             {
                 // Index offsets are relative to the 'movi' fourcc at byte 2056 (2048 + 8). For
                 // example, the first chunk, written at 2060, gets offset 4.
-                IdxEntry ie = new IdxEntry(0, (int)(fileOut.Position - 2048 - 8), dataToWrite.Length);
+                IdxEntry ie = new IdxEntry(0, (int)(fileOut.Position - StartMoviPosition - 8), dataToWrite.Length);
                 listOfIdx.Add(ie);
 
                 fileOut.Write(OOdc, 0, OOdc.Length);
@@ -1262,7 +1262,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                     for (int i = 0; i < ile; i++)
                     {
-                        IdxEntry ie = new IdxEntry(0, (int)(fileOut.Position - 2048 - 8), dataToWrite.Length);
+                        IdxEntry ie = new IdxEntry(0, (int)(fileOut.Position - StartMoviPosition - 8), dataToWrite.Length);
                         ie.Tag = IndexEntryTag.wb;
                         listOfIdx.Add(ie);
 
@@ -2030,7 +2030,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                                         // Flag 0x10 marks a key frame in the idx1 entry. Only full
                                         // frames get it, so players can seek to them.
-                                        IdxEntry ie = new IdxEntry(idxFlag, (int)(fileOut.Position - 2048 - 8), df.data.Length);
+                                        IdxEntry ie = new IdxEntry(idxFlag, (int)(fileOut.Position - StartMoviPosition - 8), df.data.Length);
 
                                         int filePos = df.data.Length;
 
@@ -2304,7 +2304,7 @@ namespace Quasaren.AVIExport.AviExport_Engine
 
                                             Byte[] dataSize = Serialize.RawSerialize(df.data.Length);
 
-                                            IdxEntry ie = new IdxEntry(0, (int)(fileOut.Position - 2048 - 8), df.data.Length);
+                                            IdxEntry ie = new IdxEntry(0, (int)(fileOut.Position - StartMoviPosition - 8), df.data.Length);
                                             ie.Tag = IndexEntryTag.wb;
                                             listOfIdx.Add(ie);
 
@@ -2672,12 +2672,12 @@ namespace Quasaren.AVIExport.AviExport_Engine
                 else
                     _indexEntryFlag = 0;
 
-                ie = new IdxEntry(_indexEntryFlag, (int)(fileOut.Position - 2048 - 8), _dataToWrite.Length);
+                ie = new IdxEntry(_indexEntryFlag, (int)(fileOut.Position - StartMoviPosition - 8), _dataToWrite.Length);
                 fileOut.Write(OOdc, 0, OOdc.Length);
             }
             else
             {
-                ie = new IdxEntry(0, (int)(fileOut.Position - 2048 - 8), _dataToWrite.Length);
+                ie = new IdxEntry(0, (int)(fileOut.Position - StartMoviPosition - 8), _dataToWrite.Length);
                 ie.Tag = IndexEntryTag.wb;
                 bytesAudioWrite += _dataToWrite.Length;
                 fileOut.Write(O1wb, 0, O1wb.Length);
