@@ -35,8 +35,7 @@ namespace SearcherDevices.Net
             // The first attempt carries no Authorization header. Credentials are used only after
             // the device answers with a challenge.
             hwreq.PreAuthenticate = false;
-            var postData = req;
-            var data = Encoding.UTF8.GetBytes(postData);
+            var data = Encoding.UTF8.GetBytes(req);
             hwreq.ContentType = "application/x-www-form-urlencoded";
             hwreq.KeepAlive = true;
             // ContentLength must be the byte count, not the character count: "é" is 1 char but 2
@@ -106,8 +105,7 @@ namespace SearcherDevices.Net
                 // and proxy.
                 if (data != null)
                 {
-                    var postData = data;
-                    var dt = Encoding.UTF8.GetBytes(postData);
+                    var dt = Encoding.UTF8.GetBytes(data);
                     request.KeepAlive = true;
                     request.ContentLength = dt.Length;
                     request.ProtocolVersion = HttpVersion.Version10;
