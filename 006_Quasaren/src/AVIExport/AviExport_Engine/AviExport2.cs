@@ -2372,8 +2372,8 @@ namespace Quasaren.AVIExport.AviExport_Engine
                             virtualCamera.Release();
                             VirtualCamera = null;
 
-                            bool ss = InitializeVirtualCamera();
-                            bool ddd = InitializeReader(time);
+                            bool cameraInitialized = InitializeVirtualCamera();
+                            bool readerInitialized = InitializeReader(time);
 
                             Console.WriteLine("try to restore export, current time: " + time.ToString("HH: mm:ss.ffff") + " initialized from :" + time.ToString("HH: mm:ss.ffff"));
                             if (Setup.ExportLogInfo)
