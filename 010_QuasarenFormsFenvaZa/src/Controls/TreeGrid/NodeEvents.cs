@@ -1,14 +1,12 @@
 using System;
 using Quasaren.Common.Interfaces.Devices.IP;
-using EventArgBase = System.EventArgs;
-using CancelEventArgsBase = System.ComponentModel.CancelEventArgs;
 
 namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {
 	/// <summary>
 	/// Event data that carries the tree node the event concerns.
 	/// </summary>
-	public class TreeGridNodeEventBase: EventArgBase
+	public class TreeGridNodeEventBase: EventArgs
 	{
 		private TreeGridNode _node;
 
@@ -29,7 +27,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 	/// <summary>
 	/// Raised before a node collapses; setting Cancel stops the collapse.
 	/// </summary>
-	public class CollapsingEventArgs: CancelEventArgsBase
+	public class CollapsingEventArgs: System.ComponentModel.CancelEventArgs
 	{
 		private TreeGridNode _node;
 
@@ -64,7 +62,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 	/// <summary>
 	/// Raised before a node expands; setting Cancel stops the expand.
 	/// </summary>
-	public class ExpandingEventArgs: CancelEventArgsBase
+	public class ExpandingEventArgs: System.ComponentModel.CancelEventArgs
 	{
 		private TreeGridNode _node;
 
