@@ -3,10 +3,6 @@ using Quasaren.Common.Interfaces.Devices.IP;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
-using EventArgsBase = System.EventArgs;
-using ObjectBase = System.Object;
-using EventHandlerBase = System.EventHandler;
-
 using Seldelor.Utilities;
 using Quasaren.Common.Interfaces.Devices.Alarm;
 
@@ -138,7 +134,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
                 SetState(EImagesBoxState.Active, item);
 		}
 
-		protected virtual void OnItemVisibilityChanged(EventArgsBase e)
+		protected virtual void OnItemVisibilityChanged(EventArgs e)
 		{
 			if(DataGridView != null)
 				DataGridView.InvalidateCell(this); 
