@@ -81,8 +81,8 @@ namespace Quasaren.Devices.QUASARENDevice
 				List<QuasarenStream> removeList = new List<QuasarenStream>();
 				foreach (QuasarenStream s in this.Cameras)
 				{
-					bool bP = StreamListFromServer.StreamsInfo.Exists(cs => { return s.Path == cs.Path; });
-					if (!bP) removeList.Add(s);
+					bool reportedByServer = StreamListFromServer.StreamsInfo.Exists(cs => { return s.Path == cs.Path; });
+					if (!reportedByServer) removeList.Add(s);
 				}
 
 				foreach (QuasarenStream s in removeList)
