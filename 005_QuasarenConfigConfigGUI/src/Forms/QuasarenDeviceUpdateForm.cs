@@ -574,12 +574,12 @@ namespace Quasaren.Config.Config_GUI.Forms
                     else
                     {
                         // Outputs are numbered the same way as inputs, but from the output count.
-                        RemoteDO rdi = new RemoteDO(quasarenDevice, quasarenDevice.DIO.Outputs.Count);
-                        rdi.RemotePath = info.Path;
-                        rdi.RemoteOwnerId = info.OwnerQUASARENId;
-                        rdi.RtspDescription = info.Description;
-                        rdi.Value = info.Value;
-                        quasarenDevice.DIO.Outputs.Add(rdi);
+                        RemoteDO rdo = new RemoteDO(quasarenDevice, quasarenDevice.DIO.Outputs.Count);
+                        rdo.RemotePath = info.Path;
+                        rdo.RemoteOwnerId = info.OwnerQUASARENId;
+                        rdo.RtspDescription = info.Description;
+                        rdo.Value = info.Value;
+                        quasarenDevice.DIO.Outputs.Add(rdo);
                     }
                     // The row is marked as added and locked, so a later Add click cannot create a
                     // duplicate for the same server path.
