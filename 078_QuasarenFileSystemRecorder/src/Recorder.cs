@@ -1085,8 +1085,7 @@ namespace Quasaren.FileSystem.Recorder
 				long lastPositionInFile = 0L;
 				int lastIndexFile = 0;
 				bool flag2 = false;
-				IProgress progress = cmd;
-				progress.ProgressState = $"{StaticTexts.text_StartSearchingForRecordings}: {dateTime}";
+				cmd.ProgressState = $"{StaticTexts.text_StartSearchingForRecordings}: {dateTime}";
 				while (true)
 				{
 					RawFrame nextRawFrame = reader.GetNextRawFrame(DateTime.MinValue);
@@ -1195,10 +1194,8 @@ namespace Quasaren.FileSystem.Recorder
 					Setting.ToRecordFrame = dateTime2;
 					SaveSettingsFile();
 					cmd.ProgressValue = 100.0;
-					IProgress obj2 = cmd;
-					obj2.ProgressState = $"{StaticTexts.text_TotalRestoredVideoFrames}: {num3}  ({(int)(dateTime2 - dateTime).TotalSeconds}s)";
-					IProgress obj3 = cmd;
-					obj3.ProgressState = $"{StaticTexts.text_EndRecords}: {dateTime2}";
+					cmd.ProgressState = $"{StaticTexts.text_TotalRestoredVideoFrames}: {num3}  ({(int)(dateTime2 - dateTime).TotalSeconds}s)";
+					cmd.ProgressState = $"{StaticTexts.text_EndRecords}: {dateTime2}";
 					return true;
 				}
 				cmd.ProgressState = StaticTexts.text_NoDataFoundToRestore;
@@ -1806,8 +1803,7 @@ namespace Quasaren.FileSystem.Recorder
 					break;
 				}
 				FrameType frameType = (FrameType)item.Buff[14];
-				FrameType frameType2 = frameType;
-				if (frameType2 == FrameType.CommandRecorde)
+				if (frameType == FrameType.CommandRecorde)
 				{
 					num++;
 				}
@@ -2592,8 +2588,7 @@ namespace Quasaren.FileSystem.Recorder
 			{
 				return false;
 			}
-			RecLog log2 = log;
-			Dbm.AddLog(ref log2, "");
+			Dbm.AddLog(ref log, "");
 			return true;
 		}
 
