@@ -1282,7 +1282,7 @@ namespace Quasaren.FileSystem.Recorder
 				}
 				if (CameraChannel != null)
 				{
-					if ((string)Setting.CameraIp != CameraChannel.Device.ToString())
+					if (Setting.CameraIp != CameraChannel.Device.ToString())
 					{
 						AddTextToCmd(cmd, StaticTexts.text_DeviceAddressIsDifferentFromStoredInSettingsFile + "<" + CameraChannel.Device.ToString() + "> Setings file<" + Setting.CameraIp + ">", WarningsCode.ERROR);
 						setting.CameraIp = CameraChannel.Device.ToString();
