@@ -595,7 +595,7 @@ namespace Quasaren.FileSystem.Recorder
 			if (raw == null)
 				return false;
 
-			int dataLen = (int)raw.Header.GetDataLenght;
+			int dataLen = raw.Header.GetDataLenght;
 			DateTime stamp = DateTime.FromBinary(raw.Header.GetDateTime);
 			StreamFrameType sft = raw.Header.GetFrameType;
 
