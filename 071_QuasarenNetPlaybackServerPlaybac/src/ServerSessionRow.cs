@@ -33,7 +33,7 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_GUI
             // Compared against local time, so LastRecivingFrame is expected in local time too; a
             // frame stamp in the future gives a negative value.
             long dt = DateTime.Now.Ticks;
-            long time = ((Interfaces.IServerSession)session).LastRecivingFrame.Ticks;
+            long time = session.LastRecivingFrame.Ticks;
             long tspanTicks = dt - time;
 
             // Ticks are 100 ns, so 10,000,000 ticks make one second; integer division truncates,
@@ -46,14 +46,14 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_GUI
         private void SetRecivindAndSendTotal()
         {
             this.Cells[Column_Recive].Value = CalculateDiskSize
-                .ConvertBytesToUserString(((Interfaces.IServerSession)session).ReciveTotal);
+                .ConvertBytesToUserString(session.ReciveTotal);
 
             this.Cells[Column_Send].Value = CalculateDiskSize
-                .ConvertBytesToUserString(((Interfaces.IServerSession)session).SendTotal);
+                .ConvertBytesToUserString(session.SendTotal);
 
-            this.Cells[Column_TimeConection].Value = ((Interfaces.IServerSession)session).ConnectionStamp;
+            this.Cells[Column_TimeConection].Value = session.ConnectionStamp;
 
-            IPlaybackSession playSession = session as IPlaybackSession;
+            IPlaybackSession playSession = session;
 
             // Session is already typed IPlaybackSession, so this is null only when no session is
             // assigned.
@@ -72,12 +72,12 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_GUI
 
                 // MinValue marks a session that has not set a playback start yet; the cell then
                 // keeps whatever it held before.
-                if (((IPlaybackSession)playSession).LastSetStartStamp != DateTime.MinValue)
+                if (playSession.LastSetStartStamp != DateTime.MinValue)
                 {
-                    this.Cells[Column_PlayerStamp].Value = ((IPlaybackSession)playSession).LastSetStartStamp.ToString("yyyy-MM-dd HH:mm:ss");
+                    this.Cells[Column_PlayerStamp].Value = playSession.LastSetStartStamp.ToString("yyyy-MM-dd HH:mm:ss");
                 }
 
-                this.Cells[Column_Camera].Value = ((Interfaces.IVideoSession)playSession).Path + " " + ((Interfaces.IVideoSession)playSession).Camera;
+                this.Cells[Column_Camera].Value = playSession.Path + " " + playSession.Camera;
             }
         }
 
@@ -94,13 +94,13 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_GUI
                 {
                     // Address and client type are written only when a TcpClient exists, so those
                     // cells stay empty for a session without one.
-                    if (((Interfaces.IServerSession)session).TcpClient != null)
+                    if (session.TcpClient != null)
                     {
-                        this.Cells[Column_IP].Value = ((Interfaces.IServerSession)session).TcpClient.Client.RemoteEndPoint.ToString();
-                        this.Cells[Column_ClientType].Value = ((Interfaces.IServerSession)session).ClientType;
+                        this.Cells[Column_IP].Value = session.TcpClient.Client.RemoteEndPoint.ToString();
+                        this.Cells[Column_ClientType].Value = session.ClientType;
                     }
 
-                    this.Cells[Column_TimeConection].Value = ((Interfaces.IServerSession)session).ConnectionStamp;
+                    this.Cells[Column_TimeConection].Value = session.ConnectionStamp;
                 }
             }
         }
