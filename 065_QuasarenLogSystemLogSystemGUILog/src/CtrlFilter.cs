@@ -782,7 +782,7 @@ public partial class CtrlFilter : UserControl, IClose, ISave
                 {
                     LogDeviceNode? ldnParent = lcn.Parent as LogDeviceNode;
                     LogFilterCamera logFilterCamera = new(
-                        (((ICameraStream)lcn.Camera).Device as IDevice).QuasarenId,
+                        (lcn.Camera.Device as IDevice).QuasarenId,
                         lcn.Camera.QuasarenId);
 
                     if (logFilterCopy.DevID.Exists(new CameraExists(logFilterCamera).Match))
@@ -825,7 +825,7 @@ public partial class CtrlFilter : UserControl, IClose, ISave
                         foreach (LogCameraNode node in ldn.Nodes)
                         {
                             LogFilterCamera logFilterCamera = new(
-                                (((ICameraStream)node.Camera).Device as IDevice).QuasarenId,
+                                (node.Camera.Device as IDevice).QuasarenId,
                                 node.Camera.QuasarenId);
                             if (ldn.Check && !node.Check)
                             {
@@ -848,7 +848,7 @@ public partial class CtrlFilter : UserControl, IClose, ISave
                 if (lcn.Enabled)
                 {
                     LogFilterCamera logFilterCamera = new(
-                        (((ICameraStream)lcn.Camera).Device as IDevice).QuasarenId,
+                        (lcn.Camera.Device as IDevice).QuasarenId,
                         lcn.Camera.QuasarenId);
                     lcn.Check = !lcn.Check;
                     if (lcn.Check)
@@ -1170,7 +1170,7 @@ public partial class CtrlFilter : UserControl, IClose, ISave
                         {
                             LogCameraNode logCam = camnode as LogCameraNode;
                             logFilterCopy.DevID.Add(new(
-                                (((ICameraStream)logCam.Camera).Device as IDevice).QuasarenId,
+                                (logCam.Camera.Device as IDevice).QuasarenId,
                                 logCam.Camera.QuasarenId));
                         }
                     }
