@@ -514,7 +514,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                 // Live and playback entries are shown only for Sensor events that have a channel
                 // name. They are re-added or removed on every opening, and re-adding keeps the
                 // order separator, live, playback at the end.
-                if ((Categories)log.Category == Categories.Sensor && log.ChannelName != null && log.ChannelName != "")
+                if (log.Category == Categories.Sensor && log.ChannelName != null && log.ChannelName != "")
                 {
                     nContextMenu.Items.Add(toolStripSeparator2);
                     nContextMenu.Items.Add(liveToolStripMenuItem);
