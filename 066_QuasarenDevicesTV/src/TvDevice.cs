@@ -1074,7 +1074,7 @@ namespace Quasaren.Devices.TV
       var camera = this.CreateDefaultCamera( );
       if( camera is TvCamera tCamera )
       {
-        this.ChannelAdd( tCamera as ICameraStream );
+        this.ChannelAdd( tCamera );
         return true;
       }
 
@@ -1083,7 +1083,7 @@ namespace Quasaren.Devices.TV
 
     public void RemoveStream( ICameraStream stream )
     {
-      this.ChannelRemove( stream as ICameraStream );
+      this.ChannelRemove( stream );
     }
 
     protected IOnvifEvent PreProcessOnvifEvent( Quasaren.Devices.OnvifDevice.OnvifEventXml onvifEvent )
