@@ -33,7 +33,7 @@ namespace Quasaren.Forms.Controls
 
         #region Variables
 
-        private string videoWindowName = (String)"Video controller";
+        private string videoWindowName = "Video controller";
 
         private bool isPlaybackActive = true;	// playback is allowed
         private bool bFullscreenToolbar = false; // show toolbar in full screen
@@ -394,7 +394,7 @@ namespace Quasaren.Forms.Controls
 
         public ContextMenuStrip MenuContext
         {
-            get { return nContextMenu1 as ContextMenuStrip; }
+            get { return nContextMenu1; }
         }
 
         /// <summary>
@@ -774,7 +774,7 @@ namespace Quasaren.Forms.Controls
                     // Playback off
                     Root.LogSystemObject.AddLogDevice(LogType.PlaybackOff, Priority.Low, DevTypes.Camera,
                                                       Confirm.LowPriority, Root.BaseQuasarenRoot.CurrentLogin, 
-                                                      pChannel.Device,(IQuasarenObject)pChannel, text_Playback_Off);
+                                                      pChannel.Device,pChannel, text_Playback_Off);
                 }
                 if (Root.Windows.Player != null)
                 {
