@@ -868,7 +868,7 @@ namespace Quasaren.FileSystem.Recorder
 							if (prevItem != null)
 							{
 								scanInfo.cntTotal++;
-								switch ((StreamType)prevItem.head.StreamType)
+								switch (prevItem.head.StreamType)
 								{
 									case StreamType.Video:
 										scanInfo.cntVideo++;
