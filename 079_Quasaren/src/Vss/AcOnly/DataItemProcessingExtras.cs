@@ -32,7 +32,7 @@ namespace Quasaren.Vss.AcOnly
         public static List<DataFrame> GetVideoFramesForTime(DateTime time, DataItemBuffer buffer)
         {
             // The cast requires every video item to be a DataFrame, otherwise Cast throws.
-            List<IDataItem> list = (List<IDataItem>)buffer.ToListVideoOnly();
+            List<IDataItem> list = buffer.ToListVideoOnly();
             return GetVideoFramesForTime(time, list.Cast<DataFrame>().ToList());
         }
 
