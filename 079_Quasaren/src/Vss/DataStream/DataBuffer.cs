@@ -316,7 +316,7 @@ namespace Quasaren.Vss.DataStream
             itemLast = fram;
 
             // The slot after the newest holds the oldest surviving frame once the ring is full.
-            T fFrame = (T)buffor[(currFrame + 1) % bufforSize];
+            T fFrame = buffor[(currFrame + 1) % bufforSize];
             if (fFrame != null)
                 itemFirst = fFrame;
             else if (itemFirst == null)
