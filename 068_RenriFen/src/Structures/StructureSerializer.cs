@@ -573,7 +573,7 @@ namespace RenriFen.Structures
 
                 IEnumerator getEnumerator()
                 {
-                    return (IEnumerator)this;
+                    return this;
                 }
 
                 public object Current
