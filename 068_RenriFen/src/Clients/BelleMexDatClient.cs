@@ -458,7 +458,7 @@ namespace RenriFen.Clients
             // handler, which writes them to the file.
             if (response is IDatResponse)
             {
-                DatSession.OnDatDataReceived((BelleMexResponse)response);
+                DatSession.OnDatDataReceived(response);
             }
         }
 
