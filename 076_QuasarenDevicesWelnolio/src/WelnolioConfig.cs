@@ -125,7 +125,7 @@ namespace Quasaren.Devices.Welnolio
                 request.Timeout = timeout;
 
                 if (user != null)
-                    request.Credentials = user as ICredentials;
+                    request.Credentials = user;
 
                 response = request.GetResponse() as HttpWebResponse;
 
