@@ -551,7 +551,7 @@ namespace Quasaren.Pos.Forms
             CameraNode camNode = treeGridView1.Rows[rowIndex] as CameraNode;
             if (camNode is Quasaren.Pos.Interfaces.INodeCheck)
             {
-                Quasaren.Pos.Interfaces.INodeCheck checkNode = camNode as Quasaren.Pos.Interfaces.INodeCheck;
+                Quasaren.Pos.Interfaces.INodeCheck checkNode = camNode;
                 if (checkNode != null)
                     AddRemoveCameraFromList(checkNode.QuasarenId, value, checkNode);
             }
