@@ -118,7 +118,7 @@ namespace Quasaren.Forms.Controls {
                 SetVisibilityAndEnableToControls(value);
                 // Binding replaces the hand-added items, so RefreshCheckBoxes has to run
                 // afterwards to copy each OsdText.enabled back into the check marks.
-                checkedListBoxOsd.DataSource = (temp as TextBoxConfig).TextList;
+                checkedListBoxOsd.DataSource = temp.TextList;
                 RefreshCheckBoxes();
                 
             }
