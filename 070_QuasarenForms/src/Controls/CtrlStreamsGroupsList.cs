@@ -1539,7 +1539,7 @@ namespace Quasaren.Forms.Controls
                     foreach (DataGridViewRow row in groupsGridView.GetSelectedRows())
                     {
                         var cam = (TreeGridNodeDeviceIP)row;
-                        if (((TreeGridNode)cam).Selected) result.Add(cam.Device);
+                        if (cam.Selected) result.Add(cam.Device);
                     }
             }
             return result;
@@ -1848,7 +1848,7 @@ namespace Quasaren.Forms.Controls
                                 if (!((IEnumerable<ICameraStream>)nCameras).Contains(nCamera.StreamMain)) nCameras.Add(nCamera.StreamMain as ICamera);
                         }
                 }
-                var grp = (node as TreeGridNodeStreamsGroup).NodeObject as StreamsGroup;
+                var grp = node.NodeObject as StreamsGroup;
                 foreach (var nCamera in nCameras) grp.Add(nCamera.QuasarenId);
                 
                 Save();
@@ -1932,7 +1932,7 @@ namespace Quasaren.Forms.Controls
 
             if (node != null)
             {
-                var group = (node as TreeGridNodeStreamsGroup).NodeObject as StreamsGroup;
+                var group = node.NodeObject as StreamsGroup;
                 var list = new List<ICamera>();
                 list.AddRange(
                     Common.Root.BaseQuasarenRoot.Devices.GetCameraList()
