@@ -229,7 +229,7 @@ namespace Quasaren.Forms.Controls
                         return selectedObject;
                     
                     case ICamera selectedObject:
-                        return ((ICameraStream)selectedObject).Device as IDevice;
+                        return selectedObject.Device as IDevice;
                 }
 
                 return null;
@@ -413,7 +413,7 @@ namespace Quasaren.Forms.Controls
                 (Quasaren.Common.Root.BaseQuasarenRoot?.UserManager?.CurrentLogin?.User?.OwnerGroup?.RemoteConnectionsManagement ?? false))
             {
                 var conectedServerDevice = SelectedQuasarenStreams?
-                            .Where(s => ((DeviceIP)s.Device).IsConnected)
+                            .Where(s => s.Device.IsConnected)
                             .ToList();
 
                 if (conectedServerDevice?.Count > 0)
