@@ -2627,13 +2627,13 @@ namespace Quasaren.FileSystem.Recorder
 				// The camera's digital input with the same number counts as an alarm for this
 				// minute.
 				IDevice obj = cameraChannel.Device as IDevice;
-				if (obj != null && ((IDIOControl)obj).DIO != null)
+				if (obj != null && obj.DIO != null)
 				{
-					int count = ((IDIOControl)obj).DIO.Inputs.Count;
+					int count = obj.DIO.Inputs.Count;
 					int number = cameraChannel.Number;
 					if (number < count)
 					{
-						DI obj2 = ((IDIOControl)obj).DIO.Inputs[number];
+						DI obj2 = obj.DIO.Inputs[number];
 						if (obj2 != null && obj2.Value)
 						{
 							IsAlarm++;
