@@ -29,7 +29,7 @@ namespace Quasaren.Common.Crypt
             for (i = 0; i < 0x100; i++)
             {
                 key[i] = ord(pwd[i % lenght_key]);
-                box[i] = (int)i;
+                box[i] = i;
             }
             for (j = i = 0; i < 0x100; i++)
             {
