@@ -103,7 +103,7 @@ public abstract class BelleMexBaseMessage
     {
         get
         {
-            return ((int)header.DataLength);
+            return header.DataLength;
         }
     }
 
