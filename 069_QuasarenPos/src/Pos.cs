@@ -750,7 +750,7 @@ namespace Quasaren.Pos
                     try
                     {
                         // ReadByte returns -1 at end of stream, which ends this session.
-                        iPrim = (int)stream.ReadByte();
+                        iPrim = stream.ReadByte();
                     }
                     catch (System.IO.IOException)
                     {
