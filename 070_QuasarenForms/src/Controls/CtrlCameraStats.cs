@@ -62,15 +62,13 @@ namespace Quasaren.Forms.Controls
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(string.Format("Name: {0}", cam.Name));
                 sb.AppendLine(string.Format("Device: {0}", cam.Device.ToString()));
-                // These casts expect CameraStats to be a StreamStats and DataBuffer to be a
-                // DataBuffer<IDataItem>. Otherwise the cast throws and that tick is dropped.
-                sb.AppendLine(string.Format("Bandwidth: {0}", ((StreamStats)cam.CameraStats).Bandwidth));
-                sb.AppendLine(string.Format("BandwidthVideo: {0}", ((StreamStats)cam.CameraStats).BandwidthVideo));
-                sb.AppendLine(string.Format("BandwidthAudio: {0}", ((StreamStats)cam.CameraStats).BandwidthAudio));
-                sb.AppendLine(string.Format("BandwidthEvents: {0}", ((StreamStats)cam.CameraStats).BandwidthEvents));
+                sb.AppendLine(string.Format("Bandwidth: {0}", cam.CameraStats.Bandwidth));
+                sb.AppendLine(string.Format("BandwidthVideo: {0}", cam.CameraStats.BandwidthVideo));
+                sb.AppendLine(string.Format("BandwidthAudio: {0}", cam.CameraStats.BandwidthAudio));
+                sb.AppendLine(string.Format("BandwidthEvents: {0}", cam.CameraStats.BandwidthEvents));
                 // FPS values are truncated, not rounded. For example, 24.9 shows as 24.
-                sb.AppendLine(string.Format("TotalFPS: {0}", (int)((StreamStats)cam.CameraStats).TotalFPS));
-                sb.AppendLine(string.Format("VideoFPS: {0}", (int)((StreamStats)cam.CameraStats).VideoFPS));
+                sb.AppendLine(string.Format("TotalFPS: {0}", (int)cam.CameraStats.TotalFPS));
+                sb.AppendLine(string.Format("VideoFPS: {0}", (int)cam.CameraStats.VideoFPS));
                 sb.AppendLine(string.Format("FramesProcess: {0}", cam.CameraStats.FramesProccesed));
                 if (camera is RtspCamera)
                 {
@@ -86,7 +84,7 @@ namespace Quasaren.Forms.Controls
                 // This writes one line per buffer slot: id, frame type, size, header time and data
                 // time. A slot with no frame or no header prints "empty", so the line count
                 // matches the buffer length.
-                foreach (IDataItem frItem in ((DataBuffer<IDataItem>)cam.DataBuffer).Buffor)
+                foreach (IDataItem frItem in cam.DataBuffer.Buffor)
                 {
                     DataFrame dt = (DataFrame)frItem;
                     if (dt != null && dt.head != null)
@@ -118,7 +116,7 @@ namespace Quasaren.Forms.Controls
                     // a later write fails.
                     this.btnSave.Text = "Save in " + sfolder;
 
-                    IDataItem[] dataItems = ((DataBuffer<IDataItem>)camera.DataBuffer).Buffor;
+                    IDataItem[] dataItems = camera.DataBuffer.Buffor;
                     lock (camera.DataBuffer)
                     {
                         for (int i = 0; i < dataItems.Length; i++)
