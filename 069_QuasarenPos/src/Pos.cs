@@ -1051,7 +1051,7 @@ namespace Quasaren.Pos
             // The unfiltered text is kept for NUMBER-OK. RemoveWrongCharacters deletes (char)3,
             // and NumberOkWriter splits frames on that same character, so filtering first would
             // merge all frames into one.
-            string polskie = message;
+            string rawMessage = message;
             // The control characters are removed before the length checks below, so a frame made
             // only of them counts as empty.
             message = RemoveWrongCharacters(message);
@@ -1066,7 +1066,7 @@ namespace Quasaren.Pos
             if (PosType == videoAnalyticsName)
                 VideoAnalyticsWriter(message);
             if (PosType == "NUMBER-OK")
-                NumberOkWriter(polskie);
+                NumberOkWriter(rawMessage);
             else
             if (posType == "THERMAL")
                 ThermalWriter(message);
@@ -1228,7 +1228,7 @@ namespace Quasaren.Pos
 
         private void ThermalWriter(string message)
         {
-            string polskie = message;
+            string rawMessage = message;
             if (receipt == null) receipt = new List<Receipt_line_and_date>();
             if (thermal_transaction == null) thermal_transaction = new ThermalTransaction(thermal_kasa, thermal_kasjer);
             color = Color.Yellow;
@@ -1241,7 +1241,7 @@ namespace Quasaren.Pos
 
             foreach (IPos d in ipos)
             {
-                List<string> splittedString = Pos_engine.ThermalParser2(polskie, false, null).Split('\n').ToList();
+                List<string> splittedString = Pos_engine.ThermalParser2(rawMessage, false, null).Split('\n').ToList();
                 
                 foreach (string s in splittedString)
                     d.AddPosLine(new PosListView(s, color));
@@ -1254,7 +1254,7 @@ namespace Quasaren.Pos
         /// <param name="message">komunikat przekazywany do metody</param>
         private void DefaultWriter(string message)
         {
-            string polskie = message;
+            string rawMessage = message;
 
             if (message != null)
             {
@@ -1264,7 +1264,7 @@ namespace Quasaren.Pos
                 // With a separator set, a non-Default device keeps the text before '\r' removal.
                 // The Default path keeps the stripped text.
                 if (Separator == true && PosType != "Default")
-                    receipt.Add(new Receipt_line_and_date(polskie));
+                    receipt.Add(new Receipt_line_and_date(rawMessage));
                 else
                     receipt.Add(new Receipt_line_and_date(message));
 
