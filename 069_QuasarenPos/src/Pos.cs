@@ -406,8 +406,7 @@ namespace Quasaren.Pos
                     {
                         foreach (Int64 st in StreamId)
                         {
-                            int st1 = (int)st;
-                            ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById(st1);
+                            ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById((int)st);
                             if (ic is IPos)
                                 ipos.Add((IPos)ic);
                         }
@@ -524,8 +523,7 @@ namespace Quasaren.Pos
                     {
                         foreach (Int64 st in StreamId)
                         {
-                            int st1 = (int)st;
-                            ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById(st1);
+                            ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById((int)st);
                             if (ic is IPos)
                                 ipos.Add((IPos)ic);
                         }
@@ -597,8 +595,7 @@ namespace Quasaren.Pos
             {
                 foreach (Int64 st in StreamId)
                 {
-                    int st1 = (int)st;
-                    ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById(st1);
+                    ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById((int)st);
                     if (ic is IPos)
                         ipos.Add((IPos)ic);
                 }
@@ -1680,8 +1677,7 @@ namespace Quasaren.Pos
             {
                 foreach (Int64 st in StreamId)
                 {
-                    int st1 = (int)st;
-                    ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById(st1);
+                    ic = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraById((int)st);
                     if (ic is IPos)
                     {
                         // Fifty blank lines push every earlier line off the view.
