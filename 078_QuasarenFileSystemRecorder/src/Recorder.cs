@@ -2110,14 +2110,12 @@ namespace Quasaren.FileSystem.Recorder
 
 		public int ReadNextFileIndex2(int currentIndex)
 		{
-			int reserveNextFileIndex = GetReserveNextFileIndex(currentIndex);
-			return reserveNextFileIndex;
+			return GetReserveNextFileIndex(currentIndex);
 		}
 
 		public int ReadPrevFileIndex2(int currentIndex)
 		{
-			int reservePrevFileIndex = GetReservePrevFileIndex(currentIndex);
-			return reservePrevFileIndex;
+			return GetReservePrevFileIndex(currentIndex);
 		}
 
 		private long ReadIndexInDataBase(int index)
@@ -2155,8 +2153,7 @@ namespace Quasaren.FileSystem.Recorder
 				using FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				byte[] array = new byte[8];
 				fileStream.Read(array, 0, array.Length);
-				long num = (long)Serialize.BytesToType(array, typeof(long));
-				return num;
+				return (long)Serialize.BytesToType(array, typeof(long));
 			}
 			catch
 			{
@@ -2219,8 +2216,7 @@ namespace Quasaren.FileSystem.Recorder
 						string text = files[0].Name;
 						string text2 = text.Replace("Data", "");
 						text2 = text2.Replace(reserveExtension, "");
-						int result = Convert.ToInt32(text2);
-						return result;
+						return Convert.ToInt32(text2);
 					}
 				}
 				catch
@@ -3627,8 +3623,7 @@ namespace Quasaren.FileSystem.Recorder
 				if (WriteBToS != 0.0)
 				{
 					double value = Convert.ToDouble(Setting.Space);
-					double num = value / WriteBToS;
-					return num;
+					return value / WriteBToS;
 				}
 				return 0.0;
 			}
