@@ -43,8 +43,7 @@ namespace Quasaren.FileSystem.Recorder
         {
             get
             {
-				ISecInfoFrame[] ret = seconds;
-				return ret;
+				return seconds;
             }
             set
             {
