@@ -1154,8 +1154,7 @@ namespace Quasaren.Devices.TV
     public byte StringToByte( string s )
     {
       int temp = Convert.ToInt16( s );
-      byte bt = ( byte )temp;
-      return bt;
+      return ( byte )temp;
     }
 
     /// <summary>
