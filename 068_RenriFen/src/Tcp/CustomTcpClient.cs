@@ -137,8 +137,7 @@ namespace RenriFen.Tcp
         {
             if (Client == null || Client.Client == null || !Client.Connected || Stream == null) return -1;
             if (!Stream.CanRead) return 0;
-            int retValue = Stream.Read(buffer, 0, buffer.Length);
-            return retValue;
+            return Stream.Read(buffer, 0, buffer.Length);
         }
 
         private class State
