@@ -11,8 +11,7 @@ namespace RenriFen.Utils
         public static List<int> FindSDVRSignatures(byte[] arrayToSearch, int arrayLength)
         {
             var bytePattern = BitConverter.GetBytes(BelleMexConstants.NVR_MESSAGE_SIGNATURE);
-            var result = PatternAt(arrayToSearch, arrayLength, bytePattern);
-            return result;
+            return PatternAt(arrayToSearch, arrayLength, bytePattern);
         }
 
         private static List<int> PatternAt(byte[] source, int sourceArrayLength, byte[] pattern)
