@@ -98,8 +98,7 @@ using System.Text;
                 PacketHeader AddDestination = new PacketHeader();
                 AddDestination.len = 0;
                 AddDestination.pType = 25;
-                byte[] datass = getBytes(AddDestination);
-                return datass;
+                return getBytes(AddDestination);
             }
 
             /// <summary>
