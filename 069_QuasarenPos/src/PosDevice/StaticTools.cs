@@ -243,8 +243,7 @@ namespace Quasaren.Pos.PosDevice
             {
                 // The result is not rounded, and ToString uses the current culture: "1250" becomes
                 // "12.5" or "12,5". Input that is not a number returns null.
-                string rsult = (Convert.ToDouble(str) / 100).ToString();
-                return rsult;
+                return (Convert.ToDouble(str) / 100).ToString();
             }
             catch
             {
