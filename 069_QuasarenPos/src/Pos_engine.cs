@@ -189,14 +189,12 @@ namespace Quasaren.Pos
         // for search
         public DataSet Searching( string text )
         {
-            DataSet res = pdb.AskCommand( text );
-            return res;
+            return pdb.AskCommand( text );
         }
 
         public DataSet SearchingByDate( string text, DateTime from, DateTime to )
         {
-            DataSet res = pdb.AskCommandByDate( text, from, to );
-            return res;
+            return pdb.AskCommandByDate( text, from, to );
         }
 
         /// <summary>
