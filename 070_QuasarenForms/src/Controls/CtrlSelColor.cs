@@ -100,8 +100,7 @@ namespace Quasaren.Forms.Controls
             int G = (rgb & 0x0000FF00);
             int B = (rgb & 0x00FF0000) >> 16;
 
-            int result = R | G | B;
-            return result;
+            return R | G | B;
         }
 
         private void panel1_MouseClick(object sender, MouseEventArgs e)
