@@ -146,8 +146,7 @@ namespace Quasaren.FileSystem.Recorder
                         return 0;
                     else
                     {
-                        double d = ((double)raw.Position * 100.0) / (double)raw.Length;
-                        return d;
+                        return ((double)raw.Position * 100.0) / (double)raw.Length;
                     }
                 }
 
