@@ -86,8 +86,7 @@ namespace Quasaren.Vss.Devices
 
     private static bool IsSpecialCaseOfNvip5000(string modelName)
     {
-      var res = Regex.IsMatch(modelName, "^NVIP-T5");
-      return res;
+      return Regex.IsMatch(modelName, "^NVIP-T5");
     }
 
     private static bool IsSpecialCaseOfNvip6000(string modelName)
@@ -132,8 +131,7 @@ namespace Quasaren.Vss.Devices
       // Dashes and slashes are removed first, so "NVIP-2DN-6001/X" is tested as "NVIP2DN6001X".
       modelName = modelName.Replace("-", "").Replace("/", "");
       var pattern = "^NVIP([0-9]{0,2})([A-Z]{1,3})([6]{1})([0-9]{3})";
-      var res = Regex.IsMatch(modelName, pattern, RegexOptions.IgnoreCase);
-      return res;
+      return Regex.IsMatch(modelName, pattern, RegexOptions.IgnoreCase);
     }
 
     private static string PatternNvipSeries(int series)
