@@ -3758,13 +3758,13 @@ namespace Quasaren.FileSystem.Recorder
 		public void RemoveSpace()
 		{
 			double spaceGB = Setting.SpaceGB;
-			string roolFoldr = RootFolder;
+			string removedFolder = RootFolder;
 			isChangingSpace = true;
 			PrepartToStop(null);
 			RemoveFolder();
 			CleanSettings();
 			rootFolder = "";
-			Root.LogCamera(LogType.CAMERA_STORAGE_CREATE, Priority.NORMAL, Confirm.NONE, CameraChannel, $"{StaticTexts.text_RecordsDeleted} ({spaceGB:F1}GB -> {roolFoldr})");
+			Root.LogCamera(LogType.CAMERA_STORAGE_CREATE, Priority.NORMAL, Confirm.NONE, CameraChannel, $"{StaticTexts.text_RecordsDeleted} ({spaceGB:F1}GB -> {removedFolder})");
 		}
 
 		/// <summary>
