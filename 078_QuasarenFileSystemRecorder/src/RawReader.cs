@@ -644,8 +644,7 @@ namespace Quasaren.FileSystem.Recorder
 			{
 				byte[] data = new byte[dataLen];
 				fs.Read(data, 0, dataLen);
-				MinInfoFrame fff1 = MinInfoFrame.FromBinary(data);
-				raw.Data = fff1;
+				raw.Data = MinInfoFrame.FromBinary(data);
 			}
 			return true;
 		}
