@@ -642,31 +642,31 @@ namespace Quasaren.Pos
             ICamera ICam = CameraAndPos.FindaLocalCam(i, IpAddress);
             Pos refPos = null;
             refPos = PosDevice.StaticTools.FindPosByStreamId(posTextStream.StreamId);
-            Color ccc = Color.Yellow;
+            Color lineColor = Color.Yellow;
             if (refPos != null)
             {
                 if (refPos.PosType == refPos.videoAnalyticsName)
                 {
                     refPos.color = Color.Yellow;
                     VideoAnalyticsParser(posTextStream.Line, false, refPos);
-                    ccc = refPos.color;
+                    lineColor = refPos.color;
                 }
                 else if (refPos.PosType == "THERMAL")
                 {
                     refPos.color = Color.Yellow;
                     ThermalParser2(posTextStream.Line, false, refPos);
-                    ccc = refPos.color;
+                    lineColor = refPos.color;
                 }
                 else if (refPos.PosType == "NUMBER-OK" || 
                     refPos.PosType == "ANPR-2")  
                 {
                     refPos.color = Color.Yellow;
                     ANPRParser_ForClient(posTextStream.Line, refPos);
-                    ccc = refPos.color;
+                    lineColor = refPos.color;
                 }
                 else
                 { 
-                    ccc = CheckColorCondition(posTextStream.Line, refPos);
+                    lineColor = CheckColorCondition(posTextStream.Line, refPos);
                 }
             }
 
@@ -677,13 +677,13 @@ namespace Quasaren.Pos
                 {
                     if (refPos.PosType == "Default" || 
                         refPos.PosType == "POSNET")
-                        ((IPos)ICam).AddPosLine(new PosListView(Posnet.PosnetFrameParser(posTextStream.Line), ccc));
+                        ((IPos)ICam).AddPosLine(new PosListView(Posnet.PosnetFrameParser(posTextStream.Line), lineColor));
                     else if (refPos.PosType == "THERMAL")
                     {
                         data = ThermalParser2(posTextStream.Line, false).Split('\n').ToList();
                         foreach (string r in data)
                         {
-                            ((IPos)ICam).AddPosLine(new PosListView(r, ccc));
+                            ((IPos)ICam).AddPosLine(new PosListView(r, lineColor));
                         }
                     }
                     else if (refPos.PosType == "NUMBER-OK" || 
@@ -692,7 +692,7 @@ namespace Quasaren.Pos
                         data = ANPRParser_ForClient(posTextStream.Line, refPos).Split('\n').ToList();
                         foreach (string r in data)
                         {
-                            ((IPos)ICam).AddPosLine(new PosListView(r, ccc));
+                            ((IPos)ICam).AddPosLine(new PosListView(r, lineColor));
                         }
                     }
                     else if (refPos.PosType == refPos.videoAnalyticsName)
@@ -701,7 +701,7 @@ namespace Quasaren.Pos
 
                         foreach (string r in data)
                         {
-                            ((IPos)ICam).AddPosLine(new PosListView(r, ccc));
+                            ((IPos)ICam).AddPosLine(new PosListView(r, lineColor));
                         }
                     }
 
