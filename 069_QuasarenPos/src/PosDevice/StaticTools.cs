@@ -140,11 +140,11 @@ namespace Quasaren.Pos.PosDevice
                     {
                         foreach (var item in i.Channels)
                         {
-                            var iii = (Common.Interfaces.Devices.ICamera)item;
-                            if (iii is Common.Interfaces.IRemoteQuasarenObject && iii.QuasarenId == Id)
+                            var camera = (Common.Interfaces.Devices.ICamera)item;
+                            if (camera is Common.Interfaces.IRemoteQuasarenObject && camera.QuasarenId == Id)
                             {
 
-                                return ((Common.Interfaces.IRemoteQuasarenObject)iii).RemoteNMSid;
+                                return ((Common.Interfaces.IRemoteQuasarenObject)camera).RemoteNMSid;
                             }
                         }
                     }
