@@ -42,7 +42,7 @@ public class Header : ICloneable
     public bool IsCorrect()
     {
         if (Head[0] == FLAG_0 && Head[1] == FLAG_1)
-            if ((byte)GetFrameType != 0)
+            if (GetFrameType != StreamFrameType.Unknown)
                 if (GetDataLenght < 2097152)
                     if (GetDataLenght > 0)
                         return true;
