@@ -115,7 +115,7 @@ namespace Quasaren.Common.Base.Motion
                         // would then throw.
                         MotionRegion tmpreg = MotionRegion.Create(data, regionoffset);
                         regionoffset += tmpreg.Size;
-                        if (tmpreg.RegionType == 0) break;
+                        if (tmpreg.RegionType == MotionRegionType.Unkown) break;
 
                         regions.Add(tmpreg);
                     }
