@@ -46,7 +46,7 @@ namespace Quasaren.Common.Enums
 
         public static string GetCodecName(FrameType ft)
         {
-            if ((byte)ft == 0)
+            if (ft == FrameType.UNKNOWN)
                 return "";
             switch (ft)
             {
