@@ -601,7 +601,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                             {
                                 case LogCategory.Application:
                                     List<int> id = new List<int>();
-                                    DateTime year = DateTime.MinValue;
+                                    DateTime batchDay = DateTime.MinValue;
                                     // The loop indexes grid rows 0..rows-1, so rows must not
                                     // exceed nDataGridView.Rows.Count. If it does, the indexer
                                     // throws and the outer catch logs and reports it, but the
@@ -614,7 +614,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                         // not a boxed int throws here and ends the whole confirm.
                                         if ((int)nDataGridView.Rows[i].Cells["CONFIRM_ID"].Value == Convert.ToInt32(Confirm.NotConfirmed.ToString("D")))
                                         {
-                                            DateTime year1 = Quasaren.Common.Base.Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
+                                            DateTime rowDay = Quasaren.Common.Base.Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
                                             nDataGridView.Rows[i].Cells["CONFIRMNAME"].Value = text_confirmedYes;
                                             nDataGridView.Rows[i].Cells["CONFIRMEDBY"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.Login.UserName;
                                             nDataGridView.Rows[i].Cells["CONFIRMUSERID"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.ID;
@@ -627,14 +627,14 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                             // This relies on the rows being grouped by day,
                                             // because an unsorted order would split one day into
                                             // several calls.
-                                            if (year != year1)
+                                            if (batchDay != rowDay)
                                             {
                                                 // DateTime.MinValue marks that no day has been seen
                                                 // yet, so the first change of day does not send an
                                                 // empty batch.
-                                                if (year != DateTime.MinValue)
-                                                    LogSystemObject.SetConfirmLogApplicationAll(year, id, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
-                                                year = year1;
+                                                if (batchDay != DateTime.MinValue)
+                                                    LogSystemObject.SetConfirmLogApplicationAll(batchDay, id, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
+                                                batchDay = rowDay;
                                                 id.Clear();
                                             }
                                             id.Add(nDataGridView.Rows[i].Cells["ID"].Value.ToInt());
@@ -643,7 +643,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                     // This flushes the final day's batch after the loop. When no
                                     // row was unconfirmed, it is still called with MinValue and an
                                     // empty id list.
-                                    LogSystemObject.SetConfirmLogApplicationAll(year, id, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
+                                    LogSystemObject.SetConfirmLogApplicationAll(batchDay, id, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
                                     break;
                                 case LogCategory.Device:
                                     // DataBindingComplete is detached while many cells are written
@@ -653,23 +653,23 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                     // the detach and the reattach, the handler stays detached.
                                     nDataGridView.DataBindingComplete -= nDataGridView1_DataBindingComplete;
                                     List<int> id2 = new List<int>();
-                                    DateTime year2 = DateTime.MinValue;
+                                    DateTime deviceBatchDay = DateTime.MinValue;
                                     for (int i = 0; i < rows; i++)
                                     {
                                         if (nDataGridView.Rows[i].Cells["CONFIRM_ID"].Value.ToInt() == Convert.ToInt32(Confirm.NotConfirmed.ToString("D")))
                                         {
-                                            DateTime year1 = Quasaren.Common.Base.Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
+                                            DateTime rowDay = Quasaren.Common.Base.Time.Date.ClipToDay((DateTime)nDataGridView.Rows[i].Cells["ADDED"].Value);
                                             nDataGridView.Rows[i].Cells["CONFIRMNAME"].Value = text_confirmedYes;
                                             nDataGridView.Rows[i].Cells["CONFIRMEDBY"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.Login.UserName;
                                             nDataGridView.Rows[i].Cells["CONFIRMUSERID"].Value = Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin.User.ID;
                                             nDataGridView.Rows[i].Cells["CONFIRMDATE"].Value = DateTime.Now;
                                             nDataGridView.Rows[i].Cells["CONFIRMNOTE"].Value = con_note;
                                             nDataGridView.Rows[i].Cells["CONFIRM_ID"].Value = Convert.ToInt32(Confirm.Confirmed.ToString("D"));
-                                            if (year2 != year1)
+                                            if (deviceBatchDay != rowDay)
                                             {
-                                                if (year2 != DateTime.MinValue)
-                                                    LogSystemObject.SetConfirmLogDeviceAll(year2, id2, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
-                                                year2 = year1;
+                                                if (deviceBatchDay != DateTime.MinValue)
+                                                    LogSystemObject.SetConfirmLogDeviceAll(deviceBatchDay, id2, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
+                                                deviceBatchDay = rowDay;
                                                 id2.Clear();
                                             }
                                             id2.Add(nDataGridView.Rows[i].Cells["ID"].Value.ToInt());
@@ -677,7 +677,7 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
                                     }
                                     // This is the same per-day flush as the Application branch,
                                     // for device logs.
-                                    LogSystemObject.SetConfirmLogDeviceAll(year2, id2, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
+                                    LogSystemObject.SetConfirmLogDeviceAll(deviceBatchDay, id2, con_note, Quasaren.Common.Root.BaseQuasarenRoot.CurrentLogin);
                                     nDataGridView.DataBindingComplete += nDataGridView1_DataBindingComplete;
                                     break;
                                 case LogCategory.User:
