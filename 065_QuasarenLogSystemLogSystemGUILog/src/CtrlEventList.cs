@@ -439,8 +439,8 @@ namespace Quasaren.LogSystem.LogSystem_GUI.LogControls
         /// </summary>
         private void PagesCounts(CtrlLogList ctrlLogList)
         {
-            double n1 = (double)ctrlLogList.RecordCount / _dbViewSettings.DbSettings.rowsPerPage;
-            ctrlLogList.NumberOfPages = (int)Math.Ceiling(n1);
+            double exactPages = (double)ctrlLogList.RecordCount / _dbViewSettings.DbSettings.rowsPerPage;
+            ctrlLogList.NumberOfPages = (int)Math.Ceiling(exactPages);
             CheckPageNumber(ctrlLogList);
         }
 
