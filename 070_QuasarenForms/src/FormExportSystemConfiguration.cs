@@ -92,8 +92,8 @@ namespace Quasaren.Forms
 
 		private void AddRows(StreamWriter sw, PropertyDataCollection  coll)
 		{
-			string s1 = "\"#AAAAAA\"";
-			string s2 = "\"#BBBBBB\"";
+			string firstStripeColor = "\"#AAAAAA\"";
+			string secondStripeColor = "\"#BBBBBB\"";
 
 			bool type = false;
 			foreach(PropertyData item in coll)
@@ -102,10 +102,10 @@ namespace Quasaren.Forms
 				// stripe, so the colors alternate with no gaps.
 				if((item.Value != null) && (item.Value.ToString() != ""))
 				{
-					string bgcolor = s1;
+					string bgcolor = firstStripeColor;
 					if(type)
 					{
-						bgcolor = s2;
+						bgcolor = secondStripeColor;
 					}
 					type = !type;
 					sw.WriteLine("<tr bgcolor=" + bgcolor + ">");
