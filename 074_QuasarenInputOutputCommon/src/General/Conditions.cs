@@ -34,8 +34,7 @@ namespace Quasaren.InputOutputCommon.General
         /// </summary>
         public T GetCondition(int scenarioId)
         {
-            var con = List.FirstOrDefault(a => a.ScenarioId == scenarioId);
-            return con;
+            return List.FirstOrDefault(a => a.ScenarioId == scenarioId);
         }
         #endregion conditions
 
