@@ -43,8 +43,7 @@ namespace Quasaren.InputOutputCommon.Stream
         {
             get
             {
-                List<StreamSupervisor> List = BindingList.ToList<StreamSupervisor>();
-                return List;
+                return BindingList.ToList<StreamSupervisor>();
             }
         }
 
