@@ -33,7 +33,7 @@ namespace NWatch
         private NMessageBox dialog;
         private bool messageWarning;
 
-        private static Dictionary<int, string> processId2 = new Dictionary<int, string>();
+        private static Dictionary<int, string> instanceNameByProcessId = new Dictionary<int, string>();
         private static int coresCount = Environment.ProcessorCount;
 
         private delegate void DelAddLog(string text);
@@ -93,9 +93,9 @@ namespace NWatch
         /// </summary>
         private static string GetNameToUseForProcess(Process proc)
         {
-            if (processId2.ContainsKey(proc.Id))
+            if (instanceNameByProcessId.ContainsKey(proc.Id))
             {
-                return processId2[proc.Id];
+                return instanceNameByProcessId[proc.Id];
             }
 
             string result = string.Empty;
@@ -105,20 +105,20 @@ namespace NWatch
             // This is a substring match, so instances of other processes whose names contain this
             // one are also examined. The ID comparison below keeps only the right one.
             var names = instanceNames.Where(x => x.Contains(proc.ProcessName));
-            foreach (string item1 in names)
+            foreach (string instanceName in names)
             {
-                using (var pc = new PerformanceCounter("Process", "ID Process", item1, true))
+                using (var pc = new PerformanceCounter("Process", "ID Process", instanceName, true))
                 {
                     if (pc.RawValue != proc.Id)
                         continue;
-                    result = item1;
+                    result = instanceName;
                     break;
                 }
             }
 
-            if (!processId2.ContainsKey(proc.Id))
+            if (!instanceNameByProcessId.ContainsKey(proc.Id))
             {
-                processId2.Add(proc.Id, result);
+                instanceNameByProcessId.Add(proc.Id, result);
             }
             return result;
         }
