@@ -4,7 +4,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace Quasaren.Forms.FenvaZa
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>
@@ -73,13 +73,13 @@ namespace Quasaren.Forms.FenvaZa
             InitializeComponent();
             // The panel the video log shows in when it is asked for while closed.
             Root.ParentPanel = dockPanel;
-            // The live video wall (070), window 1, docked as a document.
+            // The live video wall, window 1, docked as a document.
             Root.Windows.ShowVideo1 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtzPrimary.CreateInstance(dockPanel);
                 Root.Windows.Video1Form = Reopenable(global::Quasaren.Forms.FormVideoPtzPrimary.Instance, Root.Windows.Video1Form, global::Quasaren.Forms.FormVideoPtzPrimary.TrashInstance);
             };
-            // The video log (052, window 2): the event lists, the maps and the POS window open
+            // The video log (window 2): the event lists, the maps and the POS window open
             // cameras and recordings in it.
             Root.Windows.CreateFormVideo2 = () =>
             {
@@ -96,7 +96,7 @@ namespace Quasaren.Forms.FenvaZa
                 Root.Windows.CreateFormVideo2();
                 ((DockContent)Root.Windows.Video2Form).Activate();
             };
-            // The video windows 3 to 6 (070), docked as documents, and the 1x1 window of one camera.
+            // The video windows 3 to 6, docked as documents, and the 1x1 window of one camera.
             Root.Windows.ShowVideo3 = () =>
             {
                 global::Quasaren.Forms.FormVideoPtz_3.CreateInstance(dockPanel);
@@ -118,7 +118,7 @@ namespace Quasaren.Forms.FenvaZa
                 Root.Windows.Video6Form = Reopenable(global::Quasaren.Forms.FormVideoPtz_6.Instance, Root.Windows.Video6Form, global::Quasaren.Forms.FormVideoPtz_6.TrashInstance);
             };
             Root.Windows.ShowFormVideo1x1 = camera => global::Quasaren.Forms.FormVideoWindow.ShowVideo(dockPanel, camera);
-            // The player (114), docked as a document; hidden at the side when no playback is left.
+            // The player, docked as a document; hidden at the side when no playback is left.
             // Built and shown on this window's thread: the video log starts playback from a pool thread.
             Root.Windows.ShowPlayer = () => Invoke((Action)(() => ShowWindow(Root.Windows.CreatePlayer())));
             // The VideoTec controller opens the player when playback starts in its live mode.
@@ -128,7 +128,7 @@ namespace Quasaren.Forms.FenvaZa
                 if (Root.Windows.PlayerControl != null && !Root.Windows.PlayerControl.IsDisposed && Root.Windows.PlayerControl.DockPanel != null)
                     Root.Windows.PlayerControl.DockState = DockState.DockBottomAutoHide;
             };
-            // The exports: AVI (091; the player opens its own only while none is open), DAT (045), records (112).
+            // The exports: AVI (the player opens its own only while none is open), DAT, records.
             Root.Windows.ShowAviExport = () =>
             {
                 var form = new global::AviBackup_GUI.AviBackup();
@@ -138,7 +138,7 @@ namespace Quasaren.Forms.FenvaZa
             };
             Root.Windows.ShowDatExport = () => new global::DatBackup_GUI.DatBackup().Show(this);
             Root.Windows.ShowRecordExport = () => new global::RecordBackup_GUI.RecordBackupForm().Show(this);
-            // The servers' diagnostic windows: RTSP (086), playback (071), web clients (019).
+            // The servers' diagnostic windows: RTSP, playback, web clients.
             Root.Windows.ShowRtspDiagnostic = () => ShowWindow(new global::Quasaren.Net.QuasarenRtspServer.ZalriRen.RtspServerControl());
             Root.Windows.ShowPlaybackServerDiagnostic = () => new global::Quasaren.Net.PlaybackServer.PlaybackServer_GUI.PlaybackServerControl().Show(this);
             Root.Windows.ShowQuasarenServerDiagnostic = () => new global::Quasaren.Net.QuasarenServer.ZalveMex.QuasarenServerControl().Show(this);
@@ -242,16 +242,16 @@ namespace Quasaren.Forms.FenvaZa
             this.menuFile.Name = "menuFile";
             this.menuFile.Text = "File";
             this.menuFile.DropDownOpening += menu_DropDownOpening;
-            // The configuration (005 ControlConfigure: devices, schedules, users, general settings).
+            // The configuration (ControlConfigure: devices, schedules, users, general settings).
             this.menuConfiguration.Name = "menuConfiguration";
             this.menuConfiguration.Text = "Configuration";
             this.menuConfiguration.Click += (s, e) => ShowConfiguration();
-            // The input/output scenarios (100 CtrlInputOutput) in a window of their own: docked,
+            // The input/output scenarios (CtrlInputOutput) in a window of their own: docked,
             // DockPanelSuite throws under Mono (DockPane.ActiveContent).
             this.menuScenarios.Name = "menuScenarios";
             this.menuScenarios.Text = "Events configuration";
             this.menuScenarios.Click += (s, e) => ShowScenarios();
-            // The configuration's backup (056), exported to a file.
+            // The configuration's backup, exported to a file.
             this.menuBackup.Name = "menuBackup";
             this.menuBackup.Text = "Configuration backup";
             this.menuBackup.Click += (s, e) => new global::Quasaren.BackUpWriter.BackUpWriter_GUI.Forms.FormBackup().Show(this);
@@ -295,19 +295,19 @@ namespace Quasaren.Forms.FenvaZa
             this.menuDeviceList.Name = "menuDeviceList";
             this.menuDeviceList.Text = "Device list";
             this.menuDeviceList.Click += (s, e) => ShowDeviceList();
-            // The current events (065), one window.
+            // The current events, one window.
             this.menuEvents.Name = "menuEvents";
             this.menuEvents.Text = "Events";
             this.menuEvents.Click += (s, e) => ShowEvents();
-            // The schedule of the camera selected in the device list (058), one window.
+            // The schedule of the camera selected in the device list, one window.
             this.menuSchedule.Name = "menuSchedule";
             this.menuSchedule.Text = "Schedule";
             this.menuSchedule.Click += (s, e) => ShowSchedule();
-            // The POS terminals (070 FormPos), one window.
+            // The POS terminals (FormPos), one window.
             this.menuPos.Name = "menuPos";
             this.menuPos.Text = "POS";
             this.menuPos.Click += (s, e) => ShowPos();
-            // The PTZ panel of the camera selected in the device list (070 CtrlPTZ), one window.
+            // The PTZ panel of the camera selected in the device list (CtrlPTZ), one window.
             this.menuPtz.Name = "menuPtz";
             this.menuPtz.Text = "PTZ";
             this.menuPtz.Click += (s, e) => ShowPtz();
@@ -315,12 +315,12 @@ namespace Quasaren.Forms.FenvaZa
             this.menuProperties.Name = "menuProperties";
             this.menuProperties.Text = "Properties";
             this.menuProperties.Click += (s, e) => ShowProperties();
-            // The disks (088 AllDiskViewer, 057 ControlDisk), one window.
+            // The disks (AllDiskViewer, ControlDisk), one window.
             this.menuDisks.Name = "menuDisks";
             this.menuDisks.Text = "Disks";
             this.menuDisks.Click += (s, e) => ShowDisks();
-            // The event log with its filter (065), the recorder's disks by device and camera (088),
-            // the recordings of the devices (051).
+            // The event log with its filter, the recorder's disks by device and camera,
+            // the recordings of the devices.
             this.menuEventList.Name = "menuEventList";
             this.menuEventList.Text = "Event log";
             this.menuEventList.Click += (s, e) => ShowWindow(Dock(new global::Quasaren.LogSystem.LogSystem_GUI.LogControls.CtrlEventList(), "Event log"));
@@ -330,7 +330,7 @@ namespace Quasaren.Forms.FenvaZa
             this.menuRecordingsInfo.Name = "menuRecordingsInfo";
             this.menuRecordingsInfo.Text = "Recordings info";
             this.menuRecordingsInfo.Click += (s, e) => ShowWindow(new global::Quasaren.RecInfo.Forms.FormRecordingsInfo());
-            // The maps (110): the viewer and the editor, for users whose group has maps switched on.
+            // The maps: the viewer and the editor, for users whose group has maps switched on.
             this.menuMaps.Name = "menuMaps";
             this.menuMaps.Text = "Maps";
             this.menuMaps.Click += (s, e) => ShowWindow(new global::Quasaren.Map.Maps.Forms.ViewMap());
@@ -372,16 +372,16 @@ namespace Quasaren.Forms.FenvaZa
             this.menuWebServerDiagnostic.Name = "menuWebServerDiagnostic";
             this.menuWebServerDiagnostic.Text = "Web server";
             this.menuWebServerDiagnostic.Click += (s, e) => Show(Root.Windows.ShowWebServerDiagnostic);
-            // The servers' settings (003), whose pages open the diagnostics above.
+            // The servers' settings, whose pages open the diagnostics above.
             this.menuServersConfig.Name = "menuServersConfig";
             this.menuServersConfig.Text = "Settings";
             this.menuServersConfig.Click += (s, e) => ShowWindow(new global::Quasaren.Net.ApplicationServers.Forms.FormServersConfig());
-            // The playback server's clients (071).
+            // The playback server's clients.
             this.menuPlaybackClients.Name = "menuPlaybackClients";
             this.menuPlaybackClients.Text = "Playback clients";
             this.menuPlaybackClients.Click += (s, e) => ShowWindow(Dock(new global::Quasaren.Net.PlaybackServer.PlaybackServer_GUI.Controls.PlaybackClientList(), "Playback clients"));
             // 
-            // menuDiagnostics (070)
+            // menuDiagnostics
             // 
             this.menuDiagnostics.DropDownItems.AddRange(new ToolStripItem[] { this.menuDeviceDiagnostic, this.menuDigitalIO, this.menuClients, this.menuGrants });
             this.menuDiagnostics.Name = "menuDiagnostics";
@@ -419,7 +419,7 @@ namespace Quasaren.Forms.FenvaZa
 
         /// <summary>
         /// Enables each entry of the menu being opened whose window has registered how it is shown
-        /// and which the logged-in user's group is allowed (108 Group, set in 005's group editor).
+        /// and which the logged-in user's group is allowed (Group, set in the group editor).
         /// </summary>
         private void menu_DropDownOpening(object sender, EventArgs e)
         {
@@ -448,7 +448,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The root's devices and their cameras (070 CtrlDeviceList), docked as a document; one window.
+        /// The root's devices and their cameras (CtrlDeviceList), docked as a document; one window.
         /// </summary>
         public void ShowDeviceList()
         {
@@ -481,7 +481,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The configuration (005 ControlConfigure), docked as a document; one window. Closing it
+        /// The configuration (ControlConfigure), docked as a document; one window. Closing it
         /// with changes asks whether to save them.
         /// </summary>
         public void ShowConfiguration()
@@ -496,7 +496,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The scenario editor (100 CtrlInputOutput) over the engine the start opened, in the
+        /// The scenario editor (CtrlInputOutput) over the engine the start opened, in the
         /// settings window (FormControlDisplay; the editor has its own OK and Save). Closing it, by
         /// its OK or otherwise, asks about an unsaved page (the editor's TryClose: Yes saves it,
         /// Cancel keeps the window) and saves the scenarios' file; one window.
@@ -522,7 +522,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The current events (065 FormCurrentLog), beside the main window.
+        /// The current events (FormCurrentLog), beside the main window.
         /// </summary>
         public void ShowEvents()
         {
@@ -533,7 +533,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The schedule window (058), set as Root.FormSchedule, which the device list reads.
+        /// The schedule window, set as Root.FormSchedule, which the device list reads.
         /// </summary>
         public void ShowSchedule()
         {
@@ -546,7 +546,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The POS terminals (070 FormPos), docked as a document; one window.
+        /// The POS terminals (FormPos), docked as a document; one window.
         /// </summary>
         public void ShowPos()
         {
@@ -556,7 +556,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The PTZ panel (070 CtrlPTZ) of the camera selected in the device list; one window.
+        /// The PTZ panel (CtrlPTZ) of the camera selected in the device list; one window.
         /// </summary>
         public void ShowPtz()
         {
@@ -571,7 +571,7 @@ namespace Quasaren.Forms.FenvaZa
 
         /// <summary>
         /// The property grid of the program (Root.NPropertyGrid): the windows show in it the object
-        /// chosen in them (057's disk panel, whether the grid is shown or not); one window, which
+        /// chosen in them (the disk panel, whether the grid is shown or not); one window, which
         /// closing hides.
         /// </summary>
         public void ShowProperties()
@@ -593,7 +593,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The disks (088 AllDiskViewer and 057 ControlDisk); one window.
+        /// The disks (AllDiskViewer and ControlDisk); one window.
         /// </summary>
         public void ShowDisks()
         {
@@ -611,7 +611,7 @@ namespace Quasaren.Forms.FenvaZa
         }
 
         /// <summary>
-        /// The camera diagnostic (070 FormDiag) of the camera selected in the device list; one
+        /// The camera diagnostic (FormDiag) of the camera selected in the device list; one
         /// window.
         /// </summary>
         public void ShowDeviceDiagnostic()

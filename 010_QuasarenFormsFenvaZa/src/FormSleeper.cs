@@ -12,7 +12,7 @@ using Quasaren.Vss.Enums;
 namespace Quasaren.Forms.FenvaZa
 {
   /// <summary>
-  /// The operator's work check (108 Sleeper, the configuration's Supervisor page): after the login
+  /// The operator's work check (Sleeper, the configuration's Supervisor page): after the login
   /// of a user outside the administrators' group, at a random moment between TimerDownWindow and
   /// TimerUpWindow minutes, a window of numbered buttons in which the operator has
   /// UserSleepingTimeout seconds to click the one asked for. The answers raise the root's sleeper

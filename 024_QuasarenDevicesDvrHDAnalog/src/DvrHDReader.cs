@@ -458,7 +458,7 @@ namespace Quasaren.Devices.DvrHDAnalog
 
         public bool IsRemoteReader => true;
 
-        // The file-reader members of IReader, which a recorder stream has no use for (as in 034's reader).
+        // The file-reader members of IReader, which a recorder stream has no use for (as in the reader).
         public string ActiveFileName => throw new NotSupportedException();
 
         public long ActivePosition => throw new NotSupportedException();

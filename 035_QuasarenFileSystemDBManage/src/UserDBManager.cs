@@ -7,7 +7,7 @@ using Quasaren.Common.Base.Accounts;
 
 namespace Quasaren.FileSystem.DBManage
 {
-    // Inside Quasaren.* the name Users is the namespace Quasaren.Users (005); the account list is meant here.
+    // Inside Quasaren.* the name Users is the namespace Quasaren.Users; the account list is meant here.
     using Users = global::Quasaren.Common.Base.Accounts.Users;
     [Serializable]
     public class UserDBManager : DBManager

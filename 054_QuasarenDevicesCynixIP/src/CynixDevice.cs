@@ -7,7 +7,7 @@ namespace Quasaren.Devices.CynixIP
 {
     /// <summary>
     /// Base of the Cynix models: the cameras answer the same HTTP API (/httpapi/ReadParam,
-    /// /httpapi/SetState) as 090's gen devices, so they are built on GenDevice.
+    /// /httpapi/SetState) as the gen devices, so they are built on GenDevice.
     /// </summary>
     [Serializable]
     public abstract class CynixDevice : GenDevice

@@ -12,7 +12,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 namespace Quasaren.Forms;
-// Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+// Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
 using Root = global::Quasaren.Common.Root;
 public partial class FormPOS : DockContent
 {

@@ -23,7 +23,7 @@ using System.Windows.Forms;
 
 namespace Quasaren.Forms
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     /// <summary>
     ///     Quasaren video control.

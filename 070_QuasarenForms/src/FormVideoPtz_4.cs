@@ -9,7 +9,7 @@ using Quasaren.Globalizator;
 
 namespace Quasaren.Forms
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Video window 4. Only one instance exists per process, reached through Instance.

@@ -6,7 +6,7 @@ using Quasaren.Common.Interfaces.Devices;
 
 namespace Quasaren.Forms
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
 
     /// <summary>

@@ -419,7 +419,7 @@ namespace NvrRs
             return null;
         }
 
-        // IReader's file-reader members, which a remote reader does not serve (as in 034 DvrHDReader).
+        // IReader's file-reader members, which a remote reader does not serve (as in DvrHDReader).
         public string ActiveFileName => throw new NotSupportedException();
 
         public long ActivePosition => throw new NotSupportedException();

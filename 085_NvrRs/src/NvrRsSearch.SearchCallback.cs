@@ -10,7 +10,7 @@ namespace NvrRs
     public partial class NvrRsSearch
     {
         /// <summary>
-        /// Called by the SDK search for each recorder that answers; reported like 109 GleamSearch
+        /// Called by the SDK search for each recorder that answers; reported like GleamSearch
         /// reports its devices, for vendor MACs or in test mode.
         /// </summary>
         private void RSSearchDevCallback(search_device_cb_json dev)

@@ -6,7 +6,7 @@ namespace Quasaren.Common;
 
 /// <summary>
 /// What the player hands to the export windows: the cameras in playback and the export range
-/// marked on its timeline (114 TreePlayerDevices sets them; the AVI, record and DAT export windows
+/// marked on its timeline (TreePlayerDevices sets them; the AVI, record and DAT export windows
 /// and the POS window read them). MinValue means a mark is not set.
 /// </summary>
 public static class PlaybackVariables

@@ -3,7 +3,7 @@ using Quasaren.Common.Static;
 namespace Quasaren.Config.Config_GUI.Nodes
 {
     /// <summary>
-    /// Tree node of the firewall settings (031 FirewallControl), labelled from the shared text.
+    /// Tree node of the firewall settings (FirewallControl), labelled from the shared text.
     /// </summary>
     public class FirewallNode : BaseNode
     {

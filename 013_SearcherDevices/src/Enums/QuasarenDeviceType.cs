@@ -69,14 +69,14 @@ namespace SearcherDevices.Enums
         /// </summary>
         [Description("X1100")]
         X1100 = 196,
-        // Собственные изделия производителя, о которых сообщает поиск серии 4000 (005 FoundedDeviceConverter)
+        // Собственные изделия производителя, о которых сообщает поиск серии 4000 (FoundedDeviceConverter)
         [Description("Quasaren")]
         Quasaren = 11,
         [Description("Central Archiver")]
         QuasarenCentralArchiver = 12,
         [Description("Smart Tracking Software")]
         QuasarenSmartTrackingSoftware = 13,
-        // Имена, под которыми поисковики серий (082) сообщают те же типы: камера, регистратор и
+        // Имена, под которыми поисковики серий сообщают те же типы: камера, регистратор и
         // гибридный регистратор своей серии, нераспознанное устройство.
         Device = NVIP4000,
         Recorder = NVR4000,

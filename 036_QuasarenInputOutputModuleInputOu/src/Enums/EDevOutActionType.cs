@@ -10,7 +10,7 @@ namespace Quasaren.InputOutputModule.InputOutputEngine.Enums
         OutputTimeOn,
         OutputTimeOff,
 
-        // The names the output settings control (100 CtrlCfgDevOut2) gives them
+        // The names the output settings control (CtrlCfgDevOut2) gives them
         AlwaysActivate = OutputOn,
         AlwaysDeactivate = OutputOff,
         TimeActivate = OutputTimeOn,

@@ -7,7 +7,7 @@ using Quasaren.Common.Interfaces.Devices;
 namespace Quasaren.Devices.Alarm
 {
     /// <summary>
-    /// The alarm system's radio antenna device: a device without video streams (005's device page shows it no
+    /// The alarm system's radio antenna device: a device without video streams (the device page shows it no
     /// stream choice).
     /// </summary>
     [Serializable]

@@ -40,7 +40,7 @@ namespace BelvoRix.Enums
         region_entrance,
         region_exiting,
         video_tamper,
-        // The alarm names of the newer recorders, as the recorder driver (085) reads them
+        // The alarm names of the newer recorders, as the recorder driver reads them
         videolost,
         signLost,
         offline,

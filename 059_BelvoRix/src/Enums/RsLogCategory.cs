@@ -11,7 +11,7 @@ namespace BelvoRix.Enums
         Playback,
         Live,
         Records,
-        // The spellings of the recorder driver's loggers (085)
+        // The spellings of the recorder driver's loggers
         error = Exceptions,
         Error = Exceptions,
         info = Info

@@ -5,7 +5,7 @@ using System;
 namespace BelvoRix
 {
     /// <summary>
-    /// The short forms of ILoggerRs.Log the recorder driver (085) calls: a message alone is
+    /// The short forms of ILoggerRs.Log the recorder driver calls: a message alone is
     /// information, a message with an exception is an error.
     /// </summary>
     public static class LoggerRsExtensions

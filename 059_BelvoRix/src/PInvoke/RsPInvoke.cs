@@ -195,7 +195,7 @@ namespace BelvoRix.PInvoke
             RSAudioEncodeG726_40KBPS,      /*{!EN: G726 40kbps code}*/
             RSAudioEncodeAAC = 10,         /*{!EN: AAC code}*/
             RSAudioEncodeADPCM_IMA = 35,   /*{!EN: ADPCM_IMA code}*/
-            // The spellings of the recorder driver's codec table (085)
+            // The spellings of the recorder driver's codec table
             G711aLaw = RSAudioEncodeG711A,
             G711muLaw = RSAudioEncodeG711U,
             G726_16k = RSAudioEncodeG726_16KBPS,

@@ -29,9 +29,9 @@ namespace RenriFen.Clients
         public enum States
         {
             None, Init, Reinit, GetMD5Id, Login, Logout, PlayLiveVideo, PauseLive, PlaybackRemoteVideo, PausePlayback, DownloadingDat, Stop,
-            // Other spellings used by the BelleMex driver (014).
+            // Other spellings used by the BelleMex driver.
             Closed = None, Open = PlayLiveVideo, ForwardPlay = PlaybackRemoteVideo, Pause = PausePlayback,
-            // and by the DAT export (084)
+            // and by the DAT export
             Disconnected = None
         }
         protected int timeoutRequest = 5000;

@@ -234,7 +234,7 @@ namespace RenriFen.Enums
         FrameForward = 4, /* 单帧进 */
         Slow = 5, /* 慢进 */
 
-        // Other spellings used by the BelleMex driver (014): Initialize and normal are normal
+        // Other spellings used by the BelleMex driver: Initialize and normal are normal
         // playback, backward is fast backward.
         Initialize = Normal,
         normal = Normal,
@@ -269,7 +269,7 @@ namespace RenriFen.Enums
         /// </summary>
         None = 0x00,
 
-        // Other spellings used by the BelleMex driver (014): Play and normal go with normal
+        // Other spellings used by the BelleMex driver: Play and normal go with normal
         // playback, where the level is not used; step8, step16 and step32 are levels 1 to 3.
         Play = None,
         normal = None,
@@ -327,7 +327,7 @@ namespace RenriFen.Enums
         CLR_PRESET = 0x0001001D,
         ALL_STOP = 0x00010028, /*预留*/
 
-        // Other spellings used by the BelleMex driver (014). This table holds no codes of their own
+        // Other spellings used by the BelleMex driver. This table holds no codes of their own
         // for the line and tracking scans, the azimuth stop and the scan stops, so these take the
         // nearest command it holds: the auto pan and the stop.
         STOP = ALL_STOP,

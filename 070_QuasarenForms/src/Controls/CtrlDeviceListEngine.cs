@@ -20,7 +20,7 @@ using Quasaren.Vss.Enums;
 
 namespace Quasaren.Forms.Controls
 {
-  // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+  // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
   using Root = global::Quasaren.Common.Root;
   public partial class CtrlDeviceList : UserControl, IDeviceList, ISelectedElement
   {

@@ -13,7 +13,7 @@ using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 
 namespace Quasaren.Forms.Controls
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// Grant List Control

@@ -12,7 +12,7 @@ using Quasaren.Common;
 using Quasaren.Common.Static;
 
 namespace Quasaren.Forms.Controls {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     public class CtrlVideoOsdCfg : NBaseControl, IClose, ISave {
         private List<TextBoxConfig> itemsCopy = new List<TextBoxConfig>();

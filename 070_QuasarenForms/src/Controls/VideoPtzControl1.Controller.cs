@@ -13,7 +13,7 @@ using System.Collections.Generic;
 
 namespace Quasaren.Forms.Controls
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     /// <summary>
     /// The IControllerVideoWindow, IControllerOSD and ISelectedElement members of the control:

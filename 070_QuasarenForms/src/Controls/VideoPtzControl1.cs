@@ -25,7 +25,7 @@ using Quasaren.Forms.NBase_GUI.CalsavexPalette;
 
 namespace Quasaren.Forms.Controls
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     public partial class VideoPtzControl1 : UserControl, IVideoScreen, ISelectedElement, IControllerVideoWindow, IControllerDigitalZoom, IControllerOSD, IControllerPlayer
     {

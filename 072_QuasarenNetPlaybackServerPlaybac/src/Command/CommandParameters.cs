@@ -32,7 +32,7 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command
         StreamAvailable = 24,   // bool: the stream may be played by this user
         AviGlobalExportAllowed = 25,    // bool: the user's group may export
 
-        // The same messages as the playback server (062) and the playback client (044) name them.
+        // The same messages as the playback server and the playback client name them.
         // The server asks for User and Password; the answer to Password (Login, Yes/No) carries the
         // parameter of the user name too.
         User = UserName,
@@ -112,7 +112,7 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Common.Command
         /// </summary>
         Answer = 2,
 
-        // As the playback client (044) names them: what the server asks is a notify to it, what the
+        // As the playback client names them: what the server asks is a notify to it, what the
         // server answers is a request's reply.
         Notify = Question,
         Request = Answer,

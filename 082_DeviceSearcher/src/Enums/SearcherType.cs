@@ -9,7 +9,7 @@ namespace DeviceSearcher.Enums
         All,
         VideoDevicesOnly,
         RecordersAndServersOnly,
-        // The names 005 DeviceSearchEngine gives the kinds: the configuration program searches
+        // The names DeviceSearchEngine gives the kinds: the configuration program searches
         // every device, Builder mode takes the list of RecordersAndServersOnly (4000, 6000, ONVIF).
         Config = All,
         Builder = RecordersAndServersOnly

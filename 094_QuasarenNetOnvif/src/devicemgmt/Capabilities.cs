@@ -4,8 +4,8 @@ namespace Quasaren.Net.Onvif.devicemgmt {
 
     // ONVIF schema types (http://www.onvif.org/ver10/schema) of the device management service
     // (ver10): the capabilities (service addresses, I/O counts), the system date and time, the NTP
-    // servers and the network interfaces, with the members the ONVIF drivers (115, 076, 109) and
-    // the device configuration (005) read and set.
+    // servers and the network interfaces, with the members the ONVIF drivers and
+    // the device configuration read and set.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]
     public partial class Capabilities {

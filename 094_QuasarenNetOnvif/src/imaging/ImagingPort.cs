@@ -4,7 +4,7 @@ namespace Quasaren.Net.Onvif.imaging {
 
     // The ONVIF imaging service (ver20, http://www.onvif.org/ver20/imaging/wsdl): the port type with
     // the operations the ONVIF cameras call (focus move and stop) and their message contracts.
-    // MoveIris is not in the public imaging WSDL: the D5501 camera (029 DynaCamera) moves its iris
+    // MoveIris is not in the public imaging WSDL: the D5501 camera (DynaCamera) moves its iris
     // with it, sending OPEN, CLOSE or stop for the video source.
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]

@@ -3,7 +3,7 @@
 namespace Quasaren.Net.Onvif.media {
 
     // ONVIF schema types (http://www.onvif.org/ver10/schema) of the media service (ver10) that the
-    // media profile carries, and the video source, with the members the ONVIF drivers (115, 029)
+    // media profile carries, and the video source, with the members the ONVIF drivers
     // read and set.
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.onvif.org/ver10/schema")]

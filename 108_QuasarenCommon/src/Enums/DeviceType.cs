@@ -905,8 +905,8 @@ public enum DeviceType
     NvIP_Hunt = HuntIP,
 
     // Names under which the searches and probes report a device of those drivers: the ONVIF
-    // search (115), the series-6000 model (NVR-6...), the recorders' own search (034) and the
-    // camera's type pages (098 HuntDeviceInfo).
+    // search, the series-6000 model (NVR-6...), the recorders' own search and the
+    // camera's type pages (HuntDeviceInfo).
     OnvifDevice = ONVIF_GENERIC,
     NVR6 = Nvr6kDevice,
     DvrHD = DVRHD,

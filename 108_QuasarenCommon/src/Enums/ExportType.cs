@@ -1,7 +1,7 @@
 namespace Quasaren.Common.Enums;
 
 /// <summary>
-/// How recordings are exported (114 ExportAsk): transcoded to AVI, or the recorded stream copied
+/// How recordings are exported (ExportAsk): transcoded to AVI, or the recorded stream copied
 /// as it is (record export).
 /// </summary>
 public enum ExportType

@@ -1,7 +1,7 @@
 namespace Quasaren.Common.Enums;
 
 /// <summary>
-/// Recording states of a second or minute as the player's timeline (114 PlayerCell) tells them
+/// Recording states of a second or minute as the player's timeline (PlayerCell) tells them
 /// apart: the recorder's <see cref="DefaultStates"/> flags, alone or combined. A slow variant is
 /// its state recorded at a low frame rate (with <see cref="DefaultStates.RecordSlow"/>), and AIM is
 /// alarm together with motion.

@@ -3,7 +3,7 @@ using Quasaren.Common.Static;
 namespace Quasaren.Common.Extensions
 {
     /// <summary>
-    /// An item of an on/off combo box (005 CameraAdvancedConfigure, PTZ on): Value is the setting,
+    /// An item of an on/off combo box (CameraAdvancedConfigure, PTZ on): Value is the setting,
     /// the item shows the translated On or Off.
     /// </summary>
     public abstract class TrueFalse

@@ -6,7 +6,7 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Obiekt root (041 SQuasarenRoot): urządzenia, użytkownicy, bieżący login.</summary>
+        /// <summary>Obiekt root (SQuasarenRoot): urządzenia, użytkownicy, bieżący login.</summary>
         public static IQuasarenRoot BaseQuasarenRoot { get; set; }
 
         /// <summary>Bieżący login; null przed zalogowaniem albo bez obiektu root.</summary>

@@ -19,11 +19,11 @@ namespace Quasaren.Common
     /// <summary>
     /// Zapisuje zdjęcie zdarzenia do Paths.LogDirectory/EventsImage/&lt;nazwa&gt;.jpg; nazwa (bez
     /// rozszerzenia, do 20 znaków, kolumna DevLogs.IMAGEPATH) trafia do wpisu dziennika, a lista
-    /// dziennika (065 CtrlLogList) pokazuje z niej podgląd.
+    /// dziennika (CtrlLogList) pokazuje z niej podgląd.
     /// </summary>
     public class EventsImagesModule
     {
-        /// <summary>Wartość IMAGEPATH, gdy zdjęcia nie ma (065 CtrlLogList.notShownPathValue).</summary>
+        /// <summary>Wartość IMAGEPATH, gdy zdjęcia nie ma (CtrlLogList.notShownPathValue).</summary>
         private const string NoImage = "-none-";
 
         /// <summary>Nazwa zdjęcia: chwila jego zapisu (Add); z niej RemoveExpired bierze jego wiek i dzień wpisu.</summary>
@@ -84,7 +84,7 @@ namespace Quasaren.Common
 
         /// <summary>
         /// Zdjęcie usunięte z dysku: dzień bazy dziennika, w której leży jego wpis, i nazwa, jaką
-        /// zwróciło Add (103 LogSystemMain.UpdateLogDeviceFromEventImages oznacza te wpisy).
+        /// zwróciło Add (LogSystemMain.UpdateLogDeviceFromEventImages oznacza te wpisy).
         /// </summary>
         public event EventHandler<DelatedImageEventArgs> ImageDeleted;
 

@@ -2,7 +2,7 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Otwarte okno harmonogramu (058).</summary>
+        /// <summary>Otwarte okno harmonogramu.</summary>
         public static global::Quasaren.TorteDor.Forms.FormSchedule FormSchedule { get; set; }
     }
 }

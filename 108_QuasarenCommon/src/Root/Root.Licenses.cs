@@ -4,7 +4,7 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Menedżer licencji (001).</summary>
+        /// <summary>Menedżer licencji.</summary>
         public static ILicensingManager LicenseManager { get; set; }
     }
 }

@@ -5,10 +5,10 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Silnik kas POS (069).</summary>
+        /// <summary>Silnik kas POS.</summary>
         public static IPosEngine PosssEngine { get; set; }
 
-        /// <summary>Liczniki akcji (074).</summary>
+        /// <summary>Liczniki akcji.</summary>
         public static IActionCountersEngine CountersEngine { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Harmonogramy nagrywania; 063 Save.Configuration wczytuje je i zapisuje.</summary>
+        /// <summary>Harmonogramy nagrywania; Save.Configuration wczytuje je i zapisuje.</summary>
         public static ScheduleCollection RecorderSchedules { get; } = new ScheduleCollection();
 
         /// <summary>Domyślne stany harmonogramu (kolory, rodzaje nagrywania).</summary>

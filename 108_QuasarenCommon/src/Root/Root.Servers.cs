@@ -6,16 +6,16 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Serwer QUASAREN (028); tworzy go start programu.</summary>
+        /// <summary>Serwer QUASAREN; tworzy go start programu.</summary>
         public static IQuasarenSerwer QuasarenServer { get; set; }
 
-        /// <summary>Serwer RTSP (107).</summary>
+        /// <summary>Serwer RTSP.</summary>
         public static IQuasarenRtspServer QuasarenRtspServer { get; set; }
 
-        /// <summary>Serwer odtwarzania (062).</summary>
+        /// <summary>Serwer odtwarzania.</summary>
         public static IPlayBackServer PlayBackServer { get; set; }
 
-        /// <summary>Serwer zdjęć WWW (053).</summary>
+        /// <summary>Serwer zdjęć WWW.</summary>
         public static IWWWFunctionServer WWWFunctionServer { get; set; }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Silnik aktualizacji programu (077).</summary>
+        /// <summary>Silnik aktualizacji programu.</summary>
         public static IUpdate_Engine Update_EngineObject { get; set; }
     }
 }

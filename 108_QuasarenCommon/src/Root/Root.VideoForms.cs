@@ -4,7 +4,7 @@ namespace Quasaren.Common
 {
     public static partial class Root
     {
-        /// <summary>Okna wideo 1-6 (070) z rejestru okien.</summary>
+        /// <summary>Okna wideo 1-6 z rejestru okien.</summary>
         public static FormVideoPtzController FormVideoPrimary
         {
             get { return Windows.Video1Form as FormVideoPtzController; }

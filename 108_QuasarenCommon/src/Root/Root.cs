@@ -41,12 +41,12 @@ namespace Quasaren.Common
 
         public static DateTime StartupTime { get; } = DateTime.Now;
 
-        /// <summary>Okno główne (010 FormQuasaren).</summary>
+        /// <summary>Okno główne (FormQuasaren).</summary>
         public static Form WindowMain { get; set; }
 
         public static IServiceLocator ServiceLocator { get; set; }
 
-        /// <summary>Jednorazowe znaczniki logowania, czytane przez wejścia root (041 LoginOk, LoginError).</summary>
+        /// <summary>Jednorazowe znaczniki logowania, czytane przez wejścia root (LoginOk, LoginError).</summary>
         public static bool IsLoginOk { get; set; }
         public static bool IsLoginCorrect { get; set; } = true;
         public static bool IsEmailError { get; set; }

@@ -12,7 +12,7 @@ namespace Quasaren.Common
             get { return Video1Form as IVideoForm; }
         }
 
-        /// <summary>Okno wideo 2, gdy jest oknem wideo logów (052 VideoForm); inaczej null.</summary>
+        /// <summary>Okno wideo 2, gdy jest oknem wideo logów (VideoForm); inaczej null.</summary>
         public IVideoLog Video2Log
         {
             get { return Video2Form as IVideoLog; }

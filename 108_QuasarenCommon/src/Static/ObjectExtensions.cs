@@ -1,7 +1,7 @@
 namespace Quasaren.Common.Static
 {
     /// <summary>
-    /// Null test written as a call on the object (114 NPlayer_GUI: <c>BaseQuasarenRoot.IsNotNull()</c>).
+    /// Null test written as a call on the object (NPlayer_GUI: <c>BaseQuasarenRoot.IsNotNull()</c>).
     /// </summary>
     public static class ObjectExtensions
     {

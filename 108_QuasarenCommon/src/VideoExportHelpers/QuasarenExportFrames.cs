@@ -7,7 +7,7 @@ using VideoExportEngine.Interfaces;
 namespace Quasaren.Common.VideoExportHelpers
 {
     /// <summary>
-    /// A recorded video frame handed to the export engine (022): its payload, time stamp, the
+    /// A recorded video frame handed to the export engine: its payload, time stamp, the
     /// frame rate of its header and its codec in the engine's (FFmpeg's) names.
     /// </summary>
     public class QuasarenVideoExportFrame : IVideoExportFrame
@@ -33,7 +33,7 @@ namespace Quasaren.Common.VideoExportHelpers
     }
 
     /// <summary>
-    /// A recorded audio frame handed to the export engine (022): its payload, time stamp, sampling
+    /// A recorded audio frame handed to the export engine: its payload, time stamp, sampling
     /// rate and channels of its header, and its codec in the engine's names (none when the engine
     /// has no name for it, so the audio track is left out).
     /// </summary>

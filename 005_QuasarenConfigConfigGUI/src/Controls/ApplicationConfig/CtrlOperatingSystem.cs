@@ -11,7 +11,7 @@ using Quasaren.Config.Config_GUI.Properties;
 namespace Quasaren.Config.Config_GUI.Controls.ApplicationConfig
 {
     using Root = global::Quasaren.Common.Root;
-    // Static.X means Quasaren.Common.Static here, not 005's Static class.
+    // Static.X means Quasaren.Common.Static here, not the Static class.
     using Static = global::Quasaren.Common.Static;
     using CalsavexPalette = global::Quasaren.Forms.NBase_GUI.CalsavexPalette;
     public partial class CtrlOperatingSystem : Quasaren.Forms.NBase_GUI.Controls.NBaseControl, IClose, ISave

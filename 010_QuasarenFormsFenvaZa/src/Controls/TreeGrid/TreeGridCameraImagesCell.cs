@@ -170,7 +170,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
             Analytic,
             AnalyticWithImages,
 
-            // Marks of the event log list (065 CtrlLogList), shown in the On state only.
+            // Marks of the event log list (CtrlLogList), shown in the On state only.
             Image,
             Alarm,
             VideoExist,

@@ -4,7 +4,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 {
     /// <summary>
     /// The grid's vertical scroll bar, for controls laid out beside the grid that follow its width
-    /// (114 TreePlayerDevices resizes its hour ruler when the bar shows or hides).
+    /// (TreePlayerDevices resizes its hour ruler when the bar shows or hides).
     /// </summary>
     public partial class TreeGridView
     {

@@ -18,7 +18,7 @@ namespace Quasaren.Common.Base
             Addr3,
             Port,
 
-            // Names of the property grid's rows (108 AddressIPPropertyTab)
+            // Names of the property grid's rows (AddressIPPropertyTab)
             A = Addr0,
             B = Addr1,
             C = Addr2,

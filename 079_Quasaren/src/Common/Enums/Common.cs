@@ -320,7 +320,7 @@ namespace Quasaren.Common.Enums
         Hunt_DeviceMACIncorrect = DeviceMacNotCalsavex,
         NoImplemented = NotImplemented,
         UNREALIZED_FUNCTION = NotImplemented,
-        // The Nvr5k channel (093): its buffer filling and its recorder reset
+        // The Nvr5k channel: its buffer filling and its recorder reset
         Pl_bufferFillingOk = BufferWasFilled, Pl_bufferFillingError = -7143, RecordReseted = 7115
     }
 
@@ -355,7 +355,7 @@ namespace Quasaren.Common.Enums
         Event = Events,
         DIO = Events,
         Control = Controls,
-        // the BelleMex driver (014) counts its video frames as Media
+        // the BelleMex driver counts its video frames as Media
         Media = Video
     }
 
@@ -544,7 +544,7 @@ namespace Quasaren.Common.Enums
         // Key frame of no named codec; ScheduleRun starts from it before the first frame arrives.
         I = 0x1D,
 
-        // Spellings of the recorder (078 Recorder counts these frames)
+        // Spellings of the recorder (Recorder counts these frames)
         Alarm = eDigitalInput,
         CommandRecorde = eMotionDetected,
         AudioPCM = aPCM,
@@ -552,7 +552,7 @@ namespace Quasaren.Common.Enums
         VideoMpeg4_p = vMPEG4_P,
         VideoMpeg4_I_AVC_ = vMPEG4_I,
 
-        // NBuffer2 DataItem, the JPEG web camera (049) and the generic camera (090) name these
+        // NBuffer2 DataItem, the JPEG web camera and the generic camera name these
         FrameMotionDetected = eMotionDetected,
         FramePcm = aPCM,
         // DataItem's full frames: the key frame, the P frame made key (virtual key frame) and the JPEG event picture
@@ -560,18 +560,18 @@ namespace Quasaren.Common.Enums
         FullFrameVideoP = vH264_VI,
         FullFrameVideoEvent = vMJPEG,
         Video = vMJPEG,
-        // The ipGO camera (037): its motion event, and General, whose next value (eDigitalInput) is its I/O event
+        // The ipGO camera: its motion event, and General, whose next value (eDigitalInput) is its I/O event
         VideoMotionIn = eMotionDetected, General = eventUnknown,
-        // The Nvr5k driver (093): its motion event, and the frame it returns when the stream breaks (a control code)
+        // The Nvr5k driver: its motion event, and the frame it returns when the stream breaks (a control code)
         MOTION = eMotionDetected, Discarded = 0xE4,
-        // The Zenvolin camera (097): its event types (the end of motion gets the next event code),
+        // The Zenvolin camera: its event types (the end of motion gets the next event code),
         // its play-stop notice, and its raw 8-bit PCM audio
         None = UNKNOWN, AlarmInput = eDigitalInput, EventVideo = eVideoStatus, PtzPosition = ePropertyChanged,
         MotionStop = 0xD3, EventNotation = eCameraPlayStop, CameraIsPlay = eCameraPlayStop, GAudio1 = aPCM,
         EVENT = eMotionDetected,
         IOEVENT = eDigitalInput,
 
-        // Names the NVR/DVR drivers (034, 093, 098, 106) give the frames they build
+        // Names the NVR/DVR drivers give the frames they build
         AudioG711a = aG711_ALaw,
         AudioG711u = aG711_ULaw,
         AudioAAC = aAAC,
@@ -616,7 +616,7 @@ namespace Quasaren.Common.Enums
         eIMA_ADPCM = aIMA_ADPCM,
         eGPI = eDigitalInput,
 
-        // Names the RTSP camera (021) gives its frames
+        // Names the RTSP camera gives its frames
         FrameMJPEG = vMJPEG,
         FrameMpeg4I = vMPEG4_I,
         FrameMPeg4P = vMPEG4_P,
@@ -641,13 +641,13 @@ namespace Quasaren.Common.Enums
         FrameLost = eConnection,
         FrameOther = UNKNOWN,
 
-        // Names the Welnolio camera (076) gives its frames; motion on and off are one motion event frame
+        // Names the Welnolio camera gives its frames; motion on and off are one motion event frame
         EventMotionOn = eMotionDetected,
         EventMotionOff = eMotionDetected,
         EventCameraPlayStop = eCameraPlayStop,
         StreamDataAudioWavePCM = aPCM,
 
-        // Names the BelleMex (7K) driver (014, 068) gives its frames; G722 is a new audio code
+        // Names the BelleMex (7K) driver gives its frames; G722 is a new audio code
         H264KeyFrame = vH264_I,
         H264PredictFrame = vH264_P,
         H264BidFrame = vH264_B,
@@ -667,7 +667,7 @@ namespace Quasaren.Common.Enums
         MotionStart = eMotionDetected,
         IO = eDigitalInput,
 
-        // Names the AVI export (006) gives the full video frames (H.264/H.265 key or virtual key
+        // Names the AVI export gives the full video frames (H.264/H.265 key or virtual key
         // frames) and the audio frames it writes
         jpeg = vMJPEG,
         mpeg4pos_1_5 = vH264_I,
@@ -685,12 +685,12 @@ namespace Quasaren.Common.Enums
         MPEG2_2B_per_1Sample_without_compress = aPCM,
         pcm = aPCM,
 
-        // Names the ONVIF driver (115) and the Solmelio cameras (029) give their frames
+        // Names the ONVIF driver and the Solmelio cameras give their frames
         eDEC_Digital_IOEvent = eDigitalInput, EventInput = eDigitalInput, VInputIo = eDigitalInput,
         eDEC_Analytic_DetectionEvent = eVCA, VMotion = eMotionDetected,
         AudioFrame_Raw_PCMU_8000_Mono = aG711_ULaw, AudioFrame_Raw_8000_Mono = aG711_ALaw,
 
-        // The newer recorder driver (085): two audio codecs of its recorders, and their
+        // The newer recorder driver: two audio codecs of its recorders, and their
         // region-of-interest statistics
         DAudio = 0x8F, Audio3165ksMono = 0x90, RoiStatistic = 0xD4
     }

@@ -51,7 +51,7 @@ namespace Quasaren.Common.Enums
         RecMotionAllType = 16777216,
         RecMotionDetection = 33554432,
 
-        // The recorder (078) sets the states of each second under these names and MinInfoFrame reads them back under the others
+        // The recorder sets the states of each second under these names and MinInfoFrame reads them back under the others
         NONE = Empty,
         None = Empty,
         ALARM = Alarm,

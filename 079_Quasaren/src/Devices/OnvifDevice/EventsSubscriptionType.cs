@@ -20,9 +20,9 @@ namespace Quasaren.Devices.OnvifDevice
         [Description("disabled")]
         Disabled = 255,
 
-        // The ONVIF driver's (115) spellings; Tcp is the camera's own event port (029)
+        // The ONVIF driver's spellings; Tcp is the camera's own event port
         Base = BaseSubscription, NotSet = Disabled, Tcp = 5,
-        // The TV cameras' spellings (066): ONVIF pull point, base subscription, the camera's own
+        // The TV cameras' spellings: ONVIF pull point, base subscription, the camera's own
         // long polling, and no event reading at all
         Onvif = PullPoint, Default = BaseSubscription, IPOlympus = LongPolling, NoInitialization = Disabled
     }

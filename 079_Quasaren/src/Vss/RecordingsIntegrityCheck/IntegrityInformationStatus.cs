@@ -15,7 +15,7 @@ namespace Quasaren.Vss.RecordingsIntegrityCheck
         Overwriting,
         InProgress,
 
-        // Other spellings used by the player's integrity window (114 IntegrityFrm2)
+        // Other spellings used by the player's integrity window (IntegrityFrm2)
         NotChecked = Empty,
         OK = Ok,
         Terminate = Error,

@@ -1,5 +1,3 @@
-// Pending (rename to .cs) until 076 WelnolioDevice is in the build (h/brands); CtrlInputOutput opens
-// this control for the VCA report action and waits on 036 anyway.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

@@ -11,7 +11,7 @@ public enum AccessPermissionType
     /// <summary>Live view: the camera or its device is among the group's devices.</summary>
     View,
 
-    // Other spellings, as the playback server (062) and the group settings (005) name them.
+    // Other spellings, as the playback server and the group settings name them.
     Execute = PlayBack,
     CONFIG_PLAYBACK = PlayBack,
     PTZ = Ptz,

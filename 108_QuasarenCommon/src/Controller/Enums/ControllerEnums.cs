@@ -43,7 +43,7 @@ public enum ControllerButtonFunction
     Autoiris_Pause,
     Home_PlayForward,
 
-    // The VideoTec DCZ keyboard's own functions (042), after the others so their values stay.
+    // The VideoTec DCZ keyboard's own functions, after the others so their values stay.
     Player_Rewind,
     Player_FastForward,
     Player_Last,

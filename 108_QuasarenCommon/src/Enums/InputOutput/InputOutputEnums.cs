@@ -34,8 +34,8 @@ namespace Quasaren.Common.Enums.InputOutput
         StartScenario,
         StopScenario,
 
-        // The same actions as the GUI (100 CtrlInputOutput, CtrlAddAction) and the engine
-        // (036 OutputAction) spell them: one action, one value, whichever name set it
+        // The same actions as the GUI (CtrlInputOutput, CtrlAddAction) and the engine
+        // (OutputAction) spell them: one action, one value, whichever name set it
         AttachFileToRecording = AVIEXPORT,
         AVIExport = AVIEXPORT,
         BeginIgnoCamRecordingsBasedOnCameraWindows = RECORD_CHANNEL,

@@ -3,7 +3,7 @@ namespace Quasaren.Common.Enums.LogSystem
     /// <summary>
     /// Whether a log row asks the operator to confirm it. The log database keeps the values in its
     /// Confirm table (value and name), so the numbers are stored; No is 200, the value the log database's
-    /// procedures give a new row (103 LogManagement), and Yes the value a confirmation writes.
+    /// procedures give a new row (LogManagement), and Yes the value a confirmation writes.
     /// </summary>
     public enum Confirm
     {

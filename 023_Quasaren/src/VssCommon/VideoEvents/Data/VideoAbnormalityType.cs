@@ -18,7 +18,7 @@ namespace Quasaren.VssCommon.VideoEvents.Data
 		/// </summary>
 		ColorAbnormal = 2,
 
-		// Names of the analytics packets (108 AnalysisPacketStatic): a defocused picture is a clarity abnormality
+		// Names of the analytics packets (AnalysisPacketStatic): a defocused picture is a clarity abnormality
 		SevereDefocus = ClarityAbnormal,
 		Overexposure = 3,
 		Underexposure = 4,

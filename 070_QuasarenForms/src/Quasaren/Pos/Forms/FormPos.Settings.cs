@@ -16,7 +16,7 @@ using System.Windows.Forms;
 using static Quasaren.Common.Static.StaticTexts;
 namespace Quasaren.Pos.Forms
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     /// @brief FormPos class
     public partial class FormPos : WeifenLuo.WinFormsUI.Docking.DockContent

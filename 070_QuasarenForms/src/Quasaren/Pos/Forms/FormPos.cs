@@ -13,7 +13,7 @@ using Quasaren.Common.Base;
 using Quasaren.Common.Static;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Quasaren.Config.Config_GUI.Nodes;
-// The tree's rows are the nodes that implement Quasaren.Pos.Interfaces.INodeCheck (100), not the config tree's.
+// The tree's rows are the nodes that implement Quasaren.Pos.Interfaces.INodeCheck, not the config tree's.
 using CameraNode = Quasaren.InputOutputModule.InputOutput_GUI.Nodes.CameraNode;
 using DeviceNode = Quasaren.InputOutputModule.InputOutput_GUI.Nodes.DeviceNode;
 using WeifenLuo.WinFormsUI.Docking;
@@ -24,7 +24,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace Quasaren.Pos.Forms
 {
-    // Inside Quasaren.* the name Root is the namespace Quasaren.Root (041); the static root is meant here.
+    // Inside Quasaren.* the name Root is the namespace Quasaren.Root; the static root is meant here.
     using Root = global::Quasaren.Common.Root;
     public partial class FormPos : DockContent
     {

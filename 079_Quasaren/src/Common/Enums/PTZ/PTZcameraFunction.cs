@@ -63,7 +63,7 @@ namespace Quasaren.Common.Enums.PTZ
         // returns a general code response communication errors
         getGeneralErrorCode = 0xFF,
 
-        // Other spellings, as the remote-server stream (004) and the server's PTZ handling (028) name them.
+        // Other spellings, as the remote-server stream and the server's PTZ handling name them.
         Stop = stop,
         PTZcameraFunctionNone = stop,
         Move = joystickNormalMode,
@@ -81,20 +81,20 @@ namespace Quasaren.Common.Enums.PTZ
         PTZ_CAMERA_IRIS_OPEN = irisPlus, PTZ_CAMERA_IRIS_CLOSE = irisMinus,
         PTZ_CAMERA_ON = outputOn, PTZ_CAMERA_OFF = outputOff,
 
-        // The stored motions an I/O scenario's PTZ action runs (036), and no function chosen yet.
+        // The stored motions an I/O scenario's PTZ action runs, and no function chosen yet.
         preset = presetMove, tour = tourMove, pattern = patternMove, autoscan = autoscanMove,
-        // and the names the scenario's PTZ settings control (100 CtrlCfgPTZ) gives them
+        // and the names the scenario's PTZ settings control (CtrlCfgPTZ) gives them
         presetx = presetMove, tourx = tourMove, patternx = patternMove, autoscanx = autoscanMove,
         Undefined = 0xFE,
 
-        // The spellings of the BelleMex driver (014); the stop of a tour and of an auto run get codes
+        // The spellings of the BelleMex driver; the stop of a tour and of an auto run get codes
         // of their own, after presetMenu, since that driver tells them apart from a plain stop.
         GoToPreset = presetMove, SaveAsPreset = presetSet,
         StartCruise = tourMove, StartRound = autoscanMove, StartAuto = patternMove,
         StartWiper = specialFunctionOn, StopAction = stop,
         StopAuto = 0x42, StopCruise = 0x43,
 
-        // The spellings of the ONVIF camera (115) and the Solmelio cameras (029); the washer pump and
+        // The spellings of the ONVIF camera and the Solmelio cameras; the washer pump and
         // the presets that keep the motor zoom get codes of their own.
         FocusIncrease = focusPlus, FocusDecrease = focusMinus, IrisIncrease = irisPlus, IrisDecrease = irisMinus,
         FocusAuto = focusAuto, PresetRecall = presetMove, PresetSet = presetSet, GoToHome = home,
@@ -103,20 +103,20 @@ namespace Quasaren.Common.Enums.PTZ
         tour_start = tourMove, pattern_start = patternMove, autopan_start = autoscanMove,
         Pump_on = 0x44, Pump_seting = 0x45, Pump_runpreset = 0x46,
         preset_motor_zoom_call = 0x47, preset_motor_zoom_set = 0x48,
-        // The spellings of the TV cameras (066)
+        // The spellings of the TV cameras
         SetPreset = presetSet, Preset = presetMove, RunTrace = patternMove, RunCruise = tourMove, RandomScan = autoscanMove,
         LampOn = outputOn, LampOff = outputOff, IrisOpener = irisPlus, IrisCloser = irisMinus, Home = home, FocusNear = focusMinus,
-        // The spellings of the ipGO camera (037)
+        // The spellings of the ipGO camera
         funcFocus_Far = focusPlus, funcFocus_Near = focusMinus, funcFocus_OneShoot = focusAuto, funcPosDiaphragm_Open = irisPlus, funcPosDiaphragm_Close = irisMinus,
-        // and of the Nvr5k channel (093), which runs the preset its number names
+        // and of the Nvr5k channel, which runs the preset its number names
         SetIrisOpen = irisPlus, SetIrisClose = irisMinus, SetFocusFar = focusPlus, SetFocusNear = focusMinus, RunFunctionNum = presetMove,
-        // and of the Zenvolin camera (097), whose moves carry their speeds (zero speeds stop it)
+        // and of the Zenvolin camera, whose moves carry their speeds (zero speeds stop it)
         FUNC_PTZ_BEGIN_INDEX = joystickNormalMode, FUNC_PTZ_MOVE = joystickNormalMode,
-        // and of the Nvr6k channel (106); the motor zoom, the wiper's wipe, the heater and the blower get codes of their own
+        // and of the Nvr6k channel; the motor zoom, the wiper's wipe, the heater and the blower get codes of their own
         MotorIrisOpen = irisPlus, MotorIrisClose = irisMinus, PresetAutoOn = tourMove, ScanAutoOn = autoscanMove,
         AutoWiperOn = specialFunctionOn, AutoWiperOn2 = Pump_on, MotorZoomTele = 0x16, MotorZoomWide = 0x17,
         AutoWiperOn3 = 0x49, WeatherProtectionHeaterOn = 0x4A, WeatherProtectionBlowerOn = 0x4B,
-        // and the two functions of the DvrHD recorders (034) that get codes of their own
+        // and the two functions of the DvrHD recorders that get codes of their own
         AutoFix = 0x4C, LockScreen = 0x4D
     }
 }

@@ -11,7 +11,7 @@ namespace Quasaren.Common.Enums.PTZ
         /// </summary>
         cameraDirectControl = 0x00,
         PTZfunctionMainNone = cameraDirectControl,
-        PTZ_MOVE = cameraDirectControl,    // the Zenvolin camera's (097) spelling
+        PTZ_MOVE = cameraDirectControl,    // the Zenvolin camera's spelling
         dvrDirectControl = 0x10,
         matrixDirectControl = 0x20,
 

@@ -23,7 +23,7 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		/// </summary>
 		ToHigh,
 
-		// Names of the analytics packets (108 AnalysisPacketStatic)
+		// Names of the analytics packets (AnalysisPacketStatic)
 		NoBodyTemperature = WithoutMeasurements,
 		BelowRegular = ToLow,
 		Regular = Normal,
@@ -31,7 +31,7 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		Warning = HighAlarm,
 		Alarm = ToHigh,
 
-		// Names of the thermal face-detection bands (027 ThermalParamitersForFaceDetection)
+		// Names of the thermal face-detection bands (ThermalParamitersForFaceDetection)
 		Unknown = WithoutMeasurements,
 		BelowLowestLimit = ToLow,
 		BetweenLowestLimitAndNormalHumanTemperatureBegin = LowAlarm,

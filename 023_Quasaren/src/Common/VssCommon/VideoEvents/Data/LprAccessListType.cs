@@ -13,13 +13,13 @@ namespace Quasaren.Common.VssCommon.VideoEvents.Data
 		WhiteList = 1,
 		NotInList = 2,
 
-		// Names of the analytics packets (108 AnalysisPacketStatic)
+		// Names of the analytics packets (AnalysisPacketStatic)
 		Unset = NotSpecified,
 		Black = BlackList,
 		White = WhiteList,
 		Preferred = 3,
 
-		// Name of the camera LPR events (015 WelrinixVideoEventAnalyzer)
+		// Name of the camera LPR events (WelrinixVideoEventAnalyzer)
 		OtherList = NotInList
 	}
 }

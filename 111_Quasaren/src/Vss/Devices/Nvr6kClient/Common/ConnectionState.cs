@@ -13,7 +13,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Common
         /// </summary>
         DeviceLocked = 3,
         /// <summary>
-        /// The driver (106) sets its device to ChangesPending on this result; Connect does not give it.
+        /// The driver sets its device to ChangesPending on this result; Connect does not give it.
         /// </summary>
         WaitingConfirmation = 4
     }

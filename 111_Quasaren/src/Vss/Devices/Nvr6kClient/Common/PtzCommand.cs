@@ -41,7 +41,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Common
         CONTROL_OPEN_WIPER = 114,
         CONTROL_CLOSE_WIPER = 115,
         /// <summary>
-        /// The driver's (106) commands that the recorder's PTZ set above lacks.
+        /// The driver's commands that the recorder's PTZ set above lacks.
         /// </summary>
         WiperWashing = 116,
         WiperWiper = 117,

@@ -54,7 +54,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Native
         AlarmOut = 81,
         AlarmOutFront = 97,
         /// <summary>
-        /// The alarms of the driver's (106) list that the recorder's numbering above lacks: the
+        /// The alarms of the driver's list that the recorder's numbering above lacks: the
         /// recorder sends none of them, so they take values of their own, after it.
         /// </summary>
         Alarm_Occlusion = 128,

@@ -8,7 +8,7 @@ namespace Quasaren.Net.PlaybackServer.PlaybackServer_Engine.Common
     public partial class RecivePlayback
     {
         /// <summary>
-        /// Questions of a playback client (044 PlaybackClient sends them as Notify): the camera, the
+        /// Questions of a playback client (PlaybackClient sends them as Notify): the camera, the
         /// start stamp, the calendar, a day's detail, the record span and frames. Every frame asked
         /// for is answered by one data block, an empty one when the reader has none, so the client's
         /// count of frames still to come stays right.
