@@ -221,7 +221,7 @@ namespace Quasaren.Tests.Accounts
             Directory.CreateDirectory(Paths.LogDirectory);
             string day = LogDB.PathToFileDB(DateTime.Now);
             if (!File.Exists(day))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../src/Quasaren/LogSystem/LogSystem_Engine/DataBase/logsdb.fdb"), day);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
             try

@@ -28,7 +28,7 @@ namespace Quasaren.Tests.LogSystem
             string today = LogDB.PathToFileDB(DateTime.Now);
             Directory.CreateDirectory(Paths.LogDirectory);
             if (!File.Exists(today))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), today);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../src/Quasaren/LogSystem/LogSystem_Engine/DataBase/logsdb.fdb"), today);
             // Names as Add gives them: the moment of the snapshot.
             DateTime old = DateTime.Now.AddDays(-10);
             string oldName = old.ToString("yyyyMMddHHmmssfff"), newName = DateTime.Now.AddDays(-1).ToString("yyyyMMddHHmmssfff");

@@ -34,7 +34,7 @@ namespace Quasaren.Tests.LogViewer
             Directory.CreateDirectory(Paths.LogDirectory);
             string day = LogDB.PathToFileDB(DateTime.Now);
             if (!File.Exists(day))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../src/Quasaren/LogSystem/LogSystem_Engine/DataBase/logsdb.fdb"), day);
             // The start opens the log engine.
             root = Program.Open(cmd, folder);
         }

@@ -35,7 +35,7 @@ namespace Quasaren.Tests.LogViewer
             Directory.CreateDirectory(Paths.LogDirectory);
             string day = LogDB.PathToFileDB(DateTime.Now);
             if (!File.Exists(day))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../src/Quasaren/LogSystem/LogSystem_Engine/DataBase/logsdb.fdb"), day);
             root = Program.Open(cmd, folder);
             engine = Assert.IsType<LogSystemMain>(Root.LogSystemObject);
         }

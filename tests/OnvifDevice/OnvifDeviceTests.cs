@@ -248,7 +248,7 @@ namespace Quasaren.Tests.OnvifDevice
             Directory.CreateDirectory(Paths.LogDirectory);
             string day = LogDB.PathToFileDB(DateTime.Now);
             if (!File.Exists(day))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../src/Quasaren/LogSystem/LogSystem_Engine/DataBase/logsdb.fdb"), day);
             string snapshots = Path.Combine(Paths.LogDirectory, "EventsImage");
             string[] before = Directory.Exists(snapshots) ? Directory.GetFiles(snapshots) : new string[0];
             var filter = new LogFilter(true) { DateTimeStart = DateTime.Now.AddSeconds(-1), Priorities = new List<Priority> { Priority.AlarmSignificant } };

@@ -4,7 +4,7 @@ using Xunit;
 namespace Quasaren.Tests.Recorder
 {
     /// <summary>
-    /// The recorder list marks a camera whose record path changed with an icon from the part's own
+    /// The recorder list marks a camera whose record path changed with an icon from its own
     /// resources.
     /// </summary>
     public class RecorderGuiPathIconTests

@@ -50,7 +50,7 @@ namespace Quasaren.Tests.Start
             string day = LogDB.PathToFileDB(DateTime.Now);
             Directory.CreateDirectory(Quasaren.Common.Static.Paths.LogDirectory);
             if (!File.Exists(day))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../103_QuasarenLogSystemLogSystemEngine/Source/logsdb.fdb"), day);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../src/Quasaren/LogSystem/LogSystem_Engine/DataBase/logsdb.fdb"), day);
             StartCmd cmd = new StartCmd();
             SQuasarenRoot root = Program.Open(cmd, folder);
             // The event log's read of today's events opens the engine's reader on the day's file.
