@@ -90,8 +90,8 @@ namespace Quasaren.App
         }
 
         /// <summary>
-        /// Kreator, dopóki konfiguracja go nie przeszła. Jego strony trzymają okna dialogowe WPF
-        ///, których Mono nie ładuje: tam program startuje bez kreatora.
+        /// Kreator, dopóki konfiguracja go nie przeszła. Jego strony trzymają okna dialogowe WPF,
+        /// których Mono nie ładuje: tam program startuje bez kreatora.
         /// </summary>
         static bool FirstRunWizard()
         {
