@@ -1251,7 +1251,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                 if (edd != null)
                 {
                     ExportDataDownloadResponse eddr = new ExportDataDownloadResponse();
-                    string fileName = Path.Combine(UserAviExportPath, edd.FileName);
+                    string fileName = Path.Combine(UserAviExportPath, Path.GetFileName(edd.FileName));
                     FileStream fileStream = null;
 
 
