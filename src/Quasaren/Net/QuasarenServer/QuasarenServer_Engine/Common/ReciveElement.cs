@@ -1364,7 +1364,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                 eddr.FileName = edd.FileName;
                 eddr.Folder = edd.Folder;
 
-                string fileName = Path.Combine(UserAviExportPath, edd.FileName);
+                string fileName = Path.Combine(UserAviExportPath, Path.GetFileName(edd.FileName));
 
                 FileInfo alternateFile = new FileInfo(fileName);
 
