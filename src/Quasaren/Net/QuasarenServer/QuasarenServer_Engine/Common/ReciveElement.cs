@@ -710,7 +710,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
             if (pr != null)
             {
                 ICamera cam = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraByPath(pr.Path);
-                if (cam != null)
+                if (cam != null && login.User.OwnerGroup.IsAuthorizedCamera(cam))
                 {
                     if (!pictureReqTaks.Keys.Contains(cam))
                     {
