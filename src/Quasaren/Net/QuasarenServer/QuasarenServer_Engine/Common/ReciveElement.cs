@@ -1009,7 +1009,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                     foreach (var cpath in streamPaths)
                     {
                         var cam = Quasaren.Common.Root.BaseQuasarenRoot.Devices.GetCameraByPath(cpath);
-                        if (cam != null)
+                        if (cam != null && login.User.OwnerGroup.IsAuthorizedCamera(cam))
                         {
                             if (cams == null)
                                 cams = new List<ICamera>();
