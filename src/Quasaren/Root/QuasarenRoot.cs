@@ -138,11 +138,11 @@ namespace Quasaren.Root
         {
             bool value = false;
 
-            // Returns true only for the Administrator group type; the group argument does not take
-            // part in the check, and no login or no current group gives false.
+            // True when the current group has the asked group type; no login or no current group
+            // gives false.
             if (null != UserManager)
                 if (null != UserManager.CurrentGroup)
-                    if (UserManager.CurrentGroup.GroupType == GroupType.Admin)
+                    if (UserManager.CurrentGroup.GroupType == group)
                         value = true;
             return value;
         }
