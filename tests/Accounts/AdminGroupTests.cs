@@ -67,6 +67,22 @@ namespace Quasaren.Tests.Accounts
             });
         }
 
+        [Fact]
+        public void AUserOfAnotherGroupIsInItsGroupTypeAndNotInTheAdministrators()
+        {
+            Opened((root, users) =>
+            {
+                Group operators = new Group("Operators", 2, GroupType.User, false);
+                users.AddGroup(operators);
+                users.CreateNewUser("guard", "secret", operators);
+
+                Assert.True(Program.Accept(users.GetUser(new Login("guard", "secret", true))));
+
+                Assert.True(root.IsUserInGroup(GroupType.User));
+                Assert.False(root.IsUserInGroup(GroupType.Admin));
+            });
+        }
+
         /// <summary>The root as the program opens it, closed again after the test.</summary>
         static void Opened(System.Action<SQuasarenRoot, IUserManager> test)
         {
