@@ -331,7 +331,10 @@ namespace Quasaren.Net.RtspClient
             URL u = new URL(url);
             remoteIP = u.AddressIP;
             if (remoteIP == null)
+            {
+                State = States.NONE;
                 return false;
+            }
 
             // Falls back to IPAddress.Any when no local interface is in the camera's subnet.
             localIP = GetLocalIP(remoteIP);
