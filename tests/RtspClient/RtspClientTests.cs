@@ -218,6 +218,21 @@ namespace Quasaren.Tests.RtspClient
                 }
             }
         }
+
+        /// <summary>
+        /// An attempt with a host name that does not resolve fails, and the next one, with the
+        /// camera's URL, connects.
+        /// </summary>
+        [Fact]
+        public void ClientConnectsAfterAnAttemptWithAHostThatDoesNotResolve()
+        {
+            using (var client = new Client())
+            {
+                Assert.False(client.InitSession("rtsp://camera.invalid/cam1"));
+                Assert.True(client.Init($"rtsp://127.0.0.1:{port}/cam1"));
+                client.Close();
+            }
+        }
     }
 
     /// <summary>
