@@ -454,7 +454,7 @@ namespace Quasaren.Devices.BelleMex
         public void AsyncStart()
         {
             if (actionStart == null)
-                actionStart = System.Threading.Tasks.Task.Run(() =>
+                (actionStart = new System.Threading.Tasks.Task(() =>
                 {
                     try
                     {
@@ -468,13 +468,13 @@ namespace Quasaren.Devices.BelleMex
                     {
                         actionStart = null;
                     }
-                });
+                })).Start();
         }
 
         public void AsyncStop()
         {
             if (actionStop == null)
-                actionStop = System.Threading.Tasks.Task.Run(() =>
+                (actionStop = new System.Threading.Tasks.Task(() =>
                 {
                     try
                     {
@@ -488,7 +488,7 @@ namespace Quasaren.Devices.BelleMex
                     {
                         actionStop = null;
                     }
-                });
+                })).Start();
         }
 
         internal bool IsLiveStream
@@ -583,7 +583,7 @@ namespace Quasaren.Devices.BelleMex
         public void AsyncResumeAV()
         {
             if (actionResume == null)
-                actionResume = System.Threading.Tasks.Task.Run(() =>
+                (actionResume = new System.Threading.Tasks.Task(() =>
                 {
                     // Resume waits up to 3 s for the lock, while pause, start and stop give up at
                     // once; exceptions are swallowed so actionResume is always cleared.
@@ -619,14 +619,14 @@ namespace Quasaren.Devices.BelleMex
 
 
 
-                });
+                })).Start();
         }
 
         public void AsyncPauseAV()
         {
          
                 if (actionPause == null)
-                    actionPause = System.Threading.Tasks.Task.Run(() =>
+                    (actionPause = new System.Threading.Tasks.Task(() =>
                     {
                         if (System.Threading.Monitor.TryEnter(SyncPausing))
                         {
@@ -656,7 +656,7 @@ namespace Quasaren.Devices.BelleMex
 
                         actionPause = null;
 
-                    });
+                    })).Start();
             
 
         }
