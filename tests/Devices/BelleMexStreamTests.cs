@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using Quasaren.Devices.BelleMex;
 using Quasaren.Common.Base.DataStream;
 using RenriFen.Enums;
 using RenriFen.Messages.Requests;
@@ -46,6 +50,29 @@ namespace Quasaren.Tests.Devices
             Assert.Equal(2, frames.Count);
             Assert.Equal(new byte[] { 0x11, 0x22 }, frames[0].data);
             Assert.Equal(new byte[] { 0x33, 0x44 }, frames[1].data);
+        }
+
+        [Fact]
+        public void Channel_tries_to_start_again_after_a_start_that_found_the_session_busy()
+        {
+            // A start that finds another session change holding the lock gives up at once; the
+            // channel must then neither count as coming up live nor refuse the next start. Such a
+            // start can end before AsyncStart has stored its task, so it is tried for 3 s.
+            var channel = new BelleMexChn();
+            var isLiveStream = typeof(BelleMexChn).GetProperty("IsLiveStream", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<bool> live = () => (bool)isLiveStream.GetValue(channel);
+            lock (channel.SyncPausing)
+            {
+                var clock = Stopwatch.StartNew();
+                while (clock.ElapsedMilliseconds < 3000)
+                {
+                    channel.AsyncStart();
+                    var wait = Stopwatch.StartNew();
+                    while (live() && wait.ElapsedMilliseconds < 1000)
+                        Thread.Yield();
+                    Assert.False(live());
+                }
+            }
         }
 
         // The recorder's 40-byte frame header: magic, header length, type 0 (audio, G.711 A-law), data length.
