@@ -187,7 +187,15 @@ namespace Quasaren.Config.Config_GUI.Forms
                 // The download and the file write both run on th1, keeping the form responsive
                 // while the camera answers. The MessageBox below is therefore shown from this
                 // worker thread.
-                File.WriteAllText(this.FullPathToCsv, ReportCsv);
+                try
+                {
+                    File.WriteAllText(this.FullPathToCsv, ReportCsv);
+                }
+                catch (Exception)
+                {
+                    System.Windows.Forms.MessageBox.Show("Fail");
+                    return;
+                }
             }
             // A file that exists but is empty counts as a failure. Note that Length is read before
             // Exists is checked.
