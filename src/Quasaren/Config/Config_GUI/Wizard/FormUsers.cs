@@ -77,9 +77,9 @@ namespace Quasaren.Config.Config_GUI.Wizard
     /// <param name="e">Event type</param>
     private void ctrlNPictureNext_Click(object sender, EventArgs e)
     {
-      // Existing groups and users still pending in the control both count; Next is blocked only
-      // when both are zero.
-      if (Root.BaseQuasarenRoot.UserManager.AllGroups.Count + ctrlUsers.Users.Count  < 1)
+      // Users of the existing groups and users still pending in the control both count; Next is
+      // blocked only when both are zero.
+      if (Root.BaseQuasarenRoot.UserManager.AllGroups.Cast<Quasaren.Common.Base.Accounts.Group>().Sum(g => g.Users.Count) + ctrlUsers.Users.Count  < 1)
       {
         Messager.MsgShow("At least one user must be created before move to next step", MessageType.Warning);
         return;
