@@ -50,8 +50,8 @@ namespace SMTP_Engine
             try
             {
 
-                // A boolean Ssl setting maps only to Auto or None; the Authenticate argument is
-                // not used.
+                // A boolean Ssl setting maps to STARTTLS on the submission port 587, to Auto on any
+                // other port, or to None; the Authenticate argument is not used.
                 MailSender sender = new(new MailSettings()
                 {
                     From = From,
@@ -59,7 +59,7 @@ namespace SMTP_Engine
                     ServerSMTP = SmtpServer,
                     Password = Password,
                     Port = int.Parse(Port),
-                    MailEncryption = Ssl ? MailEncryption.Auto : MailEncryption.None
+                    MailEncryption = Ssl ? (int.Parse(Port) == 587 ? MailEncryption.STARTTLS : MailEncryption.Auto) : MailEncryption.None
                 });
 
                 List<(string, bool)> attachmentsPaths = new();
