@@ -28,11 +28,12 @@ namespace Quasaren.Tests.InputOutput
     /// </summary>
     internal sealed class LoopbackMailServer : IDisposable
     {
-        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener _listener;
         public readonly List<(string To, MimeMessage Message)> Messages = new List<(string, MimeMessage)>();
 
-        public LoopbackMailServer()
+        public LoopbackMailServer(int port = 0)
         {
+            _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             Task.Run(() =>
             {
