@@ -63,8 +63,6 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 				imgBoxTbl = new ImageGridButton[values.Length];
 
 
-				// Unlike the other icon cells, this rebuild never fills the images list, so these
-				// icons are held in imgBoxTbl only.
 				foreach(EItemsDevice item in values)
 				{
 					ImageGridButton imgBox = null;
@@ -86,6 +84,11 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
 						imgBoxTbl[(int)item] = imgBox;
 					}
 				}
+				images.Clear();
+				foreach(ImageGridButton i in imgBoxTbl)
+					if(i != null)
+						images.Add(i);
+				UpdateIndexOfItems();
 				
 			}
 
