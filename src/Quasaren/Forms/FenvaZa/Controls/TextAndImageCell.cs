@@ -32,10 +32,10 @@ namespace Quasaren.Forms.FenvaZa.Controls
 		public TextAndImageCell(Image img, string text)
 			: base()
 		{
+			Style = new DataGridViewCellStyle();
 			this.Image = img;
 			this.imageSize = img.Size;
 			Value = text;
-			Style = new DataGridViewCellStyle();
 
 		}
 
