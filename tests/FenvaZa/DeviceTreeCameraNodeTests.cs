@@ -4,6 +4,7 @@ using Quasaren.Common.Enums;
 using Quasaren.Common.Enums.Devices;
 using Quasaren.Common.Interfaces.Devices;
 using Quasaren.Devices;
+using Quasaren.Devices.Alarm;
 using Quasaren.Forms.FenvaZa.Controls.TreeGrid;
 using Xunit;
 
@@ -44,6 +45,22 @@ namespace Quasaren.Tests.FenvaZa
                 TreeGridCameraImagesCell icons = Assert.IsType<TreeGridCameraImagesCell>(cameraRow.CellState);
                 Assert.Equal(EImagesBoxState.Active, icons.GetState(TreeGridCameraImagesCell.EItems.PlayLive));
                 Assert.Equal(EImagesBoxState.Idle, icons.GetState(TreeGridCameraImagesCell.EItems.Rec));
+            }
+        }
+
+        [Fact]
+        public void AlarmPanelRowDrawsItsDeviceStatusIcons()
+        {
+            using (DeviceTreeGridView grid = new DeviceTreeGridView())
+            {
+                grid.Columns.Add(new TreeGridColumn { Name = "colName" });
+                grid.Columns.Add(new TreeGridImagesColumn { Name = "colState" });
+
+                TreeGridNodeAlarmCentral panelRow = new TreeGridNodeAlarmCentral(new DeviceCentral(), grid);
+                grid.Nodes.Add(panelRow);
+
+                // The connected and error icons are in the list the cell draws.
+                Assert.Equal(2, panelRow.CellState.Images.Count);
             }
         }
     }
