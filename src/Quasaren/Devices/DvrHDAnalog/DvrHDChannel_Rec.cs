@@ -30,8 +30,6 @@ public partial class DvrHDChannel
 		System.Threading.Thread.Sleep(100);
 		UpdateFirstRecordDetails();
 		System.Threading.Thread.Sleep(100);
-		// The settings must hold the found days before UpdateFirstRecordDetails runs, because it
-		// reads them.
 		Record.Setting.FromRecordFrame = ahdRecFrom;
 		Record.Setting.ToRecordFrame = ahdRecTo;
 		RemoteRecordInfo.RecordFrom = ahdRecFrom;
@@ -114,9 +112,7 @@ public partial class DvrHDChannel
 	/// </summary>
 	private void UpdateFirstRecordDetails()
 	{
-		// This reads the settings value, which UpdateRemoteRecordsInfo has not yet updated on this
-		// pass, so the days come from the previous run unless those settings were set elsewhere.
-		DateTime date = Record.Setting.FromRecordFrame;
+		DateTime date = ahdRecFrom;
 
 		rsNet.RSNetQueryRecordParam parB = new rsNet.RSNetQueryRecordParam();
 		parB.userParam = 1;
@@ -140,7 +136,7 @@ public partial class DvrHDChannel
 
 		bool rc = rsNet.NativeMethods.RSNetQueryRecord(Device.ConnectionHandler, ref parB);
 
-		date = Record.Setting.ToRecordFrame;
+		date = ahdRecTo;
 		parB.Req.Begin.Year = (ushort)date.Year;
 		parB.Req.Begin.Month = (byte)date.Month;
 		parB.Req.Begin.Day = (byte)date.Day;
