@@ -30,9 +30,12 @@ namespace Quasaren.Net.TorreTo.Rtsp {
 				if (ipAddress == null) {
 					if (address != null) {
 						if (!IPAddress.TryParse(address, out ipAddress)) {
-							IPHostEntry iPHostEntry = Dns.GetHostEntry(address);
-							if (iPHostEntry != null)
-								ipAddress = iPHostEntry.AddressList[0];
+							try {
+								IPHostEntry iPHostEntry = Dns.GetHostEntry(address);
+								if (iPHostEntry != null)
+									ipAddress = iPHostEntry.AddressList[0];
+							} catch (System.Net.Sockets.SocketException) {
+							}
 						}
 					}
 				}
