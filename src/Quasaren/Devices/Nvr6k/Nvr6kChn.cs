@@ -434,7 +434,7 @@ namespace Quasaren.Devices.Nvr6k
           else if (IsOffline)
             State = ECameraState.Offline;
           else
-            State = ECameraState.Live;
+            State = ECameraState.LiveLost;
         }
       }
       else
