@@ -135,23 +135,19 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Native
         public string Data4;
 
         /// <summary>
-        /// The GUID in the first 16 bytes of the array (default for fewer). Data4 is read as the
-        /// marshaller reads its ByValTStr on Windows, a char a byte up to the first zero: Mono's
-        /// marshaller reads it as UTF-8 and throws on most random GUIDs.
+        /// The GUID in the first 16 bytes of the array (default for fewer). Data4 holds all eight
+        /// last bytes, a char a byte, zeros included, so the cast back to Guid gives them again.
         /// </summary>
         public static GUID FromByteArray(byte[] array )
         {
             if (array == null || array.Length < 16)
                 return default(GUID);
-            int length = 0;
-            while (length < 8 && array[8 + length] != 0)
-                length++;
             return new GUID
             {
                 Data1 = BitConverter.ToUInt32(array, 0),
                 Data2 = BitConverter.ToUInt16(array, 4),
                 Data3 = BitConverter.ToUInt16(array, 6),
-                Data4 = Encoding.GetEncoding(28591).GetString(array, 8, length)
+                Data4 = Encoding.GetEncoding(28591).GetString(array, 8, 8)
             };
         }
 
@@ -169,7 +165,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Native
             // Only an 8-character Data4 is kept. Any other length, or null, gives zero bytes for
             // the last part.
             if (oldGuid.Data4?.Length == 8)
-                array = Encoding.ASCII.GetBytes(oldGuid.Data4);
+                array = Encoding.GetEncoding(28591).GetBytes(oldGuid.Data4);
             else
                 array = new byte[8];
             
