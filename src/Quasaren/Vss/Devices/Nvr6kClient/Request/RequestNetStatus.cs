@@ -160,7 +160,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient.Request
 
             API_CONFIG_INFO srvConfig = new API_CONFIG_INFO();
             srvConfig.username = User;
-            srvConfig.Command = HttpCommand.queryNetStatus;
+            srvConfig.Command = HttpCommand.queryNetCfg;
 
             if (this.encrypt != null) encrypt.DataEncryptSendURL(ref srvConfig);
 
