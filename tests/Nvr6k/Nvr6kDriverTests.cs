@@ -5,7 +5,11 @@ using System.Threading;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.DataStream;
 using Quasaren.Common.Enums;
+using Quasaren.Common.QuasarenLogger;
 using Quasaren.Devices.Nvr6k;
+using Quasaren.Vss.Devices.Nvr6kClient;
+using Quasaren.Vss.Devices.Nvr6kClient.Common;
+using Quasaren.Vss.Devices.Nvr6kClient.Interfaces;
 using Stubs.Nvr6k;
 using Xunit;
 
@@ -92,6 +96,33 @@ namespace Quasaren.Tests.Nvr6k
                 {
                     device?.Disconnect();
                     Root.BaseQuasarenRoot = oldRoot;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The client's network configuration call, over the connection the driver makes, asks the
+        /// recorder for its network configuration, not for its network status.
+        /// </summary>
+        [Fact]
+        public void TheNetworkConfigurationCallSendsTheNetworkConfigurationQuery()
+        {
+            NativeLibrariesBesideTheLibrary();
+            using (var recorder = new StandInRecorder(1))
+            {
+                INvr6kClient client = Factory.CreateClient(QuasarenLogger.Instance.Video);
+                try
+                {
+                    Assert.Equal(ConnectionState.Connected, client.Connect("127.0.0.1", recorder.Port, recorder.User, recorder.Password));
+
+                    client.GetNetConfig();
+
+                    lock (recorder.Queries)
+                        Assert.Contains("queryNetCfg", recorder.Queries);
+                }
+                finally
+                {
+                    client.Disconnect();
                 }
             }
         }
