@@ -33,6 +33,7 @@ namespace RenriFen.Messages.Requests
             this.Header = new(cmdHeader);
 
             // Every record type is requested here; callers cannot narrow it.
+            // A reply holds at most 100 segments; the stream is picked from them when it is read.
             var dailyRecordingDataInqureQuestionCommandData = new DailyRecordingDataInqureQuestionCommandData
             {
                 byChannel = (byte)channelId,
@@ -40,7 +41,7 @@ namespace RenriFen.Messages.Requests
                 StartTime = beginTime,
                 EndTime    = endTime,
                 dwStart   = dwResultPosition,
-                dwNum     = (ushort)(isMainStream ? 0 : 1)
+                dwNum     = 100
             };
 
             this.Data = dailyRecordingDataInqureQuestionCommandData;
