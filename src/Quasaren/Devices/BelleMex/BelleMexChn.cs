@@ -833,7 +833,7 @@ namespace Quasaren.Devices.BelleMex
             {
                 if (x > 0 && y > 0)
                 {
-                    nextCommand = PtzCommand.RIGHTDOWN;
+                    nextCommand = PtzCommand.LEFTDOWN;
                 }
                 else if (x < 0 && y < 0)
                 {
@@ -841,11 +841,11 @@ namespace Quasaren.Devices.BelleMex
                 }
                 else if (x > 0 && y < 0)
                 {
-                    nextCommand = PtzCommand.LEFTDOWN;
+                    nextCommand = PtzCommand.LEFTUP;
                 }
                 else if (x < 0 && y > 0)
                 {
-                    nextCommand = PtzCommand.LEFTUP;
+                    nextCommand = PtzCommand.RIGHTDOWN;
                 }
 
                 speed = (uint)Math.Sqrt(Math.Pow(x, 2) + Math.Pow(y, 2));
