@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
+using Quasaren.Devices.BelleMex;
 using RenriFen.Clients;
 using RenriFen.Constants;
 using RenriFen.Enums;
@@ -33,6 +38,43 @@ namespace Quasaren.Tests.Devices
             {
                 Assert.True(client.InitSession("127.0.0.1:" + ((IPEndPoint)recorder.LocalEndpoint).Port, 1, null));
                 Assert.Equal(3, client.GetDailyRemoteRecordingPlaybackTimesAndMarks(2, true, day, day.AddDays(1).AddSeconds(-1)).Count);
+            }
+            finally
+            {
+                client.Close();
+                recorder.Stop();
+            }
+        }
+
+        [Fact]
+        public void Diagonal_move_turns_the_camera_the_way_each_axis_alone_turns_it()
+        {
+            var commands = new List<PtzCommand>();
+            var recorder = StandInRecorder(data =>
+            {
+                lock (commands)
+                    commands.Add(StructureSerializer.Deserialize<PTZControlQuestionCommandData>(data).dwPTZCommand);
+                return null;
+            });
+            var client = new BelleMexLiveClient("admin", "", 5);
+            try
+            {
+                Assert.True(client.InitSession("127.0.0.1:" + ((IPEndPoint)recorder.LocalEndpoint).Port, 1, null));
+                client.State = BelleMexClient.States.PlayLiveVideo;
+                var channel = new BelleMexChn();
+                typeof(BelleMexChn).GetField("bellemexLiveClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(channel, client);
+                var move = typeof(BelleMexChn).GetMethod("OnPtzMove", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                // Right, then up, then both at once; the recorder does not answer, so each waits 1 s.
+                move.Invoke(channel, new object[] { 5, 0, 0 });
+                move.Invoke(channel, new object[] { 0, 5, 0 });
+                move.Invoke(channel, new object[] { 5, 5, 0 });
+                var clock = Stopwatch.StartNew();
+                while (commands.Count < 3 && clock.ElapsedMilliseconds < 3000)
+                    Thread.Sleep(10);
+
+                lock (commands)
+                    Assert.Equal(new[] { PtzCommand.LEFT, PtzCommand.DOWN, PtzCommand.LEFTDOWN }, commands.ToArray());
             }
             finally
             {
