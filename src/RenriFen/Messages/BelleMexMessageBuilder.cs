@@ -606,13 +606,13 @@ namespace RenriFen.Messages
                         type = null;
                         break;
                     case CommunicateType.VodStart:
-                        type = typeof(VodStartResponse);
+                        type = typeof(VodStartRequest);
                         break;
                     case CommunicateType.VodEnd:
-                        type = typeof(VodEndResponse);
+                        type = typeof(VodEndRequest);
                         break;
                     case CommunicateType.VodData:
-                        type = typeof(VodDataResponse);
+                        type = typeof(VodDataRequest);
                         break;
                 }
             }
@@ -693,13 +693,13 @@ namespace RenriFen.Messages
                         type = typeof(NetcomBackupEndResponse);
                         break;
                     case CommunicateType.VodStart:
-                        type = typeof(VodStartRequest);
+                        type = typeof(VodStartResponse);
                         break;
                     case CommunicateType.VodEnd:
-                        type = typeof(VodEndRequest);
+                        type = typeof(VodEndResponse);
                         break;
                     case CommunicateType.VodData:
-                        type = typeof(VodDataRequest);
+                        type = typeof(VodDataResponse);
                         break;
                 }
             }
