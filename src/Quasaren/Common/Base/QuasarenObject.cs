@@ -43,7 +43,7 @@ namespace Quasaren.Common.Base
         /// anything below 1002.
         /// </summary>
         private static int id_QuasarenObjCnt = 1001;
-        private static List<int> registred_ids;
+        private static List<int> registred_ids = new List<int>();
         private static readonly string ConfFileName = "QuasarenObjectVariable.nconfig";
         private static readonly object lockQuasarenVariable = new object();
         #endregion
@@ -244,7 +244,7 @@ namespace Quasaren.Common.Base
 
         #region Static
         /// <summary>
-        /// Created lazily and shared by all QuasarenObjects; it also serves as the lock for ID handling.
+        /// Shared by all QuasarenObjects; it also serves as the lock for ID handling.
         /// </summary>
         protected static List<int> REGISTERED_IDS
         {
@@ -282,10 +282,8 @@ namespace Quasaren.Common.Base
 
                 TimestampQuasarenObject = DateTime.Now;
                 RegisterQuasarenId(id_QuasarenObjCnt);
+                return id_QuasarenObjCnt;
             }
-            // Reads the counter outside the lock, so a concurrent call may change it before it is
-            // returned.
-            return id_QuasarenObjCnt;
         }
 
         /// <summary>
