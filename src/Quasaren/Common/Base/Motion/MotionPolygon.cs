@@ -5,8 +5,8 @@ using System.Xml.Serialization;
 namespace Quasaren.Common.Base.Motion
 {
     /// <summary>
-    /// Region has no binary form beyond the base type byte, and MotionRegion.Create does not build
-    /// it.
+    /// Region has no binary form beyond the base type byte, so MotionRegion.Create builds it without
+    /// points.
     /// </summary>
     [Serializable]
     public class MotionPolygon : MotionRegion

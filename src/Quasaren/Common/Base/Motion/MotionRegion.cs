@@ -16,7 +16,8 @@ namespace Quasaren.Common.Base.Motion
             return new byte[] { (byte)regionType };
         }
         /// <summary>
-        /// Only rectangles are decoded. Polygon, bitmap and unknown types give null.
+        /// Rectangles are decoded in full, polygons as their type byte alone. Bitmap and unknown
+        /// types give null.
         /// </summary>
         public static MotionRegion Create(byte[] data, int offset)
         {
@@ -25,7 +26,7 @@ namespace Quasaren.Common.Base.Motion
                 switch ((MotionRegionType)data[offset])
                 {
                     case MotionRegionType.Polygon:
-                        break;
+                        return new MotionPolygon();
                     case MotionRegionType.Bitmap:
                         break;
                     case MotionRegionType.Rectangle:

@@ -111,8 +111,8 @@ namespace Quasaren.Common.Base.Motion
 
                     do
                     {
-                        // Create can return null for non-rectangle types, and the Size access
-                        // would then throw.
+                        // Create can return null for bitmap and unknown types, and the Size
+                        // access would then throw.
                         MotionRegion tmpreg = MotionRegion.Create(data, regionoffset);
                         regionoffset += tmpreg.Size;
                         if (tmpreg.RegionType == MotionRegionType.Unkown) break;
