@@ -267,7 +267,10 @@ public class IntegrityChecker
                         }
                       
                         fileName = playfun.Reader.ActiveFileName;
-                        FilBuf.Close();
+                        if (FilBuf is PAKstream pak)
+                            pak.ClosePAK();
+                        else
+                            FilBuf.Close();
                         startDateNext = playfun.Reader.GetBeginTimeFromFileHeader(fileName);
 
                         

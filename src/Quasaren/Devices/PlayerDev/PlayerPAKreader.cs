@@ -105,8 +105,7 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader, IReader
         }
         if (pakFileStream != null)
         {
-            pakFileStream.Close();
-            pakFileStream.Dispose();
+            pakFileStream.ClosePAK();
         }
         return retVal;
 
@@ -145,7 +144,7 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader, IReader
         Byte[] arr = new Byte[100];
         PAKstream pakStream = new (_pakFileName, filePath);
         pakStream.Read(arr, 0, arr.Length);
-        pakStream.Close();
+        pakStream.ClosePAK();
         FileHeader fheader = (FileHeader) Serialize.BytesToType(arr, typeof(FileHeader));
         return fheader;
     }
@@ -180,7 +179,7 @@ public class PlayerPAKreader : FileSystem.Recorder.Reader, IReader
         if (pakStream.fileList.Any(f => f.path == path))
         {
             xmlText = ReadHeaderXml(pakStream);
-            pakStream.Close();
+            pakStream.ClosePAK();
             BackUpFileHeader myHeader = null;
             XmlSerializer serializer = new XmlSerializer(typeof(BackUpFileHeader));
             using (StringReader reader = new StringReader(xmlText))
