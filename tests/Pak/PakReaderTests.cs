@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
 using Quasaren.App;
 using Quasaren.Common.Base;
 using Quasaren.Common.Base.Accounts;
@@ -93,6 +95,49 @@ namespace Quasaren.Tests.Pak
                 Program.Close(root, cmd);
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void ReadingAFileHeaderOutOfAPakLeavesNoHandleOnThePak()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string pakPath = Path.Combine(folder, "rec.pak");
+            string first = Path.GetFullPath(Path.Combine(folder, "Data0.ndat"));
+            try
+            {
+                DateTime begin = new DateTime(2020, 1, 2, 3, 4, 5);
+                var writer = new PAKstream(pakPath, FileMode.Create, FileAccess.Write);
+                writer.WritePAKheader(new StructPAKheader(DateTime.Now));
+                writer.AddFile(new MemoryStream(new FileHeader { BeginTimeLong = begin.Ticks }.ToArray()), first, first);
+                writer.ClosePAK();
+
+                var reader = new PlayerPAKreader(new FileSystem.Recorder.Recorder(), pakPath, true);
+                int handles = HandlesOn(pakPath);
+                Assert.Equal(begin, reader.GetBeginTimeFromFileHeader(first));
+                Assert.Equal(handles, HandlesOn(pakPath));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [DllImport("libc")]
+        static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>The file handles this process holds on the file.</summary>
+        static int HandlesOn(string path)
+        {
+            int count = 0;
+            byte[] buffer = new byte[4096];
+            foreach (string fd in Directory.GetFiles("/proc/self/fd"))
+            {
+                int length = readlink(fd, buffer, buffer.Length);
+                if (length > 0 && Encoding.UTF8.GetString(buffer, 0, length) == Path.GetFullPath(path))
+                    count++;
+            }
+            return count;
         }
     }
 }
