@@ -256,9 +256,8 @@ namespace Quasaren.FileSystem.DataFile
 
             try
             {
-                // The data starts after the file header and all frame headers; this sum is stored
-                // in 16 bits, so it wraps above 65535 bytes.
-                buffToSave.FileHead.Offset = (ushort)(buffToSave.FileHead.Length + buffToSave.SizeOfHeaders);
+                // The data starts after the file header and all frame headers.
+                buffToSave.FileHead.Offset = buffToSave.FileHead.Length + buffToSave.SizeOfHeaders;
                 bw.Write(buffToSave.FileHead.ToBinary());
 
                 int offset = 0;

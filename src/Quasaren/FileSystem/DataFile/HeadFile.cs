@@ -10,7 +10,7 @@ namespace Quasaren.FileSystem.DataFile
     /// <summary>
     /// file  structure: header -> frame headers list -> datas
     /// =Version == 1==
-    /// offset  at 7 byte (2byte) - at what byte are the data
+    /// offset  at 7 byte (2byte) - at what byte are the data; its high 2 bytes at 29 (reserved)
     /// devicename at 41 (0+HeadFile.SIZE_NAMELEN)
     /// checksum at 39 (0+HeadFile.SIZE_CHECKSUM)
     /// </summary>
@@ -54,7 +54,7 @@ namespace Quasaren.FileSystem.DataFile
         /// <summary>
         /// Offset in bytes from the beginning of the file to the begin of data
         /// </summary>
-        protected ushort offset;
+        protected int offset;
 
         /// <summary>
         /// count of frames in buffer
@@ -63,7 +63,7 @@ namespace Quasaren.FileSystem.DataFile
 
         protected DeviceType deviceType;
         protected int channel = 0;
-        public ushort Offset
+        public int Offset
         {
             get { return offset; }
             set
@@ -291,6 +291,8 @@ namespace Quasaren.FileSystem.DataFile
             {
                 buff[FHDR_RESERVED + j] = 0;
             }
+            buff[FHDR_RESERVED + 0] = (byte)(offset >> 24);
+            buff[FHDR_RESERVED + 1] = (byte)(offset >> 16);
 
             //Calculate the checksum
             buff[FHDR_CHECKSUM] = (byte)(MakeChecksum(buff, 0, HeadFile.FHDR_CHECKSUM));
@@ -351,6 +353,7 @@ namespace Quasaren.FileSystem.DataFile
                 if ((FHDR_NAMELEN - offset) < buff.Length)
                 {
                     result.offset = buff[FHDR_OFFSET + offset]; result.offset <<= 8; result.offset |= buff[FHDR_OFFSET + 1 + offset];
+                    result.offset |= (buff[FHDR_RESERVED + offset] << 24) | (buff[FHDR_RESERVED + 1 + offset] << 16);
                     result.countFrames = buff[FHDR_FRAMECOUNT + offset]; result.countFrames <<= 8; result.countFrames |= buff[FHDR_FRAMECOUNT + 1 + offset];
                     result.deviceType = (DeviceType)buff[FHDR_DEVICETYPE + offset];
                     // Unlike the other fields, the channel is read without adding offset.
