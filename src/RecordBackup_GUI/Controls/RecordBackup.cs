@@ -1146,6 +1146,7 @@ namespace RecordBackup_GUI.Controls
                 OnExportFinished(this, new EventArgs());
             }
             isExporting = false;
+            work = false;
             timer1.Stop();
             nProgressBar1.Value = 0;
             // Start is re-enabled only when something is still selected.
