@@ -245,8 +245,11 @@ namespace Quasaren.Devices.Solmelio
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                // Ответ с кодом ошибки (файла уже нет на карте) приходит исключением; как и прочие ответы, кроме 200, он завершает файл.
+                if ((e as WebException)?.Status == WebExceptionStatus.ProtocolError)
+                    return true;
             }
             return false;
         }
@@ -283,7 +286,8 @@ namespace Quasaren.Devices.Solmelio
             catch (WebException e)
             {
                 LogSystemObject.AddLogException("[HttpCgi] RemoteFileExists: " + url + " :" + e.Message);
-                return RemoteFileStatusCode.Error;
+                // Ответ с кодом ошибки (404 и др.) приходит исключением; как и прочие ответы, кроме 200, это NotExist.
+                return e.Status == WebExceptionStatus.ProtocolError ? RemoteFileStatusCode.NotExist : RemoteFileStatusCode.Error;
             }
         }
 
