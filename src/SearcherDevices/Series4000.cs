@@ -69,10 +69,8 @@ namespace SearcherDevices
             {
                 DigestAuthorization digest = new DigestAuthorization(login, password);
 
-                // The digest retry does not check its result, so this branch reports success even
-                // if the retry fails.
-                await digest.GrabResponse($"http://{IPAddress}/action/loadDefault?Default.DisplayFlag=1&Default.RecordFlag=1&Default.NetworkFlag=1&Default.AlarmFlag=1&Default.DeviceFlag=1&Default.SystemFlag=1");
-                return true;
+                // The digest retry succeeds only when the device answers it with 200 OK.
+                return await digest.GrabResponse($"http://{IPAddress}/action/loadDefault?Default.DisplayFlag=1&Default.RecordFlag=1&Default.NetworkFlag=1&Default.AlarmFlag=1&Default.DeviceFlag=1&Default.SystemFlag=1") != null;
             }
             else
             {
