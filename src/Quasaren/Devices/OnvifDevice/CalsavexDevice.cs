@@ -20,7 +20,7 @@ namespace Quasaren.Devices.OnvifDevice
             // A catalogue result is only tried when the fixed-list type's name does not contain
             // the exact reported text. Changing this test changes which of the two sources wins
             // for models they both know.
-            if (!DeviceTypeSupported.GetTypeDeviceName(oldGetModel).Contains(model))
+            if (model != null && !DeviceTypeSupported.GetTypeDeviceName(oldGetModel).Contains(model))
             {
                 var deviceType = DeviceTypeSupported.GetDeviceSeriesOfModel(model);
                 if (deviceType != DeviceType.None) return deviceType;
