@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.Net;
 using DeviceSearcher.DeviceSearchers;
 using DeviceSearcher.Enums;
+using Quasaren.Common.Base.Devices;
+using Quasaren.Common.Enums;
+using Quasaren.Config.Config_GUI;
 using SearcherDevices;
 using SearcherDevices.Enums;
 using SearcherDevices.Interfaces;
@@ -11,7 +14,8 @@ namespace Quasaren.Tests.DeviceSearcher
 {
     /// <summary>
     /// The Series6000 searcher turns each multicast search reply into a found device; a searcher
-    /// for recorders and servers reports NVRs and drops the other series.
+    /// for recorders and servers reports NVRs and drops the other series. The search window takes a
+    /// found device's type from its model (FoundedDeviceConverter).
     /// </summary>
     public class Series6000SearcherTests
     {
@@ -37,6 +41,21 @@ namespace Quasaren.Tests.DeviceSearcher
             Assert.Equal(QuasarenDeviceType.Nvr, nvr.QuasarenFoundedDeviceType);
             Assert.Equal(6036u, nvr.MediaPort);
             Assert.Equal(true, nvr.IsActivated);
+        }
+
+        // A reply that names no model still gives a found device, of no known type.
+        [Fact]
+        public void ARecorderReplyWithoutAModelIsConvertedToADeviceOfNoType()
+        {
+            var searcher = new Series6000Searcher(SearcherType.RecordersAndServersOnly);
+            var found = new List<IFoundedNetworkDevice>();
+            searcher.FoundDevice += found.Add;
+
+            searcher.SearchCallBack("", 0, Reply("NVR-6000", "127.0.0.2", "00-11-22-AA-BB-CC").Replace("<ProductModel>NVR6016</ProductModel>", ""), System.IntPtr.Zero);
+
+            DeviceFound device = FoundedDeviceConverter.ConvertToQuasarenVssObjects(Assert.Single(found));
+            Assert.Equal(DeviceType.None, device.DevType);
+            Assert.Equal("Hall", device.Name);
         }
     }
 }
