@@ -55,8 +55,11 @@ namespace Quasaren.Devices.Welnolio
         protected override ReturnCode DoConnect()
         {
             // The ONVIF connection runs first because the MAC is read through its device service;
-            // a MAC outside the Calsavex ranges overrides even a successful result.
+            // a failed connection keeps its own code, and a MAC outside the Calsavex ranges
+            // overrides a successful result.
             ReturnCode code = base.DoConnect();
+            if (code != ReturnCode.OK)
+                return code;
             string mac = GetMacAddress();
             if (!CalsavexMACs.IsCalsavexMAC(mac))
                 return ReturnCode.DEVICE_IS_NOT_IPN;
