@@ -16,6 +16,7 @@ using Quasaren.Common.Static;
 using Quasaren.Common.VssCommon.VideoEvents.Data;
 using Quasaren.Common.VssCommon.VideoEvents.Enums;
 using Quasaren.Devices.OnvifDevice;
+using Quasaren.Devices.Welnolio.IPN;
 using Quasaren.Devices.WELRINIX;
 using Quasaren.LogSystem.LogSystem_Engine;
 using Quasaren.Root;
@@ -107,11 +108,12 @@ namespace Quasaren.Tests.OnvifDevice
                 return Value("Username") == user && Value("Password") == Convert.ToBase64String(sha1.ComputeHash(digested));
         }
 
-        private static LoopbackDevice Camera(string pulled, IDictionary<string, string> answers = null) => new LoopbackDevice(context =>
+        private static LoopbackDevice Camera(string pulled, IDictionary<string, string> answers = null, ICollection<string> asked = null) => new LoopbackDevice(context =>
         {
             string request = new StreamReader(context.Request.InputStream).ReadToEnd();
             XDocument envelope = XDocument.Parse(request);
             XElement body = envelope.Root.Elements().First(e => e.Name.LocalName == "Body").Elements().First();
+            asked?.Add(body.Name.LocalName);
             // Like a camera, it tells its clock to anyone and answers the rest only to its user.
             string answer = body.Name.LocalName == "GetSystemDateAndTime" || LoggedIn(envelope, "root", "pass")
                 ? Answer(body.Name.LocalName, request, "http://" + context.Request.Url.Authority, pulled) : null;
@@ -132,11 +134,12 @@ namespace Quasaren.Tests.OnvifDevice
         /// Connects a new ONVIF device of class T to the camera whose pulled messages are pulled, runs
         /// check on it and disconnects it. The device is made as the configuration makes one before it
         /// is listed: under the program root given, by default none (another test's root, with its
-        /// login, would look the new device up in its list); set readies it before it connects.
+        /// login, would look the new device up in its list); set readies it before it connects, and
+        /// asked collects the operations the camera is asked for.
         /// </summary>
-        private static void Connected<T>(string pulled, Action<T> check, SQuasarenRoot root = null, Action<T> set = null, IDictionary<string, string> answers = null) where T : global::Quasaren.Devices.OnvifDevice.OnvifDevice, new()
+        private static void Connected<T>(string pulled, Action<T> check, SQuasarenRoot root = null, Action<T> set = null, IDictionary<string, string> answers = null, ICollection<string> asked = null) where T : global::Quasaren.Devices.OnvifDevice.OnvifDevice, new()
         {
-            using (LoopbackDevice camera = Camera(pulled, answers))
+            using (LoopbackDevice camera = Camera(pulled, answers, asked))
             {
                 var oldRoot = Root.BaseQuasarenRoot;
                 Root.BaseQuasarenRoot = root;
@@ -205,6 +208,19 @@ namespace Quasaren.Tests.OnvifDevice
                 Assert.Equal("main", ((OnvifCamera)device.Cameras[0]).Path);
                 Assert.Equal("sub", ((OnvifCamera)device.Cameras[1]).Path);
             }, answers: new Dictionary<string, string> { ["GetVideoSources"] = sources });
+        }
+
+        // An IPN camera that refuses the login is not asked for its MAC, which only a connected
+        // camera gives.
+        [Fact]
+        public void AnIpnCameraThatRefusesTheLoginIsNotAskedForItsMac()
+        {
+            var asked = new List<string>();
+            Connected<IPN3402HD_6311IR>(MotionAlarm, device =>
+            {
+                Assert.False(device.IsConnected);
+                Assert.DoesNotContain("GetNetworkInterfaces", asked);
+            }, set: device => device.Password = "wrong", asked: asked);
         }
 
         [Fact]
