@@ -86,12 +86,12 @@ namespace BelvoRix.PInvoke
         }
 
         /// <summary>
-        /// data is marshalled as an ANSI string, so binary data past a zero byte is cut off.
+        /// data points to data_length bytes of the picture; they stay in native memory (read them
+        /// with Marshal.Copy).
         /// </summary>
         public struct PICTURE_RENDER_INFO
         {
-            [MarshalAs(UnmanagedType.LPStr)]
-            public string data;
+            public IntPtr data;
             public Int32 data_length;
             public UInt64 frame_time;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 120)]
