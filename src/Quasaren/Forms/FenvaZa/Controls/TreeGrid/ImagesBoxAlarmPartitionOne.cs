@@ -65,10 +65,9 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
    imgPartitionArmed = Resources.PartitionArmed;
    imgPartitionDisArmed = Resources.PartitionDisArmed;
    imgPartitionNotReady = Resources.PartitionNotReady;
-   // Ready reuses the disarmed picture, and not-connected uses the ready resource; the field names
-   // do not match the images they hold.
+   // Ready reuses the disarmed picture.
    imgPartitionReady = Resources.PartitionDisArmed;
-   imgPartitionNotConnected = Resources.PartitionReady;
+   imgPartitionNotConnected = Resources.PartitionNotConnected;
    imgActive = Resources.PartitionDisArmed;
 
   }
