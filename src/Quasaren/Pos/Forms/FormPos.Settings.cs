@@ -310,8 +310,8 @@ namespace Quasaren.Pos.Forms
             string temp = "";
 
             // A ';' splits the text into alternatives that are joined with " or ". For example,
-            // "ab;c*d" gives " and raw_line.line like '%ab%' or raw_line.line like '%c%d%'". There
-            // are no brackets around the alternatives.
+            // "ab;c*d" gives " and (raw_line.line like '%ab%' or raw_line.line like '%c%d%')". The
+            // brackets keep the alternatives inside the preceding condition.
             if (command.Contains(';') && command.Length > 2)
             {  //występuje wiele słów kluczy
                 words = command.Split(';');
@@ -351,6 +351,8 @@ namespace Quasaren.Pos.Forms
                 // empty, for example ";;". The code then falls back to the single-word form.
                 if (commandToMatch.Length == 5)
                     commandToMatch = "";
+                else
+                    commandToMatch = commandToMatch.Insert(5, "(") + ")";
             }
             if (commandToMatch == "")
             { // występuje pojedyncze słowo
