@@ -87,8 +87,8 @@ namespace Quasaren.Config.Config_GUI.Forms
             SetValuesToProp();
             SetFromDate();
             SetToDate();
-            // The button is disabled here, after the fetch has started. If the fetch finishes
-            // first, this line can leave the button disabled for good.
+            // The button is disabled here, after the fetch has started; the fetch's fill runs later
+            // in the dialog's message loop and enables it.
             ctrlNPicture1.Enabled = false;
             if (!string.IsNullOrEmpty(FullPathToCsv))
             {
@@ -131,6 +131,9 @@ namespace Quasaren.Config.Config_GUI.Forms
             this.nComboBoxValueType.SelectedIndex = 0;
             this.nComboBoxTableMins.Text = "loading...";
 
+            // Reading Handle makes it here, on the UI thread, so however early the fetch finishes it
+            // finds InvokeRequired true and queues its fill.
+            IntPtr handle = this.Handle;
             th2 = new Thread(new ThreadStart(UpdateDbCbFromAnThread));
             th2.IsBackground = true;
             th2.Start();
