@@ -28,6 +28,18 @@ namespace Quasaren.FileSystem.NPlayer_GUI
             this.BackColor = BasePalette.Graphite;
         }
 
+        private void okCanceSave1_OkClick(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void okCanceSave1_CancelClick(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
         /// <summary>
         /// A null or empty list clears all bold dates, including the designer's sample dates. A
         /// null entry leaves DateTime.MinValue at its index.
@@ -105,6 +117,8 @@ namespace Quasaren.FileSystem.NPlayer_GUI
             okCanceSave1.ShowLineOnTheTop = false;
             okCanceSave1.Size = new Size(216, 28);
             okCanceSave1.TabIndex = 7;
+            okCanceSave1.CancelClick += new EventHandler(okCanceSave1_CancelClick);
+            okCanceSave1.OkClick += new EventHandler(okCanceSave1_OkClick);
             // 
             // calendar
             // 
