@@ -263,9 +263,9 @@ namespace Quasaren.Forms.NBase_GUI.Controls
 			// OKCanceSave
 			// 
 			this.BackColor = CalsavexPalette.BasePalette.Transparent;
-			this.Controls.Add(this.panel_ok);
-			this.Controls.Add(this.panel_Cancel);
 			this.Controls.Add(this.panelSave);
+			this.Controls.Add(this.panel_Cancel);
+			this.Controls.Add(this.panel_ok);
 			this.MinimumSize = new System.Drawing.Size(216, 28);
 			this.Name = "OKCanceSave";
 			this.Size = new System.Drawing.Size(216, 28);
