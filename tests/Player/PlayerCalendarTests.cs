@@ -99,5 +99,21 @@ namespace Quasaren.Tests.Player
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void SimpleCalendarClosesWithTheResultOfTheButtonClicked()
+        {
+            foreach (DialogResult result in new[] { DialogResult.OK, DialogResult.Cancel })
+            {
+                var form = new FormCalendar();
+                form.Show();
+                OKCanceSave buttons = form.Controls.OfType<OKCanceSave>().Single();
+                if (result == DialogResult.OK) buttons.onOkClick(form, EventArgs.Empty);
+                else buttons.onCancelClick(form, EventArgs.Empty);
+
+                Assert.Equal(result, form.DialogResult);
+                Assert.True(form.IsDisposed);
+            }
+        }
     }
 }
