@@ -16,8 +16,7 @@ namespace Seldelor.Utilities.WorkingQueue
 
         protected override void Execute()
         {
-            // If func throws, the exception escapes Process, so the callback never runs and
-            // waiters are never released.
+            // If func throws, the callback never runs and the waiter gets the exception.
             Result = Function();
         }
 

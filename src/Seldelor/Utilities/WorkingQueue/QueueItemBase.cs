@@ -7,6 +7,7 @@ namespace Seldelor.Utilities.WorkingQueue
     {
         private readonly object waitLock = new object();
         private bool completed;
+        private System.Exception error;
 
         protected abstract void Execute();
         protected abstract void CallbackAction();
@@ -17,14 +18,23 @@ namespace Seldelor.Utilities.WorkingQueue
             // already finished before the wait began.
             lock (waitLock)
                 while (!completed) System.Threading.Monitor.Wait(waitLock);
+            // The waiter gets the exception of the job, as if it had run the job itself.
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         internal void Process()
         {
             // The callback runs before completion is signalled, so a waiter resumes only after
-            // both have run.
-            Execute();
-            CallbackAction();
+            // both have run. An exception is kept for the waiter and does not stop the worker.
+            try
+            {
+                Execute();
+                CallbackAction();
+            }
+            catch (System.Exception ex)
+            {
+                error = ex;
+            }
             lock (waitLock)
             {
                 completed = true;
