@@ -38,8 +38,8 @@ namespace Seldelor.Utilities.WorkingQueue
         /// </summary>
         public TResult EnqueueAndWaitForResult(Func<TResult> func, PriorityQueue priority, Action<TResult> callback)
         {
-            // If the queue was stopped, the item is never added and WaitForCompletion never
-            // returns.
+            // If the queue was stopped, the item is never added and WaitForCompletion throws
+            // OperationCanceledException.
             var item = EnqueueItem(func, priority, callback);
             item.WaitForCompletion();
             return item.Result;

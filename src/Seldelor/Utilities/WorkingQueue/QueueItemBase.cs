@@ -41,5 +41,18 @@ namespace Seldelor.Utilities.WorkingQueue
                 System.Threading.Monitor.Pulse(waitLock);
             }
         }
+
+        /// <summary>
+        /// Releases the waiter of an item that the queue drops without processing it.
+        /// </summary>
+        internal void Cancel()
+        {
+            lock (waitLock)
+            {
+                error = new System.OperationCanceledException();
+                completed = true;
+                System.Threading.Monitor.Pulse(waitLock);
+            }
+        }
     }
 }

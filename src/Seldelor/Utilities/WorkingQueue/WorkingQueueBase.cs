@@ -63,7 +63,7 @@ namespace Seldelor.Utilities.WorkingQueue
 
         /// <summary>
         /// After Stop, every later enqueue is silently ignored or returns false, because IsWorking
-        /// stays false.
+        /// stays false; a caller waiting for a dropped item gets OperationCanceledException.
         /// </summary>
         public void Stop(int miliseconds = 0)
         {
@@ -99,6 +99,8 @@ namespace Seldelor.Utilities.WorkingQueue
                 queue.Enqueue(item);
                 ResumeWorker();
             }
+            else
+                item.Cancel();
         }
 
         protected bool TryAddItemToQueue(T item, PriorityQueue priority, int timeout = -1, int maxCapacity = 100)
