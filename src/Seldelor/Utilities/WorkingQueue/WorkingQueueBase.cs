@@ -81,8 +81,10 @@ namespace Seldelor.Utilities.WorkingQueue
                     _workerTask.Wait(miliseconds);
 
                 // Any items still queued are discarded without being processed.
-                foreach (var queue in Queues.Values)
-                    queue.Clear();
+                lock (_queuesLock)
+                    foreach (var queue in Queues.Values)
+                        while (queue.Count > 0)
+                            queue.Dequeue().Cancel();
             }
         }
 
