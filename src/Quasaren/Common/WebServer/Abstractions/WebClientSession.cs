@@ -35,6 +35,8 @@ namespace Quasaren.Common.WebServer.Abstractions
             // Throws ArgumentException if the token is not a readable JWT. If the claim is
             // missing, the user name is "unknown".
             _userName = GetClaimValue(_token, "unique_name");
+            // The operator is the program's user of that name; an unknown name keeps id 0.
+            _operatorId = Root.BaseQuasarenRoot?.UserManager?.GetUserByName(_userName)?.ID ?? 0;
             _requestTimeStamp = DateTime.UtcNow;
         }
 
