@@ -1,7 +1,9 @@
 using System;
+using System.IdentityModel.Tokens.Jwt;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Claims;
 using System.Threading;
 using Quasaren.App;
 using Microsoft.Extensions.DependencyInjection;
@@ -112,6 +114,28 @@ namespace Quasaren.Tests.WebServer
             finally
             {
                 server?.Stop().Wait();
+                Program.Close(root, cmd);
+                Delete(folder);
+            }
+        }
+
+        [Fact]
+        public void RemovingAnOperatorsIdRemovesItsWebSession()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                var sessions = Root.ServiceLocator.GetService<global::Quasaren.Common.WebServer.Abstractions.Sessions.IWebAppSessionManager>();
+                string token = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(claims: new[] { new Claim("unique_name", "root") }));
+                sessions.Register(token, "127.0.0.1", 5000, UAParser.Parser.GetDefault().Parse(""));
+                sessions.Remove(Root.BaseQuasarenRoot.UserManager.GetUserByName("root").ID);
+                Assert.Empty(sessions.GetSessions());
+            }
+            finally
+            {
                 Program.Close(root, cmd);
                 Delete(folder);
             }
