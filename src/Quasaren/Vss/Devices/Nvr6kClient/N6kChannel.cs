@@ -248,8 +248,7 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 			List<DateTime> tempList = new List<DateTime>();
 			if (pEventData != null)
 			{
-				// Reads index 1 for the start, so the list must hold at least two entries; a null
-				// list makes the indexing below throw.
+				// Reads index 1 for the start, so the list must hold at least two entries.
 				tempList.Add(pEventData[1].zaStartTime);
 
 				if (pEventData[pEventData.Count - 1].zbEndTime.Date ==
@@ -265,7 +264,8 @@ namespace Quasaren.Vss.Devices.Nvr6kClient
 			}
 
 			// Both entries are always present when the list was non-null, giving the start and end
-			// of the span.
+			// of the span; a null list leaves the span as it was.
+			if (tempList.Count == 0) return;
 			Nvr6kRecFrom = tempList[0].ToLocalTime();
 			Nvr6kTo = tempList[1].ToLocalTime();
 		}
