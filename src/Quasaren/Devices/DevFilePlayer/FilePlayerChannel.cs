@@ -988,9 +988,9 @@ namespace Quasaren.Devices.DevFilePlayer
 
         public bool IsFisheye { get; }
 
-        ICameraStream ICameraStream.StreamMain { get; set; }
+        ICameraStream ICameraStream.StreamMain { get => StreamMain; set { } }
 
-        ICameraStream ICameraStream.StreamDivision { get; set; }
+        ICameraStream ICameraStream.StreamDivision { get => StreamDivision; set { } }
 
         /// <summary>
         /// Gets or sets current time.
