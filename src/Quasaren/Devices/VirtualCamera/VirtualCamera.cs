@@ -661,7 +661,7 @@ namespace Quasaren.Devices.VirtualCamera
         
         /// <summary>
         /// Queues a seek. With setPosition the reset runs at once; otherwise the play thread runs
-        /// it. A request for the day that was last initialized is ignored.
+        /// it. A request for the time that was last initialized is ignored while the cursor is still there.
         /// </summary>
         public void InitializeReader(DateTime selectDay, int hour, int min, int sec, bool setPosition)
         {
@@ -706,7 +706,7 @@ namespace Quasaren.Devices.VirtualCamera
         /// <summary>
         /// Repositions the reader to MinMaxDateTime. It returns early when the target equals the
         /// last initialized time or is MinValue or MaxValue, so repeated requests for the same time
-        /// do nothing.
+        /// do nothing until playback moves on.
         /// </summary>
         protected virtual void ResetReader()
         {
@@ -1512,7 +1512,8 @@ namespace Quasaren.Devices.VirtualCamera
                 return minMaxDateTime;
             }
             // Time changes are ignored once the end of the records has been reached, so the cursor
-            // stays at the end. The previous value is saved in lastTimeSet.
+            // stays at the end. The previous value is saved in lastTimeSet, and the time the reader
+            // was last initialized at is forgotten once the cursor leaves it.
             set
             {
                 lock (syncWithPlayer)
@@ -1523,6 +1524,7 @@ namespace Quasaren.Devices.VirtualCamera
                             DateTime prev = minMaxDateTime;
                             minMaxDateTime = value;
                             lastTimeSet = prev;
+                            timeLastInit = DateTime.MinValue;
                         }
                 }
             }
