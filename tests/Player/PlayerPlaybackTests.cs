@@ -44,8 +44,10 @@ namespace Quasaren.Tests.Player
             return camera.DataBuffer.ToListVideoOnly().Select(f => (int)(f.DataTimeStamp - start).TotalMilliseconds).ToList();
         }
 
-        [Fact]
-        public void PlayPlaysForwardAndReversePlaysTheFramesBackwards()
+        static readonly MethodInfo SetVideoState = typeof(DeviceNode).GetMethod("SetVideoState", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>Plays a recording from its start to the middle, then hands on the playback camera, its rows and the start.</summary>
+        static void WithRecordingPlayedToTheMiddle(Action<IVirtualCamera, DeviceNode, CameraNode, DateTime> test)
         {
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
@@ -77,19 +79,32 @@ namespace Quasaren.Tests.Player
                 var cameraNode = new CameraNode(null, 24, playback, tree, start, null);
                 deviceNode.Nodes.Add(cameraNode);
                 cameraNode.SelectedStamp(start, false, true);
-                MethodInfo setVideoState = typeof(DeviceNode).GetMethod("SetVideoState", BindingFlags.Instance | BindingFlags.NonPublic);
 
                 // Play: the player's clock runs to the middle of the recording.
-                setVideoState.Invoke(deviceNode, new object[] { ECameraState.Play, true });
+                SetVideoState.Invoke(deviceNode, new object[] { ECameraState.Play, true });
                 for (int i = 0; i < 300 && Shown(playback, start).LastOrDefault() != 600; i++)
                 {
                     Thread.Sleep(10);
                     cameraNode.SetMinMaxPlayerStamp(start.AddMilliseconds(600));
                 }
                 Assert.Equal(new[] { 0, 200, 400, 600 }, Shown(playback, start));
+                test(playback, deviceNode, cameraNode, start);
+            }
+            finally
+            {
+                playback?.Release();
+                Program.Close(root, cmd);
+                Directory.Delete(folder, true);
+            }
+        }
 
+        [Fact]
+        public void PlayPlaysForwardAndReversePlaysTheFramesBackwards()
+        {
+            WithRecordingPlayedToTheMiddle((playback, deviceNode, cameraNode, start) =>
+            {
                 // Reverse: the clock runs back to the start.
-                setVideoState.Invoke(deviceNode, new object[] { ECameraState.PlayBackward, false });
+                SetVideoState.Invoke(deviceNode, new object[] { ECameraState.PlayBackward, false });
                 Assert.Equal(ECameraState.PlaybackBackward, playback.State);
                 for (int ms = 600; ms >= 0; ms -= 10)
                 {
@@ -99,13 +114,21 @@ namespace Quasaren.Tests.Player
                 for (int i = 0; i < 100 && Shown(playback, start).Count < 3; i++)
                     Thread.Sleep(10);
                 Assert.Equal(new[] { 400, 200, 0 }, Shown(playback, start));
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void PickingTheFirstTimeAgainPlaysFromItAgain()
+        {
+            WithRecordingPlayedToTheMiddle((playback, deviceNode, cameraNode, start) =>
             {
-                playback?.Release();
-                Program.Close(root, cmd);
-                Directory.Delete(folder, true);
-            }
+                // The time picked again, as the player seeks (SetSelectStamp): the rows, then the clock.
+                deviceNode.SelectedStamp(start, true, true);
+                cameraNode.SetMinMaxPlayerStamp(start);
+                for (int i = 0; i < 100 && !Shown(playback, start).SequenceEqual(new[] { 0 }); i++)
+                    Thread.Sleep(10);
+                Assert.Equal(new[] { 0 }, Shown(playback, start));
+            });
         }
     }
 }
