@@ -79,8 +79,8 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
         public new QuasarenServerConfigure Configure { get => (QuasarenServerConfigure)base.Configure; set => base.Configure = value; }
      
         /// <summary>
-        /// Any exception from opening the listener or discovery is swallowed, so a failed start
-        /// leaves the server quietly closed.
+        /// An exception from opening the listener or discovery is written to the exception log;
+        /// a listener that can't take its port logs that from its own thread.
         /// </summary>
         public override void Open()
         {
@@ -96,8 +96,9 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
                 if (!Configure.DisableDiscovery)
                     discoveryService.Open();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Quasaren.Common.Root.LogException("QuasarenServer:Open: " + e.ToString());
             }
         }
 
