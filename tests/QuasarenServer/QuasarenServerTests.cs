@@ -13,10 +13,12 @@ using Quasaren.Common.Base.Accounts;
 using Quasaren.Common.Enums;
 using Quasaren.Common.Interfaces;
 using Quasaren.Common.Interfaces.Devices;
+using Quasaren.Common.Static;
 using Quasaren.Devices;
 using Quasaren.Devices.QUASARENDevice;
 using Quasaren.InputOutputCommon.Counters;
 using Quasaren.Net.TorreTo.Rtp;
+using Quasaren.Net.WsDiscovery.Server;
 using Quasaren.Root;
 using Xunit;
 using QuasarenServerEngine = Quasaren.Net.QuasarenServer.QuasarenServer_Engine.QuasarenServer;
@@ -162,6 +164,41 @@ namespace Quasaren.Tests.QuasarenServer
             finally
             {
                 client?.Disconnect();
+                if (root != null)
+                    Stop(root, cmd);
+                Delete(folder);
+            }
+        }
+
+        /// <summary>
+        /// With the WS-Discovery port held by another program, opening the server writes the
+        /// discovery's failure to the exception log.
+        /// </summary>
+        [Fact]
+        public void DiscoveryThatCannotOpenIsLogged()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            SQuasarenRoot root = null;
+            try
+            {
+                Start(folder, cmd, out root, out Camera camera);
+                var server = (QuasarenServerEngine)Root.QuasarenServer;
+                string log = Paths.GetLogPath("System.log");
+                string before = File.Exists(log) ? File.ReadAllText(log) : "";
+                using (var other = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                {
+                    other.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
+                    other.Bind(new IPEndPoint(IPAddress.Any, DeviceDiscoveryServer.DiscoveryPort));
+                    server.Configure.DisableDiscovery = false;
+                    server.Open();
+                }
+
+                Assert.Contains("SocketException", File.ReadAllText(log).Substring(before.Length));
+            }
+            finally
+            {
                 if (root != null)
                     Stop(root, cmd);
                 Delete(folder);
