@@ -51,9 +51,9 @@ namespace VideoExportEngine
                 return availableGigaBytes;
             }
 
-            // An unknown or unready drive reports 10 GB, which is under both disk space thresholds
-            // in VideoExport.
-            return 10;
+            // An unknown or unready drive (a network share, a relative path) can't be measured, so
+            // it reports more than both disk space thresholds in VideoExport.
+            return double.MaxValue;
         }
     }
 }

@@ -47,7 +47,7 @@ namespace VideoExportEngine
             _fileManager = new TestFileManager(outputConfig, outputConfig.FilePath+"\\"+outputConfig.FileName+".raw", from, to);
             FileList = new List<string>();
             // Picks the first drive whose name appears in the output path root; stays null if none
-            // match, and the disk check then sees the 10 GB fallback.
+            // match, and the disk check then finds no shortage.
             _drive = DriveInfo.GetDrives().Where(d => Path.GetPathRoot(outputConfig.FilePath).Contains(d.Name)).FirstOrDefault();
 
             // With a dump path the whole file is replayed inside this constructor and no engine is
