@@ -154,9 +154,12 @@ namespace SearcherDevices
                 return false;
             }
 
-            // The reply body is parsed but not checked, so a device-side error still leads on to
-            // the recovery step.
+            // A reply whose result is not "success" means the device refused the password.
             var passwordSetDefaultResponse = JsonSerializer.Deserialize<Series4000DefaultResponse>(passwordSetRequest);
+            if (passwordSetDefaultResponse?.result != "success")
+            {
+                return false;
+            }
 
             // Default request: turns off every recovery option when no questions are set up.
             reqData = "{\"data\":{\"answer_flag\":false,\"email_flag\":false,\"certificate_flag\":false,\"super_pwd_flag\":false}}";
@@ -259,9 +262,8 @@ namespace SearcherDevices
 
             var recoverPasswordSetDefaultResponse = JsonSerializer.Deserialize<Series4000DefaultResponse>(recoverPasswordSetRequest);
 
-            // Returns true once the recovery post gets any reply; the reply's content is not
-            // checked.
-            return true;
+            // Returns true only when the device answers the recovery post with "success".
+            return recoverPasswordSetDefaultResponse?.result == "success";
         }
     }
 }
