@@ -161,8 +161,8 @@ namespace DeviceSearcher.DeviceSearchers
                 if (devHandle != 0)
                 {
                     byte[] replyBuffer = new byte[0x10000];
-                    // The result code is not checked; devNet may be null, or its Data may be
-                    // empty, which throws below.
+                    // The result code is not checked; devNet may be null, or its Data missing or
+                    // empty, which leaves gateway and netmask empty below.
                     result = SDK_GetDeviceNetworkParameters(devHandle, ref replyBuffer[0]);
                     string networkJson = System.Text.Encoding.Default.GetString(replyBuffer, 0, replyBuffer.Length);
                     DeviceNetworkRequest devNet = JsonConvert.DeserializeObject<DeviceNetworkRequest>(networkJson, new JsonSerializerSettings()
@@ -191,8 +191,8 @@ namespace DeviceSearcher.DeviceSearchers
                     foundDeviceInfo = new FoundedS8000Device(
                         IPAddress.Parse(dev.Addr),
                         mac,
-                        devNet?.Data[0].Gw ?? "",
-                        devNet?.Data[0].Netmask ?? "",
+                        devNet?.Data?.FirstOrDefault()?.Gw ?? "",
+                        devNet?.Data?.FirstOrDefault()?.Netmask ?? "",
                         devInfo.ProductModel,
                         devInfo.DeviceName,
                         devInfo.SoftWareInfo,
