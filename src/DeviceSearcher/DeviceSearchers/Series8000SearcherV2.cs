@@ -171,10 +171,10 @@ namespace DeviceSearcher.DeviceSearchers
                     });
 
                     result = SDK_GetDeviceGeneralInfo(devHandle, ref replyBuffer[0]);
-                    // Skipping here leaves the connection open and reports nothing for this
-                    // device.
+                    // Skipping here closes the connection and reports nothing for this device.
                     if (result != 0)
                     {
+                        SDK_DeviceCloseConnection(devHandle);
                         continue;
                     }
                     string generalInfoJson = System.Text.Encoding.Default.GetString(replyBuffer, 0, replyBuffer.Length);
