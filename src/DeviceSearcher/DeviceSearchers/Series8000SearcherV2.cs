@@ -170,6 +170,8 @@ namespace DeviceSearcher.DeviceSearchers
                         ContractResolver = new CamelCasePropertyNamesContractResolver()
                     });
 
+                    // Cleared first, so no text of a longer network reply is left after the general info.
+                    Array.Clear(replyBuffer, 0, replyBuffer.Length);
                     result = SDK_GetDeviceGeneralInfo(devHandle, ref replyBuffer[0]);
                     // Skipping here closes the connection and reports nothing for this device.
                     if (result != 0)
