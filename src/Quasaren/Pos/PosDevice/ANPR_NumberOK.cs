@@ -56,14 +56,21 @@ using System.Text;
 
 
             /// <summary>
-            /// A single Read may return only part of an event, or more than one; the text is taken
-            /// as received.
+            /// Reads one whole event: its 8-byte header, then as many bytes as the header's payload
+            /// length, however TCP splits or joins them.
             /// </summary>
             public bool ReadIsGood()
             {
                 // A new buffer of about 10 MB is allocated on each call.
                 data = new byte[9999999];
-                int bytes = stream.Read(data, 0, data.Length);
+                int bytes = 0;
+                for (int need = 8, read; bytes < need; bytes += read)
+                {
+                    if ((read = stream.Read(data, bytes, need - bytes)) <= 0)
+                        return false;
+                    if (bytes + read == 8)
+                        need += (int)BitConverter.ToUInt32(data, 4);
+                }
 
                 if (bytes > 0)
                 {                   
