@@ -119,6 +119,63 @@ namespace Quasaren.Tests.Pos
                 Directory.Delete(folder, true);
             }
         }
+        // A NUMBER-OK plate camera: the engine connects to its event port 7700, asks for events
+        // and shows each plate on the linked camera, also when TCP delivers the event in pieces.
+        [Fact]
+        public void APlateEventThatArrivesInTwoPiecesShowsOnItsCamera()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            string pdbDirectory = Paths.PdbDirectory;
+            Pos_engine engine = Pos_engine.Instance;
+            Paths.PdbDirectory = Path.Combine(folder, "PDB");
+            engine.pdb = null;
+            var plateCamera = new TcpListener(IPAddress.Loopback, 7700);
+            plateCamera.Start();
+            TcpClient connection = null;
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                var device = new PlayerDevice { Visible = true };
+                var camera = new LinkedCamera(device);
+                device.Cameras.Add(camera);
+                Root.BaseQuasarenRoot.Devices.Add(device);
+                // As the POS window saves a new register: added, then the registers restarted.
+                engine.AddPos(78, "Gate", new LanPort(true), new ComPort(true), new List<long> { camera.QuasarenId },
+                    false, false, true, new List<string>(), '\r', "SUMA", "NUMBER-OK", "");
+                engine.StopPosList();
+                engine.StartPosList();
+
+                var accepted = plateCamera.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(10000));
+                connection = accepted.Result;
+                connection.ReceiveTimeout = 10000;
+                NetworkStream stream = connection.GetStream();
+                byte[] request = new byte[8];
+                for (int n = 0; n < 8; )
+                    n += stream.Read(request, n, 8 - n);
+                // The event: a header (type, payload length) and its text, sent in two pieces.
+                byte[] text = Encoding.UTF8.GetBytes("State=Detected\u0005Plate=WX12345\u0005ChannelIndex=0");
+                byte[] frame = BitConverter.GetBytes(25).Concat(BitConverter.GetBytes(text.Length)).Concat(text).ToArray();
+                stream.Write(frame, 0, 30);
+                Thread.Sleep(300);
+                stream.Write(frame, 30, frame.Length - 30);
+
+                Assert.True(WaitFor(() => { lock (camera.PosBuffer) return camera.PosBuffer.Any(l => l.Line.Contains("WX12345")); }));
+            }
+            finally
+            {
+                connection?.Close();
+                plateCamera.Stop();
+                Program.Close(root, cmd);
+                engine.RemovePos(78);
+                engine.pdb = null;
+                Paths.PdbDirectory = pdbDirectory;
+                Directory.Delete(folder, true);
+            }
+        }
+
         // The setup window saves the registers with the engine's settings; the next start loads them.
         [Fact]
         public void TheRegistersSavedWithTheEngineAreLoadedAtTheNextStart()
