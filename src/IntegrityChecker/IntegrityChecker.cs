@@ -342,7 +342,8 @@ public class IntegrityChecker
         }
         catch (Exception ex)
         {
-            
+            // The camera being checked shows the failure; the cameras after it are not checked.
+            UpdateCameras(new IntegrityInformation("", IntegrityInformationStatus.UnknownError));
         }
         finally
         {
