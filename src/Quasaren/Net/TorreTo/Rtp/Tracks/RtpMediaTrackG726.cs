@@ -52,5 +52,13 @@ namespace Quasaren.Net.TorreTo.Rtp.Tracks
         {
             UpdateSdp();
         }
+
+        /// <summary>
+        /// The rtpmap name carries the bitrate, so the SDP is rebuilt.
+        /// </summary>
+        protected override void OnBitsChanged()
+        {
+            UpdateSdp();
+        }
     }
 }
