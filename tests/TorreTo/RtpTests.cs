@@ -114,6 +114,15 @@ namespace Quasaren.Tests.TorreTo
         }
 
         [Fact]
+        public void G726TrackNamesTheBitrateOfItsBitsSetAfterTheSdpWasBuilt()
+        {
+            var track = (RtpMediaTrackG726)RtpMediaTrack.CreateMediaTrack(Codec.G726);
+            Assert.NotNull(track.MediaDescription);
+            track.Bits = 4;
+            Assert.Contains("a=rtpmap:97 G726-32\r\n", track.MediaDescription.ToString());
+        }
+
+        [Fact]
         public void Mpeg4ConfigIsCollectedOverFramesUntilTheVideoObjectLayer()
         {
             var config = new Mpeg4ConfigRtsp();
