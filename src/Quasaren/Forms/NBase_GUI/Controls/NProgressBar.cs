@@ -92,7 +92,7 @@ namespace Quasaren.Forms.NBase_GUI.Controls {
 
         protected override void OnPaint(PaintEventArgs e) {
             //Desenho da parte do progresso da barra
-            using (System.Drawing.Brush br = new LinearGradientBrush(Rec, CalsavexPalette.BasePalette.Progressbar_light99, CalsavexPalette.BasePalette.Progressbar_light99, Angle)) {
+            using (System.Drawing.Brush br = new LinearGradientBrush(Rec, Color1, Color2, Angle)) {
                 e.Graphics.FillRectangle(br, Rec);
             }
 
