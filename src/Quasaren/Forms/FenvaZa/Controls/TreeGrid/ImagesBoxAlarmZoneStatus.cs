@@ -143,6 +143,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
    // Assumes the zone is a DeviceZone; any other IDeviceZone makes z null and the next line
    // throws.
    DeviceZone z = zone as DeviceZone;
+   Image oldActive = imgActive;
    if (z.Hidden) state = EImagesBoxState.Off;
    else state = EImagesBoxState.Active;
    // A disconnected zone never gets the fault mark, and bypassed outranks open, so an open
@@ -176,16 +177,23 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
      imgActive = ImageGridButton.MakeFaultBitmap(imgZoneReady, 5, 5, Color.Red);
     else imgActive = imgZoneReady;
    }
+   // A fault image is made for this read alone; the zone images are kept.
+   if (oldActive != imgActive && oldActive != imgZoneNotConnected && oldActive != imgZoneAlarm && oldActive != imgZoneBypass && oldActive != imgZoneOpen && oldActive != imgZoneReady)
+    oldActive?.Dispose();
   }
 
   public void SetImageOff()
   {
+   Image oldOff = imgOff;
    imgOff = ImageGridButton.MakeOffBitmap(imgActive);
+   oldOff?.Dispose();
   }
 
   public void SetImageIdle()
   {
+   Image oldIdle = imgIdle;
    imgIdle = ImageGridButton.MakeIdleBitmap(imgActive);
+   oldIdle?.Dispose();
   }
 
   /// <summary>
