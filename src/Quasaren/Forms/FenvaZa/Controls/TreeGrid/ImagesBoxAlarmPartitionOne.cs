@@ -179,6 +179,7 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
    // Assumes the partition is a DevicePartition; any other IDevicePartition makes p null and the
    // next line throws.
    DevicePartition p = Partition as DevicePartition;
+   Image oldActive = imgActive;
    if (p.Hidden) state = EImagesBoxState.Off;
    else state = EImagesBoxState.Active;
    // The checks run in priority order: disconnected, then any alarm flag (including the P, F and A
@@ -221,16 +222,23 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
     else imgActive = imgPartitionReady;
     textActive = text_imagesBoxAlarmPartitionsReady;
    }
+   // A fault image is made for this read alone; the partition images are kept.
+   if (oldActive != imgActive && oldActive != imgPartitionNotConnected && oldActive != imgPartitionAlarm && oldActive != imgPartitionArmed && oldActive != imgPartitionNotReady && oldActive != imgPartitionReady)
+    oldActive?.Dispose();
   }
 
   public void SetImageOff()
   {
+   Image oldOff = imgOff;
    imgOff = ImageGridButton.MakeOffBitmap(imgActive);
+   oldOff?.Dispose();
   }
 
   public void SetImageIdle()
   {
+   Image oldIdle = imgIdle;
    imgIdle = ImageGridButton.MakeIdleBitmap(imgActive);
+   oldIdle?.Dispose();
   }
 
   protected override string GetTextStateActive()
