@@ -186,12 +186,16 @@ namespace Quasaren.Forms.FenvaZa.Controls.TreeGrid
   {
    // Rebuilds the off image from the current active image on every call, so it follows the
    // output's state.
+   Image oldOff = imgOff;
    imgOff = ImageGridButton.MakeOffBitmap(imgActive);
+   oldOff?.Dispose();
   }
 
   public void SetImageIdle()
   {
+   Image oldIdle = imgIdle;
    imgIdle = ImageGridButton.MakeIdleBitmap(imgActive);
+   oldIdle?.Dispose();
   }
 
   /// <summary>
