@@ -348,6 +348,10 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("NVIP-5VE-6402M/F")) return DeviceType.NV903;
                 if (model.Contains("NVIP-5VE-6401/F")) return DeviceType.NV904;
                 if (model.Contains("NVIP-2D-6402")) return DeviceType.NV905;
+                if (model.Contains("NVIP-2H-6201-II")) return DeviceType.NV942;
+                if (model.Contains("NVIP-2H-6202-II")) return DeviceType.NV943;
+                if (model.Contains("NVIP-2VE-6201-II")) return DeviceType.NV944;
+                if (model.Contains("NVIP-2VE-6202-II")) return DeviceType.NV945;
                 if (model.Contains("NVIP-2H-6201")) return DeviceType.NV906;
                 if (model.Contains("NVIP-2H-6202")) return DeviceType.NV907;
                 if (model.Contains("NVIP-2VE-6201")) return DeviceType.NV908;
@@ -387,10 +391,6 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("NVIP-5VE-6202M")) return DeviceType.NV940;
                 if (model.Contains("NVIP-5VE-6202")) return DeviceType.NV939;
                 if (model.Contains("NVIP-6H-6922M/F-PRO")) return DeviceType.NV941;
-                if (model.Contains("NVIP-2H-6201-II")) return DeviceType.NV942;
-                if (model.Contains("NVIP-2H-6202-II")) return DeviceType.NV943;
-                if (model.Contains("NVIP-2VE-6201-II")) return DeviceType.NV944;
-                if (model.Contains("NVIP-2VE-6202-II")) return DeviceType.NV945;
                 if (model.Contains("NVIP-2Q-6101/PIR/W")) return DeviceType.NV946;
                 if (model.Contains("NVIP-2SD-6100/20/F")) return DeviceType.NV947;
                 if (model.Contains("NVIP-2VE-6501/F")) return DeviceType.NV948;
