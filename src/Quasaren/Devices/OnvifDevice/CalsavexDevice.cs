@@ -377,10 +377,10 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("NVIP-8V-6402M/F")) return DeviceType.NV928;
                 if (model.Contains("NVIP-2H-6601")) return DeviceType.NV929;
                 if (model.Contains("NVIP-2VE-6601")) return DeviceType.NV930;
-                if (model.Contains("NVIP-2H-6602")) return DeviceType.NV931;
-                if (model.Contains("NVIP-2VE-6602")) return DeviceType.NV932;
                 if (model.Contains("NVIP-2H-6602M")) return DeviceType.NV933;
                 if (model.Contains("NVIP-2VE-6602M")) return DeviceType.NV934;
+                if (model.Contains("NVIP-2H-6602")) return DeviceType.NV931;
+                if (model.Contains("NVIP-2VE-6602")) return DeviceType.NV932;
                 if (model.Contains("NVIP-5H-6201")) return DeviceType.NV935;
                 // The "M" model precedes its prefix "NVIP-5H-6202", which is why NV937 is listed
                 // above NV936.
