@@ -256,6 +256,7 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("NVIP-1DN3031V")) return DeviceType.NVIP_1DN3031V;
                 if (model.Contains("NVIP-1DN3032V")) return DeviceType.NVIP_1DN3032V;
                 if (model.Contains("NVIP-1DN3033V")) return DeviceType.NVIP_1DN3033V;
+                if (model.Contains("NVIP-1DN3034V/IR-1P")) return DeviceType.NV401;
                 if (model.Contains("NVIP-1DN3034V")) return DeviceType.NVIP_1DN3034V;
                 if (model.Contains("NVIP-4DN3513H")) return DeviceType.NVIP_4DN3513H;
                 if (model.Contains("4DN3500C")) return DeviceType.NVIP_4DN3500C;
@@ -293,7 +294,6 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("6DN3618V")) return DeviceType.NV381;
                 if (model.Contains("6F-6301")) return DeviceType.NV383;
                 if (model.Contains("3SD-6300")) return DeviceType.NV308;
-                if (model.Contains("NVIP-1DN3034V/IR-1P")) return DeviceType.NV401;
                 if (model.Contains("NVIP-2DN5022/DPT-1")) return DeviceType.NV131;
                 if (model.Contains("NVIP-T5X/DPT-1")) return DeviceType.NV132;
                 // A model reported as containing "UNKNOWN" is still treated as a generic NVIP
