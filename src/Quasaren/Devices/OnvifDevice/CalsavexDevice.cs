@@ -291,6 +291,7 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("5DN3612H")) return DeviceType.NV304;
                 if (model.Contains("5DN3613AH")) return DeviceType.NV305;
                 if (model.Contains("5DN3600C")) return DeviceType.NV306;
+                if (model.Contains("NVIP-6DN3618V/940IR-1P")) return DeviceType.NV382;
                 if (model.Contains("6DN3618V")) return DeviceType.NV381;
                 if (model.Contains("6F-6301")) return DeviceType.NV383;
                 if (model.Contains("3SD-6300")) return DeviceType.NV308;
@@ -399,7 +400,6 @@ namespace Quasaren.Devices.OnvifDevice
                 if (model.Contains("NVIP-2H-6511/F")) return DeviceType.NV951;
                 if (model.Contains("KDH-KZ6000FR-IP")) return DeviceType.NV952;
                 if (model.Contains("NVIP-5DN3625AV/940IR-1P")) return DeviceType.NV307;
-                if (model.Contains("NVIP-6DN3618V/940IR-1P")) return DeviceType.NV382;
                 if (model.Contains("NVIP-4C-6500/F")) return DeviceType.NV953;
                 if (model.Contains("NVIP-4H-6511/F")) return DeviceType.NV954;
                 if (model.Contains("NVIP-4H-6502M/F")) return DeviceType.NV955;
