@@ -14,6 +14,18 @@ namespace Quasaren.Tests.QuasarenCommon
             Assert.Equal(DeviceType.NVIP_2DN3036V_IR_1P, CalsavexDevice.IsCalsavexOnvifDevice("NVIP-2DN3036V/IR-1P"));
         }
 
+        // A model named after other text, such as a device name, is matched by the fixed list: a
+        // longer model maps to its own type, not to that of a shorter model it contains.
+        [Theory]
+        [InlineData("Gate NVIP-2H-6201-II", DeviceType.NV942)]
+        [InlineData("Gate NVIP-2H-6602M", DeviceType.NV933)]
+        [InlineData("Gate NVIP-1DN3034V/IR-1P", DeviceType.NV401)]
+        [InlineData("Gate NVIP-6DN3618V/940IR-1P", DeviceType.NV382)]
+        public void ALongerModelAfterOtherTextMapsToItsOwnType(string reported, DeviceType type)
+        {
+            Assert.Equal(type, CalsavexDevice.IsCalsavexOnvifDevice(reported));
+        }
+
         [Fact]
         public void ForeignModelIsNotRecognised()
         {
