@@ -267,9 +267,9 @@ public class ParserHelper
 
         byte[] digest = ctx.ComputeHash(Encoding.Default.GetBytes(str));
 
-        // The raw digest bytes are mapped to ASCII, so bytes above 127 all become '?'. ToMD5Hex
-        // gives a reversible form.
-        return System.Text.Encoding.ASCII.GetString(digest);
+        // Each raw digest byte becomes the character of the same value, so no byte is lost;
+        // ToMD5Hex gives the hex form.
+        return System.Text.Encoding.GetEncoding("iso-8859-1").GetString(digest);
     }
 
     /// <summary>
