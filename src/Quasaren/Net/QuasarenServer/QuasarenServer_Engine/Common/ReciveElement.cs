@@ -66,7 +66,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
 
         private ServerIOList statusIOList;
 
-        private Dictionary<string, byte[]> lastPictureSent = new Dictionary<string, byte[]>();
+        private ConcurrentDictionary<string, byte[]> lastPictureSent = new ConcurrentDictionary<string, byte[]>();
 
         [NonSerialized]
         private ConcurrentDictionary<ICamera, Task> pictureReqTaks = new ConcurrentDictionary<ICamera, Task>();
