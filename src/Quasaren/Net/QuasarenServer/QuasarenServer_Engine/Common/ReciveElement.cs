@@ -1071,7 +1071,7 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Common
                                                 Quasaren.Common.Root.PosssEngine.SetExportIsPosnet(exportDataRequest.ExportIsPosnet);
                                             }
                                             else
-                                                Quasaren.Common.Root.PosssEngine.SetExportIsNotTransactionExport();
+                                                Quasaren.Common.Root.PosssEngine?.SetExportIsNotTransactionExport();
 
                                             job.Start();
                                             exportDataResponse.State = ExportDataState.Store;
