@@ -4,6 +4,7 @@ using Quasaren.Common.Net;
 using Quasaren.Net.QuasarenServer.QuasarenServer_Engine.Configure;
 using Quasaren.Common.Base.Net;
 using Quasaren.Common.Interfaces;
+using System.Net;
 using System.Net.Sockets;
 using Quasaren.Net.WsDiscovery.Client.Messages;
 using Quasaren.Net.WsDiscovery.Server;
@@ -47,7 +48,9 @@ namespace Quasaren.Net.QuasarenServer.QuasarenServer_Engine
                     Scopes = "onvif://www.onvif.org/type/video_encoder onvif://www.onvif.org/type/audio_encoder " +
                         "onvif://www.onvif.org/hardware/QuasarenServer onvif://www.onvif.org/name/Calsavex" +
                         ServerInfo,
-                    XAddr = "http://192.168.1.187/onvif/device_service",
+                    XAddr = "http://" + (NetworkInterface.GetAllNetworkInterfaces().Where(n => n.OperationalStatus == OperationalStatus.Up)
+                        .SelectMany(n => n.GetIPProperties().UnicastAddresses).Select(a => a.Address)
+                        .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a)) ?? IPAddress.Loopback) + "/onvif/device_service",
                     MetadataVersion = "1"
                 };
             }
