@@ -1,10 +1,14 @@
 using System;
+using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using Quasaren.Net.WsDiscovery.Client.Messages;
 using Quasaren.Net.WsDiscovery.Server;
 using Xunit;
+using QuasarenServerEngine = Quasaren.Net.QuasarenServer.QuasarenServer_Engine.QuasarenServer;
 
 namespace Quasaren.Tests.QuasarenServer
 {
@@ -49,6 +53,35 @@ namespace Quasaren.Tests.QuasarenServer
                 finally
                 {
                     server.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The server's discovery answers with the address of a device service on this machine.
+        /// </summary>
+        [Fact]
+        public void ServersAnswerAdvertisesAnAddressOfThisMachine()
+        {
+            var server = new QuasarenServerEngine();
+            server.DiscoveryService.Open();
+            using (var client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                try
+                {
+                    client.Client.ReceiveTimeout = 3000;
+                    byte[] probe = Encoding.UTF8.GetBytes(Probe("urn:uuid:3", "dn:NetworkVideoTransmitter"));
+                    client.Send(probe, probe.Length, new IPEndPoint(IPAddress.Loopback, DeviceDiscoveryServer.DiscoveryPort));
+
+                    IPEndPoint from = null;
+                    string answer = Encoding.UTF8.GetString(client.Receive(ref from));
+                    var host = IPAddress.Parse(new Uri(Regex.Match(answer, "XAddrs>([^<]+)<").Groups[1].Value).Host);
+                    var own = NetworkInterface.GetAllNetworkInterfaces().SelectMany(n => n.GetIPProperties().UnicastAddresses).Select(a => a.Address);
+                    Assert.Contains(host, own);
+                }
+                finally
+                {
+                    server.DiscoveryService.Close();
                 }
             }
         }
