@@ -514,12 +514,11 @@ namespace Quasaren.Common.Devices.CameraApi.TV
                 // zero-based index into the device's current stream list or this throws; the
                 // device's own values for every other field are sent back unchanged.
                 streamConfiguration.Streams.Item[strimId].BitRateType.Value = configuration.CurrentSettings.BitRateType;
-                // Only an "H265" encoding name changes EncodeType; any other name leaves the
-                // device's current encoding as it was, so this can switch a stream to h265 but
-                // never away from it.
-                if (configuration.CurrentSettings.EncodingName == "H265")
+                // The encoding name is sent in the device's lower case, for example "H264" as
+                // "h264"; an empty name leaves the device's current encoding as it was.
+                if (!string.IsNullOrEmpty(configuration.CurrentSettings.EncodingName))
                 {
-                    streamConfiguration.Streams.Item[strimId].EncodeType = "h265";
+                    streamConfiguration.Streams.Item[strimId].EncodeType = configuration.CurrentSettings.EncodingName.ToLower();
 
                 }
 
