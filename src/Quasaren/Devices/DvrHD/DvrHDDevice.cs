@@ -941,9 +941,9 @@ namespace Quasaren.Devices.DvrHD
                     type = Quasaren.Common.Enums.FrameType.VideoP_YCbCr;
             }
             // Encode types 4 and 5 map to H.265 for any frame kind, and this check runs last so it
-            // overrides the I/P mapping above. Even H.265 I-frames are marked as P.
+            // overrides the I/P mapping above; an I-frame is marked as the H.265 key frame.
             if ((frame.EncodeType == 4) || (frame.EncodeType == 5))
-                type = Quasaren.Common.Enums.FrameType.VideoP_H265;
+                type = frame.FrameType == Convert.ToByte('I') ? Quasaren.Common.Enums.FrameType.VideoKeyH265 : Quasaren.Common.Enums.FrameType.VideoP_H265;
 
             return type;
         }
