@@ -155,9 +155,9 @@ namespace DeviceSearcher.DeviceSearchers
 
                 FoundedS8000Device foundDeviceInfo = null;
 
-                // Connects with an empty password, so Password is not used here; a 0 handle falls
-                // back to discovery data only.
-                devHandle = SDK_DeviceConnect(dev.Addr, dev.Port, Login, "", disconn_cb_func, IntPtr.Zero);
+                // Connects with the credentials from SetCredentials; a 0 handle falls back to
+                // discovery data only.
+                devHandle = SDK_DeviceConnect(dev.Addr, dev.Port, Login, Password, disconn_cb_func, IntPtr.Zero);
                 if (devHandle != 0)
                 {
                     byte[] replyBuffer = new byte[0x10000];
@@ -277,9 +277,9 @@ namespace DeviceSearcher.DeviceSearchers
                 device.stInetAddr.szHostIP = foundeDeviceInfo.szDeviceIP;
                 device.stInetAddr.nPORT = foundeDeviceInfo.nDevicePort;
                 device.stInetAddr.nIPProtoVer = 1;
-                // Fixed credentials are used here, not Login and Password.
-                device.szUserID = "root";
-                device.szPassword = "pass";
+                // Uses the credentials from SetCredentials, which default to root/pass.
+                device.szUserID = Login;
+                device.szPassword = Password;
                 device.nDeviceType = foundeDeviceInfo.nDeviceType;
 
                 //Metoda pro vzdálený přístup do daného zařízení;
