@@ -452,9 +452,10 @@ namespace Quasaren.Config.Config_GUI.Forms
                 {
                     if (serverStreamInfoRow.Checked)
                     {
-                        // RemoveSpace runs on every ticked row before RemoveStream, whatever
-                        // RemoveStream returns.
-                        serverStreamInfoRow.CameraInfo.Record.RemoveSpace();
+                        // With "Delete record" ticked, RemoveSpace runs on every ticked row before
+                        // RemoveStream, whatever RemoveStream returns.
+                        if (checkBox1.Checked)
+                            serverStreamInfoRow.CameraInfo.Record.RemoveSpace();
                         // checkBox1 ("Delete record") decides whether the stream's recordings are
                         // removed along with it.
                         if (quasarenDevice.RemoveStream(serverStreamInfoRow.CameraInfo.Path, checkBox1.Checked))
