@@ -401,6 +401,8 @@ namespace DatBackup_GUI.Controls
                 }
                 catch (Exception ex)
                 {
+                    fileList.Clear();
+                    NMessageBox.ShowF(this, ex.Message, StaticTexts.text_CaptionError);
                 }
                 finally
                 {
