@@ -198,14 +198,14 @@ namespace Quasaren.Pos.Forms
         }
 
         /// <summary>
-        /// Despite the handler name, the new-line character is taken from the first character of
-        /// txtName. If the text is empty, the stored character stays unchanged.
+        /// The new-line character is taken from the first character of textBoxNewLineChar. If the
+        /// text is empty, the stored character stays unchanged.
         /// </summary>
         private void textBoxNewLineChar_TextChanged(object sender, System.EventArgs e)
         {
-            if (lbPosType.SelectedItem != null && txtName.Text.Length > 0) 
+            if (lbPosType.SelectedItem != null && textBoxNewLineChar.Text.Length > 0) 
             {  
-                char tempChar = txtName.Text[0];
+                char tempChar = textBoxNewLineChar.Text[0];
                 (lbPosType.SelectedItem as Pos).NewLineChar = tempChar;
             }
 
