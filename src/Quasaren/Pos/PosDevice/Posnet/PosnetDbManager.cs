@@ -179,8 +179,9 @@ namespace Quasaren.Pos.PosDevice.Posnet
                                         Pos_engine.Instance.SQLBuffer.Add("INSERT INTO posnet(receipt_id,plu,nazwa,cena,wartosc,ilosc,forma_platnosci,stornowanie,kasjer,anulowanie,do_zaplaty,narzut,typ_narzutu,rabat,typ_rabatu,date_time) VALUES (" + index.ToString() + "," + parts[1] + ",'" + parts[3] + "','" + (Convert.ToDouble(parts[5]) * 0.01).ToString().Replace(',', '.') + "','" + (Convert.ToDouble(parts[6]) * 0.01).ToString().Replace(',', '.') + "','" + (Convert.ToDouble(parts[4]) * 0.001).ToString().Replace(',', '.') + "','" + payment + "','Tak'," + cashier + ",'" + cancelation + "','" + (Convert.ToDouble(pay) * 0.01).ToString().Replace(',', '.') + "'," + check_report_mark2 + ",'" + check_report_type2 + "'," + check_report_mark1 + ",'" + check_report_type1 + "','" + line.Date.ToString(StaticTools.FullDateAndTimeFormat) + "');");
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Quasaren.Common.Root.LogSystemObject.AddLogException("Pos:" + pos.Name + " operation: Sale line not stored: " + line.Line + " exception:" + ex);
                             }
                             i++;
                         }
