@@ -119,6 +119,57 @@ namespace Quasaren.Tests.Pos
                 Directory.Delete(folder, true);
             }
         }
+        // A POSNET register whose sale line lacks its amount fields: the item can't be stored, and
+        // the system log names the line.
+        [Fact]
+        public void ASaleLineThatCannotBeStoredIsNamedInTheSystemLog()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            StartCmd cmd = new StartCmd();
+            string pdbDirectory = Paths.PdbDirectory;
+            string systemLog = Paths.GetLogPath("System.log");
+            long logged = File.Exists(systemLog) ? new FileInfo(systemLog).Length : 0;
+            int port;
+            using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                port = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
+            Pos_engine engine = Pos_engine.Instance;
+            engine.AddPos(80, "Till 3", new LanPort(true) { _Port = port }, new ComPort(true), new List<long>(),
+                false, true, false, new List<string>(), '\n', "SUMA", "POSNET", "");
+            Paths.PdbDirectory = Path.Combine(folder, "PDB");
+            engine.pdb = null;
+            SQuasarenRoot root = Program.Open(cmd, folder);
+            try
+            {
+                using (UdpClient till = new UdpClient())
+                    foreach (string line in new[] { "SaleBegin\t1", "ReceiptSale\t12\t0\tBread", "ReceiptCompleted\t250" })
+                    {
+                        Thread.Sleep(300);
+                        byte[] data = Encoding.UTF8.GetBytes(line);
+                        till.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    }
+
+                Assert.True(WaitFor(() =>
+                {
+                    if (!File.Exists(systemLog))
+                        return false;
+                    using (FileStream log = new FileStream(systemLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        log.Seek(logged, SeekOrigin.Begin);
+                        return new StreamReader(log).ReadToEnd().Contains("Pos:Till 3 operation: Sale line not stored: ReceiptSale\t12\t0\tBread");
+                    }
+                }));
+            }
+            finally
+            {
+                Program.Close(root, cmd);
+                engine.RemovePos(80);
+                engine.pdb = null;
+                Paths.PdbDirectory = pdbDirectory;
+                Directory.Delete(folder, true);
+            }
+        }
+
         // A NUMBER-OK plate camera: the engine connects to its event port 7700, asks for events
         // and shows each plate on the linked camera, also when TCP delivers the event in pieces.
         [Fact]
